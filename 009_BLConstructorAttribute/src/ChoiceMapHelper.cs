@@ -1,0 +1,182 @@
+using BL.Core.Interface;
+using BL.RFHooksInterfaces;
+using BL.Utility;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using System;
+using System.Collections.Generic;
+using ChoiceDesc = BL.Constructor.Interface.ChoiceDesc;
+
+namespace BL.Constructor.Attribute
+{
+    public class ChoiceMapHelper<T> where T : struct, IConvertible
+    {
+        private static readonly Dictionary<PACType, Dictionary<string, List<KeyValuePair<T, ChoiceDesc>>>> _choiceCache = new Dictionary<PACType, Dictionary<string, List<KeyValuePair<T, ChoiceDesc>>>>();
+        /// <summary>
+        /// Static and shared by every instance of the same T; the last GetInstance call sets the
+        /// release used for filtering.
+        /// </summary>
+        private static string _supportedMaxReleaseVer = string.Empty;
+        private static IRFHandlerFactory _rfHandlerFactory;
+
+        private static readonly object lockObj = new object();
+
+        public static ChoiceMapHelper<T> GetInstance(string supportedMaxReleaseVer, IRFHandlerFactory rfHandlerFactory)
+        {
+            // Overwriting these affects filtering only for lists not yet cached; the real-mode
+            // cache keeps whatever release was current when it was filled.
+            _supportedMaxReleaseVer = supportedMaxReleaseVer;
+            _rfHandlerFactory = rfHandlerFactory;
+
+            return new ChoiceMapHelper<T>();
+        }
+
+        public List<KeyValuePair<T, ValueChoiceInfo>> GetValueChoiceMap(PACType curPac, string choicesMapName)
+        {
+            // Copies each entry into a fresh ValueChoiceInfo so callers cannot change the cached
+            // descriptions.
+            return ManuallyClone(GetMapChoice(curPac, choicesMapName));
+        }
+
+        public List<KeyValuePair<T, ValueChoiceInfo>> GetPrependItems(PACType curPac, string prependMapName)
+        {
+            return ManuallyClone(GetMapChoice(curPac, prependMapName));
+        }
+
+        public List<KeyValuePair<T, ValueChoiceInfo>> ManuallyClone(List<KeyValuePair<T, ChoiceDesc>> myObj)
+        {
+            var objectCopy = new List<KeyValuePair<T, ValueChoiceInfo>>();
+            foreach (var i in myObj)
+            {
+                var desc = new ValueChoiceInfo()
+                {
+                    Name = i.Value.ValueChoiceInfo.Name,
+                    Visibility = i.Value.ValueChoiceInfo.Visibility
+                };
+
+                var tempKeyValue = new KeyValuePair<T, ValueChoiceInfo>(i.Key, desc);
+                objectCopy.Add(tempKeyValue);
+            }
+            return objectCopy;
+        }
+
+        private List<KeyValuePair<T, ChoiceDesc>> GetMapChoice(PACType curPac, string prependMapName)
+        {
+            // Fake mode reloads and filters both dictionaries on every call and never fills the
+            // cache.
+            if (GlobalUtility.FeatureTestMode == TestModeEnum.FakeLOV)
+                return GetFakeMapChoice(curPac, prependMapName);
+            return GetRealMapChoice(curPac, prependMapName);
+        }
+
+        private List<KeyValuePair<T, ChoiceDesc>> GetFakeMapChoice(PACType curPac, string mapChoiceName)
+        {
+            var loVList = new List<KeyValuePair<T, ChoiceDesc>>();
+            if (string.IsNullOrEmpty(mapChoiceName))
+            {
+                return loVList;
+            }
+
+            var loVDic = FilterOutNotSupportedChoices(curPac, _rfHandlerFactory.GetConstManager(curPac).LoadLovDic<T>());
+            var commonLoVDic = FilterOutNotSupportedChoices(curPac, _rfHandlerFactory.GetCommonConstManager().LoadLovDic<T>());
+
+            // Product-specific lists take priority over common lists of the same name.
+            if (loVDic.ContainsKey(mapChoiceName))
+            {
+                return loVDic[mapChoiceName];
+            }
+
+            if (commonLoVDic.ContainsKey(mapChoiceName))
+            {
+                return commonLoVDic[mapChoiceName];
+            }
+
+            // An unknown name is logged and an empty list is returned rather than throwing.
+            BlLogManager.GetLogger("Radio_Feature_Metadata_Logger").Warn("LOV definition error, Lov name", mapChoiceName);
+
+            return loVList;
+        }
+
+        private List<KeyValuePair<T, ChoiceDesc>> GetRealMapChoice(PACType curPac, string mapChoiceName)
+        {
+            var loVList = new List<KeyValuePair<T, ChoiceDesc>>();
+            if (string.IsNullOrEmpty(mapChoiceName))
+            {
+                return loVList;
+            }
+
+            Dictionary<string, List<KeyValuePair<T, ChoiceDesc>>> loVDic = null;
+
+            // Double-checked: the first test avoids the lock once the product line is cached, the
+            // second stops two threads from both adding it.
+            if (!_choiceCache.ContainsKey(curPac))
+            {
+                lock (lockObj)
+                {
+                    if (!_choiceCache.ContainsKey(curPac))
+                    {
+                        var pacSpecLovDictionary = FilterOutNotSupportedChoices(curPac, _rfHandlerFactory.GetConstManager(curPac).LoadLovDic<T>());
+                        var commonLovDictionary = FilterOutNotSupportedChoices(curPac, _rfHandlerFactory.GetCommonConstManager().LoadLovDic<T>());
+                        // Common lists are added only where the product dictionary has no list of
+                        // that name, so product-specific lists win.
+                        foreach (var dictionatyEntry in commonLovDictionary)
+                        {
+                            if (!pacSpecLovDictionary.ContainsKey(dictionatyEntry.Key))
+                                pacSpecLovDictionary.Add(dictionatyEntry.Key, dictionatyEntry.Value);
+                        }
+                        _choiceCache.Add(curPac, pacSpecLovDictionary);
+
+                        loVDic = _choiceCache[curPac];
+                    }
+                    else
+                    {
+                        loVDic = _choiceCache[curPac];
+                    }
+                }
+
+            }
+            else
+            {
+                loVDic = _choiceCache[curPac];
+            }
+
+            if (loVDic.ContainsKey(mapChoiceName))
+            {
+                // The cached list itself is returned; the public methods copy it before handing it
+                // out.
+                return loVDic[mapChoiceName];
+            }
+
+            BlLogManager.GetLogger("Radio_Feature_Metadata_Logger").Warn("LOV definition error, Lov name", mapChoiceName);
+
+            return loVList;
+        }
+
+        /// <summary>
+        /// Filters out choices that are not supported, depending on the supported maximum release version.
+        /// </summary>
+        private Dictionary<string, List<KeyValuePair<T, ChoiceDesc>>> FilterOutNotSupportedChoices(PACType curPac, Dictionary<string, List<KeyValuePair<T, ChoiceDesc>>> rawData)
+        {
+            var returnData = new Dictionary<string, List<KeyValuePair<T, ChoiceDesc>>>();
+
+            foreach (var data in rawData)
+            {
+                // Every list name is kept even if all its choices are filtered out, so lookups
+                // return an empty list rather than failing.
+                returnData.Add(data.Key, new List<KeyValuePair<T, ChoiceDesc>>());
+
+                foreach (var kvp in data.Value)
+                {
+                    // This is an ordinal-free, culture-aware string comparison, not a numeric one,
+                    // so "10.0" sorts before "9.0". A null OriginalReleaseVer sorts lowest and is
+                    // always kept.
+                    if (string.Compare(kvp.Value.OriginalReleaseVer, _supportedMaxReleaseVer, StringComparison.CurrentCultureIgnoreCase) <= 0)
+                    {
+                        returnData[data.Key].Add(new KeyValuePair<T, ChoiceDesc>(kvp.Key, kvp.Value));
+                    }
+                }
+            }
+            return returnData;
+        }
+
+    }
+}

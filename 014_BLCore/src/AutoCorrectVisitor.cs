@@ -1,0 +1,16 @@
+using BL.Core.Interface;
+using Pritatro.Common.Util;
+
+namespace BL.Core
+{
+    /// <summary>
+    /// Resets every visited field.
+    /// </summary>
+    public class AutoCorrectVisitor : Visitor
+    {
+        public override void VisitField(IField field)
+        {
+            field.Reset();
+        }
+    }
+}

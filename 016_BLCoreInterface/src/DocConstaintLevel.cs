@@ -1,0 +1,79 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace BL.Core.Interface
+{
+    /// <summary>
+    /// Flags enum with powers of two from 1 to 64, so reasons combine with bitwise OR. For example,
+    /// 1 | 4 = 5 is a large-set dependency plus self-controlled dependent sets. Test None (0) by
+    /// equality, because HasFlag(None) is always true.
+    /// </summary>
+    [DataContract]
+    [Flags]
+    public enum ConsExceptionType
+    {
+        [EnumMember]
+        None = 0,
+        /// <summary>
+        /// the field or the set we are accessing has constraint depending on large rent sets, accessing it will cause in performance
+        /// </summary>
+        [EnumMember]
+        LowPerformance_HostAndDependLargeSet = 1,
+        /// <summary>
+        /// the host set of the field or the set being accessed has constrintes that depending on other set, when we access it, it would lead to calculation of those constraints, 
+        /// if we access it within certain place(not actived), is does not matters.
+        /// </summary>
+        [EnumMember]
+        LowPerformance_AccessNotSetData = 2,
+
+        /// <summary>
+        /// when we operate on the set or it's fields, it will lead to update of other sets which have dependence relationship with this set, this scenairo sometimes cannot be skipped, but it deserves to be tracked
+        /// </summary>
+        [EnumMember]
+        DependSetsAreSelfControlled = 4,
+        /// <summary>
+        /// when construct the virtual radio dynamic field, we try to access a vistual field witch has value setter, as result the value accessed are wrong value
+        /// </summary>
+        [EnumMember]
+        AccessValueOfVirtualFieldWiValueSetter =8,
+        /// <summary>
+        /// when we construct the value setter of a certain field, we try to set the value of other field, when we access the filed, it does not reflect the right value
+        /// </summary>
+        [EnumMember]
+        FieldValueSetterTrySetOtherFieldsValue=16,
+
+        /// <summary>
+        /// One particular senario which may cause value/constraint setter not suspend, it should be excluded from ConsSuspendAccessException.
+        /// </summary>
+        [EnumMember]
+        WarningMessage_FromValidation = 32,
+        /// <summary>
+        /// One particular senario that value setter triggered from .Default(Default is a fixup value setter) or from FIxupValueWhenEnterEdit 
+        /// set value cross top set, should be excluded from ConsSuspendAccessException
+        /// </summary>
+        [EnumMember]
+        CrossTopSet_ValueSetter = 64,
+
+    }
+    /// <summary>
+    /// Not a flags enum; the levels are ordered from None (0) to Full (5). DataContract
+    /// serialization writes member names, so renaming a member changes the serialized form and
+    /// renumbering does not.
+    /// </summary>
+    [DataContract]
+    public enum ConstraintLevel
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        Set = 1,
+        [EnumMember]
+        IntraTopSet = 2,
+        [EnumMember]
+        CrossSet = 3,
+        [EnumMember]
+        CrossMVOSet = 4,
+        [EnumMember]
+        Full = 5,
+    }
+}

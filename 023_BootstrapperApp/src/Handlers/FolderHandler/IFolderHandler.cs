@@ -1,0 +1,11 @@
+namespace BootstrapperApp.Handlers.FolderHandler
+{
+    internal interface IFolderHandler
+    {
+        void OpenFolder(string path);
+        /// <summary>
+        /// Only tests whether the folder exists and never creates it.
+        /// </summary>
+        bool IsFolderExist(string path);
+    }
+}

@@ -1,0 +1,54 @@
+using BootstrapperApp.Services.IOService;
+using BootstrapperApp.SystemInfoCreator;
+using BootstrapperApp.ViewModel;
+using BootstrapperApp.ViewModel.Factory;
+using Caliburn.Micro;
+using HardwareInfo;
+using BootstrapperApp.Services.LogService;
+
+namespace BootstrapperApp.InstallerSequence
+{
+    /// <summary>
+    /// Page order for CpsOrCpsLite installs. Unlike the default sequence, it has no features page
+    /// and only one licence page.
+    /// </summary>
+    public class CpsInstallerSequenceBuilder(
+        IEventAggregator eventAggregator,
+        ILicenseViewModelFactory licenseViewModelFactory,
+        IHardwareChecker hardwareChecker,
+        IIOService ioService,
+        ISystemInfoCreator systemInfoCreator,
+        ILogService logService) : IInstallerSequenceBuilder
+    {
+        private readonly IEventAggregator _eventAggregator = eventAggregator;
+        private readonly ILicenseViewModelFactory _licenseViewModelFactory = licenseViewModelFactory;
+        private readonly IHardwareChecker _hardwareChecker = hardwareChecker;
+        private readonly IIOService _ioService = ioService;
+        private readonly ISystemInfoCreator _systemInfoCreator = systemInfoCreator;
+        private readonly ILogService _logService = logService;
+
+        public Installer.InstallerType ApplicationInstallerType => Installer.InstallerType.CpsOrCpsLite;
+
+        public LinkedList<IPage> Build()
+        {
+            // Pages appear in the order they are appended. Each Build call constructs new page
+            // instances from the builder's own dependencies.
+            var installerSequence = new LinkedList<IPage>();
+
+            installerSequence.AddLast(new WelcomeViewModel(_eventAggregator));
+            installerSequence.AddLast(new LanguagesViewModel(_eventAggregator));
+            installerSequence.AddLast(new ComponentsViewModel(_eventAggregator));
+            installerSequence.AddLast(new SystemInfoViewModel(_eventAggregator, _hardwareChecker, _systemInfoCreator));
+            // The licence sits between the hardware check and the destination, so the terms come
+            // before folder selection.
+            installerSequence.AddLast(_licenseViewModelFactory.Create("Licenses/CPS.rtf"));
+            installerSequence.AddLast(new DestinationViewModel(_eventAggregator, _hardwareChecker, _ioService));
+            installerSequence.AddLast(new SummaryViewModel(_eventAggregator));
+            installerSequence.AddLast(new InstallationViewModel(_eventAggregator));
+            installerSequence.AddLast(new FinishViewModel(_eventAggregator, _ioService, _logService));
+
+            return installerSequence;
+        }
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace BootstrapperApp.Services.IOService
+{
+    public interface IIOService
+    {
+        string OpenFileDialog(string defaultPath);
+    }
+}

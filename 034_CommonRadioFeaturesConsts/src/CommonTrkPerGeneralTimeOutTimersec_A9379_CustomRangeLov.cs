@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace Common.RadioFeatures.Consts
+{
+    [Serializable]
+    public sealed class CommonTrkPerGeneralTimeOutTimersec_A9379_CustomRangeLov
+    {
+        #region Public Fields
+
+        /// <summary>
+        /// The stored value 0 stands for an infinite timer.
+        /// </summary>
+        public static KeyValuePair<string, int?> ID_INFINITE = new KeyValuePair<string, int?>("ID_INFINITE", 0);
+
+        #endregion Public Fields
+    }
+}

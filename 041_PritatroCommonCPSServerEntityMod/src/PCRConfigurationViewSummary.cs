@@ -1,0 +1,25 @@
+#region using
+
+using Pritatro.CommonCLI;
+using Pritatro.CommonCPS.Server;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+using System;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+using Pritatro.CommonCPS.Server.LegacyCommonError;
+
+#endregion
+
+namespace Pritatro.CommonCPS.Server.EntityModel
+{
+    /// <summary>
+    /// Exists so this product line has its own type; it adds no members.
+    /// </summary>
+    [Serializable]
+    [DataContract(IsReference = true)]
+    public class PCRConfigurationViewSummary
+        : ConfigurationViewSummary
+    {
+    }
+}

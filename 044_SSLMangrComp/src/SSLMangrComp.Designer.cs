@@ -1,0 +1,52 @@
+namespace SSLMangrComp
+{
+    public class SSLMangrComp : System.ComponentModel.Component
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        public SSLMangrComp()
+        {
+            InitializeComponent();
+            mConnConfig = ConnectionConfig.Instance;
+            mPathConfig = PathConfig.Instance;
+            mConnMangr = ConnectionManager.Instance;
+            mPresenceInfo = PresenceInfo.Instance;
+            mErrorRep = ErrorReporter.Instance;
+        }
+
+        public ConnectionConfig mConnConfig;
+        public PathConfig mPathConfig;
+        public PresenceInfo mPresenceInfo;
+        public ErrorReporter mErrorRep;
+        public ConnectionManager mConnMangr;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,27 @@
+using System.ServiceModel;
+using CommonError;
+using Pritatro.CommonCPS.RadioManagement.CommonBase;
+using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
+using Pritatro.CommonCPS.RadioManagement.Global;
+using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
+using Pritatro.CommonCPS.RadioManagement.LocalService;
+using Pritatro.CommonCPS.RadioManagement.SharedServices;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.ServiceAccess;
+using Microsoft.Practices.Prism.Events;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.RadioManagement.ViewModels.SpecificRadioType;
+using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.EntityModelDTO;
+using LegacyCustomException;
+using Pritatro.Common.LogUtility;
+using Pritatro.CommonCPS.ViewModels;
+using Pritatro.CommonCPS.ViewModels.Messages;
+using Constants = Pritatro.CommonCPS.RadioManagement.Global.Constants;
+using Pritatro.Common.LogUtility.PerformanceMeasurement;
+using Pritatro.CommonCPS.RadioManagement.Command.CPS.CommonWorkers;
+
+namespace Pritatro.CommonCPS.RadioManagement.Command
+{
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Windows;
+using System.Windows.Threading;
+using Pritatro.CommonCPS.RadioManagement.Controls.Controls;
+using Constants = Pritatro.CommonCPS.RadioManagement.Global.Constants;
+using System.Resources;
+using Microsoft.Win32;
+using Pritatro.Common.LogUtility;
+using Pritatro.Common.LogUtility.PerformanceMeasurement;
+using Pritatro.CommonCPS.RadioManagement.CommonBase;
+using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
+using Pritatro.CommonCPS.RadioManagement.Global;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.RadioManagement.UIModels.TypeConvertor;
+using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.EntityModelDTO;
+using Pritatro.CommonCPS.Server.RmAccounting.RMAITypes;
+using Pritatro.CommonCPS.ResourceRepository;
+using Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion;
+using Pritatro.CommonCPS.RadioManagement.SharedServices;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
+using Pritatro.CommonCPS.RadioManagement.SharedService;
+using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
+using System.Windows.Controls;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.ServerAccessor;
+using Pritatro.CommonCPS.ViewModels.Messages;
+using Executor = Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.Activation.Executor;
+using FileHelper = Pritatro.CommonCPS.RadioManagement.BL.Utility.FileHelper;
+using Exception = System.Exception;
+using Microsoft.Practices.Prism.Events;
+using Autofac;
+using Pritatro.Common.CustomException;
+using Pritatro.CommonCPS.RadioManagement.LocalService;
+using Pritatro.CommonCPS.RadioManagement.LocalService.Migration;
+using Pritatro.CommonCPS.Server.RMDiscoveryServiceInterface;
+
+
+namespace Pritatro.CommonCPS.RadioManagement.Command
+{
+}

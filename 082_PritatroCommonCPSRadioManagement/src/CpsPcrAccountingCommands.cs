@@ -1,0 +1,40 @@
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Threading;
+using Autofac;
+using Pritatro.CommonCPS.RadioManagement.CommonBase;
+using Pritatro.CommonCPS.RadioManagement.Global;
+using Constants = Pritatro.CommonCPS.RadioManagement.Global.Constants;
+using System.Resources;
+using Microsoft.Win32;
+using Pritatro.CommonCPS.Actions.Data;
+using Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.Activation;
+using Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.Operation;
+using Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.RegisteredLicenceActivationInfo;
+using Pritatro.CommonCPS.RadioManagement.LocalService;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.RadioManagement.UIModels.Convertors;
+using Pritatro.CommonCPS.RadioManagement.RadioInfoModel;
+using Pritatro.CommonCPS.RadioManagement.SharedServices;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.ServerAccessor;
+using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.EntityModelDTO;
+using Pritatro.CommonCPS.Server.RmAccounting.Interface;
+using Pritatro.CommonCPS.Server.RmAccounting.RMAITypes;
+using Pritatro.CommonCPS.ResourceRepository;
+using Extensions = Pritatro.CommonCPS.RadioManagement.Global.Extensions;
+using Microsoft.Practices.Prism.Events;
+using Pritatro.CommonCPS.RadioManagement.BatchOp.Report;
+using Pritatro.CommonCPS.Server.RMDiscoveryServiceInterface;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.SelectionArea;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.ServiceAccess;
+using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
+using Operation;
+using Pritatro.Common.CustomException;
+using Pritatro.CommonCPS.Server.RMAI.ECS.Interface.BankAccess;
+using Pritatro.CommonCPS.RadioManagement.CommonWindows;
+using Pritatro.CommonCPS.RadioManagement.BatchOp;
+
+namespace Pritatro.CommonCPS.RadioManagement.Command
+{
+}

@@ -1,0 +1,65 @@
+using System.Windows;
+using System.Windows.Threading;
+using EntityModelDTO = Pritatro.CommonCPS.Server.EntityModelDTO;
+using iWin32 = Infragistics.Win32;
+using iWinCtrls = Infragistics.Windows.Controls;
+using Microsoft.Practices.Prism.Events;
+using Application = System.Windows.Application;
+using Constants = Pritatro.CommonCPS.RadioManagement.Global.Constants;
+using System.Resources;
+using Autofac;
+using Pritatro.Common.CustomException;
+using Pritatro.Common.LegacyCustomException;
+using Pritatro.Common.LogUtility;
+using Pritatro.Common.LogUtility.PerformanceMeasurement;
+using Pritatro.CommonCPS.RadioManagement.CommonBase;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.EntityModelDTO;
+using Pritatro.CommonCPS.Server.RmAccounting.RMAITypes;
+using Pritatro.CommonCPS.ResourceRepository;
+using Pritatro.CommonCPS.ResourceRepository.Utility;
+using Pritatro.CommonCPS.ViewModels;
+using Pritatro.CommonCPS.ViewModels.Messages;
+using Pritatro.CommonCPS.RadioManagement.Command.CPS;
+using Pritatro.CommonCPS.RadioManagement.SharedServices;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.SelectionArea;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.ServiceAccess;
+using Pritatro.CommonCPS.RadioManagement.LocalService.Migration;
+using Pritatro.CommonCPS.RadioManagement.ModelConvertor;
+using Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive;
+using Pritatro.CommonCPS.RadioManagement.UIModels.Convertors;
+using Pritatro.CommonCPS.RadioManagement.LocalService;
+using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
+using Pritatro.CommonCPS.RadioManagement.SharedService;
+using Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.Activation;
+using Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.Operation;
+using Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.RegisteredLicenceActivationInfo;
+using Pritatro.CommonCPS.RadioManagement.BatchOp;
+using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
+using Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.ServerAccessor;
+using Pritatro.CommonCPS.Server.RmAccounting.Interface;
+using Pritatro.CommonCPS.Server.RMAI.ECS.Interface.BankAccess;
+using MigrationThreadPool = Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion.MigrationThreadPool;
+using Pritatro.CommonCPS.RadioManagement.BatchOp.Report;
+using Pritatro.CommonCPS.RadioManagement.RadioSoftware;
+using Pritatro.CommonCPS.Server.RMDiscoveryServiceInterface;
+using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
+using Pritatro.CommonCPS.RadioManagement.Command.CPS.CommonWorkers;
+using Pritatro.CommonCPS.Server.EntityModel.Enumeration;
+
+namespace Pritatro.CommonCPS.RadioManagement.Command
+{
+    /// <summary>
+    /// Outcome of registering the app: already registered, newly registered or failed.
+    /// </summary>
+    public enum CpsRegistrationAppStatus
+    {
+        AlreadyRegistered,
+        Success,
+        Error,
+    }
+}

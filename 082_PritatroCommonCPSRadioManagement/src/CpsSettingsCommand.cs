@@ -1,0 +1,52 @@
+namespace Pritatro.CommonCPS.RadioManagement.Command
+{
+    using System.ComponentModel;
+    using System.Linq;
+    using Pritatro.CommonCPS.RadioManagement.Global;
+    using Pritatro.CommonCPS.RadioManagement.Global.UserConfig;
+    using Pritatro.CommonCPS.RadioManagement.UIModels;
+
+    /// <summary>
+    /// cpssettings command
+    /// </summary>
+    public class CpsSettingsCommand : CpsCommandBase
+    {
+        /// <summary>
+        /// Execute
+        /// </summary>
+        /// <param name="paras">paras</param>
+        /// <returns>return results</returns>
+        protected override object ExecuteCmd(params object[] paras)
+        {
+            // Builds the settings dialog context from the stored user settings each time it opens,
+            // so the dialog starts from the persisted values.
+            CpsSettingsContext ch = new CpsSettingsContext();
+            ch.DealerInfo.Left = Settings.DealerInfoLeft;
+            ch.DealerInfo.Center = Settings.DealerInfoMiddle;
+            ch.DealerInfo.Right = Settings.DealerInfoRight;
+            bool uploadLog = false;
+            // A missing or malformed value leaves uploadLog false, so log upload defaults to off.
+            bool.TryParse(Settings.UploadLogToServer, out uploadLog);
+            ch.LogSetting.UploadToServer = uploadLog;
+            // The restart option is always reset to ask next time and is never read from settings.
+            ch.LogSetting.RestartOption = RestartOptions.AskMeNextTimeRestart;
+            ch.SecureKeySettings.UseSecureKeyVisibility = Settings.UseSecureKeyVisibility;
+            ch.SecureKeySettings.RemindToUseArchivePassword = Settings.RemindToUseArchivePassword;
+            ch.SecureKeySettings.ArchiveProtectionFeatureFlagEnabled = Settings.ArchiveProtectionFeatureFlagEnabled;
+            ch.HiddenMessage.HiddenCapMaxRegisterWarningMessage = Settings.HiddenWarningMessageCapacityMaxFeatureRegister;
+
+            var dialogSetting = DialogVisibility.GetDialogVisibilitiesSetting().ToList();
+            // Sorted by Operation so the dialog list has a stable order regardless of storage
+            // order.
+            dialogSetting.Sort((a, b) => a.Operation.CompareTo(b.Operation));
+            ch.Dialogs = new BindingList<DialogVisibility>(dialogSetting);
+
+            // Both flags are cleared before the dialog is shown so that a save or cancel from a
+            // previous session is not seen again.
+            ch.IsSaved = false;
+            RuntimeInfo.IsCancelled = false;
+            CpsInternalInstances.Interaction.ShowCpsSettingsDialog(ch);
+            return true;
+        }
+    }
+}

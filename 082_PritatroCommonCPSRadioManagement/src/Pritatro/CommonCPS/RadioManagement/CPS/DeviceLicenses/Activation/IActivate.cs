@@ -1,0 +1,10 @@
+namespace Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.Activation
+{
+    /// <summary>
+    /// A single licence activation step that returns its result.
+    /// </summary>
+    public interface IActivate
+    {
+        ActivationResult Activate();
+    }
+}

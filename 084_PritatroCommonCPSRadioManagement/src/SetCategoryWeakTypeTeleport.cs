@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using BL.Core.Interface;
+using Pritatro.CommonCPS.RadioManagement.CommonBase;
+using Pritatro.CommonCPS.RadioManagement.Global;
+using Pritatro.CommonCPS.RadioManagement.ModelConvertor;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+using LogManager = Pritatro.Common.LogUtility.LogManager;
+using RMCBLL;
+using PCR.ConfigurationEditor.SpecialOperations.MPT300Family;
+
+namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
+{
+    class SetCategoryWeakTypeTeleport : SetCategoryTelePortTop
+    {
+        public override AddSetsContext PreAddOneSet()
+        {
+            var result = new AddSetWithWeakTypeContext();
+            // Whether the top set is weak typed is decided per name and current pac type, not by a
+            // field on a record set.
+            bool isWeakType = RMCBLLFactory.Get_EditorOperations_SingleInstance().IsWeakTypeSetForTopSetInSetMode(this.Name, ConfigEditorUtility.CurPacType);
+
+            if (isWeakType)
+            {
+                KeyValuePair<string, IList<string>> typesOfSet = RMCBLLFactory.Get_EditorOperations_SingleInstance().GetTypesOfTopSetInSetMode(this.Name, ConfigEditorUtility.CurPacType);
+                // A single type gives no choice, so no list is built and no type is preset.
+                if (typesOfSet.Value != null && typesOfSet.Value.Count > 1)
+                {
+                    IList<string> setTypes = new List<string>();
+                    IDictionary<string, string> mapList = new Dictionary<string, string>();
+                    foreach (var key in typesOfSet.Value)
+                    {
+                        string displayName = PacResourceFactory.Instance().GetStringByResourceID(key, null);
+                        // The resource lookup gives back the key itself when no display name
+                        // exists; that key is still offered.
+                        if (displayName.Equals(key))
+                        {
+                            LogManager.GetLogger(LoggerName.RMCLoggerName).Error("SetCategoryWeakTypeTeleport:PreAddSetsContext -> Not found displayname for key", key);
+                        }
+
+                        setTypes.Add(displayName);
+                        mapList.Add(displayName, key);
+                    }
+
+                    result.SetKey = typesOfSet.Key;
+                    result.SetTypes = setTypes;
+                    // No type is preselected here; the caller must fill SelectedSetType before
+                    // AddOneSet.
+                    result.DisplayNameToKeyMapList = mapList;
+                }
+            }
+
+            return result;
+        }
+
+        public override void AddOneSet(AddSetsContext context = null)
+        {
+            // Requires a weak type context with the set key, map and selection filled, otherwise
+            // the lookup below fails.
+            AddSetWithWeakTypeContext contextWithType = context as AddSetWithWeakTypeContext;
+            // A new top record creates its own document, which is flagged modified before the set
+            // is built from it.
+            IBLDocument blDoc = RMCBLLFactory.Get_EditorOperations_SingleInstance().NewOneTopRecordInSetModeWithInput(this.Name, ConfigEditorUtility.CurPacType, new List<KeyValuePair<string, object>>() { new KeyValuePair<string, object>(contextWithType.SetKey, contextWithType.DisplayNameToKeyMapList[contextWithType.SelectedSetType]) });
+            blDoc.SetModifyFlag();
+            Set set = ConfigModelBuilder.BuildTelePortSet(blDoc);
+
+            IRecord rec = ConfigEditorUtility.GetTelePortTopRecord(blDoc);
+            // Names the single record just added in the top record's record set.
+            this.InitAddedSetName(rec.RecSet, 1);
+            this.ActiveSet = set;
+        }
+
+        public override bool CanPreAddMultipleSets()
+        {
+            // Teleport categories add one set at a time only.
+            return false;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
+{
+    /// <summary>
+    /// Interaction logic for AddFneSetView.xaml
+    /// </summary>
+    public partial class AddFneSetView : UserControl
+    {
+        /// <summary>
+        /// Code-behind holds no logic; the OK and Cancel buttons bind to commands on the view-model
+        /// set as the data context.
+        /// </summary>
+        public AddFneSetView()
+        {
+            InitializeComponent();
+        }
+    }
+}

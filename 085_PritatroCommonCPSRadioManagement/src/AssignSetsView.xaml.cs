@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+
+namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
+{
+    /// <summary>
+    /// Interaction logic for AssignSetsView.xaml
+    /// </summary>
+    public partial class AssignSetsView : UserControl
+    {
+        /// <summary>
+        /// The DataContext is not set here, so it has to be supplied by whoever shows the dialog.
+        /// </summary>
+        public AssignSetsView()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

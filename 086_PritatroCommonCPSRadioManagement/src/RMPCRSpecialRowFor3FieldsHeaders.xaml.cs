@@ -1,0 +1,97 @@
+using System.Windows;
+
+namespace Pritatro.CommonCPS.RadioManagement.Controls
+{
+    /// <summary>
+    /// Interaction logic for RMPCRSpecialRowFor3FieldsHeaders.xaml
+    /// </summary>
+    public partial class RMPCRSpecialRowFor3FieldsHeaders : RMSpecialEditorHeader
+    {
+        #region Constructors
+
+        /// <summary>
+        /// initializes the Pritatro.CommonCPS.RadioManagement.Controls.RMPCRSpecialRowFor3FieldsHeaders class
+        /// </summary>
+        public RMPCRSpecialRowFor3FieldsHeaders()
+        {
+            // Builds the header layout from the XAML. The Header1 to Header3 bindings apply only
+            // after this runs.
+            this.InitializeComponent();
+        }
+        #endregion ## Constructors ##
+
+        #region Dependency Properties
+
+        /// <summary>
+        /// Header1 Property for Header
+        /// </summary>
+        public static readonly DependencyProperty Header1Property = DependencyProperty.Register("Header1", typeof(string), typeof(RMPCRSpecialRowFor3FieldsHeaders), new FrameworkPropertyMetadata(string.Empty, null));
+
+        /// <summary>
+        /// Header2 Property for Header
+        /// </summary>
+        public static readonly DependencyProperty Header2Property = DependencyProperty.Register("Header2", typeof(string), typeof(RMPCRSpecialRowFor3FieldsHeaders), new FrameworkPropertyMetadata(string.Empty, null));
+
+        /// <summary>
+        /// Header3 Property for Header
+        /// </summary>
+        public static readonly DependencyProperty Header3Property = DependencyProperty.Register("Header3", typeof(string), typeof(RMPCRSpecialRowFor3FieldsHeaders), new FrameworkPropertyMetadata(string.Empty, null));
+
+        #endregion ## Dependency Properties ##
+
+        #region Public Properties
+
+        /// <summary>
+        /// Sets or returns the Header1 of pcr
+        /// </summary>
+        public string Header1
+        {
+            get
+            {
+                // Returns an empty string until it is set, so an unset column header shows as
+                // blank rather than null.
+                return (string)this.GetValue(Header1Property);
+            }
+
+            set
+            {
+                this.SetValue(Header1Property, value);
+            }
+        }
+
+        /// <summary>
+        /// Sets or returns the Header2 of pcr
+        /// </summary>
+        public string Header2
+        {
+            get
+            {
+                // Returns an empty string until it is set, as for Header1.
+                return (string)this.GetValue(Header2Property);
+            }
+
+            set
+            {
+                this.SetValue(Header2Property, value);
+            }
+        }
+
+        /// <summary>
+        /// Sets or returns the Header3 of pcr
+        /// </summary>
+        public string Header3
+        {
+            get
+            {
+                // Returns an empty string until it is set. This is the third column label.
+                return (string)this.GetValue(Header3Property);
+            }
+
+            set
+            {
+                this.SetValue(Header3Property, value);
+            }
+        }
+        #endregion ## Public Properties ##
+    }
+}

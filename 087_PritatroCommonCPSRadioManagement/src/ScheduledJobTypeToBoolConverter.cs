@@ -1,0 +1,51 @@
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+using System;
+using System.Globalization;
+using System.Windows.Data;
+
+namespace Pritatro.CommonCPS.RadioManagement.Converters
+{
+    /// <summary>
+    /// Converter to get Scheduled Job Type 
+    /// </summary>
+    public class ScheduledJobTypeToBoolConverter : IValueConverter
+    {
+        /// <summary>
+        /// Converts the independent value to Type 
+        /// </summary> 
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // The parameter must equal the job type's text as shown; a null value throws.
+            return value.ToString() == (string)parameter;
+        }
+
+        /// <summary>
+        /// Converts the Scheduled Job Type to independent value
+        /// </summary> 
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+
+            // Unlike the other option converters, a false value is not checked, so whichever
+            // button fires writes its own type back.
+            switch ((string)parameter)
+            {
+                case "Read":
+                    return ScheduledJobType.DeviceRead;
+
+                case "Switchover":
+                    return ScheduledJobType.DeviceSwitchover;
+
+                case "Write":
+                    return ScheduledJobType.DeviceWrite;
+
+                case "FactoryReset":
+                    return ScheduledJobType.FactoryReset;
+
+                default:
+                    // Unknown parameters write back null.
+                    return null;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,12 @@
+using Microsoft.Practices.Prism.Events;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+
+namespace Pritatro.CommonCPS.RadioManagement.Events
+{
+	/// <summary>
+	/// Payload names the docked pane that should be brought forward.
+	/// </summary>
+	public class ActivateDockedPaneRequestedEvent : CompositePresentationEvent<DockPanelNames>
+	{
+	}
+}

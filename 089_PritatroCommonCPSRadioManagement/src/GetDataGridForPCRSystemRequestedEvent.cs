@@ -1,0 +1,11 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace Pritatro.CommonCPS.RadioManagement.Events
+{
+	/// <summary>
+	/// Publisher reads Result after Publish; it stays null if nobody handles it.
+	/// </summary>
+	public class GetDataGridForPCRSystemRequestedEvent : CompositePresentationEvent<ResultPayload<Pritatro.CommonCPS.RadioManagement.UIModels.RMDataGridInfo>>
+	{
+	}
+}

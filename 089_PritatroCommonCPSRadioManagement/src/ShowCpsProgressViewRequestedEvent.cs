@@ -1,0 +1,9 @@
+namespace Pritatro.CommonCPS.RadioManagement.Events {
+	using Microsoft.Practices.Prism.Events;
+	using Pritatro.CommonCPS.RadioManagement.UIModels;
+
+	/// <summary>
+	/// The context object is shared, so the view can report progress through it.
+	/// </summary>
+	public class ShowCpsProgressViewRequestedEvent : CompositePresentationEvent<CpsProgressContext> { }
+}

@@ -1,0 +1,12 @@
+namespace Pritatro.CommonCPS.RadioManagement.Events
+{
+	using Microsoft.Practices.Prism.Events;
+	using Pritatro.CommonCPS.RadioManagement.UIModels;
+
+	/// <summary>
+	/// The context object is shared, so the dialog can return the selected radio.
+	/// </summary>
+	public class ShowSROSelectDeviceDialogRequestedEvent : CompositePresentationEvent<SROSelectRadioContext>
+	{
+	}
+}

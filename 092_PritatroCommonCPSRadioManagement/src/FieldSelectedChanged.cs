@@ -1,0 +1,50 @@
+using Infragistics.Windows.DataPresenter;
+using Infragistics.Windows.Editors;
+using Microsoft.Practices.Prism.Commands;
+using System.Windows;
+using System.Windows.Input;
+
+namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
+{
+    /// <summary>
+    /// Attached "Command" property that wires a grid combo editor's selection changes to a
+    /// view-model command through a FieldSelectedChangedCommandBehavior.
+    /// </summary>
+    public static class FieldSelectedChanged
+    {
+        public static readonly DependencyProperty CommandProperty = DependencyProperty.RegisterAttached("Command", typeof (ICommand), typeof (FieldSelectedChanged), new PropertyMetadata(OnSelectCommandCallback));
+        /// <summary>
+        /// Holds the behavior on the editor itself so it lives as long as the editor does.
+        /// </summary>
+        private static readonly DependencyProperty FieldSelectedChangedCommandBehaviorProperty = DependencyProperty.RegisterAttached("FieldSelectedChangedCommandBehavior", typeof (FieldSelectedChangedCommandBehavior), typeof (FieldSelectedChanged), null);
+
+        /// <summary>
+        /// Every change of Command creates a new behavior and event subscriptions; an earlier
+        /// behavior keeps its handlers and is only replaced in the storage property.
+        /// </summary>
+        private static void OnSelectCommandCallback(
+            DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
+        {
+            // The hard cast throws if the property is attached to anything other than a
+            // XamComboEditor.
+            XamComboEditor comboBox = (XamComboEditor)dependencyObject;
+            FieldSelectedChangedCommandBehavior behavior = new FieldSelectedChangedCommandBehavior(comboBox)
+                {
+                    Command = e.NewValue as ICommand
+                };
+            comboBox.SetValue(FieldSelectedChangedCommandBehaviorProperty, behavior);
+        }
+
+
+        public static ICommand GetCommand(XamComboEditor xamComboEditor)
+        {
+            return xamComboEditor.GetValue(CommandProperty) as ICommand;
+        }
+
+        public static void SetCommand(XamComboEditor xamComboEditor, ICommand command)
+        {
+            xamComboEditor.SetValue(CommandProperty, command);
+        }
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	public class RadioManagementInfrastructure
+	{
+	}
+
+}

@@ -1,0 +1,51 @@
+using System.Security.Cryptography.X509Certificates;
+using Pritatro.Common.CPS.Interface;
+using Pritatro.CommonCPS.RadioManagement.CommonDefinitions;
+
+namespace Pritatro.CommonCPS.RadioManagement.UIModels
+{
+    /// <summary>
+    /// Dialog state for adding a privacy key within a set category.
+    /// </summary>
+    public class AddPrivacyKeyContext : ContextBase
+    {
+        #region Fields
+        private PrivacyKey _privacyKey;
+        private SetCategory _activeSetCategory;
+        #endregion
+        #region  Properties
+        public PrivacyKey PrivacyKey
+        {
+            get { return this._privacyKey; }
+            set
+            {
+                if (value != this._privacyKey)
+                {
+                    this._privacyKey = value;
+
+                    if (!this.IsLoading)
+                        RaisePropertyChanged(() => PrivacyKey);
+                }
+            }
+        }
+        public SetCategory ActiveSetCategory
+        {
+            get
+            {
+                return this._activeSetCategory;
+            }
+            set
+            {
+                if (value != this._activeSetCategory)
+                {
+                    this._activeSetCategory = value;
+                    // The change is raised under the name "SetCategory", not "ActiveSetCategory",
+                    // so listeners must use that name.
+                    if (!this.IsLoading)
+                        RaisePropertyChanged("SetCategory");
+                }
+            }
+        }
+        #endregion
+    }
+}

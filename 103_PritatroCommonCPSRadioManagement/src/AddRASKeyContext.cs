@@ -1,0 +1,52 @@
+using System.Security.Cryptography.X509Certificates;
+using Pritatro.Common.CPS.Interface;
+using Pritatro.CommonCPS.RadioManagement.CommonDefinitions;
+
+namespace Pritatro.CommonCPS.RadioManagement.UIModels
+{
+    /// <summary>
+    /// Dialog state for adding a RAS key within a set category.
+    /// </summary>
+    public class AddRASKeyContext : ContextBase
+    {
+        #region Fields
+        private RASKey _rasKey;
+        private SetCategory _activeSetCategory;
+        #endregion
+        #region  Properties
+        public RASKey RASKey
+        {
+            get { return this._rasKey; }
+            set
+            {
+                if (value != this._rasKey)
+                {
+                    this._rasKey = value;
+
+                    if (!this.IsLoading)
+                        RaisePropertyChanged(() => RASKey);
+                }
+            }
+        }
+        public SetCategory ActiveSetCategory
+        {
+            get
+            {
+                return this._activeSetCategory;
+            }
+            set
+            {
+                if (value != this._activeSetCategory)
+                {
+                    this._activeSetCategory = value;
+
+                    // The change is raised under the name "SetCategory", not "ActiveSetCategory",
+                    // so listeners must use that name.
+                    if (!this.IsLoading)
+                        RaisePropertyChanged("SetCategory");
+                }
+            }
+        }
+        #endregion
+    }
+}

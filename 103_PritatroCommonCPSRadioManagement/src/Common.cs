@@ -1,0 +1,65 @@
+using ResourceRepository = Pritatro.CommonCPS.ResourceRepository.Resources;
+using Pritatro.CommonCPS.RadioManagement.CommonBase;
+
+namespace Pritatro.CommonCPS.RadioManagement.UIModels
+{
+   public enum CompareResultsFilterOption
+   {
+      /// <summary>
+      /// The display text comes from the named resource key. Renaming a key here without changing
+      /// the resources breaks the lookup.
+      /// </summary>
+      [EnumDescriptionAttribute("CompareResultsFilterOption_All", typeof(ResourceRepository))]
+      All,
+      [EnumDescriptionAttribute("CompareResultsFilterOption_Different", typeof(ResourceRepository))]
+      Different,
+      [EnumDescriptionAttribute("CompareResultsFilterOption_Missing", typeof(ResourceRepository))]
+      Missing,
+      [EnumDescriptionAttribute("CompareResultsFilterOption_MVO", typeof(ResourceRepository))]
+      MVO,
+   }
+
+   public enum ChangeKeyViewPasswordMode { KeepCurrentPassword, ChangePassword, RemovePassword }
+
+   public enum AuthenticationMethod { Certificate, Windows, UserName, JwtToken }
+   
+   public enum ButtonBarModeEnum { IconMode, TextMode }
+   public enum CopyAndAssignSetOption { Copy, CopyAndAssignToCurrentConfiguration, CopyAndAssignToRelatedConfigurations }
+
+   public enum CompareMode
+   {
+      Configuration,
+      AssignedConfiguration,
+      RadioLastPBA,
+      JobHistory
+   }
+
+   /// <summary>
+   /// The comments give each member's ordinal. Adding or reordering members shifts those values for
+   /// any code that stores or compares them as numbers.
+   /// </summary>
+   public enum DockPanelNames
+   {
+      ConfigurationInvaildsView,     //0
+      ConfigurationWarningsView,     //1
+      ConfigurationSearchView,       //2
+      SetInvaildsView,               //3
+      SetWarningsView,               //4
+      SetSearchView,                 //5
+      SpellCheckView,                //6
+      QueryEditorView,               //7
+      TaskView,                      //8
+      CompareResultView,             //9
+   }
+
+   public enum ArchiveOpenStatus { Unknown, Success, Failed, Canceled, HashCreated};
+
+   /// <summary>
+   /// Unknown is fixed at 0, so a state that was never set reads as Unknown.
+   /// </summary>
+   public enum ArchiveProtectionState { Unknown = 0, NoArchive, Protected, UnProtected};
+
+   public enum ContainerStatus { NOT_START, IN_PROGRESS, COMPLETE }
+
+   public delegate void ContentChanged();
+}

@@ -1,0 +1,29 @@
+using BL.Compile.Interface;
+using BL.Compile.Interface.Converters;
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using System;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPersonality
+{
+    [BLValueConverter("ConventionalPersonality", "ERS_UUID", global::Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily.CP_MOTOTRBOR1)]
+    [BLValueConverter("ConventionalPersonality", "ERS_UUID", global::Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily.CP_MOTOTRBOR1Plus2)]
+    public class ERS_UUID_Converter : CPStringConverter
+    {
+        public override void Pack(IField dlField)
+        {
+            // With a DMR3 system selected, packs its UUID with hyphens removed; otherwise the
+            // field's own value is packed.
+            IRefField refField = (dlField.Parent as IRecord).GetField("CP_DMR3SYSTEM") as IRefField;
+            IRecord record = refField.SelRecord;
+            if (refField.SelRecord != null)
+            {
+                dlField.CPValue = record.UUID.Replace("-", "");
+            }
+            else
+            {
+                base.Pack(dlField);
+            }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using BL.Compile.Interface;
+using BL.Compile.Interface.Converters;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPersonality
+{
+    /// <summary>
+    /// Registers this converter for ERS_CALLMONAPP1IP0 on RS_MCD5000, part 0 of the application 1
+    /// IP address.
+    /// </summary>
+    [BLValueConverter(
+        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        ncType: "ERS_CALLMONAPP1IP0",
+        productFlag: ProductFamily.RS_MCD5000)]
+    public class ErsCallmonappip1Addr0Converter : CPIntegerConverter 
+    {
+        public override void Pack(IField dlField) 
+        {
+            // The arguments are the system reference, the system's IP field, the channel's
+            // fallback field and the part index, 0.
+            ErsIpaddrConverterUtility.Pack(dlField,
+                "CP_DMR3SYSTEM",
+                "CALL_MONITOR_APPLICATION1_IP",
+                "ERS_CALLMONAPP1IP", 0);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using BL.Compile.Interface.Converters;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.DMR3Channels
+{
+    /// <summary>
+    /// Converter for Flexible ChannelPlan DLL Frequency.
+    /// MGNIS-2305
+    /// FlexWan CPS : Channel plan and source list not supported as CustomVirtualRadio
+    /// 0x0044
+    /// </summary>
+    [BL.Compile.Interface.BLValueConverter("DMR3FlexibleChannelPlanList", "FLXCHANPLANLISTDLL_RXFREQUENCY_SU", ProductFamily.DMR3 | ProductFamily.DMR_R4, "")]
+    [BL.Compile.Interface.BLValueConverter("DMR3FlexibleChannelPlanList", "FLXCHANPLANLISTDLL_TXFREQUENCY_SU", ProductFamily.DMR3 | ProductFamily.DMR_R4, "")]
+    public class Dmr3FlexiblechannelRxfreq1Converter : MhzFrequencyConverter
+    {
+        /// <summary>
+        /// The CP value is checked while packing even when this is not a CP field, for both the Rx
+        /// and Tx plan frequencies.
+        /// </summary>
+        public Dmr3FlexiblechannelRxfreq1Converter()
+        {
+            // Workitem MGNIS-2929 [CPS] Compile error A4-S10 - Compilation failed for CP Field “Alias” test cpp 25.11.14
+            checkCPValueForNonCPFieldWhenPacking = true;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using BL.Compile.Interface;
+using BL.Compile.Interface.Converters;
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
+{
+    [BLValueConverter("SitesListItems", "LRNS_LCPRPTRSTID", ProductFamily.Scandium)]
+    public class LRNS_LCPRPTRSTID_Converter : PackOnlyConverter
+    {
+        public override void Pack(IField dlField)
+        {
+            var tempIntegerField = ConvertTo<IIntegerField>(dlField);
+            // Site ids are one-based. The record at RecNum 0 is written as 1.
+            tempIntegerField.CPValue = (tempIntegerField.Parent as IRecord).RecNum + 1;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using BL.Compile.Interface.Converters;
+using BL.Core.Interface;
+using BL.Compile.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishment
+{
+    [BLValueConverter("LinkEstablishment", "BR_CAPPLUSRSTCHIP1", ProductFamily.MTK, "")]
+    public class BR_CAPPLUSRSTCHIP1_Converter : ConcatWith_PackOnlyConverter<IIntegerField>
+    {
+        /// <summary>
+        /// This packs octet 1 of the dotted BR_CAPPLUSRSTCHIP value.
+        /// </summary>
+        public BR_CAPPLUSRSTCHIP1_Converter() : base("BR_CAPPLUSRSTCHIP", '.', 1)
+        {
+
+        }
+    }
+}

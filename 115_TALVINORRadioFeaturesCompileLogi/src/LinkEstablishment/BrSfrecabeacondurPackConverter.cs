@@ -1,0 +1,66 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using BL.Compile.Interface;
+using BL.Compile.Interface.Converters;
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishment
+{
+    /* [CMI_LVL_IMPL_VALUECONV]
+    * [STORY_ID]727193
+    * [CMP_ID]725972
+    * *************************************
+    * CURRENT USAGE:
+    * Used by oir LinkEstablishment.BR_SFRECABEACONDUR field (i.e. in orm LinkEstablishment)
+    * 
+    * Converter is no longer needed for currently supported featuresets (Stingray II, Sahara II), and
+    * is not used anywhere in the Sahara or Stingray oir and orm files.  This value converter is ONLY used by
+    * platforms the CP spec describes as having "Utilitarian Fixups", which are a way to support legacy
+    * v7.21 behavior (where the CPS used to not read the codeplug into pco directly, and would instead just copy
+    * binary blobs).
+    * 
+    * PURPOSE OF THIS CONVERTER (based on legacy behavior):
+    * BR_SFRECABEACONDUR : divide by 40
+    * Gen 9 (not currently supported, but once it is supported, it will share this behavior):
+    * BR_SFRECABEACONDUR: divide by 8
+    * BR_SFRECABEACONINTER: divide by 10
+    * 
+    * NOTE: We deliberatly do not reference Sahara, as Sahara is not in the feature set implied by this codeplug.
+    * */
+    [BLValueConverter("LinkEstablishment", "BR_SFRECABEACONDUR", (Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily)32, "")]      // Note: Sahara 2 has identical behavior to Stingray 2
+    [SuppressMessage("StyleCop.CSharp.SpacingRules", "SA1003:SymbolsMustBeSpacedCorrectly", Justification = "This code is VERY clear, in its original format.  No need for formatting changes just to please the StyleCop algorithm.")]
+    public class BrSfrecabeacondurPackConverter : AbstractBLValueConverter
+    {
+        /// <summary>
+        /// The duration is stored divided by the field's Step. Example: a value of 400 with Step 40
+        /// packs as 10.
+        /// </summary>
+        public override void Pack(IField dlField)
+        {
+            // The sibling looked up here has the same name as this field, so both names refer to
+            // the BR_SFRECABEACONDUR value.
+            var myField = dlField.Cast<IIntegerField>();
+            var bpsToSFIDDurationField = myField.GetSiblingNotNull<IIntegerField>("BR_SFRECABEACONDUR");
+
+            // Divide to get the proper packed bp value.  Safe to do now, because the field has already been validated
+            myField.CPValue = bpsToSFIDDurationField.Value / bpsToSFIDDurationField.Step;
+        }
+
+        /// <summary>
+        /// Unpack multiplies by Step, so values that are not a multiple of Step come back rounded
+        /// down. Example: 410 with Step 40 packs 10 and returns 400.
+        /// </summary>
+        public override void UnPack(IField dlField)
+        {
+            var myField = dlField.Cast<IIntegerField>();
+            var bpsToSFIDDurationField = myField.GetSiblingNotNull<IIntegerField>("BR_SFRECABEACONDUR");
+
+            int tempIntVal = 0;
+            // The CP value is parsed as a decimal integer with the invariant culture before
+            // scaling.
+            tempIntVal = Convert.ToInt32(bpsToSFIDDurationField.CPValue, System.Globalization.NumberFormatInfo.InvariantInfo); // packed Ms value is decimal
+            myField.Value = tempIntVal * bpsToSFIDDurationField.Step;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using BL.Compile.Interface;
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
+{
+    /// <summary>
+    /// Two registrations: MOTOTRBOR7 from 16.00.00, and DIMAXNG with no release.
+    /// </summary>
+    [BLValueConverter("Network", "NETSET_LIPSERVERIPADDRESS0", ProductFamily.MOTOTRBOR7, "16.00.00")]
+    [BLValueConverter("Network", "NETSET_LIPSERVERIPADDRESS0", ProductFamily.DIMAXNG, "")]
+    public class NetsetLipserveripaddress0Converter : ConcatwithPackonlyconverter<IIntegerField>
+    {
+        /// <summary>
+        /// Index 0 takes the leading octet of NETSET_LIPSERVERIPADDRESS split on dots.
+        /// </summary>
+        public NetsetLipserveripaddress0Converter() : base("NETSET_LIPSERVERIPADDRESS", '.', 0) { }
+    }
+}

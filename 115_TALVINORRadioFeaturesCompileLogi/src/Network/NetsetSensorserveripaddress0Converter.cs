@@ -1,0 +1,19 @@
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using BL.Compile.Interface;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
+{
+    /// <summary>
+    /// Pack-only: takes zero-based octet 0 of the sensor server address for this field.
+    /// </summary>
+    [BLValueConverter(ConverterName.K_NETWORK, Constants.NETSET_SENSORSERVERIPADDRESS0, ProductFamily.PCR | ProductFamily.ASTRO, "")]
+    public class NetsetSensorserveripaddress0Converter : ConcatwithPackonlyconverter<IIntegerField>
+    {
+        public NetsetSensorserveripaddress0Converter()
+            : base(Constants.NETSET_SENSORSERVERIPADDRESS, Constants.IP_DELIMITER, 0)
+        {
+
+        }
+    }
+}

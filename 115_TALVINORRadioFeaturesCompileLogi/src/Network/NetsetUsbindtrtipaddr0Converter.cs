@@ -1,0 +1,21 @@
+using BL.Core.Interface;
+using CommonDBConstants;
+using BL.Compile.Interface;
+
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
+{
+    /// <summary>
+    /// Pack-only: zero-based octet 0 of the USB indtrt IP address.
+    /// </summary>
+    [BLValueConverter(ConverterName.K_NETWORK, Constants.NETSET_USBINDTRTIPADDR0, (ProductFamily)8324, "")]
+    public class NetsetUsbindtrtipaddr0Converter : ConcatwithPackonlyconverter<IIntegerField>
+    {
+        public NetsetUsbindtrtipaddr0Converter()
+            : base(Constants.NETSET_USBINDTRTIPADDR, Constants.IP_DELIMITER, 0)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using BL.Compile.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
+{
+    /// <summary>
+    /// Packs part 4 of the colon-separated RC_BTPLAINHARDWAREADDRESSSENSOR value; the part index is
+    /// passed to the base constructor.
+    /// </summary>
+    [BLValueConverter("Network", "RC_BTPLAINHARDWAREADDRESSSENSOR4", ProductFamily.APX, "21.24.00")]
+    public class RC_BTPLAINHARDWAREADDRESSSENSOR4Converter : ConcatwithPackonlyconverter<IStrField>
+    {
+        public RC_BTPLAINHARDWAREADDRESSSENSOR4Converter()
+            : base("RC_BTPLAINHARDWAREADDRESSSENSOR", ':', 4)
+        {
+        }
+    }
+}

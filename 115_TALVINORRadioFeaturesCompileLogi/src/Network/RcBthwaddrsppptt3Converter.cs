@@ -1,0 +1,19 @@
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using BL.Compile.Interface;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
+{
+    /// <summary>
+    /// Pack-only: takes zero-based part 3 of the colon-separated PTT pod address.
+    /// </summary>
+    [BLValueConverter(ConverterName.K_NETWORK, "RC_BTHWADDRSPPPTT3", (ProductFamily)8324, "")]
+    public class RcBthwaddrsppptt3Converter : ConcatwithPackonlyconverter<IStrField>
+    {
+        public RcBthwaddrsppptt3Converter()
+            : base(Constants.RC_BTHWADDRSPPPTT, ':', octetIndex: 3)
+        {
+
+        }
+    }
+}

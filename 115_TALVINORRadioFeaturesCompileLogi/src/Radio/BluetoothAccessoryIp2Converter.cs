@@ -1,0 +1,28 @@
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+    using BL.Compile.Interface;
+    using BL.Compile.Interface.Converters;
+    using BL.Core.Interface;
+
+    using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+    /// <summary>
+    ///     Converts the bluetooth Accessory IP address from a 4 byte
+    ///     value to a string (3 of 4 ).
+    /// </summary>
+    [BLValueConverter("Radios", "NETSET_BTRMIPADDR2", (ProductFamily)8324, "")]
+    public class BluetoothAccessoryIp2Converter : ConcatwithPackonlyconverter<IIntegerField>
+    {
+        #region Constructors and Destructors
+
+        /// <summary>
+        ///     Initializes a new instance of the <see cref="BluetoothAccessoryIp2Converter" /> class.
+        /// </summary>
+        public BluetoothAccessoryIp2Converter()
+            : base("NETSET_BTRMIPADDR", '.', 2)
+        {
+        }
+
+        #endregion
+    }
+}

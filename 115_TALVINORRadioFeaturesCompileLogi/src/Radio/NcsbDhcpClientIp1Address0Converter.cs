@@ -1,0 +1,17 @@
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+	using BL.Compile.Interface;
+	using BL.Core.Interface;
+	using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+	/// <summary>
+	/// This class is a converter for RADIO FEATURE NCSB_DHCP_CLIENT_IP_1_ADDRESS0
+	/// </summary>
+	[BLValueConverter("Radios", "NCSB_DHCP_CLIENT_IP_1_ADDRESS0", ProductFamily.SLR, "")]
+    public class NcsbDhcpClientIp1Address0Converter : ConcatwithPackonlyconverter<IIntegerField>
+    {
+		public NcsbDhcpClientIp1Address0Converter() : base("NCSB_DHCP_CLIENT_IP_1_ADDRESS", '.', 0)
+		{
+		}
+	}
+}

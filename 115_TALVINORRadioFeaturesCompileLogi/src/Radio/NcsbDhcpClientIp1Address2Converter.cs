@@ -1,0 +1,17 @@
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+	using BL.Compile.Interface;
+	using BL.Core.Interface;
+	using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+	/// <summary>
+	/// This class is a converter for RADIO FEATURE NCSB_DHCP_CLIENT_IP_1_ADDRESS2
+	/// </summary>
+	[BLValueConverter("Radios", "NCSB_DHCP_CLIENT_IP_1_ADDRESS2", ProductFamily.SLR, "")]
+    public class NcsbDhcpClientIp1Address2Converter : ConcatwithPackonlyconverter<IIntegerField>
+    {
+		public NcsbDhcpClientIp1Address2Converter() : base("NCSB_DHCP_CLIENT_IP_1_ADDRESS", '.', 2)
+        {
+		}
+	}
+}

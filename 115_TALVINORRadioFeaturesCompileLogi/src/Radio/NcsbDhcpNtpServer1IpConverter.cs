@@ -1,0 +1,18 @@
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+	using BL.Compile.Interface;
+	using BL.Core.Interface;
+	using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+	/// <summary>
+	/// This class is a converter for RADIO FEATURE NCSB_DHCP_NTP_SERVER_1_IP
+	/// </summary>
+	[BLValueConverter("Radios", "NCSB_DHCP_NTP_SERVER_1_IP", ProductFamily.SLR, "")]
+    public class NcsbDhcpNtpServer1IpConverter : ConcatwithUnpackonlyconverter<IIntegerField>
+	{
+		public NcsbDhcpNtpServer1IpConverter() : base('.', new string[] {"NCSB_DHCP_NTP_SERVER_1_IP0", "NCSB_DHCP_NTP_SERVER_1_IP1",
+		"NCSB_DHCP_NTP_SERVER_1_IP2", "NCSB_DHCP_NTP_SERVER_1_IP3"})
+		{
+		}
+	}
+}

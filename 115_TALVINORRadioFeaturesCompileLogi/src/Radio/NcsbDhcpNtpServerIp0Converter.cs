@@ -1,0 +1,20 @@
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+	using BL.Compile.Interface;
+	using BL.Core.Interface;
+	using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+	/// <summary>
+	/// This class is a converter for RADIO FEATURE NCSB_DHCP_NTP_SERVER_IP0
+	/// </summary>
+	[BLValueConverter("Radios", "NCSB_DHCP_NTP_SERVER_IP0", ProductFamily.SLR, "")]
+    public class NcsbDhcpNtpServerIp0Converter : ConcatwithPackonlyconverter<IIntegerField>
+    {
+		/// <summary>
+		/// Packs octet 0 of NCSB_DHCP_NTP_SERVER_IP.
+		/// </summary>
+		public NcsbDhcpNtpServerIp0Converter() : base("NCSB_DHCP_NTP_SERVER_IP", '.', 0)
+        {
+		}
+	}
+}

@@ -1,0 +1,20 @@
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+	using BL.Compile.Interface;
+	using BL.Core.Interface;
+	using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+	/// <summary>
+	/// This class is a converter for RADIO FEATURE NCSB_DHCP_PRIMARY_DNS_SERVER_IP3
+	/// </summary>
+	[BLValueConverter("Radios", "NCSB_DHCP_PRIMARY_DNS_SERVER_IP3", ProductFamily.SLR, "")]
+    public class NcsbDhcpPrimaryDnsServerIp3Converter : ConcatwithPackonlyconverter<IIntegerField>
+    {
+		/// <summary>
+		/// Packs octet 3 of the primary DNS server address.
+		/// </summary>
+		public NcsbDhcpPrimaryDnsServerIp3Converter() : base("NCSB_DHCP_PRIMARY_DNS_SERVER_IP", '.', 3)
+        {
+		}
+	}
+}

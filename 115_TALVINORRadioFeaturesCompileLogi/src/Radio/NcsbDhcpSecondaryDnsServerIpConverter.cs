@@ -1,0 +1,21 @@
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+	using BL.Compile.Interface;
+	using BL.Core.Interface;
+	using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+	/// <summary>
+	/// This class is a converter for RADIO FEATURE NCSB_DHCP_SECONDARY_DNS_SERVER_IP
+	/// </summary>
+	[BLValueConverter("Radios", "NCSB_DHCP_SECONDARY_DNS_SERVER_IP", ProductFamily.SLR, "")]
+    public class NcsbDhcpSecondaryDnsServerIpConverter : ConcatwithUnpackonlyconverter<IIntegerField>
+	{
+		/// <summary>
+		/// Joins the four secondary DNS octets with '.'. The list order sets the octet positions.
+		/// </summary>
+		public NcsbDhcpSecondaryDnsServerIpConverter() : base('.', new string[] {"NCSB_DHCP_SECONDARY_DNS_SERVER_IP0",
+		"NCSB_DHCP_SECONDARY_DNS_SERVER_IP1", "NCSB_DHCP_SECONDARY_DNS_SERVER_IP2", "NCSB_DHCP_SECONDARY_DNS_SERVER_IP3"})
+		{
+		}
+	}
+}

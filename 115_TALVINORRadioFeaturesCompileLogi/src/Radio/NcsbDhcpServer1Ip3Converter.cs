@@ -1,0 +1,20 @@
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+	using BL.Compile.Interface;
+	using BL.Core.Interface;
+	using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+	/// <summary>
+	/// This class is a converter for RADIO FEATURE NCSB_DHCP_SERVER_1_IP3
+	/// </summary>
+	[BLValueConverter("Radios", "NCSB_DHCP_SERVER_1_IP3", ProductFamily.SLR, "")]
+    public class NcsbDhcpServer1Ip3Converter : ConcatwithPackonlyconverter<IIntegerField>
+    {
+		/// <summary>
+		/// Packs octet 3 of NCSB_DHCP_SERVER_1_IP.
+		/// </summary>
+		public NcsbDhcpServer1Ip3Converter() : base("NCSB_DHCP_SERVER_1_IP", '.', 3)
+        {
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using BL.Core.Interface;
+using BL.Compile.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using TALVINOR.RadioFeatures.Consts;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+    /// <summary>
+    /// Takes part 1 of RS_ORGPROGDATE split on '/', so it follows the month's place in that list.
+    /// </summary>
+    [BLValueConverter("Radios", "RS_ORGPROGMONTH", ProductFamily.BPLUS, Version = "")]
+    public class RS_ORGPROGMONTH_Converter : ConcatWith_PackOnlyConverter<IStrField>
+    {
+        /// <summary>
+        /// Index 1 must stay in step with the order of the list in RS_ORGPROGDATE_Converter.
+        /// </summary>
+        public RS_ORGPROGMONTH_Converter()
+            :
+            base("RS_ORGPROGDATE", '/', 1)
+        { }
+    }
+}

@@ -1,0 +1,22 @@
+using BL.Compile.Interface;
+using BL.Compile.Interface.Converters;
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+    [BLValueConverter(DataLayer.NodeNames.RADIOS, DataLayer.NodeNames.RI_LPGMINUTES,
+        ProductFamily.XPR_D5100, "")]
+    public class RiLpgminutesConverter : ConcatwithPackonlyconverter<IStrField>
+    {
+        /// <summary>
+        /// Takes part 4, the minutes, of the '/'-separated RI_LPGDATE string when packing; this
+        /// index must match the order the date is joined in.
+        /// </summary>
+        public RiLpgminutesConverter()
+            :base(DataLayer.FieldNames.RI_LPGDATE, '/', 4)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using BL.Compile.Interface;
+using BL.Compile.Interface.Converters;
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+    [BLValueConverter(DataLayer.NodeNames.RADIOS, DataLayer.NodeNames.RS_MACADDR0,
+        ProductFamily.XPR_MAC_SERIES, "")]
+    public class RsMacaddr0Converter : ConcatwithPackonlyconverter<IStrField>
+    {
+        /// <summary>
+        /// Packs part 0 of the ':'-separated RS_MACADDR string; the index must match the order
+        /// RsMacaddrConverter joins in.
+        /// </summary>
+        public RsMacaddr0Converter()
+            :base(DataLayer.FieldNames.RS_MACADDR, ':', 0)
+        {   
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using BL.Compile.Interface;
+using BL.Compile.Interface.Converters;
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using System.Linq;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+    [BLValueConverter(DataLayer.NodeNames.RADIOS, DataLayer.NodeNames.RS_MIDSECVERS,
+        ProductFamily.VL2, "")]
+    public class RsMidsecversConverter : PackOnlyConverter
+    {
+        public override void Pack(IField dlField)
+        {
+            var dlValue = dlField.Cast<IStrField>();
+            var dlSecVers = dlField.GetSiblingNotNull<IStrField>(DataLayer.FieldNames.RS_SECVERS);
+
+            // Takes the second '.'-separated part, cut to two characters; with fewer than two
+            // parts in the version this throws.
+            var value = dlSecVers.Value.Split('.')[1];
+            if (value.Length > 2) { value = value.Substring(0, 2); }
+
+            dlValue.CPValue = value;
+        }
+    }
+}

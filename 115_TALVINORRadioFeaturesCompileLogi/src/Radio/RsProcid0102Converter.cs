@@ -1,0 +1,22 @@
+using BL.Compile.Interface;
+using BL.Compile.Interface.Converters;
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
+{
+    [BLValueConverter(DataLayer.NodeNames.RADIOS, DataLayer.NodeNames.RS_PROCID01_02,
+        ProductFamily.XPR_D5100, "")]
+    public class RsProcid0102Converter : ConcatedBytesString2IntegerPackOnlyConverter
+    {
+        /// <summary>
+        /// Packs byte 2 of the joined RS_PROCID; the index follows the order in which
+        /// RsProcidConverter lists its parts.
+        /// </summary>
+        public RsProcid0102Converter()
+            :base(DataLayer.FieldNames.RS_PROCID, 2)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using BL.Compile.Interface;
+using BL.Compile.Interface.Converters;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.WifiNetwork
+{
+    /// <summary>
+    /// Packs octet 2 of the dotted static IP address. The index chooses which '.'-separated part is
+    /// written to this field.
+    /// </summary>
+    [BLValueConverter("WifiNetwork", "WNC_STATICIPADDRESS2",
+        ProductFamily.ASTROCONS802_11, "09.01.00")]
+    [BLValueConverter("WifiNetwork", "WNC_STATICIPADDRESS2",
+        ProductFamily.VIRTUAL, "")]
+    public class WncStaticipaddress2Converter :
+        ConcatwithPackonlyconverter<BL.Core.Interface.IIntegerField>
+    {
+        public WncStaticipaddress2Converter()
+            : base("WNC_STATICIPADDRESS", '.', 2)
+        {
+        }
+    }
+}

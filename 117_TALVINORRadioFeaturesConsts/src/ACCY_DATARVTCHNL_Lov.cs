@@ -1,0 +1,14 @@
+namespace TALVINOR.RadioFeatures.Consts
+{
+  using System;
+  using System.Collections.Generic;
+
+  [Serializable]
+  public static class ACCY_DATARVTCHNL_Lov
+  {
+    /// <summary>
+    /// SELECTED is the only entry, with code 0.
+    /// </summary>
+    public static readonly KeyValuePair<string,System.Int32?> SELECTED = new KeyValuePair<string,System.Int32?>("SELECTED",(System.Int32?)0);
+  }
+}

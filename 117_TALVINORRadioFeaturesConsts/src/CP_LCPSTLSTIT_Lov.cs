@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace TALVINOR.RadioFeatures.Consts
+{
+    /// <summary>
+    /// Holds only NONE with code 0, the sole choice offered here.
+    /// </summary>
+    [System.Serializable]
+    public static class CP_LCPSTLSTIT_Lov
+    {
+        public static readonly KeyValuePair<string, int?> NONE = new KeyValuePair<string, int?>("NONE", 0);
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+
+namespace TALVINOR.RadioFeatures.Consts
+{
+    /// <summary>
+    /// Size choices where each ID label's number equals its stored code.
+    /// </summary>
+    [Serializable]
+    public static class CP_S1SCHGPSWDSZ_Lov
+    {
+        /// <summary>
+        /// 3 and 4 have no entry, so the codes jump from 2 to 5. A stored 3 or 4 matches no choice
+        /// here.
+        /// </summary>
+        public static readonly KeyValuePair<string, int?> ID1 = new KeyValuePair<string, int?>("ID1", 1);
+        public static readonly KeyValuePair<string, int?> ID2 = new KeyValuePair<string, int?>("ID2", 2);
+        public static readonly KeyValuePair<string, int?> ID5 = new KeyValuePair<string, int?>("ID5", 5);
+        public static readonly KeyValuePair<string, int?> ID6 = new KeyValuePair<string, int?>("ID6", 6);
+        public static readonly KeyValuePair<string, int?> ID7 = new KeyValuePair<string, int?>("ID7", 7);
+        public static readonly KeyValuePair<string, int?> ID8 = new KeyValuePair<string, int?>("ID8", 8);
+        public static readonly KeyValuePair<string, int?> ID9 = new KeyValuePair<string, int?>("ID9", 9);
+        public static readonly KeyValuePair<string, int?> ID10 = new KeyValuePair<string, int?>("ID10", 10);
+    }
+}

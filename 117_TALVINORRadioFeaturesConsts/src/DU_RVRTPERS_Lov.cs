@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using BL.RFHooksInterfaces.Consts;
+using BL.RFHooksInterfaces;
+using BL.Constructor.Interface;
+using RF_2155_0_0;
+
+namespace TALVINOR.RadioFeatures.Consts
+{
+	/// <summary>
+	/// This list holds a single entry, SELECTED, with code 0.
+	/// </summary>
+	[Serializable]
+	public static class DU_RVRTPERS_Lov
+	{
+        public static readonly KeyValuePair<string, int?> SELECTED = new KeyValuePair<string, int?>("SELECTED", 0);
+	}
+}

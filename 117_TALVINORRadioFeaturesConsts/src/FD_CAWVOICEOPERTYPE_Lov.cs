@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+
+using System.Resources;
+
+namespace TALVINOR.RadioFeatures.Consts
+{
+    /// <summary>
+    /// This list matches the other operation-type lists: decode 1, encode 2, and both 3 as the sum
+    /// of the two.
+    /// </summary>
+    [Serializable]
+    public static class FD_CAWVOICEOPERTYPE_Lov
+    {
+        public static readonly KeyValuePair<string, Int32?> NONE = new KeyValuePair<string, Int32?>("NONE", 0);
+        public static readonly KeyValuePair<string, Int32?> DECODEONLY = new KeyValuePair<string, Int32?>("DECODEONLY", 1);
+        public static readonly KeyValuePair<string, Int32?> ENCODEONLY = new KeyValuePair<string, Int32?>("ENCODEONLY", 2);
+        public static readonly KeyValuePair<string, Int32?> DECODEENCODE = new KeyValuePair<string, Int32?>("DECODEENCODE", 3);
+    }
+}

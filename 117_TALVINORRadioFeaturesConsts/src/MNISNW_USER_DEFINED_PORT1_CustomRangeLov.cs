@@ -1,0 +1,11 @@
+using System;
+
+namespace TALVINOR.RadioFeatures.Consts
+{
+    [Serializable]
+    public static class MNISNW_USER_DEFINED_PORT1_CustomRangeLov
+    {
+        // CP String "Disabled"
+        public static readonly System.Collections.Generic.KeyValuePair<string, int?> STR_DISABLED = new System.Collections.Generic.KeyValuePair<string, int?>("STR_DISABLED", 0);
+    }
+}

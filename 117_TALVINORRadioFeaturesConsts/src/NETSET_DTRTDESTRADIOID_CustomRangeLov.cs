@@ -1,0 +1,11 @@
+using System;
+
+namespace TALVINOR.RadioFeatures.Consts
+{
+    [Serializable]
+    public static class NETSET_DTRTDESTRADIOID_CustomRangeLov
+    {
+        //blank
+        public static readonly System.Collections.Generic.KeyValuePair<string, int?> ID_BLANK_VALUE = new System.Collections.Generic.KeyValuePair<string, int?>("ID_BLANK_VALUE", 0);
+    }
+}

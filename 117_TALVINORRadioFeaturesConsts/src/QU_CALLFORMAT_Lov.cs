@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using BL.RFHooksInterfaces.Consts;
+using BL.RFHooksInterfaces;
+using BL.Constructor.Interface;
+using RF_2155_0_0;
+
+namespace TALVINOR.RadioFeatures.Consts
+{
+	/// <summary>
+	/// Call format codes: TWO_TONE is 0 and LONG_TONE is 1. Key strings match the field names.
+	/// </summary>
+	[Serializable]
+	public static class QU_CALLFORMAT_Lov
+	{
+        public static readonly KeyValuePair<string, int?> TWO_TONE = new KeyValuePair<string, int?>("TWO_TONE", 0);
+        public static readonly KeyValuePair<string, int?> LONG_TONE = new KeyValuePair<string, int?>("LONG_TONE", 1);
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Collections.Generic;
+using System.Dynamic;
+using BL.Constructor.Interface;
+
+
+
+
+namespace TALVINOR.RadioFeatures.Consts
+{
+	/// <description>Conventional Peer Component Type</description>
+	[Serializable]
+	public static class SSP_CNVPERCOMP_Lov
+	{
+		/// <summary>
+		/// NONE, stored as 0, is the only choice declared here.
+		/// </summary>
+		public static readonly KeyValuePair<string, int?> NONE = new KeyValuePair<string, int?>("NONE", 0);
+	}
+}

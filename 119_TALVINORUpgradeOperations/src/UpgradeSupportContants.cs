@@ -1,0 +1,22 @@
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace TALVINOR.Upgrade.Operations
+{
+    #region Constants
+    /// <summary>
+    /// IPSiteCon is in every list but has no processor in UpgradeFactoryMethod.
+    /// </summary>
+    public static class UpgradeSupportContants
+    {
+        public static ProductFamily[] UpgradeSupportProductFamily { get; } = new[] { ProductFamily.Astro25,
+                ProductFamily.NonMenuR25K, ProductFamily.Phoenix, ProductFamily.ParadiseSmartNetRepeater,ProductFamily.ParadisePrime, ProductFamily.MatrixPlatform,
+                ProductFamily.IPSiteCon};
+        public static ProductFamily[] DepotUpgradeSupportProductFamilyNormalAndBoot { get; } = new[] { ProductFamily.Astro25,
+                ProductFamily.NonMenuR25K,ProductFamily.IPSiteCon};
+
+        public static ProductFamily[] RecoverSupportProductFamily { get; } = new[] { ProductFamily.Astro25 ,
+                ProductFamily.NonMenuR25K,ProductFamily.IPSiteCon};
+
+    }
+    #endregion
+}
