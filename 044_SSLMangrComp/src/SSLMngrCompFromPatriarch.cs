@@ -1,10 +1,9 @@
 using System;
+using System.IO;
+using System.Net;
 using System.Runtime.InteropServices;
-using SSLMangrComp.Connectors;
-using SSLMangrComp.ConnectionLayer;
+using System.Security.Cryptography.X509Certificates;
 using SSLMangrComp.Packets;
-using OpenSSL.X509;
-using System.Globalization; // for Datetime.Day
 
 namespace SSLMangrComp
 {
@@ -12,10 +11,9 @@ namespace SSLMangrComp
     public class SSLMngrCompFromPatriarch : ISSLMngrCompFromPatriarch
     {
         /// <summary>
-        /// Every instance shares the same singletons through SSLMangrComp, so all COM clients in
-        /// the process see one configuration and one connection manager.
+        /// DH parameters kept by the SSL admin tool; the TLS listener uses them when the file is there.
         /// </summary>
-        private SSLMangrComp sslman = new SSLMangrComp();
+        private static readonly string DHkeyPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Pritatro\ARSDataAdmin\Pritatro Default Certificate\dhparam.pem";
 
         /// <summary>
         /// This function is called from the Patriarch to subscribe to the radio
@@ -34,32 +32,47 @@ namespace SSLMangrComp
             string EntityValue, string strTimeout, string CACertFile, string ClientCertFile, string PasswordPhrase, out string RadioIP, out UInt32 ErrorCat)
         {
             PresenceNotification presNot = new PresenceNotification();
-            ErrorReport err = new ErrorReport();
+            ConnectionManager connMangr = null;
 			
 			// Returns 1 present, 2 absent, 0 unknown or -7 timeout from InitiateConnection, or -1
 			// if an exception escapes it.
 			int iConnRetVaue = -7; // timeout
             try
             {
-                 sslman.mConnConfig.SetAllConnectionParam(IP, Port, CipherSuite, Mode, EntityType, EntityValue, strTimeout);
-
-                // Certificate settings are stored only in Reliable mode. Other modes keep whatever
-                // was set before.
-                if (Mode == (int)SubscriptionType.Reliable)
+                var connInfo = new PNConnectionInfo
                 {
-                    sslman.mPathConfig.SetCACertPath(CACertFile);
-                    sslman.mPathConfig.SetClientCertPath(ClientCertFile);
-                    sslman.mPathConfig.SetPhrase(PasswordPhrase);
+                    PNConnectionConfig = new ConnectionConfig
+                    {
+                        PnIp = IPAddress.Parse(IP), PnPort = (int)Port, SubscriptionMode = (SubscriptionType)Mode,
+                        EntityType = (EntitiesTypes)EntityType, EntityValue = EntityValue, ConnectionAttemptTimeout = int.Parse(strTimeout)
+                    }
+                };
+
+                // Certificates arrive as Base64 and are used only in Secure mode, the TLS mode of
+                // the connection manager.
+                if (Mode == (int)SubscriptionType.Secure)
+                {
+                    connInfo.TLSServerConfig = new SecureServerConfiguration
+                    {
+                        CACertificate = CACertFile, ClientCertificate = ClientCertFile, ClientKeyPassphrase = PasswordPhrase, CipherSuites = CipherSuite,
+                        DHParameters = File.Exists(DHkeyPath) ? File.ReadAllBytes(DHkeyPath) : null
+                    };
+                    connInfo.TLSClientConfig = connInfo.TLSServerConfig;
                 }
-                iConnRetVaue = sslman.mConnMangr.InitiateConnection(ref presNot, ref err);
+                connMangr = new ConnectionManager(connInfo, true);
+                iConnRetVaue = connMangr.InitiateConnection(ref presNot);
             }
             catch
             {
                 iConnRetVaue = -1;
             }
-            // RadioIP stays null when no notification was read.
+            finally
+            {
+                connMangr?.StopListener();
+            }
+            // RadioIP stays empty when no notification was read.
             RadioIP = presNot.IPAddr;
-            ErrorCat = err.ErrCat;
+            ErrorCat = (uint)(connMangr?.NErrorCategory ?? 0);
             return iConnRetVaue;
         }
 
@@ -75,7 +88,7 @@ namespace SSLMangrComp
         public int GetCertificateValidation(string strRawCertData, string strRawCertPass, string strCertPath, string strServerName, bool isClientCertificate)
         {
             int noOfRemainingValidationDays = 0;
-            X509Certificate RadioCertificate;
+            X509Certificate2 RadioCertificate;
             DateTime dEntryDateTime = DateTime.Now;
             try
             {
@@ -83,11 +96,11 @@ namespace SSLMangrComp
                 // PKCS#12 and are opened with strRawCertPass.
                 if (isClientCertificate != true)
                 {
-                    RadioCertificate = X509Certificate.FromDER(new OpenSSL.Core.BIO(Convert.FromBase64String(strRawCertData)));
+                    RadioCertificate = CertificateLoader.LoadCertificate(Convert.FromBase64String(strRawCertData));
                 }
                 else // Converting to PKCS12 if it is a Client Certificate
                 {
-                    RadioCertificate = X509Certificate.FromPKCS12(new OpenSSL.Core.BIO(Convert.FromBase64String(strRawCertData)), strRawCertPass);
+                    RadioCertificate = CertificateLoader.LoadPfxCertificate(Convert.FromBase64String(strRawCertData), strRawCertPass);
                 }
 
                 // TimeSpan.Days truncates toward zero: 10 days 23 hours left gives 10, and expiry

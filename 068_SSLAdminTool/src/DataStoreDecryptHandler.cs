@@ -61,12 +61,18 @@ namespace SSLAdminTool
                                @"\Pritatro\ARSDataAdmin\Pritatro Default Certificate\dhparam.pem";
         /// <summary>
         /// dhLength is the prime size in bits; dhCertainty sets how many rounds BouncyCastle uses
-        /// when testing the prime.
+        /// when testing the prime. arsDataAdminFolder, when given, replaces the machine-wide
+        /// ARSDataAdmin folder that holds the store and the DH parameters.
         /// </summary>
-        public DataStoreDecryptHandler(int dhCertainty = 112, int dhLength = 2048)
+        public DataStoreDecryptHandler(int dhCertainty = 112, int dhLength = 2048, string arsDataAdminFolder = null)
         {
             this._dhLength = dhLength;
             this._dhCertainty = dhCertainty;
+            if (arsDataAdminFolder != null)
+            {
+                mFileStoreName = Path.Combine(arsDataAdminFolder, "Data store", "ARSData.xml");
+                DHkeyPath = Path.Combine(arsDataAdminFolder, "Pritatro Default Certificate", "dhparam.pem");
+            }
         }
         /// <summary>
         ///  Returns status of XML Store

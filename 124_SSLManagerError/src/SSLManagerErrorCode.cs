@@ -295,6 +295,76 @@ namespace SSLManagerError
         [EnumMember]
         SSL_NoCertificate = 1090,
         
+        // Codes raised by the classes of SSLMangrComp, numbered in order after SSL_NoCertificate.
+        [EnumMember]
+        PN_NOT_YET_VALID_CERTIFICATE = 1091,
+        [EnumMember]
+        PN_CERTIFICATE_EXPIRED = 1092,
+        [EnumMember]
+        PN_CERTIFICATE_NOT_AVAILABLE = 1093,
+        [EnumMember]
+        PN_FAILURE_TO_PREPARE_PN_DATA_STRUCTURES = 1094,
+        [EnumMember]
+        PN_CONNECTION_TIMEOUT = 1095,
+        [EnumMember]
+        PN_ERR_STATE_WITHOUT_CALLBACK = 1096,
+        [EnumMember]
+        LinkManagerInvalidSubMode = 1097,
+        [EnumMember]
+        LinkManagerInvalidArgument = 1098,
+        [EnumMember]
+        LinkManagerSocketException = 1099,
+        [EnumMember]
+        LinkManagerOtherException = 1100,
+        [EnumMember]
+        CONNECTION_NOT_ESTABLISHED = 1101,
+        [EnumMember]
+        IsNotMutuallyAuthenticated = 1102,
+        [EnumMember]
+        STREAM_IS_NOT_ENCRYPTED = 1103,
+        [EnumMember]
+        LOW_CIPHER_STRENGTH = 1104,
+        [EnumMember]
+        LOW_CIPHER_ALGORITHM_STRENGTH = 1105,
+        [EnumMember]
+        SOCKET_WRITE_FAILURE = 1106,
+        [EnumMember]
+        SERVER_ERROR_CERTIFICATE_UNSUPPORTED = 1107,
+        [EnumMember]
+        UNEXPECTED_SSL_CONN_ERROR = 1108,
+        [EnumMember]
+        SSL_HANDSHOKE_PROBLEM = 1109,
+        [EnumMember]
+        SERVER_COMM_ERROR = 1110,
+        [EnumMember]
+        SSLError_LinkValidation_NotMutuallyAuthenticatedError = 1111,
+        [EnumMember]
+        SSLDebug_TLSW_SocketNotEncrypted = 1112,
+        [EnumMember]
+        SSLError_LinkValidation_LowDataEncryptionError = 1113,
+        [EnumMember]
+        SSLError_LinkValidation_NotAES256EncryptionError = 1114,
+        [EnumMember]
+        SSLDebug_TLSClientWatcher_WriteError = 1115,
+        [EnumMember]
+        SSLDebug_TLSW_ErrorStartingListener = 1116,
+        [EnumMember]
+        SSLDebug_TCPWkr_ProtocolError = 1117,
+        [EnumMember]
+        SSLDebug_TCPWkr_SocketReadTimeOut = 1118,
+        [EnumMember]
+        SSLError_InternalError_UnknownLibraryException = 1119,
+        [EnumMember]
+        SSLDebug_UDPConnector_ExceptionCreatingSocket = 1120,
+        [EnumMember]
+        SSLDebug_UDPConnector_SocketConnectionError = 1121,
+        [EnumMember]
+        SSLDebug_UDPClientConnector_WriteError = 1122,
+        [EnumMember]
+        SSLError_LinkEstablishment_OutOfResourceExceptionError = 1123,
+        [EnumMember]
+        SSLError_LinkEstablishment_OutOfResourceSocketError = 1124,
+        
         /// <summary>
         /// SSL_GenericError = 1149,
         /// Error Code:  1149

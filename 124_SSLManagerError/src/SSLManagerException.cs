@@ -61,7 +61,7 @@ namespace SSLManagerError
             }
             else
             {
-                // Undefined codes, for example 1091 or 0, return false, unlike defined codes
+                // Undefined codes, for example 1125 or 0, return false, unlike defined codes
                 // without the attribute.
                 isUnretriable = false;
             }

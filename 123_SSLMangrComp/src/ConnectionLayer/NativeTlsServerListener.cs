@@ -6,7 +6,8 @@ using System.Net.Security;
 using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
-using IACustomException;
+using Pritatro.Common.CustomException;
+using SSLManagerError;
 using SSLMangrComp.Packets;
 
 namespace SSLMangrComp.ConnectionLayer
@@ -16,10 +17,10 @@ namespace SSLMangrComp.ConnectionLayer
     /// </summary>
     public sealed class NativeTlsServerListener : IServerListener
     {
-        private const uint ListenerThreadFailedErrorId = 1069;
-        private const uint TlsProtocolFailedErrorId = 1070;
-        private const uint MutualAuthenticationFailErrorId = 1074;
-        private const uint CipherStrengthFailErrorId = 1075;
+        private const SSLManagerErrorCode ListenerThreadFailedErrorId = (SSLManagerErrorCode)1069;
+        private const SSLManagerErrorCode TlsProtocolFailedErrorId = (SSLManagerErrorCode)1070;
+        private const SSLManagerErrorCode MutualAuthenticationFailErrorId = (SSLManagerErrorCode)1074;
+        private const SSLManagerErrorCode CipherStrengthFailErrorId = (SSLManagerErrorCode)1075;
 
         private bool _stop = true;
         private readonly object _shutdownLock = new object();
@@ -98,7 +99,7 @@ namespace SSLMangrComp.ConnectionLayer
                                 if (!_sslStream.IsMutuallyAuthenticated)
                                 {
                                     errInst.ErrorID = MutualAuthenticationFailErrorId;
-                                    errInst.ErrCat = (uint)ErrorCat.SecurityException;
+                                    errInst.ErrCat = (uint)ErrorCategory.ProtocolError;
                                     ErrorReceived?.Invoke(errInst);
                                     ShutdownServer();
                                     return;
@@ -106,14 +107,14 @@ namespace SSLMangrComp.ConnectionLayer
                                 if (_sslStream.SslProtocol != SslProtocols.Tls)
                                 {
                                     errInst.ErrorID = TlsProtocolFailedErrorId;
-                                    errInst.ErrCat = (uint)ErrorCat.SecurityException;
+                                    errInst.ErrCat = (uint)ErrorCategory.ProtocolError;
                                     ErrorReceived?.Invoke(errInst);
                                     ShutdownServer();
                                     return;
                                 }
                                 if (_sslStream.CipherStrength < 256)
                                 {
-                                    errInst.ErrCat = (uint)ErrorCat.SecurityException;
+                                    errInst.ErrCat = (uint)ErrorCategory.ProtocolError;
                                     errInst.ErrorID = CipherStrengthFailErrorId;
                                     ErrorReceived?.Invoke(errInst);
                                     ShutdownServer();
@@ -134,7 +135,7 @@ namespace SSLMangrComp.ConnectionLayer
                                     while ((message = msgBuffer.GetReliableNotifyMessage()) != null)
                                     {
                                         if (PacketRecived == null) continue;
-                                        var packet = PacketFactory.GetPacket(message, (int)PacketDirection.incoming);
+                                        var packet = PacketFactory.GetPacket(message, 2);
                                         packet.IsPacketRecived = true;
                                         PacketRecived(packet);
                                         return;
@@ -146,16 +147,16 @@ namespace SSLMangrComp.ConnectionLayer
                                 }
                             }
                         }
-                        catch (IACommonException)
+                        catch (CommonException)
                         {
-                            errInst.ErrCat = (uint)ErrorCat.SecurityException;
+                            errInst.ErrCat = (uint)ErrorCategory.ProtocolError;
                             errInst.ErrorID = TlsProtocolFailedErrorId;
                             ErrorReceived?.Invoke(errInst);
                             ShutdownServer();
                         }
                         catch (Exception)
                         {
-                            errInst.ErrCat = (uint)ErrorCat.SecurityException;
+                            errInst.ErrCat = (uint)ErrorCategory.ProtocolError;
                             errInst.ErrorID = TlsProtocolFailedErrorId;
                             ErrorReceived?.Invoke(errInst);
                             ShutdownServer();
@@ -165,7 +166,7 @@ namespace SSLMangrComp.ConnectionLayer
             }
             catch (Exception)
             {
-                errInst.ErrCat = (uint)ErrorCat.ConnectionException;
+                errInst.ErrCat = (uint)ErrorCategory.LinkEstablishmentError;
                 errInst.ErrorID = ListenerThreadFailedErrorId;
                 ErrorReceived?.Invoke(errInst);
                 ShutdownServer();

@@ -38,7 +38,7 @@ namespace SSLMangrComp.ConnectionLayer
 				var certificates = new X509Certificate2Collection();
 
 				if (!string.IsNullOrEmpty(_clientConfig.ClientCertificate) &&
-					string.IsNullOrEmpty(_clientConfig.ClientKeyPassphrase))
+					!string.IsNullOrEmpty(_clientConfig.ClientKeyPassphrase))
 				{
 					var certificate = CertificateLoader.LoadPfxCertificate(Convert.FromBase64String(_clientConfig.ClientCertificate),
 						_clientConfig.ClientKeyPassphrase);

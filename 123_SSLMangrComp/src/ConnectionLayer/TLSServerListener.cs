@@ -67,7 +67,7 @@ namespace SSLMangrComp.ConnectionLayer
             System.IO.Stream stream = null;
             try
             {
-                if (_lMode == SubscriptionType.Reliable)
+                if (_lMode == SubscriptionType.Secure)
                 {
                     LoadSecurityParameters(out certificate, out key, out caCertificate, out dhParameters);
                 }
@@ -83,7 +83,7 @@ namespace SSLMangrComp.ConnectionLayer
                     {
                         //Plain net stream
                         stream = new OpenSslCompatibleNetworkStream(client.GetStream(), false);
-                        if (_lMode == SubscriptionType.Reliable)
+                        if (_lMode == SubscriptionType.Secure)
                         {
                             try
                             {

@@ -197,7 +197,7 @@ namespace SSLMangrComp.Packets
         {
              int count = 5/*MessageLength, MsgID, DialogID, Expires and Reliable attributes*/ +
                     (string.IsNullOrEmpty(Event) ? 0 : 1) /*check if event is not set/null and .i.e valid */ +
-                    (EntityType > Packets.EntitiesTypes.None ? 2 : 0) /*check if valid packet, for PhoneNumber/IP/Groupid*/ +
+                    (EntityType > Packets.EntitiesTypes.Unknown ? 2 : 0) /*check if valid packet, for PhoneNumber/IP/Groupid*/ +
                     _attributes.Count;
             if (MessageLength > 0)
                 count += 1;
@@ -221,7 +221,7 @@ namespace SSLMangrComp.Packets
             messageArray[index, 0] = "Subscription State";
 
             messageArray[index++, 1] = this.SubscriptionState.ToString();
-            if (EntityType > Packets.EntitiesTypes.None)
+            if (EntityType > Packets.EntitiesTypes.Unknown)
             {
                 messageArray[index, 0] = "Entity Type";
                 messageArray[index++, 1] = EntityType.ToString();
