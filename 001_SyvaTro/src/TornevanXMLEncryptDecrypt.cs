@@ -23,7 +23,7 @@ namespace SyvaTro
                     TornevanCryptoHeader cryptoHeader = new TornevanCryptoHeader();
                     outputFileStream.Write(cryptoHeader.Data, 0, cryptoHeader.Data.Length);
 
-                    ICryptoTransform sse = cryptoHeader.Key.CreateEncryptor();
+                    ICryptoTransform sse = (cryptoHeader.Key as SymmetricAlgorithm).CreateEncryptor();
                     CryptoStream css = new CryptoStream(outputFileStream, sse, CryptoStreamMode.Write);
 
                     // Salt out ciphertext bytes to make it harder to determine plaintext through freq analysis.
@@ -61,7 +61,7 @@ namespace SyvaTro
                 outputFileStream.Write(cryptoHeader.Data, 0, cryptoHeader.Data.Length);
 
                 // Step 3 - Create a CryptoStream and write encrypted XmlDocument to the stream.
-                ICryptoTransform sse = cryptoHeader.Key.CreateEncryptor();
+                ICryptoTransform sse = (cryptoHeader.Key as SymmetricAlgorithm).CreateEncryptor();
                 CryptoStream cryptoStream = new CryptoStream(outputFileStream, sse, CryptoStreamMode.Write);
 
                 // Salt out ciphertext bytes to make it harder to determine plaintext through freq analysis.
@@ -105,7 +105,7 @@ namespace SyvaTro
                 TornevanCryptoHeader cryptoHeader = new TornevanCryptoHeader(headerData);
 
                 // Step 2 - Remove additional salted bytes added by encrpyion method.
-                ICryptoTransform sse = cryptoHeader.Key.CreateDecryptor();
+                ICryptoTransform sse = (cryptoHeader.Key as SymmetricAlgorithm).CreateDecryptor();
                 using (var outputStream = new CryptoStream(inputStream, sse, CryptoStreamMode.Read))
                 {
                     this.ExtractSalt(outputStream);

@@ -62,18 +62,18 @@ namespace Pritatro.Security.SamlTokenComponent
             }
             else
             {
-                throw new LegacyCommonException(LegacyCommonException.SAMLGetClientCertPasswordDirNotFound);
+                throw new LegacyCommonException(CommonErrorCode.SAMLGetClientCertPasswordDirNotFound);
             }
 
             // These checks sit outside the try, so a missing file throws instead of being turned
             // into a null return.
             if (!File.Exists(encryptedPath))
             {
-                throw new LegacyCommonException(LegacyCommonException.SAMLGetClientCertPasswordDirNotFound, String.Format(CultureInfo.InvariantCulture, "enc data path not found: {0}", encryptedPath));
+                throw new LegacyCommonException(CommonErrorCode.SAMLGetClientCertPasswordDirNotFound, String.Format(CultureInfo.InvariantCulture, "enc data path not found: {0}", encryptedPath));
             }
             if (!File.Exists(seedPath))
             {
-                throw new LegacyCommonException(LegacyCommonException.SAMLGetClientCertPasswordDirNotFound, String.Format(CultureInfo.InvariantCulture, "seed file not found {0}", seedPath));
+                throw new LegacyCommonException(CommonErrorCode.SAMLGetClientCertPasswordDirNotFound, String.Format(CultureInfo.InvariantCulture, "seed file not found {0}", seedPath));
             }
 
             // Any exception in this block is caught and ends in a null return. That includes a
@@ -190,7 +190,7 @@ namespace Pritatro.Security.SamlTokenComponent
                 }
                 catch (Exception ex)
                 {
-                    throw new LegacyCommonException(LegacyCommonException.SAMLFileError, "Error while processing certificate file.", ex);
+                    throw new LegacyCommonException(CommonErrorCode.SAMLFileError, "Error while processing certificate file.", ex);
                 }
             }
             else

@@ -66,7 +66,7 @@ namespace Pritatro.Security.SamlTokenComponent
             // At least one ClientCertificate child is required, or this throws.
             if (string.IsNullOrEmpty(section.InnerXml))
             {
-                throw new LegacyCommonException(LegacyCommonException.SamlConfigSectionMissing);
+                throw new LegacyCommonException(CommonErrorCode.SamlConfigSectionMissing);
             }
 
             XElement samlAuthorityXElement = XElement.Parse(section.OuterXml);
@@ -75,7 +75,7 @@ namespace Pritatro.Security.SamlTokenComponent
 
             if (!samlAuthority.Any())
             {
-                throw new LegacyCommonException(LegacyCommonException.SamlConfigSectionMissing);
+                throw new LegacyCommonException(CommonErrorCode.SamlConfigSectionMissing);
             }
 
             // Exactly one ServerCertificate is read, the first if several exist. If absent,
