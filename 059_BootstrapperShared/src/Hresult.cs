@@ -6,6 +6,11 @@ namespace Bootstrapper.Shared
     public static class Hresult
     {
         /// <summary>
+        /// The success code.
+        /// </summary>
+        public const int S_OK = 0;
+
+        /// <summary>
         /// Indicates whether the specified integer value represents a success.
         /// </summary>
         /// <param name="status">The integer value.</param>

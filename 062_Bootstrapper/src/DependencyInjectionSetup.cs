@@ -5,8 +5,11 @@ using Bootstrapper.Shared.Services;
 using Bootstrapper.Shared.Services.Abstractions;
 using Bootstrapper.UI.Services;
 using Bootstrapper.UI.Services.Abstractions;
-using Bootstrapper.UI.ViewModels;
-using Bootstrapper.UI.ViewModels.Factory;
+using BootstrapperApp.Handlers.FolderHandler;
+using BootstrapperApp.Installer;
+using BootstrapperApp.InstallerSequence;
+using BootstrapperApp.ViewModel;
+using BootstrapperApp.ViewModel.Factory;
 using Caliburn.Micro;
 using Microsoft.Extensions.DependencyInjection;
 using System;
@@ -55,8 +58,8 @@ public static class DependencyInjectionSetup
         services.AddTransient<IInstallerSequenceBuilder, RcInstallerSequenceBuilder>();
 
         services.AddTransient<InstallerSequenceProvider>();
-        services.AddTransient<Shared.Services.IIoService, IoService>();
-        services.AddTransient<Shared.Services.IDialogService, DialogService>();
+        services.AddTransient<Shared.Services.IIoService, BootstrapperApp.Services.IOService.IOService>();
+        services.AddTransient<Shared.Services.IDialogService, BootstrapperApp.Services.DialogService.DialogService>();
         services.AddTransient<Shared.Services.Abstractions.ISystemInfoCreator, Services.SystemInfoCreator>();
         services.AddSingleton<IEnvironmentService, EnvironmentService>();
         services.AddTransient<Services.Abstractions.IRegistryService, RegistryService>();
@@ -68,7 +71,7 @@ public static class DependencyInjectionSetup
         services.AddTransient<IFolderHandler, FolderHandler>();
         // Localization and hardware checks are singletons, so language choice and cached results
         // are shared across screens.
-        services.AddSingleton<ILocalizationService, LocalizationService>();
+        services.AddSingleton<ILocalizationService, BootstrapperApp.LocalizationManager.LocalizationManager>();
         services.AddSingleton<IHardwareChecker, HardwareChecker>();
         services.AddSingleton<IBootstrapperService>(bootstrapperService);
         services.AddSingleton<IProcessRunner, ProcessRunner>();

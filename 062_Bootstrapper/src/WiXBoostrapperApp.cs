@@ -10,7 +10,6 @@ using System.Windows.Threading;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Win32;
 using WixToolset.BootstrapperApplicationApi;
-using Bootstrapper.UI;
 using Bootstrapper.Shared;
 using Bootstrapper.Shared.Services;
 using Bootstrapper.Shared.Services.Abstractions;
@@ -20,8 +19,13 @@ using Bootstrapper.Shared.EventArgs;
 using Bootstrapper.Services;
 using Bootstrapper.Services.System;
 using Bootstrapper.UI.Services;
-using Bootstrapper.UI.ViewModels;
+using BootstrapperApp.ViewModel;
 using Bootstrapper.BundleInfoLoader;
+using App = BootstrapperApp.App;
+using InstallerSequenceProvider = BootstrapperApp.Installer.InstallerSequenceProvider;
+using ApplyCompleteEventArgs = WixToolset.BootstrapperApplicationApi.ApplyCompleteEventArgs;
+using ErrorEventArgs = WixToolset.BootstrapperApplicationApi.ErrorEventArgs;
+using PlanCompleteEventArgs = WixToolset.BootstrapperApplicationApi.PlanCompleteEventArgs;
 
 namespace Bootstrapper
 {
@@ -203,7 +207,8 @@ namespace Bootstrapper
 
                     var dispatcherService = new WpfDispatcherService(_uiDispatcher);
                     SharedUiService = new Bootstrapper.UI.Services.BootstrapperService(bootstrapperApi, dispatcherService,
-                        new EngineManager(engine), new LocalizationService(), new DialogService());
+                        new EngineManager(engine), new BootstrapperApp.LocalizationManager.LocalizationManager(),
+                        new BootstrapperApp.Services.DialogService.DialogService());
                     this._serviceProvider = DependencyInjectionSetup.CreateServiceProvider(SharedUiService);
                     var application = new App();
                     App = application;
@@ -251,7 +256,7 @@ namespace Bootstrapper
                 };
                 viewModel.Initialize();
 
-                var mainWindow = new Bootstrapper.UI.Views.MainWindow();
+                var mainWindow = new BootstrapperApp.View.MainWindow();
                 mainWindow.Title = BaManifest?.Bundle.Name;
                 mainWindow.DataContext = viewModel;
                 mainWindow.Visibility = visibility;
@@ -559,6 +564,16 @@ namespace Bootstrapper
             _componentService?.SetPackagePlannedAction(args.PackageId, plannedAction);
         }
 
+        protected override void OnPlanBegin(PlanBeginEventArgs args)
+        {
+            _installationManager?.HandlePlanStart();
+        }
+
+        protected override void OnApplyBegin(ApplyBeginEventArgs args)
+        {
+            _installationManager?.HandleApplyBegin();
+        }
+
         protected override void OnPlanComplete(PlanCompleteEventArgs args)
         {
             var success = Hresult.Succeeded(args.Status);
@@ -650,9 +665,15 @@ namespace Bootstrapper
             }
         }
 
+        protected override void OnDetectBegin(DetectBeginEventArgs args)
+        {
+            _installationManager?.HandleDetectionStart();
+        }
+
         protected override void OnDetectComplete(DetectCompleteEventArgs args)
         {
             Engine.Log(LogLevel.Standard, $"---> {MethodBase.GetCurrentMethod()?.Name} started. Status: {args.Status}");
+            _installationManager?.HandleDetectionComplete(args.Status);
 
             if (_isInterruptedRecovery)
             {

@@ -1,4 +1,4 @@
-using HardwareInfo;
+using Bootstrapper.Shared.Enums;
 using System.Windows.Media.Imaging;
 
 namespace BootstrapperApp.Converters

@@ -1,10 +1,9 @@
-using BootstrapperApp.Services.IOService;
-using BootstrapperApp.SystemInfoCreator;
 using BootstrapperApp.ViewModel;
 using BootstrapperApp.ViewModel.Factory;
 using Caliburn.Micro;
-using HardwareInfo;
-using BootstrapperApp.Services.LogService;
+using Bootstrapper.Shared.Services;
+using Bootstrapper.Shared.Services.Abstractions;
+using IIOService = Bootstrapper.Shared.Services.IIoService;
 
 namespace BootstrapperApp.InstallerSequence
 {
@@ -18,7 +17,9 @@ namespace BootstrapperApp.InstallerSequence
         IHardwareChecker hardwareChecker,
         IIOService ioService,
         ISystemInfoCreator systemInfoCreator,
-        ILogService logService) : IInstallerSequenceBuilder
+        ILogService logService,
+        IBootstrapperService bootstrapperService,
+        IRestartService restartService) : IInstallerSequenceBuilder
     {
         private readonly IEventAggregator _eventAggregator = eventAggregator;
         private readonly ILicenseViewModelFactory _licenseViewModelFactory = licenseViewModelFactory;
@@ -26,6 +27,8 @@ namespace BootstrapperApp.InstallerSequence
         private readonly IIOService _ioService = ioService;
         private readonly ISystemInfoCreator _systemInfoCreator = systemInfoCreator;
         private readonly ILogService _logService = logService;
+        private readonly IBootstrapperService _bootstrapperService = bootstrapperService;
+        private readonly IRestartService _restartService = restartService;
 
         public Installer.InstallerType ApplicationInstallerType => Installer.InstallerType.CpsOrCpsLite;
 
@@ -35,17 +38,17 @@ namespace BootstrapperApp.InstallerSequence
             // instances from the builder's own dependencies.
             var installerSequence = new LinkedList<IPage>();
 
-            installerSequence.AddLast(new WelcomeViewModel(_eventAggregator));
-            installerSequence.AddLast(new LanguagesViewModel(_eventAggregator));
-            installerSequence.AddLast(new ComponentsViewModel(_eventAggregator));
-            installerSequence.AddLast(new SystemInfoViewModel(_eventAggregator, _hardwareChecker, _systemInfoCreator));
+            installerSequence.AddLast(new WelcomeViewModel(_eventAggregator, _bootstrapperService));
+            installerSequence.AddLast(new LanguagesViewModel(_eventAggregator, _bootstrapperService));
+            installerSequence.AddLast(new ComponentsViewModel(_eventAggregator, _bootstrapperService));
+            installerSequence.AddLast(new SystemInfoViewModel(_eventAggregator, _hardwareChecker, _systemInfoCreator, _bootstrapperService));
             // The licence sits between the hardware check and the destination, so the terms come
             // before folder selection.
             installerSequence.AddLast(_licenseViewModelFactory.Create("Licenses/CPS.rtf"));
-            installerSequence.AddLast(new DestinationViewModel(_eventAggregator, _hardwareChecker, _ioService));
-            installerSequence.AddLast(new SummaryViewModel(_eventAggregator));
-            installerSequence.AddLast(new InstallationViewModel(_eventAggregator));
-            installerSequence.AddLast(new FinishViewModel(_eventAggregator, _ioService, _logService));
+            installerSequence.AddLast(new DestinationViewModel(_eventAggregator, _hardwareChecker, _ioService, _bootstrapperService));
+            installerSequence.AddLast(new SummaryViewModel(_eventAggregator, _bootstrapperService));
+            installerSequence.AddLast(new InstallationViewModel(_eventAggregator, _bootstrapperService));
+            installerSequence.AddLast(new FinishViewModel(_eventAggregator, _ioService, _logService, _bootstrapperService, _restartService));
 
             return installerSequence;
         }

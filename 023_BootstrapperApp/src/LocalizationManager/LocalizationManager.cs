@@ -3,6 +3,8 @@ using System.Text;
 using System.Resources;
 using System.Reflection;
 using System.ComponentModel;
+using Bootstrapper.Shared.Services;
+using Language = Bootstrapper.Shared.Enums.Language;
 
 namespace BootstrapperApp.LocalizationManager
 
@@ -11,7 +13,7 @@ namespace BootstrapperApp.LocalizationManager
     /// Exposes resource strings through an indexer for XAML bindings. All state is static, so every
     /// instance shares one culture and one change event.
     /// </summary>
-    public class LocalizationManager : INotifyPropertyChanged
+    public class LocalizationManager : INotifyPropertyChanged, ILocalizationService
 
     {
         private static ResourceManager _resourceManager = new ResourceManager("BootstrapperApp.Resources.Resources", typeof(LocalizationManager).Assembly);
@@ -53,6 +55,35 @@ namespace BootstrapperApp.LocalizationManager
             {
                 return GetString(key);
             }
+        }
+
+        /// <summary>
+        /// Switches every instance to the language's culture.
+        /// </summary>
+        public void SetLanguage(Language language)
+        {
+            ChangeCulture(new CultureInfo(GetLanguageCode(language)));
+        }
+
+        string ILocalizationService.GetString(string resourceId)
+        {
+            return GetString(resourceId);
+        }
+
+        /// <summary>
+        /// Zero and one take the singular word, for example "1 minute" and "5 minutes".
+        /// </summary>
+        public string GetPluralizedMinutes(int minutes)
+        {
+            return $"{minutes} {GetString(minutes is 0 or 1 ? "IDS_MINUTE" : "IDS_MINUTES")}";
+        }
+
+        /// <summary>
+        /// The enum name is the key, for example Polish gives "pl-PL".
+        /// </summary>
+        public string GetLanguageCode(Language language)
+        {
+            return Consts.LanguagesToCodes[language.ToString()];
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using WixToolset.BootstrapperApplicationApi;
+using BaseModel = Bootstrapper.Shared.Models.BaseModel;
 
 namespace BootstrapperApp.Model
 {

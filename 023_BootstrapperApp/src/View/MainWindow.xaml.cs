@@ -2,45 +2,40 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Interop;
 using System.Windows.Markup;
-using BootstrapperApp.Installer.WiXBoostrapperApp;
-using WixToolset.BootstrapperApplicationApi;
+using Microsoft.Extensions.DependencyInjection;
+using IBootstrapperService = Bootstrapper.Shared.Services.IBootstrapperService;
 
 namespace BootstrapperApp.View;
 
+/// <summary>
+/// The bootstrapper application closes the splash screen, titles and shows this window and sets
+/// its view model; the engine's dialogs are parented to it when packages are applied.
+/// </summary>
 public partial class MainWindow
 {
     public MainWindow()
     {
-        // The splash screen stays up until this window has loaded.
-        Loaded += (sender, e) => { WiXBaModel.Engine.CloseSplashScreen(); };
         InitializeComponent();
-        // The handle is created even when the window is never shown.
-        WiXBaModel.ViewWindowHandle = new WindowInteropHelper(this).EnsureHandle();
-        if (WiXBaModel.Command.Display == Display.Full)
-        {
-            Visibility = Visibility.Visible;
-        }
     }
     
+    /// <summary>
+    /// The window never closes by itself: after Yes the installer cancels and ends the UI, which
+    /// it refuses while packages are being applied; No keeps it open.
+    /// </summary>
     private void OnClosing(object sender, CancelEventArgs e)
     {
+        var bootstrapperService = App.ServiceProvider.GetRequiredService<IBootstrapperService>();
         var cancelConfirmation = Application.Current?.TryFindResource(Consts.CancelConfirmationResourceId)?.ToString() ?? string.Empty;
-        var result = MessageBox.Show(cancelConfirmation, WiXBaModel.InstallerName, MessageBoxButton.YesNo,
+        var result = MessageBox.Show(cancelConfirmation, Title, MessageBoxButton.YesNo,
             MessageBoxImage.Question);
         
-        // Set before closing so the flag already holds when CloseInstaller runs; No cancels the
-        // close.
-        WiXBaModel.IsInstallationCanceled = result == MessageBoxResult.Yes;
+        e.Cancel = true;
 
         if (result == MessageBoxResult.Yes)
         {
-            WiXBaModel.CloseInstaller();
-        }
-        else
-        {
-            e.Cancel = true;
+            bootstrapperService.RequestCancel();
+            bootstrapperService.RequestExit(1602);
         }
     }
 }

@@ -1,8 +1,7 @@
 using BootstrapperApp.Handlers.FolderHandler;
 using BootstrapperApp.Installer;
-using BootstrapperApp.Installer.InstallerManager;
 using BootstrapperApp.Model;
-using BootstrapperApp.RelayCommand;
+using RelayCommand = Bootstrapper.Shared.RelayCommand;
 using Caliburn.Micro;
 using System;
 using System.Collections.ObjectModel;
@@ -13,6 +12,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Application = System.Windows.Application;
+using ComponentActionState = Bootstrapper.Shared.Enums.ComponentActionState;
+using IBootstrapperService = Bootstrapper.Shared.Services.IBootstrapperService;
 
 namespace BootstrapperApp.ViewModel;
 
@@ -20,23 +21,34 @@ namespace BootstrapperApp.ViewModel;
 /// Wizard page for choosing components; the Next button stays disabled until at least one real
 /// component is checked.
 /// </summary>
-internal class ComponentsViewModel : BaseViewModel
+public class ComponentsViewModel : BaseViewModel
 {
     private readonly IFolderHandler _folderHandler;
     private readonly IEventAggregator _eventAggregator;
+    private readonly IBootstrapperService _bootstrapperService;
     private ObservableCollection<Component> _components;
     private Component _selectedComponent;
 
-    public ComponentsViewModel(IEventAggregator eventAggregator)
+    public ComponentsViewModel(IEventAggregator eventAggregator, IBootstrapperService bootstrapperService)
     {
         PageName = nameof(Components);
         PageId = PageId.Components;
         _folderHandler = new FolderHandler();
-        var installerManager = new InstallerManager(WiXBoostrapperApp.WiXBaModel);
+        _bootstrapperService = bootstrapperService;
         _eventAggregator = eventAggregator;
         eventAggregator.SubscribeOnPublishedThread(this);
 
-        Components = new ObservableCollection<Component>(installerManager.GetComponents());
+        // The components the bundle offers; one requested for install or repair, for example on the
+        // command line, starts checked.
+        Components = new ObservableCollection<Component>(bootstrapperService.GetComponentsForUiAsync().Result.Select(c => new Component
+        {
+            PackageId = c.Id,
+            Name = c.DisplayNameKey,
+            Version = c.Version,
+            ComponentSizeInMb = c.Size,
+            DetectedState = c.DetectedState,
+            Checked = c.IsInitiallySelected
+        }));
 
         foreach (var component in Components)
         {
@@ -44,6 +56,13 @@ internal class ComponentsViewModel : BaseViewModel
             // checkbox toggle.
             component.PropertyChanged += (sender, args) =>
             {
+                // A checked component is requested for install; an unchecked one is kept as it is.
+                if (sender is Component checkedComponent && args.PropertyName == nameof(Component.Checked))
+                {
+                    _bootstrapperService.SetPackageRequestedAction(checkedComponent.PackageId,
+                        checkedComponent.Checked ? ComponentActionState.Install : ComponentActionState.KeepInstalled, true);
+                }
+
                 // Toggling the suite bundle copies its checked state onto every component whose
                 // PackageId is in its dependency list.
                 if (sender is Component changedComponent &&

@@ -1,13 +1,14 @@
 using BootstrapperApp.Model;
-using BootstrapperApp.RelayCommand;
-using BootstrapperApp.Services.IOService;
+using RelayCommand = Bootstrapper.Shared.RelayCommand;
 using Caliburn.Micro;
-using HardwareInfo;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Application = System.Windows.Application;
-using Page = BootstrapperApp.Model.Page;
+using Page = BootstrapperApp.IPage;
+using IBootstrapperService = Bootstrapper.Shared.Services.IBootstrapperService;
+using IHardwareChecker = Bootstrapper.Shared.Services.IHardwareChecker;
+using IIOService = Bootstrapper.Shared.Services.IIoService;
 
 namespace BootstrapperApp.ViewModel;
 
@@ -15,21 +16,25 @@ namespace BootstrapperApp.ViewModel;
 /// Wizard page for choosing the install folder; Next is allowed only when the required space fits
 /// on the chosen drive.
 /// </summary>
-internal class DestinationViewModel : BaseViewModel
+public class DestinationViewModel : BaseViewModel
 {
     private string _selectedPath;
     private readonly IHardwareChecker _hardwareChecker;
     private readonly IIOService _ioService;
+    private readonly IBootstrapperService _bootstrapperService;
 
     public DestinationViewModel(IEventAggregator eventAggregator,
         IHardwareChecker hardwareChecker,
-        IIOService ioService)
+        IIOService ioService,
+        IBootstrapperService bootstrapperService)
     {
         PageName = "Destination";
         PageId = PageId.Destination;
+        _bootstrapperService = bootstrapperService;
         // Setting the path through the property pushes the default directory back into the
-        // components right away.
-        SelectedPath = Installer.WiXBoostrapperApp.WiXBaModel.InstallDirectory;
+        // components right away. Without an InstallFolder variable the default folder is used.
+        var installDirectory = bootstrapperService.GetVariableString("InstallFolder");
+        SelectedPath = string.IsNullOrEmpty(installDirectory) ? Consts.DefaultInstallDirectory : installDirectory;
         _hardwareChecker = hardwareChecker;
         eventAggregator.SubscribeOnPublishedThread(this);
         _ioService = ioService;
@@ -39,9 +44,9 @@ internal class DestinationViewModel : BaseViewModel
     /// Formatted with one decimal so it matches the on-screen text; it is parsed back as a number
     /// for the space check.
     /// </summary>
-    public string RequiredSpace => $"{Installer.WiXBoostrapperApp.WiXBaModel.RequiredSpace:0.0}";
+    public string RequiredSpace => $"{_bootstrapperService.GetRequiredDiskSpaceAsync().Result:0.0}";
 
-    public string DiskSpace => _hardwareChecker.GetAvailableSpaceInPath(SelectedPath);
+    public string DiskSpace => _hardwareChecker.GetAvailableSpaceInPath(SelectedPath).ToString();
 
     public bool IsEnoughSpaceForInstallation
     {
@@ -65,7 +70,7 @@ internal class DestinationViewModel : BaseViewModel
             OnPropertyChanged(nameof(SelectedPath));
             OnPropertyChanged(nameof(IsEnoughSpaceForInstallation));
             OnPropertyChanged(nameof(DiskSpace));
-            Installer.WiXBoostrapperApp.WiXBaModel.UpdateComponentsInstallationDirectories(_selectedPath);
+            _ = _bootstrapperService.SetInstallPathAsync(_selectedPath);
         }
     }
 

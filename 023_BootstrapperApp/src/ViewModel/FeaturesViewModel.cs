@@ -1,29 +1,35 @@
 using BootstrapperApp.Handlers.FolderHandler;
 using BootstrapperApp.Installer;
 using BootstrapperApp.Model;
-using BootstrapperApp.RelayCommand;
+using RelayCommand = Bootstrapper.Shared.RelayCommand;
 using Caliburn.Micro;
 using System;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Input;
+using ComponentActionState = Bootstrapper.Shared.Enums.ComponentActionState;
+using IBootstrapperService = Bootstrapper.Shared.Services.IBootstrapperService;
 
 namespace BootstrapperApp.ViewModel;
 
-using Page = Model.Page;
+using Page = BootstrapperApp.IPage;
 
 /// <summary>
 /// Optional-features page, such as auto-update. It starts marked as skippable, and Features must
 /// contain at least one item or First() throws.
 /// </summary>
-internal class FeaturesViewModel : BaseViewModel
+public class FeaturesViewModel : BaseViewModel
 {
     private readonly IFolderHandler _folderHandler;
+    private readonly IBootstrapperService _bootstrapperService;
     private Component _selectedComponent;
+    private bool _autoUpdate = true;
+    private bool _autoAddFeature;
 
-    public FeaturesViewModel(IEventAggregator eventAggregator)
+    public FeaturesViewModel(IEventAggregator eventAggregator, IBootstrapperService bootstrapperService)
     {
+        _bootstrapperService = bootstrapperService;
         PageName = "Features";
         PageId = PageId.Features;
         eventAggregator.SubscribeOnPublishedThread(this);
@@ -49,33 +55,28 @@ internal class FeaturesViewModel : BaseViewModel
     /// </summary>
     public override void Execute(object parameter)
     {
-        WiXBoostrapperApp.WiXBaModel.AutoUpdate = WiXBoostrapperApp.WiXBaModel.Features
+        AutoUpdate = Components
             .FirstOrDefault(a => a.PackageId.Equals("AUTOUPDATE_FEATURE"))?.Checked ?? false;
         
-        WiXBoostrapperApp.WiXBaModel.AutoAddFeature = WiXBoostrapperApp.WiXBaModel.Features
+        AutoAddFeature = Components
             .FirstOrDefault(a => a.PackageId.Equals("AUTOADD_FEATURE"))?.Checked ?? false;
         
-        var serverSelection = WiXBoostrapperApp.WiXBaModel.Components
-            .FirstOrDefault(a => a.PackageId.Equals("RM_ServerFeature"));
-
-        var rmUpgradeService = WiXBoostrapperApp.WiXBaModel.Components
-            .FirstOrDefault(a => a.PackageId.Equals("RM_Upgrade_Service"));
+        var serverSelected = _bootstrapperService.IsComponentRequestedForInstallOrRepairAsync("RM_ServerFeature").Result;
 
         // The upgrade service is installed only when both the server component and auto-update are
         // selected; in every other case it is unchecked.
-        if (serverSelection != null && serverSelection.Checked && AutoUpdate)
-        {
-            if (rmUpgradeService != null) 
-                rmUpgradeService.Checked = true;
-        }
-        else
-        {
-            if (rmUpgradeService != null) 
-                rmUpgradeService.Checked = false;
-        }
+        _bootstrapperService.SetPackageRequestedAction("RM_Upgrade_Service",
+            serverSelected && AutoUpdate ? ComponentActionState.Install : ComponentActionState.KeepInstalled, false);
     }
 
-    public ObservableCollection<Component> Components => WiXBoostrapperApp.WiXBaModel.Features;
+    /// <summary>
+    /// The optional features; they are engine variables, not packages.
+    /// </summary>
+    public ObservableCollection<Component> Components { get; } =
+    [
+        new Component { PackageId = "AUTOUPDATE_FEATURE", Name = "AutoUpdate", Version = "", Checked = true },
+        new Component { PackageId = "AUTOADD_FEATURE", Name = "Auto Add Radio", Version = "", Checked = false }
+    ];
 
     public Component SelectedComponent
     {
@@ -87,13 +88,28 @@ internal class FeaturesViewModel : BaseViewModel
         }
     }
 
+    /// <summary>
+    /// The bundle reads the choice from its variable as "1" or "0".
+    /// </summary>
     public bool AutoUpdate
     {
-        get => WiXBoostrapperApp.WiXBaModel.AutoUpdate;
+        get => _autoUpdate;
         set
         {
-            WiXBoostrapperApp.WiXBaModel.AutoUpdate = value;
+            _autoUpdate = value;
+            _bootstrapperService.SetInstallVariable("IsAutoUpdateEnabled", value ? "1" : "0");
             OnPropertyChanged(nameof(AutoUpdate));
+        }
+    }
+
+    public bool AutoAddFeature
+    {
+        get => _autoAddFeature;
+        set
+        {
+            _autoAddFeature = value;
+            _bootstrapperService.SetInstallVariable("IsAutoAddEnabled", value ? "1" : "0");
+            OnPropertyChanged(nameof(AutoAddFeature));
         }
     }
 

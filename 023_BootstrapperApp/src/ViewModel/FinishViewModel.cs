@@ -1,6 +1,6 @@
 using BootstrapperApp.Installer;
 using BootstrapperApp.Model;
-using BootstrapperApp.RelayCommand;
+using RelayCommand = Bootstrapper.Shared.RelayCommand;
 using BootstrapperApp.Services.IOService;
 using BootstrapperApp.Services.LogService;
 using BootstrapperApp.Services.ZipService;
@@ -12,49 +12,71 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Input;
-using Component = BootstrapperApp.Model.Component;
+using System.Windows;
+using ComponentInfoDto = Bootstrapper.Shared.DTOs.ComponentInfoDto;
+using FinalInstallationState = Bootstrapper.Shared.Enums.FinalInstallationState;
+using IBootstrapperService = Bootstrapper.Shared.Services.IBootstrapperService;
+using IIOService = Bootstrapper.Shared.Services.IIoService;
+using ILogService = Bootstrapper.Shared.Services.ILogService;
+using IRestartService = Bootstrapper.Shared.Services.IRestartService;
 
 namespace BootstrapperApp.ViewModel;
 
-using Page = Model.Page;
+using Page = BootstrapperApp.IPage;
 using System.Threading.Tasks;
 
 /// <summary>
 /// Last page: reports components that failed, offers zipping of the setup logs, and closes the
 /// installer.
 /// </summary>
-internal class FinishViewModel : BaseViewModel
+public class FinishViewModel : BaseViewModel
 {
     private readonly IIOService _ioService;
     private readonly ILogService _logService;
+    private readonly IBootstrapperService _bootstrapperService;
+    private readonly IRestartService _restartService;
     public ICommand SaveLogsCommand => new RelayCommand.RelayCommand(SaveLogs);
 
     public FinishViewModel(
         IEventAggregator eventAggregator,
         IIOService ioService,
-        ILogService logService)
+        ILogService logService,
+        IBootstrapperService bootstrapperService,
+        IRestartService restartService)
     {
         PageName = "Finish";
         PageId = PageId.Finish;
         NextStepAction = GetResourceValueById("IDS_CLOSE");
         _ioService = ioService;
         _logService = logService;
+        _bootstrapperService = bootstrapperService;
+        _restartService = restartService;
         eventAggregator.SubscribeOnPublishedThread(this);
     }
 
-    public InstallationState FinalInstallationState => WiXBoostrapperApp.WiXBaModel.InstallState;
+    public FinalInstallationState FinalInstallationState => _bootstrapperService.GetFinalInstallationState();
 
+    /// <summary>
+    /// After an install that was not cancelled, a requested server component brings the offer to
+    /// restart the computer, with the restart delayed 5 seconds; then the installer closes.
+    /// </summary>
     public override void Execute(object parameter)
     {
-        WiXBoostrapperApp.WiXBaModel.CloseInstaller();
+        if (FinalInstallationState != FinalInstallationState.CanceledByUser &&
+            _bootstrapperService.IsComponentRequestedForInstallOrRepairAsync("RM_ServerFeature").Result &&
+            MessageBox.Show("A computer restart is required. Do you want to restart your computer now?", "Restart Required",
+                MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
+        {
+            _restartService.RestartNow();
+        }
+
+        _bootstrapperService.RequestExit(_bootstrapperService.GetLastApplyResultCode() ?? 0);
     }
 
     /// <summary>
     /// Only failed components are listed, so this is empty after a fully successful install.
     /// </summary>
-    public IEnumerable<Component> Components =>
-        WiXBoostrapperApp.WiXBaModel.ComponentsToInstall.Where(a =>
-            a.ComponentState == ComponentState.Failed);
+    public IEnumerable<ComponentInfoDto> Components => _bootstrapperService.GetFailedComponentsInfoAsync().Result;
 
     private void SaveLogs(object param)
     {
@@ -62,7 +84,7 @@ internal class FinishViewModel : BaseViewModel
         {
             // The engine's WixBundleLog variable gives the bundle log path. If it is empty, a
             // per-user LocalAppData folder is used instead.
-            var arpCachePath = WiXBoostrapperApp.WiXBaModel.Engine.GetVariableString("WixBundleLog");
+            var arpCachePath = _bootstrapperService.GetVariableString("WixBundleLog");
 
             if (string.IsNullOrEmpty(arpCachePath))
             {
@@ -80,12 +102,12 @@ internal class FinishViewModel : BaseViewModel
             // Log files are matched by installer name with spaces turned into underscores, the
             // same form used for the default zip name.
             var logFiles = logService.GetLogFiles(logDirectory,
-                WiXBoostrapperApp.WiXBaModel.InstallerName.Replace(" ", "_"));
+                _bootstrapperService.BundleName.Replace(" ", "_"));
 
             var saveFileDialog = new SaveFileDialog
             {
                 Filter = "Zip file (*.zip)|*.zip|All files (*.*)|*.*",
-                FileName = WiXBoostrapperApp.WiXBaModel.InstallerName.Replace(" ", "_") + "_logs.zip",
+                FileName = _bootstrapperService.BundleName.Replace(" ", "_") + "_logs.zip",
                 RootDirectory = @"C:\",
                 InitialDirectory = @"C:\"
             };

@@ -3,11 +3,11 @@ using System.Threading.Tasks;
 using System.Windows; 
 using System.Windows.Input;
 using BootstrapperApp.Installer;
-using BootstrapperApp.Installer.InstallerManager;
 using BootstrapperApp.Model;
-using BootstrapperApp.RelayCommand;
+using RelayCommand = Bootstrapper.Shared.RelayCommand;
 using Caliburn.Micro;
 using WixToolset.BootstrapperApplicationApi; 
+using IBootstrapperService = Bootstrapper.Shared.Services.IBootstrapperService;
 
 namespace BootstrapperApp.ViewModel
 {
@@ -15,10 +15,10 @@ namespace BootstrapperApp.ViewModel
     /// Wizard page for choosing the UI language; each choice reloads the string resources, sets the
     /// engine language variables and publishes the language so other pages can relocalize.
     /// </summary>
-    internal class LanguagesViewModel : BaseViewModel
+    public class LanguagesViewModel : BaseViewModel
     {
         private Language _selectedLanguage;
-        private readonly IInstallerManager _installerManager;
+        private readonly IBootstrapperService _bootstrapperService;
         private readonly IEventAggregator _eventAggregator;
 
         public ICommand SetLanguageCommand
@@ -48,12 +48,12 @@ namespace BootstrapperApp.ViewModel
             return Task.CompletedTask;
         }
 
-        public LanguagesViewModel(IEventAggregator eventAggregator)
+        public LanguagesViewModel(IEventAggregator eventAggregator, IBootstrapperService bootstrapperService)
         {
             PageName = "Languages";
             PageId = PageId.Languages;
             
-            _installerManager = new InstallerManager(WiXBoostrapperApp.WiXBaModel);
+            _bootstrapperService = bootstrapperService;
             _eventAggregator = eventAggregator;
             
             // Runs before any subscriber exists, so English resources are in place before other
@@ -120,7 +120,7 @@ namespace BootstrapperApp.ViewModel
             // null.
             var selectedCultureCode = System.Enum.GetName(typeof(Language), SelectedLanguage) ?? "English";
             Consts.LanguagesToCodes.TryGetValue(selectedCultureCode, out string? languageCode);
-            WiXBoostrapperApp.WiXBaModel.Engine.SetVariableString("SelectedLang", languageCode, false);
+            _bootstrapperService.SetInstallVariable("SelectedLang", languageCode);
             SetEngineVariableForToolsLanguage((Language)SelectedLanguage);
             
             // Published after the engine variables are set so handlers see a consistent state.
@@ -160,7 +160,7 @@ namespace BootstrapperApp.ViewModel
                 Language.Turkish => "lang\\1055.mst",
                 _ => "lang\\1033.mst",
             };
-            WiXBoostrapperApp.WiXBaModel.Engine.SetVariableString("SelectedLangForTools", toolsLanguage, false);
+            _bootstrapperService.SetInstallVariable("SelectedLangForTools", toolsLanguage);
         }
     }
 }

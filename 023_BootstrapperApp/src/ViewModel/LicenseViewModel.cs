@@ -3,10 +3,10 @@ using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using BootstrapperApp.RelayCommand;
+using RelayCommand = Bootstrapper.Shared.RelayCommand;
 using BootstrapperApp.Model;
 using BootstrapperApp.Handlers.FileHandler;
-using BootstrapperApp.Services.DialogService;
+using IDialogService = Bootstrapper.Shared.Services.IDialogService;
 using Caliburn.Micro;
 
 namespace BootstrapperApp.ViewModel

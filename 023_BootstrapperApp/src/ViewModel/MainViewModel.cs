@@ -6,22 +6,29 @@ using BootstrapperApp.Installer;
 using BootstrapperApp.Model;
 using BootstrapperApp.Navigation;
 using WixToolset.BootstrapperApplicationApi;
-using BootstrapperApp.RelayCommand;
+using RelayCommand = Bootstrapper.Shared.RelayCommand;
 using Caliburn.Micro;
 using System.Linq;
 using System.Collections.Generic;
 using System.Windows;
 using Microsoft.Extensions.DependencyInjection;
+using ComponentActionState = Bootstrapper.Shared.Enums.ComponentActionState;
+using IBootstrapperService = Bootstrapper.Shared.Services.IBootstrapperService;
+using IDialogService = Bootstrapper.Shared.Services.IDialogService;
+using ILocalizationService = Bootstrapper.Shared.Services.ILocalizationService;
 
 namespace BootstrapperApp.ViewModel
 {
     /// <summary>
     /// Shell view model that owns navigation between wizard pages and handles cancel.
     /// </summary>
-    internal class MainViewModel : BaseViewModel
+    public class MainViewModel : BaseViewModel
     {
         private INavigationService<IPage>? _navigationService;
         private readonly IEventAggregator _eventAggregator;
+        private readonly IBootstrapperService _bootstrapperService;
+        private readonly ILocalizationService _localizationService;
+        private readonly IDialogService _dialogService;
         private IPage _selectedPage;
 
         private string _windowTitle;
@@ -88,11 +95,14 @@ namespace BootstrapperApp.ViewModel
             }
         }
         
-        public MainViewModel()
+        public MainViewModel(IBootstrapperService bootstrapperService, ILocalizationService localizationService, IDialogService dialogService)
         {
-            WindowTitle = WiXBoostrapperApp.WiXBaModel.InstallerName;
-            // Resolved from the service provider because this view model has a parameterless
-            // constructor.
+            _bootstrapperService = bootstrapperService;
+            _localizationService = localizationService;
+            _dialogService = dialogService;
+            WindowTitle = bootstrapperService.BundleName;
+            // Resolved from the service provider because the bootstrapper application creates this
+            // view model itself.
             _eventAggregator = App.ServiceProvider.GetRequiredService<IEventAggregator>();
             _eventAggregator.SubscribeOnPublishedThread(this);
         }
@@ -109,7 +119,7 @@ namespace BootstrapperApp.ViewModel
             // After a reboot resume the wizard jumps straight to the Installation page; the match
             // is by PageName, so it only finds the page while its name is still the unlocalized
             // PageId text.
-            if (WiXBoostrapperApp.WiXBaModel.Command.Resume == ResumeType.Reboot)
+            if (_bootstrapperService.InitialResumeType == ResumeType.Reboot)
             {
                 SelectPage(installerSequenceLinkedList.FirstOrDefault(a =>
                     a.PageName.Equals(PageId.Installation.ToString())));
@@ -119,15 +129,15 @@ namespace BootstrapperApp.ViewModel
         
         public void Cancel(object param)
         {
-            var res = MessageBox.Show(GetResourceValueById("IDS_CANCEL_CONFIRMATION"), WiXBoostrapperApp.WiXBaModel.InstallerName, 
+            var res = _dialogService.ShowMessageBox(GetResourceValueById("IDS_CANCEL_CONFIRMATION"), _bootstrapperService.BundleName, 
                 MessageBoxButton.YesNo, MessageBoxImage.Question);
             if(res == MessageBoxResult.Yes)
             {
-                WiXBoostrapperApp.WiXBaModel.Engine.Log(LogLevel.Verbose, "Installation canceled by user.");
+                _bootstrapperService.Log(LogLevel.Verbose, "Installation canceled by user.");
                 // Cancelling navigates to the last page of the sequence before recording the
                 // cancelled state.
                 SelectedPage = _navigationService.NavigateToPage(_navigationService.Pages.Last());
-                WiXBoostrapperApp.WiXBaModel.InstallState = InstallationState.CanceledByUser;
+                _bootstrapperService.RequestCancel();
             }
         }
         
@@ -145,13 +155,13 @@ namespace BootstrapperApp.ViewModel
         private void NextPage(object param)
         {
             SelectedPage.Execute(param);
-            var rmSeverComponent = WiXBoostrapperApp.WiXBaModel.Components.FirstOrDefault(
-                a => a.PackageId.Equals("RM_ServerFeature"));
+            var rmSeverComponent = _bootstrapperService.GetComponentsAsync().Result.FirstOrDefault(
+                a => a.Id.Equals("RM_ServerFeature"));
             // Leaving Welcome decides whether Features is shown: it is skipped when the server
-            // component exists and is unchecked.
+            // component exists and is not requested for install or repair.
             if (SelectedPage.PageId is PageId.Welcome)
             {
-                if (rmSeverComponent is { Checked: false })
+                if (rmSeverComponent is { RequestedAction: not (ComponentActionState.Install or ComponentActionState.Repair) })
                 {
                     var featureToSkip = _navigationService.Pages.FirstOrDefault(a=>a.PageId == PageId.Features);
                     featureToSkip.ShouldBeSkipped = true;
@@ -175,8 +185,8 @@ namespace BootstrapperApp.ViewModel
         {
             // Installer names containing either text get the Cps sequence; all others get
             // DeviceProgrammer.
-            InstallerType installerType = WiXBoostrapperApp.WiXBaModel.InstallerName.Contains("MOTOTRBO CPS 2.0") || 
-                                          WiXBoostrapperApp.WiXBaModel.InstallerName.Contains("Lite") ? InstallerType.Cps : InstallerType.DeviceProgrammer;
+            InstallerType installerType = _bootstrapperService.BundleName.Contains("MOTOTRBO CPS 2.0") || 
+                                          _bootstrapperService.BundleName.Contains("Lite") ? InstallerType.Cps : InstallerType.DeviceProgrammer;
 
             if (SequenceProvider == null)        
                 throw new InvalidOperationException("SequenceProvider not initialized in VM.");

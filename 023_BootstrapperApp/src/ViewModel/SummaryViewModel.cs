@@ -7,79 +7,80 @@ using System.Threading.Tasks;
 using System.Windows;
 using BootstrapperApp.CloseAppsWindow;
 using BootstrapperApp.Installer;
-using BootstrapperApp.Installer.InstallerManager;
 using BootstrapperApp.Model;
 using Caliburn.Micro;
 using WixToolset.BootstrapperApplicationApi;
+using ComponentActionState = Bootstrapper.Shared.Enums.ComponentActionState;
+using ComponentInfoDto = Bootstrapper.Shared.DTOs.ComponentInfoDto;
+using IBootstrapperService = Bootstrapper.Shared.Services.IBootstrapperService;
 
 namespace BootstrapperApp.ViewModel
 {
     /// <summary>
-    /// Summary page; Install checks for blocking processes, then starts installation.
+    /// Summary page; Install plans the installation, checks for blocking processes, then applies.
     /// </summary>
-    internal class SummaryViewModel : BaseViewModel
+    public class SummaryViewModel : BaseViewModel
     {
-        private readonly IInstallerManager _installerManager;
+        private readonly IBootstrapperService _bootstrapperService;
        
-        public SummaryViewModel(IEventAggregator eventAggregator)
+        public SummaryViewModel(IEventAggregator eventAggregator, IBootstrapperService bootstrapperService)
         {
             PageName = "Summary";
             PageId = PageId.Summary;
             NextStepAction = "Install";
             
             eventAggregator.SubscribeOnPublishedThread(this);
-            _installerManager = new InstallerManager(WiXBoostrapperApp.WiXBaModel);
+            _bootstrapperService = bootstrapperService;
         }
 
         public override void Execute(object? parameter)
         {
             // An empty list also counts here, because All returns true on an empty sequence.
-            if (Components.All(a => a.DetectedState == PackageState.Obsolete) || Components.Count == 0 )
+            // With nothing to install, or only packages a newer version replaces, the installer
+            // shows the newer-version message and exits.
+            var components = Components;
+            if (components.All(a => a.DetectedState == PackageState.Obsolete) || components.Count == 0 )
             {
-                // The message box is only shown for full UI; otherwise execution continues to the
-                // process check.
-                if (WiXBoostrapperApp.WiXBaModel.Command.Display == Display.Full)
-                {
-                    var result = MessageBox.Show(GetResourceValueById("IDS_NEWER_VERSION_INSTALLED") ,
-                        WiXBoostrapperApp.WiXBaModel.InstallerName, MessageBoxButton.OK, MessageBoxImage.Error);
-                    if (result == MessageBoxResult.OK)
-                        WiXBoostrapperApp.WiXBaModel.CloseInstaller();
-                }
+                _bootstrapperService.ShowMessageAndExit("IDS_NEWER_VERSION_INSTALLED", _bootstrapperService.BundleName, Consts.ErrorProductCode);
+                return;
             }
 
-            // Item1 tells whether any blocking process runs; Item2 lists the component names that
-            // own them.
-            var result2 = IsSomeApplicationRunningThatDeniesStartInstallation();
+            _ = StartInstallationAsync();
+        }
+
+        /// <summary>
+        /// The processes to check follow from the planned packages, so the installation is planned
+        /// first and applied once none of them runs.
+        /// </summary>
+        private async Task StartInstallationAsync()
+        {
+            if (!await _bootstrapperService.PlanActionAsync(LaunchAction.Install))
+                return;
+
+            // Item1 tells whether any blocking process runs; Item2 lists the processes.
+            var result2 = await IsSomeApplicationRunningThatDeniesStartInstallation();
             
-            if (!result2.Item1) _installerManager.StartInstallation();
+            if (!result2.Item1) _bootstrapperService.ApplyAction();
             else if (new CloseAppsWindow.CloseAppsWindow(result2.Item2).ShowDialog() is true)
             { 
                 // Re-runs the whole check after the dialog, so installation starts only once no
                 // listed process remains.
-                Execute(null);
+                await StartInstallationAsync();
             }
             else
             {
-                WiXBoostrapperApp.WiXBaModel.CloseInstaller();
+                _bootstrapperService.RequestExit(0);
             }
 
         }
 
         /// <summary>
-        /// A component blocks installation only when its process name is set and at least one
-        /// process with that name is running.
+        /// A planned package blocks installation while a process of its application runs.
         /// </summary>
-        private (bool,List<string>) IsSomeApplicationRunningThatDeniesStartInstallation()
+        private async Task<(bool,List<string>)> IsSomeApplicationRunningThatDeniesStartInstallation()
         {
-           var processesToKills = new List<string>();
-            foreach (var component in Components)
-            {
-                if(string.IsNullOrEmpty(component.ProcessNameThatNeedsToBeStoppedBeforeInstallationBegin))
-                    continue;
-                if(Process.GetProcessesByName(component.ProcessNameThatNeedsToBeStoppedBeforeInstallationBegin).Length ==0 )
-                    continue;
-                processesToKills.Add(component.Name);
-            }
+            var processesToKills = await _bootstrapperService.GetRunningProcessesAsync(
+                await _bootstrapperService.GetProcessNamesToCheckAsync());
 
             return (processesToKills.Count > 0, processesToKills);
         }
@@ -87,9 +88,9 @@ namespace BootstrapperApp.ViewModel
         /// <summary>
         /// Recomputed on every read, and each read also updates the upgrade service selection.
         /// </summary>
-        public static ObservableCollection<Component> Components => GetComponentsToInstall();
+        public ObservableCollection<ComponentInfoDto> Components => GetComponentsToInstall();
             
-        public static ObservableCollection<Component> Prerequisities => GetPrerequisitesToInstall();
+        public ObservableCollection<ComponentInfoDto> Prerequisities => GetPrerequisitesToInstall();
 
         public override Task HandleAsync(Language message, CancellationToken cancellationToken)
         {
@@ -97,45 +98,50 @@ namespace BootstrapperApp.ViewModel
             return Task.CompletedTask;
         }
         
-        private static ObservableCollection<Component> GetComponentsToInstall()
+        private ObservableCollection<ComponentInfoDto> GetComponentsToInstall()
         {
             var dependentPackageIds = new HashSet<string> { "RM_Device_Programmer", "RM_Job_Processor", "RM_ServerFeature" }; 
-            var components = WiXBoostrapperApp.WiXBaModel.Components;
+            var components = _bootstrapperService.GetComponentsAsync().Result;
 
-            // The upgrade service is wanted when any of the three dependent features is checked.
-            var shouldBeUpgradeServicePresent = components.Any(c => dependentPackageIds.Contains(c.PackageId) && c.Checked);
+            // The upgrade service is wanted when any of the three dependent features is requested.
+            var shouldBeUpgradeServicePresent = components.Any(c => dependentPackageIds.Contains(c.Id) && IsRequested(c));
 
-            var upgradeService = components.FirstOrDefault(c => c.PackageId.Equals("RM_Upgrade_Service"));
+            var upgradeService = components.FirstOrDefault(c => c.Id.Equals("RM_Upgrade_Service"));
             if (upgradeService != null)
             {
-                upgradeService.Checked = shouldBeUpgradeServicePresent;
-                upgradeService.RequestState = shouldBeUpgradeServicePresent ? RequestState.Present : RequestState.None;
+                _bootstrapperService.SetPackageRequestedAction(upgradeService.Id,
+                    shouldBeUpgradeServicePresent ? ComponentActionState.Install : ComponentActionState.KeepInstalled, false);
+                components = _bootstrapperService.GetComponentsAsync().Result;
             }
 
             // Keeps only requested install or repair states and leaves out suite items.
-            return new ObservableCollection<Component>(components
-                .Where(c => c.RequestState is RequestState.Present or RequestState.ForcePresent or RequestState.Repair && 
-                            !c.IsSuiteItem));
+            return new ObservableCollection<ComponentInfoDto>(components
+                .Where(c => IsRequested(c) && !c.IsSuiteHeader));
         }
+
+        private static bool IsRequested(ComponentInfoDto component) =>
+            component.RequestedAction is ComponentActionState.Install or ComponentActionState.Repair;
          
         /// <summary>
         /// SQL prerequisites appear only when the server feature is checked, and drivers only when
         /// a feature that needs them is checked; installed items are never listed.
         /// </summary>
-        private static ObservableCollection<Component> GetPrerequisitesToInstall()
+        private ObservableCollection<ComponentInfoDto> GetPrerequisitesToInstall()
         {
             var sqlPackageIds = new HashSet<string> { "sqlServer2022Express", "sqlServer2022ExpressCu" };
             var driverPackageIds = new HashSet<string> { "pritatroFlashzapDriver", "pritatroRadioDriver" };
             
             var driverFeaturePackageIds = new HashSet<string> { "RM_Device_Programmer", "CPS", "CPSLite" };
 
-            bool shouldDriversBeVisible = WiXBoostrapperApp.WiXBaModel.Components.Any(c => driverFeaturePackageIds.Contains(c.PackageId) && c.Checked);
-            bool shouldSqlsBeVisible = WiXBoostrapperApp.WiXBaModel.Components.FirstOrDefault(a =>a.PackageId.Equals("RM_ServerFeature"))?.Checked ?? false;
-            return new ObservableCollection<Component>(
-                WiXBoostrapperApp.WiXBaModel.Components
-                .Where(c => c is not null && !c.IsAlreadyInstalled && c.IsPrerequisite)
-                .Where(c => shouldSqlsBeVisible || !sqlPackageIds.Contains(c.PackageId))
-                .Where(c => shouldDriversBeVisible || !driverPackageIds.Contains(c.PackageId)));
+            var components = _bootstrapperService.GetComponentsAsync().Result;
+            bool shouldDriversBeVisible = components.Any(c => driverFeaturePackageIds.Contains(c.Id) && IsRequested(c));
+            bool shouldSqlsBeVisible = components.FirstOrDefault(a =>a.Id.Equals("RM_ServerFeature")) is { } server && IsRequested(server);
+            // The service reports prerequisites with their detected state once they are planned.
+            return new ObservableCollection<ComponentInfoDto>(
+                _bootstrapperService.GetPlannedComponentsForInstallViewAsync().Result
+                .Where(c => c is not null && c.DetectedState is not (PackageState.Present or PackageState.Obsolete) && c.IsPrerequisite)
+                .Where(c => shouldSqlsBeVisible || !sqlPackageIds.Contains(c.Id))
+                .Where(c => shouldDriversBeVisible || !driverPackageIds.Contains(c.Id)));
         }
     }
 }

@@ -3,10 +3,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using BootstrapperApp.Installer;
 using BootstrapperApp.Model;
-using BootstrapperApp.SystemInfoCreator;
 using Caliburn.Micro;
 using WixToolset.BootstrapperApplicationApi;
-using HardwareInfo;
+using EnvironmentCapabilityItem = Bootstrapper.Shared.Models.EnvironmentCapabilityItem;
+using IBootstrapperService = Bootstrapper.Shared.Services.IBootstrapperService;
+using IHardwareChecker = Bootstrapper.Shared.Services.IHardwareChecker;
+using ISystemInfoCreator = Bootstrapper.Shared.Services.Abstractions.ISystemInfoCreator;
+using ValidationStatus = Bootstrapper.Shared.Enums.ValidationStatus;
 using System.Linq;
 
 namespace BootstrapperApp.ViewModel
@@ -14,15 +17,18 @@ namespace BootstrapperApp.ViewModel
     /// <summary>
     /// System requirements page; Next is blocked while any check reports an error.
     /// </summary>
-    internal class SystemInfoViewModel : BaseViewModel, IHandle<bool>
+    public class SystemInfoViewModel : BaseViewModel, IHandle<bool>
     {
         private readonly IHardwareChecker _hardwareChecker;
         private readonly ISystemInfoCreator _systemInfoCreator;
+        private readonly IBootstrapperService _bootstrapperService;
 
         public ObservableCollection<EnvironmentCapabilityItem> EnvironmentCapabilityItems { get; private set; }
 
-        public SystemInfoViewModel(IEventAggregator eventAggregator, IHardwareChecker hardwareChecker, ISystemInfoCreator systemInfoCreator)
+        public SystemInfoViewModel(IEventAggregator eventAggregator, IHardwareChecker hardwareChecker, ISystemInfoCreator systemInfoCreator,
+            IBootstrapperService bootstrapperService)
         {
+            _bootstrapperService = bootstrapperService;
             PageName = "System info";
             PageId = PageId.SystemInfo;
             _hardwareChecker = hardwareChecker;
@@ -35,8 +41,9 @@ namespace BootstrapperApp.ViewModel
         
         private void RefreshSystemInfo()
         {
-            var items = _systemInfoCreator.GetEnvironmentCapabilityItems(WiXBoostrapperApp.WiXBaModel.RequiredDiskSpace,
-                WiXBoostrapperApp.WiXBaModel.ShowSqlServerInSystemInfoAndFeatures);
+            // The SQL Server check is shown only when the server component is requested.
+            var items = _systemInfoCreator.GetEnvironmentCapabilityItems(_bootstrapperService.GetRequiredDiskSpaceAsync().Result,
+                _bootstrapperService.IsComponentRequestedForInstallOrRepairAsync("RM_ServerFeature").Result);
 
             foreach (var item in items)
             {
@@ -65,8 +72,8 @@ namespace BootstrapperApp.ViewModel
         {
             if (_hardwareChecker.IsSqlServerGoingToBeUpgraded())
             {
-                WiXBoostrapperApp.WiXBaModel.Engine.SetVariableString("SQLServerInstallationParameters",
-                    "/ACTION=UPGRADE /INSTANCENAME=MOTORMSVR2 /Q /IACCEPTSQLSERVERLICENSETERMS /SKIPRULES=RebootRequiredCheck", false);
+                _bootstrapperService.SetInstallVariable("SQLServerInstallationParameters",
+                    "/ACTION=UPGRADE /INSTANCENAME=MOTORMSVR2 /Q /IACCEPTSQLSERVERLICENSETERMS /SKIPRULES=RebootRequiredCheck");
             }
         }
 

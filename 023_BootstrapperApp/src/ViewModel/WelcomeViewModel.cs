@@ -3,19 +3,22 @@ using System.Threading.Tasks;
 using BootstrapperApp.Installer;
 using BootstrapperApp.Model;
 using Caliburn.Micro;
-using IPage = BootstrapperApp.Navigation.IPage;
+using IPage = BootstrapperApp.IPage;
+using IBootstrapperService = Bootstrapper.Shared.Services.IBootstrapperService;
 
 namespace BootstrapperApp.ViewModel
 {
     /// <summary>
     /// First wizard page, shown as active from the start.
     /// </summary>
-    internal class WelcomeViewModel : BaseViewModel, IHandle<Language>
+    public class WelcomeViewModel : BaseViewModel, IHandle<Language>
     {
+        private readonly IBootstrapperService _bootstrapperService;
         private string _welcomeMessage;
 
-        public WelcomeViewModel(IEventAggregator eventAggregator)
+        public WelcomeViewModel(IEventAggregator eventAggregator, IBootstrapperService bootstrapperService)
         {
+            _bootstrapperService = bootstrapperService;
             PageName = "Welcome";
             PageId = PageId.Welcome;
             PageState = PageState.Active;
@@ -51,8 +54,8 @@ namespace BootstrapperApp.ViewModel
         {
             // Missing engine variables become empty strings so the formatting below never gets
             // null.
-            string version = WiXBoostrapperApp.WiXBaModel.Engine.GetVariableString("ReleaseVersion") ?? "";
-            string name = WiXBoostrapperApp.WiXBaModel.Engine.GetVariableString("WelcomeScreenAppInstallationName") ?? "";
+            string version = _bootstrapperService.GetVariableString("ReleaseVersion") ?? "";
+            string name = _bootstrapperService.GetVariableString("WelcomeScreenAppInstallationName") ?? "";
             var template = GetResourceValueById("IDS_WELCOME_MSG");
 
             // The template takes the name as {0} and the version as {1}.

@@ -9,19 +9,18 @@ namespace Bootstrapper.Shared.DTOs
     public class ComponentInfoDto
     {
         /// <summary>
-        /// The required init members must all be set in the object initializer, or the code will
-        /// not compile.
+        /// Each caller sets only the members its view needs, so none is required.
         /// </summary>
-        public required string Id { get; init; }
+        public string Id { get; init; }
 
-        public required string DisplayNameKey { get; init; }
+        public string DisplayNameKey { get; init; }
 
-        public required string DisplayName { get; init; }
+        public string DisplayName { get; init; }
 
         /// <summary>
         /// Carries the apply HRESULT; a negative value marks the component as failed.
         /// </summary>
-        public required int ErrorCode { get; init; }
+        public int ErrorCode { get; init; }
 
         public string? Description { get; set; }
 
@@ -29,13 +28,13 @@ namespace Bootstrapper.Shared.DTOs
         /// Size is a double here, while Component.Size is a long, so values are converted on the
         /// way to the DTO.
         /// </summary>
-        public required double Size { get; init; }
+        public double Size { get; init; }
 
         public bool IsInitiallySelected { get; set; }
 
-        public required bool IsEnabled { get; init; }
+        public bool IsEnabled { get; init; }
 
-        public required bool IsVital { get; init; }
+        public bool IsVital { get; init; }
 
         public bool TriggersOptionalStep { get; set; }
 

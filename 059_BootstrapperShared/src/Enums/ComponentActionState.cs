@@ -28,6 +28,16 @@ namespace Bootstrapper.Shared.Enums
         /// <summary>
         /// The plan dictates this component requires no action (it is already in the correct state).
         /// </summary>
-        DoNothing
+        DoNothing,
+
+        /// <summary>
+        /// The user keeps the component as it is: installed stays installed, absent stays absent.
+        /// </summary>
+        KeepInstalled,
+
+        /// <summary>
+        /// No action requested or planned yet; the value a new component starts with.
+        /// </summary>
+        None = Unknown
     }
 }

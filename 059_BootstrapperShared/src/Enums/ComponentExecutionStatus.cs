@@ -28,6 +28,14 @@ namespace Bootstrapper.Shared.Enums
         /// <summary>
         /// The application phase has failed.
         /// </summary>
-        Failed
+        Failed,
+
+        /// <summary>
+        /// The names the engine callbacks use for the same states: a package begins executing, then
+        /// completes with success or failure.
+        /// </summary>
+        InProgress = Applying,
+        Success = Applied,
+        Failure = Failed
     }
 }

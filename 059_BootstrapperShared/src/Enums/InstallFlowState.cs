@@ -16,6 +16,12 @@ namespace Bootstrapper.Shared.Enums
         Applied,
         AppliedSuccessfully,
         Failed,
-        Cancelled
+        Cancelled,
+
+        /// <summary>
+        /// Detection succeeded and the flow waits for a plan; apply succeeded.
+        /// </summary>
+        Ready = Detected,
+        Completed = AppliedSuccessfully
     }
 }

@@ -7,6 +7,14 @@ namespace Bootstrapper.Shared.Enums
     {
         Passed,
         PassedWithWarning,
-        Failed
+        Failed,
+
+        /// <summary>
+        /// The names the status icons use: Ok, Warning (still lets the flow continue) and Error
+        /// (blocks it).
+        /// </summary>
+        Ok = Passed,
+        Warning = PassedWithWarning,
+        Error = Failed
     }
 }

@@ -1,6 +1,6 @@
 namespace BootstrapperApp.Handlers.FolderHandler
 {
-    internal interface IFolderHandler
+    public interface IFolderHandler
     {
         void OpenFolder(string path);
         /// <summary>

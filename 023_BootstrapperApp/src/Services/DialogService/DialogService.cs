@@ -3,10 +3,11 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using Microsoft.Win32;
 
 namespace BootstrapperApp.Services.DialogService
 {
-    public class DialogService : IDialogService
+    public class DialogService : Bootstrapper.Shared.Services.IDialogService
     {        
         public MessageBoxResult ShowMessageBox(string messageBoxText, string caption, MessageBoxButton buttons, MessageBoxImage icon)
         {
@@ -44,6 +45,28 @@ namespace BootstrapperApp.Services.DialogService
                     printDialog.PrintDocument(((IDocumentPaginatorSource)licenseDocument).DocumentPaginator, "Printing File");
                 }
             }
+        }
+
+        /// <summary>
+        /// A cancelled dialog gives an empty path.
+        /// </summary>
+        public Task<string> ShowSaveFileDialogAsync(string title, string defaultFileName, string filter)
+        {
+            var saveFileDialog = new SaveFileDialog { Title = title, FileName = defaultFileName, Filter = filter };
+            return Task.FromResult(saveFileDialog.ShowDialog() == true ? saveFileDialog.FileName : string.Empty);
+        }
+
+        public Task<MessageBoxResult> ShowConfirmationAsync(string title, string message)
+        {
+            return Task.FromResult(ShowMessageBox(message, title, MessageBoxButton.YesNo, MessageBoxImage.Question));
+        }
+
+        /// <summary>
+        /// Retry gives true, Cancel or closing the window false.
+        /// </summary>
+        public Task<bool> ShowCloseAppsDialogAsync(List<string> appNames)
+        {
+            return Task.FromResult(new CloseAppsWindow.CloseAppsWindow(appNames).ShowDialog() == true);
         }
     }
 }

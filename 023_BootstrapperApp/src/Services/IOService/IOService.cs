@@ -2,7 +2,7 @@ using Microsoft.Win32;
 
 namespace BootstrapperApp.Services.IOService
 {
-    internal class IOService : IIOService
+    public class IOService : Bootstrapper.Shared.Services.IIoService
     {
         public string OpenFileDialog(string defaultPath)
         {

@@ -1,4 +1,4 @@
-using BootstrapperApp.Services.DialogService;
+using IDialogService = Bootstrapper.Shared.Services.IDialogService;
 using Caliburn.Micro;
 
 namespace BootstrapperApp.ViewModel.Factory
