@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Pritatro.CommonCPS.Server.EntityModel.DefineAttributes;
-using EntityModelDTO;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.Server.EntityModel

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Pritatro.CommonCPS.Server.EntityModel.DefineAttributes;
-using EntityModelDTO;
 
 namespace Pritatro.CommonCPS.Server.EntityModel
 {

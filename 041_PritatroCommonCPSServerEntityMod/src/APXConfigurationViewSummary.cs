@@ -1,9 +1,7 @@
 #region using
 
-using Pritatro.CommonCLI;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.LegacyCommonError;
 
 using System;
 using System.Runtime.Serialization;

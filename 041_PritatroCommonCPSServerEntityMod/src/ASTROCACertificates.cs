@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Pritatro.CommonCPS.Server.CommonError;
 
 namespace Pritatro.CommonCPS.Server.EntityModel
 {

@@ -49,11 +49,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
 
     using Pritatro.CommonCPS.Server;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
-    using Pritatro.CommonCPS.Server.EntityModel.Transfer;
-    using Pritatro.CommonCPS.Server.LegacyCommonError;
 
-    using PritatroVersion = Pritatro.CommonCLI.Version;
-    using Pritatro.CommonCLI;
     using System.ServiceModel.Configuration;
 
 

@@ -3,13 +3,9 @@ using System.ComponentModel.DataAnnotations;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Pritatro.CommonCPS.Server.GenericModel;
-using Pritatro.CommonCPS.Server.Configuration;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.GenericModel.UnifiedAppParameters;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
-using Pritatro.CommonCPS.Server.PersonalityFilter;
-using Pritatro.CommonCPS.Server.Logging;
 
 namespace Pritatro.CommonCPS.Server.EntityModel {
     /// <summary>

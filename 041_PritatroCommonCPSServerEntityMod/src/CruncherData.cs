@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Pritatro.CommonCLI;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.EntityModel.Transfer;
-using Pritatro.CommonCPS.Server.LegacyCommonError;
 using System.Runtime.Serialization;
-using PritatroVersion = Pritatro.CommonCLI.Version;
-using MethodBase = Pritatro.CommonCLI.MethodBase;
 using Pritatro.CommonCPS.Server.CommonLib;
 using Newtonsoft.Json;
 

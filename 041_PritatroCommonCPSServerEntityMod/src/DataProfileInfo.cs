@@ -1,8 +1,6 @@
 #region using
 
-using Pritatro.CommonCLI;
 using Pritatro.CommonCPS.Server;
-using Pritatro.CommonCPS.Server.LegacyCommonError;
 
 using System.Xml.Serialization;
 using System.Runtime.Serialization;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.GeneralError;
 using Newtonsoft.Json;
 using System.Collections;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using System.ComponentModel.DataAnnotations;
-using Pritatro.Common.Utilities;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
 using Newtonsoft.Json;
 

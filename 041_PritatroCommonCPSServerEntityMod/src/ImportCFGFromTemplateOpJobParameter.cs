@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Pritatro.CommonCPS.Server.CommonError;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using System.Runtime.Serialization;
 

@@ -1,11 +1,7 @@
 using System;
 using System.Reflection;
 using System.Runtime.Serialization;
-using Pritatro.CommonCLI;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.LegacyCommonError;
-using PritatroVersion = Pritatro.CommonCLI.Version;
-using MethodBase = Pritatro.CommonCLI.MethodBase;
 namespace Pritatro.CommonCPS.Server.EntityModel
 {
     /// <summary>
@@ -131,7 +127,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
                 MatrixCodeplug cp = radio.CurrentCodeplug as MatrixCodeplug;
                 // Flag test: the logical id is built only when the connection includes IP_MNIS,
                 // e.g. "host_5000_42" for host, port 5000 and radio id 42.
-                if ((this.ConnectionMethod & ConnectionMethod.IP_MNIS) > 0)
+                if ((this.ConnectionMethod & (int)CommonDBConstants.ConnectionMethod.IP_MNIS) > 0)
                 {
                     // Dereferences cp, so the current codeplug must be a MatrixCodeplug here or
                     // this throws NullReferenceException.

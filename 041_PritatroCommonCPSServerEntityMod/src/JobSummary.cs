@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using Pritatro.CommonCPS.Server.EntityModel.SystemInventoryModel;
 using Newtonsoft.Json;
 
 namespace Pritatro.CommonCPS.Server.EntityModel

@@ -1,13 +1,11 @@
 #region using
 
-using Pritatro.CommonCLI;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using Pritatro.CommonCPS.Server.LegacyCommonError;
 
 #endregion
 

@@ -372,11 +372,10 @@ namespace Pritatro.CommonCPS.Server.EntityModel
     }
 
     /// <summary>
-    /// Derives from TELTERAPackageSummary, declared below; declaration order in the file does not
-    /// matter.
+    /// The rest of TELTERAFirmwareSummary (EntityModelContract.cs holds its attributes and
+    /// ModelNumber).
     /// </summary>
-    [Serializable, DataContract(IsReference = true)]
-    public class TELTERAFirmwareSummary : TELTERAPackageSummary
+    public partial class TELTERAFirmwareSummary : TELTERAPackageSummary
     {
         [DataMember]
         public int? TorlalioFSSize { get; set; }
@@ -419,18 +418,5 @@ namespace Pritatro.CommonCPS.Server.EntityModel
 
         [DataMember]
         public int? ReferenceCountInConfiguration { get; set; }
-    }
-
-    /// <summary>
-    /// Has no KnownType list; TELTERAFirmwareSummary sent as TELTERAPackageSummary resolves only through
-    /// the list on PackageSummary or the serializer's known types.
-    /// </summary>
-    [Serializable, DataContract(IsReference = true)]
-    public class TELTERAPackageSummary : PackageSummary
-    {
-        [DataMember]
-        public string PackageVersion { get; set; }
-        [DataMember]
-        public string PackageDescription { get; set; }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.EntityModelDTO;
 
 namespace Pritatro.CommonCPS.Server.EntityModel
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Pritatro.CommonCPS.Server.EntityModelDTO;
 
 namespace Pritatro.CommonCPS.Server.EntityModel
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using System.ServiceModel;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 
 namespace Pritatro.CommonCPS.Server.EntityModel

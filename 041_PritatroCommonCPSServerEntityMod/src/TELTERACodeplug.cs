@@ -77,6 +77,12 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         [DataMember]
         public virtual TELTERAProvisioning TELTERAProvisioning { get; set; }
 
+        // IPBBCodeplug names the provisioning package Provisioning: the same value as
+        // TELTERAProvisioning (and ProvisioningUuid as TELTERAProvisioningUuid).
+        TELTERAProvisioning IPBBCodeplug.Provisioning { get => TELTERAProvisioning; set => TELTERAProvisioning = value; }
+
+        Guid? IPBBCodeplug.ProvisioningUuid { get => TELTERAProvisioningUuid; set => TELTERAProvisioningUuid = value; }
+
         [DataMember]
         public virtual TELTERAHomeSet TELTERAHomeSet { get; set; }
 

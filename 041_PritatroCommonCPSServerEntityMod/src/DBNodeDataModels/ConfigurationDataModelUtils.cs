@@ -8,7 +8,6 @@ using System.Globalization;
 
 using BinarySerializer = Pritatro.Common.BinarySerializer.BinarySerializer;
 using BinarySerializerTypeInfo = Pritatro.Common.BinarySerializer.BinarySerializerTypeInfo;
-using BinarySerializerTypeMapping = Pritatro.Common.BinarySerializer.BinarySerializerTypeMapping;
 
 namespace Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels
 {

@@ -3,19 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
-using Pritatro.Common.Binary;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.Runtime.Serialization;
 using Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
-using Pritatro.Common.Logger;
-using Pritatro.Common.Legacy.EntityModel;
-using Pritatro.CommonCPS.Data;
-using Pritatro.CommonCPS.CPSDBNode;
-using Pritatro.Common.GeneralException.Exception;
 
 namespace Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels
 {

@@ -1,8 +1,5 @@
 using System;
-using Pritatro.Common.Utilities;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using APP = Pritatro.CPSConstant.ResourceContentDataItems;
-using PRO = Pritatro.CommonCPS.Server.EntityModel.Constant_NvsTemplateRSProperty;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using System.Xml.Schema;

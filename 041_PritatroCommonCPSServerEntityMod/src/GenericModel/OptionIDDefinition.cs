@@ -3,15 +3,8 @@ using System.ComponentModel.DataAnnotations;
 using System.Data.SqlClient;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using BinarySerializer;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.Legacy.EntityModel;
-using Pritatro.CommonCPS.Common;
-using WorkPlaceMessageUtility;
 using Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels;
-using Pritatro.CommonCPS.Data;
-using Pritatro.CommonCPS.DocDBAppFacade;
-using Pritatro.CommonCPS.CPSDBNode;
 
 namespace Pritatro.CommonCPS.Server.EntityModel.GenericModel
 {

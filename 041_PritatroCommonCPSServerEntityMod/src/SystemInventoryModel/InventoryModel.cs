@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using CommonDBConstants;
 
 namespace Pritatro.CommonCPS.Server.EntityModel.SystemInventoryModel
 {

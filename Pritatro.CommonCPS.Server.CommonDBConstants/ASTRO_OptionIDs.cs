@@ -1,0 +1,9 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// Callers name the type but none of its members, so it has none.
+    /// </summary>
+    public enum ASTRO_OptionIDs
+    {
+    }
+}

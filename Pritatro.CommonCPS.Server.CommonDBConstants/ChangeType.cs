@@ -1,0 +1,16 @@
+using System;
+
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// Callers combine the members with | and &amp;: each takes one bit, in the order their first
+    /// users come in the build order; nothing shows other numbers.
+    /// </summary>
+    [Flags]
+    public enum ChangeType
+    {
+        Update = 1 << 0,
+        Replace = 1 << 1,
+        DBUpgrade = 1 << 2,
+    }
+}

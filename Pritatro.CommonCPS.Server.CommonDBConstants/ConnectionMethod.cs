@@ -1,0 +1,15 @@
+using System;
+
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// Callers combine the members with | and &amp;: each takes one bit, in the order their first
+    /// users come in the build order; nothing shows other numbers.
+    /// </summary>
+    [Flags]
+    public enum ConnectionMethod
+    {
+        IP_MNIS = 1 << 0,
+        Wired = 1 << 1,
+    }
+}

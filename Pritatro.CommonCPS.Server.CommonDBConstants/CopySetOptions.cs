@@ -1,0 +1,16 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// No caller, comment or data shows their numbers, so the members are numbered in the order
+    /// their first users come in the build order.
+    /// </summary>
+    public enum CopySetOptions
+    {
+        CopyAsNew,
+        UpdateToShared,
+        CopyAndAssign,
+        Onlycurrent,
+        CopyUnderTarget,
+        SaveUnderSource,
+    }
+}

@@ -1,0 +1,17 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// No caller, comment or data shows their numbers, so the members are numbered in the order
+    /// their first users come in the build order.
+    /// </summary>
+    public enum DBFieldType
+    {
+        DateTime,
+        Int,
+        Decimal,
+        String,
+        Boolean,
+        UInt,
+        Int32,
+    }
+}

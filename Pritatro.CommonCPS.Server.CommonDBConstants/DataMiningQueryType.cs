@@ -1,0 +1,19 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// No caller, comment or data shows their numbers, so the members are numbered in the order
+    /// their first users come in the build order.
+    /// </summary>
+    public enum DataMiningQueryType
+    {
+        Configuration,
+        Radio,
+        RadioSet,
+        Set,
+        SetAll,
+        ConfigData,
+        RadioData,
+        View,
+        Config,
+    }
+}

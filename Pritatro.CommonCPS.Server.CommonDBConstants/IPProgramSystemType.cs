@@ -1,0 +1,22 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// No caller, comment or data shows their numbers, so the members are numbered in the order
+    /// their first users come in the build order.
+    /// </summary>
+    public enum IPProgramSystemType
+    {
+        Other,
+        DMR3,
+        LE,
+        IPBased,
+        TrboDataGateway,
+        Mototrbo,
+        ConventionalWake,
+        Capacity_Max,
+        Tait_MPT,
+        MOTOTRBO,
+        LTR,
+        DMR,
+    }
+}

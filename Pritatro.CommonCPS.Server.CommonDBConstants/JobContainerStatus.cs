@@ -1,0 +1,25 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// No caller, comment or data shows their numbers, so the members are numbered in the order
+    /// their first users come in the build order.
+    /// </summary>
+    public enum JobContainerStatus
+    {
+        Pending,
+        Created,
+        Running,
+        Performed,
+        Failed,
+        Cancelled,
+        Scheduled,
+        Expired,
+        Downloaded,
+        Queue,
+        Finished,
+        Canceled,
+        Completed,
+        Ready,
+        New,
+    }
+}

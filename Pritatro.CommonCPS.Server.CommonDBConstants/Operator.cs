@@ -1,0 +1,38 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// No caller, comment or data shows their numbers, so the members are numbered in the order
+    /// their first users come in the build order.
+    /// </summary>
+    public enum Operator
+    {
+        Equal,
+        LessThan,
+        LessThanOrEqual,
+        MoreThan,
+        MoreThanOrEqual,
+        NotEqual,
+        Like,
+        NotLike,
+        LessEqual,
+        MoreEqual,
+        Unequal,
+        Contains,
+        NotContains,
+        EqualsTo,
+        GreaterThan,
+        GreaterThanAndOrEqual,
+        LessThanAndOrEqual,
+        IsNull,
+        NotEqualsTo,
+        IsNotBlank,
+        IsBlank,
+        EQ,
+        GEQ,
+        GT,
+        LEQ,
+        LT,
+        NEQ,
+        InRange,
+    }
+}

@@ -1,0 +1,22 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// No caller, comment or data shows their numbers, so the members are numbered in the order
+    /// their first users come in the build order.
+    /// </summary>
+    public enum PreferLevel
+    {
+        Level1,
+        Level2,
+        Level3,
+        Level4,
+        Prefer1,
+        Prefer2,
+        Prefer3,
+        Prefer4,
+        FirstPriorityList,
+        SecondPriorityList,
+        ThirdPriorityList,
+        FourthPriorityList,
+    }
+}

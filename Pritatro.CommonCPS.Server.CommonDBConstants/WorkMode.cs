@@ -1,0 +1,25 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// No caller, comment or data shows their numbers, so the members are numbered in the order
+    /// their first users come in the build order.
+    /// </summary>
+    public enum WorkMode
+    {
+        Read,
+        Online,
+        PortableRepeater,
+        DIRECTED_VIA_FILE,
+        Conventional,
+        Analog,
+        Digital,
+        MatrixMode,
+        PortableMode,
+        ConvertFromNovaToPMR,
+        CPS_OFFLINE,
+        Operation,
+        TMO,
+        Normal,
+        Offline,
+    }
+}
