@@ -3,6 +3,8 @@ using System.IO;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Pritatro.Common.CustomException;
+using Pritatro.Common.LegacyCustomException;
+using CommonException = Pritatro.Common.LegacyCustomException.LegacyCommonException;
 
 namespace Pritatro.Common.Communication
 {

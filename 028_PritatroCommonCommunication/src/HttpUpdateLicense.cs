@@ -1,4 +1,6 @@
 using Pritatro.Common.CustomException;
+using Pritatro.Common.LegacyCustomException;
+using CommonException = Pritatro.Common.LegacyCustomException.LegacyCommonException;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Net.Http;

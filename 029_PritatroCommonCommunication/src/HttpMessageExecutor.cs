@@ -1,6 +1,8 @@
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.CommunicationPipe;
 using Pritatro.Common.CustomException;
+using Pritatro.Common.LegacyCustomException;
+using CommonException = Pritatro.Common.LegacyCustomException.LegacyCommonException;
 using System;
 using System.Net.Http;
 using System.Threading;

@@ -5,6 +5,8 @@ using System.Linq;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.CustomException;
+using Pritatro.Common.LegacyCustomException;
+using CommonException = Pritatro.Common.LegacyCustomException.LegacyCommonException;
 
 namespace Pritatro.Common.Communication
 {
@@ -1243,7 +1245,7 @@ namespace Pritatro.Common.Communication
         /// <returns></returns>
         public bool SetFWDLConfig(ushort tg, string version)
         {
-            throw new CommonException((int)CommonErrorCode.ErrorNotSupported);
+            throw new CommonException(CommonErrorCode.ErrorNotSupported);
         }
         #endregion
     }

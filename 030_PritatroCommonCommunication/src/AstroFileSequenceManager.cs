@@ -8,14 +8,11 @@ using authAES;
 using Pritatro.Common.Communication.CommonFile;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.IshHandler;
-using Pritatro.Common.Communication.ProtocolItems;
 using Pritatro.Common.Communication.Pba;
-using Pritatro.Common.Communication.Rcmp.RcmpSignalQualityRead;
 using Pritatro.Common.Communication.Rcmp.XcmpComponentRead;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.Parameters;
-using Pritatro.Common.Communication.CommonCommunicationError;
-using GeneralError = Pritatro.Common.Utilities.Error.GeneralError;
+using CommonCommunicationError;
 
 namespace Pritatro.Common.Communication
 {
@@ -739,7 +736,7 @@ namespace Pritatro.Common.Communication
 
 			foreach (var langPack in langPackFiles)
 			{
-				if (langPack.FileType == FileListItemStruct.TypeOfFile.FILE)
+				if (langPack.FileType == FileListItemStruct.TypeOfFile.File)
 				{
 					var LPInfo = new AstroFilePackInfo();
 					LPInfo.radioFilePath = langPack.FileName;
@@ -779,7 +776,7 @@ namespace Pritatro.Common.Communication
 				// radioFilePath.
 				if (radioPaths.Contains(Path.GetFileName(langPack.radioFilePath)))
 				{
-					if (langPack.fileType == LanguagePackBase.LanguagePackType.MNF)
+					if (langPack.fileType == AstroFilePackInfo.LanguagePackType.Manifest)
 					{
 						// Store old manifest package .mnf file
 						oldMnfFileExists = true;
@@ -796,7 +793,7 @@ namespace Pritatro.Common.Communication
 						deletePaths.Add("/LANGUAGE/" + langPack.radioFilePath);
 					}
 				}
-				else if (langPack.fileType == LanguagePackBase.LanguagePackType.MNF)
+				else if (langPack.fileType == AstroFilePackInfo.LanguagePackType.Manifest)
 				{
 					//If in the manifest file flow, the .mnf file was not found in the radio's files but is still referenced in the manifest, store that information
 					oldMnfFileExists = true;
@@ -860,7 +857,7 @@ namespace Pritatro.Common.Communication
 			//Find and segregate MNF type of LP object from list of packs. Rebuild a list of writable LP packs.
 			foreach (AstroFilePackInfo pack in langPackData.LanguagePacks)
 			{
-				if (pack.fileType == LanguagePackBase.LanguagePackType.MNF)
+				if (pack.fileType == AstroFilePackInfo.LanguagePackType.Manifest)
 				{
 					mnfPack = pack;
 					if (isOldMnf)
@@ -905,7 +902,7 @@ namespace Pritatro.Common.Communication
 				{
 					using (var writeStream = new MemoryStream(fileData))
 					{
-						if (lpInfo.fileType == LanguagePackBase.LanguagePackType.MNF)
+						if (lpInfo.fileType == AstroFilePackInfo.LanguagePackType.Manifest)
 						{
 							// writing .mnf file (old MNF or New manfest file MMTF) on the radio
 							IOController.FileWrite(0, "/LANGUAGE/" + lpInfo.sourceFilePath, writeStream, new IteratedProgressIndicator(ProgressIndicator, iteratedProg), false);
@@ -953,30 +950,30 @@ namespace Pritatro.Common.Communication
 				LanguagePackData oldLanguagePacks, newLanguagePacks;
 				switch (astroEngine.PrepareWriteRadioLanguagePack(currentDevice, filesOnRadio, out oldLanguagePacks, out newLanguagePacks, lpInfo.isFlashPortUpgradeLP))
 				{
-					case LPUpdateType.FullWrite:
+					case LPUpdateType.OnlyWriteNoDeleteLP:
 						WriteLanguagePack(newLanguagePacks, false);
 						break;
 
-					// In FullWriteDelete the new packs are written before the old ones are
-					// removed. In DeltaDelete the old packs are removed first.
-					case LPUpdateType.FullWriteDelete:
+					// In WriteThenDeletLP the new packs are written before the old ones are
+					// removed. In DeleteThenWriteLP the old packs are removed first.
+					case LPUpdateType.WriteThenDeletLP:
 						WriteLanguagePack(newLanguagePacks, false);
 						DeleteLanguagePacks(oldLanguagePacks);
 						break;
 
-					case LPUpdateType.DeltaDelete:
+					case LPUpdateType.DeleteThenWriteLP:
 						DeleteLanguagePacks(oldLanguagePacks);
 						WriteLanguagePack(newLanguagePacks, false);
 						break;
 
-					case LPUpdateType.DeltaOnlyDelete:
+					case LPUpdateType.DeleteAllLP:
 						DeleteLanguagePacks(oldLanguagePacks);
 						break;
-					case LPUpdateType.TlpFullWrite:
+					case LPUpdateType.NewLPWrite:
 						//Call tlp file write for the LP's on radio with new LP support
 						WriteLanguagePack(newLanguagePacks, true);
 						break;
-					case LPUpdateType.NA:
+					case LPUpdateType.NoLPUpdate:
 						break;
 				}
 				lpInfo.warningOTAPErrorCode = (int)astroEngine.warningOTAPMessage;

@@ -1,8 +1,7 @@
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.Communication.Rcmp;
-using Pritatro.Common.Error;
-using Pritatro.Common.Exceptions;
+using Pritatro.Common.Communication.CommonFile;
 using Pritatro.Common.Parameters;
 using System;
 using System.Collections.Generic;

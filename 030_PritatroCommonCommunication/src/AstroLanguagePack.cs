@@ -65,7 +65,7 @@ namespace Pritatro.Common.Communication
                 // Every entry is cast to AstroFilePackInfo inside the predicate, so a list holding
                 // any other LanguagePackBase type throws here; only the first LPFile entry is
                 // used.
-                AstroFilePackInfo tLp = (AstroFilePackInfo)this._lpData.LanguagePacks.Find(delegate(LanguagePackBase lp) { return ((AstroFilePackInfo)lp).fileType == AstroFilePackInfo.LanguagePackType.LPFile; });
+                AstroFilePackInfo tLp = (AstroFilePackInfo)this._lpData.LanguagePacks.Find(delegate(LanguagePackBase lp) { return ((AstroFilePackInfo)lp).fileType == AstroFilePackInfo.LanguagePackType.LanguagePack; });
                 if (tLp != null && !string.IsNullOrEmpty(tLp.encFileName) && File.Exists(tLp.encFileName))
                 {
                     TornevanXMLEncryptDecrypt xmlEncrypt = new TornevanXMLEncryptDecrypt();
@@ -98,7 +98,7 @@ namespace Pritatro.Common.Communication
 
                 // Takes the first ManifestFile entry; it is read whole and decrypted into memory
                 // once at construction and reused by GetDataForLp.
-                AstroFilePackInfo tLp = (AstroFilePackInfo)this._lpData.LanguagePacks.Find(delegate(LanguagePackBase lp) { return ((AstroFilePackInfo)lp).fileType == AstroFilePackInfo.LanguagePackType.ManifestFile; });
+                AstroFilePackInfo tLp = (AstroFilePackInfo)this._lpData.LanguagePacks.Find(delegate(LanguagePackBase lp) { return ((AstroFilePackInfo)lp).fileType == AstroFilePackInfo.LanguagePackType.Manifest; });
 
                 if (tLp != null && !string.IsNullOrEmpty(tLp.encFileName) && File.Exists(tLp.encFileName))
                 {
@@ -157,7 +157,7 @@ namespace Pritatro.Common.Communication
             byte[] lpFile = null;
             try
             {
-                if (lpfile.fileType == AstroFilePackInfo.LanguagePackType.LPFile)
+                if (lpfile.fileType == AstroFilePackInfo.LanguagePackType.LanguagePack)
                 {
                     // The id is placed into the XPath unescaped, so an id holding a quote
                     // character makes the query fail and the method returns null.
@@ -181,7 +181,7 @@ namespace Pritatro.Common.Communication
                         }
                     }
                 }
-                else if (lpfile.fileType == AstroFilePackInfo.LanguagePackType.ManifestFile)
+                else if (lpfile.fileType == AstroFilePackInfo.LanguagePackType.Manifest)
                 {
                     // A copy is handed out so callers cannot change the cached manifest.
                     lpFile = new byte[manifest.Length];

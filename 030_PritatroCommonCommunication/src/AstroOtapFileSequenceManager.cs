@@ -1,12 +1,10 @@
 namespace Pritatro.Common.Communication
 {
     using System.IO;
-    using CommonError;
     using GeneralError;
     using Pritatro.Common.CustomException;
     using Parameters;
     using Pba;
-    using RcmpWrapper;
     using System;
     using CommonUtil;
     using CommonFile;

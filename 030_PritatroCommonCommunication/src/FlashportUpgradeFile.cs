@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Security;
 using System.Text;
-using CommonError;
 using System.Linq;
 
 using Encaten;

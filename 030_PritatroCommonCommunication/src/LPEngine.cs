@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Pritatro.Common.CustomException;
+using Pritatro.Common.LegacyCustomException;
+using CommonException = Pritatro.Common.LegacyCustomException.LegacyCommonException;
 using Pritatro.Common.Communication.Pba;
 
 namespace Pritatro.Common.Communication
@@ -139,7 +141,7 @@ namespace Pritatro.Common.Communication
                 var filename = keyVal.Value.fileName;
                 var lpkFile = langPackInfo.LpkFilePath;
 
-                PopulateLPData(AstroFilePackInfo.LanguagePackType.Lpk, keyVal.Key, filename, lpkFile, keyVal.Value.fileSize, this.WriteLPData);
+                PopulateLPData(AstroFilePackInfo.LanguagePackType.LanguagePack, keyVal.Key, filename, lpkFile, keyVal.Value.fileSize, this.WriteLPData);
             }
 
 

@@ -4,6 +4,8 @@ using System.IO;
 using System.Xml;
 using System.Text;
 using Pritatro.Common.CustomException;
+using Pritatro.Common.LegacyCustomException;
+using CommonException = Pritatro.Common.LegacyCustomException.LegacyCommonException;
 using SyvaTro;
 
 

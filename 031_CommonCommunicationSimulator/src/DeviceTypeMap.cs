@@ -65,11 +65,11 @@ namespace Common.Communication.Simulator
             string path = string.Empty;
             if (System.Reflection.Assembly.GetEntryAssembly() == null)
             {
-                path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\VirtualRadios\\DeviceTypeList.xml";
+                path = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), VRDefinitions.VirtualDeviceFolderName, "DeviceTypeList.xml");
             }
             else
             {
-                path = VRDefinitions.VirtualDeviceFolder + "\\DeviceTypeList.xml";
+                path = Path.Combine(VRDefinitions.VirtualDeviceFolder, "DeviceTypeList.xml");
             }
             return path;
         }

@@ -2,7 +2,7 @@ using Force.DeepCloner;
 using Pritatro.Common.Communication;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
-using Pritatro.Common.Communication.Pba.RadioImage;
+using static Pritatro.Common.Communication.Pba.RadioImage;
 using Pritatro.Common.Parameters;
 using System;
 using System.Collections.Generic;
@@ -214,9 +214,9 @@ namespace Common.Communication.Simulator
             using (var writer = new System.IO.StringWriter())
             {
                 serializer.Serialize(writer, pba.FileSetList);
-                var temppath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CommonCommunicationData\\FileSet");
+                var temppath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CommonCommunicationData", "FileSet");
                 System.IO.Directory.CreateDirectory(temppath);
-                System.IO.File.WriteAllText(temppath + "\\fileSet.xml", writer.ToString());
+                System.IO.File.WriteAllText(System.IO.Path.Combine(temppath, "fileSet.xml"), writer.ToString());
             }
         }
         public void ForceWriteDevice(PbaObject writePBA)

@@ -38,12 +38,12 @@ namespace Common.Communication.Simulator
             var vrPath = string.Empty;
             try
             {
-                vrPath = VRDefinitions.VirtualDeviceFolder;
+                vrPath = VRDefinitions.VirtualDeviceFolder ?? Path.Combine(VRDefinitions.UTBaseFolder, VRDefinitions.VirtualDeviceFolderName);
             }
             catch (System.Exception e)
             {
                 TraceLogger.Instance.WriteError("Get virtual folder failed, error message:", e);
-                vrPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\VirtualRadios";
+                vrPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), VRDefinitions.VirtualDeviceFolderName);
             }
 
             return vrPath;
@@ -204,7 +204,7 @@ namespace Common.Communication.Simulator
                 radioProf.PID = "99998";
                 radioProf.RadioType = RadioType.PdcG5;
 
-                if (devInfo.Family == Family.MNP300 || devInfo.Family == Family.MNP200)
+                if (devInfo.Family == ProductFamily.MNP300 || devInfo.Family == ProductFamily.MNP200)
                 {
                     devInfo.RadioID = devInfo.SerialNumber;
                     (radioProf as VirtualRadioProfile).RadioID = devInfo.SerialNumber;

@@ -43,12 +43,12 @@ namespace Common.Communication.Simulator
 
             if (System.Reflection.Assembly.GetEntryAssembly() == null)
             {
-                filePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location)
-                    + "\\VirtualRadios\\LESystemList.xml";
+                filePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location),
+                    VRDefinitions.VirtualDeviceFolderName, "LESystemList.xml");
             }
             else
             {
-                filePath = VRDefinitions.VirtualDeviceFolder + "\\LESystemList.xml";
+                filePath = System.IO.Path.Combine(VRDefinitions.VirtualDeviceFolder, "LESystemList.xml");
             }
 
             return filePath;

@@ -3,6 +3,8 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.CommunicationPipe;
 using Pritatro.Common.Communication.TetraUtility;
 using Pritatro.Common.CustomException;
+using Pritatro.Common.LegacyCustomException;
+using CommonException = Pritatro.Common.LegacyCustomException.LegacyCommonException;
 
 namespace Pritatro.Common.Communication
 {

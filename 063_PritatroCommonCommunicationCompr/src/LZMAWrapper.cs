@@ -1,4 +1,4 @@
-using Pritatro.Common.Communication.CommonCommunicationError;
+using CommonCommunicationError;
 
 namespace Pritatro.Common.Communication.CompressionWrapper
 {

@@ -22,7 +22,7 @@ namespace Pritatro.Common.Communication.TLS
             if (IsPskValid(authMaterials1, authMaterials2))
             {
                 this.AuthMaterials1 = System.Text.Encoding.UTF8.GetBytes(authMaterials1);
-                this.AuthMaterials2 = authMaterials2.HexString2ByteArray();
+                this.AuthMaterials2 = UtilityMethods.HexString2ByteArray(authMaterials2);
                 Mode = mode;
 
             }

@@ -13,7 +13,7 @@ namespace Pritatro.Common.Communication.TLS
         public TlsRsaPskClient(TlsPskIdentity pskIdentity, Certificate certificate, AsymmetricKeyParameter privateKey, int[] cipherSuites, ProtocolVersion version)
         {
             PskIdentity = pskIdentity;
-            _authentication = new TlsClientAuthentication(certificate, privateKey, (short)ClientCertificateType.rsa_sign);
+            _authentication = new TlsClientAuthentication(certificate, privateKey, (byte)ClientCertificateType.rsa_sign);
             _cipherSuites = cipherSuites;
             ClientVersion = version;
             ClientHelloRecordLayerVersion = version;

@@ -47,5 +47,7 @@ namespace Pritatro.Common.Communication.CommonUtil
         PCR_R5,
         R5AP,
         MOTOTRBO_1_SITE,
+        MNP300,
+        MNP200,
     }
 }

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using Pritatro.Common.Communication.CommonUtility;
 
 namespace Pritatro.Common.Communication.CommonUtil
 {

@@ -1,0 +1,72 @@
+using System;
+
+namespace Pritatro.Common.Communication.CommonUtil
+{
+    /// <summary>
+    /// The inventory a TELTERA device reports over HTTP.
+    /// </summary>
+    [Serializable]
+    public class TELTERADeviceInfo : ExtendedDeviceInfo
+    {
+        public string FirmwareVersion { get; set; }
+
+        public string ProductIdentifier { get; set; }
+
+        public string ManufacturerName { get; set; }
+
+        public string InactivityTimer { get; set; }
+
+        public string Staged { get; set; }
+
+        public string RMVersion { get; set; }
+
+        public string LastPackage { get; set; }
+
+        public string Certificates { get; set; }
+
+        public string ResultCode { get; set; }
+
+        public string CurrentDevConfigVer { get; set; }
+
+        public string SupportedDevConfigVer { get; set; }
+
+        public string MCIFProfileName { get; set; }
+
+        public string MCIFVersion { get; set; }
+    }
+
+    public static class TelteraDeviceInfoConverters
+    {
+        /// <summary>
+        /// A device that reports only one of product identifier and model number gets the same
+        /// value in the other.
+        /// </summary>
+        public static void UnifyProductIdentifierModelNumberValues(TELTERADeviceInfo deviceInfo)
+        {
+            if (string.IsNullOrEmpty(deviceInfo.ProductIdentifier))
+            {
+                deviceInfo.ProductIdentifier = deviceInfo.ModelNumber;
+            }
+            else if (string.IsNullOrEmpty(deviceInfo.ModelNumber))
+            {
+                deviceInfo.ModelNumber = deviceInfo.ProductIdentifier;
+            }
+        }
+
+        /// <summary>
+        /// Every product identifier a TELTERA device reports is of the TELTERA family.
+        /// </summary>
+        public static ProductFamily GetProductFamily(string productIdentifier)
+        {
+            return ProductFamily.TELTERA;
+        }
+
+        /// <summary>
+        /// No device is known to report a persona mode, so none is appended to serial numbers.
+        /// </summary>
+        public static bool IsModeSupportedByDevice(string productIdentifier)
+        {
+            return false;
+        }
+    }
+}

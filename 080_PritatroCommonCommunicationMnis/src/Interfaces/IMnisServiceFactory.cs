@@ -1,0 +1,7 @@
+namespace Pritatro.Common.Communication.Mnis.Interfaces
+{
+    public interface IMnisServiceFactory
+    {
+        IMnisService Create();
+    }
+}
