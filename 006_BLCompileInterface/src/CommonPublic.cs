@@ -169,7 +169,7 @@ namespace BL.Compile.Interface
         /// <summary>
         /// Remove last index from BL path!
         /// </summary>
-        public static string RemoveLastIndex(string path)
+        public static string RemoveLastIndex(this string path)
         {
             // Only a trailing numeric index is removed: "A[1]/B[2]" gives "A[1]/B", and a trailing
             // "[%d]" is kept.
@@ -213,7 +213,7 @@ namespace BL.Compile.Interface
             return path + PathSeparator;
         }
 
-        public static string[] TrimSpaceForStringArray(string[] arr)
+        public static string[] TrimSpaceForStringArray(this string[] arr)
         {
             return TrimStringArray(arr, ' ');
         }
@@ -241,7 +241,7 @@ namespace BL.Compile.Interface
         /// </summary>
         public static string ToHexString(this UInt64 value)
         {
-            string ret = BitConverter.ToString(BitConverter.GetBytes(value).Reverse().ToArray()).Replace("-", "");
+            string ret = BitConverter.ToString(Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray()).Replace("-", "");
             while (ret.Length > 1 && ret.Substring(0, 1) == "0")
             {
                 ret = ret.Substring(1);

@@ -1,5 +1,3 @@
-using CommonLib;
-
 namespace BL.Compile.Interface
 {
     /// <summary>

@@ -31,6 +31,38 @@ namespace BL.Core.Interface
         /// so inserting a member above set shifts its number.
         /// </summary>
         Configuration,
-        set
+        set,
+        // Other kinds of document.
+        Compare,
+        Compiler,
+        Template,
+        Format,
+        Offline,
+        NEWDOC,
+        Analysiser,
+        Constructor,
+        DOC_STATIC_OPERATION,
+        Normal,
+        // Names callers also give the two document categories: a configuration is edited in
+        // CPS3 (RD) mode, a set in CPS2 (SP) mode.
+        configurationMode = Configuration,
+        Config = Configuration,
+        ConfigMode = Configuration,
+        ConfiguredMode = Configuration,
+        InstanceMode = Configuration,
+        Edit = Configuration,
+        ReadWrite = Configuration,
+        CPS3 = Configuration,
+        RDMODE = Configuration,
+        Set = set,
+        setMode = set,
+        SetMode = set,
+        DocTypeSet = set,
+        SPMODE = set,
+        Read = set,
+        CPS2 = set,
+        DOC_TEMPLATE = Template,
+        Construct = Constructor,
+        ConstructAssessment = Constructor,
     }
 }

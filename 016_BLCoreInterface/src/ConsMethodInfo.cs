@@ -269,17 +269,40 @@ namespace BL.Core.Interface
         [DataMember]
         public ProgramModes EnabledInProgram = ProgramModes.Both;
         
+        public HostNodeAttribute()
+        {
+        }
+
+        public HostNodeAttribute(string conType)
+        {
+            this.ConType = conType;
+        }
+
         public HostNodeAttribute(string conType, string fieldName)
         {
             this.ConType = conType;
             this.FieldName = fieldName;
         }
 
-        public HostNodeAttribute(string conType, string fieldName, ProgramModes programMode)
+        public HostNodeAttribute(string conType, string fieldName, ProgramModes access)
         {
             this.ConType = conType;
             this.FieldName = fieldName;
-            this.EnabledInProgram = programMode;
+            this.EnabledInProgram = access;
+        }
+
+        public HostNodeAttribute(ProgramModes programMode, string conType, string fieldName)
+            : this(conType, fieldName, programMode)
+        {
+        }
+
+        /// <summary>
+        /// One constraint hosted on several fields: FieldName is the first, FieldNames all of them.
+        /// </summary>
+        public HostNodeAttribute(string conType, string fieldName, params string[] moreFieldNames)
+            : this(conType, fieldName)
+        {
+            this.FieldNames = new[] { fieldName }.Concat(moreFieldNames).ToArray();
         }
         
         [DataMember]
@@ -287,6 +310,57 @@ namespace BL.Core.Interface
 
         [DataMember]
         public string FieldName { get; set; }
+
+        [DataMember]
+        public string[] FieldNames { get; set; }
+
+        /// <summary>
+        /// The same as FieldName.
+        /// </summary>
+        public string Field
+        {
+            get { return this.FieldName; }
+            set { this.FieldName = value; }
+        }
+
+        /// <summary>
+        /// The set that holds the host node, where it is not the constraint class's own set.
+        /// </summary>
+        [DataMember]
+        public string RecSet { get; set; }
+
+        [DataMember]
+        public string CategoryName { get; set; }
+
+        [DataMember]
+        public string FieldId { get; set; }
+
+        /// <summary>
+        /// The same as EnabledInProgram.
+        /// </summary>
+        public ProgramModes Mode
+        {
+            get { return this.EnabledInProgram; }
+            set { this.EnabledInProgram = value; }
+        }
+
+        /// <summary>
+        /// Whether EnabledInProgram holds RM; false takes RM out of it.
+        /// </summary>
+        public bool EnabledInRMMode
+        {
+            get { return (this.EnabledInProgram & ProgramModes.RM) == ProgramModes.RM; }
+            set { this.EnabledInProgram = value ? this.EnabledInProgram | ProgramModes.RM : this.EnabledInProgram & ~ProgramModes.RM; }
+        }
+
+        /// <summary>
+        /// Whether EnabledInProgram holds CPS; false takes CPS out of it.
+        /// </summary>
+        public bool EnabledInCPSMode
+        {
+            get { return (this.EnabledInProgram & ProgramModes.CPS) == ProgramModes.CPS; }
+            set { this.EnabledInProgram = value ? this.EnabledInProgram | ProgramModes.CPS : this.EnabledInProgram & ~ProgramModes.CPS; }
+        }
 
         public int RecordPos
         {

@@ -56,7 +56,8 @@ namespace BL.Core.Interface
 
     }
     /// <summary>
-    /// Not a flags enum; the levels are ordered from None (0) to Full (5). DataContract
+    /// Not a flags enum; the levels are ordered from None (0) to Full (5), then the document
+    /// levels UnitTestOnly and TraceConstraints. DataContract
     /// serialization writes member names, so renaming a member changes the serialized form and
     /// renumbering does not.
     /// </summary>
@@ -75,5 +76,31 @@ namespace BL.Core.Interface
         CrossMVOSet = 4,
         [EnumMember]
         Full = 5,
+        // Document levels above Full: constraint unit tests and the default level, which also
+        // traces.
+        [EnumMember]
+        UnitTestOnly = 6,
+        [EnumMember]
+        TraceConstraints = 7,
+
+        // The levels a constraint class declares ([ConstraintSettingClass]) under the names the
+        // engine compares them by: Internal constraints stay within their own set, External
+        // ones refer to other sets; IntraSETALLOWED is the highest level that still stays within
+        // the top set, and constraints from ExternalAllowedWithinRec on refer outside it.
+        Internal = Set,
+        IntraSELFINSET = Set,
+        IntraSETALLOWED = IntraTopSet,
+        External = CrossSet,
+        ExternalAllowedWithinRec = CrossSet,
+        MVOApplicable = CrossMVOSet,
+
+        // The level a node asks for when it runs a constraint: it runs when the document level
+        // is at least this, so not at None (Off).
+        Off = None,
+        Element = Set,
+        Change = Set,
+        CTR_UPDATE = Set,
+        RecordLevel = Set,
+        Recordset = Set,
     }
 }

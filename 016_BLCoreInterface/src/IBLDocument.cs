@@ -122,7 +122,7 @@ namespace BL.Core.Interface
         void ExitEditSuspendModeValidateAndValueSetter();
         void EnterConstructMode();
         /// <summary>
-        /// ConstraintLevel runs from None (0) to Full (5). The values are ordered, so two levels
+        /// ConstraintLevel runs from None (0) to TraceConstraints (7). The values are ordered, so two levels
         /// can be compared as numbers.
         /// </summary>
         ConstraintLevel DocConstraintLevel { get; set; }

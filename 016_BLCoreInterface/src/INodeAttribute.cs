@@ -183,12 +183,13 @@ namespace BL.Core.Interface
         bool TryParseStringValueToValue(string strValue, out bool vValue);
     }
     /// <summary>
-    /// Empty marker shared by IDecimalField and IIntegerField, so code can test for a numeric field
-    /// without knowing its value type.
+    /// Shared by IDecimalField and IIntegerField, so code can test for a numeric field without
+    /// knowing its value type.
     /// </summary>
     public interface INumericField : IField
     {
-
+        bool IsCustomRange { get; set; }
+        ConsMethodInfo ConStepConstraint { get; }
     }
     /// <summary>
     /// Min, Max and Step each have an Original counterpart. Here Step is settable and RangeSection

@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using LegacyCommonError;
 using System.Runtime.Serialization;
 
 namespace BL.Core.Interface

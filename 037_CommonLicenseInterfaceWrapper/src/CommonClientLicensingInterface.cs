@@ -47,7 +47,7 @@ namespace CommonLicenseInterfaceWrapper
 
         public CllCode Error()
         {
-            return wrapped.Error();
+            return (CllCode)wrapped.Error();
         }
 
 

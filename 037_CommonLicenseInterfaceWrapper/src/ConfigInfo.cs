@@ -46,7 +46,7 @@ namespace CommonLicenseInterfaceWrapper
         public string trustedStoragePath { get => wrapped.trustedStoragePath; set => wrapped.trustedStoragePath = value; }
         public string dllFilePath { get => wrapped.dllFilePath; set => wrapped.dllFilePath = value; }
         public int serverResponseTimeout { get => wrapped.serverResponseTimeout; set => wrapped.serverResponseTimeout = value; }
-        public SSLTypeCode sslRequired { get => wrapped.sslRequired; set => wrapped.sslRequired = value; }
+        public SSLTypeCode sslRequired { get => (SSLTypeCode)wrapped.sslRequired; set => wrapped.sslRequired = (int)value; }
         public string sslCertFileName { get => wrapped.sslCertFileName; set => wrapped.sslCertFileName = value; }
         public string sslClientCertFileName { get => wrapped.sslClientCertFileName; set => wrapped.sslClientCertFileName = value; }
         public string sslPassphrase { get => wrapped.sslPassphrase; set => wrapped.sslPassphrase = value; }

@@ -53,6 +53,11 @@ namespace BL.Compile.Definitions.CPElement
             return _dictCPField.Values.ToList();
         }
 
+        public List<ICPRecord> CPRecords
+        {
+            get { return GetCpRecords(); }
+        }
+
         #endregion
 
         public ICPRecord this[int idx]

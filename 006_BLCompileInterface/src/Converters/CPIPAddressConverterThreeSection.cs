@@ -4,7 +4,6 @@ namespace BL.Compile.Interface.Converters
     using System.Globalization;
     using System.Net;
     using BL.Core.Interface;
-    using BLCompileInterface;
 
     /// <summary>
     /// Convert iPv4 String into a CP that is just three set of number, CP = BL.Value => x.y.z <=> (x * 2^24) + (y * 2^16) + (z * 2^8)

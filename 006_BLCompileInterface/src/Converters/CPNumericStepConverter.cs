@@ -3,7 +3,6 @@ namespace BL.Compile.Interface.Converters
     using System;
     using System.Globalization;
     using BL.Core.Interface;
-    using BLCompileInterface;
 
     /// <summary>
     /// Convert the numeric field between CP representation and BL representation

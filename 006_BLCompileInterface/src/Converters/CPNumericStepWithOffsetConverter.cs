@@ -4,7 +4,6 @@ using System.Globalization;
 namespace BL.Compile.Interface.Converters
 {
     using BL.Core.Interface;
-    using BLCompileInterface;
 
     /// <summary>
     /// Convert the numeric step field and adjust the value according to Min value

@@ -3,7 +3,6 @@ namespace BL.Compile.Interface.Converters
     using System;
     using System.Diagnostics;
     using BL.Core.Interface;
-    using BLCompileInterface;
 
     /// <summary>
     /// Convert the string value between CP representation and BL representation

@@ -3,7 +3,6 @@ namespace BL.Compile.Interface.Converters
     using System;
     using System.Globalization;
     using BL.Core.Interface;
-    using BLCompileInterface;
 
     /// <summary>
     /// Convert a Integer with a factor and offset between CP and BL.

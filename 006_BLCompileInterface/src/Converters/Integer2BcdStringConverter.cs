@@ -2,7 +2,6 @@ namespace BL.Compile.Interface.Converters
 {
     using System;
     using BL.Core.Interface;
-    using BLCompileInterface;
 
     /// <summary>
     /// Convert the Integer and BCD Code

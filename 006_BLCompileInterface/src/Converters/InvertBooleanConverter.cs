@@ -1,7 +1,6 @@
 namespace BL.Compile.Interface.Converters
 {
     using BL.Core.Interface;
-    using BLCompileInterface;
 
     /// <summary>
     /// invert the unapcked bool value

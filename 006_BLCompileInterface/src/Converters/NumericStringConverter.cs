@@ -2,7 +2,6 @@ namespace BL.Compile.Interface.Converters
 {
     using System;
     using BL.Core.Interface;
-    using BLCompileInterface;
 
     /// <summary>
     /// Convert the numeric string between CP representation and BL representation

@@ -1,7 +1,6 @@
 namespace BL.Compile.Interface.Converters
 {
     using BL.Core.Interface;
-    using BLCompileInterface;
 
     /// <summary> Converter using bus variable as 1 base to fix the corrupt... 
     /// it has the generic code for both 0 and 1 since it simplifies writing using this for others until the bus variable part is fixed </summary>

@@ -1,6 +1,5 @@
 using System;
 using BL.Core.Interface;
-using BLCompileInterface;
 
 namespace BL.Compile.Interface.Converters
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.ClassExtension;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.DataAccessLayer;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 
 namespace CommonUtility

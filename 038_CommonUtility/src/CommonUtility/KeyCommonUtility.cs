@@ -7,7 +7,6 @@ namespace CommonUtility {
     using System.Text;
     using Pritatro.CommonCPS.Server;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
-    using Pritatro.CommonCPS.Server.Configuration;
     using Pritatro.CommonCPS.Server.EntityModel;
     using Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels;
     using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;

@@ -4,8 +4,6 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 	using System.Collections.Generic;
 	using Pritatro.CommonCPS.Server.EntityModel;
 	using Pritatro.CommonCPS.Common.CommonUtility;
-	using Pritatro.CommonCPS.CommonLibHelper;
-	using CommonCPS.Common.CommonErrorCode;
 
 	/// <summary>
 	/// FNEMergeHandler

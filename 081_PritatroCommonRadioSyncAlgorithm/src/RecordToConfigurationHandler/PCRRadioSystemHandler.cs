@@ -2,7 +2,6 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 {
 	using System;
 	using System.Collections.Generic;
-	using CommonCPS.Common.CommonErrorCode;
 	using Pritatro.CommonCPS.Common.CommonUtility;
 	using Pritatro.CommonCPS.Server.EntityModel;
 	using Pritatro.CommonCPS.Server.CommonDBConstants;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Pritatro.CommonCPS.Common.Utilities;
 
 namespace Pritatro.CommonCPS.Common.CommonUtility.CSV
 {
