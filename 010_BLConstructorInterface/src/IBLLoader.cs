@@ -11,7 +11,7 @@ namespace BL.Constructor.Interface
     /// UPGRADE shares FLASHPORT's value 3, so the two cannot be told apart at run time. They also
     /// cannot both be case labels in one switch. DEPOT continues as 4 and PACK as 5.
     /// </summary>
-    public enum ActionTypes { NONE, NEW, OPEN, FLASHPORT, UPGRADE=FLASHPORT, DEPOT, PACK }
+    public enum ActionTypes { NONE, NEW, OPEN, FLASHPORT, UPGRADE=FLASHPORT, DEPOT, PACK, AllCreation }
     //---------------------------------------------------------------------------
     /// <summary>
     /// Interface for Loader

@@ -1,5 +1,4 @@
 using BL.Core.Interface;
-using Pritatro.Common.Util;
 
 namespace BL.Core
 {

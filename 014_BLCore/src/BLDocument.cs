@@ -18,7 +18,6 @@ namespace BL.Core
     using System.Threading;
     using CommonUtility;
     using Interface;
-    using Pritatro.UDB.CPS.BL.RFResourceRepository;
 
     /// Business Document used by Business Layer.
     /// Business Document is a document used by Business Layer, aim to provide a operation platform for Business Model. It contains all the calling for Undo Redo.
@@ -623,7 +622,7 @@ namespace BL.Core
                 throw new LegacyCommonException(CommonErrorCode.COMError, "calling sequence error");
             }
 
-            using (Visitor mvoDrivenFieldVisitor = new SetMvoDefaultVisitor())
+            using (Visitor mvoDrivenFieldVisitor = new SetMVODefaultVisitor())
             {
                 _rootNode.Accept(mvoDrivenFieldVisitor);
             }
@@ -861,7 +860,7 @@ namespace BL.Core
                 throw new LegacyCommonException( CommonErrorCode.InternalError, "Doc mode Error when try undo");
             }
 
-            ((Root as INodeInternal).OperationalAction_Start());
+            (Root as INodeInternal).OperationalAction_Start();
 
             try
             {

@@ -8,13 +8,11 @@ using System.Diagnostics;
 using System.Security.Permissions;
 using System.Reflection;
 using System.Globalization;
-using Pritatro.CommonCPS.Server.CommonError;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.Common.CommonLib;
 using BL.Core.Interface;
 using BL.Utility;
-using Pritatro.Common.CommonUtility;
 
 namespace BL.Core
 {
@@ -615,6 +613,15 @@ namespace BL.Core
             }
 
             this.InternalValue = (T)val;
+        }
+
+        /// <summary>
+        /// Makes the default the stored value, with no undo step and no constraint run; records
+        /// being added get their defaults this way.
+        /// </summary>
+        public void ResetValueToDefaultInternal()
+        {
+            this.InternalValue = this.Default;
         }
 
         /// <summary>
@@ -2079,7 +2086,7 @@ namespace BL.Core
 
             if (this is IRefField)
             {
-                ((BLRefField)this).UpdateSelRecord();
+                (this as BLRefField).UpdateSelRecord();
             }
 
             // In Cons Checking mode

@@ -430,12 +430,12 @@ namespace BL.Core
 
         /// <summary>
         /// Check if Active value setter: 
-        /// The node self is the ISet self
+        /// The node self is a record set or a record
         /// And the constraint property has triger names, and call to this method is part of trigger nodes
         /// </summary>
         private bool CheckActiveValueSetterConstraintBeforeRunning(ConsMethodInfo constraint, INode trigger)
         {
-            if (!(this is ISet))
+            if (!(this is IRecSet) && !(this is IRecord))
             {
                 throw new LegacyCommonException(CommonErrorCode.ActiveValueSetterLevelError,
                     FormattableString.Invariant(
@@ -459,7 +459,7 @@ namespace BL.Core
                 triggerNodes = RetrieveNodesFromTriggerDataForRecord(constraint);
             }
 
-            // Only records and recsets fill triggerNodes, so any other ISet ends up here.
+            // Only records and recsets fill triggerNodes, so any other node ends up here.
             if (triggerNodes == null)
             {
                 throw new LegacyCommonException(CommonErrorCode.NullObj, "triggerNodes");
@@ -1006,7 +1006,7 @@ namespace BL.Core
                         $"[ConsChecking-BC1003] Constraint {lastMethodRunning} is running when entering constraint {methodInfo}."));
             }
 
-            ConsAccSingleTon.Factory.LogConsACC(this, methodInfo);
+            ConsACCSingleTon.Factory.LogConsACC(this, methodInfo);
             conManager.lastConsManager.Push(this, property, methodInfo);
         }
 
@@ -1041,11 +1041,11 @@ namespace BL.Core
         /// </summary>
         protected void DoSetActiveValueSetter(INode triggerNode)
         {
-            ISet theSet = this as ISet;
+            INode theSet = this;
             try
             {
                 bool runConstraint = true;
-                ConsMethodInfo constraint = theSet.ConActiveValueSetter;
+                ConsMethodInfo constraint = ActiveValueSetterOf(theSet);
                 if (constraint != null)
                 {
                     if ((theSet is IRecSet) && ((theSet as IRecSet).RecSetType != SetType.EmbeddedSet))
@@ -1083,13 +1083,19 @@ namespace BL.Core
             }
         }
 
+        // Records and record sets both carry an active value setter.
+        private static ConsMethodInfo ActiveValueSetterOf(INode set)
+        {
+            return (set as IRecSet)?.ConActiveValueSetter ?? (set as INodeSet)?.ConActiveValueSetter;
+        }
+
         /// <summary>
         /// Clears stored triggers only when the constraint declares no trigger names. Reads made
         /// during the run then rebuild vtDependList through AddDepInternal.
         /// </summary>
-        private bool CallConstraint(ISet set, INode triggerNode)
+        private bool CallConstraint(INode set, INode triggerNode)
         {
-            ConsMethodInfo cons = set.ConActiveValueSetter;
+            ConsMethodInfo cons = ActiveValueSetterOf(set);
 
             // Clean the dependency cache if constraint has empty trigger field name data. 
             if (vtDependList != null)
@@ -2025,9 +2031,9 @@ namespace BL.Core
             }
         }
 
-        public ISet GetSet(string path)
+        public IRecSet GetSet(string path)
         {
-            return GetNode(path) as ISet;
+            return GetNode(path) as IRecSet;
         }
 
         public IField GetField(string path)
@@ -2040,13 +2046,13 @@ namespace BL.Core
             return GetNode(path) as T;
         }
 
-        public ISet GetSetNotNull(string path)
+        public IRecSet GetSetNotNull(string path)
         {
-            ISet set = GetNode(path) as ISet;
+            IRecSet set = GetNode(path) as IRecSet;
             if (set == null)
             {
                 throw new LegacyCommonException(CommonErrorCode.WrongParameter,
-                    FormattableString.Invariant($"{path} cannot be casted as {nameof(ISet)}"));
+                    FormattableString.Invariant($"{path} cannot be casted as {nameof(IRecSet)}"));
             }
 
             return set;

@@ -183,13 +183,13 @@ namespace BL.Core {
                 return retMap;
             }
         }
-        public IDictionary<string, ISet> SetsCollection {
+        public IDictionary<string, IRecSet> SetsCollection {
             get {
-                IDictionary<string, ISet> retMap = new Dictionary<string, ISet>();
+                IDictionary<string, IRecSet> retMap = new Dictionary<string, IRecSet>();
                 if (ChildrenMap != null) {
                     foreach (KeyValuePair<string, BLNode> k in ChildrenMap) {
-                        if (k.Value is ISet) {
-                            retMap.Add(k.Key, k.Value as ISet);
+                        if (k.Value is IRecSet) {
+                            retMap.Add(k.Key, k.Value as IRecSet);
                         }
                     }
                 }

@@ -108,7 +108,7 @@ namespace BL.Core
                         // with the new one.
                         Boolean origStatus = field.validateStatus;
                         field.validateStatus = result[node]; // It maybe ok before-Callback, after-Callback can not resolve the problem
-                        field.RecordValidMessage(origStatus);
+                        field.RecordValidMessage(origStatus, false);
                     }
                 }
             }

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using BL.Utility;
-using Pritatro.CommonCPS.Server.CommonUtility;
 using BL.Core.Interface;
 
 namespace BL.Core

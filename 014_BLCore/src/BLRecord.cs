@@ -7,7 +7,6 @@ using System.Runtime.Serialization;
 using System.Text;
 using System.Threading.Tasks;
 using BL.Core.Interface;
-using BL.Utility.Constraint;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Guid = System.Guid;

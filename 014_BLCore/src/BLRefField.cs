@@ -410,7 +410,7 @@ namespace BL.Core
             
             // During data loading, constraints are not applied to the set type, so it is checked
             // against the original list. Otherwise the constraint-filtered list must allow it.
-            if (this._documentHelper.OperationMode == BlCoreOperationMode.DataLoading)
+            if (this._documentHelper.OperationMode == OperationMode.DataLoading)
             {
                 if (!this.AvaiRefSetTypeLstOriginal.Contains(newCurReferSetType))
                 {
@@ -712,7 +712,7 @@ namespace BL.Core
                 && field._selRecord != null
                 && (field._selRecord.TieredOut || PropertyUtility.GetTieredOutPropertyFromRecSet(field._selRecord)))
             {
-                this.SetInvalidErrorInternal(Pritatro.Common.LegacyCustomException.CPSErrorCodes.FieldRefTieredOut);
+                this.SetInvalidErrorInternal(CPSErrorCodes.FieldRefTieredOut);
                 validResult = false;
             }
 
@@ -909,10 +909,10 @@ namespace BL.Core
                     var refSet = this.GetNode(refSetPath) as BLRecSet;
                     if (refSet != null)
                     {
-                        var refRecord = refSet.GetRecord(Value);
-                        if (refRecord != null)
+                        var foundRecord = refSet.GetRecord(Value);
+                        if (foundRecord != null)
                         {
-                            this._selRecord = refRecord;
+                            this._selRecord = foundRecord;
                             return;
                         }
                     }
@@ -1580,7 +1580,7 @@ namespace BL.Core
             // During data loading the backing value is written directly, skipping the Value setter
             // and its checks, and the record is resolved right away. Otherwise the normal setter
             // runs.
-            if (this._documentHelper.OperationMode == BlCoreOperationMode.DataLoading)
+            if (this._documentHelper.OperationMode == OperationMode.DataLoading)
             {
                 this._curRefSetType = newCurReferSetType;
                 this.InternalValue = newValue;

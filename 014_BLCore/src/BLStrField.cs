@@ -426,7 +426,7 @@ namespace BL.Core
         public void ValidateRecSetShallCheckKeyFields(BLRecSet recSet, INode triggerNode = null)
         {
             // Calling with no document operation active is a sequence error and throws.
-            if (recSet.DocOperationMode == DocOperationMode.NoOperation)
+            if (recSet.DocOperationMode == OperationMode.NoOperation)
             {
                 throw new LegacyCommonException(CommonErrorCode.INVALID_OPERATION, "calling sequence error.");
             }

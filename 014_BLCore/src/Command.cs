@@ -1,11 +1,9 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Impl;
 using BL.Utility;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.Common.LogConfiguration;
 using Pritatro.Common.LegacyCustomException;
 using System.Runtime.Serialization;
 

@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Linq;
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
+using ConstraintAllowException = BL.Core.Interface.ConsExceptionType;
 
 
 namespace BL.Core
@@ -530,7 +531,7 @@ namespace BL.Core
                             }
                         }
                     }
-                    LogConsCheckingError.WriteConsCheckingError(checkNode, CommonErrorCode.Constraint_CheckingError, FormattableString.Invariant($" [ConsChecking - BC2006] Method={mi} " + $"The refer set is missing, : {hostNode.FullRelPath} depends on {checkNode.FullRelPath}"));
+                    LogConsCheckingError.WriteConsCheckingError(checkNode, CommonErrorCode.Constraint_CheckingError, FormattableString.Invariant($" [ConsChecking - BC2006] Method={mi} The refer set is missing, : {hostNode.FullRelPath} depends on {checkNode.FullRelPath}"));
                 }
             }
         }

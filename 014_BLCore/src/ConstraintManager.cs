@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.LogConfiguration;
 using @CPS = Pritatro.CommonCPS.Server.CommonDBConstants;
 using BL.Core.Interface;
 using BL.Utility;

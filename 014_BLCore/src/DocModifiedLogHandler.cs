@@ -2,10 +2,8 @@ using System;
 using System.IO.Compression;
 using System.Collections.Generic;
 using System.Linq;
-using Pritatro.Common.LogConfiguration;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using BL.Core.Interface;
-using BL.Core.Interface.Impl;
 using BL.Utility;
 using Pritatro.Common.LegacyCustomException;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using Pritatro.Common.LegacyCustomException;
-using BL.Utility.PasswordBasedEncryption;
 using BL.Core.Interface;
 
 namespace BL.Core

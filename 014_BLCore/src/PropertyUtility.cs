@@ -1,6 +1,5 @@
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.Localization;
 using BL.Utility;
 using BL.Core.Interface;
 

@@ -1,7 +1,5 @@
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.Util;
 using BL.Core.Interface;
-using ResRepository;
 
 namespace BL.Core
 {

@@ -1,12 +1,8 @@
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.Localization;
 using BL.Utility;
 using BL.Core.Interface;
 using System;
-using Pritatro.CommonCPS.Server.BLFunction.Interface;
-using BL.Utility.Localization;
-using Pritatro.CommonCPS.Server.BLFunction.BLObject;
 
 namespace BL.Core
 {

@@ -54,6 +54,13 @@ namespace BL.Core.Interface
         [EnumMember]
         CrossTopSet_ValueSetter = 64,
 
+        // The names ConsChecking tests these exemptions by.
+        MayDependsOnLargeSet = LowPerformance_HostAndDependLargeSet,
+        FlowThroughDependsSet = DependSetsAreSelfControlled,
+        AccessVirtualValueField = AccessValueOfVirtualFieldWiValueSetter,
+        UpdateRelatedValue = FieldValueSetterTrySetOtherFieldsValue,
+        Warning = WarningMessage_FromValidation,
+
     }
     /// <summary>
     /// Not a flags enum; the levels are ordered from None (0) to Full (5), then the document
@@ -93,6 +100,12 @@ namespace BL.Core.Interface
         External = CrossSet,
         ExternalAllowedWithinRec = CrossSet,
         MVOApplicable = CrossMVOSet,
+
+        // The levels by number, as ConsChecking and some constraints write them.
+        L1 = Set,
+        L2 = IntraTopSet,
+        L3 = CrossSet,
+        Level5 = Full,
 
         // The level a node asks for when it runs a constraint: it runs when the document level
         // is at least this, so not at None (Off).

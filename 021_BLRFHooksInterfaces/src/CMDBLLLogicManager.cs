@@ -4,6 +4,7 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using BL.Compile.Interface;
 using ContextForWriteTarget = BL.Compile.Interface.ContextForWriteTarget;
 using IBLDocument = BL.Core.Interface.IBLDocument;

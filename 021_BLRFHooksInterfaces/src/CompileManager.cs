@@ -6,6 +6,7 @@ using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using BL.Compile.Interface;
 using BL.Core.Interface;
 

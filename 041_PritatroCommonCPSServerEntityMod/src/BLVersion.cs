@@ -25,6 +25,13 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         [DataMember]
         public Version version { get; set; }
 
+        /// <summary>
+        /// No version yet (the empty version).
+        /// </summary>
+        public BLVersion() : this(string.Empty)
+        {
+        }
+
         public BLVersion(string versionText)
         {
             this.text = versionText;
