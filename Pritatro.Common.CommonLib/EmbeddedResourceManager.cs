@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
+using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
 namespace Pritatro.Common.CommonLib
@@ -56,7 +57,11 @@ namespace Pritatro.Common.CommonLib
                     return default(T);
                 }
 
-                return (T)new XmlSerializer(typeof(T)).Deserialize(stream);
+                // XmlSerializer fills lists after their setters ran: a type that indexes them
+                // rebuilds its index in OnDeserialization, as after binary deserialization.
+                var data = (T)new XmlSerializer(typeof(T)).Deserialize(stream);
+                (data as IDeserializationCallback)?.OnDeserialization(null);
+                return data;
             }
         }
 

@@ -850,5 +850,10 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         R5AP = 810,
         ASTRO_CORE_RECONNECT_OTA_CODEPLUG = 811,
         Tc2000 = 812,
+        // Named by 103's HistoricalJob through ProductFamilyID, the same families by their number.
+        MACSstation = 813,
+        TPG2000StationFamily = 814,
+        WAVE_PTT_Radio_Family = 815,
+        Project25 = 816,
     }
 }

@@ -80,7 +80,7 @@ namespace BL.Compile.Core
         {
             this.ishType = ishType;
             this.partition = IshItemHelper.GetIshTypePartition(ishType);
-            this.blkLayout = Utilities.GetIshTypeLayout(ishType);
+            this.blkLayout = Utility.Utilities.GetIshTypeLayout(ishType);
         }
     }
 }

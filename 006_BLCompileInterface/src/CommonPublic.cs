@@ -86,7 +86,7 @@ namespace BL.Compile.Interface
         /// <summary>
         /// pattern is a regular expression applied to the path as given, indices included.
         /// </summary>
-        public static string ReplaceSpecialIndex(string path, string pattern, string replacement)
+        public static string ReplaceSpecialIndex(this string path, string pattern, string replacement)
         {
             return Regex.Replace(path, @pattern, replacement);
         }
@@ -179,7 +179,7 @@ namespace BL.Compile.Interface
         /// <summary>
         /// Add last index to the BL path!
         /// </summary>
-        public static string AddLastIndex(string path, int index)
+        public static string AddLastIndex(this string path, int index)
         {
             // Does not check for an existing index, so "A[1]" with 2 gives "A[1][2]".
             return path + "[" + index + "]";
@@ -188,16 +188,24 @@ namespace BL.Compile.Interface
         /// <summary>
         /// Combine the front and back BL path!
         /// </summary>
-        public static string CombineBLPath(string head, string tail)
+        public static string CombineBLPath(this string head, string tail)
         {
             // No separator handling: "A/" and "B" give "A//B".
             return head + PathSeparator + tail;
         }
 
-        public static bool IsRecsetInStructure(IRecSet recset)
+        public static bool IsRecsetInStructure(this IRecSet recset)
         {
             // recset must not be null.
             return IsRecsetInStructure(recset.FullName);
+        }
+
+        /// <summary>
+        /// True for a record set nested in a record of another set.
+        /// </summary>
+        public static bool IsEmbeddedRecSet(this IRecSet recset)
+        {
+            return recset.RecSetType == SetType.EmbeddedSet;
         }
 
         /// <summary>
@@ -349,7 +357,7 @@ namespace BL.Compile.Interface
         /// Get CP version fromPBA file.
         /// Since the CPVersion in help.info may contains errors, need to double check it based on the CPVersion length
         /// </summary>
-        public static string GetPbaCPVersion(PbaObject pba)
+        public static string GetPbaCPVersion(this PbaObject pba)
         {
             // A version with a '.' is returned as read. Otherwise, if RemoveVersionTag leaves
             // "010203", this builds "01.02.03", and an odd length keeps a short last group

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BL.Compile.Core.Ish.Helper;
 using BL.Compile.Definitions;
 using BL.Compile.Interface;
 using BL.Compile.Metadata.Service;
@@ -13,8 +12,8 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.Util;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using Pritatro.CommonCPS.Server.EntityModel;
 using BL.Constructor.Attribute;
 

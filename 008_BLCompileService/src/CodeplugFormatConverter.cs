@@ -8,6 +8,7 @@ using Pritatro.Common.Communication.CommonUtil;
 using BL.Compile.Definitions;
 using BL.Compile.Interface;
 using BL.Compile.Core.Ish;
+using IshItem = Pritatro.Common.Communication.CommonUtil.IshItem;
 
 namespace BL.Compile.Service
 {
@@ -160,10 +161,7 @@ namespace BL.Compile.Service
                             ishType,
                             ishId);
 
-                        IshItem item = new IshItem(
-                            data.Length,
-                            data,
-                            SequenceManagerResult.Valid);
+                        IshItem item = new IshItem(data);
 
                         collection.Add(header, item);
                     }

@@ -29,8 +29,11 @@ namespace BL.Compile.Service
 	using BL.Compile.Service.Interface;
 	using BL.Compile.Service.Utility;
 	using BL.Core.Interface;
-	using CommonLib;
-	using CommonUtil;
+	using BL.Compile.Core.Interface;
+	using BL.RFHooksInterfaces;
+	using CompileTypes = BL.Compile.Interface;
+	using IshItemCollection = Pritatro.Common.Communication.CommonUtil.IshItemCollection;
+	using Codeplug = BL.Compile.Core.Ish.Codeplug;
 
 	/// <summary>
 	/// Defines the <see cref="CompileExecutor" />

@@ -29,6 +29,8 @@ using BL.Compile.Core.Ish;
 using BL.Compile.Core.Definitions;
 using BL.Compile.Service.CPVisitors;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
+using Codeplug = BL.Compile.Core.Ish.Codeplug;
 using BL.RFHooksInterfaces;
 using BL.Constructor.ModelTiering;
 using BL.Constructor.Interface;

@@ -21,8 +21,6 @@ using BL.Compile.Interface;
 
 using BL.Compile.Metadata;
 
-using BL.Compile.Metadata.Interface;
-
 using BL.Compile.Service.BLVisitors;
 using BL.Compile.Service.Fixup;
 using BL.Constructor.ModelTiering;
@@ -33,6 +31,7 @@ using BL.Core.Service;
 using BL.Utility;
 
 using LegacyCommonErrorCode = Pritatro.Common.LegacyCustomException.CommonErrorCode;
+using Codeplug = BL.Compile.Core.Ish.Codeplug;
 
 namespace BL.Compile.Service
 {
@@ -473,7 +472,7 @@ namespace BL.Compile.Service
             }
         }
 
-        internal static SetExistenceType FindSetByName(IBLDocument doc, string name)
+        internal static SetExistenceType FindSetByName(this IBLDocument doc, string name)
         {
             using (var finder = new FindRecsetByNameVisitor(name))
             {
@@ -493,9 +492,8 @@ namespace BL.Compile.Service
                             $"duplicate set name in doc {finder.FoundRecSets.Count} > 1. Name={name}"));
                 }
 
-                // A header-and-detail set reports Detailed; every other set type reports
-                // HeaderOnly.
-                return finder.FoundRecSets[0].RecSetType == SetType.HeaderAndDetail ? SetExistenceType.Detailed : SetExistenceType.HeaderOnly;
+                // An embedded set reports EmbeddedSet; every other set type reports TopSet.
+                return finder.FoundRecSets[0].RecSetType == SetType.EmbeddedSet ? SetExistenceType.EmbeddedSet : SetExistenceType.TopSet;
             }
         }
 
@@ -503,12 +501,12 @@ namespace BL.Compile.Service
         /// Passes an empty list to the top-set edit restriction; it stays until UnlockDocument is
         /// called.
         /// </summary>
-        internal static void LockDocument(IBLDocument doc)
+        internal static void LockDocument(this IBLDocument doc)
         {
             (doc as IBLDocumentInternal).BeginRestrictEditOnTopSets(new List<string>());
         }
 
-        internal static void UnlockDocument(IBLDocument doc)
+        internal static void UnlockDocument(this IBLDocument doc)
         {
             (doc as IBLDocumentInternal).EndRestrictEditOnTopSets();
         }

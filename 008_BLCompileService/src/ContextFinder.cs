@@ -10,8 +10,6 @@ using BL.Compile.Service.Resolver;
 using BL.Core.Interface;
 using BL.RFHooksInterfaces;
 using Pritatro.Common.LegacyCustomException;
-using Version = BL.Compile.Interface.Version;
-using BLRelationship = BL.Compile.Interface.BLRelationship;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace BL.Compile.Service
@@ -229,7 +227,7 @@ namespace BL.Compile.Service
             return result;
         }
 
-        public ICPWriter CreateCustomizedCPWriter(ProductFamily productFamily, Interface.DataContract.CPWriterContext context)
+        public ICPWriter CreateCustomizedCPWriter(ProductFamily productFamily, BL.Compile.Interface.DataContract.CPWriterContext context)
         {
             //delegate to compile manager
             return _compileManager.CreateCPWriter(productFamily, context);

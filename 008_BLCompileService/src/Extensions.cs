@@ -2,8 +2,6 @@ using System;
 using BL.Compile.Core.Ish.Layouts;
 using  BL.Compile.Interface;
 using BL.Compile.Service.Callback;
-using Version = BL.Compile.Interface.Version;
-using BLRelationship = BL.Compile.Interface.BLRelationship;
 using BL.Compile.Data;
 using BL.Compile.Core.Ish;
 
@@ -108,7 +106,7 @@ namespace BL.Compile.Service
             Core.Ish.IshType referencingType = null;
             // Composite targets get a CompositeType; every other layout type is treated as a list
             // header.
-            if (field.ReferencingLayoutType == BL.Compile.Core.Ish.Layouts.StructureLayoutType.COMPOSITE)
+            if (field.ReferencingLayoutType == BL.Compile.Core.Ish.Layouts.StructureLayoutType.Composite)
             {
                 referencingType = new Core.Ish.CompositeType(field.ReferencingIshName, field.ReferencingIshType, field.Refer_SingleInstance);
             }

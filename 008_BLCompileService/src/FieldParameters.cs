@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using BL.Compile.Core.Ish.Layouts;
 using BL.Compile.Interface;
 using  BL.Compile.Service.Callback;
-using Version = BL.Compile.Interface.Version;
-using BLRelationship = BL.Compile.Interface.BLRelationship;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace BL.Compile.Service

@@ -12,6 +12,8 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using BL.Compile.Definitions;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
+using IshItem = Pritatro.Common.Communication.CommonUtil.IshItem;
 using Pritatro.Common.LegacyCustomException;
 
 namespace BL.Compile.Service

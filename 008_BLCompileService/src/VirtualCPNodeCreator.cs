@@ -7,9 +7,7 @@ using BL.Compile.Interface.CPVisitors;
 using BL.Compile.Interface;
 using BL.Compile.Metadata;
 using BL.Compile.Definitions;
-using BL.Compile.Core.Ish.Helper;
 using BL.Compile.Core.Ish.Layouts;
-using BL.Compile.Core.Ish.Operations;
 
 using Pritatro.Common.LegacyCustomException;
 

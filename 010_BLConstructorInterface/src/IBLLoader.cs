@@ -9,9 +9,17 @@ namespace BL.Constructor.Interface
 {
     /// <summary>
     /// UPGRADE shares FLASHPORT's value 3, so the two cannot be told apart at run time. They also
-    /// cannot both be case labels in one switch. DEPOT continues as 4 and PACK as 5.
+    /// cannot both be case labels in one switch. DEPOT continues as 4 and PACK as 5. The members
+    /// after AllCreation are the other actions callers name; no caller shows their numbers, so
+    /// they follow in order.
     /// </summary>
-    public enum ActionTypes { NONE, NEW, OPEN, FLASHPORT, UPGRADE=FLASHPORT, DEPOT, PACK, AllCreation }
+    public enum ActionTypes
+    {
+        NONE, NEW, OPEN, FLASHPORT, UPGRADE=FLASHPORT, DEPOT, PACK, AllCreation,
+        None, Normal, General, GetMVODetail, FixedWidthValidationExpanded, FixedWidthValidationForMVOOpenDoc,
+        NEW_GUI, NEW_BASE, GOLDEN, COPY, ADD, ADD_MAX, FetchRecord, FetchDefaultRecord, Compile, Decompile,
+        Change, OpenDocument, ToCreateDoc, Test_CommitChangeForTest
+    }
     //---------------------------------------------------------------------------
     /// <summary>
     /// Interface for Loader

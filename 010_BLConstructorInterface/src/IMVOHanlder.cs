@@ -4,6 +4,7 @@ using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.Communication.CommonUtil;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace BL.Constructor.Interface
 {
@@ -49,7 +50,7 @@ namespace BL.Constructor.Interface
 
         void ApplyDefStructureMVO(IRecord defRecord, MVOEntry mvoEntry, ActionTypes actionType);
 
-        void ApplyDefStructureMVO(List<IRecord> defRecords, MVOEntry mvoEntry, ActionTypes actionType);
+        void ApplyDefStructureMVO(List<IRecord> defRecords, MVOEntry mvoEntry, ActionTypes actionType = ActionTypes.OPEN);
 
         void ApplyOriginalMVOForSepcialSet(IBLDocument doc, MVOEntry originalMVO);
 
@@ -96,8 +97,8 @@ namespace BL.Constructor.Interface
         // Call to verify whether specified Model number and flashcode is supported, If specified model number isn't supported return false,
         // Else If specified flashcode isn't supported for specified model number return false with auto changed flashcode. 
         // Else return true.
-        (bool, string) ValidateModelNumberAndFlashcode(MVOEntry mvoEntry);
-        (bool, string) ValidateFlashcode(MVOEntry mvoEntry, List<string> hOptions);
+        (bool success, string message) ValidateModelNumberAndFlashcode(MVOEntry mvoEntry);
+        (bool success, string message) ValidateFlashcode(MVOEntry mvoEntry, List<string> hOptions);
         /// <summary>
         /// These return lists of name-flag pairs rather than dictionaries, so the same name may
         /// occur more than once.

@@ -12,6 +12,7 @@ using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
 using BL.Constructor.ModelTiering.Factory;
 using Pritatro.Common.Communication.CommonUtil;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace BL.Constructor.ModelTiering
 {

@@ -16,6 +16,7 @@ using BL.RFHooks;
 
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using Field = Pritatro.CommonCPS.Server.EntityModel.Field;
 
 
 namespace BL.Constructor.Service

@@ -74,7 +74,7 @@ namespace BL.Constructor.Service
                 defRecords.Add((_document.RadioSet as IRecSetInternal).DefRecord);
             }
 
-            MVOHandlerFactory.Instance().GetMvoHanlder(curPac).ApplyDefStructureMVO(defRecords, _mvo);
+            MVOHandlerFactory.Instance().GetMvoHanlder(curPac).ApplyDefStructureMVO(defRecords, _mvo, ActionTypes.FetchRecord);
 
             //3.Append record objects according to loaded file data
             using (var nodeVisitor = new CreateBLRecordsVisitor())

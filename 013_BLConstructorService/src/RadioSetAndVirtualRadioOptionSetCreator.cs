@@ -11,6 +11,7 @@ using BL.RFHooks;
 
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using Record = Pritatro.CommonCPS.Server.EntityModel.Record;
 
 namespace BL.Constructor.Service
 {
@@ -62,7 +63,7 @@ namespace BL.Constructor.Service
             var defRecords = new List<IRecord>();
             defRecords.Add((_document.ConfigurationSet as IRecSetInternal).DefRecord);
             defRecords.Add((_document.RadioSet as IRecSetInternal).DefRecord);
-            MVOHandlerFactory.Instance().GetMvoHanlder(curPac).ApplyDefStructureMVO(defRecords, _mvo);
+            MVOHandlerFactory.Instance().GetMvoHanlder(curPac).ApplyDefStructureMVO(defRecords, _mvo, ActionTypes.FetchDefaultRecord);
 
             //3.Create Virtual Option Model
             VirtualSetUtility.AddOneRecordForVirtualOptionModel(_document, _mvo);

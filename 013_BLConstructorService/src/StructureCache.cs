@@ -6,6 +6,7 @@ namespace BL.Constructor.Service
 
     using BL.Constructor.Attribute;
     using BL.Constructor.Interface;
+    using BL.Core.Interface;
     using BL.Constructor.ModelTiering;
     using BL.DBNodeOperation;
     using BL.RFHooks;

@@ -19,7 +19,7 @@ namespace BL.Core
     [Serializable]
     [DebuggerDisplay("{FullRelPath} {UIName} {Identifier} TieredOut<{TieredOut}>")]
     [DataContract(IsReference = true)]
-    public class BLRecSet : BLNode, BL.Core.Interface.IRecSetInternal
+    public class BLRecSet : BLNode, BL.Core.Interface.IRecSetInternal, IRecSetOperation
     {
         #region Fields
 

@@ -7,7 +7,7 @@ namespace BL.Core.Interface
     /// A node that holds named children (the document root and records): its fields and record
     /// sets by name.
     /// </summary>
-    public interface INodeSet : INode
+    public interface INodeSet : ISet
     {
         Guid Identifier { get; }
         void ResetIdentifier();
@@ -18,11 +18,5 @@ namespace BL.Core.Interface
         /// The child field of that name; null when there is none.
         /// </summary>
         IField this[string key] { get; }
-
-        /// <summary>
-        /// Adds a child (a record set, or a field of a default record); only while the document is
-        /// in construct mode.
-        /// </summary>
-        void AddChild(INode child);
     }
 }

@@ -9,7 +9,7 @@ namespace BL.Core.Interface
     /// and the operations that add, copy, move and delete records. EmptyRecSet is the set with no
     /// records.
     /// </summary>
-    public interface IRecSet : INode, IEnumerable<IRecord>
+    public interface IRecSet : ISet, IEnumerable<IRecord>
     {
         IRecord this[int num] { get; }
         Guid Identifier { get; }
@@ -80,7 +80,6 @@ namespace BL.Core.Interface
         bool NeedSort(IComparer<IRecord> comparer);
         void Sort(IComparer<IRecord> comparer);
 
-        void AddChild(INode child);
         bool IsNodeInStructure(string nodeName);
         bool AddNodeToStructureAndRecords(INode node);
         bool RemoveNodeFromStructureAndRecords(string nodeName);

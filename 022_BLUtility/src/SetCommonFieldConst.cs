@@ -12,7 +12,7 @@ namespace BL.Utility
         /// <summary>
         /// Ordinal, case-sensitive match; null returns false.
         /// </summary>
-        public static bool IsCommonField(string Name)
+        public static bool IsCommonField(this string Name)
         {
             if (Name == SetName || Name == Comments || Name == LastModifiedDate)
             {

@@ -23,5 +23,22 @@ namespace BL.Utility
                         fieldName == null ? string.Empty : " of " + fieldName), ex);
             }
         }
+
+        /// <summary>
+        /// A number read as a T (int, decimal ...), as tiering data and attributes give numbers.
+        /// </summary>
+        public static T TryParseEx<T>(this double value, string fieldName = null)
+        {
+            try
+            {
+                return (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
+            }
+            catch (Exception ex) when (ex is InvalidCastException || ex is OverflowException)
+            {
+                throw new LegacyCommonException(CommonErrorCode.InvalidValue,
+                    string.Format(CultureInfo.InvariantCulture, "'{0}' is no {1} value{2}", value, typeof(T).Name,
+                        fieldName == null ? string.Empty : " of " + fieldName), ex);
+            }
+        }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.Serialization;
 
 namespace Pritatro.CommonCPS.Server.EntityModel
@@ -36,6 +38,14 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         {
             this.text = versionText;
             this.version = string.IsNullOrWhiteSpace(versionText) ? DefaultVersion : Version.Parse(versionText.Trim());
+        }
+
+        /// <summary>
+        /// CompareTo with the order reversed, for sorting the newest version first.
+        /// </summary>
+        public int CompareTo_Descending(BLVersion other)
+        {
+            return -CompareTo(other);
         }
 
         public int CompareTo(BLVersion other)
@@ -103,6 +113,35 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         public override int GetHashCode()
         {
             return this.version == null ? 0 : this.version.GetHashCode();
+        }
+
+        /// <summary>
+        /// The same version without the zero numbers that end it after major and minor ("06.01.00"
+        /// gives "06.01"), so that a version written with more or fewer numbers compares equal.
+        /// </summary>
+        public BLVersion Trim()
+        {
+            if (string.IsNullOrWhiteSpace(this.text))
+            {
+                return this;
+            }
+
+            var parts = new List<string>(this.text.Trim().Split('.'));
+            while (parts.Count > 2 && int.Parse(parts[parts.Count - 1], CultureInfo.InvariantCulture) == 0)
+            {
+                parts.RemoveAt(parts.Count - 1);
+            }
+
+            return new BLVersion(string.Join(".", parts));
+        }
+
+        /// <summary>
+        /// True when both versions have the same major and minor (mid) numbers: "06.01.02" and
+        /// "06.01.00" are equal so.
+        /// </summary>
+        public bool EqualsMajMid(BLVersion other)
+        {
+            return other != null && this.version.Major == other.version.Major && this.version.Minor == other.version.Minor;
         }
 
         public override string ToString()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
 
@@ -82,6 +83,13 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         [DataMember]
         [XmlAttribute("OriginalVersion")]
         public string OriginalVersion { get; set; }
+
+        /// <summary>
+        /// How the set of a set structure relates to the sets around it.
+        /// </summary>
+        [DataMember]
+        [XmlAttribute("RelationshipType")]
+        public RelationShipType RelationshipType { get; set; }
 
         /// <summary>
         /// Child nodes in their stored order.

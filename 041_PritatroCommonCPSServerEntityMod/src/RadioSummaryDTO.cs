@@ -14,6 +14,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
     [KnownType(typeof(APXRadioSummaryDTO))]
     [KnownType(typeof(MatrixRadioSummaryDTO))]
     [KnownType(typeof(TELTERARadioSummaryDTO))]
+    [KnownType(typeof(CommonRadioSummaryDTO))]
     public class RadioSummaryDTO : CloneableObj, IEntityDTO
     {
         [DataMember]

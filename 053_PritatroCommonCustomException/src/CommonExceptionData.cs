@@ -32,7 +32,7 @@ namespace Pritatro.Common.CustomException
         /// <param name="errorCode"></param>
         /// <param name="errorId"></param>
         /// <param name="Paramters"></param>
-        public CommonExceptionData(int errorCode, string errorId, string[] Paramters)
+        public CommonExceptionData(int errorCode, string errorId, params string[] Paramters)
         {
             this.ErrorCode = errorCode;
             this.ErrorId = errorId;

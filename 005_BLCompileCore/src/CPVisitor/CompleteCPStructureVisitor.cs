@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using BL.Compile.Core.Exceptions;
 using BL.Compile.Core.Ish;
 using BL.Compile.Core.Ish.Layouts;
 using BL.Compile.Core.Utility;

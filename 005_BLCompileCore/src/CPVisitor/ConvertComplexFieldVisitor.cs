@@ -11,16 +11,10 @@ namespace BL.Compile.Core.CPVisitor
     using BL.Compile.Definitions;
     using BL.Compile.Definitions.CPElement;
     using BL.Compile.Definitions.Interface;
-    using BL.Compile.Definitions.Utility;
     using BL.Compile.Interface;
     using BL.Compile.Interface.CPVisitor;
-    using BL.ConstantsDefinitionLib;
-    using BL.ConstantsDefinitionLib.BlAbstract;
     using BL.Core.Interface;
-    using CPElementType = BL.Compile.Definitions.Interface.ICPElement_Internal;
     using CPFieldType = BL.Compile.Definitions.Interface.ICPField_Internal;
-    using CPRecordType = BL.Compile.Definitions.Interface.ICPRecord_Internal;
-    using DataElementType = BL.Core.Interface.IElement;
     using RecordType = BL.Core.Interface.IRecord;
 
     /// <summary>
@@ -106,6 +100,24 @@ namespace BL.Compile.Core.CPVisitor
             else
             {
                 VisitSyncReferenceFieldIshTypeParentIndex(field, cpDoc, ishType);
+            }
+        }
+
+        /// <summary>
+        /// A sync reference with a BL field names the item the BL reference resolved to; without a
+        /// resolved record it falls back to the record at the same index.
+        /// </summary>
+        private void VisitSyncReferenceFieldIshTypeBlValue(ICPField field, int ishType)
+        {
+            ReferenceValue refValue = field.BLField.CPValue as ReferenceValue;
+            if (refValue != null && refValue.ReferRecord != null)
+            {
+                field.CPValue = this.ReferenceTracker.FindReferenceMap(refValue.ReferRecord, field.CPDocument, ishType);
+                Loger.Debug("Packing - Resolved sync reference <" + field.FieldName + "> to " + field.CPValue);
+            }
+            else
+            {
+                VisitSyncReferenceFieldIshTypeParentIndex(field, field.CPDocument, ishType);
             }
         }
 

@@ -7,7 +7,6 @@ using BL.Compile.Interface.CPVisitor;
 using BL.Compile.Interface.DataContract;
 using BL.Compile.Metadata.Service;
 using BL.Core.Interface;
-using CommonLib.DataContract;
 using Pritatro.Common.LegacyCustomException;
 using System.Collections.Generic;
 using System.Linq;

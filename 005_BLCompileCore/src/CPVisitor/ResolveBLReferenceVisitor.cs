@@ -6,8 +6,6 @@ using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using System.Linq;
 using System.Globalization;
-using BL.Core.Interface.Extension;
-using BL.Core.Interface.Extension.Node;
 
 namespace BL.Compile.Core.CPVisitor
 {
@@ -41,7 +39,7 @@ namespace BL.Compile.Core.CPVisitor
                 {
                     // Checked before the other cases because these marker values compare by
                     // equality, not by type.
-                    if (refField.CPValue == CPValue.CPValue.NotExist)
+                    if (refField.CPValue == BL.Compile.Interface.CPValue.CPValue.NotExist)
                     {
                         // Field doesn't exist in the CP.
                         refField.CPValue = new ReferenceValue()

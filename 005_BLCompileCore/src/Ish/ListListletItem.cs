@@ -9,7 +9,6 @@ namespace BL.Compile.Core.Ish
 {
     using System;
     using BL.Compile.Core.Ish.Layouts;
-    using BL.Compile.Core.Ish.Utilities;
     using BL.Compile.Interface;
     using BL.Compile.Core.Ish.Fields;
 

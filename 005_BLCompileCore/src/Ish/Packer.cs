@@ -12,18 +12,14 @@ namespace BL.Compile.Core.Ish
     using System.IO;
     using System.Linq;
     using BL.Compile.Core.CPHandler;
-    using BL.Compile.Core.CpsContext;
     using BL.Compile.Core.Ish.Collections;
     using BL.Compile.Core.Ish.Exceptions;
     using BL.Compile.Core.Ish.Fields;
     using BL.Compile.Core.Ish.Layouts;
     using BL.Compile.Core.Ish.Loggers;
-    using BL.Compile.Core.Ish.Utilities;
     using BL.Compile.Definitions.CPElement;
     using BL.Compile.Interface;
-    using BL.Compile.Interface.Properties;
     using BL.Compile.Interface.CPVisitor;
-    using BL.Compile.Core.Context;
     using BL.Compile.Core.BLVisitor;
     using BL.Compile.Core.CPVisitor;
     using ICPDocument = BL.Compile.Interface.ICPDocument;

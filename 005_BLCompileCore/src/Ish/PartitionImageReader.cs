@@ -297,7 +297,7 @@ namespace BL.Compile.Core.Ish
                     }
                     else
                     {
-                        Definitions.Loger.Debug("WARNING: Cannot find layout for item type: " + type);
+                        BL.Compile.Definitions.Loger.Debug("WARNING: Cannot find layout for item type: " + type);
                         // Placeholder item; the next Read starts at the following header.
                         this.item = this.CreateItem();
                     }

@@ -15,7 +15,7 @@ namespace BL.Compile.Core.Utility
     ///<summary>
     ///把辅助方法封装到该类，方便同上层应用的的重构
     ///</summary>
-    internal class IshItemHelper
+    internal static class IshItemHelper
     {
         #region ish item structure type helper
 
@@ -107,7 +107,7 @@ namespace BL.Compile.Core.Utility
         /// <summary>
         /// pad the data area to its definition size if necessary
         /// </summary>
-        internal static long PadDataArea(PartitionIOProvider ioProvider, LogHelper logHelper, DataAreaLayout dataAreaLayout,long dataAreaOffset)
+        internal static long PadDataArea(this PartitionIOProvider ioProvider, LogHelper logHelper, DataAreaLayout dataAreaLayout,long dataAreaOffset)
         {
             // For a fixed size area, the writer is moved back to where padding starts, that is
             // offset + Size - padBytes. Dynamic areas get no padding.
@@ -292,7 +292,7 @@ namespace BL.Compile.Core.Utility
         /// An area counts as dynamic only in a list layout that has exactly one byte array field
         /// declared with size 0. The entry's own byte length then sets the size.
         /// </summary>
-        public static bool IsDynamicSizeData(DataAreaLayout dataAreaLayout)
+        public static bool IsDynamicSizeData(this DataAreaLayout dataAreaLayout)
         {
             //must meet followiing condiction
             if (dataAreaLayout.Parent is ListLayout &&
@@ -306,7 +306,7 @@ namespace BL.Compile.Core.Utility
             return false;
         }
 
-        public static bool IsDynamicSizeData(StructureLayout blkLayout)
+        public static bool IsDynamicSizeData(this StructureLayout blkLayout)
         {
              var listLayout = blkLayout as ListLayout;
              return listLayout != null && IsDynamicSizeData(listLayout.ListEntryLayout);
@@ -316,7 +316,7 @@ namespace BL.Compile.Core.Utility
         /// Valid only for entries where IsDynamicSizeData is true; for other entries the cast gives
         /// null and reading Data fails.
         /// </summary>
-        public static int GetDynamicListletSize(ICPListEntry entry)
+        public static int GetDynamicListletSize(this ICPListEntry entry)
         {
             //must check before invode
             return (int)(entry.CPFields[0].CPValue as ByteArrayValue).Data.Length;
@@ -324,7 +324,7 @@ namespace BL.Compile.Core.Utility
         /// <summary>
         /// Sums the byte array lengths of all entries in a long, then casts to int.
         /// </summary>
-        public static int GetDynamicListFullSize( List<ICPListEntry>  entries)
+        public static int GetDynamicListFullSize(this List<ICPListEntry>  entries)
         {
             //must check before invode
             long size = 0;

@@ -26,7 +26,7 @@ namespace BL.Compile.Core.Utility
         /// </summary>
         /// <param name="stream">stream containing the Unsigned 16 bit MSB integer</param>
         /// <returns>16 bit Unsigned little endian integer<see cref="UInt16"/></returns>
-        public static UInt16 ReadUInt16FromStream(ByteBufferStream stream)
+        public static UInt16 ReadUInt16FromStream(this ByteBufferStream stream)
         {
             // Reads two bytes with the most significant byte first and returns them as a UInt16
             // value.
@@ -161,7 +161,7 @@ namespace BL.Compile.Core.Utility
                 {
                     ((ICPFieldContainer)(cpItem as ICPRecord)).IshItem = GetIshItemNameByRecord(cpItem as ICPRecord);
                 }
-                itemName = ((ICPFieldContainer)(cpItem as ICPRecord)).IshItem;
+                itemName = (IshItemName)((ICPFieldContainer)(cpItem as ICPRecord)).IshItem;
             }
         }
 
@@ -366,7 +366,7 @@ namespace BL.Compile.Core.Utility
         /// entry fields first and then in the header, so an entry field wins when both share a
         /// name. Returns null if nothing matches.
         /// </summary>
-        public static FieldLayout GetFieldLayout(StructureLayout blkLayout, string fieldName)
+        public static FieldLayout GetFieldLayout(this StructureLayout blkLayout, string fieldName)
         {
 
             FieldLayout lytField = null;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using BL.Compile.Interface;
-using BL.Compile.Service.Callback.ThemeCallback;
 using BL.Compile.Service.Interface.Callback;
 using BL.Constructor.Attribute;
 using ICallback = BL.Compile.Service.Interface.Callback.ICallback;

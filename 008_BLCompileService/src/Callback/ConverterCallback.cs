@@ -6,7 +6,6 @@ using BL.Compile.Metadata;
 using BL.Compile.Interface;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pba.AppHost;
 using BL.Compile.Metadata.Service;
 using BL.Compile.Service.Interface.Callback;
 using BL.Utility;

@@ -1,7 +1,6 @@
 using System;
 using BL.Compile.Interface;
 using BL.Core.Interface;
-using BL.Compile.Definitions.Ish;
 using BL.Compile.Metadata.Service;
 using System.Globalization;
 namespace BL.Compile.Service.Classifier

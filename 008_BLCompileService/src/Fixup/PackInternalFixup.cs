@@ -6,13 +6,8 @@ using BL.Core.Service;
 using BL.Utility;
 using BL.Compile.Metadata;
 using BL.Compile.Metadata.Service;
-using BL.Compile.Definitions.CommonLogic;
-using Pritatro.Common.ErrCodeMap;
 using BL.Compile.Service.BLVisitors;
 using BL.Compile.Service.Resolver;
-using BL.Compile.Definitions.Common.ARD;
-using BL.Compile.Engine.CompileEngine;
-using BL.Compile.Engine.CompileBehavior.CompileBehaviorBL2BL;
 using Pritatro.Common.LegacyCustomException;
 
 namespace BL.Compile.Service.Fixup

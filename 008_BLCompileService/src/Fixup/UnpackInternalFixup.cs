@@ -10,8 +10,6 @@ using BL.Compile.Metadata.Service;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.ErrCodeMap;
 using BL.Compile.Metadata;
-using Pritatro.Common.ErrCodeMap.Definition;
-using BL.Utility.ErrorMessage;
 using BL.Utility;
 
 namespace BL.Compile.Service.Fixup

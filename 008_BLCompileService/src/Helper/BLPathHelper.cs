@@ -1,5 +1,4 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Layouts;
 
 namespace BL.Compile.Service.Helper
 {

@@ -1,9 +1,7 @@
 namespace BL.Compile.Service.Helper
 {
-  using BL.Core.BLDocument;
   using BL.Core.Interface;
   using BL.Utility;
-  using CommonDBConstants;
 
   /// <summary>
   /// Работа с структурами документов

@@ -5,6 +5,8 @@ using BL.Compile.Metadata;
 using BL.Constructor.Interface.DataContract;
 using BL.Constructor.ModelTiering;
 using Force.DeepCloner;
+using DefaultValuePerRecord = BL.Compile.Metadata.DefaultValuePerRecord;
+using Record = BL.Compile.Metadata.Record;
 
 namespace BL.Compile.Service.Helper
 {

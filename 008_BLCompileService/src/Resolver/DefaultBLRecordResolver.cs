@@ -8,7 +8,6 @@ using BL.Compile.Metadata.Service;
 using BL.Compile.Interface.CPVisitors;
 using BL.Compile.Interface.Resolver;
 using BL.Core.Interface;
-using BL.Compile.Core.Ish.Helper;
 using BL.Compile.Core.Ish.Layouts;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using rdr = BL.Compile.Interface.Resolver.ResolverHelper;

@@ -64,5 +64,16 @@ namespace Pritatro.Common.Communication.CommonUtil
         public bool ContainsHeader(IshHeader header) => ContainsKey(header);
 
         public List<ushort> GetIshTypeList() => Keys.Select(h => h.IshType).Distinct().ToList();
+
+        /// <summary>
+        /// Adds every item of items; a header already here throws, as Add does.
+        /// </summary>
+        public void AddRange(IshItemCollection items)
+        {
+            foreach (var item in items)
+            {
+                Add(item.Key, item.Value);
+            }
+        }
     }
 }

@@ -30,6 +30,11 @@ namespace Pritatro.Common.Communication.CommonUtil
         public RRPWorkMode DeviceWorkMode { get; set; }
 
         public PasswordStatus PasswordStatus { get; set; }
+
+        /// <summary>
+        /// The radio's region, the byte value of a RegionName (0 when unknown).
+        /// </summary>
+        public byte Region { get; set; }
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ namespace BL.Compile.Core.Ish.Layouts
         {
             // A ByteArrayValue is written as a whole. Any other value is converted to one byte, so
             // exactly one byte is written and logged as an integer field.
-            if (value is Interface.ByteArrayValue)
+            if (value is BL.Compile.Interface.ByteArrayValue)
             {
                 PackByteArrayField(ioProvider, logHelper, this, value, dataAreaBaseOffset);
             }
@@ -59,7 +59,7 @@ namespace BL.Compile.Core.Ish.Layouts
             ioProvider.Writer.BaseStream.Position = dataAreaBaseOffset + layout.Offset;
             // The whole array is written as given; its length is not checked against Size, so a
             // longer value overruns into following fields.
-            byte[] dataBytes = ((Interface.ByteArrayValue)value).Data.ToArray(); 
+            byte[] dataBytes = ((BL.Compile.Interface.ByteArrayValue)value).Data.ToArray(); 
             logHelper.LogByteArrayField(ioProvider.Logger, layout.Name, ioProvider.Writer.BaseStream.Position, dataBytes);
             ioProvider.Writer.Write(dataBytes);
         }

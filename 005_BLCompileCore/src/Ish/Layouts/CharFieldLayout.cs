@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.Text;
 using BL.Compile.Interface;
 using System.Xml.Serialization;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.Text;
 using BL.Compile.Interface;
 using System.Xml.Serialization;
 using System.Collections.Generic;

@@ -27,7 +27,17 @@ namespace BL.Compile.Core.Ish.Layouts
         /// <summary>
         /// Packed as a ChunkTable (only used for Text block)
         /// </summary>
-        ChunkTable
+        ChunkTable,
+
+        /// <summary>
+        /// One composite item
+        /// </summary>
+        Composite,
+
+        /// <summary>
+        /// A list header item and its listlets
+        /// </summary>
+        List
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using BL.Core.Extend;
 using BL.Core.Interface;
 
 namespace BL.Compile.Engine.BLVisitor

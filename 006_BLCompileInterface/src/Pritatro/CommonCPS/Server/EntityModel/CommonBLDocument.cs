@@ -116,7 +116,29 @@ namespace BL.Compile.Interface
         BLOperationLogic_CreateCP = 32,
         LifecycleLogic_Upgrade_For_NC = 33,
         LifecycleLogic_RemoveFromServer = 34,
-        LifecycleLogic_AddToServer =35
+        LifecycleLogic_AddToServer =35,
+        // Names the compile service and its fix-up service use for the steps above.
+        Packing = BLOperationLogic_Packing,
+        Unpacking = BLOperationLogic_Unpacking,
+        PreUnpacking = BLOperationLogic_BeforeUnpacking,
+        FIXUP_PACKING = CPOperationLogic_Packing,
+        FIXUP_UNPACKING = CPOperationLogic_Unpacking,
+        // ... and the names the families' compile logic tags its fix-ups with.
+        Validate = CompileValidator,
+        RADIO_PACKING = BLOperationLogic_Packing,
+        RADIO_AFTER_SC = BLOperationLogic_AfterSpellCheck,
+        UnPack = CPOperationLogic_Unpacking,
+        AfterUnpacking = CPOperationLogic_Unpacking,
+        // BL logics run after packing; nothing shows a number, so they follow in order.
+        PackingAfter = 36,
+        // The operations a compile is started from, as the fix-up service tells them apart.
+        CompileClick = 37,
+        CompileBLCompile = 38,
+        AutoCompile = 39,
+        AutoCompileExportCalibration = 40,
+        ZipExcuteCompileScript = 41,
+        ZipCalibDoc = 42,
+        BatchCompileScript = 43
     }
 
     /// <summary>
@@ -307,7 +329,7 @@ namespace BL.Compile.Interface
         /// <summary>
         /// ctor for default implementation of CPStructureResolver
         /// </summary>
-        public BLRecsetResolverAttribute(ProductFamily proF, string version) : base(version, proF) { }
+        public BLRecsetResolverAttribute(ProductFamily proF, string version = "") : base(version, proF) { }
 
         /// <summary>
         /// The full form sets BlockName (the Identifier) and whether CP or BL records are resolved.
@@ -451,7 +473,7 @@ namespace BL.Compile.Interface
 
         public CPStructureResolverAttribute(
             ProductFamily proF,
-            string version) : base(version, proF)
+            string version = "") : base(version, proF)
         {
         }
         
@@ -459,7 +481,7 @@ namespace BL.Compile.Interface
         /// <summary>
         /// setName becomes the Identifier. The two-argument form leaves it empty.
         /// </summary>
-        public CPStructureResolverAttribute(string setName,ProductFamily proF, string version): this(proF, version)
+        public CPStructureResolverAttribute(string setName,ProductFamily proF, string version = ""): this(proF, version)
         {
             this.SetName = setName;
         }

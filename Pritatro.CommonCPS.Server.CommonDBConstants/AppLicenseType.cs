@@ -1,0 +1,30 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// The application licence a feature name stands for (Utility.GetAppLicenseTypeByName maps
+    /// RMSERVER_RM, TRBOCPS_25KHZ ... in this order; any other name is AndroidEMEA). No caller
+    /// shows their numbers, so they are numbered in order. The UI models (FeatureInfo) name the
+    /// same licences by what they enable: those are aliases.
+    /// </summary>
+    public enum AppLicenseType
+    {
+        Android,
+        TRBOCPS_Purchased,
+        TRBOCPS_NPSPAC,
+        TRBOCPS_RRP,
+        TRBOCPS_NONSPAINFREQ,
+        TRBOCPS_NONKOREAANALOGCHAN,
+        HKP_MCS_Applications,
+        Si_Device_Wireless_Audio,
+        AndroidEMEA,
+
+        RadioManagement = Android,
+        Hz25kHzChannels = TRBOCPS_Purchased,
+        NPSPACChannel = TRBOCPS_NPSPAC,
+        ConventionalRomaing = TRBOCPS_RRP,
+        NonSpainFrequencies = TRBOCPS_NONSPAINFREQ,
+        NonKoreaAnalogChannels = TRBOCPS_NONKOREAANALOGCHAN,
+        MCSDetailedSettings = HKP_MCS_Applications,
+        SiDevice = Si_Device_Wireless_Audio,
+    }
+}

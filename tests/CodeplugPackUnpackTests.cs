@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BL.Compile.Core.Interface;
+using BL.Compile.Core.Ish;
+using BL.Compile.Core.Ish.Exceptions;
+using BL.Compile.Core.Ish.Layouts;
+using BL.Compile.Definitions.CPElement;
+using BL.Compile.Interface;
+using BL.Compile.Interface.DataContract;
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using Xunit;
+
+namespace Tests
+{
+    public class CodeplugPackUnpackTests
+    {
+        /// <summary>
+        /// A caller with no resolvers, fix-ups or writer of its own.
+        /// </summary>
+        private class NoContext : IContextHelper
+        {
+            public List<string> FindFieldBLPath(string fieldtag) => null;
+            public object FindFieldHostParam(string fieldName) => null;
+            public object FindBLRecordResolver(string blockName) => null;
+            public object FindBLListEntryResolver(string blockName) => null;
+            public object FindCPStructureResolver(string setName, bool isEmbeddedSet) => null;
+            public object FindCPStructureClassifier(string setName) => null;
+            public object FindBLRecordClassifier(string blockName) => null;
+            public object FindBLListEntryClassifier(string blockName) => null;
+            public object FindCPLayoutModifier(string blockName) => null;
+            public void FixCPDocumentOnPacking(ICPDocument doc) { }
+            public void FixCPDocumentOnUnpacking(ICPDocument doc) { }
+            public List<BLRecordDescriptor> ExecuteBLDefaultResolver(ICPFieldContainer record, IBLDocument BLDocument, Dictionary<string, List<IRecSet>> field2RSMap) => null;
+            public ICPWriter CreateCustomizedCPWriter(ProductFamily productFamily, CPWriterContext context) => null;
+        }
+
+        /// <summary>
+        /// A 3.0 codeplug of one partition: composite RADIO (a word, a 4-bit value and a flag
+        /// sharing a byte, an ASCII and a BCD string) and list ZONE (2 entries in its header,
+        /// 2 per listlet).
+        /// </summary>
+        private static Codeplug BuildCodeplug()
+        {
+            var radio = new CompositeLayout("RADIO", new CompositeType("RADIO", 0x0101, true), 16);
+            radio.DataAreaLayout.FieldLayouts.Add(new IntFieldLayout("CHANNEL_NUM", TypeCode.UInt16, 0));
+            radio.DataAreaLayout.FieldLayouts.Add(new IntFieldLayout("POWER", TypeCode.Byte, 2, 7, 4));
+            radio.DataAreaLayout.FieldLayouts.Add(new BoolFieldLayout("SCAN", 2, 1));
+            radio.DataAreaLayout.FieldLayouts.Add(new StringFieldLayout("ALIAS", StringEncoding.Ascii, 3, FieldJustification.LsbJustified, 8));
+            radio.DataAreaLayout.FieldLayouts.Add(new StringFieldLayout("PIN", StringEncoding.BcdBigEndian, 11, FieldJustification.LsbJustified, 6, 'F'));
+
+            var zone = new ListLayout("ZONE", new ListHeaderType("ZONE", 0x0105, true), new ListListletType("ZONE_LISTLET", 0x0106),
+                10, 2, 2, 0, 2, false, false);
+            zone.ListEntryLayout.FieldLayouts.Add(new IntFieldLayout("CHANNEL_ID", TypeCode.UInt16, 0));
+
+            var partition = new Partition(PartitionType.Codeplug, AccessRights.READWRITE, new ByteBufferStream(), true);
+            partition.Layouts.Add(radio);
+            partition.Layouts.Add(zone);
+            var codeplug = new Codeplug(CPLayout_Standard.V3);
+            codeplug.Partitions.Add(partition);
+            return codeplug;
+        }
+
+        private static CPDocument BuildDocument(Codeplug codeplug)
+        {
+            var doc = new CPDocument(ProductFamily.ASTRO25, "01.00.00");
+            var layouts = codeplug.Partitions[0].Layouts;
+            var radio = new CPBlockType(layouts.Find(0x0101), 0x0101) { Name = "RADIO", FullName = "RADIO" };
+            doc["RADIO"] = radio;
+            radio.DefaultRecord["CHANNEL_NUM"] = new CPUIntField { FieldName = "CHANNEL_NUM" };
+            radio.DefaultRecord["POWER"] = new CPUIntField { FieldName = "POWER" };
+            radio.DefaultRecord["SCAN"] = new CPBoolField { FieldName = "SCAN" };
+            radio.DefaultRecord["ALIAS"] = new CPStringField { FieldName = "ALIAS" };
+            radio.DefaultRecord["PIN"] = new CPStringField { FieldName = "PIN" };
+            var zone = new CPBlockType(layouts.Find(0x0105), 0x0105) { Name = "ZONE", FullName = "ZONE", IsListBlk = true };
+            doc["ZONE"] = zone;
+            zone.DefaultRecord.DefaultListEntry["CHANNEL_ID"] = new CPUIntField { FieldName = "CHANNEL_ID" };
+            return doc;
+        }
+
+        private static Codeplug PackSample()
+        {
+            Codeplug codeplug = BuildCodeplug();
+            CPDocument doc = BuildDocument(codeplug);
+            ICPRecord radio = doc["RADIO"].AppendOneDefaultRecord();
+            radio["CHANNEL_NUM"].CPValue = 513UL;
+            radio["POWER"].CPValue = 9UL;
+            radio["SCAN"].CPValue = true;
+            radio["ALIAS"].CPValue = "R1";
+            radio["PIN"].CPValue = "123";
+            ICPRecord zone = doc["ZONE"].AppendOneDefaultRecord();
+            foreach (ulong channel in new ulong[] { 11, 12, 13, 14, 15 })
+            {
+                zone.AppendOneDefaultListEntry()["CHANNEL_ID"].CPValue = channel;
+            }
+
+            new Packer(new BL.Compile.Core.Crc16Generator(), doc, new NoContext(), true, true, null).PackCPDoc2PBA(codeplug, null);
+            return codeplug;
+        }
+
+        [Fact]
+        public void CPDocumentPackedToIshItemsUnpacksToTheSameValues()
+        {
+            Codeplug codeplug = PackSample();
+
+            byte[] image = codeplug.Partitions[0].Image.ToArray();
+            // item RADIO 0: big-endian type and id, then the composite indicator.
+            Assert.Equal(new byte[] { 0x01, 0x01, 0x00, 0x00 }, image.Take(4));
+            Assert.Equal(0, image[6]);
+
+            ICPDocument unpacked = new Unpacker(BuildDocument(codeplug), new NoContext(), CPLayout_Standard.V3, true, true, null)
+                .ExportCPDocument(codeplug);
+
+            ICPRecord radio = unpacked["RADIO"][0];
+            Assert.Equal(513UL, radio["CHANNEL_NUM"].CPValue);
+            Assert.Equal(9UL, radio["POWER"].CPValue);
+            Assert.Equal(true, radio["SCAN"].CPValue);
+            Assert.Equal("R1", radio["ALIAS"].CPValue);
+            Assert.Equal("123", radio["PIN"].CPValue);
+            // two entries came from the list header item, the others from two chained listlets.
+            Assert.Equal(new ulong[] { 11, 12, 13, 14, 15 }, unpacked["ZONE"][0].CPListEntries.Select(e => (ulong)e["CHANNEL_ID"].CPValue));
+        }
+
+        [Fact]
+        public void ItemWithAWrongChecksumIsRejected()
+        {
+            Codeplug codeplug = PackSample();
+            codeplug.Partitions[0].Image.GetBuffer()[8] ^= 0xFF;
+
+            var unpacker = new Unpacker(BuildDocument(codeplug), new NoContext(), CPLayout_Standard.V3, true, true, null);
+
+            var error = Assert.Throws<PackUnpackException>(() => unpacker.ExportCPDocument(codeplug));
+            Assert.Contains("Invalid CRC on type: 257", error.Message);
+        }
+    }
+}
