@@ -18,7 +18,6 @@ using RFResourceRepository;
 using System.Configuration;
 using RadioCommonCoreResource=Pritatro.CommonCPS.ResourceRepository.Resources;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.CommonError;
 using System.Linq;
 
 namespace Pritatro.CommonCPS.RadioManagement.CommonBase

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using System.Globalization;
-using Pritatro.CommonCPS.Server.CommonError;
 using RFResourceRepository;
 
 namespace Pritatro.CommonCPS.RadioManagement.CommonBase

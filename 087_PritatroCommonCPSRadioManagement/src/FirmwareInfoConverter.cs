@@ -36,18 +36,18 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
                 }
 
                 // different format for different PAC
-                if (RuntimeInfo.PACIdentifier == PACIdentifier.CPS)
+                if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO)
                 {
                     // Each item maps to one line, so the list keeps the collection's order and
                     // length.
                     ConvertAstro(strFirmwareInfo, items);
                 }
-                else if (RuntimeInfo.PACIdentifier == PACIdentifier.RMC)
+                else if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
                 {
                     ConvertPcr(strFirmwareInfo, items);
                 }
 
-                // For a PAC that is neither CPS nor RMC the list stays empty.
+                // For a PAC that is neither ASTRO nor PCR the list stays empty.
                 return strFirmwareInfo;
             }
             catch

@@ -30,13 +30,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
             switch ((string)parameter)
             {
                 case "Read":
-                    return ScheduledJobType.DeviceRead;
+                    return ScheduledJobType.Read;
 
                 case "Switchover":
-                    return ScheduledJobType.DeviceSwitchover;
+                    return ScheduledJobType.Switchover;
 
                 case "Write":
-                    return ScheduledJobType.DeviceWrite;
+                    return ScheduledJobType.Write;
 
                 case "FactoryReset":
                     return ScheduledJobType.FactoryReset;

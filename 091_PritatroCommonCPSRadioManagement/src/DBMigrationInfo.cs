@@ -1,3 +1,5 @@
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
 namespace Pritatro.CommonCPS.RadioManagement.Global
 {
     /// <summary>
@@ -15,6 +17,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         /// Gets or sets the current progress.
         /// </summary>
         /// <value>The current progress.</value>
-        public MigrationProgress CurrentProgress { get; set; }
+        public MigrationStatus CurrentProgress { get; set; }
     }
 }

@@ -70,7 +70,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 
             private ServiceContainer()
             {
-                  if (RuntimeInfo.PACIdentifier == PACIdentifier.Pcr)
+                  if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
                   {
                         // The Lazy defers building the Pcr container until the first service is
                         // requested. That build includes getting the server accessor and choosing
@@ -424,7 +424,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 
                         // The PAC identifier is checked again at call time. Outside Pcr this
                         // returns null instead of a licence service.
-                        if (RuntimeInfo.PACIdentifier == PACIdentifier.Pcr)
+                        if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
                         {
                               return manageRadioLicenseService ??
                                      new PcrManageRadioLicenseService(serverAccessor, GetValidationService() as IPcrValidationService, GetRadioLicenseService());

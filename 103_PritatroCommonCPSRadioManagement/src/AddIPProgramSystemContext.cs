@@ -2,11 +2,9 @@ using System;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using System.Windows;
 using System.Windows.Media.Animation;
-using CommonLib;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using BL.Core.Interface;
-using Pritatro.Common.Utility;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {

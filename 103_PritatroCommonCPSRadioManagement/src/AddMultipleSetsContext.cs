@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Pritatro.Common.CPS.Interface;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {

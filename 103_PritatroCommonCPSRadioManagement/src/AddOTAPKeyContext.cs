@@ -1,5 +1,3 @@
-using Pritatro.Common.CPS.Interface;
-using Pritatro.CommonCPS.RadioManagement.CommonDefinitions;
 using Pritatro.CommonCPS.RadioManagement.Global;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels

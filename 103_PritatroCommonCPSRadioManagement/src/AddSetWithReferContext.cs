@@ -1,4 +1,3 @@
-using Pritatro.CommonCPS.RadioManagement.CommonDefinitions;
 using System.Collections.ObjectModel;
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {

@@ -1,7 +1,4 @@
-using Pritatro.Common.CPS.Interface;
-using Pritatro.Common.CPS.Interface.Search;
 using Pritatro.CommonCPS.RadioManagement.Global;
-using Pritatro.CommonCPS.RadioManagement.CommonDefinitions;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {

@@ -1,7 +1,4 @@
 using System.Collections.ObjectModel;
-using Pritatro.Common.CPS.Interface;
-using Pritatro.Common.CPS.Interface.Search;
-using Pritatro.CommonCPS.RadioManagement.CommonDefinitions;
 using Pritatro.CommonCPS.RadioManagement.Global;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels

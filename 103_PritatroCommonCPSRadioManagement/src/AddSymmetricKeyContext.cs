@@ -1,6 +1,4 @@
 using System.Security.Cryptography.X509Certificates;
-using Pritatro.Common.CPS.Interface;
-using Pritatro.CommonCPS.RadioManagement.CommonDefinitions;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {

@@ -1,7 +1,5 @@
 using System.Collections.ObjectModel;
-using Pritatro.Common.CPS.Interface;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-using Pritatro.CommonCPS.RadioManagement.CommonDefinitions;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {

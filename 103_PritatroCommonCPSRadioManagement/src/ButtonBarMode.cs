@@ -90,10 +90,10 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         private void InitialDefaultSelectedButtonBarMode()
         {
             //check if it is null or empty
-            if (!string.IsNullOrEmpty(Settings.Default.ButtonMode))
+            if (!string.IsNullOrEmpty(Global.Properties.Settings.Default.ButtonMode))
             {
                 // Enum.Parse throws if the stored text names no ButtonBarModeEnum member.
-                initialModeSelection = (ButtonBarModeEnum)Enum.Parse(typeof(ButtonBarModeEnum), Settings.Default.ButtonMode);
+                initialModeSelection = (ButtonBarModeEnum)Enum.Parse(typeof(ButtonBarModeEnum), Global.Properties.Settings.Default.ButtonMode);
             }
         }
     }

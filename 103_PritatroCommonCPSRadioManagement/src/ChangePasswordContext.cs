@@ -1,5 +1,4 @@
 using System.Globalization;
-using Pritatro.Common.CPS.Interface;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using System.Security;
 

@@ -1,11 +1,9 @@
 using Pritatro.CommonCPS.RadioManagement.UIModels.Interface;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.CommonUtility;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LogUtility;
 using System.Collections.Generic;
-using Pritatro.CommonCPS.RadioManagement.UIModels.ModelHelpers;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {

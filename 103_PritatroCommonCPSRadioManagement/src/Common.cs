@@ -1,8 +1,8 @@
-using ResourceRepository = Pritatro.CommonCPS.ResourceRepository.Resources;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {
+   using ResourceRepository = Pritatro.CommonCPS.ResourceRepository.Resources;
    public enum CompareResultsFilterOption
    {
       /// <summary>

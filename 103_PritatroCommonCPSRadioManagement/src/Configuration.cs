@@ -50,6 +50,19 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         #region Constructors
 
         /// <summary>
+        /// A null summary is replaced by a new empty one, as a configuration built from a new
+        /// document has none yet.
+        /// </summary>
+        public Configuration(ConfigurationViewSummary summary)
+            : base(summary ?? new ConfigurationViewSummary())
+        {
+            _invalidCollection = new ObservableCollectionFast<InvalidResultItem>();
+            _warningsCollection = new ObservableCollectionFast<WarningResultItem>();
+            InvalidNodesDictionary = new Dictionary<INode, InvalidResultItem>();
+            UnloadNodesDictionary = new Dictionary<string, InvalidResultItem>();
+        }
+
+        /// <summary>
         /// Finalizes an instance of Configuration.
         /// </summary>
         ~Configuration()

@@ -14,5 +14,31 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         /// Get/Set the context bundle which contain the node state for one Context object
         /// </summary>
         public ContextBundle ContextBundle { get; set; }
+
+        /// <summary>
+        /// Set when the dialog of this context was closed through its Cancel command.
+        /// </summary>
+        public bool CancelCommandExecuted { get; set; }
+
+        private string exceptionMessage;
+
+        /// <summary>
+        /// The error the dialog shows (a failed command, a mismatch); empty when there is none.
+        /// </summary>
+        public string ExceptionMessage
+        {
+            get
+            {
+                return exceptionMessage;
+            }
+            set
+            {
+                if (value != exceptionMessage)
+                {
+                    exceptionMessage = value;
+                    RaisePropertyChanged("ExceptionMessage");
+                }
+            }
+        }
     }
 }

@@ -1,6 +1,4 @@
 using System.Collections.ObjectModel;
-using Pritatro.Common.CPS.Interface;
-using Pritatro.CommonCPS.RadioManagement.CommonDefinitions;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {

@@ -5,6 +5,7 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels

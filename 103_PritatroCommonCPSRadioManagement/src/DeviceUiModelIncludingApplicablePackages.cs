@@ -287,7 +287,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             if (!result.Any())
             {
                 var errorMessage = string.Format(CultureInfo.InvariantCulture, "The {0} is empty.", "deviceContexts");
-                throw new Cps2Exception((int)Cps2ErrorCodes.CommonCpsError, errorMessage);
+                throw new Cps2Exception(Cps2ErrorCodes.CommonCpsError, errorMessage);
             }
             
             return result;

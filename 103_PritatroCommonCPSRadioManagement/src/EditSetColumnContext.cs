@@ -1,6 +1,3 @@
-using Pritatro.Common.CPS.Interface;
-using Pritatro.Common.CPS.Interface.Search;
-using Pritatro.Common.Interface.UIModel;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {

@@ -324,7 +324,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                if (field == null)
+                if (this.field == null)
                 {
                     // Fields without an object model node compare as an empty string, so all such
                     // fields compare equal.
@@ -332,13 +332,13 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                     return string.Empty;
                 }
 
-                return field.StrValue();
+                return this.field.StrValue();
             }
         }
 
         public bool IsCps2Only
         {
-            get => field != null && field.IsCps2Only;
+            get => this.field != null && this.field.IsCps2Only;
         }
 
 
@@ -411,7 +411,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             {
                 if (!blEditable.HasValue)
                 {
-                    blEditable = field.UIEditable;
+                    blEditable = this.field.UIEditable;
                 }
                 return blEditable.Value;
             }
@@ -423,7 +423,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
                 if (!blApplicable.HasValue)
                 {
-                    blApplicable = field.Applicable;
+                    blApplicable = this.field.Applicable;
                 }
                 return blApplicable.Value;
             }
@@ -435,7 +435,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             {
                 if (!blUIValid.HasValue)
                 {
-                    blUIValid = field.UIValid;
+                    blUIValid = this.field.UIValid;
                 }
                 return blUIValid.Value;
             }
@@ -447,7 +447,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             {
                 if (!blVisible.HasValue)
                 {
-                    blVisible = field.UIVisible;
+                    blVisible = this.field.UIVisible;
                 }
                 return blVisible.Value;
             }
@@ -459,7 +459,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             {
                 if (!blUseMVODefault.HasValue)
                 {
-                    blUseMVODefault = field.UseMVODefault;
+                    blUseMVODefault = this.field.UseMVODefault;
                 }
                 return blUseMVODefault.Value;
             }
@@ -468,7 +468,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 // The cache is cleared rather than set, so the next read takes whatever value the
                 // object model actually kept.
                 blUseMVODefault = null;
-                field.UseMVODefault = value;
+                this.field.UseMVODefault = value;
             }
         }
 
@@ -478,7 +478,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             {
                 if (!blIsMvoDynamic.HasValue)
                 {
-                    blIsMvoDynamic = field.IsMVODynamic;
+                    blIsMvoDynamic = this.field.IsMVODynamic;
                 }
                 return blIsMvoDynamic.Value;
             }

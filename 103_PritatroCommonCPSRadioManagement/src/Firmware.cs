@@ -2,10 +2,8 @@ using CommonUtility;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.ResourceRepository;
-using Pritatro.CommonCPS.ResourceRepository.Desktop.DebugLog;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.EntityModelDTO.PopulatedSetting;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -745,7 +743,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             // family. Any other identifier is rejected with an exception.
             switch (RuntimeInfo.PACIdentifier)
             {
-                case PACIdentifier.Astro:
+                case PACIdentifier.ASTRO:
                     return new ASTROFirmwareSummary();
 
                 case PACIdentifier.PCR:

@@ -3,6 +3,7 @@ using System.Globalization;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using ProductFamilyID = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {
@@ -224,7 +225,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
         private Template Template { get { return RawData.Codeplug != null ? RawData.Codeplug.Template : null; } }
 
-        private Configuration Configuration { get { return RawData.Codeplug != null ? RawData.Codeplug.Configuration : null; } }
+        private Pritatro.CommonCPS.Server.EntityModel.Configuration Configuration { get { return RawData.Codeplug != null ? RawData.Codeplug.Configuration : null; } }
 
         /// <summary>
         /// The source must be a HistoricalJob or the cast throws. Differences are collected before

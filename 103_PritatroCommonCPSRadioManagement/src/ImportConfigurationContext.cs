@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Pritatro.Common.CPS.Interface;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {

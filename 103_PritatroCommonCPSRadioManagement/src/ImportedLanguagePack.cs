@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.EntityModel;
+using PCRLanguagePackFamily = Pritatro.CommonCPS.Server.CommonDBConstants.LanguagePackFamily;
 
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels

@@ -6,12 +6,12 @@ using System.Xml.Serialization;
 
 using CommonBase = Pritatro.CommonCPS.RadioManagement.CommonBase;
 using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
-using CommonUtility = Pritatro.CommonCPS.RadioManagement.CommonUtility;
-using EntityModel = Pritatro.CommonCPS.Server.EntityModel;
 using ResourceRepository = Pritatro.CommonCPS.ResourceRepository;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {
+    using EntityModel = Pritatro.CommonCPS.Server.EntityModel;
+
     public class PCRRadio : RadioBase
     {
         #region Constants

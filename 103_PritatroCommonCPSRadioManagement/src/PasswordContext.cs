@@ -1,5 +1,4 @@
 using Pritatro.Common.Communication.CommonUtil;
-using Pritatro.CommonCPS.Device.Utilities.Extension;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using System;

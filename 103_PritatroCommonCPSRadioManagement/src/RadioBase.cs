@@ -709,7 +709,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                         // stamps becomes 22 | PBAUpdate.
                         if (RadioSummaryEntity.OriginalConfigurationVersionStamp != RadioSummaryEntity.CurrentConfigurationVersionStamp)
                         {
-                            cI |= (int)ChangeIndicatorType.PBAUpdate;
+                            cI |= (int)CommonDBConstants.RadioChangeIndicator.PBAUpdate;
                         }
                     }
                     else

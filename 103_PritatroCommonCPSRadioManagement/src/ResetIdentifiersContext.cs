@@ -230,7 +230,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
         /// <summary>
         /// Only the errors relevant to the current PAC identifier count: the password for Vpa, and
-        /// radio ID and CAI for RadioIdCai, plus link type for the DVRS and LTRFY families. Any
+        /// radio ID and CAI for PCR, plus link type for the DVRS and LTRFY families. Any
         /// other identifier reports no error.
         /// </summary>
         public bool HasError()
@@ -242,7 +242,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 error = this.PasswordError;
             }
 
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.RadioIdCai)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
             {
                 // Concatenation treats null parts as empty, so any non-empty part makes the result
                 // an error.

@@ -1,12 +1,12 @@
 using System.ComponentModel;
 using System.Windows.Data;
-using Pritatro.CommonCPS.RadioManagement.Common;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.EntityModel;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {

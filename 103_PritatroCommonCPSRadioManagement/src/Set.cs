@@ -1,18 +1,10 @@
 using BL.Core.Interface;
-using BL.CPS.Interface;
 using Microsoft.Practices.Prism.Events;
-using Pritatro.CommonCPS.Common.CommonSchemas;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.LeftNavigation;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Logger;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.RadioTransaction;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.UpdateRecordSummaries;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;
-using Pritatro.CommonCPS.RadioManagement.LeftNavigation;
 using Pritatro.CommonCPS.RadioManagement.UIModels.CopyPaste;
-using Pritatro.CommonCPS.RadioManagement.UIModels.Factories;
 using Pritatro.CommonCPS.RadioManagement.UIModels.RefreshProperties;
 using Pritatro.CommonCPS.Server.EntityModel;
 using System;
@@ -24,7 +16,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Data;
 using System.Xml.Linq;
-using UseCaseSymbolDef = Pritatro.CommonCPS.RadioManagement.UIModels.Contexts.ReadProject.UseCaseSymbolDef;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {
@@ -406,14 +397,14 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 {
                     // The cast assumes the SetName field of the record is an IStrField; any other
                     // field type throws InvalidCastException.
-                    var field = (IStrField)BLRecord["SetName"];
-                    if (field.StrValue() != value)
+                    var @field = (IStrField)BLRecord["SetName"];
+                    if (@field.StrValue() != value)
                     {
                         // The modify flag is set before the value is written and only when the
                         // value really differs, so assigning the same name does not dirty the
                         // document.
-                        field.Document.SetModifyFlag();
-                        field.Value = value;
+                        @field.Document.SetModifyFlag();
+                        @field.Value = value;
                     }
                 }
                 // The summary is compared and updated separately from the record, so the change
@@ -448,11 +439,11 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 if (BLRecord != null)
                 {
                     // The cast assumes the Comments field is an IStrField.
-                    var field = (IStrField)BLRecord["Comments"];
-                    if (field.StrValue() != value)
+                    var @field = (IStrField)BLRecord["Comments"];
+                    if (@field.StrValue() != value)
                     {
-                        field.Document.SetModifyFlag();
-                        field.Value = value;
+                        @field.Document.SetModifyFlag();
+                        @field.Value = value;
                     }
                 }
                 if (value != EfSetSummary.Comments)
@@ -495,8 +486,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 if (BLRecord != null)
                 {
                     //Force Update the BLRecord with the incoming rsd date.
-                    IStrField field = BLRecord["LastModifiedDate"] as IStrField;
-                    field.Value = value;
+                    IStrField @field = BLRecord["LastModifiedDate"] as IStrField;
+                    @field.Value = value;
                 }
                 DateTime res;
                 // Parsing here uses the current culture, unlike the getter which uses the

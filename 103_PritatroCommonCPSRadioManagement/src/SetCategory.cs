@@ -730,7 +730,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             // Skipped when nobody listens, and for top sets when no PAC identifier is set at
             // runtime.
-            if (this.FieldVisibilityChanged == null || (this.IsTopSet && RuntimeInfo.PACIdentifier == PACIdentifier.None))
+            if (this.FieldVisibilityChanged == null || (this.IsTopSet && RuntimeInfo.PACIdentifier == PACIdentifier.Unspecified))
             {
                 return;
             }

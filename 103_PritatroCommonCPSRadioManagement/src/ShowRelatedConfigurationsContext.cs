@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Pritatro.CommonCPS.RadioManagement.CommonDefinitions;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {

@@ -1,8 +1,5 @@
 using System.ComponentModel;
 using BL.Core.Interface;
-using Pritatro.Common.CPS.Interface;
-using Pritatro.CommonCPS.RadioManagement.CommonDB;
-using Pritatro.CommonCPS.RadioManagement.CommonDefinitions;
 using Pritatro.CommonCPS.RadioManagement.Global;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels

@@ -622,16 +622,16 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         /// <summary>
         /// ValidRadioInfos
         /// </summary>
-        public System.Collections.Generic.IList<Server.EntityModel.RadioInfoForApplyTemplate> ValidRadioInfos { get; set; }
+        public System.Collections.Generic.IList<global::Pritatro.CommonCPS.Server.EntityModel.RadioInfoForApplyTemplate> ValidRadioInfos { get; set; }
 
         /// <summary>
         /// InvalidRadioInfos
         /// </summary>
-        public System.Collections.Generic.IList<System.Collections.Generic.KeyValuePair<Server.EntityModel.Radio, string>> InvalidRadioInfos { get; set; }
+        public System.Collections.Generic.IList<System.Collections.Generic.KeyValuePair<global::Pritatro.CommonCPS.Server.EntityModel.Radio, string>> InvalidRadioInfos { get; set; }
 
         /// <summary>
         /// ValidateSetList
         /// </summary>
-        public System.Collections.Generic.IList<Server.EntityModel.ValidateEntitySet> ValidateSetList { get; set; }
+        public System.Collections.Generic.IList<global::Pritatro.CommonCPS.Server.EntityModel.ValidateEntitySet> ValidateSetList { get; set; }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CommonUtility;
-using Pritatro.CommonCPS.Data.Model;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using RFResourceRepository;
 

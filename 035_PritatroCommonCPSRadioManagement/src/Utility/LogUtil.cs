@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Linq;
 using CommonUtility;
 using Pritatro.Common.CustomException;
-using Pritatro.CommonCPS.Data.Model;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility

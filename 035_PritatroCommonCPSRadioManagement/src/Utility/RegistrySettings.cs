@@ -1,5 +1,4 @@
 using System;
-using Pritatro.CommonCPS.RadioManagement.Utility;
 using Microsoft.Win32;
 namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
 {

@@ -16,6 +16,7 @@ using Timestamp = System.Byte;
 using Version = System.String;
 using Regex = System.Text.RegularExpressions.Regex;
 using Match = System.Text.RegularExpressions.Match;
+using SearchOption = System.IO.SearchOption;
 using Pritatro.CommonCPS.ResourceRepository;
 using System.Reflection;
 using Pritatro.Common.LogUtility;
@@ -1054,7 +1055,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
         {
             string filterString = value;
 
-            if (value != null && RuntimeInfo.PACIdentifier == PACIdentifier.APXNext && Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName == "ar")//"ar" is only for Arabic Saudi Arabia & Arabic Egypt
+            if (value != null && RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO && Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName == "ar")//"ar" is only for Arabic Saudi Arabia & Arabic Egypt
             {
                 //Arabic range
 
@@ -1193,13 +1194,13 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
 
             switch (result)
             {
-                case PACIdentifier.APXNext:
+                case PACIdentifier.ASTRO:
                     return PACType.MPM;
 
-                case PACIdentifier.MOTOTRBO:
+                case PACIdentifier.PCR:
                     return PACType.MCM;
 
-                case PACIdentifier.Android:
+                case PACIdentifier.TELTERA:
                     return PACType.MCM6;
 
                 default:
@@ -1215,7 +1216,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
         public static bool IsAppLicense(string rawLicenseName)
         {
             // The fixed list is checked first, so its entries count as app licences on every PAC.
-            // The RMSERVER_RM check below counts only on APXNext.
+            // The RMSERVER_RM check below counts only on ASTRO.
             if (Constants.TELTERAConstant.TELTERA_AppLicense_List.Contains(rawLicenseName))
             {
                 return true;
@@ -1233,7 +1234,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
             switch (featureName)
             {
                 case "RMSERVER_RM":
-                    return  RuntimeInfo.PACIdentifier == PACIdentifier.APXNext;  
+                    return  RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO;  
 
                 case "TRBOCPS_25KHZ":
                 case "TRBOCPS_NPSPAC":
@@ -1251,7 +1252,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
         {
             //Application Outside - Screwdriver called RM outside
             if (rawLicenseName.Contains("RMSERVER_RM") && 
-                    RuntimeInfo.PACIdentifier == PACIdentifier.APXNext)
+                    RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO)
             {
                 return true;
             }
@@ -1877,11 +1878,11 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
         {
             switch (pac)
             {
-                case PACIdentifier.MOTOTRBO:
+                case PACIdentifier.PCR:
                     return "MOTOTRBO";
-                case PACIdentifier.APXNext:
+                case PACIdentifier.ASTRO:
                     return "APX";                
-                case PACIdentifier.Android:
+                case PACIdentifier.TELTERA:
                     return "Android";
                 default:
                     return string.Empty;

@@ -17,7 +17,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.ConfigEditor
                 {
                     instance = new APXConfiguration();
                 }
-                else if (RuntimeInfo.PACIdentifier == PACIdentifier.Matrix)
+                else if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
                 {
                     instance = new MatrixConfiguration();
                 }

@@ -167,18 +167,18 @@ namespace Pritatro.CommonCPS.RadioManagement.ConvertorExtensions
         }
 
         /// <summary>
-        /// Returns the connection method as a bit value: IP is 1, USB 2, RRP 4, 8 or 16, RF 3; an
-        /// unlisted transport returns 0.
+        /// Returns the connection method as a bit value: OTA is 1, Wired 2, RRP 4, 8 or 16,
+        /// WiredOrOTA 3; an unlisted transport returns 0.
         /// </summary>
         public static int ConvertTransportToConnectionMethod(this TransportPreference transPort, Radio radio)
         {
             var connectionMethod = 0;
             switch (transPort)
             {
-                case TransportPreference.USB:
+                case TransportPreference.Wired:
                     connectionMethod = 1 << 1;
                     break;
-                case TransportPreference.IP:
+                case TransportPreference.OTA:
                     connectionMethod = 1;
                     break;
                 case TransportPreference.RRP:
@@ -218,8 +218,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConvertorExtensions
                         throw new InvalidOperationException("No connection method found for transport and radio.");
 
                     break;
-                case TransportPreference.RF:
-                    // RF uses 3, which is the IP and USB bits combined.
+                case TransportPreference.WiredOrOTA:
+                    // WiredOrOTA uses 3, which is the OTA and Wired bits combined.
                     connectionMethod = 3;
                     break;
             }
@@ -239,8 +239,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConvertorExtensions
                     return JobType.Localized;
                 case ScheduledJobType.Refresh:
                     return JobType.Refresh;
-                case ScheduledJobType.Download:
-                    // A download with no switchover is staged; otherwise it is a remote job.
+                case ScheduledJobType.Write:
+                    // A write with no switchover is staged; otherwise it is a remote job.
                     return isNoSwtchover ? JobType.Staging : JobType.Remote;
                 case ScheduledJobType.DownloadWithoutSwitchover:
                     return JobType.PartialUpdateJob;

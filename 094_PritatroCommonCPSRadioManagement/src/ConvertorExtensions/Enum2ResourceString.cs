@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Pritatro.CommonCPS.Global.Utilities;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.RMServerContract;
@@ -277,8 +276,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConvertorExtensions
                 case JobType.Write:
                     // Only the two PAC identifiers listed here get the plain Write label. Any
                     // other identifier gets the no-switchover wording.
-                    if (RuntimeInfo.PACIdentifier == PACIdentifier.PACInNonNA ||
-                        RuntimeInfo.PACIdentifier == PACIdentifier.PACInNA)
+                    if (RuntimeInfo.PACIdentifier == PACIdentifier.TELTERA ||
+                        RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO)
                     {
                         return Resources.JobType_Write;
                     }

@@ -4,6 +4,7 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using CommonUtility;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.RadioManagement.Global;
+using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConvertorExtensions
 {

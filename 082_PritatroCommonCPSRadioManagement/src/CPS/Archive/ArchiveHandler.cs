@@ -105,7 +105,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
             }
 
             // Only the Matrix identifier is supported; any other throws NotSupportedException.
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.Matrix)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
             {
                 radio = (Server.EntityModel.MatrixRadio)uiConfig.Radio;
                 var doc = uiConfig.BLDocument;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-using Pritatro.CommonCPS.RadioManagement.UIModels.Categories;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels.CPS.RadioIdentity
 {

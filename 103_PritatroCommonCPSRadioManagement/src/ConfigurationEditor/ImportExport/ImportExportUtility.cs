@@ -6,12 +6,9 @@ using Pritatro.Common.LogUtility;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
 using Pritatro.CommonCPS.ResourceRepository;
-using Pritatro.CommonCPS.ServiceInterface.ModelDataManager;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
-using Pritatro.CommonCPS.ServiceInterface.ModelConfiguration;
 using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor.CopyPaste.Failing;
 using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor.ImportExport.Failing;
-using Pritatro.CommonCPS.Global;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor.ImportExport
 {

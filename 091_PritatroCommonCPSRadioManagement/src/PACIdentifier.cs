@@ -1,0 +1,17 @@
+namespace Pritatro.CommonCPS.RadioManagement.Global
+{
+    /// <summary>
+    /// The product line the client runs for (RuntimeInfo.PACIdentifier); Unspecified is the value
+    /// before one is set. Callers send and compare its name (ToString), so each line has one name
+    /// only: a caller that wrote another spelling (Pcr, Matrix, MOTOTRBO, APXNext, Android ...) was
+    /// pointed at it. No caller shows their numbers, so they are numbered in order.
+    /// </summary>
+    public enum PACIdentifier
+    {
+        Unspecified,
+        ASTRO,
+        PCR,
+        TELTERA,
+        Vpa,
+    }
+}

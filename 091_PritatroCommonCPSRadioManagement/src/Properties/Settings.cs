@@ -1,0 +1,59 @@
+using System.Collections.Specialized;
+using System.Configuration;
+
+namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
+{
+    /// <summary>
+    /// The user settings of the client (UserConfig.Settings), kept by the .NET settings provider
+    /// in the user's user.config.
+    /// </summary>
+    public sealed class Settings : ApplicationSettingsBase
+    {
+        private static readonly Settings defaultInstance = (Settings)Synchronized(new Settings());
+
+        public static Settings Default => defaultInstance;
+
+        [UserScopedSetting]
+        public string ServerAddress
+        {
+            get => (string)this[nameof(ServerAddress)];
+            set => this[nameof(ServerAddress)] = value;
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("0")]
+        public int ServerPort
+        {
+            get => (int)this[nameof(ServerPort)];
+            set => this[nameof(ServerPort)] = value;
+        }
+
+        [UserScopedSetting]
+        public string ButtonMode
+        {
+            get => (string)this[nameof(ButtonMode)];
+            set => this[nameof(ButtonMode)] = value;
+        }
+
+        [UserScopedSetting]
+        public StringCollection SetEditorSearchKeyWords
+        {
+            get => (StringCollection)this[nameof(SetEditorSearchKeyWords)];
+            set => this[nameof(SetEditorSearchKeyWords)] = value;
+        }
+
+        [UserScopedSetting]
+        public string LastRegionForNewRadio
+        {
+            get => (string)this[nameof(LastRegionForNewRadio)];
+            set => this[nameof(LastRegionForNewRadio)] = value;
+        }
+
+        [UserScopedSetting]
+        public SerializableDialogVisibilities DialogVisibilities
+        {
+            get => (SerializableDialogVisibilities)this[nameof(DialogVisibilities)];
+            set => this[nameof(DialogVisibilities)] = value;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Pritatro.CommonCPS.RadioManagement.UIModels
+{
+    /// <summary>
+    /// The select system key for CFS dialog's state (ShowSelectASKForCFSDialogRequestedEvent).
+    /// </summary>
+    public class SelectASKForCFSContext : ContextBase
+    {
+    }
+}

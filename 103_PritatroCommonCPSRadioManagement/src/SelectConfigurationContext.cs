@@ -1,0 +1,9 @@
+namespace Pritatro.CommonCPS.RadioManagement.UIModels
+{
+    /// <summary>
+    /// The select configuration dialog's state (ShowSelectConfigurationDialogRequestedEvent).
+    /// </summary>
+    public class SelectConfigurationContext : ContextBase
+    {
+    }
+}

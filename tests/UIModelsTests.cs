@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
+using Pritatro.CommonCPS.Common.CommonUtility.CSV;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor;
+using Pritatro.CommonCPS.RadioManagement.UIModels.CopyPaste;
+using Pritatro.CommonCPS.RadioManagement.UIModels.CPS.RadioIdentity;
+using Pritatro.CommonCPS.Server.EntityModel;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Jobs of the desktop client's UI models (103) that run without WPF.
+    /// </summary>
+    public class UIModelsTests
+    {
+        [Fact]
+        public void EditingAStoredKeyKeepsItsValueHiddenUntilANewOneIsTyped()
+        {
+            var stored = new SymmetricKey(new MatrixSymmetricKey { Uuid = Guid.NewGuid(), Id = 7, Alias = "Ops" });
+            Assert.Equal("********", stored.KeyValueMask);
+
+            var edit = new EditSymmetricKeyContext(stored, null, null);
+            Assert.Equal(7, edit.OldKey.KeyID);
+            Assert.Equal("Ops", edit.OldKey.Alias);
+            // The copy to edit carries no value: its mask says the stored one is kept.
+            Assert.Equal("********", edit.NewKey.KeyValueMask);
+            Assert.True(string.IsNullOrEmpty(edit.NewKey.KeyValue));
+
+            edit.NewKey.KeyValueMask = "a1b2";
+            Assert.Equal("A1B2", edit.NewKey.KeyValue);
+            Assert.Equal("A1B2", edit.NewKey.KeyValueMask);
+        }
+
+        [Fact]
+        public void APasteReportsEachFailureOnce()
+        {
+            var set = new Set(new RecordSummary { UUID = Guid.NewGuid().ToString() });
+            var context = new PasteContext();
+
+            context.Statuses.FieldNotFound(set, "Alias");
+            context.Statuses.FieldNotFound(set, "Alias");
+            context.Statuses.FieldNotFound(set, "Color");
+
+            Assert.Equal(new[] { "Alias", "Color" }, context.Statuses.Select(f => f.InvalidValue).OrderBy(v => v));
+        }
+
+        [Fact]
+        public void ContactCsvRowsAreReadByTheSchema()
+        {
+            const string schemaXml =
+                "<Fields>" +
+                "<Field Name=\"ID\" TypeIdentifier=\"Id\" />" +
+                "<Field Name=\"Name\" TypeIdentifier=\"Normal\" />" +
+                "<Field Name=\"Voice\" TypeIdentifier=\"CallType\">" +
+                "<Field Name=\"CallID\" TypeIdentifier=\"Normal\" /><Field Name=\"Delete\" TypeIdentifier=\"Delete\" />" +
+                "</Field></Fields>";
+            var schema = (ContactImportExportFields)new XmlSerializer(typeof(ContactImportExportFields)).Deserialize(new StringReader(schemaXml));
+            Assert.Equal(new[] { "ID", "Name", "Voice-CallID", "Delete" }, ContactImportExportUtility.GetFieldNames(schema));
+
+            var csv = new CsvFile();
+            // Header row, then the row of display names, then the contacts.
+            csv.Populate(true, true, "ID,Name,Voice-CallID,Delete\r\nID,Name,Call ID,Delete\r\n12,Dispatch,4001,true\r\n,NoId,4002,false\r\n");
+            CsvData rows = ContactImportExportUtility.ParseCsvDataBySchema(csv, schema);
+
+            // The row without an ID is left out.
+            CsvField row = Assert.Single(rows);
+            Assert.Equal("12", row.GetPrimaryField().Value);
+            CsvField voice = row.Fields.Single(f => f.IsSubField);
+            Assert.Equal("4001", voice.Fields.Single().Value);
+            Assert.True(voice.IsDelete);
+        }
+
+        [Fact]
+        public void TheRadiosFourIpPartsBecomeOneIdentityField()
+        {
+            var identity = new RadioIdentityFields(null);
+            Assert.Contains("NETSET_RDIPADDR3", identity.PbaFields);
+            Assert.DoesNotContain("NETSET_RDIPADDR", identity.PbaFields);
+
+            var read = new Dictionary<string, string>
+            {
+                { "NETSET_RDIPADDR0", "10" }, { "NETSET_RDIPADDR1", "0" }, { "NETSET_RDIPADDR2", "0" }, { "NETSET_RDIPADDR3", "5" },
+            };
+            identity.CombineRadioIpField(read);
+
+            Assert.Equal("10.0.0.5", Assert.Single(read).Value);
+        }
+    }
+}
