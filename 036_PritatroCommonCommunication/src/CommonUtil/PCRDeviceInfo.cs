@@ -19,6 +19,8 @@ namespace Pritatro.Common.Communication.CommonUtil
         public byte[] Salt { get; set; }
 
         public uint AlgorithmID { get; set; }
+
+        public PasswordPolicy Policy { get; set; }
     }
 
     /// <summary>
