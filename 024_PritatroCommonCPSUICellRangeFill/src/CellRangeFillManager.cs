@@ -12,7 +12,6 @@ namespace Pritatro.CommonCPS.UI.CellRangeFill
     using System.Linq;
     using Pritatro.CommonCPS.UI.CellRangeFill.Constraints;
     using Pritatro.Common.LogUtility.PerformanceMeasurement;
-    using Pritatro.CommonCPS.UI.CellRangeFill.EnumerableExtensions;
 
     /// <summary>
     /// Adds fill-down and fill-up to a grid. A single-column range of two or more cells can be
@@ -513,7 +512,7 @@ namespace Pritatro.CommonCPS.UI.CellRangeFill
             PostFillAction action = this.QueryPostFillAction(fillException);
             measurer?.Resume();
 
-            if (action != PostFillAction.Ignore)
+            if (action != PostFillAction.None)
             {
                 try
                 {
@@ -550,7 +549,7 @@ namespace Pritatro.CommonCPS.UI.CellRangeFill
                 }
             }
 
-            // Reset after every fill, including Ignore and failed fills, so no tasks carry over
+            // Reset after every fill, including None and failed fills, so no tasks carry over
             // into the next fill.
             UndoManager.Reset();
             CommitManager.Reset();

@@ -32,7 +32,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
 
             if (!this.InteractionHelper.ShowConfirmationDialog(message, Resources.Attention_ID))
             {
-                return PostFillAction.Revert;
+                return PostFillAction.Undo;
             }
 
             return PostFillAction.Commit;
