@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using BL.Core.ConstraintsBuilder;
 using BL.RFHooksInterfaces;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
@@ -8,7 +9,8 @@ namespace BL.RFHooks
 {
     /// <summary>
     /// The program's RF handler factory: hands out the repository and const managers registered
-    /// for each PAC type (a product line's metadata) and the common ones. On first use it becomes
+    /// for each PAC type (a product line's metadata) and the common ones, and each PAC type's
+    /// plug-in handlers (IRFHandler) by their Name. On first use it becomes
     /// the source from which ConstraintMapManager reads the constraint assemblies, unless one was
     /// set there already.
     /// </summary>
@@ -18,6 +20,7 @@ namespace BL.RFHooks
 
         private readonly ConcurrentDictionary<PACType, RepositoryManager> repositoryManagers = new ConcurrentDictionary<PACType, RepositoryManager>();
         private readonly ConcurrentDictionary<PACType, ConstManager> constManagers = new ConcurrentDictionary<PACType, ConstManager>();
+        private readonly ConcurrentDictionary<KeyValuePair<PACType, string>, IRFHandler> handlers = new ConcurrentDictionary<KeyValuePair<PACType, string>, IRFHandler>();
         private RepositoryManager commonRepositoryManager;
         private ConstManager commonConstManager;
 
@@ -54,6 +57,34 @@ namespace BL.RFHooks
         {
             commonRepositoryManager = repositoryManager;
             commonConstManager = constManager;
+        }
+
+        /// <summary>
+        /// Registers (or replaces) a PAC type's plug-in handler under its Name.
+        /// </summary>
+        public void Register(PACType pacType, IRFHandler handler)
+        {
+            handlers[new KeyValuePair<PACType, string>(pacType, handler.Name)] = handler;
+        }
+
+        public IRFHandler GetHandler(PACType pacType, string name)
+        {
+            if (!handlers.TryGetValue(new KeyValuePair<PACType, string>(pacType, name), out IRFHandler handler))
+            {
+                throw new InvalidOperationException("No " + name + " handler is registered for " + pacType);
+            }
+
+            return handler;
+        }
+
+        public CMDBLLLogicManager GetCMDBLLLogicManager(PACType pacType)
+        {
+            return (CMDBLLLogicManager)GetHandler(pacType, "CMDBLLLogicManager");
+        }
+
+        public IRFHandler Get_RadioDataOperation_SyncMapHandler(PACType pacType)
+        {
+            return GetHandler(pacType, "SyncMapHandler");
         }
 
         public RepositoryManager GetRepositoryManager(PACType pacType)

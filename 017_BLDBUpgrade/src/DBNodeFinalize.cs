@@ -5,6 +5,7 @@ using System.Linq;
 
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
 using BL.Core.Interface;
 using Record = Pritatro.CommonCPS.Server.EntityModel.Record;
 

@@ -60,6 +60,15 @@ namespace BL.DBUpgrade
             return result.ToList();
         }
 
+        /// <summary>
+        /// The versions above the source version that have resolvers, lowest first.
+        /// </summary>
+        public List<DataModelVersionInfo> GetUpgradeVersions(DataModelVersionInfo sourceVersion)
+        {
+            return allResolveSets.Keys.Select(x => DataModelVersionInfoExtensions.ToDataModelVersionInfo(x.ToVersion, true))
+                                 .Where(x => x > sourceVersion).Distinct().OrderBy(x => x).ToList();
+        }
+
         public List<ResolveSet> GetResolveSets(DataModelVersionInfo toVersion)
         {
             List<ResolveSet> result = new List<ResolveSet>();

@@ -6,11 +6,9 @@ using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 
-using Pritatro.CommonCPS.Server.EntityModel.Constructor;
 
 using Pritatro.CommonCPS.Server.EntityModel.DataModelVersions;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
-using Pritatro.CommonCPS.Server.EntityModel.GenericModel.RadioFeatureVersion;
 using Record = Pritatro.CommonCPS.Server.EntityModel.Record;
 
 

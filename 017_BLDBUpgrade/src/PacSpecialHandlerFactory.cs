@@ -1,4 +1,3 @@
-using Pritatro.Common.BL;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using BL.DBUpgrade.PacSpecialLogic;
 

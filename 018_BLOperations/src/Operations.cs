@@ -5,7 +5,6 @@ using System.Text;
 using System.Diagnostics;
 using System.Globalization;
 using System.Threading;
-using BL.Core.Interface.Object;
 using BL.Core.Service;
 using BL.Core.Interface;
 using BL.Operations.Interface;
@@ -16,6 +15,7 @@ using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
 using BL.Core;
 using BL.Utility;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using EmModelDataModelVersions = Pritatro.CommonCPS.Server.EntityModel.DataModelVersions;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
@@ -31,8 +31,6 @@ using Pritatro.Common.Communication.CommonUtil;
 using BL.Operations.Utility;
 using BL.DBUpgrade;
 using BL.DBNodeOperation;
-using Pritatro.Common.Communication.CommonUtil.CPInfo;
-using BL.Constructor.Interface.ItemDataRelation;
 using System.IO;
 using System.IO.Compression;
 using BL.PackageProcessor;
@@ -1331,7 +1329,7 @@ namespace BL.Operations
                     mvoEntry.Options.AddRange(hOptions);
                 }
                 PACType pac = doc.ProductLine.Convert();
-                BL.Constructor.Service.IBLLoader loader = BL.Constructor.Service.BLLoaderFactory.Instance.GetBlLoader(pac);
+                BL.Constructor.Interface.IBLLoader loader = BL.Constructor.Service.BLLoaderFactory.Instance.GetBlLoader(pac);
                 UpdatedData retData = loader.FillMissedConfigurationRecords(doc, mvoEntry, actionType);
 
                 DocumentFactorySingleTon.Factory.BeginEditDocument(retData.UpdatedDoc);
@@ -1688,7 +1686,7 @@ namespace BL.Operations
                 // loaded into the set-mode document.
                 using (LoadSetsByRecordUuidsVisitor visitor = new LoadSetsByRecordUuidsVisitor(depUuids.Select(x => x.ToString()).ToList()))
                 {
-                    set.Accept(visitor);
+                    set.Accept(visitor, null);
                     DBNode depSet = visitor.ResultSet;
 
                     if (depSet != null)

@@ -3,7 +3,6 @@ using BL.Core;
 using BL.Core.Interface;
 using BL.DBNodeOperation;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.Common.TransFormTools;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LegacyCustomException;
 using System;

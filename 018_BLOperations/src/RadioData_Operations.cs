@@ -376,7 +376,7 @@ namespace BL.Operations
                 // Assumes the document has at least one VirtualRadioOptions record; only the first
                 // is filled.
                 var recOfVRO = docOfConfig.Root.GetRecSetOfTopLevel("VirtualRadioOptions")[0];
-                foreach (var nameAndValue in fieldsXmlByRadio.NameAndValueList)
+                foreach (var nameAndValue in fieldsXmlByRadio.Fields)
                 {
                     // Names with no matching field in the record are skipped silently.
                     recOfVRO.GetField(nameAndValue.Name)?.SetFieldValue(nameAndValue.Value);

@@ -59,7 +59,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         public string BuildNumber { get; set; }
 
         [DataMember]
-        public DateTime? RDate { get; set; }
+        public byte? RDate { get; set; }
 
         [DataMember]
         public int? FirmwareRegion { get; set; }

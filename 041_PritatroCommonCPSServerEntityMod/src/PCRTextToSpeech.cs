@@ -9,7 +9,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
     /// </summary>
     [DataContract(IsReference = true)]
     [Serializable]
-    public class PCRTextToSpeech : PCRPackage
+    public class PCRTextToSpeech : TTSPackage
     {
         /// <summary>
         /// Collections start empty so callers can add links without a null check; a deserializer

@@ -9,7 +9,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
     /// </summary>
     [DataContract(IsReference = true)]
     [Serializable]
-    public class PCRVoiceAnnouncement : PCRPackage
+    public class PCRVoiceAnnouncement : VAPackage
     {
         /// <summary>
         /// Collections start empty so callers can add links without a null check.

@@ -523,7 +523,7 @@ namespace BL.Operations.Interface
 		/// <param name="mvo">The MVO.</param>
 		/// <param name="actionType">Type of the action.</param>
 		/// <returns>UpdatedData.</returns>
-		UpdatedData FillMissedConfigurationRecords(Configuration config, ProductFamily productFamily, MVOEntry mvo, ActionTypes actionType);
+		UpdatedData FillMissedConfigurationRecords(Configuration config, ProductFamily productFamily, MVOEntry mvo, ActionTypes actionType = ActionTypes.None);
 
 		/// <summary>
 		/// Gets the cp value from BL document.

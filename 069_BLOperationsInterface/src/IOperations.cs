@@ -7,6 +7,9 @@ using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.DataModelVersions;
+using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs;
+using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
+using Pritatro.Common.LegacyCustomException;
 using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace BL.Operations.Interface
@@ -32,6 +35,30 @@ namespace BL.Operations.Interface
         bool CanAddEnhance(IRecSet recset, int duplicatedCount, out List<CPSMessage> error);
 
         bool CanAddOneRecord(IRecSet recset);
+
+        bool CanDeleteRecords(ISet set, IList<string> delRecordUUIDList, out CommonErrorCode errorCode);
+
+        bool CanDeleteRecords(ISet set, IList<string> delRecordUUIDList);
+
+        bool CanMoveRecordDown(IRecSet recset, ISet set);
+
+        bool CanMoveRecordUp(IRecSet recset, ISet set);
+
+        Configuration ConvertDocument(IBLDocument doc, ConfigurationOriginalRadioInformation _ConfigurationOriginalRadioInformation);
+
+        void DeleteOneRecord(ISet set, string delRecordUUID);
+
+        void DeleteRecords(ISet set, IList<string> lstDelRecords);
+
+        DBUpgradeInfo GetDBUpgradeInfo(PACType pacType, DataModelVersionInfo sourceVersion);
+
+        IList<DBUpgradeResolverSetRequest> GetDBUpgradeResolverSetRequests(PACType pacType, DataModelVersionInfo toVersion);
+
+        DBResolverSaveData ResolveDBSet(PACType pacType, DBUpgradeSet set);
+
+        DBUpgradeFinalizeInfo GetDBUpgradeFinalizeInfo(PACType pacType, DataModelVersionInfo sourceVersion);
+
+        RelationShipType GetSetTypeByRecsetSetName(PACType pacType, string setName);
 
         bool CanAddOneRecordWithInputType(IRecSet recSet, KeyValuePair<string, object> inputData);
 

@@ -21,6 +21,7 @@ namespace BL.Operations.Utility
 	using Pritatro.Common.Communication.Pba;
 	using Pritatro.Common.LegacyCustomException;
 	using Pritatro.CommonCPS.Server.CommonDBConstants;
+	using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 	using Pritatro.CommonCPS.Server.EntityModel;
 	using BL.Utility;
 
@@ -31,6 +32,16 @@ namespace BL.Operations.Utility
 		/// instances, and the class holds no state of its own.
 		/// </summary>
 		private static readonly BLOperationInternalUtility _instance = new BLOperationInternalUtility();
+
+		/// <summary>
+		/// Every BL operations entry (Operations, CompileIntegration, MVOProvider,
+		/// RadioData_Operations) comes through here first, so the BL's document factory is set here
+		/// unless start-up set one already.
+		/// </summary>
+		static BLOperationInternalUtility()
+		{
+			DocumentFactorySingleTon.Factory = DocumentFactorySingleTon.Factory ?? new BL.Core.DocumentFactory();
+		}
 
 		public BLOperationInternalUtility()
 		{

@@ -128,7 +128,7 @@ namespace BL.Operations.Utility
             var sets = new List<IRecord>();
             foreach (var item in fields)
             {
-                if (item.SelRecord != null && item.SelRecord.RecSet.RecSetNatureType == Pritatro.CommonCPS.Server.CommonDBConstants.NatureType.Force)
+                if (item.SelRecord != null && item.SelRecord.RecSet.RecSetNatureType == Core.Interface.NatureType.Force)
                 {
                     var selRecord = item.SelRecord;
                     sets.Add(selRecord);
@@ -295,7 +295,7 @@ namespace BL.Operations.Utility
                 return;
             }
 
-            if (set.RecSetType == Core.Interface.SetType.Embed || set.RecSetNatureType == Pritatro.CommonCPS.Server.CommonDBConstants.NatureType.Force)
+            if (set.RecSetType == Core.Interface.SetType.Embed || set.RecSetNatureType == Core.Interface.NatureType.Force)
             {
                 int maxdefaultNum;
                 var curNum = set.DocumentInternal.GetCurrentEmSetPoolNumber(set, out maxdefaultNum);
@@ -308,7 +308,7 @@ namespace BL.Operations.Utility
                     var msg = new CPSMessage(
                                set,
                                MessageLevel.ERROR,
-                               (Pritatro.Common.LegacyCustomException.CPSErrorCodes)700100103,
+                               (Core.Interface.CPSErrorCodes)700100103,
                                new[] { num.ToString(CultureInfo.InvariantCulture), set.MaxPoolNum.ToString(CultureInfo.InvariantCulture) });
                     this.ErrorMsg.Add(msg);
                     errorRecsetName.Add(set.Name);

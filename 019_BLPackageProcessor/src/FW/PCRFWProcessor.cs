@@ -11,10 +11,11 @@ using Pritatro.Common.CustomException;
 using Pritatro.Common.Extensions;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.Utility;
-using Pritatro.CommonCPS.Interface.PackageProcessor;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
+using FirmwareMode = Pritatro.Common.Core.FirmwareMode;
+using SearchOption = System.IO.SearchOption;
 
 namespace BL.PackageProcessor.FW
 {

@@ -6,7 +6,6 @@ using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.CommonLibHelper;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels
 {
@@ -13,5 +14,11 @@ namespace Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels
     {
         [DataMember]
         public bool IsNeedSyncHOptionData { get; set; }
+
+        [DataMember]
+        public bool IsNeedSyncBLLData { get; set; }
+
+        [DataMember]
+        public RecordModifier recordModifier { get; set; }
     }
 }
