@@ -70,6 +70,7 @@ namespace Tests
         public VirtualCPFieldTieringData GetVirtualCPFieldTieringData(string fieldName) => null;
     }
 
+    [Xunit.Collection("BL process-wide registries")]
     public class BLConstructorTests
     {
         private const PACType Pac = PACType.CCS;

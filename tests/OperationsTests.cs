@@ -15,6 +15,7 @@ using Record = Pritatro.CommonCPS.Server.EntityModel.Record;
 
 namespace Tests
 {
+    [Xunit.Collection("BL process-wide registries")]
     public class OperationsTests
     {
         private const PACType Pac = PACType.Studio;

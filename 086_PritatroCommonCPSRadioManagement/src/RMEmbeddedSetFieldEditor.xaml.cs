@@ -5,7 +5,7 @@ using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pritatro.CommonCPS.RadioManagement.Controls.UiHelpers;
 using Pritatro.CommonCPS.RadioManagement.Converters;
 using Pritatro.CommonCPS.RadioManagement.Events;

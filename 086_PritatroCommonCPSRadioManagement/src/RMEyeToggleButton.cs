@@ -178,7 +178,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
 
             // Classic mode, or a grid where key display is already allowed, shows the column
             // without asking for a password.
-            bool isClassicMode = RuntimeInfo.OperationMode == OperationMode.Classic;
+            bool isClassicMode = RuntimeInfo.OperationMode == OperationMode.CPS;
             if (isClassicMode ||
                 UiHelpers.EncryptionKeyValueColumnViewerHelper.IsKeyColumnDisplayAllowed(AssociatedGrid))
             {

@@ -23,9 +23,8 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using Microsoft.Practices.Prism;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Windows.Threading;
-using Task = Pritatro.CommonCPS.RadioManagement.UIModels.Task;
 using RefreshPropertiesOperations = Pritatro.CommonCPS.RadioManagement.UIModels.RefreshProperties.RefreshPropertiesOperations;
 #endregion Using Directives
 

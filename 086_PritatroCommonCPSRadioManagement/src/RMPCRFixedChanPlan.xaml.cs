@@ -1,6 +1,5 @@
 using System.Windows;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor.Fields;
 
 namespace Pritatro.CommonCPS.RadioManagement.Controls
 {

@@ -48,7 +48,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
 
         private void SetColumnVisibility()
         {
-            if(RuntimeInfo.PACIdentifier == PACIdentifier.Unknown)
+            if(RuntimeInfo.PACIdentifier == PACIdentifier.Unspecified)
             {
                 dgrDetails.HideColumn("CodeplugVersion");
             }

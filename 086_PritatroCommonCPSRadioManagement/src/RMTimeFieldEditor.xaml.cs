@@ -1,4 +1,3 @@
-using Pritatro.CommonCPS.RadioManagement.Commands;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using System.Windows;
 using System.Windows.Controls;

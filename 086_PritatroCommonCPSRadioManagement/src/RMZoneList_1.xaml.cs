@@ -25,14 +25,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
     using Pritatro.CommonCPS.RadioManagement.Events;
     using Pritatro.CommonCPS.RadioManagement.Global;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
-    using Pritatro.Common.Utility;
     using Microsoft.Practices.Prism.Events;
     using Microsoft.Practices.Prism.Commands;
     using System.Windows.Threading;
 
     using global::CommonUtility;
     using Pritatro.CommonCPS.ResourceRepository;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Pritatro.Common.LogUtility;
 
     /// <summary>

@@ -12,6 +12,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         CPS,
         OssOfflineEditing,
         TeleportView,
+        Writer,
+        Online,
+        SinglePersonality,
 
         Cps = CPS,
         MainApp = CPS,

@@ -13,5 +13,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         PCR,
         TELTERA,
         Vpa,
+        /// <summary>The line whose zones hold their channels in a "Channel" field (RMZoneList1).</summary>
+        Nienver,
     }
 }

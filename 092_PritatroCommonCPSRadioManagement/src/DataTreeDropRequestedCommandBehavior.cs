@@ -1,7 +1,7 @@
 using Infragistics.Controls.Menus;
 using Microsoft.Practices.Prism.Commands;
 using Pritatro.CommonCPS.RadioManagement.Controls;
-using Pritatro.CommonCPS.RadioManagement.Controls.DragDropExtention;
+using static Pritatro.CommonCPS.RadioManagement.Controls.DragDropExtention;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 

@@ -1,5 +1,5 @@
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pritatro.CommonCPS.RadioManagement.Controls;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using System;

@@ -13,6 +13,7 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 using RFResourceRepository;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,3 @@
-using TALVINOR.RadioFeatures.Common.Attributes;
-using TALVINOR.RadioFeatures.Common.SSSAPPDefines;
 using System;
 
 namespace TALVINOR.RadioFeatures.Consts

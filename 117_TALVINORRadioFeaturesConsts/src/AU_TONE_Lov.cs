@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using BL.RFHooksInterfaces.Consts;
 using BL.RFHooksInterfaces;
 using BL.Constructor.Interface;
-using RF_2155_0_0;
 
 namespace TALVINOR.RadioFeatures.Consts
 {

@@ -1,6 +1,3 @@
-using TALVINOR.RadioFeatures.Common.Attributes;
-using TALVINOR.RadioFeatures.Common.SSSAPPDefines;
-using TALVINOR.RadioFeatures.Infrastructure.Helpers;
 using System;
 
 namespace TALVINOR.RadioFeatures.Consts

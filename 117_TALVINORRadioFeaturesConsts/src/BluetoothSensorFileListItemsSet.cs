@@ -1,4 +1,3 @@
-using TALVINOR.RadioFeatures.Common.SSSAPPDefines;
 using System;
 
 namespace TALVINOR.RadioFeatures.Consts

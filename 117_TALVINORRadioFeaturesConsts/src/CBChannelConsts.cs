@@ -1,5 +1,4 @@
 using Pritatro.CommonCPS.Server.EntityModel;
-using TALVINOR.RadioFeatures.ConstructorHelper;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 

@@ -50,7 +50,7 @@ namespace TALVINOR.RadioFeatures.Consts
         /// Only this field and TOGGLERESPONSEINHIBITONOFF carry the release attribute; the other
         /// entries have no such marker.
         /// </summary>
-        [BL.Constructor.Interface.OriginalReleaseVerAttribute(Version = "R2.7.0")]
+        [BL.Constructor.Interface.OriginalReleaseVer(Version = "R2.7.0")]
         public static readonly System.Collections.Generic.KeyValuePair<string, Nullable<int>> TOGGLEMUTEONOFF = new System.Collections.Generic.KeyValuePair<string, Nullable<int>>("TOGGLEMUTEONOFF", 230);
 
         public static readonly System.Collections.Generic.KeyValuePair<string, Nullable<int>> REPLAYTTSMSG = new System.Collections.Generic.KeyValuePair<string, Nullable<int>>("REPLAYTTSMSG", 216);
@@ -271,7 +271,7 @@ namespace TALVINOR.RadioFeatures.Consts
         /// <summary>
         /// This is the second of the two entries that carry the release attribute.
         /// </summary>
-        [BL.Constructor.Interface.OriginalReleaseVerAttribute(Version = "R2.7.0")]
+        [BL.Constructor.Interface.OriginalReleaseVer(Version = "R2.7.0")]
         public static readonly System.Collections.Generic.KeyValuePair<string, Nullable<int>> TOGGLERESPONSEINHIBITONOFF = new System.Collections.Generic.KeyValuePair<string, Nullable<int>>("TOGGLERESPONSEINHIBITONOFF", 232);
 
         public static readonly System.Collections.Generic.KeyValuePair<string, Nullable<int>> RECENTCALLS = new System.Collections.Generic.KeyValuePair<string, Nullable<int>>("RECENTCALLS", 241);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using BH.Lids.Definition;
 
 namespace TALVINOR.RadioFeatures.Consts
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using BH.Lids.Definition;
 
 namespace TALVINOR.RadioFeatures.Consts
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Constructor.Interface;
 
 namespace TALVINOR.RadioFeatures.Consts
 {

@@ -15,7 +15,11 @@ namespace Infragistics.Controls.Editors
 
         public static readonly DependencyProperty TextProperty =
             DependencyProperty.Register("Text", typeof(string), typeof(XamMaskedInput),
-                new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+                new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
+                    (d, e) => ((XamMaskedInput)d).TextChanged?.Invoke(d, EventArgs.Empty)));
+
+        public static readonly DependencyProperty MaskProperty =
+            DependencyProperty.Register("Mask", typeof(string), typeof(XamMaskedInput), new FrameworkPropertyMetadata(null));
 
         public object Value
         {
@@ -31,7 +35,20 @@ namespace Infragistics.Controls.Editors
 
         public bool IsReadOnly { get; set; }
 
+        public string Mask
+        {
+            get => (string)GetValue(MaskProperty);
+            set => SetValue(MaskProperty, value);
+        }
+
         public event EventHandler ValueChanged;
+
+        public event EventHandler TextChanged;
+
+        /// <summary>Selects the whole text; this plain input keeps no selection.</summary>
+        public void SelectAll()
+        {
+        }
 
         /// <summary>True when the current value is acceptable; this plain input accepts any value.</summary>
         protected virtual bool ValidateCurrentValue(out Exception error)
@@ -44,6 +61,8 @@ namespace Infragistics.Controls.Editors
     public class XamNumericInput : XamMaskedInput
     {
         public ValueConstraint ValueConstraint { get; set; }
+
+        public object SpinIncrement { get; set; }
     }
 
     public class XamDateTimeInput : XamMaskedInput

@@ -254,6 +254,9 @@ namespace Infragistics.Windows.DataPresenter
 
         public int Index => Owner?.Fields.IndexOf(this) ?? -1;
 
+        /// <summary>Where the field shows; the stand-in lays fields out in collection order.</summary>
+        public FieldPosition ActualPosition => new FieldPosition { Column = Index };
+
         private void OnPropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
@@ -558,5 +561,10 @@ namespace Infragistics.Windows.DataPresenter
         public DataRecord DataRecord => Record as DataRecord;
 
         public bool IsHeaderRecord => Record is HeaderRecord;
+    }
+    /// <summary>Cell position of a field in its layout.</summary>
+    public struct FieldPosition
+    {
+        public int Column { get; set; }
     }
 }

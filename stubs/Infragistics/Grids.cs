@@ -63,7 +63,7 @@ namespace Infragistics.Controls.Grids
 
         public object ValueConverterParameter { get; set; }
 
-        public IComparer SortComparer { get; set; }
+        public object SortComparer { get; set; }
     }
 
     public class UnboundColumn : Column

@@ -75,6 +75,31 @@ namespace Infragistics.Controls.Menus
             }
         }
 
+        /// <summary>The data of the selected nodes; setting it selects the nodes holding that data.</summary>
+        public object[] SelectedDataItems
+        {
+            get => SelectionSettings.SelectedNodes.Select(n => n.Data).ToArray();
+            set
+            {
+                SelectionSettings.SelectedNodes.Clear();
+                var pending = new Stack<XamDataTreeNode>(Nodes);
+                while (pending.Count > 0)
+                {
+                    XamDataTreeNode node = pending.Pop();
+                    node.IsSelected = value != null && value.Contains(node.Data);
+                    if (node.IsSelected)
+                    {
+                        SelectionSettings.SelectedNodes.Add(node);
+                    }
+
+                    foreach (XamDataTreeNode child in node.Nodes)
+                    {
+                        pending.Push(child);
+                    }
+                }
+            }
+        }
+
         public event EventHandler<ActiveNodeChangingEventArgs> ActiveNodeChanging;
 
         public event EventHandler<NodeSelectionEventArgs> SelectedNodesCollectionChanged;

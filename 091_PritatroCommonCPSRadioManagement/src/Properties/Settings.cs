@@ -55,5 +55,19 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
             get => (SerializableDialogVisibilities)this[nameof(DialogVisibilities)];
             set => this[nameof(DialogVisibilities)] = value;
         }
+
+        [UserScopedSetting]
+        public string SelectedPCRWelcomeBitmapLocation
+        {
+            get => (string)this[nameof(SelectedPCRWelcomeBitmapLocation)];
+            set => this[nameof(SelectedPCRWelcomeBitmapLocation)] = value;
+        }
+
+        /// <summary>
+        /// Folder of the welcome bitmaps, relative to the installation folder (empty: that folder).
+        /// </summary>
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("")]
+        public string PCRWelcomeBitmapLocation => (string)this[nameof(PCRWelcomeBitmapLocation)];
     }
 }

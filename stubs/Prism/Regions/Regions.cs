@@ -95,6 +95,16 @@ namespace Microsoft.Practices.Prism.Regions
         }
     }
 
+    /// <summary>A view or view model told of navigation to and from it.</summary>
+    public interface INavigationAware
+    {
+        bool IsNavigationTarget(NavigationContext navigationContext);
+
+        void OnNavigatedTo(NavigationContext navigationContext);
+
+        void OnNavigatedFrom(NavigationContext navigationContext);
+    }
+
     public class NavigationContext
     {
         public NavigationContext(Uri uri)

@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+
+namespace Pritatro.CommonCPS.RadioManagement.Controls
+{
+    /// <summary>
+    /// Shows that a long operation is running: a progress bar that runs without end while it is
+    /// visible.
+    /// </summary>
+    public class RMWaitingIndicator : ProgressBar
+    {
+        public RMWaitingIndicator()
+        {
+            IsIndeterminate = true;
+        }
+    }
+}
