@@ -855,5 +855,7 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         TPG2000StationFamily = 814,
         WAVE_PTT_Radio_Family = 815,
         Project25 = 816,
+        // Named by 110's scan special operation as a document's product line.
+        PhoenixProductLine = 817,
     }
 }

@@ -811,6 +811,7 @@ namespace BL.Core.Interface
         Wrong_Refer_Item = 797,
         Wrong_ZPChannel_Type = 798,
         Zone_ZoneItem_PersonalityIsEmpty = 799,
+        RadioFeaturesInvalidAscii = 800,
         ERR_100000001 = 100000001,
         E118530030 = 118530030,
         ERR202000801 = 202000801,

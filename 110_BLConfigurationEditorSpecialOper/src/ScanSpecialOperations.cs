@@ -82,14 +82,14 @@ namespace BL.ConfigurationEditor.SpecialOperations
             // channels only. Any other list type refuses every channel.
             if (scanListTypeListField.Value == SP_SCLSTTYPE_Lov.CONVSCAN.Key)
             {
-                if (zonePersRec.IsChannelATypeOf(ChannelTypes.Analog))
+                if (zonePersRec.IsChannelATypeOf(ChannelTypes.AnalogConv))
                 {
                     return true;
                 }
             }
             else if (scanListTypeListField.Value == SP_SCLSTTYPE_Lov.CONVVOTESCAN.Key)
             {
-                if (zonePersRec.IsChannelATypeOf(ChannelTypes.Digital))
+                if (zonePersRec.IsChannelATypeOf(ChannelTypes.DigitalConv))
                 {
                     return true;
                 }

@@ -10,7 +10,6 @@ namespace TALVINOR.RadioFeatures.Utility
     using BL.Utility.Cache;
     using TALVINOR.RadioFeatures.Consts;
     using Pritatro.Common.LegacyCustomException;
-    using Pritatro.Common.LegacyUtility;
 
     /// <summary>
     /// Maps a conventional personality's channel type, CP_PERSTYPE, to its list value and tests it

@@ -293,7 +293,7 @@ namespace TALVINOR.RadioFeatures.Utility
 			// Only analog conventional, Select 5 and 6.25 digital conventional channels are
 			// supported. Other types throw instead of returning false.
 			if (!channelTypeComparison.IsApplicable(
-				channelType, ChannelTypes.ANLGCONV | ChannelTypes.SELECT5 | ChannelTypes.DGTLCONV6PT25))
+				channelType, ChannelTypes.AnalogConv | ChannelTypes.Select5 | ChannelTypes.DigitalConv))
 			{
 				throw new LegacyCommonException(
 					CommonErrorCode.WrongOperation,
@@ -488,7 +488,7 @@ namespace TALVINOR.RadioFeatures.Utility
 			IChannelTypeComparison channelTypeComparison, bool capPlusCfs)
 		{
 			if (channelTypeComparison.IsApplicable(
-				channelType, ChannelTypes.CAPPLUSVOICECONV | ChannelTypes.CAPPLUSDATACONV))
+				channelType, ChannelTypes.CpcVoice | ChannelTypes.CpcData))
 			{
 				if (!capPlusCfs)
 				{
@@ -504,7 +504,7 @@ namespace TALVINOR.RadioFeatures.Utility
 			IChannelTypeComparison channelTypeComparison, bool lcpCfs)
 		{
 			if (channelTypeComparison.IsApplicable(
-				channelType, ChannelTypes.LINKEDCAPPLUSVOICECONV | ChannelTypes.LINKEDCAPPLUSDATACONV))
+				channelType, ChannelTypes.LcpVoice | ChannelTypes.LcpData))
 			{
 				if (!lcpCfs)
 				{
@@ -574,9 +574,9 @@ namespace TALVINOR.RadioFeatures.Utility
 		{
 			WelcomeBitmap.WelcomeBitmapStruct imageDataMatch = new WelcomeBitmap.WelcomeBitmapStruct()
 			{
-				ImageModel = WelcomeBitmap.ImageModelTypes.Unknown
+				ImageModel = WelcomeBitmap.ImageModelTypes.NONE
 			};
-			// A null or empty string yields "Unknown" without any decoding. Malformed Base64 makes
+			// A null or empty string yields "NONE" without any decoding. Malformed Base64 makes
 			// FromBase64String throw a FormatException.
 			if (!string.IsNullOrEmpty(str64Base))
 			{

@@ -7,7 +7,7 @@ using TALVINOR.RadioFeatures.Consts;
 
 namespace TALVINOR.RadioFeatures.Utility {
     [Flags]
-    public enum DigitalOrCapacityPlusCallType {
+    public enum DigitalOrCapacityPlusCallTypes {
         None = 0x0000,
         Private = 0x0001,
         Group = 0x0002,

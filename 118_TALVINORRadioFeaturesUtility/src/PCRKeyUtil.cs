@@ -33,7 +33,7 @@ namespace TALVINOR.RadioFeatures.Utility
                     IStrField keyField = rec.GetField("OC_OTAPCTMKEY") as IStrField;
                     if (keys.OTAPKeys.FirstOrDefault(k => k.Id == keyIdField.Value) == null)
                     {
-                        CommonUtility.PCRKeyUtility.MergeMatrixOTAPKey(keys.OTAPKeys, keyIdField.Value, keyAliasField.Value, keyField.Value);
+                        CommonUtility.PcrKeyCommonUtil.MergeMatrixOTAPKey(keys.OTAPKeys, keyIdField.Value, keyAliasField.Value, keyField.Value);
                     }
                 }
 
@@ -45,7 +45,7 @@ namespace TALVINOR.RadioFeatures.Utility
                     IStrField keyField = rec.GetField("ENHPRI_PKEY") as IStrField;
                     if (keys.PrivacyKeys.FirstOrDefault(k => k.Id == keyIdField.Value) == null)
                     {
-                        CommonUtility.PCRKeyUtility.MergeMatrixPrivacyKey(keys.PrivacyKeys, keyIdField.Value, aliasField.Value, keyField.Value);
+                        CommonUtility.PcrKeyCommonUtil.MergeMatrixPrivacyKey(keys.PrivacyKeys, keyIdField.Value, aliasField.Value, keyField.Value);
                     }
                 }
 
@@ -58,7 +58,7 @@ namespace TALVINOR.RadioFeatures.Utility
                     // dropped.
                     if (keys.RASKeys.FirstOrDefault(k => k.Alias == aliasField.Value) == null)
                     {
-                        CommonUtility.PCRKeyUtility.MergeMatrixRASKey(keys.RASKeys, aliasField.Value, keyField.Value);
+                        CommonUtility.PcrKeyCommonUtil.MergeMatrixRASKey(keys.RASKeys, aliasField.Value, keyField.Value);
                     }
                 }
 
@@ -70,7 +70,7 @@ namespace TALVINOR.RadioFeatures.Utility
                     IStrField keyField = rec.GetField("AESPRI_PKEY") as IStrField;
                     if (keys.SymmetricKeys.FirstOrDefault(k => k.Id == keyIdField.Value) == null)
                     {
-                        CommonUtility.PCRKeyUtility.MergeMatrixSymmetricKey(keys.SymmetricKeys, keyIdField.Value, aliasField.Value, keyField.Value);
+                        CommonUtility.PcrKeyCommonUtil.MergeMatrixSymmetricKey(keys.SymmetricKeys, keyIdField.Value, aliasField.Value, keyField.Value);
                     }
                 }
 
@@ -83,7 +83,7 @@ namespace TALVINOR.RadioFeatures.Utility
                     // here are skipped later.
                     if (keys.PreSharedKeys.FirstOrDefault(k => k.Alias == aliasField.Value) == null)
                     {
-                        CommonUtility.PCRKeyUtility.MergeMatrixPreSharedKey(keys.PreSharedKeys, aliasField.Value, keyField.Value);
+                        CommonUtility.PcrKeyCommonUtil.MergeMatrixPreSharedKey(keys.PreSharedKeys, aliasField.Value, keyField.Value);
                     }
                 }
             }
@@ -104,7 +104,7 @@ namespace TALVINOR.RadioFeatures.Utility
                     // row with the same id hides this one.
                     if (keys.PrivacyKeys.FirstOrDefault(k => k.Id == keyIdField.Value) == null)
                     {
-                        CommonUtility.PCRKeyUtility.MergeMatrixPrivacyKey(keys.PrivacyKeys, keyIdField.Value, aliasField.Value, keyField.Value);
+                        CommonUtility.PcrKeyCommonUtil.MergeMatrixPrivacyKey(keys.PrivacyKeys, keyIdField.Value, aliasField.Value, keyField.Value);
                     }
                 }
 
@@ -117,7 +117,7 @@ namespace TALVINOR.RadioFeatures.Utility
                     // MNIS symmetric keys share the SymmetricKeys list with the AES rows.
                     if (keys.SymmetricKeys.FirstOrDefault(k => k.Id == keyIdField.Value) == null)
                     {
-                        CommonUtility.PCRKeyUtility.MergeMatrixSymmetricKey(keys.SymmetricKeys, keyIdField.Value, aliasField.Value, keyField.Value);
+                        CommonUtility.PcrKeyCommonUtil.MergeMatrixSymmetricKey(keys.SymmetricKeys, keyIdField.Value, aliasField.Value, keyField.Value);
                     }
                 }
             }
@@ -137,7 +137,7 @@ namespace TALVINOR.RadioFeatures.Utility
                     // not added again.
                     if (keys.PreSharedKeys.FirstOrDefault(k => k.Alias == aliasField.Value) == null)
                     {
-                        CommonUtility.PCRKeyUtility.MergeMatrixPreSharedKey(keys.PreSharedKeys, aliasField.Value, keyField.Value);
+                        CommonUtility.PcrKeyCommonUtil.MergeMatrixPreSharedKey(keys.PreSharedKeys, aliasField.Value, keyField.Value);
                     }
                 }
 

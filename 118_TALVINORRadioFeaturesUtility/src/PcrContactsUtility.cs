@@ -188,13 +188,13 @@ namespace TALVINOR.RadioFeatures.Utility
             // DigitalCalls.
             if (channelTypeComparison.IsApplicable(
                 refedChannelType,
-                ChannelTypes.DGTLCONV6PT25 | ChannelTypes.DMR3TRUNKING))
+                ChannelTypes.DigitalConv | ChannelTypes.Capmax))
             {
                 return "DigitalCalls";
             }
             else if (channelTypeComparison.IsApplicable(
                 refedChannelType,
-                ChannelTypes.CAPPLUSSYSCONV | ChannelTypes.LINKEDCAPPLUSSYSCONV))
+                ChannelTypes.CapPlus | ChannelTypes.LinkedCapPlus))
             {
                 return "CapacityPlusCalls";
             }

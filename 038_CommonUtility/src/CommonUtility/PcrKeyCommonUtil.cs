@@ -186,27 +186,27 @@ namespace CommonUtility
         /// Always passes false as the fifth argument; this overload gives callers no way to choose
         /// it.
         /// </summary>
-        public static void MergeMatrixOTAPKey(List<MatrixOTAPKey> keys, int id, string alias, string value)
+        public static void MergeMatrixOTAPKey(this List<MatrixOTAPKey> keys, int id, string alias, string value)
         {
             Utility.MergeMatrixOTAPKey(keys, id, alias, value, false);
         }
 
-        public static void MergeMatrixPrivacyKey(List<MatrixPrivacyKey> keys, int id, string alias, string value)
+        public static void MergeMatrixPrivacyKey(this List<MatrixPrivacyKey> keys, int id, string alias, string value)
         {
             Utility.MergeMatrixPrivacyKey(keys, id, alias, value);
         }
 
-        public static void MergeMatrixRASKey(List<MatrixRASKey> keys, string alias, string value)
+        public static void MergeMatrixRASKey(this List<MatrixRASKey> keys, string alias, string value)
         {
             Utility.MergeMatrixRASKey(keys, alias, value);
         }
 
-        public static void MergeMatrixSymmetricKey(List<MatrixSymmetricKey> keys, int id, string alias, string value)
+        public static void MergeMatrixSymmetricKey(this List<MatrixSymmetricKey> keys, int id, string alias, string value)
         {
             Utility.MergeMatrixSymmetricKey(keys, id, alias, value);
         }
 
-        public static void MergeMatrixPreSharedKey(List<MatrixPreSharedKey> keys, string alias, string value)
+        public static void MergeMatrixPreSharedKey(this List<MatrixPreSharedKey> keys, string alias, string value)
         {
             Utility.MergeMatrixPreSharedKey(keys, alias, value);
         }

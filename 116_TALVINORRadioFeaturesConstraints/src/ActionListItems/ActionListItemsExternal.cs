@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Consts;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.LegacyUtility;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.Constraint;
 using Pritatro.CommonCPS.Server.EntityModel;
