@@ -100,6 +100,9 @@ namespace BL.Core.Interface
         External = CrossSet,
         ExternalAllowedWithinRec = CrossSet,
         MVOApplicable = CrossMVOSet,
+        // Node and Record: the names some families' constraint classes write for Internal and External.
+        Node = Set,
+        Record = CrossSet,
 
         // The levels by number, as ConsChecking and some constraints write them.
         L1 = Set,
@@ -115,5 +118,10 @@ namespace BL.Core.Interface
         CTR_UPDATE = Set,
         RecordLevel = Set,
         Recordset = Set,
+
+        // The names the common (ASTRO-shared) constraint classes write: BindingReferRecord reads
+        // fields of its own record, BindingReferSet refers to other sets.
+        BindingReferRecord = Set,
+        BindingReferSet = CrossSet,
     }
 }

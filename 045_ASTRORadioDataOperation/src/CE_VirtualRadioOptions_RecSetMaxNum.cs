@@ -1,11 +1,11 @@
 using System.Collections.Generic;
-using ASTRO.RadioFeatures.Utility;
 using BL.Core.Interface;
 using BL.RadioDataHandler.Interface;
 using BL.RadioDataHandler;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.Common.CustomException;
+using Pritatro.Common.LegacyCustomException;
+using CommonException = Pritatro.Common.LegacyCustomException.LegacyCommonException;
 
 namespace ASTRO.RadioDataOperation
 {

@@ -10,7 +10,7 @@ namespace ASTRO.RadioDataOperation
     {
         public ConvertEM2BLElementCreater()
         {
-            CurrentPAC = PACType.VoyageOPsPAC;//In this case of this function, the BL structure already exists, i.e. is not to be created.
+            CurrentPAC = PACType.ASTRO;
         }
     }
 

@@ -5,6 +5,8 @@ using BL.Core.Interface;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.CustomException;
+using Pritatro.Common.LegacyCustomException;
+using CommonException = Pritatro.Common.LegacyCustomException.LegacyCommonException;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
@@ -251,7 +253,7 @@ namespace TELTERA.Utility
                     TELTERAApplication app = new TELTERAApplication();
                     app.PackageName = item.Name;
                     app.PackageVersion = item.VersionName;
-                    app.PackageVersionCode = item.VersionCode;
+                    app.PackageVersionCode = int.TryParse(item.VersionCode, NumberStyles.Integer, CultureInfo.InvariantCulture, out int versionCode) ? versionCode : (int?)null;
                     app.PackageLabel = item.Label;
                     (codeplug as IPBBCodeplug).TELTERAApplications.Add(app);
                 }

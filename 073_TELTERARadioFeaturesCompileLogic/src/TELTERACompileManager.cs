@@ -10,6 +10,7 @@ namespace TELTERA.RadioFeatures.CompileLogic
     using Pritatro.Common.Communication.Pba;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using Pritatro.CommonCPS.Server.EntityModel;
+    using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
     /// <summary>
     /// Compile manager for the fixed-feature package: only the package type and the compile version

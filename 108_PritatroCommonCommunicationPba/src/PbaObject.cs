@@ -51,6 +51,16 @@ namespace Pritatro.Common.Communication.Pba
         public bool IsRetoreJob { get; set; }
 
         /// <summary>
+        /// How many reboots the write takes (firmware, provisioning, factory reset).
+        /// </summary>
+        public int RebootCount { get; set; }
+
+        /// <summary>
+        /// The radio's UUID, set when licences are written.
+        /// </summary>
+        public string RadioUuid { get; set; }
+
+        /// <summary>
         /// Makes the items the codeplug of this PBA.
         /// </summary>
         public void SetCodeplug(IshItemCollection ishItemCollection)

@@ -84,6 +84,19 @@ namespace Pritatro.Common.Communication.Pba
             UserSettings,
         }
 
+        public RadioImage()
+        {
+        }
+
+        /// <summary>
+        /// An image of the given kind at the given path or file URI.
+        /// </summary>
+        public RadioImage(UpdateFileType fileType, string filePath)
+        {
+            FileType = fileType;
+            FilePath = filePath;
+        }
+
         [DataMember]
         public string FilePath { get; set; }
 

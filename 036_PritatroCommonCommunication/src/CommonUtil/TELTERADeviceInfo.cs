@@ -68,5 +68,23 @@ namespace Pritatro.Common.Communication.CommonUtil
         {
             return false;
         }
+
+        /// <summary>
+        /// The inventory of every TELTERA device carries its MCIF profile name and version (the
+        /// read sequence takes them from each device), so every device supports MCIF.
+        /// </summary>
+        public static bool IsMCIFSupportedByDevice(string productIdentifier)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Only the XT devices take the older Wi-Fi configuration layout; no XT model number is
+        /// known, so every model gets the current layout.
+        /// </summary>
+        public static bool DoesRadioNeedsWiFiLegacyConfig(string modelNumber)
+        {
+            return false;
+        }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
@@ -79,6 +81,25 @@ namespace CommonUtility
 
             radio.WorkingCodeplug.CFS = oc.SerializeToXML();
 
+        }
+
+        /// <summary>
+        /// The CFS text of the licences read from a device: a LICENSES element with one element per
+        /// licence name whose STATUS is Active, as the write side (licence items whose text is
+        /// Active) and the licence list of the device summary read it. The version and list ID go
+        /// on the LICENSES element.
+        /// </summary>
+        public static string GenerateCFS(PacIdentifier pac, string productIdentifier, string modelNumber, IEnumerable<string> licenses, int version, int listId)
+        {
+            var root = new XElement(LicenseTags.LICENSES,
+                new XAttribute("Version", version),
+                new XAttribute(LicenseTags.LISTID, listId));
+            foreach (string license in licenses ?? Enumerable.Empty<string>())
+            {
+                root.Add(new XElement(license, new XElement(LicenseTags.LICENSE_STATUS, (int)FeatureStatus.Active)));
+            }
+
+            return root.ToString(SaveOptions.DisableFormatting);
         }
 
         #region MOTOTRBO portfolio constants
