@@ -4,7 +4,8 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using BL.RadioDataHandler.Interface;
 using BL.Core.Interface;
-using Pritatro.Common.CustomException;
+using Pritatro.Common.LegacyCustomException;
+using CommonException = Pritatro.Common.LegacyCustomException.LegacyCommonException;
 
 namespace ASTRO.RadioDataOperation
 {

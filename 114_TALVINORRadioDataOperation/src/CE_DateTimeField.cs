@@ -7,7 +7,6 @@ using System.Linq;
 using BL.Core.Interface;
 using BL.RadioDataHandler;
 using BL.RadioDataHandler.Interface;
-using Pritatro.CommonCPS.Server.ConfigurationEditor.XmlOpr;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server;
 using Pritatro.Common.LegacyCustomException;

@@ -1,12 +1,8 @@
 using BL.RadioDataHandler.Interface;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.ConfigurationEditor.ContactUtility;
 using BL.Core.Interface;
 using BL.RadioDataHandler;
-using DUCommon.CPS.ServerExtendObjects;
-using Pritatro.CommonCPS.Server.ConfigurationEditor.XmlOpr;
 using Pritatro.Common.LegacyCustomException;
-using CommonLibHelper;
 using TALVINOR.RadioFeatures.Consts;
 
 namespace TALVINOR.RadioDataOperation

@@ -4,11 +4,8 @@ using System.Collections.Generic;
 using BL.Core.Interface;
 using BL.RadioDataHandler;
 using BL.RadioDataHandler.Interface;
-using Pritatro.CommonCPS.Server.ConfigurationEditor.Interface;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.Server.ConfigurationEditor.ConfigItemUtility;
-using DUCommon.CPS.ServerExtendObjects;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server;
 

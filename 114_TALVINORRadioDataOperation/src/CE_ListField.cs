@@ -4,16 +4,9 @@ using BL.Core.Interface;
 using BL.RadioDataHandler;
 using BL.RadioDataHandler.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.Resources;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.Server.ConfigurationEditor.XmlOpr;
-using Pritatro.CommonCPS.Server.ConfigurationEditor.ConfigItemUtility;
 using Pritatro.CommonCPS.Server;
-using Pritatro.CommonCPS.Server.ConfigurationEditor.Interface;
-using Pritatro.CommonCPS.Server.ConfigurationEditor;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.CPSUnitOperator;
-using CommonLibHelper;
 using TALVINOR.RadioFeatures.Consts;
 
 #endregion

@@ -1,6 +1,5 @@
 namespace TALVINOR.RadioDataOperation
 {
-    using BL.BLException;
     using BL.Core.Interface;
     using BL.RadioDataHandler;
     using BL.RadioDataHandler.Interface;

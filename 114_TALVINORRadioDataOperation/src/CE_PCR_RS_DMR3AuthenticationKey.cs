@@ -1,14 +1,11 @@
 using BL.RadioDataHandler;
 using BL.RadioDataHandler.Interface;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.ConfigurationEditor.ContactUtility;
 using System.Collections.Generic;
 using BL.Core.Interface;
 using System.Linq;
 using System;
-using Pritatro.CommonCPS.Configurator.CEConverterBase;
 using Pritatro.Common.LegacyCustomException;
-using CommonLibHelper;
 using DataCvt = Pritatro.Common.CommonLib.DataCvt;
 
 namespace TALVINOR.RadioDataOperation

@@ -3,12 +3,8 @@ using BL.Core.Interface;
 using BL.RadioDataHandler.Interface;
 using Pritatro.Common.LegacyCustomException;
 using BL.RadioDataHandler;
-using Pritatro.CommonCPS.Server.ConfigurationEditor.XmlOpr;
-using Pritatro.CommonCPS.Server.ConfigurationEditor;
-using Pritatro.CommonCPS.Server.SystemManagementAPI.AUXAPI;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.Common.PCD;
 
 namespace TALVINOR.RadioDataOperation
 {

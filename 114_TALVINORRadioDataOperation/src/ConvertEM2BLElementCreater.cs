@@ -11,11 +11,13 @@ namespace TALVINOR.RadioDataOperation
     public class ConvertEM2BLElementCreater : BaseCECreater
     {
         /// <summary>
-        /// Marks every converter this creater builds as working in the EM to BL direction.
+        /// Serves the PCR PAC; its converters and record handlers stand in this namespace.
         /// </summary>
         public ConvertEM2BLElementCreater()
         {
-            this.CurrentPAC = PACType.Convert_EM2BL;
+            this.CurrentPAC = PACType.PCR;
         }
+
+        protected override string ClassNamespace => GetType().Namespace;
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using BL.Core.Interface;
 using BL.RadioDataHandler.Interface;
-using BL.RadioDataHandler.Operation;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Consts;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using BL.Core.Interface;
 using BL.MapOfSyncProperties;
 using BL.RadioDataHandler.Interface;
-using BL.RadioDataHandler.Operation;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;

@@ -1,4 +1,4 @@
-using IshChanges;
+using IshUpgradeUtility;
 using System.Collections.Generic;
 
 namespace TALVINOR.Upgrade.Operations

@@ -3,6 +3,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 
 namespace TALVINOR.Upgrade.Operations

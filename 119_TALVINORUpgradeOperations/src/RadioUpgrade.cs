@@ -8,6 +8,7 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.Upgrade.Operations.UpgradeWorker;
 using CommonUtility;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace TALVINOR.Upgrade.Operations
 {

@@ -1,4 +1,4 @@
-using Pritatro.Common.Communication.Pba.RadioImage;
+using static Pritatro.Common.Communication.Pba.RadioImage;
 using System;
 
 namespace TALVINOR.Upgrade.Operations

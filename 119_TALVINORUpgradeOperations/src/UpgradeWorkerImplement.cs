@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.Communication.Pba;
-using Pritatro.Common.Communication.Pba.RadioImage;
+using static Pritatro.Common.Communication.Pba.RadioImage;
 using Pritatro.CommonCPS.Server.BusinessLogic;
 using Pritatro.Common.CustomException;
 using System.IO;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using BL.PackageProcessor.FW;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace TALVINOR.Upgrade.Operations
 {

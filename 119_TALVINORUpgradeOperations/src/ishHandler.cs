@@ -4,11 +4,9 @@ using System.Text.RegularExpressions;
 using BL.Utility;
 using Pritatro.Common.Communication;
 using Pritatro.Common.Communication.Pba;
-using Pritatro.Common.Communication.Port;
 using System.Net.Sockets;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Radio = Pritatro.Common.Communication.Pba.Radio;
 using UpdateFileType = Pritatro.Common.Communication.Pba.RadioImage.UpdateFileType;
 namespace TALVINOR.Upgrade.Operations
 {

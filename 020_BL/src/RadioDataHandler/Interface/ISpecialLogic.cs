@@ -50,7 +50,7 @@ namespace BL.RadioDataHandler.Interface
     }
 
 	/// <summary>
-	/// Builds converters and record handlers by name: "{CurrentPAC}.RadioDataOperation.{class}",
+	/// Builds converters and record handlers by name: "{ClassNamespace}.{class}",
 	/// looked up without regard to case in the derived class's assembly.
 	/// </summary>
 	public abstract class BaseCECreater : ICE_Creater, IRFHandler
@@ -63,6 +63,14 @@ namespace BL.RadioDataHandler.Interface
 		/// </summary>
 		protected PACType CurrentPAC;
 
+		public PACType PAC => CurrentPAC;
+
+		/// <summary>
+		/// The namespace the classes are looked up in: "{CurrentPAC}.RadioDataOperation", unless a
+		/// PAC's classes stand in a namespace of another name.
+		/// </summary>
+		protected virtual string ClassNamespace => CurrentPAC + ".RadioDataOperation";
+
 		#region ICE_Creater Members
 
 		public IConvertEM2BLElementExecuter CreateFieldValueConverter(MapOfSyncItem thisMapOfSyncItem)
@@ -70,8 +78,8 @@ namespace BL.RadioDataHandler.Interface
             string fileName = thisMapOfSyncItem.BL2EMConverter;
 
             string fullQualifiedName = string.Format(CultureInfo.InvariantCulture,
-                "{0}.RadioDataOperation.{1}",
-                CurrentPAC,
+                "{0}.{1}",
+                ClassNamespace,
                 fileName);
 
             // Passing true for throwOnError makes an unknown class name throw instead of returning
@@ -95,8 +103,8 @@ namespace BL.RadioDataHandler.Interface
 			string fileName = thisMapOfRecSet.RecordSyncHandler;
 
 			string fullQualifiedName = string.Format(CultureInfo.InvariantCulture,
-				"{0}.RadioDataOperation.{1}",
-				CurrentPAC,
+				"{0}.{1}",
+				ClassNamespace,
 				fileName);
 
 			// The handler type needs a constructor taking only the MapOfOneTypeOfRecset. The cast

@@ -30,6 +30,11 @@ namespace BL.RadioDataHandler.Interface
 
         public bool NeedSyncBackRadioSpecificFields { get; set; }
 
+        /// <summary>
+        /// The entity model field id that carries a record's UUID, for a set embedded in another.
+        /// </summary>
+        public string EMUuidRef { get; set; }
+
         public List<MapOfSyncItem> ItemsList { get; set; }
 
         public static MapOfOneTypeOfRecset DeserializeFromXmlStream(Stream stream)
