@@ -857,5 +857,15 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         Project25 = 816,
         // Named by 110's scan special operation as a document's product line.
         PhoenixProductLine = 817,
+        // Named by 115's converters as the families they apply to; nothing shows a number, so they follow in order.
+        CM = 818,
+        DM3600_1024 = 819,
+        DM4200 = 820,
+        DM4400 = 821,
+        ESPLUS = 822,
+        MIDLAND_MNIS_API = 823,
+        MTP850 = 824,
+        SLC8000 = 825,
+        TAIGA = 826,
     }
 }

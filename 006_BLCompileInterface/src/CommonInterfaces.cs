@@ -41,11 +41,11 @@ namespace BL.Compile.Interface
         /// <summary>
         /// ctor for default implementation of CPStructureResolver
         /// </summary>
-        public CPLayoutSettingModifierAttribute(ProductFamily proF, string version) : base(version, proF)
+        public CPLayoutSettingModifierAttribute(ProductFamily family, string supportVersion) : base(supportVersion, family)
         {
         }
 
-        public CPLayoutSettingModifierAttribute(string blkName, ProductFamily proF, string version) : this(proF, version)
+        public CPLayoutSettingModifierAttribute(string blkName, ProductFamily family, string supportVersion) : this(family, supportVersion)
         {
             blockName = blkName;
         }

@@ -36,6 +36,11 @@ namespace BL.Compile.Interface
     /// </summary>
     public interface IIOProvider
     {
+        /// <summary>
+        /// Appends the bytes to the partition (the family CP writers hand their tagged sections
+        /// here).
+        /// </summary>
+        void WriteAllBytes(byte[] data);
     }
 
     /// <summary>

@@ -23,6 +23,11 @@ namespace BL.Constructor.Attribute
             get { return _rfHandlerFactory.GetRepositoryManager(_curPac).RetrieveASKFieldMapPath(); }
         }
 
+        public string DataModelSettingsResPrefix
+        {
+            get { return _rfHandlerFactory.GetRepositoryManager(_curPac).RetrieveDataModelSettingsResPrefix(); }
+        }
+
         public string CommonASKFieldMapPath
         {
             get { return _rfHandlerFactory.GetCommonRepositoryManager().RetrieveASKFieldMapPath(); }

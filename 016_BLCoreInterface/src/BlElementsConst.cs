@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace BL.Core.Interface
 {
-    public static class BlElementsConst
+    public static partial class BlElementsConst
     {
         /// <summary>
         /// Both share ("NULL", -1), so the string "NULL" and -1 both mean no choice.

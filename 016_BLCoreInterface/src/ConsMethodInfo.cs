@@ -245,9 +245,44 @@ namespace BL.Core.Interface
             this.ConLevel = constraintLevel;
         }
 
+        /// <summary>
+        /// A class that gives no level stays within its set (Internal).
+        /// </summary>
+        public ConstraintSettingClassAttribute(string setName)
+            : this(setName, ConstraintLevel.Internal)
+        {
+        }
+
         public string SetName { get; set; }
 
-        public ConstraintLevel ConLevel { get; set; }
+        public ConstraintLevel ConLevel { get; set; } = ConstraintLevel.Internal;
+
+        /// <summary>
+        /// The same as SetName.
+        /// </summary>
+        public string RecSet
+        {
+            get { return this.SetName; }
+            set { this.SetName = value; }
+        }
+
+        /// <summary>
+        /// The same as ConLevel.
+        /// </summary>
+        public ConstraintLevel Level
+        {
+            get { return this.ConLevel; }
+            set { this.ConLevel = value; }
+        }
+
+        /// <summary>
+        /// The same as ConLevel.
+        /// </summary>
+        public ConstraintLevel ConstraintLevel
+        {
+            get { return this.ConLevel; }
+            set { this.ConLevel = value; }
+        }
     }
 
     /// <summary>
@@ -299,6 +334,15 @@ namespace BL.Core.Interface
         /// <summary>
         /// One constraint hosted on several fields: FieldName is the first, FieldNames all of them.
         /// </summary>
+        /// <summary>
+        /// One constraint hosted on each of the fields given.
+        /// </summary>
+        public HostNodeAttribute(string conType, string[] fieldNames)
+            : this(conType, fieldNames[0])
+        {
+            this.FieldNames = fieldNames;
+        }
+
         public HostNodeAttribute(string conType, string fieldName, params string[] moreFieldNames)
             : this(conType, fieldName)
         {
@@ -409,6 +453,28 @@ namespace BL.Core.Interface
             this.SetName = setName;
         }
 
+        public ReferSetAttribute()
+        {
+        }
+
+        /// <summary>
+        /// The set, for the programs given; the map reads every [ReferSet] alike, so the
+        /// programs do not narrow it.
+        /// </summary>
+        public ReferSetAttribute(Enums.ProgramModes programModes, String setName)
+            : this(setName)
+        {
+        }
+
+        /// <summary>
+        /// The same as SetName.
+        /// </summary>
+        public string FieldName
+        {
+            get { return this.SetName; }
+            set { this.SetName = value; }
+        }
+
         [DataMember]
         public string SetName { get; set; }
 
@@ -438,5 +504,17 @@ namespace BL.Core.Interface
 
         [DataMember]
         public String FieldName { get; set; }
+    }
+}
+
+namespace BL.Core.Interface
+{
+    /// <summary>
+    /// The release from which a constraint applies; the constraint map reads Version.
+    /// </summary>
+    [System.AttributeUsage(System.AttributeTargets.Method, Inherited = true, AllowMultiple = false)]
+    public class ReleaseVersionAttribute : System.Attribute
+    {
+        public string Version { get; set; }
     }
 }

@@ -61,6 +61,10 @@ namespace BL.Core.Interface
         UpdateRelatedValue = FieldValueSetterTrySetOtherFieldsValue,
         Warning = WarningMessage_FromValidation,
 
+        // Sources TALVINOR constraints name that are none of the reasons above: the engine
+        // exempts only those reasons, so these exempt nothing.
+        Both = None, CE_SELF = None, CPS = None, ComputationException = None, ConventionalMode = None, Decision = None, DomainException = None, Equations = None, External = None, General = None, INTERNAL = None, Ignore = None, LogMessage = None, LowerReference = None, MemberOnly = None, MultiRecord = None, PseudocodeInvalid = None, RECORD_MERGE = None, REFINTEGRITY = None, REF_FIELDS = None, Record = None, ReferSet = None, Row = None, SELF = None, Save = None, Self = None, SourceConstraint = None, SourceFeatureFallback = None, UseMVODefault = None,
+
     }
     /// <summary>
     /// Not a flags enum; the levels are ordered from None (0) to Full (5), then the document
@@ -123,5 +127,11 @@ namespace BL.Core.Interface
         // fields of its own record, BindingReferSet refers to other sets.
         BindingReferRecord = Set,
         BindingReferSet = CrossSet,
+
+        // The other names TALVINOR constraint classes give their level: those of classes that
+        // stay within their own set (the *Internal classes) stand for Internal, those of the
+        // *External classes, which refer to other sets, for External.
+        ApplicationField = Set, Assignment = Set, BOARD = Set, CHANNEL = Set, CONSTRAINTLEVEL_ENTITY = Set, CSC = Set, Device = Set, Feature = Set, Field = Set, InterProduct = Set, InternalConstraint = Set, InternalInField = Set, InternalOperation = Set, InternalSubset = Set, LocalLevel = Set, Local = Set, Mandatory = Set, ONSETVALUE = Set, Object = Set, PCR = Set, Personality = Set, ProductFamily = Set, Profile = Set, RULE = Set, RadioFeatures = Set, RecordSet = Set, SubProductFamily = Set, Subset_Internal = Set, Unit_Internal = Set, _1_0_NodeInternal = Set, ConstraintChannelLevel = Set, EquipmentLevel = Set, PLUGIN = Set, SystemWide = Set, CPSNR = Set, Global = Set,
+        ALL = CrossSet, CONSTRAINTLEVEL_DISPLAYMODEL = CrossSet, CPS = CrossSet, CPSLevel = CrossSet, Children = CrossSet, Data = CrossSet, Equipment = CrossSet, ExternalConstraint = CrossSet, ExternalOperation = CrossSet, ExternalRemote = CrossSet, ExternalSubset = CrossSet, FLOW = CrossSet, InterPackage = CrossSet, InterRow = CrossSet, MultiProductConstraint = CrossSet, Normal = CrossSet, PACKAGE = CrossSet, Product = CrossSet, Public = CrossSet, Radio_Feature = CrossSet, RecSet = CrossSet, ReferenceField = CrossSet, Site = CrossSet, Transfer_External = CrossSet, Unit_External = CrossSet, Variant = CrossSet, ZoneChannelConventionalGroup = CrossSet, _3_2_ArchitectureExternal = CrossSet, Channel = CrossSet, RCDML3 = CrossSet, Zone = CrossSet, Cloning = CrossSet,
     }
 }

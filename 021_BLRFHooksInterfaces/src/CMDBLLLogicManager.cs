@@ -460,6 +460,14 @@ namespace BL.RFHooksInterfaces
         }
 
         /// <summary>
+        /// Recovers the radio during a recovery job; by default the inputs come back unchanged.
+        /// </summary>
+        public virtual RadioUpgradeResult ProcessRecoverJob(DeviceInfo deviceInfo, PbaObject pbaObject, CruncherData cruncherData)
+        {
+            return CreateRadioUpgradeResult(deviceInfo, pbaObject);
+        }
+
+        /// <summary>
         /// Recovers the radio.
         /// </summary>
         /// <param name="deviceInfo">The current device info.</param>

@@ -210,5 +210,8 @@ namespace Pritatro.CommonCPS.Server.EntityModel
     {
         [DataMember]
         public string PackageName { get; set; }
+
+        [DataMember]
+        public long? FileSize { get; set; }
     }
 }

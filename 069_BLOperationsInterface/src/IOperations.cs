@@ -106,6 +106,8 @@ namespace BL.Operations.Interface
 
         Dictionary<ProductFamily, int> GetRecSetNoMvoMaxNumber(PACType pacType, string setName);
 
+        IList<KeyValuePair<Pritatro.CommonCPS.Server.EntityModel.GenericModel.PackageFileInfo, Package>> AnalysisListPackageInfo(IList<Pritatro.CommonCPS.Server.EntityModel.GenericModel.PackageFileInfo> FileLst, PACType pacType, PackageType pkgType);
+
         IList<string> GetRefFieldOriginalRefSetPaths(IRecSet recSet, string refFieldName);
 
         IList<IRefField> GetRefFieldsIfValueUnavailable(IList<IRecord> topRecordList);

@@ -111,6 +111,14 @@ namespace Pritatro.Data.SQLite
         }
 
         /// <summary>
+        /// Adds a parameter of that name holding the value.
+        /// </summary>
+        public SQLiteParameter AddWithValue(string parameterName, object value)
+        {
+            return (SQLiteParameter)this.wrapped.AddWithValue(parameterName, value);
+        }
+
+        /// <summary>
         /// Every element must be a wrapper SQLiteParameter; any other element throws
         /// InvalidCastException, and earlier elements stay added.
         /// </summary>

@@ -9,6 +9,13 @@ namespace Pritatro.Common.Communication.Pba
     [Serializable]
     public class DataBlockItem
     {
+        /// <summary>
+        /// For XmlSerializer (FeaturesExchangeData.SerializeToXml).
+        /// </summary>
+        public DataBlockItem()
+        {
+        }
+
         public DataBlockItem(string name, byte partitionID, ushort blockType, ushort blockID, int offset, int length)
         {
             Name = name;

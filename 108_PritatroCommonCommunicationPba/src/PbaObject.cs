@@ -40,6 +40,25 @@ namespace Pritatro.Common.Communication.Pba
 
         public List<ValidationField> ValidationFields { get; set; } = new List<ValidationField>();
 
+        public List<ValidationSpecialField> ValidationSpecialFields { get; set; } = new List<ValidationSpecialField>();
+
+        /// <summary>
+        /// The block type ids the write is about.
+        /// </summary>
+        public List<ushort> InterestTypes { get; set; } = new List<ushort>();
+
+        /// <summary>
+        /// Block types whose blocks the write deletes from the radio where the write data has no
+        /// block of that type.
+        /// </summary>
+        public List<DataBlockType> DeletableTypes { get; set; } = new List<DataBlockType>();
+
+        /// <summary>
+        /// Block types whose blocks the write deletes from the radio where the write data has
+        /// blocks of that type but not that id.
+        /// </summary>
+        public List<DataBlockType> IDDeletableTypes { get; set; } = new List<DataBlockType>();
+
         public TELTERAReadData TelteraReadData { get; set; }
 
         public CSAReadData CSAReadData { get; set; }

@@ -18,6 +18,7 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
@@ -87,7 +88,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 			PCRMVOEntry pCRMVOEntry = (PCRMVOEntry)_mvoHanlder.GetMVOEntryFromBLDocument(doc);
 			IRecord firstRecordOfTopLevel = doc.Root.GetFirstRecordOfTopLevel("VirtualRadioModel");
 			IRecord firstRecordOfTopLevel2 = doc.Root.GetFirstRecordOfTopLevel("Radios");
-			pCRDeviceInfo.Family = doc.ProductLine.ToCCCProduectFamily();
+			pCRDeviceInfo.Family = ProductFamilyConverter.ToCCCProduectFamily(doc.ProductLine);
 			pCRDeviceInfo.ModelNumber = firstRecordOfTopLevel.GetFieldNotNull<IStrField>("RS_MODELNUM").Value;
 			pCRDeviceInfo.SerialNumber = firstRecordOfTopLevel2.GetFieldNotNull<IStrField>("RS_DEVICESERIALNUM").Value;
 			pCRDeviceInfo.TanapaNumber = firstRecordOfTopLevel.GetFieldNotNull<IStrField>("RS_TANAPANUM").Value;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.Communication.CommonUtil;
 
@@ -149,7 +150,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 var ishCfsToMerge = writeIshCollection.FirstOrDefault(x => x.Key.IshType == cfsBlockType);
                 // FirstOrDefault on a key/value pair returns a default pair when nothing matches,
                 // so the type is compared again before updating.
-                if (ishCfsToMerge.Key.IshType == cfsBlockType)
+                if (ishCfsToMerge.Key?.IshType == cfsBlockType)
                 {
                     currentIshCollection.Update(ishCfsToMerge.Key, ishCfsToMerge.Value);
                 }

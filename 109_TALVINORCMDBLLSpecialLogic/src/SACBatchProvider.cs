@@ -5,14 +5,8 @@ using System.Globalization;
 using System.Linq;
 using Pritatro.Common;
 using Pritatro.Common.LegacyCustomException;
-using BL.RFHooksInterface.SharedItems;
-using BL.RFHooksInterface;
-using TALVINOR.CMDBLL.CMDConstructor.RDHMessage;
 using TALVINOR.RadioFeatures.Consts;
-using Pritatro.Common.LegacyUtil;
-using Pritatro.Configuration.QueryExecution.MsgParser;
 using Pritatro.Data.SQLite;
-using Pritatro.Configuration.QueryExecution.SQLBatchProvide;
 
 namespace TALVINOR.CMDBLL.SpecialLogic
 {
@@ -20,8 +14,8 @@ namespace TALVINOR.CMDBLL.SpecialLogic
     /// Builds the SAC_Data table for the default CP version. The base class drives table creation
     /// and row insertion.
     /// </summary>
-    [Pritatro.Configuration.QueryExecution.SQLBatchProvide.BatchProvider(TableName = "SAC_Data", CPVersion = "DEFAULT")]
-    internal class SACBatchProvider : Pritatro.Configuration.QueryExecution.SQLBatchProvide.BatchProviderBase
+    [ProvisioningSpecialHandling.BatchProvider(TableName = "SAC_Data", CPVersion = "DEFAULT")]
+    internal class SACBatchProvider : ProvisioningSpecialHandling.BatchProviderBase
     {
         private const string SUID = "SUID";
         private const string Access = "Access";

@@ -989,7 +989,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
             {
                 return;
             }
-            if (!contextForWriteTarget.LP_NotChanged())
+            if (!ContextForWriteTargetHelper.LP_NotChanged(contextForWriteTarget))
             {
                 List<PCRLanguagePack> LPs = PCR_ContextForWriteTargetHelper.SingleInsance.GetPCRLanguagePacks(contextForWriteTarget);
                 pba.LanguagePackData = ConvertLanguagePackDataFromPackages(LPs);
@@ -1021,7 +1021,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
             {
                 foreach (PCRLanguagePack pak in pcrLanguagePacks)
                 {
-                    var package = pak.Convert_PCRLanguagePack_to_PCRLanguagePackInfo();
+                    var package = LPVAUtitity.Convert_PCRLanguagePack_to_PCRLanguagePackInfo(pak);
                     lpData.LanguagePacks.Add(package);
                 }
             }
@@ -1037,7 +1037,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
             {
                 return;
             }
-            if (!contextForWriteTarget.TTS_NotChanged())
+            if (!ContextForWriteTargetHelper.TTS_NotChanged(contextForWriteTarget))
             {
                 List<PCRTextToSpeech> langPacks = PCR_ContextForWriteTargetHelper.SingleInsance.GetPCRTTSLanguagePacks(contextForWriteTarget);
                 LanguagePackData lpData = new LanguagePackData();
@@ -1357,7 +1357,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
         {
             var BSItems = PCR_ContextForWriteTargetHelper.SingleInsance.GetPCRBluetoothSensorFiles(contextForWriteTarget);
 
-            bool bNotChanged = contextForWriteTarget.BS_NotChanged();
+            bool bNotChanged = ContextForWriteTargetHelper.BS_NotChanged(contextForWriteTarget);
 
             // A null item list or an unchanged flag leaves the existing sensor file set in place.
             if (BSItems != null && !bNotChanged)
@@ -1408,7 +1408,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
         {
             var VrItems = PCR_ContextForWriteTargetHelper.SingleInsance.GetPCRVoiceAnnouncements(contextForWriteTarget);
 
-            bool bNotChanged = contextForWriteTarget.VA_NotChanged();
+            bool bNotChanged = ContextForWriteTargetHelper.VA_NotChanged(contextForWriteTarget);
 
             if (VrItems != null && !bNotChanged)
             {
@@ -1474,7 +1474,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
         {
             var wcItems = PCR_ContextForWriteTargetHelper.SingleInsance.GetWoCConfigFileSet(contextForWriteTarget);
 
-            bool bNotChanged = contextForWriteTarget.WOC_NotChanged();
+            bool bNotChanged = ContextForWriteTargetHelper.WOC_NotChanged(contextForWriteTarget);
 
             if (wcItems != null && !bNotChanged)
             {
@@ -1569,7 +1569,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
             var record = languageList.AppendRecordWiChildSetForSpecial();
             var languageIDField = record.GetField("LanguageID");
             // The pack id is normalised to the document's id form before it is stored.
-            string packID = pack.PackID.ToUnifyConfigID();
+            string packID = PCRLanguageUtility.ToUnifyConfigID(pack.PackID);
             languageIDField.SetFieldValue(packID);
             record.GetField("LanguageName").SetFieldValue(pack.Name);
             record.GetField("LanguageVersion").SetFieldValue(pack.GetVersionString());
@@ -2248,7 +2248,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
             ModifyTargetPbaObject_forRestoreJobTrackingSource(productFamily, RAD_APP_INFO_CMP_TYPE);
 
 
-            PCRKeyData EM_PCRKeys = (PCRKeyData)inputParameters.PCRKeysIdAndValue_ForRestore.Deserialize_FromXMLString(typeof(PCRKeyData));
+            PCRKeyData EM_PCRKeys = (PCRKeyData)Serializer.Deserialize_FromXMLString(inputParameters.PCRKeysIdAndValue_ForRestore, typeof(PCRKeyData));
 
             ModifyTargetPbaObject_forRestoreJobEnhancedProvacyKeys(CP_Doc, EM_PCRKeys);
 
@@ -2407,7 +2407,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                     if (matchRasKey != null)
                     {
                         var RASDATA_RASKEY = RASDATA_CMP_TYPE_Record["RASDATA_RASKEY"];
-                        RASDATA_RASKEY.CPValue = matchRasKey.Value.GetHashValue();
+                        RASDATA_RASKEY.CPValue = CompileUtility.GetHashValue(matchRasKey.Value);
                     }
 
                 }
@@ -2431,7 +2431,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                     if (matchRasKey != null)
                     {
                         var BR_RASKEY = BASE_REPEATER_CMP_TYPE_Record["BR_RASKEY"];
-                        BR_RASKEY.CPValue = matchRasKey.Value.GetHashValue();
+                        BR_RASKEY.CPValue = CompileUtility.GetHashValue(matchRasKey.Value);
                     }
                 }
             }

@@ -1,5 +1,6 @@
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Data.SQLite;
+using TALVINOR.CMDBLL.SpecialLogic.ProvisioningSpecialHandling;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,5 +1,4 @@
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.Utility;
 using TALVINOR.RadioFeatures.Consts;
 using System;
 using System.Collections.Generic;

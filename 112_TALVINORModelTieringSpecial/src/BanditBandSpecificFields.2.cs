@@ -3,6 +3,7 @@ using Pritatro.Common.CommonLib;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Consts;
+using FD_Fields = TALVINOR.RadioFeatures.Consts.RadiosSet;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;

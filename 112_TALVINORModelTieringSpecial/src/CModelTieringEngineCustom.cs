@@ -192,7 +192,7 @@ namespace TALVINOR.ModelTiering.Special
                     if (e.Message.Equals("Object reference not set to an instance of an object."))
                     {
                         throw new LegacyCommonException(
-                            CommonErrorCode.ModelTiering.MTFFieldsConfig.EmptyChecking.XMLElementAttributeNotExist,
+                            CommonErrorCode.XMLElementAttributeNotExist,
                             "Visibility tag, default or option attribute not found.",
                             e);
                     }

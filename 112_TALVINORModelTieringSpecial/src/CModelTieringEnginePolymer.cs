@@ -116,7 +116,7 @@ namespace TALVINOR.ModelTiering.Special
                 if (string.IsNullOrEmpty(this.ReleaseVersion) && this.blVersion != ZERO_VERSION)
                 {
                     throw new LegacyCommonException(
-                        Pritatro.Common.LegacyCustomException.CommonErrorCode.ModelTiering.MTFCommon.NotValidVersion,
+                        Pritatro.Common.LegacyCustomException.CommonErrorCode.NotValidVersion,
                         FormattableString.Invariant($"Codeplug Version {version} is not supported for {productFamily.Value}"));
                 }
             }

@@ -1,7 +1,6 @@
 namespace TALVINOR.ModelTiering.Special
 {
     using System.Collections.Generic;
-    using BL.Common.PacServerInterface.Core;
     using BL.RFHooksInterfaces;
     using DependencyInjectionMainContainer;
     using Pritatro.CommonCPS.Server.CommonDBConstants;

@@ -50,7 +50,7 @@ namespace TALVINOR.ModelTiering.Special
             // cached and never retried for that key.
             try
             {
-                ret = new BL.Constructor.ModelTiering.Engine.ModelTieringEngineCreator()
+                ret = new ModelTieringEngineCreator()
                          .CreateInstance(productFamily, modelNumber).ModelTieringData.EvaluateOptions(aliasName);
             }
             catch

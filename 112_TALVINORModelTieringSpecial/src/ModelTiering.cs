@@ -177,7 +177,7 @@ namespace TALVINOR.ModelTiering.Special
                 // A missing key gives the default pair, so no value is written.
                 if (!recordDefaultValue.Equals(default(KeyValuePair<int, string>)))
                 {
-                    this.SetFieldValue(blField, recordDefaultValue.Value);
+                    this.SetFieldValue(blField, recordDefaultValue.Value, true, true);
                 }
             }
         }

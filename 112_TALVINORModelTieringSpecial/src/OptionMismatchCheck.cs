@@ -100,6 +100,14 @@ namespace TALVINOR.ModelTiering.Special
             }
         }
 
+        /// <summary>
+        /// These radios have no ASTRO options, so no message is given.
+        /// </summary>
+        public List<string> GetMessageForMismatchedOptions(IBLDocument doc, List<ASTRO_OptionIDs> mismatchedOptionIds)
+        {
+            return new List<string>();
+        }
+
         public HOption[] GetUsedPCIs(IBLDocument doc)
         {
             return new HOption[] { };

@@ -1,27 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using BL.ModelTieringLogic.Provider.VersionSpecific;
-using BL.ModelTieringLogic.Provider.VersionSpecific.RestrictionParsers.StaticDataInfo;
-using BL.Operations.Generator;
 using BL.Operations.Interface;
 using BL.Operations.PacSpecialLogic;
 using Pritatro.Common.Communication.Pba;
-using Pritatro.Common.FileWrapper;
 using Pritatro.CommonCPS.CommonContract;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using Pritatro.CommonCPS.Server.EntityModel;
+using GenericModel = Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using TALVINOR.ModelTiering.Special;
 using System.Globalization;
-using DependencyInjectionHelper;
 using TALVINOR.Operations.PacSpecialLogic.CFS;
 using BL.Compile.Interface;
 using Pritatro.Common.Communication.CommonUtil;
 using BL.Constructor.Interface;
-using BL.Operations.TargetModelMapping;
 using System.Linq;
 using System.Xml.Serialization;
-using Pritatro.Common.Communication.Utilities.Zip;
 
 
 namespace TALVINOR.Operations.PacSpecialLogic
@@ -212,7 +207,7 @@ namespace TALVINOR.Operations.PacSpecialLogic
                    _radioDataOperations.GetMVOEntryFromRadio(EMRadio).MvoEntry;                 
                 // Stores the radio's original options as a zipped XML string so they can be
                 // compared with later changes.
-                configuration.Original_OptionsWithPCI = mvoEntry.Options.Serialize_ToXMLZipString();
+                configuration.Original_OptionsWithPCI = Serializer.Serialize_ToXMLZipString(mvoEntry.Options);
             }
         }
 

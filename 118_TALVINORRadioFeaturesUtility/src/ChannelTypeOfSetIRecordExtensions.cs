@@ -19,6 +19,15 @@ namespace TALVINOR.RadioFeatures.Utility
                 applicableChannelTypeEnums);
         }
 
+        /// <summary>
+        /// True when the personality's channel type is one of the given CP_PERSTYPE values.
+        /// </summary>
+        public static bool IsChannelATypeOf(this IRecord conventionalPersonality, System.Collections.Generic.KeyValuePair<string, int?>[] personalityTypes)
+        {
+            string channelType = ChannelTypeComparisonExtension.Comparison.GetChannelType(conventionalPersonality);
+            return System.Array.Exists(personalityTypes, item => string.Equals(item.Key, channelType, System.StringComparison.Ordinal));
+        }
+
         public static bool IsAnalogChannel(this IRecord conventionalPersonality)
         {
             return ChannelTypeComparisonExtension.Comparison.IsAnalogChannel(ChannelTypeComparisonExtension.Comparison.GetChannelType(conventionalPersonality));

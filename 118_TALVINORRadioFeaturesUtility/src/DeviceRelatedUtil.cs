@@ -9,6 +9,11 @@ namespace TALVINOR.RadioFeatures.Utility
     public static class DeviceRelatedUtil
     {
         /// <summary>
+        /// The set that holds the radio model's device data.
+        /// </summary>
+        public const string VIRTUAL_REF = "VirtualRadioModel";
+
+        /// <summary>
         /// Guards the first creation and every assignment of the shared device helper, so a lazy
         /// create and a swap made at the same moment cannot interleave.
         /// </summary>
@@ -993,6 +998,16 @@ namespace TALVINOR.RadioFeatures.Utility
             // Takes a node instead of a record; the implementation is left to find the record it
             // checks.
             return Util.Is8MRepeater(node);
+        }
+
+        public static bool Is32MRepeater(IRecSet radios, IRecSet virtualRadioModel)
+        {
+            return Util.Is32MRepeater(radios, virtualRadioModel);
+        }
+
+        public static bool Is8MRepeater(IRecSet radios, IRecSet virtualRadioModel)
+        {
+            return Util.Is8MRepeater(radios, virtualRadioModel);
         }
 
         /// <summary>

@@ -728,6 +728,28 @@ namespace TALVINOR.RadioFeatures.Utility
                 && IsExpectRepeater(radio, Consts.CS_FLASH_SIZE_Lov.FlashSize_8M.Key);
         }
 
+        /// <summary>
+        /// Is32MRepeater for the Radios and VirtualRadioModel sets given, read from their records.
+        /// </summary>
+        public bool Is32MRepeater(IRecSet radios, IRecSet virtualRadioModel)
+        {
+            IRecord radio = radios[0];
+            IRecord model = virtualRadioModel[0];
+            return (IsRepeater(model) || IsBandit(model))
+                && IsExpectRepeater(radio, Consts.CS_FLASH_SIZE_Lov.FlashSize_32M.Key);
+        }
+
+        /// <summary>
+        /// Is8MRepeater for the Radios and VirtualRadioModel sets given, read from their records.
+        /// </summary>
+        public bool Is8MRepeater(IRecSet radios, IRecSet virtualRadioModel)
+        {
+            IRecord radio = radios[0];
+            IRecord model = virtualRadioModel[0];
+            return (IsCypher(model) || IsBandit(model))
+                && IsExpectRepeater(radio, Consts.CS_FLASH_SIZE_Lov.FlashSize_8M.Key);
+        }
+
         public bool IsVHF(IRecord virtualRadioModelSet)
         {
             string band = GetBand(virtualRadioModelSet);

@@ -162,5 +162,48 @@ namespace TALVINOR.RadioFeatures.Utility
         {
             return Util.ValidateAsciiPassword(self, validateNonEditableField);
         }
+
+        /// <summary>
+        /// The set the reference field refers to.
+        /// </summary>
+        public static string GetRefSetNameOfRefField(IRefField field)
+        {
+            return field.GetRefSetNameOfRefField();
+        }
+
+        /// <summary>
+        /// The channel type (CP_PERSTYPE) of a personality record, or of the personality that
+        /// holds the field.
+        /// </summary>
+        public static string GetChannelType(this INode node)
+        {
+            var channelTypeComparison = new ChannelTypeComparison();
+            return node is IRecord record ? channelTypeComparison.GetChannelType(record) : channelTypeComparison.GetChannelType((IField)node);
+        }
+
+        /// <summary>
+        /// Whether the channel of the field is one of the given types.
+        /// </summary>
+        public static bool ChannelField_Applicable(this INode self, ChannelTypes channelTypes)
+        {
+            return new ChannelTypeComparison().IsApplicable(GetChannelType(self), channelTypes);
+        }
+
+        /// <summary>
+        /// Whether the channel of the field is one of the given CP_PERSTYPE values.
+        /// </summary>
+        public static bool ChannelField_Applicable(this INode self, IEnumerable<KeyValuePair<string, int?>> channelTypes)
+        {
+            string channelType = GetChannelType(self);
+            foreach (KeyValuePair<string, int?> item in channelTypes)
+            {
+                if (string.Equals(item.Key, channelType, StringComparison.Ordinal))
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
     }
 }

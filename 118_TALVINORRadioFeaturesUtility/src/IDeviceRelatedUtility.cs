@@ -103,6 +103,8 @@ namespace TALVINOR.RadioFeatures.Utility
         bool IsBasicModelForChannelInhibit(IRecord virtualRadioModelSet);
         bool Is32MRepeater(INode node);
         bool Is8MRepeater(INode node);
+        bool Is32MRepeater(IRecSet radios, IRecSet virtualRadioModel);
+        bool Is8MRepeater(IRecSet radios, IRecSet virtualRadioModel);
         bool IsVHF(IRecord virtualRadioModelSet);
         bool IsUHF(IRecord virtualRadioModelSet);
         bool IsAllUHF(IRecord virtualRadioModelSet);

@@ -41,14 +41,15 @@ namespace TALVINOR.RadioFeatures.Utility
         }
 
         /// <summary>
-        /// Static entry points all go through Util, so replacing it changes every caller.
+        /// Static entry points all go through Util, so replacing it changes every caller. Without
+        /// available radio IDs (empty, the sequence's own default) no radio ID is restricted.
         /// </summary>
-        public static string GetFormattedSequence(int fieldMaxLength, string sequenceValue, string availableRadioIDs)
+        public static string GetFormattedSequence(int fieldMaxLength, string sequenceValue, string availableRadioIDs = "")
         {
             return Util.GetFormattedSequence(fieldMaxLength, sequenceValue, availableRadioIDs);
         }
 
-        public static string GetFormattedSequence(int fieldMaxLength, string sequenceValue, string strRegxInBracketFull, string strRegxOutBracketFull, string availableRadioIDs)
+        public static string GetFormattedSequence(int fieldMaxLength, string sequenceValue, string strRegxInBracketFull, string strRegxOutBracketFull, string availableRadioIDs = "")
         {
             return Util.GetFormattedSequence(fieldMaxLength, sequenceValue, strRegxInBracketFull, strRegxOutBracketFull, availableRadioIDs);
         }

@@ -6,7 +6,6 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using TALVINOR.Upgrade.Operations.UpgradeWorker;
 using CommonUtility;
 using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
@@ -25,7 +24,7 @@ namespace TALVINOR.Upgrade.Operations
         /// </summary>
         public RadioUpgradeResult Upgrade(KeyValuePair<PCRDeviceInfo, PbaObject> sourceCodeplug, PCRFirmwareCodeplugPair upgradePair, OptionsCollection options, Dictionary<string, object> additionalInfos)
         {
-            var productFamily = sourceCodeplug.Key.Family.FromCCCProductFamily();
+            var productFamily = CommonUtility.ProductFamilyConverter.FromCCCProductFamily(sourceCodeplug.Key.Family);
             if(false == UpgradeSupportContants.UpgradeSupportProductFamily.Contains(productFamily))
             {
                 return null;
@@ -41,7 +40,7 @@ namespace TALVINOR.Upgrade.Operations
         /// </summary>
         public RadioUpgradeResult Recover(KeyValuePair<PCRDeviceInfo, PbaObject> sourceCodeplug, PCRFirmwareCodeplugPair upgradePair, OptionsCollection options, Dictionary<string, object> additionalInfos)
         {
-            var productFamily = sourceCodeplug.Key.Family.FromCCCProductFamily();
+            var productFamily = CommonUtility.ProductFamilyConverter.FromCCCProductFamily(sourceCodeplug.Key.Family);
             if (false == UpgradeSupportContants.RecoverSupportProductFamily.Contains(productFamily))
             {
                 return null;
@@ -57,7 +56,7 @@ namespace TALVINOR.Upgrade.Operations
         /// </summary>
         private IUpgradeWorker InitWorker(PCRDeviceInfo deviceInfo, PCRFirmwareCodeplugPair upgradePair, OptionsCollection options, Dictionary<string, object> additionalInfos, UpgradeMode upgradeMode = UpgradeMode.CPS_NormalMode)
         {
-            var worker = UpgradeWorkerFactory.BuildWorker(deviceInfo, options, additionalInfos, upgradeMode);
+            var worker = new UpgradeWorkerImplement(deviceInfo, options, additionalInfos, upgradeMode);
             worker.CheckUpgradePackage(upgradePair);
             return worker;
         }
@@ -78,7 +77,7 @@ namespace TALVINOR.Upgrade.Operations
             PCRRadioUpgradeResult result = new PCRRadioUpgradeResult();
             var deviceInfo = worker.UpgradeDeviceInfo(sourceCodeplug.Key);
             result.DeviceInfo = deviceInfo;
-            result.Pba = worker.UpdateDevice(sourceCodeplug.Value);
+            result.Pba = worker.UpdateDevice(sourceCodeplug.Value, deviceInfo);
             result.StructureFile = worker.GetStructFile();
 
             return result;
@@ -96,7 +95,7 @@ namespace TALVINOR.Upgrade.Operations
 
         public bool HasUpgradeAbility(DeviceInfo deviceInfo, PbaObject pba)
         {
-            ProductFamily productFamily = deviceInfo.Family.FromCCCProductFamily();
+            ProductFamily productFamily = CommonUtility.ProductFamilyConverter.FromCCCProductFamily(deviceInfo.Family);
             if (false == UpgradeSupportContants.UpgradeSupportProductFamily.Contains(productFamily))
             {
                 return false;
@@ -127,7 +126,7 @@ namespace TALVINOR.Upgrade.Operations
         /// </summary>
         public RadioUpgradeResult NormalModeUpgradeForDepot(KeyValuePair<PCRDeviceInfo, PbaObject> sourceCodeplug, PCRFirmwareCodeplugPair upgradePair, OptionsCollection options, Dictionary<string, object> additionalInfos)
         {
-            var productFamily = sourceCodeplug.Key.Family.FromCCCProductFamily();
+            var productFamily = CommonUtility.ProductFamilyConverter.FromCCCProductFamily(sourceCodeplug.Key.Family);
             if (false == UpgradeSupportContants.DepotUpgradeSupportProductFamilyNormalAndBoot.Contains(productFamily))
             {
                 throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.NotSupportModel);
@@ -199,7 +198,7 @@ namespace TALVINOR.Upgrade.Operations
             PCRRadioUpgradeResult result = new PCRRadioUpgradeResult();
             result.Pba = worker.BootUpdateDeviceForDepot();
             result.DeviceInfo = new DeviceInfo();
-            result.DeviceInfo.Family = worker.Family.ToCCCProduectFamily();
+            result.DeviceInfo.Family = CommonUtility.ProductFamilyConverter.ToCCCProduectFamily(worker.Family);
 
             return result;
         }

@@ -13,7 +13,7 @@ namespace TALVINOR.Upgrade.Operations
         /// Astro25 and NonMenuR25K share one processor. The returned processor always carries the
         /// given radioInfo, which may be null.
         /// </summary>
-        public static UpgradePackageProcessor CreateUpgradePackageProcessor(ProductFamily productFamily, UpgradeRadioInfo radioInfo)
+        public static UpgradePackageProcessor CreateUpgradePackageProcessor(ProductFamily productFamily, UpgradeRadioInfo radioInfo = null)
         {
             UpgradePackageProcessor upgradePackageProcessor = null;
             switch (productFamily)

@@ -4,7 +4,6 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.Communication.Pba;
 using static Pritatro.Common.Communication.Pba.RadioImage;
-using Pritatro.CommonCPS.Server.BusinessLogic;
 using Pritatro.Common.CustomException;
 using System.IO;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
@@ -146,7 +145,7 @@ namespace TALVINOR.Upgrade.Operations
             String rmPath = upgradePair.PCRCodeplug.RMFile.Url;
             if (!File.Exists(rmPath))
             {
-                throw new CommonException(CommonErrorCode.FileNotExist);
+                throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.FileNotExist);
             }
 
             // The update info is taken from the RM file only after its path is confirmed to exist,

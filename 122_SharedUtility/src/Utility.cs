@@ -10,6 +10,21 @@ namespace SharedUtility
     public static class Utility
     {
         /// <summary>
+        /// Upper-case hex text of the bytes, two digits each ({0x0A, 0x1B} gives "0A1B"); empty
+        /// for null.
+        /// </summary>
+        public static string ConvertByteArrayToHexString(byte[] data)
+        {
+            var text = new System.Text.StringBuilder();
+            foreach (byte b in data ?? new byte[0])
+            {
+                text.Append(b.ToString("X2", CultureInfo.InvariantCulture));
+            }
+
+            return text.ToString();
+        }
+
+        /// <summary>
         /// True when ip is a dotted IPv4 address (SharedUtilityConstant.REG_IP) whose first part is
         /// not 0; else error says why: first part no number, first part 0, or not a proper format.
         /// </summary>

@@ -28,5 +28,9 @@ namespace BL.Core.Interface.Enums
         CodePlug = CPS,
         ReadOnly = CpsRead,
         TorlalioToMatchTransaction = CpsRead,
+        // Normal, BEGIN and ClarityShell: every program, as a [HostNode] without a mode.
+        Normal = Both,
+        BEGIN = Both,
+        ClarityShell = Both,
     }
 }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using Pritatro.Common.Communication.CommonUtil;
+using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.Server.EntityModel;
 using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
@@ -25,5 +27,7 @@ namespace BL.Operations.PacSpecialLogic
         bool FixupCanReset(string fieldName, bool canReset);
 
         string GetVirtualPreloadField(string setType, string fieldName, IDictionary<string, string> preparedFields);
+
+        FeaturesExchangeData CPSFill_CFSFeatureExchangeData(PbaObject targetPba, ProductFamily productFamily, Radio radioData, DeviceInfo devInfo, List<CpsFeatureItem> featureNames);
     }
 }

@@ -22,6 +22,7 @@ using System.Reflection;
 using Pritatro.Common.LogUtility;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.Global;
+using Constants = Pritatro.CommonCPS.RadioManagement.Global.Constants;
 using System.Windows;
 
 namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility

@@ -65,6 +65,26 @@ namespace Pritatro.Common.Communication.CommonUtil
 
         public List<ushort> GetIshTypeList() => Keys.Select(h => h.IshType).Distinct().ToList();
 
+        public ICollection<IshHeader> Headers => Keys;
+
+        /// <summary>
+        /// Sets the item of the header, adding it where the header is not here yet.
+        /// </summary>
+        public void Update(IshHeader header, IshItem item)
+        {
+            this[header] = item;
+        }
+
+        /// <summary>
+        /// Removes every item that matches; returns how many were removed.
+        /// </summary>
+        public int RemoveAll(Func<KeyValuePair<IshHeader, IshItem>, bool> match)
+        {
+            var toRemove = this.Where(match).Select(x => x.Key).ToList();
+            toRemove.ForEach(header => Remove(header));
+            return toRemove.Count;
+        }
+
         /// <summary>
         /// Adds every item of items; a header already here throws, as Add does.
         /// </summary>

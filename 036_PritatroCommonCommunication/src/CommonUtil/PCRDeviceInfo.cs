@@ -37,6 +37,88 @@ namespace Pritatro.Common.Communication.CommonUtil
         /// The radio's region, the byte value of a RegionName (0 when unknown).
         /// </summary>
         public byte Region { get; set; }
+
+        /// <summary>
+        /// The radio takes its licenses through CLL, not through a feature exchange (FXP).
+        /// </summary>
+        public bool IsCLLCapable { get; set; }
+
+        /// <summary>
+        /// The radio's firmware id (CS_FWID).
+        /// </summary>
+        public string UUID { get; set; }
+
+        /// <summary>
+        /// A 32 MB flash platform (CS_FLASH_SIZE), not an 8 MB one.
+        /// </summary>
+        public bool Is32MPlatform { get; set; }
+
+        /// <summary>
+        /// Free memory of the radio, in bytes.
+        /// </summary>
+        public int AvailableMemory { get; set; }
+
+        public string ApWifiMacAddress { get; set; }
+
+        public string BluetoothMacAddress { get; set; }
+
+        public string MacAddress { get; set; }
+
+        /// <summary>
+        /// MAC address of the first Ethernet port of a repeater.
+        /// </summary>
+        public string MacAddressPort1 { get; set; }
+
+        public string BootloaderVersion { get; set; }
+
+        public string L3BootloaderVersion { get; set; }
+
+        public string KernelVersion { get; set; }
+
+        public string ConfigurationVersion { get; set; }
+
+        /// <summary>
+        /// Version of the PSDT, its dots removed.
+        /// </summary>
+        public string PsdtVersion { get; set; }
+
+        public string BpFirmwareVersion { get; set; }
+
+        public string IMEI2 { get; set; }
+
+        /// <summary>
+        /// The firmware has digital (DSP) support (CS_FWTYPE other than analog).
+        /// </summary>
+        public bool IsDSPEnabled { get; set; }
+
+        /// <summary>
+        /// The firmware has DTP (CS_FWDTPEN).
+        /// </summary>
+        public bool IsDTPEnabled { get; set; }
+
+        public string PhysicalSerialNumber { get; set; }
+
+        public string ElectronicSerialNumber { get; set; }
+
+        public byte? WarrantyDate { get; set; }
+
+        public byte? SMADate { get; set; }
+
+        /// <summary>
+        /// Active versions of a repeater's FPGAs; null where the radio has none.
+        /// </summary>
+        public FpgaInfo FpgaInfo { get; set; }
+    }
+
+    /// <summary>
+    /// The active versions of a repeater's controller and wireline FPGAs, their dots removed.
+    /// </summary>
+    [Serializable]
+    public class FpgaInfo
+    {
+        public string FPGAControllerActiveVersion { get; set; }
+
+        public string FPGAWirelineActiveVersion { get; set; }
     }
 
     /// <summary>

@@ -65,7 +65,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic.ProvisioningSpecialHandling
         /// Returns null when the table is unknown or no entry matches. paras must fit the chosen
         /// constructor's parameters.
         /// </summary>
-        public IBatchProvider GetBatchProvider(string tblName, string cpVer, object[] paras)
+        public IBatchProvider GetBatchProvider(string tblName, string cpVer, params object[] paras)
         {
             IBatchProvider pvr = null;
             List<KeyValuePair<string, ConstructorInfo>> providerList;

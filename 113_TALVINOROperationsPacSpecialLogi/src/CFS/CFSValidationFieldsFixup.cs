@@ -2,14 +2,12 @@ using System.Collections.Generic;
 using System.Linq;
 using BL.Compile.Interface;
 using BL.Constructor.Interface;
-using BL.ModelTieringLogic.Provider.VersionSpecific.RestrictionParsers.StaticDataInfo;
 using BL.Operations.Interface;
-using BL.Operations.TargetModelMapping;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using Pritatro.CommonCPS.Server.EntityModel;
-using DependencyInjectionHelper;
 
 namespace TALVINOR.Operations.PacSpecialLogic.CFS
 {

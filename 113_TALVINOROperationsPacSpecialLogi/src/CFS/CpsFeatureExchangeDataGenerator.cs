@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using Pritatro.CommonCPS.Server.EntityModel;
 
 namespace TALVINOR.Operations.PacSpecialLogic.CFS

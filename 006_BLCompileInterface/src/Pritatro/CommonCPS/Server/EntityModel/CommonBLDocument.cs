@@ -199,7 +199,7 @@ namespace BL.Compile.Interface
         /// ver and proF go to the versioning base. isForBLDocument decides which document type
         /// IsTheRightDocument accepts.
         /// </summary>
-        public OperationLogicAttribute(OperationLogicType type, bool isForBLDocument, Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily proF, string ver, int order=0)
+        public OperationLogicAttribute(OperationLogicType type, bool isForBLDocument, Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily proF, string ver = "", int order=0)
             : base(ver, proF)
         {
             Order = order;
@@ -339,7 +339,7 @@ namespace BL.Compile.Interface
             string blockName,
             bool cpRecord,
             ProductFamily proF, 
-            string version):this(proF, version)
+            string version = ""):this(proF, version)
         {
             this.BlockName = blockName;
             IsCPRecordResolver = cpRecord;
@@ -381,7 +381,7 @@ namespace BL.Compile.Interface
 
         public BLRelationshipClassifierAttribute(
                 Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily proF,
-                string version) : base(version, proF)
+                string version = "") : base(version, proF)
         {
         }
 
@@ -393,7 +393,7 @@ namespace BL.Compile.Interface
             string blockName,
             bool isCPRecord,
             Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily proF,
-            string version):this(proF, version)
+            string version = ""):this(proF, version)
         {
             this.SetName = blockName;
             IsCPRecord = isCPRecord;
@@ -428,14 +428,14 @@ namespace BL.Compile.Interface
 
         public CPStructureClassifierAttribute(
             ProductFamily proF,
-            string version) : base(version, proF)
+            string version = "") : base(version, proF)
         {
         }
 
         /// <summary>
         /// setName becomes the Identifier. Nothing checks that it is non-empty.
         /// </summary>
-        public CPStructureClassifierAttribute(string setName,ProductFamily proF,string version) : this(proF, version)
+        public CPStructureClassifierAttribute(string setName,ProductFamily proF,string version = "") : this(proF, version)
         {
             SetName = setName;
         }
@@ -580,7 +580,7 @@ namespace BL.Compile.Interface
             AttachedFieldName = GENERAL_CONVERTER_FOR_INTERNAL_FIELD;
         }
 
-        public BLValueConverterAttribute(string setName, string fieldName, ProductFamily productFamily, string ver) : this(productFamily, ver)
+        public BLValueConverterAttribute(string setName, string fieldName, ProductFamily productFamily, string ver = "") : this(productFamily, ver)
         {
             AttachedSetName = setName;
             AttachedFieldName = fieldName;

@@ -1,0 +1,37 @@
+using System;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+
+namespace Pritatro.CommonCPS.Server.EntityModel
+{
+    /// <summary>
+    /// One PCR license (CFS feature): its name, the region it is sold for (null: every region),
+    /// its feature code and the model types that support it.
+    /// </summary>
+    [Serializable]
+    public class PcrFeatureDetail
+    {
+        public PcrFeatureDetail(string name, RegionName? region, PCR_CFSFeatureCode featureCode, MatrixCfsModelType supportedModelType)
+        {
+            Name = name;
+            Region = region;
+            FeatureCode = featureCode;
+            SupportedModelType = supportedModelType;
+        }
+
+        public string Name { get; private set; }
+
+        public RegionName? Region { get; private set; }
+
+        public PCR_CFSFeatureCode FeatureCode { get; private set; }
+
+        public MatrixCfsModelType SupportedModelType { get; private set; }
+
+        /// <summary>
+        /// A copy of the same runtime type, so a change to it leaves this one as it was.
+        /// </summary>
+        public PcrFeatureDetail Clone()
+        {
+            return (PcrFeatureDetail)MemberwiseClone();
+        }
+    }
+}

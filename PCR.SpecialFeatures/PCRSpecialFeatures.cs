@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using BL.Core.Interface;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using TALVINOR.RadioFeatures.Utility;
+
+namespace PCR.SpecialFeatures
+{
+    /// <summary>
+    /// The PCR features that need more than a field: the welcome bitmap, whose field
+    /// (WelcomeBitmapContent) holds the bitmap file as Base64, and the language pack families that
+    /// suit a document.
+    /// </summary>
+    public sealed class PCRSpecialFeatures
+    {
+        private PCRSpecialFeatures()
+        {
+        }
+
+        public static PCRSpecialFeatures Instance { get; } = new PCRSpecialFeatures();
+
+        /// <summary>
+        /// The bitmap file the field holds; null when the field has none.
+        /// </summary>
+        public byte[] WriteWelcomeBitmap(IField field)
+        {
+            string content = (field as IStrField)?.Value;
+            return string.IsNullOrEmpty(content) ? null : Convert.FromBase64String(content);
+        }
+
+        /// <summary>
+        /// Puts the bitmap file read from the radio into the field.
+        /// </summary>
+        public void ReadWelcomeBitmap(IField field, byte[] content)
+        {
+            if (field is IStrField strField && content != null)
+            {
+                strField.Value = Convert.ToBase64String(content);
+            }
+        }
+
+        /// <summary>
+        /// The language pack family of the document's radio: Pritatro3 for Malta and Rajang
+        /// models of DMR3 and DIGITALDRIVER, Default for their other models and for TETRA; none
+        /// for other product lines.
+        /// </summary>
+        public List<LanguagePackFamily> GetSuitableLanguagePackFamiliesForContext(IBLDocument doc)
+        {
+            var families = new List<LanguagePackFamily>();
+            switch (doc.ProductLine)
+            {
+                case ProductFamily.DMR3:
+                case ProductFamily.DIGITALDRIVER:
+                    IRecord virtualRadioModel = doc.Root.GetRecSetOfTopLevel("VirtualRadioModel")?[0];
+                    bool pritatro3 = virtualRadioModel != null && (virtualRadioModel.IsMalta() || virtualRadioModel.IsRajang());
+                    families.Add(pritatro3 ? LanguagePackFamily.Pritatro3 : LanguagePackFamily.Default);
+                    break;
+                case ProductFamily.TETRA:
+                    families.Add(LanguagePackFamily.Default);
+                    break;
+            }
+
+            return families;
+        }
+    }
+}
