@@ -2,10 +2,8 @@ using TALVINOR.RadioFeatures.Utility;
 using System;
 using System.Globalization;
 using BL.Compile.Interface;
-using BL.Compile.Interface.BinaryData;
 using BL.Compile.Interface.Converters;
 using BL.Core.Interface;
-using Pritatro.CommonCPS.Server.Error;
 using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters

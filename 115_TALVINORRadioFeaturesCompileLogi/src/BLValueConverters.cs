@@ -6,7 +6,6 @@ using BL.Compile.Interface;
 using BL.Core.Interface;
 using BL.Compile.Interface.Converters;
 
-using Pritatro.CommonCPS.Server.Utilities;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using TALVINOR.RadioFeatures.Consts;
 

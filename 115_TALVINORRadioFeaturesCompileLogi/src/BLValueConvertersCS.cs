@@ -8,26 +8,16 @@ using System.Text;
 using System.Globalization;
 using System.Security.Cryptography;
 
-using Pritatro.CommonCPS.Server.DB;
-using Pritatro.CommonCPS.Server.DB.Common.DatabaseHelper;
-using Pritatro.CommonCPS.Server.Error;
 
 using BL.Core.Interface;
 using BL.Operations.Interface;
-using BL.Utility.Interface;
 using BL.Compile.Interface;
-using BL.Compile.Interface.CodeGeneration;
 using BL.Compile.Interface.Converters;
-using BL.Compile.Interface.EventLogging;
-using BL.Compile.Interface.StatusEnhanceSetter;
 using BL.Compile.Service.Interface;
-using BL.Compile.CLRLibExtension;
 
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 
-using Pritatro.CommonCPS.Server.Data.Entity;
-using Pritatro.CommonCPS.Server.FileMetaDataElement;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using CommonProductLineDatabase = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
@@ -839,7 +829,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
 
     [BLValueConverter("DMR3Sites", "SLIST_GPSLATITUDE", (Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily)1536, "")]
     [BLValueConverter("DMR3Sites", "SLIST_GPSLONGITUDE", (Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily)1536, "")]
-    public class GPS_COORDINATES_1000000_Converter : AbstractBLValueConverter
+    public class GPS_COORDINATES_1000000_Converter : PackOnlyConverter
     {
         #region BLValueConverter Implement
         public override void Pack(IField dlField)

@@ -2,12 +2,9 @@ using TALVINOR.RadioFeatures.Utility;
 using System;
 using System.Linq;
 using BL.Compile.Interface;
-using BL.Compile.Interface.BinaryData;
-using BL.Compile.Packers;
 using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Consts;
 using ConverterUtil = TALVINOR.RadioFeatures.Utility.ConverterUtil;
-using Pritatro.CommonCPS.Server.Error;
 using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 

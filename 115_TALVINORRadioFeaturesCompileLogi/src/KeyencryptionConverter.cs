@@ -7,7 +7,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
     /// <summary>
     /// Base converter that scrambles a string field value.
     /// </summary>
-    public abstract class KeyencryptionConverter : AbstractBLValueConverter
+    public abstract class KeyencryptionConverter : PackOnlyConverter
     {
         /// <summary>
         /// string field max length.

@@ -3,7 +3,6 @@ using System.Linq;
 using BL.Compile.Interface;
 using BL.Compile.Interface.Converters;
 using BL.Core.Interface;
-using Pritatro.CommonCPS.Server.Error;
 
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters

@@ -6,7 +6,6 @@ using BL.Compile.Interface.Converters;
 using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
-using Pritatro.CommonCPS.Server.Error;
 using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters

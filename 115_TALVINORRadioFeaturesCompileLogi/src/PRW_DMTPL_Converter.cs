@@ -1,7 +1,6 @@
 using BL.Compile.Interface;
 using BL.Compile.Interface.Converters;
 using BL.Core.Interface;
-using Pritatro.CommonCPS.Common.Utility.Compile.Converter;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using TALVINOR.RadioFeatures.Utility;
 using System;

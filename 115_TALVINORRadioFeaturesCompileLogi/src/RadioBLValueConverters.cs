@@ -26,7 +26,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             {
                 // The source is always the first record of the top-level Radios set; an empty set
                 // throws before the null check below.
-                IStrField rc_radioalias = ((dlField as INodePath).GetRecSetOfTopLevel("Radios")[0] as INodePath).GetChild("RC_RADIOALIAS") as IStrField;
+                IStrField rc_radioalias = ((dlField as INodePath).GetRecSetOfTopLevel("Radios")[0] as INode).GetChild("RC_RADIOALIAS") as IStrField;
                 IStrField dest = dlField as IStrField;
                 if ((dest != null) && (rc_radioalias != null))
                 {
@@ -62,7 +62,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
 
             public override void UnPack(IField dlField)
             {
-                IStrField rc_radioalias = ((dlField as INodePath).GetRecSetOfTopLevel("Radios")[0] as INodePath).GetChild("RC_RADIOALIAS") as IStrField;
+                IStrField rc_radioalias = ((dlField as INodePath).GetRecSetOfTopLevel("Radios")[0] as INode).GetChild("RC_RADIOALIAS") as IStrField;
                 IStrField dest = dlField as IStrField;
                 if ((dest != null) && (rc_radioalias != null))
                 {
@@ -136,7 +136,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
                 }
                 // The Radios source field is looked up as a plain IField, so UnpackField gets it
                 // whatever its concrete type.
-                IField srcField = ((dlField as INodePath).GetRecSetOfTopLevel("Radios")[0] as INodePath).GetChild(srcFieldName_in_Radios) as IField;
+                IField srcField = ((dlField as INodePath).GetRecSetOfTopLevel("Radios")[0] as INode).GetChild(srcFieldName_in_Radios) as IField;
                 IStrField dest = dlField as IStrField;
                 if ((srcField != null) && (dest != null))
                 {
@@ -172,7 +172,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             /// </summary>
             public override void UnPack(IField dlField)
             {
-                IField rcField = ((dlField as INodePath).GetRecSetOfTopLevel("Radios")[0] as INodePath).GetChild("RC_SUBSCRIBERID") as IField;
+                IField rcField = ((dlField as INodePath).GetRecSetOfTopLevel("Radios")[0] as INode).GetChild("RC_SUBSCRIBERID") as IField;
                 IIntegerField destField = dlField as IIntegerField;
                 if ((destField != null) && (rcField != null))
                 {

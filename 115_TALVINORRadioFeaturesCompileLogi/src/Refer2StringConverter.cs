@@ -6,7 +6,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
     /// <summary>
     /// Reference to String Value converter.
     /// </summary>
-    public abstract class Refer2StringConverter : AbstractBLValueConverter
+    public abstract class Refer2StringConverter : PackOnlyConverter
     {
         /// <summary>
         /// Pack the specified data field.

@@ -5,7 +5,6 @@ using BL.Compile.Interface.Converters;
 using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Utility;
 using TALVINOR.RadioFeatures.Consts;
-using Pritatro.CommonCPS.Server.Error;
 using System.Globalization;
 using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
@@ -89,9 +88,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         {
             IListField field = ConvertTo<IListField>(dlField);
             IDecimalField freqField = (((INode)dlField).GetSibling(FreqFieldId)) as IDecimalField;
-            // This assumes the sibling's BL value can be cast to decimal. A null code from the
+            // This assumes the sibling's BL value can be cast to decimal. The code from the
             // conversion is passed on to the list lookup.
-            int? code = ConverterUtil.CodeFreqConvert((decimal)GetBLValueOfOtherField(freqField));
+            int code = ConverterUtil.CodeFreqConvert((decimal)GetBLValueOfOtherField(freqField));
             string gui = ConverterUtil.GetGUIValueFromListField(field, code);
             // A frequency with no matching list entry gives an empty GUI value, which is shown as
             // the blank choice.
@@ -112,7 +111,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
     /// e.g. 2.1 model's _ALL is derived string and not actual record. 6.1 has REG Model's all is a guid,
     /// can be unpack from that guid.
     /// </summary>
-    public abstract class Refer2String_Converter : AbstractBLValueConverter
+    public abstract class Refer2String_Converter : PackOnlyConverter
     {
         /// <summary>
         /// Packs the key string of the referenced record, or an empty string when the field holds a

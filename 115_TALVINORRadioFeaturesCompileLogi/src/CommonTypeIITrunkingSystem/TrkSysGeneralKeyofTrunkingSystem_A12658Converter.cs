@@ -1,7 +1,6 @@
 using BL.Compile.Interface;
 using BL.Compile.Interface.Converters;
 using BL.Core.Interface;
-using TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.General;
 using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.CommonTypeIITrunkingSystem

@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Contacts
     /// Capacity Plus references point at the contact's first CapacityPlusCalls record rather than
     /// at the contact itself.
     /// </summary>
-    [BLValueConverter("FlexibleCapacityPlusRXGroupListItems",            "FLEXIBLECAPPLUSRXTGDLL_LEDITEM",  PAProductFamily.ACROPOLIS)]
+    [BLValueConverter("FlexibleCapacityPlusRXGroupListItems",            "FLEXIBLECAPPLUSRXTGDLL_LEDITEM",  ProductFamily.ACROPOLIS)]
     [BLValueConverter("CapacityPlusRXGroupListItems",                    "CAPPLUS_RXTG_UCLCOMP",            ProductFamily.ACROPOLIS)]
     [BLValueConverter("CapacityPlusEmergencySystems",                    "CAPPLUSESS_CAPPLUSECALLIDITEM",   ProductFamily.ACROPOLIS)]
     public class CappluscallsConverter : PcrContactsRefConverter

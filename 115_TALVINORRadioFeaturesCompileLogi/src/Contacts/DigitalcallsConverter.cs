@@ -12,8 +12,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Contacts
     /// contact itself.
     /// </summary>
     [BLValueConverter("DigitalRXGroupListItems",                    "RXTG_DGUCLCOMP",                  ProductFamily.ACROPOLIS)]
-    [BLValueConverter("DigitalEmergencySystems",                    "DESS_EMERGENCYGROUPIT",           PAProductFamily.APX_SERIES, "08.04.00")]
-    [BLValueConverter("DigitalEmergencySystems",                    "DESS_EMERGENCYGROUPIT",           PAProductFamily.TAIGA)]
+    [BLValueConverter("DigitalEmergencySystems",                    "DESS_EMERGENCYGROUPIT",           ProductFamily.APX_SERIES, "08.04.00")]
+    [BLValueConverter("DigitalEmergencySystems",                    "DESS_EMERGENCYGROUPIT",           ProductFamily.TAIGA)]
     public class DigitalcallsConverter : PcrContactsRefConverter
     {
         public override void Pack(IField dlField)

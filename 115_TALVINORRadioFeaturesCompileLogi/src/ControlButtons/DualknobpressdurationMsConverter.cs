@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ControlButtons
     /// <summary>
     /// The device stores the press duration in 250 ms steps, with 0 meaning 250 ms.
     /// </summary>
-    [BLValueConverter("ControlButtons", "RC_CHBTDBCTMR", PAProductFamily.ACROPOLIS)]
+    [BLValueConverter("ControlButtons", "RC_CHBTDBCTMR", ProductFamily.ACROPOLIS)]
     public class DualknobpressdurationMsConverter : ExpressionConverter
     {
         public DualknobpressdurationMsConverter()

@@ -6,7 +6,7 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPersonality
 {
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(BR_EMERALDREPEATERBASEUDPPORT), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "BR_EMERALDREPEATERBASEUDPPORT", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     public class BR_EMERALDREPEATERBASEUDPPORT_Converter : CPIntegerConverter
     {
         public override void Pack(IField dlField)

@@ -7,9 +7,9 @@ using BL.Core.Interface;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPersonality
 {
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(BR_PREFCONTCHANNEL), ProductFamily.MCS5K, "17.00.00")]
+    [BLValueConverter(nameof(ConventionalPersonality), "BR_PREFCONTCHANNEL", ProductFamily.MCS5K, "17.00.00")]
 
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(BR_PREFCONTCHANNEL), ProductFamily.CDM, "03.00.00")]
+    [BLValueConverter(nameof(ConventionalPersonality), "BR_PREFCONTCHANNEL", ProductFamily.CDM, "03.00.00")]
     public class BR_PREFCONTCHANNEL_Converter : CPBoolConverter
     {
         public override void Pack(IField dlField)

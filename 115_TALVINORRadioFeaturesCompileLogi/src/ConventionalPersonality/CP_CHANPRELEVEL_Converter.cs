@@ -7,9 +7,9 @@ using BL.Core.Interface;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPersonality
 {
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_CHANPRELEVEL), ProductFamily.MCS5K, "17.00.00")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_CHANPRELEVEL", ProductFamily.MCS5K, "17.00.00")]
 
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_CHANPRELEVEL), ProductFamily.CDM, "03.00.00")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_CHANPRELEVEL", ProductFamily.CDM, "03.00.00")]
     public class CP_CHANPRELEVEL_Converter : CPListConverter
     {
         public override void Pack(IField dlField)

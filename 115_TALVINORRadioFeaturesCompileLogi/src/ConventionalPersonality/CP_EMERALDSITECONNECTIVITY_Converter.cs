@@ -4,7 +4,6 @@ using System.Globalization;
 using BL.Compile.Interface;
 using BL.Compile.Interface.Converters;
 using BL.Core.Interface;
-using BL.Core.Interface.Element;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;

@@ -15,11 +15,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     {
         public override void UnPack(IField dlField)
         {
-            bool isEnabled = FieldValueRelatedUtil.ChannelField_Applicable((INode)dlField,
+            bool isEnabled = FieldValueRelatedUtil.ChannelField_Applicable((INode)dlField, new[] {
                 CP_PERSTYPE_Lov.DGTLCONV6PT25,
                 CP_PERSTYPE_Lov.CAPPLUSSYSCONV,
                 CP_PERSTYPE_Lov.LINKEDCAPPLUSSYSCONV,
-                CP_PERSTYPE_Lov.DMR3TRUNKING);
+                CP_PERSTYPE_Lov.DMR3TRUNKING });
             IRefField artifact = dlField as IRefField;
             ReferenceValue refValue = artifact.CPValue as ReferenceValue;
             // The applicability test runs before the resolve status is read, so channels without
@@ -71,11 +71,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
             IRefField refField = ConvertTo<IRefField>(dlField);
             if (refField.IsValuePrepend)
             {
-                bool isEnabled = FieldValueRelatedUtil.ChannelField_Applicable((INode)dlField,
+                bool isEnabled = FieldValueRelatedUtil.ChannelField_Applicable((INode)dlField, new[] {
                 CP_PERSTYPE_Lov.DGTLCONV6PT25,
                 CP_PERSTYPE_Lov.CAPPLUSSYSCONV,
                 CP_PERSTYPE_Lov.LINKEDCAPPLUSSYSCONV,
-                CP_PERSTYPE_Lov.DMR3TRUNKING);
+                CP_PERSTYPE_Lov.DMR3TRUNKING });
 
                 if (isEnabled)
                 {

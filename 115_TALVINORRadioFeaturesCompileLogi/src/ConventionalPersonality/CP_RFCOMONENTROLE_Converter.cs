@@ -6,7 +6,7 @@ using TALVINOR.RadioFeatures.Consts;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPersonality
 {
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_RFCOMONENTROLE), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_RFCOMONENTROLE", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     public class CP_RFCOMONENTROLE_Converter : CPListConverter
     {
         public override void Pack(IField dlField)

@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// This converter is unpack only: it joins the four octet fields with '.' into a single address
     /// string.
     /// </summary>
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_EMERALDROUTEGATEWAYIP), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_EMERALDROUTEGATEWAYIP", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     /// <summary>
     /// CP_ROUTEGATEWAYIP Converter to support E4K compiling
     /// </summary>
@@ -34,7 +34,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         }
     }
 
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_ROUTEGATEWAYIP0), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_ROUTEGATEWAYIP0", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     /// <summary>
     /// CP_ROUTEGATEWAYIP0 Converter to support E4K compiling
     /// </summary>
@@ -75,7 +75,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         }
     }
 
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_ROUTEGATEWAYIP1), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_ROUTEGATEWAYIP1", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     /// <summary>
     /// CP_ROUTEGATEWAYIP1 Converter to support E4K compiling
     /// </summary>
@@ -111,7 +111,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         }
     }
 
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_ROUTEGATEWAYIP2), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_ROUTEGATEWAYIP2", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     /// <summary>
     /// CP_ROUTEGATEWAYIP2 Converter to support E4K compiling
     /// </summary>
@@ -148,7 +148,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// <summary>
     /// Maps CP_ROUTEGATEWAYIP3 to the last octet. Extra parts, as in "1.2.3.4.5", are ignored.
     /// </summary>
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_ROUTEGATEWAYIP3), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_ROUTEGATEWAYIP3", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     /// <summary>
     /// CP_ROUTEGATEWAYIP3 Converter to support E4K compiling
     /// </summary>

@@ -6,7 +6,7 @@ using BL.Core.Interface;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPersonality
 {
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_RXFREQ), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_RXFREQ", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     public class CP_RXFREQ_Converter : MhzFrequencyConverter
     {
         public override void Pack(IField dlField)

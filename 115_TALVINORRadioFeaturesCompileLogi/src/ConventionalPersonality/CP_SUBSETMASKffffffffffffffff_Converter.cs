@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// The subnet mask works the same way as the route gateway address: this converter only joins
     /// the four octet fields with '.' when unpacking.
     /// </summary>
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_EMERALDSUBNETMASK), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_EMERALDSUBNETMASK", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     /// <summary>
     /// CP_SUBSETMASK Converter to support E4K compiling
     /// </summary>
@@ -33,7 +33,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         }
     }
 
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_SUBSETMASK0), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_SUBSETMASK0", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     /// <summary>
     /// CP_SUBSETMASK0 Converter to support E4K compiling
     /// </summary>
@@ -68,7 +68,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         }
     }
 
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_SUBSETMASK1), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_SUBSETMASK1", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     /// <summary>
     /// CP_SUBSETMASK1 Converter to support E4K compiling
     /// </summary>
@@ -102,7 +102,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         }
     }
 
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_SUBSETMASK2), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_SUBSETMASK2", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     /// <summary>
     /// CP_SUBSETMASK2 Converter to support E4K compiling
     /// </summary>
@@ -136,7 +136,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         }
     }
 
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_SUBSETMASK3), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_SUBSETMASK3", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     /// <summary>
     /// CP_SUBSETMASK3 Converter to support E4K compiling
     /// </summary>

@@ -6,7 +6,7 @@ using TALVINOR.RadioFeatures.Consts;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPersonality
 {
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_TXFREQ), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_TXFREQ", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     public class CP_TXFREQ_Converter : MhzFrequencyConverter
     {
         public override void Pack(IField dlField)

@@ -14,7 +14,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// channel's type.
     /// </summary>
     [BLValueConverter("ConventionalPersonality", "CP_UKPPERS", Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily.CM200)]
-    public class CP_UKPPERS_Converter : TALVINORContactsRefConverter
+    public class CP_UKPPERS_Converter : PCRContactsRefConverter
     {
         public override void Pack(BL.Core.Interface.IField dlField)
         {
@@ -56,11 +56,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
                         if (node is IRecSet && node.Name == recNodeName && (node as IRecSet).Count() > 0)
                         {
                             IRecord digitalCallsRecord = (node as IRecSet)[0];
-                            DigitalOrCapacityPlusCallType calltype = DigitalOrCapacityPlusCallType.NA;
+                            DigitalOrCapacityPlusCallTypes calltype = DigitalOrCapacityPlusCallTypes.None;
                             calltype = digitalCallsRecord.GetDigitalOrCapacityPlusCallType(calltypeFieldName, routetypeFieldName);
                             // The call type must be set and have no bits outside the mask 3591;
                             // otherwise the next child node is tried.
-                            if (calltype != DigitalOrCapacityPlusCallType.NA
+                            if (calltype != DigitalOrCapacityPlusCallTypes.None
                                 && ((int)calltype & 3591) == (int)calltype)
                             {
                                 refValue.ReferRecord = digitalCallsRecord;

@@ -1,4 +1,3 @@
-using TALVINOR.RadioFeatures.Compile.Special;
 using BL.Compile.Interface;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;

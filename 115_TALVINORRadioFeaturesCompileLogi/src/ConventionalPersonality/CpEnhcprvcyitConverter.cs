@@ -54,7 +54,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
                     curField.CPValue = refValue;
                     bAssigned = true;
                 }
-                else if (dlField.IsInChannel(Utility.ChannelTypes.CAPMAX))
+                else if (dlField.IsInChannel(Utility.ChannelTypes.Capmax))
                 {
                     // Index 0 is read without a count check, so a Security record set must exist
                     // with at least one entry.

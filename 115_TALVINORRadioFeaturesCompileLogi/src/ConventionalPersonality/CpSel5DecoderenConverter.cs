@@ -29,7 +29,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
                 // Each selected decoder sets the bit at its record number. For example, record
                 // numbers 0 and 2 give 0b101 = 5. Selecting the same record twice sets the same
                 // bit.
-                decodereflist.ForEach(ref_record =>
+                new System.Collections.Generic.List<IRecord>(decodereflist).ForEach(ref_record =>
                 {
                     var ref_field = ref_record.GetFieldNotNull<IRefField>(BlElementsConst.REF_DECODERDEFINITIONREFERENCE.ElementName);
                     // Selection rows with no referenced decoder add no bit.

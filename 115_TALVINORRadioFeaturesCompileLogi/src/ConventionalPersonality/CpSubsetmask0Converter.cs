@@ -16,9 +16,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// dot-separated octet of the channel's subnet mask.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_SUBSETMASK0",
-        productFlag: ProductFamily.RS_MCD5000)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_SUBSETMASK0",
+        ProductFamily.RS_MCD5000)]
     public class CpSubsetmask0Converter : CPIntegerConverter
     {
         public override void Pack(IField dlField)

@@ -16,9 +16,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// mask.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_SUBSETMASK1",
-        productFlag: ProductFamily.RS_MCD5000)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_SUBSETMASK1",
+        ProductFamily.RS_MCD5000)]
     public class CpSubsetmask1Converter : CPIntegerConverter
     {
         public override void Pack(IField dlField)

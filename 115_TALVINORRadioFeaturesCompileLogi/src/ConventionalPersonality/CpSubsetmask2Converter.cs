@@ -16,9 +16,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// mask.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_SUBSETMASK2",
-        productFlag: ProductFamily.RS_MCD5000)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_SUBSETMASK2",
+        ProductFamily.RS_MCD5000)]
     public class CpSubsetmask2Converter : CPIntegerConverter
     {
         public override void Pack(IField dlField)

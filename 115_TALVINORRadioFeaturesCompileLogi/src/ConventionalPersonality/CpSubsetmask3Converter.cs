@@ -16,9 +16,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// mask.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_SUBSETMASK3",
-        productFlag: ProductFamily.RS_MCD5000)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_SUBSETMASK3",
+        ProductFamily.RS_MCD5000)]
     public class CpSubsetmask3Converter : CPIntegerConverter 
     {
         public override void Pack(IField dlField)

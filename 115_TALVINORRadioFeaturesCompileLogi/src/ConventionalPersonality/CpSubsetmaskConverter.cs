@@ -5,9 +5,9 @@ using BL.Compile.Interface;
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPersonality
 {
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_EMERALDSUBNETMASK",
-        productFlag: ProductFamily.RS_MCD5000)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_EMERALDSUBNETMASK",
+        ProductFamily.RS_MCD5000)]
     public class CpSubsetmaskConverter 
         : ConcatwithUnpackonlyconverter<IIntegerField>
     {

@@ -14,9 +14,9 @@ namespace  TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPer
     /// the stored list value.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_TXDEV",
-        productFlag: ProductFamily._P25_TRBO)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_TXDEV",
+        ProductFamily._P25_TRBO)]
     public class CpTxdevConverter : CPListConverter
     {
         public override void Pack(IField dlField)

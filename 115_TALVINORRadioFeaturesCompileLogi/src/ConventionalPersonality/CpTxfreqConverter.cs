@@ -13,9 +13,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// for Capacity Max channels.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_TXFREQ",
-        productFlag: ProductFamily.RS_MCD5000)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_TXFREQ",
+        ProductFamily.RS_MCD5000)]
     public class CpTxfreqConverter : MhzFrequencyConverter
     {
         public override void Pack(IField dlField) 

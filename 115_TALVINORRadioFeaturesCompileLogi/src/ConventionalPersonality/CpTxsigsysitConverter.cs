@@ -10,13 +10,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// One converter serves both the transmit and receive signalling-system references.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY, 
-        ncType: "CP_TXSIGSYSIT",
-        productFlag: ProductFamily._P25_TRBO)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY, 
+        "CP_TXSIGSYSIT",
+        ProductFamily._P25_TRBO)]
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY, 
-        ncType: "CP_RXSIGSYSIT",
-        productFlag: ProductFamily._P25_TRBO)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY, 
+        "CP_RXSIGSYSIT",
+        ProductFamily._P25_TRBO)]
     public class CpTxsigsysitConverter : BLRefFieldConverter
     {
         public override void Pack(IField dlField) 

@@ -5,7 +5,6 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using BL.Compile.Interface;
 using BL.Compile.Interface.Converters;
 using BL.Core.Interface;
-using BL.Core.Interface.ElementsHandlers;
 using TALVINOR.RadioFeatures.Consts;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPersonality
@@ -14,9 +13,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// Registers this converter for CP_TXTPLCODE on the P25/TRBO family.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_TXTPLCODE",
-        productFlag: ProductFamily._P25_TRBO)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_TXTPLCODE",
+        ProductFamily._P25_TRBO)]
     public class CpTxtplcodeConverter : CPListConverter
     {
         public CpTxtplcodeConverter()

@@ -11,13 +11,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// One converter serves both the transmit and receive tone-frequency fields.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_TXTTPLFREQ",
-        productFlag: ProductFamily._P25_TRBO)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_TXTTPLFREQ",
+        ProductFamily._P25_TRBO)]
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_RXTPLFREQ",
-        productFlag: ProductFamily._P25_TRBO)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_RXTPLFREQ",
+        ProductFamily._P25_TRBO)]
     public class CpTxttplfreqConverter : AbstractBLValueConverter 
     {
         public override void Pack(IField dlField)

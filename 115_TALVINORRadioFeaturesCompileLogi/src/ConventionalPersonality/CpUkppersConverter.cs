@@ -15,10 +15,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// reference from a digital or Capacity Plus call list.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_UKPPERS",
-        productFlag: ProductFamily._P25_TRBO)]
-    public class CpUkppersConverter : TalvinorContactsRefConverter
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_UKPPERS",
+        ProductFamily._P25_TRBO)]
+    public class CpUkppersConverter : Contacts.PcrContactsRefConverter
     {
         public override void Pack(IField dlField)
         {

@@ -3,7 +3,6 @@ using Pritatro.Common.LegacyCustomException;
 using BL.Compile.Interface;
 using BL.Compile.Interface.Converters;
 using BL.Core.Interface;
-using BL.Core.Interface.ElementsHandlers;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 

@@ -11,29 +11,29 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// Registers the base behaviour unchanged for the RS_PARS7810 and RS_SYMPHONY products.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_USELD",
-        productFlag: ProductFamily.RS_PARS7810 | ProductFamily.RS_SYMPHONY)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_USELD",
+        ProductFamily.RS_PARS7810 | ProductFamily.RS_SYMPHONY)]
     public class CpUseldConverter : CpUseldBaseConverter { }
 
     /// <summary>
     /// Registers this variant only for the listed products and their specific product flags.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_USELD",
-        productFlag: ProductFamily.RS_GM340,
-        specificProductFlag: "11.00.00")]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_USELD",
+        ProductFamily.RS_GM340,
+        "11.00.00")]
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_USELD",
-        productFlag: ProductFamily.RS_PARS7110,
-        specificProductFlag: "20.25.00")]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_USELD",
+        ProductFamily.RS_PARS7110,
+        "20.25.00")]
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_USELD",
-        productFlag: ProductFamily.RS_GM300,
-        specificProductFlag: "08.03.00")]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_USELD",
+        ProductFamily.RS_GM300,
+        "08.03.00")]
     public class CpUseldParorparlgtConverter : CpUseldBaseConverter 
     {
         /// <summary>

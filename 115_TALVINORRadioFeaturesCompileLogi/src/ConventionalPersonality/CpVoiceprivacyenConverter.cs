@@ -13,9 +13,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// Registers this converter for CP_VOICEPRIVACYEN on RS_PARS7810 and RS_SYMPHONY.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "CP_VOICEPRIVACYEN",
-        productFlag: ProductFamily.RS_PARS7810 | ProductFamily.RS_SYMPHONY)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "CP_VOICEPRIVACYEN",
+        ProductFamily.RS_PARS7810 | ProductFamily.RS_SYMPHONY)]
     public class CpVoiceprivacyenConverter : CPBoolConverter
     {
         public override void Pack(IField dlField)

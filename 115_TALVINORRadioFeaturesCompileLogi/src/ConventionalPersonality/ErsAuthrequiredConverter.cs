@@ -10,14 +10,14 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// the listed product flag.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "ERS_AUTHREQUIRED",
-        productFlag: ProductFamily.RS_SLR8000)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "ERS_AUTHREQUIRED",
+        ProductFamily.RS_SLR8000)]
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "ERS_AUTHREQUIRED",
-        productFlag: ProductFamily.RS_QUANTAR_BASE,
-        specificProductFlag: "03.00.00")]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "ERS_AUTHREQUIRED",
+        ProductFamily.RS_QUANTAR_BASE,
+        "03.00.00")]
     public class ErsAuthrequiredConverter : CPBoolConverter 
     {
         public override void Pack(IField dlField) 

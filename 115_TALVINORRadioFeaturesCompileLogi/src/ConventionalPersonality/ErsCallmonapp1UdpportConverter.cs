@@ -9,9 +9,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// Registers this converter for ERS_CALLMONAPP1UDPPORT on RS_MCD5000.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "ERS_CALLMONAPP1UDPPORT",
-        productFlag: ProductFamily.RS_MCD5000)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "ERS_CALLMONAPP1UDPPORT",
+        ProductFamily.RS_MCD5000)]
     public class ErsCallmonapp1UdpportConverter :  CPIntegerConverter
     {
         public override void Pack(IField dlField) 

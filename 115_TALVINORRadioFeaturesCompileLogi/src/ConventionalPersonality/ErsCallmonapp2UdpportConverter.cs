@@ -9,9 +9,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// Registers this converter for ERS_CALLMONAPP2UDPPORT on RS_MCD5000.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "ERS_CALLMONAPP2UDPPORT",
-        productFlag: ProductFamily.RS_MCD5000)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "ERS_CALLMONAPP2UDPPORT",
+        ProductFamily.RS_MCD5000)]
     public class ErsCallmonapp2UdpportConverter : CPIntegerConverter
     {
         public override void Pack(IField dlField) 

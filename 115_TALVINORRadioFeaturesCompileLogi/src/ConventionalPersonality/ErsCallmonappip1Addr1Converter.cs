@@ -10,9 +10,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// IP address.
     /// </summary>
     [BLValueConverter(
-        ncName: BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
-        ncType: "ERS_CALLMONAPP1IP1",
-        productFlag: ProductFamily.RS_MCD5000)]
+        BLModuleConst.MODULE_NAME_CONVENTIONAL_PERSONALITY,
+        "ERS_CALLMONAPP1IP1",
+        ProductFamily.RS_MCD5000)]
     public class ErsCallmonappip1Addr1Converter : CPIntegerConverter 
     {
         public override void Pack(IField dlField) 

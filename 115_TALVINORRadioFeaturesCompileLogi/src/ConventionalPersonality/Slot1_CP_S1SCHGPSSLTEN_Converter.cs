@@ -9,7 +9,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// <summary>
     /// For a linked trunking channel, this flag is set only for non-voice channels.
     /// </summary>
-    [BLValueConverter(nameof(ConventionalPersonality), nameof(CP_S1SCHGPSSLTEN), ProductFamily.MCS5K | ProductFamily.CDM, "")]
+    [BLValueConverter(nameof(ConventionalPersonality), "CP_S1SCHGPSSLTEN", ProductFamily.MCS5K | ProductFamily.CDM, "")]
     public class Slot1_CP_S1SCHGPSSLTEN_Converter : CPBoolConverter
     {
         public override void Pack(IField dlField)

@@ -6,6 +6,7 @@ using BL.Compile.Interface.Converters;
 using BL.Compile.Service.Interface;
 using BL.Core.Interface;
 using Pritatro.Common.Communication.CommonUtil;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using TALVINOR.RadioFeatures.Utility;
 

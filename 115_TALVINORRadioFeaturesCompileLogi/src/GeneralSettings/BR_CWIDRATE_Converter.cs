@@ -1,3 +1,4 @@
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 using BL.Compile.Interface;
 using BL.Compile.Interface.Converters;
 using BL.Core.Interface;

@@ -1,7 +1,7 @@
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 using System;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.CompileLogic.BLValueConverters;
-using PCR.CompileLogic.Utility;
 using BL.Compile.Interface.Converters;
 using BL.Compile.Interface;
 using BL.Core.Interface;

@@ -1,3 +1,4 @@
+using BL.Compile.Interface.Converters;
 using System;
 using System.Globalization;
 using BL.Compile.Interface;

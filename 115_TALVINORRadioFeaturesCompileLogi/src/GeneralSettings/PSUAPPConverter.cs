@@ -1,3 +1,4 @@
+using BL.Compile.Interface.Converters;
 using System;
 using BL.Compile.Interface;
 using BL.Core.Interface;

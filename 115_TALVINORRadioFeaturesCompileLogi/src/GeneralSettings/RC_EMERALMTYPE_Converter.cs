@@ -1,3 +1,4 @@
+using BL.Compile.Interface;
 using System;
 using BL.Core.Interface;
 using BL.Compile.Interface.Converters;

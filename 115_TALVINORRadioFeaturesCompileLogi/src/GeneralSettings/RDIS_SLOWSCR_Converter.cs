@@ -1,3 +1,4 @@
+using BL.Compile.Interface;
 using BL.Compile.Interface.Converters;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 

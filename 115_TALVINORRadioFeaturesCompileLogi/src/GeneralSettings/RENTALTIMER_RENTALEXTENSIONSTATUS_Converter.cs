@@ -1,3 +1,4 @@
+using BL.Compile.Interface.Converters;
 using BL.Compile.Interface;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;

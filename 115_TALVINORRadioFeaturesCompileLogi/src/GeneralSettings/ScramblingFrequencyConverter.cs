@@ -2,7 +2,6 @@ using BL.Compile.Interface;
 using BL.Compile.Interface.Converters;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Util;
 using TALVINOR.RadioFeatures.Consts;
 using System;
 using System.Globalization;

@@ -1,6 +1,5 @@
 using BL.Compile.Interface;
 using BL.Compile.Interface.Converters;
-using BL.Core.Exceptions;
 using BL.Core.Interface;
 using System.Linq;
 

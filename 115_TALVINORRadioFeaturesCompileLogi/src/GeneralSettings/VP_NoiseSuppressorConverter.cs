@@ -1,3 +1,4 @@
+using BL.Compile.Interface.Converters;
 using System;
 using System.Globalization;
 using BL.Compile.Interface;
@@ -10,10 +11,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.GeneralSettings
     // RC_NOISESUPPRESSORSINCPLUS_Converter (09.00.00 - future) sets the field ‘RC_NOISESUPPRESSORSINCPLUS’ based on the value in ‘RC_NOISESUPPRESSOR’ field
     /// </summary>
     [BLValueConverter(
-        Module:"GeneralSettings",
-        Source:"RC_NOISESUPPRESSORSINCPLUS", 
-        ProductFamilies: ProductFamily.XPR_Family,
-        MinMaxSWVersion : "09.00.00"
+        "GeneralSettings",
+        "RC_NOISESUPPRESSORSINCPLUS", 
+        ProductFamily.XPR_Family,
+        "09.00.00"
     )]
     class RC_NOISESUPPRESSORSINCPLUS_Converter : AbstractBLValueConverter
     {
@@ -49,10 +50,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.GeneralSettings
     // ‘RC_DVSINSEN’ fields.
     /// </summary>
     [BLValueConverter(
-        Module: "GeneralSettings", 
-        Source: "RC_NOISESUPPRESSOR", 
-        ProductFamilies: ProductFamily.XPR_Family, 
-        MinMaxSWVersion: "09.00.00"
+        "GeneralSettings", 
+        "RC_NOISESUPPRESSOR", 
+        ProductFamily.XPR_Family, 
+        "09.00.00"
     )]
     class RC_NOISESUPPRESSOR_Converter : AbstractBLValueConverter
     {
@@ -89,16 +90,16 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.GeneralSettings
     }
 
     [BLValueConverter(
-        Module: "GeneralSettings", 
-        Source: "RC_NOISESUPPRESSOR", 
-        ProductFamilies: ProductFamily.XPR_Family, 
-        MinMaxSWVersion: "02.00.00-08.99.00"
+        "GeneralSettings", 
+        "RC_NOISESUPPRESSOR", 
+        ProductFamily.XPR_Family, 
+        "02.00.00-08.99.00"
     )]
     [BLValueConverter(
-        Module: "GeneralSettings", 
-        Source: "RC_NOISESUPPRESSOR", 
-        ProductFamilies: ProductFamily.MOTOTRBO_12_5_Conventional, 
-        MinMaxSWVersion : ""
+        "GeneralSettings", 
+        "RC_NOISESUPPRESSOR", 
+        ProductFamily.MOTOTRBO_12_5_Conventional, 
+        ""
     )]
     class RC_NOISESUPPRESSOR_Converter_Legacy : AbstractBLValueConverter
     {

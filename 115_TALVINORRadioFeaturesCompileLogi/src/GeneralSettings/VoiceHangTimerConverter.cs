@@ -1,9 +1,9 @@
+using BL.Compile.Interface.Converters;
 using BL.Compile.Interface;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using BL.Utility;
 using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.PackageProcessing;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.GeneralSettings
 {

@@ -72,21 +72,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
     using BL.Utility;
     using System;
     using TALVINOR.RadioFeatures.Consts;
-    using VirtualRadio.Interface;
-    using VirtualRadio.Interface.Channel;
-    using VirtualRadio.Interface.General;
-    using VirtualRadio.Interface.Personality;
-    using VirtualRadio.Interface.Presence;
-    using VirtualRadio.Interface.Endpoint;
     using TALVINOR.RadioFeatures.Utility;
     using System.Data;
     using System.Windows;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using System.Globalization;
-    using Pritatro.CommonCPS.Server.CommonUtility;
-    using Pritatro.CommonCPS.Server.CommonLib.EntityModel;
-    using BL.Utility.Interface;
-    using BL.PackageProcessor.Interface.MDDB;
     
     
     /// <summary>
@@ -147,21 +137,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.JobTickets {
     using BL.Utility;
     using System;
     using TALVINOR.RadioFeatures.Consts;
-    using VirtualRadio.Interface;
-    using VirtualRadio.Interface.Channel;
-    using VirtualRadio.Interface.General;
-    using VirtualRadio.Interface.Personality;
-    using VirtualRadio.Interface.Presence;
-    using VirtualRadio.Interface.Endpoint;
     using TALVINOR.RadioFeatures.Utility;
     using System.Data;
     using System.Windows;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using System.Globalization;
-    using Pritatro.CommonCPS.Server.CommonUtility;
-    using Pritatro.CommonCPS.Server.CommonLib.EntityModel;
-    using BL.Utility.Interface;
-    using BL.PackageProcessor.Interface.MDDB;
     
     
     /// <summary>
@@ -188,21 +168,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.JobTickets {
     using BL.Utility;
     using System;
     using TALVINOR.RadioFeatures.Consts;
-    using VirtualRadio.Interface;
-    using VirtualRadio.Interface.Channel;
-    using VirtualRadio.Interface.General;
-    using VirtualRadio.Interface.Personality;
-    using VirtualRadio.Interface.Presence;
-    using VirtualRadio.Interface.Endpoint;
     using TALVINOR.RadioFeatures.Utility;
     using System.Data;
     using System.Windows;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using System.Globalization;
-    using Pritatro.CommonCPS.Server.CommonUtility;
-    using Pritatro.CommonCPS.Server.CommonLib.EntityModel;
-    using BL.Utility.Interface;
-    using BL.PackageProcessor.Interface.MDDB;
     
     
     /// <summary>
@@ -229,21 +199,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.JobTickets {
     using BL.Utility;
     using System;
     using TALVINOR.RadioFeatures.Consts;
-    using VirtualRadio.Interface;
-    using VirtualRadio.Interface.Channel;
-    using VirtualRadio.Interface.General;
-    using VirtualRadio.Interface.Personality;
-    using VirtualRadio.Interface.Presence;
-    using VirtualRadio.Interface.Endpoint;
     using TALVINOR.RadioFeatures.Utility;
     using System.Data;
     using System.Windows;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using System.Globalization;
-    using Pritatro.CommonCPS.Server.CommonUtility;
-    using Pritatro.CommonCPS.Server.CommonLib.EntityModel;
-    using BL.Utility.Interface;
-    using BL.PackageProcessor.Interface.MDDB;
     
     
     [BLValueConverter("JobTickets", "NETSET_JOBTICKETGATEWAYIPADDRESS1", ProductFamily.MTP850Ex, "11.00.00")]
@@ -266,21 +226,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.JobTickets {
     using BL.Utility;
     using System;
     using TALVINOR.RadioFeatures.Consts;
-    using VirtualRadio.Interface;
-    using VirtualRadio.Interface.Channel;
-    using VirtualRadio.Interface.General;
-    using VirtualRadio.Interface.Personality;
-    using VirtualRadio.Interface.Presence;
-    using VirtualRadio.Interface.Endpoint;
     using TALVINOR.RadioFeatures.Utility;
     using System.Data;
     using System.Windows;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using System.Globalization;
-    using Pritatro.CommonCPS.Server.CommonUtility;
-    using Pritatro.CommonCPS.Server.CommonLib.EntityModel;
-    using BL.Utility.Interface;
-    using BL.PackageProcessor.Interface.MDDB;
     
     
     [BLValueConverter("JobTickets", "NETSET_JOBTICKETGATEWAYIPADDRESS2", ProductFamily.MTP850Ex, "11.00.00")]
@@ -303,21 +253,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.JobTickets {
     using BL.Utility;
     using System;
     using TALVINOR.RadioFeatures.Consts;
-    using VirtualRadio.Interface;
-    using VirtualRadio.Interface.Channel;
-    using VirtualRadio.Interface.General;
-    using VirtualRadio.Interface.Personality;
-    using VirtualRadio.Interface.Presence;
-    using VirtualRadio.Interface.Endpoint;
     using TALVINOR.RadioFeatures.Utility;
     using System.Data;
     using System.Windows;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using System.Globalization;
-    using Pritatro.CommonCPS.Server.CommonUtility;
-    using Pritatro.CommonCPS.Server.CommonLib.EntityModel;
-    using BL.Utility.Interface;
-    using BL.PackageProcessor.Interface.MDDB;
     
     
     [BLValueConverter("JobTickets", "NETSET_JOBTICKETGATEWAYIPADDRESS3", ProductFamily.MTP850Ex, "11.00.00")]
@@ -373,21 +313,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.JobTicketsTempla
     using BL.Utility;
     using System;
     using TALVINOR.RadioFeatures.Consts;
-    using VirtualRadio.Interface;
-    using VirtualRadio.Interface.Channel;
-    using VirtualRadio.Interface.General;
-    using VirtualRadio.Interface.Personality;
-    using VirtualRadio.Interface.Presence;
-    using VirtualRadio.Interface.Endpoint;
     using TALVINOR.RadioFeatures.Utility;
     using System.Data;
     using System.Windows;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using System.Globalization;
-    using Pritatro.CommonCPS.Server.CommonUtility;
-    using Pritatro.CommonCPS.Server.CommonLib.EntityModel;
-    using BL.Utility.Interface;
-    using BL.PackageProcessor.Interface.MDDB;
     
     
     /// <summary>
@@ -465,21 +395,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.JobTicketsTempla
     using BL.Utility;
     using System;
     using TALVINOR.RadioFeatures.Consts;
-    using VirtualRadio.Interface;
-    using VirtualRadio.Interface.Channel;
-    using VirtualRadio.Interface.General;
-    using VirtualRadio.Interface.Personality;
-    using VirtualRadio.Interface.Presence;
-    using VirtualRadio.Interface.Endpoint;
     using TALVINOR.RadioFeatures.Utility;
     using System.Data;
     using System.Windows;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using System.Globalization;
-    using Pritatro.CommonCPS.Server.CommonUtility;
-    using Pritatro.CommonCPS.Server.CommonLib.EntityModel;
-    using BL.Utility.Interface;
-    using BL.PackageProcessor.Interface.MDDB;
     
     
     /// <summary>
@@ -667,7 +587,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.GeneralSettings 
     /// is shown as -100.
     /// </summary>
     [BLValueConverter("GeneralSettings", "BP_MTSTFCCTP1RSSITHRSHD", ProductFamily.MTP950, "")]
-    public class BpMtstfcctp1RssiThrshdConverter : ExpressionConverter
+    public class BpMtstfcctp1RssiThrshdConverter : BL.Compile.Interface.Converters.ExpressionConverter
     {
         
         public BpMtstfcctp1RssiThrshdConverter()
@@ -906,7 +826,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.GeneralSettings 
     /// The stored value is in whole seconds, and the shown value is in milliseconds less 300.
     /// </summary>
     [BLValueConverter("GeneralSettings", "CTMSG_SARQACKWAITTIMER", ProductFamily.MTP900New, "")]
-    public class CtmsgSarqackwaittimerConverter : ExpressionConverter
+    public class CtmsgSarqackwaittimerConverter : BL.Compile.Interface.Converters.ExpressionConverter
     {
         
         public CtmsgSarqackwaittimerConverter()
@@ -933,21 +853,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.GeneralSettings 
     using BL.Utility;
     using System;
     using TALVINOR.RadioFeatures.Consts;
-    using VirtualRadio.Interface;
-    using VirtualRadio.Interface.Channel;
-    using VirtualRadio.Interface.General;
-    using VirtualRadio.Interface.Personality;
-    using VirtualRadio.Interface.Presence;
-    using VirtualRadio.Interface.Endpoint;
     using TALVINOR.RadioFeatures.Utility;
     using System.Data;
     using System.Windows;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using System.Globalization;
-    using Pritatro.CommonCPS.Server.CommonUtility;
-    using Pritatro.CommonCPS.Server.CommonLib.EntityModel;
-    using BL.Utility.Interface;
-    using BL.PackageProcessor.Interface.MDDB;
     
     
     /// <summary>

@@ -2,6 +2,7 @@ using BL.Compile.Interface;
 using BL.Compile.Interface.Converters;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISAdvanced

@@ -10,7 +10,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
     /// Read/Pack BLValueConverter for MNIS Server ID
     /// </summary>
     [BLValueConverter("MNISSystem", "MNISSYS_MNIS_SERVER_ID", (ProductFamily)3584, "")]
-    public class MNISSYS_MNIS_SERVER_ID_Converter : AbstractBLValueConverter
+    public class MNISSYS_MNIS_SERVER_ID_Converter : PackOnlyConverter
     {
         /// <summary>
         /// Pack the Controller Radio ID of the single DMR3System as the MNIS Server ID

@@ -8,7 +8,7 @@ using TALVINOR.RadioFeatures.Consts;
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
 {
     [BLValueConverter("MNISSystem", "MNISSYS_PHONECALLSYSTEMTYPE", ProductFamily.MOTOTRBO, "04.00.00")]
-    public class MNISSYS_PHONECALLSYSTEMTYPE_Converter : AbstractBLValueConverter
+    public class MNISSYS_PHONECALLSYSTEMTYPE_Converter : PackOnlyConverter
     {
         /// <summary>
         /// Pack the UI value from DMR3System to IPSC
@@ -32,7 +32,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
         }
     }
     [BLValueConverter("MNISSystem", "MNISSYS_FNETYPE", ProductFamily.MOTOTRBO, "04.00.00")]
-    public class MNISSYS_FNETYPE_Converter : AbstractBLValueConverter
+    public class MNISSYS_FNETYPE_Converter : PackOnlyConverter
     {
         /// <summary>
         /// Pack the UI value from DMR3System to IPSC

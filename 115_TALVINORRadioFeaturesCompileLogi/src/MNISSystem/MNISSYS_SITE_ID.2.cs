@@ -2,11 +2,10 @@ using System;
 using System.Linq;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.CompileLogic.BLValueConverters;
-using PCR.CompileLogic.Utility;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 using BL.Compile.Interface.Converters;
 using BL.Compile.Interface;
 using BL.Core.Interface;
-using TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Utility;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
 {

@@ -32,7 +32,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
     }
 
     [BLValueConverter("MNISSystem", "MNISSYS_SITE_ID", (ProductFamily)1024, "")]
-    public class DataMNISSYS_SITE_ID : AbstractBLValueConverter
+    public class DataMNISSYS_SITE_ID : PackOnlyConverter
     {
         /// <summary>
         /// Pack the SLIST_SITEID of the Site selected in the DMR3Site as the MNIS Site ID

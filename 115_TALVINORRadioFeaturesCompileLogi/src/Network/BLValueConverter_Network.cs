@@ -35,11 +35,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     {
         public override void UnPack(IField dlField)
         {
-            IInstanceDocument instDoc = dlField.Document;
-            IRootNode rNode = instDoc.Root;
+            IBLDocument instDoc = dlField.Document;
+            INodeSet rNode = instDoc.Root;
             // Reads the CAI network ID from the first Radios record only, so that record set must
             // hold at least one record when this runs.
-            IInstanceRecord nwCaiRec = rNode.GetRecSetOfTopLevel("Radios")[0] as IInstanceRecord;
+            IRecord nwCaiRec = rNode.GetRecSetOfTopLevel("Radios")[0] as IRecord;
             IIntegerField destIP0 = (dlField.GetSibling("NETSET_USBINDTRTIPADDR0")) as IIntegerField;
             IIntegerField netCaiId = nwCaiRec.GetField("NETSET_CAINETID") as IIntegerField;
             // The network type is the first octet minus the CAI network ID from the first Radios

@@ -8,7 +8,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
 {
     [BLValueConverter("DMR3Sites", "SLIST_GPSLATITUDE", ProductFamily.Mototrbo)]
     [BLValueConverter("DMR3Sites", "SLIST_GPSLONGITUDE", ProductFamily.Mototrbo)]
-    public class GpsCoordinates1000000Converter : AbstractBLValueConverter
+    public class GpsCoordinates1000000Converter : PackOnlyConverter
     {
         /// <summary>
         /// Stores degrees times one million; negatives are written as 32-bit two's complement.

@@ -13,7 +13,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class NetsetLipserveripaddress2Converter : ConcatwithPackonlyconverter<IIntegerField>
     {
         public NetsetLipserveripaddress2Converter()
-            : base(Constants.NETSET_LIPSERVERIPADDRESS, Constants.IP_DELIMITER, octetIndex: 2)
+            : base(Constants.NETSET_LIPSERVERIPADDRESS, Constants.IP_DELIMITER, 2)
         {
 
         }

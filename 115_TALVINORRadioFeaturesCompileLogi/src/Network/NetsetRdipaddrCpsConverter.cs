@@ -1,8 +1,7 @@
 using BL.Core.Interface;
-using CommonDBConstants;
 using BL.Compile.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Constants = TALVINOR.RadioFeatures.Consts.Constants;
+using Constants = Pritatro.CommonCPS.Server.CommonDBConstants.Constants;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
 {

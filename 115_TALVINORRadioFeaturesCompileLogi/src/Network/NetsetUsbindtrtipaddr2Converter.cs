@@ -1,5 +1,4 @@
 using BL.Core.Interface;
-using CommonDBConstants;
 using BL.Compile.Interface;
 
 using Pritatro.CommonCPS.Server.CommonDBConstants;

@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBthwaddrsppptt0Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBthwaddrsppptt0Converter()
-            : base(Constants.RC_BTHWADDRSPPPTT, ':', octetIndex: 0)
+            : base(Constants.RC_BTHWADDRSPPPTT, ':', 0)
         {
 
         }

@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBthwaddrsppptt1Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBthwaddrsppptt1Converter()
-            : base(Constants.RC_BTHWADDRSPPPTT, ':', octetIndex: 1)
+            : base(Constants.RC_BTHWADDRSPPPTT, ':', 1)
         {
 
         }

@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBthwaddrsppptt2Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBthwaddrsppptt2Converter()
-            : base(Constants.RC_BTHWADDRSPPPTT, ':', octetIndex: 2)
+            : base(Constants.RC_BTHWADDRSPPPTT, ':', 2)
         {
 
         }

@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBthwaddrsppptt3Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBthwaddrsppptt3Converter()
-            : base(Constants.RC_BTHWADDRSPPPTT, ':', octetIndex: 3)
+            : base(Constants.RC_BTHWADDRSPPPTT, ':', 3)
         {
 
         }

@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBthwaddrsppptt4Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBthwaddrsppptt4Converter()
-            : base(Constants.RC_BTHWADDRSPPPTT, ':', octetIndex: 4)
+            : base(Constants.RC_BTHWADDRSPPPTT, ':', 4)
         {
 
         }

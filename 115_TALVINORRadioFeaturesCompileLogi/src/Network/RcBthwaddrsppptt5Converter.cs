@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBthwaddrsppptt5Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBthwaddrsppptt5Converter()
-            : base(Constants.RC_BTHWADDRSPPPTT, ':', octetIndex: 5)
+            : base(Constants.RC_BTHWADDRSPPPTT, ':', 5)
         {
 
         }

@@ -1,6 +1,6 @@
 using System.Linq;
 using BL.Core.Interface;
-using Constants = TALVINOR.RadioFeatures.Consts.Constants;
+using Constants = Pritatro.CommonCPS.Server.CommonDBConstants.Constants;
 
 using BL.Compile.Interface.Converters;
 using BL.Compile.Interface;

@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBtphwaddrhsp0Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBtphwaddrhsp0Converter()
-            : base(Constants.RC_BTPHWADDRHSP, ':', octetIndex: 0)
+            : base(Constants.RC_BTPHWADDRHSP, ':', 0)
         {
 
         }

@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBtphwaddrhsp1Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBtphwaddrhsp1Converter()
-            : base(Constants.RC_BTPHWADDRHSP, ':', octetIndex: 1)
+            : base(Constants.RC_BTPHWADDRHSP, ':', 1)
         {
 
         }

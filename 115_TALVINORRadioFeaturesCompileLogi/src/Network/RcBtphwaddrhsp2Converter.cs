@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBtphwaddrhsp2Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBtphwaddrhsp2Converter()
-            : base(Constants.RC_BTPHWADDRHSP, ':', octetIndex: 2)
+            : base(Constants.RC_BTPHWADDRHSP, ':', 2)
         {
 
         }

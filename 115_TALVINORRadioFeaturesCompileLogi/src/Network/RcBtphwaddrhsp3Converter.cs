@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBtphwaddrhsp3Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBtphwaddrhsp3Converter()
-            : base(Constants.RC_BTPHWADDRHSP, ':', octetIndex: 3)
+            : base(Constants.RC_BTPHWADDRHSP, ':', 3)
         {
 
         }

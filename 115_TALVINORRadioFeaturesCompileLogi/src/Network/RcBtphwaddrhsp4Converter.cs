@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBtphwaddrhsp4Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBtphwaddrhsp4Converter()
-            : base(Constants.RC_BTPHWADDRHSP, ':', octetIndex: 4)
+            : base(Constants.RC_BTPHWADDRHSP, ':', 4)
         {
 
         }

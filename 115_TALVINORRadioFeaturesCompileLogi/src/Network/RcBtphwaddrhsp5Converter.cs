@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBtphwaddrhsp5Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBtphwaddrhsp5Converter()
-            : base(Constants.RC_BTPHWADDRHSP, ':', octetIndex: 5)
+            : base(Constants.RC_BTPHWADDRHSP, ':', 5)
         {
 
         }

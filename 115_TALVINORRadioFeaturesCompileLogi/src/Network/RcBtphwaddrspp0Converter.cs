@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBtphwaddrspp0Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBtphwaddrspp0Converter()
-            : base(Constants.RC_BTPHWADDRSPP, ':', octetIndex: 0)
+            : base(Constants.RC_BTPHWADDRSPP, ':', 0)
         {
 
         }

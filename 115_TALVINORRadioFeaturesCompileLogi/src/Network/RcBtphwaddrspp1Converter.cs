@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
     public class RcBtphwaddrspp1Converter : ConcatwithPackonlyconverter<IStrField>
     {
         public RcBtphwaddrspp1Converter()
-            : base(Constants.RC_BTPHWADDRSPP, ':', octetIndex: 1)
+            : base(Constants.RC_BTPHWADDRSPP, ':', 1)
         {
 
         }

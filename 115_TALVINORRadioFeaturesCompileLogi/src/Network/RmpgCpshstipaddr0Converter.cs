@@ -1,4 +1,5 @@
 using BL.Compile.Interface;
+using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network

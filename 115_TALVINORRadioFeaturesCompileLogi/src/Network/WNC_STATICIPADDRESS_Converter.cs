@@ -1,6 +1,6 @@
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.CompileLogic.BLValueConverters;
-using PCR.CompileLogic.Utility;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 using BL.Compile.Interface.Converters;
 using BL.Compile.Interface;
 using BL.Core.Interface;

@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
     /// <summary>
     /// Joins six MAC octets with ':', for example AA:BB:CC:DD:EE:FF.
     /// </summary>
-    [BLValueConverter("Radios", "RS_MACADDR", TALVINOR.ModelTiering.ProductFamilies.PPPT)]
+    [BLValueConverter("Radios", "RS_MACADDR", ProductFamily.PPPT)]
     public class RS_MACADDR_Converter : ConcatWith_UnpackOnlyConverter<IStrField>
     {
         public RS_MACADDR_Converter()
@@ -30,7 +30,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
     /// <summary>
     /// Takes part 0 of the colon-joined RS_MACADDR string on write.
     /// </summary>
-    [BLValueConverter("Radios", "RS_MACADDR0", TALVINOR.ModelTiering.ProductFamilies.PPPT)] // we don't want to read this field in idle mode.
+    [BLValueConverter("Radios", "RS_MACADDR0", ProductFamily.PPPT)] // we don't want to read this field in idle mode.
     public class RS_MACADDR0_Converter : ConcatWith_PackOnlyConverter<IStrField>
     {
         public RS_MACADDR0_Converter()
@@ -46,7 +46,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
     /// <summary>
     /// Takes part 1 of the MAC address on write.
     /// </summary>
-    [BLValueConverter("Radios", "RS_MACADDR1", TALVINOR.ModelTiering.ProductFamilies.PPPT)] // we don't want to read this field in idle mode.
+    [BLValueConverter("Radios", "RS_MACADDR1", ProductFamily.PPPT)] // we don't want to read this field in idle mode.
     public class RS_MACADDR1_Converter : ConcatWith_PackOnlyConverter<IStrField>
     {
         public RS_MACADDR1_Converter()
@@ -62,7 +62,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
     /// <summary>
     /// Takes part 2 of the MAC address on write.
     /// </summary>
-    [BLValueConverter("Radios", "RS_MACADDR2", TALVINOR.ModelTiering.ProductFamilies.PPPT)] // we don't want to read this field in idle mode.
+    [BLValueConverter("Radios", "RS_MACADDR2", ProductFamily.PPPT)] // we don't want to read this field in idle mode.
     public class RS_MACADDR2_Converter : ConcatWith_PackOnlyConverter<IStrField>
     {
         public RS_MACADDR2_Converter()
@@ -78,7 +78,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
     /// <summary>
     /// Takes part 3 of the MAC address on write.
     /// </summary>
-    [BLValueConverter("Radios", "RS_MACADDR3", TALVINOR.ModelTiering.ProductFamilies.PPPT)] // we don't want to read this field in idle mode.
+    [BLValueConverter("Radios", "RS_MACADDR3", ProductFamily.PPPT)] // we don't want to read this field in idle mode.
     public class RS_MACADDR3_Converter : ConcatWith_PackOnlyConverter<IStrField>
     {
         public RS_MACADDR3_Converter()
@@ -94,7 +94,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
     /// <summary>
     /// Takes part 4 of the MAC address on write.
     /// </summary>
-    [BLValueConverter("Radios", "RS_MACADDR4", TALVINOR.ModelTiering.ProductFamilies.PPPT)] // we don't want to read this field in idle mode.
+    [BLValueConverter("Radios", "RS_MACADDR4", ProductFamily.PPPT)] // we don't want to read this field in idle mode.
     public class RS_MACADDR4_Converter : ConcatWith_PackOnlyConverter<IStrField>
     {
         public RS_MACADDR4_Converter()
@@ -110,7 +110,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
     /// <summary>
     /// Takes part 5, the last part, of the MAC address on write.
     /// </summary>
-    [BLValueConverter("Radios", "RS_MACADDR5", TALVINOR.ModelTiering.ProductFamilies.PPPT)] // we don't want to read this field in idle mode.
+    [BLValueConverter("Radios", "RS_MACADDR5", ProductFamily.PPPT)] // we don't want to read this field in idle mode.
     public class RS_MACADDR5_Converter : ConcatWith_PackOnlyConverter<IStrField>
     {
         public RS_MACADDR5_Converter()

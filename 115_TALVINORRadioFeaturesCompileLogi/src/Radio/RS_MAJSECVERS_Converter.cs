@@ -23,7 +23,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
             // Takes the major part from the sibling RS_SECVERS string, not from this field's own
             // value. For example, a security version of "V12.34.56" packs as "12".
             var field = ConvertTo<IStrField>(dlField);
-            var s = ConvertTo<IStrField>(dlField.GetSibling(BLConstants.RS_SECVERS));
+            var s = ConvertTo<IStrField>(dlField.GetSibling(BLConstants.RS_SECVERS) as IField);
             var radioSecVersprtions = s.Value.Split('.');
 
             // Drops every non-digit from the first dot-separated part, so a text prefix before the

@@ -22,7 +22,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
             // Takes the middle part from the sibling RS_SECVERS string. For example, "V12.34.56"
             // packs as "34".
             var field = ConvertTo<IStrField>(dlField);
-            var s = ConvertTo<IStrField>(dlField.GetSibling(BLConstants.RS_SECVERS));
+            var s = ConvertTo<IStrField>(dlField.GetSibling(BLConstants.RS_SECVERS) as IField);
             var radioSecVersprtions = s.Value.Split('.');
 
             // The version needs at least one dot. Unlike the major part, non-digits here are not

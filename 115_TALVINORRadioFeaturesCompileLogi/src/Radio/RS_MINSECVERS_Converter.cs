@@ -22,7 +22,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
             // Takes the third part from the sibling RS_SECVERS string. For example, "V12.34.56"
             // packs as "56".
             var field = ConvertTo<IStrField>(dlField);
-            var s = ConvertTo<IStrField>(dlField.GetSibling(BLConstants.RS_SECVERS));
+            var s = ConvertTo<IStrField>(dlField.GetSibling(BLConstants.RS_SECVERS) as IField);
             var radioSecVersportions = s.Value.Split('.');
 
             // The version needs at least two dots. Non-digits are kept, and anything after a third

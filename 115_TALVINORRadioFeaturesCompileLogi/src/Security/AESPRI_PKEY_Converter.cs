@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Security
 	/// The "∅" placeholder for no key is stored as all F digits, and unpack turns that back into
 	/// "∅".
 	/// </summary>
-	[BLValueConverter(parentNodeName: "AESKeys", dlField: "AESPRI_PKEY", productFamily: ProductFamily.BPLUS, Version = "")]
+	[BLValueConverter("AESKeys", "AESPRI_PKEY", productFamily: ProductFamily.BPLUS, Version = "")]
 	public class AESPRI_PKEY_Converter : CPStringConverter
 	{
 		public override void Pack(IField dlField)

@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Security
 	/// The alias is copied as it is from the sibling RASDATA_RASALIAS, with no check for a missing
 	/// sibling.
 	/// </summary>
-	[BLValueConverter(parentNodeName: "RASKeys", dlField: "BR_RASALIAS", productFamily: ProductFamily.BPLUS, Version = "")]
+	[BLValueConverter("RASKeys", "BR_RASALIAS", productFamily: ProductFamily.BPLUS, Version = "")]
 	public class BR_RASALIAS_Converter : PackOnlyConverter
 	{
 		public override void Pack(IField dlField)

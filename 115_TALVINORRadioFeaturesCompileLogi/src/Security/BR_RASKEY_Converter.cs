@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Security
 	/// <summary>
 	/// The key is stored as a hash, and the result depends on the RAS mode.
 	/// </summary>
-	[BLValueConverter(parentNodeName: "RASKeys", dlField: "BR_RASKEY", productFamily: ProductFamily.BPLUS, Version = "")]
+	[BLValueConverter("RASKeys", "BR_RASKEY", productFamily: ProductFamily.BPLUS, Version = "")]
 	public class BR_RASKEY_Converter : PackOnlyConverter
 	{
         public override void Pack(IField dlField)

@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Security
     /// <summary>
     /// The radio field takes its value from the sibling OC_OTAPAUTHKEYID_CPS field.
     /// </summary>
-    [BLValueConverter(parentNodeName: "OTAPAuthenticationKey", dlField: "OC_OTAPAUTHKEYID", productFamily: ProductFamily.BPLUS, Version = "", EnabledInRM = false)]
+    [BLValueConverter("OTAPAuthenticationKey", "OC_OTAPAUTHKEYID", productFamily: ProductFamily.BPLUS, Version = "", EnabledInRM = false)]
     public class OC_OTAPAUTHKEYID_Converter : CPIntegerConverter
     {
         public override void Pack(IField dlField)
@@ -34,7 +34,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Security
     /// <summary>
     /// Unpacks the other way: the value read from the radio is copied into the _CPS sibling.
     /// </summary>
-    [BLValueConverter(parentNodeName: "OTAPAuthenticationKey", dlField: "OC_OTAPAUTHKEYID_CPS", productFamily: ProductFamily.BPLUS, Version = "")]
+    [BLValueConverter("OTAPAuthenticationKey", "OC_OTAPAUTHKEYID_CPS", productFamily: ProductFamily.BPLUS, Version = "")]
     public class OC_OTAPAUTHKEYID_CPS_Converter : UnpackOnlyConverter
     {
         public override void UnPack(IField dlField)

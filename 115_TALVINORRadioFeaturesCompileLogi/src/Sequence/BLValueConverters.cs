@@ -89,7 +89,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Sequence
                 }
                 cpValues.Add(Convert.ToUInt32(byteValue));
             }
-            field.Value = SequenceDataRelatedUtil.GetGUIValue(field.MaxLength, cpValues);
+            field.Value = SequenceDataRelatedUtil.GetGUIValue(field.MaxLength, cpValues, null);
         }
     }
 

@@ -5,7 +5,6 @@ using System.Globalization;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 using BL.Compile.Interface;
-using BL.Compile.Interface.Utility;
 using BL.Compile.Interface.Converters;
 using BL.Core.Interface;
 

@@ -1,16 +1,12 @@
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 using BL.Compile.Interface;
 using BL.Compile.Interface.Converters;
-using BL.Consts;
-using BL.Core.Exception;
 using BL.Core.Interface;
 using BL.RFHooksInterfaces;
 using BL.Utility;
-using CommonDBConstants;
-using CommonError;
 using CommonUtility;
 using System;
 using TALVINOR.RadioFeatures.Consts;
-using TALVINOR.RadioFeatures.CompileLogic.Utility;
 using System.Globalization;
 
 namespace TALVINOR.RadioFeatures.CompileLogic

@@ -1,7 +1,6 @@
 using Autofac;
 using Autofac.Core;
 using Autofac.Features.ResolveAnything;
-using BL.Core.Interface.Profiling;
 using TALVINOR.RadioFeatures.Utility;
 using TALVINOR.RadioFeatures.Utility.Validators;
 

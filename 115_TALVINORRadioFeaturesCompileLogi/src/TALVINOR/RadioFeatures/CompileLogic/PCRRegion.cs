@@ -1,5 +1,4 @@
 using TALVINOR.RadioFeatures.Utility;
-using TALVINOR.RadioFeatures.Utility.Encryption;
 
 namespace TALVINOR.RadioFeatures.CompileLogic
 {

@@ -15,15 +15,12 @@ using System.Collections;
 using TALVINOR.RadioFeatures.CompileLogic.CPWriter;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.Common.Communication.CommonUtil;
-using Pritatro.CommonCPS.Server.CommonDBConstants.Const.HOptions;
-using Pritatro.CommonCPS.Server.CommonDBConstants.Const;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using System.Reflection;
 using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Consts;
 using System.Collections.Concurrent;
 using System.Xml;
-using Pritatro.CommonCPS.Server.CommonDBConstants.Const.ADPOptions;
-using BL.Utility.Configuration;
 using System.Globalization;
 using Autofac;
 

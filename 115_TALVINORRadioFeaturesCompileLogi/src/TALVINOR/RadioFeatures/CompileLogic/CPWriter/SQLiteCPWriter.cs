@@ -17,7 +17,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter
     /// Collects supported configuration records into one temporary SQLite database per section and,
     /// at the tail, emits each populated database as a tag-and-length-prefixed section.
     /// </summary>
-    internal class SQLiteCPWriter : CPWriter, ILeaf
+    internal class SQLiteCPWriter : BL.Compile.Interface.CPWriter, ILeaf
     {
         #region constants
         /// <summary>
@@ -371,7 +371,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter
                 case "TC_Config":
                     // TC_Config rows go through the TC helper and mark the section; version and
                     // alternate intermediary rows alone do not mark it.
-                    TC.Instance.InsertARecord(tcConn, parameters);
+                    Tc.Instance.InsertARecord(tcConn, parameters);
                     AddToResult(FileTag.TC);
                     return;
                 case "TC_Config_Version":

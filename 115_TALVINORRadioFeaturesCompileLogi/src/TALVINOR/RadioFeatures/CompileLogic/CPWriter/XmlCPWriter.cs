@@ -13,7 +13,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter
     /// Base for writers that build one XML document from records and emit it as a single tagged
     /// section.
     /// </summary>
-    internal abstract class XmlCPWriter : CPWriter, ILeaf
+    internal abstract class XmlCPWriter : BL.Compile.Interface.CPWriter, ILeaf
     {
         #region properties
 

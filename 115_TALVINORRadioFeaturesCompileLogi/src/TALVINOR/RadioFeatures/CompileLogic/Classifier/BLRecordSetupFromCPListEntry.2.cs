@@ -5,7 +5,6 @@ using System.Globalization;
 
 using BL.Compile.Interface;
 using BL.Core.Interface;
-using Pritatro.CommonCPS.Server.CommonError;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 using TALVINOR.RadioFeatures.Utility;

@@ -27,12 +27,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
         /// </summary>
         /// <param name="cpListEntry">Target CpListEntry.</param>
         /// <param name="blRecords">Target BlRecordCollection.</param>
-        [BLRelationshipClassifier(ItemClassConstants.DIGITAL_UCL_LIST_TYPE, ProductFamily.CPS_DB_TIERII_PORTABLE_PCRFAMILY)]
-        [BLRelationshipClassifier(ItemClassConstants.CAPACITY_PLUS_UCL_LIST_TYPE, ProductFamily.CPS_DB_TIERII_PORTABLE_PCRFAMILY)]
-        [BLRelationshipClassifier(ItemClassConstants.QCII_UCL_LIST_TYPE, ProductFamily.CPS_DB_TIERII_PORTABLE_PCRFAMILY)]
-        [BLRelationshipClassifier(ItemClassConstants.UCL_GLB_PHONE_NUMBER_LIST_TYPE, ProductFamily.CPS_DB_TIERII_PCRFAMILY)]
-        [BLRelationshipClassifier(ItemClassConstants.SLT_5_CALL_LIST_TYPE, ProductFamily.CPS_DB_TIERII_PORTABLE_DIGITAL)]
-        [BLRelationshipClassifier(ItemClassConstants.ANALOG_UCL_LIST_TYPE, ProductFamily.CPS_DB_TIERII_PORTABLE_PCRFAMILY)]
+        [BLRelationshipClassifier(ItemClassConstants.DIGITAL_UCL_LIST_TYPE, false, ProductFamily.CPS_DB_TIERII_PORTABLE_PCRFAMILY)]
+        [BLRelationshipClassifier(ItemClassConstants.CAPACITY_PLUS_UCL_LIST_TYPE, false, ProductFamily.CPS_DB_TIERII_PORTABLE_PCRFAMILY)]
+        [BLRelationshipClassifier(ItemClassConstants.QCII_UCL_LIST_TYPE, false, ProductFamily.CPS_DB_TIERII_PORTABLE_PCRFAMILY)]
+        [BLRelationshipClassifier(ItemClassConstants.UCL_GLB_PHONE_NUMBER_LIST_TYPE, false, ProductFamily.CPS_DB_TIERII_PCRFAMILY)]
+        [BLRelationshipClassifier(ItemClassConstants.SLT_5_CALL_LIST_TYPE, false, ProductFamily.CPS_DB_TIERII_PORTABLE_DIGITAL)]
+        [BLRelationshipClassifier(ItemClassConstants.ANALOG_UCL_LIST_TYPE, false, ProductFamily.CPS_DB_TIERII_PORTABLE_PCRFAMILY)]
         public static void BLRelationshipSetupForCPListEntry_DigitalUCL(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
             // The CP list name has its trailing index removed before the lookup, so every numbered
@@ -50,7 +50,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
         }
         #endregion
 
-        [BLRelationshipClassifier(ItemClassConstants.DMR3_PERFERRED_SITE_LIST_TYPE, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL | ProductFamily.CPS_DB_TIERIII_DIGITAL_OR_DBS_PCRFAMILY)]
+        [BLRelationshipClassifier(ItemClassConstants.DMR3_PERFERRED_SITE_LIST_TYPE, false, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL | ProductFamily.CPS_DB_TIERIII_DIGITAL_OR_DBS_PCRFAMILY)]
         public static void BLRelationshipSetupForCPListEntry_Prefersite(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
             var firstRecord = blRecords.FirstOrDefault(rec => Const.FieldValues.DMR_SITESELECTSITES_NAME == rec.Parent.Name);
@@ -62,7 +62,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
             }
         }
 
-        [BLRelationshipClassifier(ItemClassConstants.DMR3_SITE_LIST_TYPE, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL | ProductFamily.CPS_DB_TIERIII_DIGITAL_OR_DBS_PCRFAMILY)]
+        [BLRelationshipClassifier(ItemClassConstants.DMR3_SITE_LIST_TYPE, false, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL | ProductFamily.CPS_DB_TIERIII_DIGITAL_OR_DBS_PCRFAMILY)]
         public static void BLRelationshipSetupForCPListEntry_Dmr3Site(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
             var cpDocument = cpListEntry.Parent.Parent.Parent as ICPDocument;
@@ -91,14 +91,14 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
         /// Firmware 10.00.00 to 10.04.99 takes the channel ID from the flexible channel's UUID
         /// link. Later versions read the plan option and physical channel ID from the entry itself.
         /// </summary>
-        [BLRelationshipClassifier(ItemClassConstants.DMR3_REVERT_CHN_LIST_TYPE, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "10.00.00-10.04.99")]
+        [BLRelationshipClassifier(ItemClassConstants.DMR3_REVERT_CHN_LIST_TYPE, false, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "10.00.00-10.04.99")]
         public static void BLRelationshipSetupForCPListEntry_RevertChannel2dot6(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
             BLRelationshipSetupForCPListEntry_REChannel(cpListEntry, blRecords, true);
         }
 
-        [BLRelationshipClassifier(ItemClassConstants.DMR3_REVERT_CHN_LIST_TYPE, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "10.05.00")]
-        [BLRelationshipClassifier(ItemClassConstants.DMR3_REVERT_CHN_LIST_TYPE, ProductFamily.CPS_DB_TIERIII_DIGITAL_OR_DBS_PCRFAMILY)]
+        [BLRelationshipClassifier(ItemClassConstants.DMR3_REVERT_CHN_LIST_TYPE, false, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "10.05.00")]
+        [BLRelationshipClassifier(ItemClassConstants.DMR3_REVERT_CHN_LIST_TYPE, false, ProductFamily.CPS_DB_TIERIII_DIGITAL_OR_DBS_PCRFAMILY)]
         public static void BLRelationshipSetupForCPListEntry_RevertChannel(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
             BLRelationshipSetupForCPListEntry_REChannel(cpListEntry, blRecords, false);
@@ -112,20 +112,20 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
         /// The 2.9 mapping covers firmware 14.00.00 and the whole DBS family. 2.6 covers 10.00.00
         /// to 10.04.99, and 2.8 covers 10.05.00 to 13.00.99.
         /// </summary>
-        [BLRelationshipClassifier(ItemClassConstants.DMR3_CONTROL_CHANNEL_LIST_TYPE, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "14.00.00")]
-        [BLRelationshipClassifier(ItemClassConstants.DMR3_CONTROL_CHANNEL_LIST_TYPE, ProductFamily.CPS_DB_TIERIII_DIGITAL_OR_DBS_PCRFAMILY)]
+        [BLRelationshipClassifier(ItemClassConstants.DMR3_CONTROL_CHANNEL_LIST_TYPE, false, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "14.00.00")]
+        [BLRelationshipClassifier(ItemClassConstants.DMR3_CONTROL_CHANNEL_LIST_TYPE, false, ProductFamily.CPS_DB_TIERIII_DIGITAL_OR_DBS_PCRFAMILY)]
         public static void BLRelationshipSetupForCPListEntry_ControlChannel2dot9(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
             BLRelationshipSetupForCPListEntry_CChannel(cpListEntry, blRecords, PCRVersion.PCR_2_9);
         }
 
-        [BLRelationshipClassifier(ItemClassConstants.DMR3_CONTROL_CHANNEL_LIST_TYPE, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "10.00.00-10.04.99")]
+        [BLRelationshipClassifier(ItemClassConstants.DMR3_CONTROL_CHANNEL_LIST_TYPE, false, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "10.00.00-10.04.99")]
         public static void BLRelationshipSetupForCPListEntry_ControlChannel2dot6(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
             BLRelationshipSetupForCPListEntry_CChannel(cpListEntry, blRecords, PCRVersion.PCR_2_6);
         }
 
-        [BLRelationshipClassifier(ItemClassConstants.DMR3_CONTROL_CHANNEL_LIST_TYPE, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "10.05.00-13.00.99")]
+        [BLRelationshipClassifier(ItemClassConstants.DMR3_CONTROL_CHANNEL_LIST_TYPE, false, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "10.05.00-13.00.99")]
         public static void BLRelationshipSetupForCPListEntry_ControlChannel(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
             BLRelationshipSetupForCPListEntry_CChannel(cpListEntry, blRecords, PCRVersion.PCR_2_8);
@@ -139,14 +139,14 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
         /// Only the 2.6 range writes the global channel record and records the channel ID for
         /// revert channels. Other versions update just the plan record's frequencies.
         /// </summary>
-        [BLRelationshipClassifier(ItemClassConstants.DMR3_FLEXIBLE_CHANNEL_LIST_TYPE, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "10.00.00-10.04.99")]
+        [BLRelationshipClassifier(ItemClassConstants.DMR3_FLEXIBLE_CHANNEL_LIST_TYPE, false, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "10.00.00-10.04.99")]
         public static void BLRelationshipSetupForCPListEntry_FlexibleChannel2dot6(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
             BLRelationshipSetupForCPListEntry_FleChannel(cpListEntry, blRecords, true);
         }
 
-        [BLRelationshipClassifier(ItemClassConstants.DMR3_FLEXIBLE_CHANNEL_LIST_TYPE, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "10.05.00")]
-        [BLRelationshipClassifier(ItemClassConstants.DMR3_FLEXIBLE_CHANNEL_LIST_TYPE, ProductFamily.CPS_DB_TIERIII_DIGITAL_OR_DBS_PCRFAMILY)]
+        [BLRelationshipClassifier(ItemClassConstants.DMR3_FLEXIBLE_CHANNEL_LIST_TYPE, false, ProductFamily.CPS_DB_TIERIII_PORTABLE_DIGITAL, "10.05.00")]
+        [BLRelationshipClassifier(ItemClassConstants.DMR3_FLEXIBLE_CHANNEL_LIST_TYPE, false, ProductFamily.CPS_DB_TIERIII_DIGITAL_OR_DBS_PCRFAMILY)]
         public static void BLRelationshipSetupForCPListEntry_FlexibleChannel(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
             BLRelationshipSetupForCPListEntry_FleChannel(cpListEntry, blRecords, false);

@@ -2,7 +2,6 @@ using BL.Compile.Interface;
 using BL.Core.Interface;
 using BL.Operations.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.Common.CommonLib.CommonUtility;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
 {

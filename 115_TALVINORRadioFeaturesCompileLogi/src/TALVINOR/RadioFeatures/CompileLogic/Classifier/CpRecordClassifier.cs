@@ -237,7 +237,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
         [CPStructureClassifier("DMR3Systems", ProductFamily.APX | ProductFamily.PCR_FLEXCODE)]
         public static void ClassifyCPStructureByIdentifiers_DMR3System1(IRecord blRec, ICPFieldContainer cpRec)
         {
-            Dmr3GlobalSystemObject g_Dmr3System = new Dmr3Map().RetreiveDmr3Map<Dmr3GlobalSystemObject>(Dmr3Types.Dmr3System, blRec);
+            Dmr3GlobalSystemObject g_Dmr3System = ((IDmr3Map)new Dmr3Map()).RetreiveDmr3Map<Dmr3GlobalSystemObject>(Dmr3Types.Dmr3System, blRec);
 
             // -1 means the system has no preferred site record, so the link field keeps its
             // existing value.
@@ -268,7 +268,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
         [CPStructureClassifier("DMR3Sites", ProductFamily.APX | ProductFamily.PCR_FLEXCODE)]
         public static void ClassifyCPStructureByIdentifiers_DMR3Site1(IRecord blRec, ICPFieldContainer cpRec)
         {
-            Dmr3GlobalSiteObject dmr3site = new Dmr3Map().RetreiveDmr3Map<Dmr3GlobalSiteObject>(Dmr3Types.Dmr3Site, blRec);
+            Dmr3GlobalSiteObject dmr3site = ((IDmr3Map)new Dmr3Map()).RetreiveDmr3Map<Dmr3GlobalSiteObject>(Dmr3Types.Dmr3Site, blRec);
             if (cpRec["PREFERSITELISTDLL_DMR3SITEDLLITEM"] == null)
             {
 

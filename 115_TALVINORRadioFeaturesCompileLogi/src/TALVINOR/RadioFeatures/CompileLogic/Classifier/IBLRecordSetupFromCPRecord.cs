@@ -1,8 +1,6 @@
 using BL.Compile.Interface;
-using BL.Core.Framework.Data;
 using BL.Core.Interface;
 using BL.Utility;
-using TALVINOR.RadioFeatures.CompileLogic.Utility;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 using System.Collections.Generic;

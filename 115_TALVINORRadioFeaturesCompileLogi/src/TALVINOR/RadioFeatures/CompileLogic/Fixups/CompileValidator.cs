@@ -4,7 +4,6 @@ using BL.PackageProcessor.PCR;
 using CommonUtility;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pba;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 using System;

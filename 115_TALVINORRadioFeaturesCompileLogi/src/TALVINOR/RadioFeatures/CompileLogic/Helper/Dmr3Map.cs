@@ -126,7 +126,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Helper
 
                 // increase the cp index for each site
                 siteCPIndex++;
-                var g = new Dmr3GlobalSiteObject(uuid: site.UUID, bllIndex: site.RecNum, cpIndex: siteCPIndex, parentCpIndex: arguments.SysCPIndex);
+                var g = new Dmr3GlobalSiteObject(site.UUID, site.RecNum, siteCPIndex, arguments.SysCPIndex);
 
                 if (IsPerferSite(site))
                 {

@@ -1,5 +1,4 @@
 using BL.Compile.Interface;
-using PCR.CommonLib.Exceptions;
 using System;
 using System.Collections.Generic;
 

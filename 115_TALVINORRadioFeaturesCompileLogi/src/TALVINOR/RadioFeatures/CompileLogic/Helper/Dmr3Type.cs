@@ -1,5 +1,4 @@
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using BL.Core.Framework.Data;
 using TALVINOR.RadioFeatures.Consts;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.Helper

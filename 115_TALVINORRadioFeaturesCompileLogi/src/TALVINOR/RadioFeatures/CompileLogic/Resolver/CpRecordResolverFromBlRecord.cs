@@ -4,7 +4,6 @@ using System.Linq;
 using BL.Compile.Interface;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.Common.CommonExceptions;
 using TALVINOR.RadioFeatures.CompileLogic.Const;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.CompileLogic;

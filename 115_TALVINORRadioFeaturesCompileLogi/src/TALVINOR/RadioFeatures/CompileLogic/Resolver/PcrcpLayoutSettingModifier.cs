@@ -1,21 +1,13 @@
 using BL.Compile.Interface;
 using BL.Core.Interface;
 using BL.Operations.Interface;
-using BL.RFHooksInterfaces.Utility;
-using CommonCPS.DB;
-using CommonCPS.Common.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using PCR.CommonLib.Exceptions;
-using PCR.CommonLib.Log;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.CompileLogic.Helper;
 using TALVINOR.RadioFeatures.Utility;
-using Pba.SmallParadise;
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using TALVINOR.RadioFeatures.Consts.LegacyBinaryData;
-using TALVINOR.RadioFeatures.Consts.DataDisplay;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
 {
