@@ -170,7 +170,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
                 IRecord selRecord = refField.SelRecord;
                 // Data revert needs an analog channel that can transmit, so digital and
                 // receive-only channels are both rejected.
-                if (!selRecord.IsChannelATypeOf(ChannelTypes.Analog))
+                if (!selRecord.IsChannelATypeOf(ChannelTypes.AnalogConv))
                 {
                     self.SendInvalidError(CPSErrorCodes.DataRevertNeedAnalog);
                     return false;

@@ -2,7 +2,6 @@ using BL.Core.Interface;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.SharedUtility;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 using System.Collections.Generic;
@@ -228,7 +227,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
         [HostNode("Applicable", Accessories_Path.AC_GPIO10_ENABLEGPSREPORT)]
         public static bool AC_GPIO_ENABLEGPSREPORT_Visible(INode self)
         {
-            return FieldValueRelatedUtil.GetGPSCapable(self, false, false);
+            return DeviceRelatedUtil.GetGPSCapable(self, false, false);
         }
         #endregion
 

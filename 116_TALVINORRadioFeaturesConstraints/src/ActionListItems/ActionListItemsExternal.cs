@@ -4,9 +4,7 @@ using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Consts;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.Constraint;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.UncommonUtility.Extension;
 using TALVINOR.RadioFeatures.Constraints;
 using static TALVINOR.RadioFeatures.Utility.DeviceRelatedUtil;
 using TALVINOR.RadioFeatures.Utility;
@@ -68,7 +66,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ActionListItems
         {
             // Wi-Fi toggling is refused on radios that report no Wi-Fi capability; the attributes
             // limit this rule to the listed products and version.
-            if (value == ALSF_CPV_Lov.TOGGLEWIFIONOFF.Key && !GetWiFiCapable(self))
+            if (value == ALSF_CPV_Lov.TOGGLEWIFIONOFF.Key && !DeviceRelatedUtil.GetWiFiCapable(self))
             {
                 self.SendInvalidError(CPSErrorCodes.RXN_ACTIONLIST_ONLY_WIFI_PRODUCT);
                 return false;

@@ -4,7 +4,7 @@ using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Utility;
-using CommonError = Pritatro.Common.CustomException.CPSErrorCodes;
+using CommonError = BL.Core.Interface.CPSErrorCodes;
 
 namespace TALVINOR.RadioFeatures.Constraints.ActionListItems
 {

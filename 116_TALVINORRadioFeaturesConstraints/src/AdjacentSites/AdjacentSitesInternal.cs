@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.Server.Constraint;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Constraints;
 using TALVINOR.RadioFeatures.Consts;

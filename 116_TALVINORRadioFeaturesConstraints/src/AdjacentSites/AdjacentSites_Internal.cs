@@ -4,7 +4,7 @@ using BL.Core.Interface;
 using System.Collections.Generic;
 using System.Globalization;
 using System;
-using CommonError = Pritatro.Common.CustomException.CPSErrorCodes;
+using CommonError = BL.Core.Interface.CPSErrorCodes;
 
 namespace TALVINOR.RadioFeatures.Constraints.AdjacentSites
 {

@@ -41,7 +41,7 @@ namespace TALVINOR.RadioFeatures.Constraints.AutoAcknowledges
             var rxOnlyEnabledField = referedPersonality.GetChild ("CP_RXONLYEN") as IBoolField;
             // Passes only for a Select 5 channel with receive-only off; any other type fails with
             // the receive-only error even if it can transmit.
-            if (!(FieldValueRelatedUtil.IsChannelATypeOf (referedPersonality,
+            if (!(ChannelTypeOfSetIRecordExtensions.IsChannelATypeOf (referedPersonality,
                     new [] { CP_PERSTYPE_Lov.SELECT5 })
             && !rxOnlyEnabledField.Value))
             {

@@ -67,7 +67,7 @@ namespace TALVINOR.RadioFeatures.Constraints.BridgeSettings
                     {
                         // Uri.CheckHostName accepts a bare DNS name or an IPv4 or IPv6 address, so
                         // a full URL with a scheme or a port is rejected.
-                        self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.VPMProxyServerInvalid);
+                        self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.VPMProxyServerInvalid);
                         return false;
                     }
             }

@@ -17,7 +17,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusDataList
         public static bool GPSOn_Mat_Visible(INode self)
         {
             // The extra flag here is true, while other GPS visibility rules pass false.
-            return FieldValueRelatedUtil.GetGPSCapable(self, true, false);
+            return DeviceRelatedUtil.GetGPSCapable(self, true, false);
         }
                 
         [HostNode(CapacityPlusDataList.VISIBLE, DATAREVERT_SCHGPSWDSZ.Id)]
@@ -36,7 +36,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusDataList
             }
             else
             {
-                result = FieldValueRelatedUtil.GetGPSCapable(self, false, false);
+                result = DeviceRelatedUtil.GetGPSCapable(self, false, false);
             }
             return result;
         }    

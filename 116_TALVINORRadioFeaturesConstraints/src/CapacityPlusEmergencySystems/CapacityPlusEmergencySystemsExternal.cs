@@ -2,7 +2,6 @@ using System.Linq;
 using BL.Core.Interface;
 using BL.Core.Interface.Enums;
 using TALVINOR.RadioFeatures.Constraints.CapacityPlusRXGroupListItems;
-using CONSTCONSTANTS = Pritatro.CommonCPS.Server.CommonDBConstants.CONSTCONSTANTS;
 
 namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusEmergencySystems
 {
@@ -10,7 +9,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusEmergencySystems
     public static class CapacityPlusEmergencySystemsExternal
     {
         [HostNode(ProgramModes.All, ConstraintType.Valid_Record, CONSTCONSTANTS.CAPPLUSESS_CAPPLUSECALLIDITEM)]
-        [ReferSet(Program.All, "TALVINORContacts", Optional = true)]
+        [ReferSet(Program.All, "PCRContacts", Optional = true)]
         [ReferSet(Program.All, "CapacityPlusCalls")]
         public static bool CAPPLUS_RXTG_UCLCOMP_Valid(INode self, IRecord record)
         {

@@ -1,7 +1,6 @@
 using System.Linq;
 using BL.Core.Interface;
 using BL.Core.Interface.Enums;
-using CONSTCONSTANTS = Pritatro.CommonCPS.Server.CommonDBConstants.CONSTCONSTANTS;
 using TALVINOR.RadioFeatures.Consts;
 
 namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusEmergencySystems

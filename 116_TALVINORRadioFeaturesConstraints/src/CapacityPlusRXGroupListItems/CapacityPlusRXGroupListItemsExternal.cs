@@ -1,8 +1,6 @@
 using System.Linq;
 using BL.Core.Interface;
 using BL.Core.Interface.Enums;
-using BL.Core.Interface.Exceptions;
-using Pritatro.Common.Exceptions;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
@@ -24,7 +22,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusRXGroupListItems
         /// <param name="record"></param>
         /// <returns></returns>
         [HostNode(ProgramModes.All, ConstraintType.Valid_Record, CONSTCONSTANTS.CAPPLUS_RXTG_UCLCOMP)]
-        [ReferSet(Program.All, "TALVINORContacts", Optional = true)]
+        [ReferSet(Program.All, "PCRContacts", Optional = true)]
         [ReferSet(Program.All, "CapacityPlusCalls", Optional = true)]
         public static bool CAPPLUS_RXTG_UCLCOMP_Valid(INode self, IRecord record)
         {

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using BL.Core.Interface;
 using BL.Core.Interface.Enums;
-using BL.Core.Interface.Exceptions;
-using Pritatro.Common.Exceptions;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Utility;

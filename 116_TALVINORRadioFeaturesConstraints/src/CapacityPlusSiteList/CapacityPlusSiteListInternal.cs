@@ -1,12 +1,10 @@
 using System.Linq;
 using BL.Core.Interface;
-using Pritatro.Common.Exceptions;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 using BL.Core.Interface.Enums;
-using BL.Core.Interface.Exceptions;
 
 namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusSiteList
 {

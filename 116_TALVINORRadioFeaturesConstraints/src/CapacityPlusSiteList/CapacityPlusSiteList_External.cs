@@ -36,7 +36,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusSiteList
         {
             // Visibility and applicability share one rule, so the field is hidden and not applied
             // on radios that are not GPS capable.
-            return FieldValueRelatedUtil.GetGPSCapable(self, false, false);
+            return DeviceRelatedUtil.GetGPSCapable(self, false, false);
         }
     }
     #endregion

@@ -1,8 +1,6 @@
 using BL.Core.Interface;
 using System.Linq;
 using BL.Core.Interface.Enums;
-using BL.Core.Interface.Exceptions;
-using Pritatro.Common.Exceptions;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Consts;

@@ -51,7 +51,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusSiteListItems
         {
             // Walks up from the item record to the owning site list record, which holds the
             // per-site enable flag. This depends on the item sitting exactly at that depth.
-            INodePath grandParent = (self.Parent as INodePath).Parent.Parent as INodePath;
+            INodePath grandParent = self.Parent.Parent.Parent as INodePath;
             return (grandParent.GetField(LCPSTLST_LCPPERSITERSSITHRESHOLDENABLE.Id) as IBoolField).Value;
         }
 

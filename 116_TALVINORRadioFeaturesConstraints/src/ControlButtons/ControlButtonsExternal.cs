@@ -1,6 +1,5 @@
 using System;
 using BL.Core.Interface;
-using TALVINOR.RadioFeatures.Constraints.AdmCommonUtils;
 using TALVINOR.RadioFeatures.Constraints.GeneralSettings.Assist;
 using TALVINOR.RadioFeatures.Constraints.Network.Assist;
 using TALVINOR.RadioFeatures.Constraints.VirtualOptions.Assist;

@@ -13,7 +13,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
     /// to a product family or version range.
     /// </summary>
     [ConstraintSettingClass("ConventionalPersonality", ConstraintLevel.External)]
-    public static class ConventionalPersonality_External
+    public static partial class ConventionalPersonality_External
     {
         [HostNode("Editable", "CP_SCHGPSWDSZ")]
         [ReferSet("Radios")]
@@ -27,7 +27,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             IBoolField gpsEn = self.GetSibling("CP_SCHGPSEN") as IBoolField;
             // The window size can be edited only when the radio is GPS capable and enhanced GPS is
             // switched on for this channel.
-            if (FieldValueRelatedUtil.GetGPSCapable(self, true) && gpsEn.Value)
+            if (DeviceRelatedUtil.GetGPSCapable(self, true) && gpsEn.Value)
             {
                 editable = true;
             }
@@ -47,7 +47,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 
             // The nullable cast makes an unset repeater type compare unequal to MSPEER, so the
             // mode stays locked.
-            if ((int?)(linkEsta.GetField("MTST_REPEATERTYPE") as IListField).Value == MTST_REPEATERTYPE_Lov.MSPEER.Key)
+            if ((linkEsta.GetField("MTST_REPEATERTYPE") as IListField).Value == MTST_REPEATERTYPE_Lov.MSPEER.Key)
             {
                 editable = true;
             }
@@ -65,7 +65,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 
             // The mode may keep its default on any repeater type; only a changed value outside
             // MSPEER is rejected, which keeps files loaded from other repeater types from failing.
-            if ((int?)(linkEsta.GetField("MTST_REPEATERTYPE") as IListField).Value != MTST_REPEATERTYPE_Lov.MSPEER.Key
+            if ((linkEsta.GetField("MTST_REPEATERTYPE") as IListField).Value != MTST_REPEATERTYPE_Lov.MSPEER.Key
                 && field.Value != field.DefaultOriginal)
             {
                 // The error is reported through the node before returning false, so the caller
@@ -106,7 +106,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             // Commercial 05.00-06.00 asks for GPS capability with false as the second argument,
             // while the Mission Critical rule below passes true; both sets of GPS fields follow
             // the same answer.
-            return FieldValueRelatedUtil.GetGPSCapable(self, false);
+            return DeviceRelatedUtil.GetGPSCapable(self, false);
         }
 
         [HostNode("Visible", "CP_SCHGPSEN")]
@@ -117,7 +117,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ProductCPVersion(Product = ProductFamily.Mission_Critical)]
         public static bool EnhancedGPS_Mat_Visible(INode self)
         {
-            return FieldValueRelatedUtil.GetGPSCapable(self, true);
+            return DeviceRelatedUtil.GetGPSCapable(self, true);
         }
 
         [HostNode("Visible", "CP_SCHGPSEN")]
@@ -139,7 +139,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             }
             else
             {
-                visible = FieldValueRelatedUtil.GetGPSCapable(self, false);
+                visible = DeviceRelatedUtil.GetGPSCapable(self, false);
             }
 
             return visible;

@@ -110,7 +110,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ProductCPVersion(Product = (ProductFamily)2)]
         public static bool GPSRevert_Mat_Visible(INode self)
             {
-               if (FieldValueRelatedUtil.GetGPSCapable(self, true, false))
+               if (DeviceRelatedUtil.GetGPSCapable(self, true, false))
                 {
                     return true;
                 }
@@ -129,7 +129,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ProductCPVersion(Product = (ProductFamily)132)]
         public static bool GPSRevert_Par_Visible(INode self)
         {
-            var GPS = FieldValueRelatedUtil.GetGPSCapable(self, false, false);
+            var GPS = DeviceRelatedUtil.GetGPSCapable(self, false, false);
             var indoor = FieldValueRelatedUtil.GetIndoorLocationEnabled(self);
             // This product family shows GPS revert when either GPS capability or indoor location
             // is present. The other family checks GPS capability only.

@@ -288,7 +288,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 				bool bIsSchGpsEn = ptten.Value;
 				// The two GPS-capable checks differ only in the second argument, which is false
 				// here and true for RADIOMATRIX.
-				if (FieldValueRelatedUtil.GetGPSCapable(self, false, false) &&
+				if (DeviceRelatedUtil.GetGPSCapable(self, false, false) &&
 					bIsSchGpsEn)
 				{
 					return false;
@@ -334,7 +334,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 			{
 				IBoolField ptten = self.GetSibling("CP_SCHGPSEN") as IBoolField;
 				bool bIsSchGpsEn = ptten.Value;
-				if (FieldValueRelatedUtil.GetGPSCapable(self, true, false) &&
+				if (DeviceRelatedUtil.GetGPSCapable(self, true, false) &&
 					bIsSchGpsEn)
 				{
 					return false;

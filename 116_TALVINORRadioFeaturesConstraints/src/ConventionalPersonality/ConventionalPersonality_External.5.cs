@@ -1,8 +1,5 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Attribute;
 using Pritatro.Common.CustomException;
-using Pritatro.CommonCPS.Server.Attribute;
-using Pritatro.CommonCPS.Server.Exception;
 using TALVINOR.RadioFeatures.Utility;
 using TALVINOR.RadioFeatures.Consts;
 using System.Collections.Generic;
@@ -12,8 +9,7 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 {
-    [ConstraintSettingClassAttribute("ConventionalPersonality", ConstraintLevel.Normal)]
-    public static class ConventionalPersonality_External
+    public static partial class ConventionalPersonality_External
     {
         #region Phone Gateway Enable
 

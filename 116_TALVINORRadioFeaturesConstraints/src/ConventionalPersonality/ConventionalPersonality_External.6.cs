@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using BL.CPS.External.LogicInterface;
 using TALVINOR.RadioFeatures.Utility;
 using TALVINOR.RadioFeatures.Consts;
 using System;
@@ -9,15 +8,12 @@ using RFResourceRepository;
 using BL.Core.Interface;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using TALVINOR.RadioFeatures.Utility.GenericFixup;
-using TALVINOR.RadioFeatures.Utility.NodeRelatedUtilities;
 using System.Globalization;
 using Pritatro.CommonCPS.Server.EntityModel;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 {
-    [ConstraintSettingClass("ConventionalPersonality", ConstraintLevel.RecSet)]
-    public static class ConventionalPersonality_External
+    public static partial class ConventionalPersonality_External
     {
         #region Precheck
 

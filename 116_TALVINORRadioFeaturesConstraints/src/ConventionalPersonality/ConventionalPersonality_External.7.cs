@@ -4,14 +4,9 @@ using System.Linq;
 using System.Reflection;
 using BL.Core.Interface;
 using Pritatro.Common.CustomException;
-using Pritatro.CommonCPS.Server.BL.ConstraintManagement;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.CommonError;
-using Pritatro.CommonCPS.Server.CommonUtility;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.SharedUtility;
 using TALVINOR.RadioFeatures.Consts;
-using TALVINOR.RadioFeatures.Resource.Repository.Contracts;
 using TALVINOR.RadioFeatures.Utility;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality

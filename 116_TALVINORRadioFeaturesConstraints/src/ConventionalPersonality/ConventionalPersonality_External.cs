@@ -13,8 +13,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
     /// constraint kind and field name, and ReferSet names the data sets a rule reads. Every rule
     /// returns true to allow and false to block, hide or reject.
     /// </summary>
-    [ConstraintSettingClass("ConventionalPersonality", ConstraintLevel.Internal)]
-    public static class ConventionalPersonality_External
+    public static partial class ConventionalPersonality_External
     {
         #region Emergency Alarm and Call Indicator 
 
@@ -738,7 +737,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             bool result = false;
 
             var gps = self.GetSibling( CPNameConsts.CP_SCHGPSEN_Name ) as IBoolField;
-            var hasGpsFeature = FieldValueRelatedUtil.GetGPSCapable( self, false, false );
+            var hasGpsFeature = DeviceRelatedUtil.GetGPSCapable( self, false, false );
             // hasGpsFeature is compared with true explicitly, so a nullable result of null counts
             // as not capable.
             if ( hasGpsFeature == true && gps.Value )

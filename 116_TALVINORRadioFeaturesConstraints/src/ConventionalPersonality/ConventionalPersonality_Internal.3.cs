@@ -12,8 +12,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
     /// Rules in this class are bound to fields by HostNode attributes, so method names carry no
     /// meaning; the field key and rule kind in each attribute decide where a rule applies.
     /// </summary>
-    [ConstraintSettingClass("ConventionalPersonality", ConstraintLevel.ProductFamily)]
-    public static class ConventionalPersonality_Internal
+    public static partial class ConventionalPersonality_Internal
     {
         #region Conventional Slot Settings
 

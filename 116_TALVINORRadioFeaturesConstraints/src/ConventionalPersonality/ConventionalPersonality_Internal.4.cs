@@ -1,12 +1,9 @@
 using BL.Core.Interface;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.CommonError;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.Utility.SharedUtility;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
-using SharedConstraintUtilities;
 using System;
 using System.Globalization;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using __Constants = TALVINOR.RadioFeatures.Consts;
 using BL.Core.Interface;
-using CommonErrorHandler.Error;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
@@ -21,13 +20,13 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// frequency maps to a known choice, so the code cannot be blanked while a valid frequency
         /// stands behind it.
         /// </summary>
-        [HostNode("Valid_ItemValue", __Constants.CP_TXTPLCODE)]
+        [HostNode("Valid_ItemValue", "CP_TXTPLCODE")]
         public static bool TPLCode_CP_TXTPLCODE_validitem(INode self, string itemValue)
         {
             var macroNode = self as IListField;
             if (TPLCode_CP_TXTPLCODE_Edit(self))
             {
-                IDecimalField freqNode = self.GetSibling(__Constants.CP_TXTTPLFREQ) as IDecimalField;
+                IDecimalField freqNode = self.GetSibling("CP_TXTTPLFREQ") as IDecimalField;
                 // CodeFreqConvert returns a nullable; .Value assumes the stored frequency always
                 // converts, and throws InvalidOperationException if it does not.
                 Decimal freq = ConverterUtil.CodeFreqConvert(freqNode.Value).Value;
@@ -47,13 +46,13 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// Receive counterpart of the transmit rule above: with a receive tone frequency that
         /// matches a choice, a blank receive code is rejected with the receive-specific error.
         /// </summary>
-        [HostNode("Valid_ItemValue", __Constants.CP_RXTPLCODE)]
+        [HostNode("Valid_ItemValue", "CP_RXTPLCODE")]
         public static bool TPLCode_validitem(INode self, string itemValue)
         {
             var macroNode = self as IListField;
             if (TPLCode_Editable(self))
             {
-                IDecimalField freqNode = self.GetSibling(__Constants.CP_RXTPLFREQ) as IDecimalField;
+                IDecimalField freqNode = self.GetSibling("CP_RXTPLFREQ") as IDecimalField;
                 decimal freq = ConverterUtil.CodeFreqConvert(freqNode.Value).Value;
                 string tplcode = macroNode.ValueChoiceMap.FindStringValueByCPValue(freq);
                 if (BLElementsConst.ChoiceNotFound.Key != tplcode && itemValue == __Constants.CP_TXTPLCODE_Lov.ID_BLANK_VALUE.Key)
@@ -69,7 +68,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// Keeps the receive tone code in step with the receive tone frequency: not editable resets
         /// the field, no matching choice gives blank, otherwise the matched code.
         /// </summary>
-        [HostNode("PassiveValueSetter", __Constants.CP_RXTPLCODE)]
+        [HostNode("PassiveValueSetter", "CP_RXTPLCODE")]
         public static void TPLCode_ValueSetter(INode self)
         {
             var macroNode = self as IListField;
@@ -80,7 +79,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 macroNode.Reset();
                 return;
             }
-            IDecimalField freqNode = self.GetSibling(__Constants.CP_RXTPLFREQ) as IDecimalField;
+            IDecimalField freqNode = self.GetSibling("CP_RXTPLFREQ") as IDecimalField;
             Decimal freq = ConverterUtil.CodeFreqConvert(freqNode.Value).Value;
             string tplcode = macroNode.ValueChoiceMap.FindStringValueByCPValue(freq);
             // An unmatched frequency yields blank rather than leaving a stale code from an earlier
@@ -96,7 +95,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         }
         #endregion
         #region TPLRXCode
-        [HostNode("Editable", __Constants.CP_RXTPLCODE)]
+        [HostNode("Editable", "CP_RXTPLCODE")]
         public static bool TPLCode_Editable(INode self)
         {
             return TPLCode_Utility(self);
@@ -109,14 +108,14 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// equal the receive one; any other channel type or value passes.
         /// </summary>
         [ProductCPVersionAttribute(Product = ProductFamily.MPT1327 | ProductFamily.Espresso)]
-        [HostNode("Valid_ItemValue", __Constants.CP_TXREFFREQ)]
+        [HostNode("Valid_ItemValue", "CP_TXREFFREQ")]
         public static bool RefFrequency_MHz_CP_TXREFFREQ_Par_Valid(INode self, string value)
         {
             string channelType = FieldValueRelatedUtil.GetChannelType(self.Parent);
             if (channelType == __Constants.CP_PERSTYPE_Lov.DGTLCONV6PT25.Key)
             {
-                IBoolField edMeEnableNode = self.GetSibling(__Constants.CP_625EDMEN) as IBoolField;
-                IListField rxRefFrequencyNode = self.GetSibling(__Constants.CP_RXREFFREQ) as IListField;
+                IBoolField edMeEnableNode = self.GetSibling("CP_625EDMEN") as IBoolField;
+                IListField rxRefFrequencyNode = self.GetSibling("CP_RXREFFREQ") as IListField;
                 // Compared as raw list keys, so both lists must share the same key set for equal
                 // settings to match.
                 if (edMeEnableNode.Value && value != rxRefFrequencyNode.Value)
@@ -133,13 +132,13 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// so the user cannot create the mismatch the validator rejects.
         /// </summary>
         [ProductCPVersionAttribute(Product = ProductFamily.MPT1327 | ProductFamily.Espresso)]
-        [HostNode("Editable", __Constants.CP_TXREFFREQ)]
+        [HostNode("Editable", "CP_TXREFFREQ")]
         public static bool RefFrequency_MHz_CP_TXREFFREQ_Par_Editable(INode self)
         {
             string channelType = FieldValueRelatedUtil.GetChannelType(self.Parent);
             if (channelType == __Constants.CP_PERSTYPE_Lov.DGTLCONV6PT25.Key)
             {
-                IBoolField edMeEnableNode = self.GetSibling(__Constants.CP_625EDMEN) as IBoolField;
+                IBoolField edMeEnableNode = self.GetSibling("CP_625EDMEN") as IBoolField;
                 if (edMeEnableNode.Value)
                 {
                     return false;
@@ -154,8 +153,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// Espresso.
         /// </summary>
         [ProductCPVersionAttribute(Product = ProductFamily.MPT1327 | ProductFamily.Phoenix | ProductFamily.Espresso | ProductFamily.Matilda)]
-        [HostNode("Editable", __Constants.CP_TXREFFREQ)]
-        [HostNode("Editable", __Constants.CP_TXFREQ)]
+        [HostNode("Editable", "CP_TXREFFREQ")]
+        [HostNode("Editable", "CP_TXFREQ")]
         public static bool RefFrequency_MHz_CP_TXREFFREQ_MatPhoPar_Editable(INode self)
         {
             return (!FieldValueRelatedUtil.IsRxOnly(self.Parent));
@@ -163,7 +162,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         #endregion
         #region TXTPLCODE
         [ProductCPVersionAttribute(Product = ProductFamily.MPT1327 | ProductFamily.Espresso | ProductFamily.Matilda)]
-        [HostNode("Editable", __Constants.CP_TXTPLCODE)]
+        [HostNode("Editable", "CP_TXTPLCODE")]
         public static bool TPLCode_CP_TXTPLCODE_Editable(INode self)
         {
             bool rxOnly = FieldValueRelatedUtil.IsRxOnly(self.Parent);
@@ -179,10 +178,10 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// (CSQ) and DPL squelch take no tone code, so the code is locked for them. The transmit
         /// validator above relies on this result.
         /// </summary>
-        [HostNode("Editable", __Constants.CP_TXTPLCODE)]
+        [HostNode("Editable", "CP_TXTPLCODE")]
         public static bool TPLCode_CP_TXTPLCODE_Edit(INode self)
         {
-            var sqChNode = self.GetSibling(__Constants.CP_TXSQCHTY) as IListField;
+            var sqChNode = self.GetSibling("CP_TXSQCHTY") as IListField;
             if (sqChNode.Value == __Constants.CP_XSQCHTY_Lov.CSQ.Key || sqChNode.Value == __Constants.CP_XSQCHTY_Lov.DPL.Key)
             {
                 return false;
@@ -197,7 +196,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// only checked when the editable rule turns it off.
         /// </summary>
         [ProductCPVersionAttribute(Product = ProductFamily.Phoenix)]
-        [HostNode("Valid", __Constants.CP_TALKAROUNDEN)]
+        [HostNode("Valid", "CP_TALKAROUNDEN")]
         public static bool AllowTalkaround_Pho_Valid(INode self)
         {
             var baseField = self as IBoolField;
@@ -213,7 +212,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         }
 
         [ProductCPVersionAttribute(Product = ProductFamily.Phoenix)]
-        [HostNode("Editable", __Constants.CP_TALKAROUNDEN)]
+        [HostNode("Editable", "CP_TALKAROUNDEN")]
         public static bool AllowTalkaround_Pho_edit(INode self)
         {
             if (FieldValueRelatedUtil.IsTxRxFieldsMatched_Pho(self))
@@ -228,7 +227,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// For analog, Select 5 and 6.25 kHz digital channels, matched transmit/receive fields lock
         /// talkaround; other channel types stay editable here.
         /// </summary>
-        [HostNode("Editable", __Constants.CP_TALKAROUNDEN)]
+        [HostNode("Editable", "CP_TALKAROUNDEN")]
         [ProductCPVersionAttribute(Product = ProductFamily.MPT1327 | ProductFamily.Espresso | ProductFamily.Matilda)]
         public static bool AllowTalkaround_MatPar_edit(INode self)
         {
@@ -246,7 +245,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// Generic rule with no product attribute: talkaround is meaningless on a receive-only
         /// channel.
         /// </summary>
-        [HostNode("Editable", __Constants.CP_TALKAROUNDEN)]
+        [HostNode("Editable", "CP_TALKAROUNDEN")]
         public static bool AllowTalkaround_edit(INode self)
         {
             bool rxOnly = FieldValueRelatedUtil.IsRxOnly(self.Parent);
@@ -262,7 +261,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// Pairs with AllowTalkaround_edit; a true value on a receive-only channel is invalid, a
         /// false value always passes.
         /// </summary>
-        [HostNode("Valid", __Constants.CP_TALKAROUNDEN)]
+        [HostNode("Valid", "CP_TALKAROUNDEN")]
         public static bool AllowTalkaround_Valid(INode self)
         {
             var baseField = self as IBoolField;
@@ -283,7 +282,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// matched-fields error.
         /// </summary>
         [ProductCPVersionAttribute(Product = ProductFamily.MPT1327 | ProductFamily.Espresso | ProductFamily.Matilda)]
-        [HostNode("Valid", __Constants.CP_TALKAROUNDEN)]
+        [HostNode("Valid", "CP_TALKAROUNDEN")]
         public static bool AllowTalkaround_MatPar_Valid(INode self)
         {
             var baseField = self as IBoolField;
@@ -300,7 +299,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         #endregion AllowTalkaround
 
         #region VOX
-        [HostNode("Editable", __Constants.CP_VOXSTATE)]
+        [HostNode("Editable", "CP_VOXSTATE")]
         public static bool VOX_Editable(INode self)
         {
             bool rxOnly = FieldValueRelatedUtil.IsRxOnly(self.Parent);
@@ -319,7 +318,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// s; others keep the field's original minimum.
         /// </summary>
         [ProductCPVersionAttribute(Product = ProductFamily.Matilda)]
-        [HostNode("Min", __Constants.CP_TOT)]
+        [HostNode("Min", "CP_TOT")]
         public static int TOT_sec_Mat_min(INode self)
         {
             string channelType = FieldValueRelatedUtil.GetChannelType(self.Parent);
@@ -335,11 +334,11 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// trunking.
         /// </summary>
         [ProductCPVersionAttribute(Product = ProductFamily.MPT1327 | ProductFamily.Espresso)]
-        [HostNode("Min", __Constants.CP_TOT)]
+        [HostNode("Min", "CP_TOT")]
         public static int TOT_sec_Par_min(INode self)
         {
             string channelType = FieldValueRelatedUtil.GetChannelType(self.Parent);
-            IBoolField edMeEnableNode = self.GetSibling(__Constants.CP_625EDMEN) as IBoolField;
+            IBoolField edMeEnableNode = self.GetSibling("CP_625EDMEN") as IBoolField;
             if (channelType == __Constants.CP_PERSTYPE_Lov.DGTLCONV6PT25.Key || channelType == __Constants.CP_PERSTYPE_Lov.CAPPLUSSYSCONV.Key || channelType == __Constants.CP_PERSTYPE_Lov.LINKEDCAPPLUSSYSCONV.Key || edMeEnableNode.Value || channelType == __Constants.CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
             {
                 return 15;
@@ -352,10 +351,10 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// becomes 15 to 60 s.
         /// </summary>
         [ProductCPVersionAttribute(Product = ProductFamily.MPT1327 | ProductFamily.Espresso)]
-        [HostNode("Max", __Constants.CP_TOT)]
+        [HostNode("Max", "CP_TOT")]
         public static int TOT_sec_Par_max(INode self)
         {
-            IBoolField edMeEnableNode = self.GetSibling(__Constants.CP_625EDMEN) as IBoolField;
+            IBoolField edMeEnableNode = self.GetSibling("CP_625EDMEN") as IBoolField;
             if (edMeEnableNode.Value)
             {
                 return 60;
@@ -368,13 +367,13 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// transmit.
         /// </summary>
         [ProductCPVersionAttribute(Product = ProductFamily.MPT1327 | ProductFamily.Phoenix | ProductFamily.Espresso | ProductFamily.Matilda)]
-        [HostNode("Editable", __Constants.CP_TOT)]
-        [HostNode("Editable", __Constants.CP_TXPWR)]
+        [HostNode("Editable", "CP_TOT")]
+        [HostNode("Editable", "CP_TXPWR")]
         public static bool TOT_sec_Editable(INode self)
         {
             return (!FieldValueRelatedUtil.IsRxOnly(self.Parent));
         }
-        [HostNode("Editable", __Constants.CP_TOTWRN)]
+        [HostNode("Editable", "CP_TOTWRN")]
         public static bool CP_TOTWRN_Editable(INode self)
         {
             return (!FieldValueRelatedUtil.IsRxOnly(self.Parent));
@@ -387,7 +386,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// Only clears reverse burst when it becomes non-editable; an editable value is left
         /// untouched.
         /// </summary>
-        [HostNode("PassiveValueSetter", __Constants.CP_REVBURST)]
+        [HostNode("PassiveValueSetter", "CP_REVBURST")]
         public static void TPLReverseBurst_ValueSetter(INode self)
         {
             var revBurstenNode = self as IListField;
@@ -403,7 +402,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// in the setter leaves behind.
         /// </summary>
         [ProductCPVersionAttribute(Product = ProductFamily.MPT1327 | ProductFamily.Phoenix | ProductFamily.Espresso | ProductFamily.Matilda)]
-        [HostNode("Valid_ItemValue", __Constants.CP_REVBURST)]
+        [HostNode("Valid_ItemValue", "CP_REVBURST")]
         public static bool TPLReverseBurst_valid(INode self, string inputValue)
         {
             var revBurstenNode = self as IListField;
@@ -416,7 +415,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         }
 
         [ProductCPVersionAttribute(Product = ProductFamily.MPT1327 | ProductFamily.Phoenix | ProductFamily.Espresso | ProductFamily.Matilda)]
-        [HostNode("Editable", __Constants.CP_REVBURST)]
+        [HostNode("Editable", "CP_REVBURST")]
         public static bool TPLReverseBurst_Editable(INode self)
         {
             if (FieldValueRelatedUtil.IsRxOnly(self.Parent))
@@ -434,11 +433,11 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// Phoenix: auto scan needs a scan list; with no list or a roam list selected, it is
         /// locked.
         /// </summary>
-        [HostNode("Editable", __Constants.CP_UTOSCANEN)]
+        [HostNode("Editable", "CP_UTOSCANEN")]
         [ProductCPVersionAttribute(Product = ProductFamily.Phoenix)]
         public static bool AutoScan_Pho_Editable(INode self)
         {
-            string refSetType = FieldValueRelatedUtil.GetRefSetNameOfRefField(self.GetSibling(__Constants.CP_SCNROAMLISTIT) as IRefField);
+            string refSetType = FieldValueRelatedUtil.GetRefSetNameOfRefField(self.GetSibling("CP_SCNROAMLISTIT") as IRefField);
             if (string.IsNullOrEmpty(refSetType) || refSetType == "RoamList")
             {
                 return false;
@@ -450,11 +449,11 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// These WeakTypeTieredOut rules return false, which hides the field, for the listed
         /// channel types; any other type returns true.
         /// </summary>
-        [HostNode("WeakTypeTieredOut", __Constants.CP_UTOSCANEN)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_TALKAROUNDEN)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_SCNROAMLISTIT)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_TXDEV)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_USELD)]
+        [HostNode("WeakTypeTieredOut", "CP_UTOSCANEN")]
+        [HostNode("WeakTypeTieredOut", "CP_TALKAROUNDEN")]
+        [HostNode("WeakTypeTieredOut", "CP_SCNROAMLISTIT")]
+        [HostNode("WeakTypeTieredOut", "CP_TXDEV")]
+        [HostNode("WeakTypeTieredOut", "CP_USELD")]
         public static bool AutoScan_ChannelType_Visible(INode self, string channelType)
         {
             return (!((new[]{
@@ -464,7 +463,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 }).Any(x => x.Key == channelType)));
         }
 
-        [HostNode("RefeSetTypeList", __Constants.CP_SCNROAMLISTIT)]
+        [HostNode("RefeSetTypeList", "CP_SCNROAMLISTIT")]
         public static IList<string> ReferSetTypeList_Scan_RoamList(INode self)
         {
             return FieldValueRelatedUtil.ReferSetTypeList_Scan_RoamList(self);
@@ -474,13 +473,13 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// Espresso 6.25 kHz digital channels with CP_625EDMEN on cannot select a roam list. The
         /// returned list is modified in place.
         /// </summary>
-        [HostNode("RefeSetTypeList", __Constants.CP_SCNROAMLISTIT)]
+        [HostNode("RefeSetTypeList", "CP_SCNROAMLISTIT")]
         [ProductCPVersionAttribute(Product = ProductFamily.Espresso)]
         public static IList<string> ReferSetTypeList_Scan_RoamList_DualCapacityDirectMode(INode self)
         {
             IList<string> retLovList = ReferSetTypeList_Scan_RoamList(self);
-            var chType = self.GetSibling(__Constants.CP_PERSTYPE) as IListField;
-            var edMeEnableNode = self.GetSibling(__Constants.CP_625EDMEN) as IBoolField;
+            var chType = self.GetSibling("CP_PERSTYPE") as IListField;
+            var edMeEnableNode = self.GetSibling("CP_625EDMEN") as IBoolField;
             if (chType.Value == __Constants.CP_PERSTYPE_Lov.DGTLCONV6PT25.Key && edMeEnableNode.Value && retLovList.Contains("RoamList"))
             {
                 retLovList.Remove("RoamList");
@@ -492,12 +491,12 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 
         #region DPL
 
-        [HostNode("WeakTypeTieredOut", __Constants.CP_TOCEN)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_RXTPLCODE)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_TXTPLCODE)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_EMPHASEL)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_REVBURST)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_CHNLBWDTH)]
+        [HostNode("WeakTypeTieredOut", "CP_TOCEN")]
+        [HostNode("WeakTypeTieredOut", "CP_RXTPLCODE")]
+        [HostNode("WeakTypeTieredOut", "CP_TXTPLCODE")]
+        [HostNode("WeakTypeTieredOut", "CP_EMPHASEL")]
+        [HostNode("WeakTypeTieredOut", "CP_REVBURST")]
+        [HostNode("WeakTypeTieredOut", "CP_CHNLBWDTH")]
         public static bool DPLTurn_OffCode_ChannelType_Visible(INode self, string channelType)
         {
             return (!((new[]{
@@ -510,7 +509,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 
         #region OptionBoard
 
-        [HostNode("WeakTypeTieredOut", __Constants.CP_OPBEN)]
+        [HostNode("WeakTypeTieredOut", "CP_OPBEN")]
         public static bool OptionBoard_ChannelType_Visible(INode self, string channelType)
         {
             return (!((new[]{
@@ -527,8 +526,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 
         #region xPT1_3
 
-        [HostNode("WeakTypeTieredOut", __Constants.CP_RXONLYEN)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_VOXSTATE)]
+        [HostNode("WeakTypeTieredOut", "CP_RXONLYEN")]
+        [HostNode("WeakTypeTieredOut", "CP_VOXSTATE")]
         public static bool RxOnly_ChannelType_Visible(INode self, string channelType)
         {
             return (!((new[]{
@@ -544,10 +543,10 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 
         #region RefFrequencyMHz
 
-        [HostNode("WeakTypeTieredOut", __Constants.CP_RXREFFREQ)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_TXREFFREQ)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_TXFREQ)]
-        [HostNode("WeakTypeTieredOut", __Constants.CP_RXFREQ)]
+        [HostNode("WeakTypeTieredOut", "CP_RXREFFREQ")]
+        [HostNode("WeakTypeTieredOut", "CP_TXREFFREQ")]
+        [HostNode("WeakTypeTieredOut", "CP_TXFREQ")]
+        [HostNode("WeakTypeTieredOut", "CP_RXFREQ")]
         public static bool RefFrequency_MHz_ChannelType_Visible(INode self, string channelType)
         {
             return (!((new[]{
@@ -568,14 +567,14 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// trunking channels.
         /// </summary>
         [ProductCPVersionAttribute(Product = ProductFamily.Espresso)]
-        [HostNode("Visible", __Constants.CP_RXREFFREQ)]
-        [HostNode("Applicable", __Constants.CP_RXREFFREQ)]
-        [HostNode("Visible", __Constants.CP_TXREFFREQ)]
-        [HostNode("Applicable", __Constants.CP_TXREFFREQ)]
-        [HostNode("Visible", __Constants.CP_TXFREQ)]
-        [HostNode("Applicable", __Constants.CP_TXFREQ)]
-        [HostNode("Visible", __Constants.CP_RXFREQ)]
-        [HostNode("Applicable", __Constants.CP_RXFREQ)]
+        [HostNode("Visible", "CP_RXREFFREQ")]
+        [HostNode("Applicable", "CP_RXREFFREQ")]
+        [HostNode("Visible", "CP_TXREFFREQ")]
+        [HostNode("Applicable", "CP_TXREFFREQ")]
+        [HostNode("Visible", "CP_TXFREQ")]
+        [HostNode("Applicable", "CP_TXFREQ")]
+        [HostNode("Visible", "CP_RXFREQ")]
+        [HostNode("Applicable", "CP_RXFREQ")]
         public static bool RefFrequency_MHz_ChannelType_Par_Visible(INode self)
         {
             return (!FieldValueRelatedUtil.ChannelField_Applicable(self, __Constants.CP_PERSTYPE_Lov.DMR3TRUNKING));
@@ -583,8 +582,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// <summary>
         /// Phoenix never shows the reference frequencies.
         /// </summary>
-        [HostNode("Visible", __Constants.CP_RXREFFREQ)]
-        [HostNode("Visible", __Constants.CP_TXREFFREQ)]
+        [HostNode("Visible", "CP_RXREFFREQ")]
+        [HostNode("Visible", "CP_TXREFFREQ")]
         [ProductCPVersionAttribute(Product = ProductFamily.Phoenix)]
         public static bool RefFrequency_MHz_Pho_Visible(INode self)
         {
@@ -593,7 +592,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         #endregion
         #region RepeaterTimeSlot
 
-        [HostNode("WeakTypeTieredOut", __Constants.CP_SLTASSGMNT)]
+        [HostNode("WeakTypeTieredOut", "CP_SLTASSGMNT")]
         public static bool Repeater_TimeSlot_ChannelType_Visible(INode self, string channelType)
         {
             return (!((new[]{
@@ -605,7 +604,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         #endregion RepeaterTimeSlot
 
 
-        [HostNode("WeakTypeTieredOut", __Constants.CP_ALLSYSCALLEN)]
+        [HostNode("WeakTypeTieredOut", "CP_ALLSYSCALLEN")]
         public static bool CP_ALLSYSCALLEN_ChannelType_Visible(INode self, string channelType)
         {
             return (!((new[]{

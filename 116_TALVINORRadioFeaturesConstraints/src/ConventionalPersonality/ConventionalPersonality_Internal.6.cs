@@ -14,8 +14,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
     /// does not have to match the field it governs; renaming a field key means editing the
     /// attribute string, not the method.
     /// </summary>
-    [ConstraintSettingClass(RadioFeatureScenario.ConventionalPersonality)]
-    public static class ConventionalPersonality_Internal
+    public static partial class ConventionalPersonality_Internal
     {
         #region Visible
         [HostNode(ConstraintType.WeakTypeTieredOut, "CP_VOICEPRIVACYEN")]

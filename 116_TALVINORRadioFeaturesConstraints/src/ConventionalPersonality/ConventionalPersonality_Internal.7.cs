@@ -15,8 +15,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
     /// bound to a node and property by its HostNode attributes; ProductCPVersion limits it to one
     /// radio family and, where given, a firmware version range.
     /// </summary>
-    [ConstraintSettingClass("ConventionalPersonality", ConstraintLevel.Internal)]
-    public static class ConventionalPersonality_Internal
+    public static partial class ConventionalPersonality_Internal
     {
         #region Refer Set Type List
         #region Emergency System

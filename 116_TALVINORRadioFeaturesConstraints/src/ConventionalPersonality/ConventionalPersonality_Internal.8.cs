@@ -5,17 +5,12 @@ using BL.Core.Interface;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.EntityModel.Data;
-using Pritatro.CommonCPS.Shared.Error;
-using Pritatro.CommonCPS.Shared.Utility;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
-using Pritatro.CommonCPS.Server.CommonUtility;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 {
-    [ConstraintSettingClass(@"ConventionalPersonality", ConstraintLevel.PCR)]
-    public static class ConventionalPersonality_Internal
+    public static partial class ConventionalPersonality_Internal
     {
         /// <summary>
         /// Hides the emergency call decode tone on the channel types listed below. Returning false

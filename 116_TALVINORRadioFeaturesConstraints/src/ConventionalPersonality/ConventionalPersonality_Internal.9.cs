@@ -12,8 +12,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
     /// Constraint rules for conventional channel settings. Most of them lock or reject options
     /// while the sibling CP_SFRENABLE is set to SFR_ENHANCED.
     /// </summary>
-    [BL.Core.Interface.ConstraintSettingClass("ConventionalPersonality", ConstraintLevel.CPSNR)]
-    public static class ConventionalPersonality_Internal
+    public static partial class ConventionalPersonality_Internal
     {
         /// <param name="self">Multiple Store and Forward(CP_MLTSTSLTEN)</param>
         [HostNode("Valid_ItemValue", "CP_MLTSTSLTEN")]

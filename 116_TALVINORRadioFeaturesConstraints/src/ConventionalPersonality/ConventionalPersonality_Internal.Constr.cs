@@ -1,20 +1,16 @@
 using BL.Core.Interface;
-using Pritatro.CommonCPS.Server.CommonUtility.Plugins;
 using System.Linq;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.CustomException;
 using TALVINOR.RadioFeatures.Constraints;
 using TALVINOR.RadioFeatures.Consts;
-using Pritatro.CommonCPS.Server.CommonUtility;
-using Pritatro.CommonCPS.Server.SharedUtility;
 using TALVINOR.RadioFeatures.Utility;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 {
     /// <summary> Constrictions related with Conventional Personality </summary>
-    [ConstraintSettingClass("ConventionalPersonality")]
-    public static class ConventionalPersonality_Internal
+    public static partial class ConventionalPersonality_Internal
     {
 
         [HostNode("Valid_ItemValue", "CP_TXINHXPLEN")]

@@ -20,7 +20,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
     /// depends on change.
     /// </summary>
     [ConstraintSettingClass("ConventionalPersonality", ConstraintLevel.Personality)]
-    public static class ConventionalPersonality_Internal
+    public static partial class ConventionalPersonality_Internal
     {
         #region Call2
         /// <summary>

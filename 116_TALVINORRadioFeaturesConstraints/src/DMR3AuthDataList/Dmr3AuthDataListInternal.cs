@@ -97,7 +97,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3AuthDataList
                 // like any other value.
                 if (!ReferenceEquals(self, authIDNode) && curNode.Value == authIDNode.Value)
                 {
-                    self.SendInvalidError((Int32)Msg.TALVINOR_MSG_DMR3_AC_DOMAINID_DUPLICATED);
+                    self.SendInvalidError(CPSErrorCodes.TALVINOR_MSG_DMR3_AC_DOMAINID_DUPLICATED);
                     return false;
                 }
             }

@@ -1,5 +1,4 @@
 using System;
-using Pritatro.CommonCPS.Server.BL.Core.Interface;
 using BL.Core.Interface;
 using COM = Pritatro.Common.CustomException;
 using SharedUtility;
@@ -17,7 +16,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3BackupTCAddr
 			// the general IP check runs.
 			if (ipaddr.Split('.').Length != 4)
 			{
-				self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_IP_ADDRESS_ERROR);
+				self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_IP_ADDRESS_ERROR);
 				return false;
 			}
 
@@ -25,7 +24,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3BackupTCAddr
 			// not stored back into the field.
 			if (!SharedUtility.Utility.IsIPValid (false, ref ipaddr, false))
 			{
-				self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_IP_ADDRESS_ERROR);
+				self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_IP_ADDRESS_ERROR);
 				return false;
 			}
 

@@ -16,14 +16,14 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3BackupTCAddr
             // "10.0.0" or "1.2.3.4.5" fail here.
             if (ipString.Split('.').Length != 4)
             {
-                self.SendInvalidError((Int32)Msg.TALVINOR_MSG_DMR3_BACKUP_TC_IPADDRESS_INVALID);
+                self.SendInvalidError(CPSErrorCodes.TALVINOR_MSG_DMR3_BACKUP_TC_IPADDRESS_INVALID);
                 return false;
             }
             // ipString is passed by ref, so the shared check may change the local copy; the field
             // value is not written back.
             if (!SharedUtility.Utility.IsIPValid(false, ref ipString, false))
             {
-                self.SendInvalidError((Int32)Msg.TALVINOR_MSG_DMR3_BACKUP_TC_IPADDRESS_INVALID);
+                self.SendInvalidError(CPSErrorCodes.TALVINOR_MSG_DMR3_BACKUP_TC_IPADDRESS_INVALID);
                 return false;
             }
             return true;

@@ -34,7 +34,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3ChannelPlanList
             // is rejected, 4094 in total is accepted.
             if (channelsCount > 4094)
             {
-                self.SendInvalidError((int)Msg.TALVINOR_MSG_FIXED_CHANNELS_EXCEED_MAXIMUM);
+                self.SendInvalidError(CPSErrorCodes.TALVINOR_MSG_FIXED_CHANNELS_EXCEED_MAXIMUM);
                 return false;
             }
             return true;
@@ -159,7 +159,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3ChannelPlanList
             {
                 // This is only a warning, so the record still passes validation and the method
                 // returns true in both branches.
-                self.RegisterConcreteMessage(MessageLevel.Warning, (int)Msg.TALVINOR_MSG_FLXCHALNLISTDLL_CANT_USE_FIXED_CHANNEL);
+                self.RegisterConcreteMessage(MessageLevel.Warning, CPSErrorCodes.TALVINOR_MSG_FLXCHALNLISTDLL_CANT_USE_FIXED_CHANNEL);
             }
             else
             {

@@ -1,5 +1,4 @@
 using BL.Core.Interface;
-using TALVINOR.RadioFeatures.Constraints.Utility;
 using TALVINOR.RadioFeatures.Constraints.DMR3Sites;
 using TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External;
 using TALVINOR.RadioFeatures.Utility;

@@ -1,9 +1,7 @@
 using TALVINOR.RadioFeatures.Consts;
 using System;
 using System.Linq;
-using Pritatro.Common.Interface;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.LegacyCustomServiceProvider.Interface;
 using BL.Core.Interface;
 
 namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
@@ -146,7 +144,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
             // blame.
             if (voicecount < 1)
             {
-                node.SendInvalidError((CPSErrorCodes)Dmr3ChannelsResxEnum.TotalNumberRestriction_Dmr3ChannelsSet_1);
+                node.SendInvalidError(CPSErrorCodes.TotalNumberRestriction_Dmr3ChannelsSet_1);
                 validation = false;
             }
             else if(voicecount > 15)
@@ -155,7 +153,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
                 // points at the rows the user must remove.
                 if (errorNode["DMR3CHAN_TYPE"].Cast<IListField>().Value == DMR3CHANTYPE_Lov.VOICE_CHAN.Key)
                 {
-                    node.SendInvalidError((CPSErrorCodes)Dmr3ChannelsResxEnum.TotalNumberRestriction_Dmr3ChannelsSet_1);
+                    node.SendInvalidError(CPSErrorCodes.TotalNumberRestriction_Dmr3ChannelsSet_1);
                     validation = false;
                 }
             }
@@ -170,7 +168,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
                 // flagged only on records that are CC-capable themselves.
                 if (voicecount_cccapable < 1 || ( voicecount_cccapable > 4 && errorNode["DMR3CHAN_CCCAPABLE"].Cast<IBoolField>().Value))
                 {
-                    node.SendInvalidError((CPSErrorCodes)Dmr3ChannelsResxEnum.CCChannelConstraint_ChannelSet_1);
+                    node.SendInvalidError(CPSErrorCodes.CCChannelConstraint_ChannelSet_1);
                     validation = false;
                 }    
             }
@@ -180,7 +178,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
             {
                 if (ConstraintsUtility.EqualsOrdinal(errorNode["DMR3CHAN_TYPE"].Cast<IListField>().Value, DMR3CHANTYPE_Lov.REVERT_CHAN.Key))
                 {
-                    node.SendInvalidError((CPSErrorCodes)Dmr3ChannelsResxEnum.RevertConstraint_Dmr3Channels_3);
+                    node.SendInvalidError(CPSErrorCodes.RevertConstraint_Dmr3Channels_3);
                     validation = false;
                 } 
             }
@@ -388,7 +386,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
                 // bands.
                 if (fixedPlansCount1 + fixedPlansCount2 + fixedPlansCount3 + fixedPlansCount4 < channelID)
                 {
-                    self.SendInvalidError((CPSErrorCodes)Dmr3ChannelsResxEnum.ExceedChannelIDLimit_ChannelSet_1);
+                    self.SendInvalidError(CPSErrorCodes.ExceedChannelIDLimit_ChannelSet_1);
                     return false;
                 }
             }
@@ -399,7 +397,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
                      .FirstOrDefault(item => item.GetFieldNotNull<IIntegerField>("FLXCHANPLANLISTDLL_CHANNEL_ID").Value == channelID) == null)
                 {
                     {
-                        self.SendInvalidError((CPSErrorCodes)Dmr3ChannelsResxEnum.ExceedChannelIDFlexLimit_ChannelSet_1);
+                        self.SendInvalidError(CPSErrorCodes.ExceedChannelIDFlexLimit_ChannelSet_1);
                         return false;
                     }
                 }
@@ -418,7 +416,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
                 IListField node_fnetype = self.Parent.Parent.Parent.Parent.GetSiblingNotNull<IListField>("DMR3SYS_FNETYPE");
                 if (node_fnetype.Value == DMR3SYS_FNETYPE_Lov.NONMSIDMR3.Key)
                 {
-                    self.SendInvalidError((CPSErrorCodes)Dmr3ChannelsResxEnum.VoiceChannelConstraint_ChannelSet_1);
+                    self.SendInvalidError(CPSErrorCodes.VoiceChannelConstraint_ChannelSet_1);
                     validation = false;
                 }
             }
@@ -450,7 +448,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
                 && !self.Cast<IRecSet>().Any())
             {
                 validation = false;
-                self.SendInvalidError((CPSErrorCodes)Dmr3ChannelsResxEnum.FleetID_Invalid_DMR3Channels_1);
+                self.SendInvalidError(CPSErrorCodes.FleetID_Invalid_DMR3Channels_1);
             }
             return validation;
         }

@@ -1,5 +1,4 @@
 using BL.Core.Interface;
-using TALVINOR.RadioFeatures.Constraints.Utility;
 using TALVINOR.RadioFeatures.Consts;
 
 

@@ -1,6 +1,5 @@
 using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Utility;
-using Pritatro.CommonCPS.Server.CommonDBConstants.DBModel;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 

@@ -28,7 +28,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionItems
                     if (dmrprotocol.Value == DMR3SYS_FNETYPE_Lov.DMREMERALD.Key
                         || dmrprotocol.Value == DMR3SYS_FNETYPE_Lov.PCCEMERALD.Key)
                     {
-                        self.SendInvalidError(CPS_CONS_Astro.DMR3SiteSelectionItems_DMR3SYS_PAR_Error);
+                        self.SendInvalidError(CPSErrorCodes.DMR3SiteSelectionItems_DMR3SYS_PAR_Error);
                         return false;
                     }
                 }
@@ -51,7 +51,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionItems
             // fails even when SelRecord would be null.
             if (allSystems.FirstOrDefault(a => a.UUID == recRefs[DMR3SiteSelectionItemsFields.SS_SYSTEM].Cast<IRefField>().Value) == null)
             {
-                self.SendInvalidError(CPS_CONS_Astro.DMR3SiteSelection_Record_Error);
+                self.SendInvalidError(CPSErrorCodes.DMR3SiteSelection_Record_Error);
                 return false;
             }
 
@@ -73,12 +73,12 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionItems
             // which systems are covered is only checked by the warning below.
             if (selfNodeSet.Count() != allSystemsToBeChecked.Count())
             {
-                self.SendInvalidError(CPS_CONS_Astro.DMR3SiteSelection_NumberOfSystem_Error);
+                self.SendInvalidError(CPSErrorCodes.DMR3SiteSelection_NumberOfSystem_Error);
                 return false;
             }
             else if (allSystemsToBeChecked.Any(a => !a.ListAllReferFieldsInSet("DMR3SiteSelectionItems").Any()))
             {
-                self.RegisterConcreteMessage(MessageLevel.Warning, CPS_CONS_Astro.DMR3SiteSelection_ReferSystem_Error);
+                self.RegisterConcreteMessage(MessageLevel.Warning, CPSErrorCodes.DMR3SiteSelection_ReferSystem_Error);
             }
             else
             {

@@ -2,7 +2,6 @@ using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using SharedUtility.PreLoad;
 using System;
 using System.Linq;
 
@@ -32,7 +31,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionItems
                 // passes; 1500 + 501 fails at the second item.
                 if (count > 2000)
                 {
-                    self.SendInvalidError(CPS_CONS_Astro.DMR3SiteSelectionItems_Valid_SU_Error);
+                    self.SendInvalidError(CPSErrorCodes.DMR3SiteSelectionItems_Valid_SU_Error);
                     return false;
                 }
             }

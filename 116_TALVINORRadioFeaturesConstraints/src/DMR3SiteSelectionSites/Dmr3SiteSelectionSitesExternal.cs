@@ -51,7 +51,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionSites
                     // Only the ASTRO variant rejects gateway sites.
                     if (productfamily == ProductFamily.ASTRO && slistType == SLIST_TYPE_Lov.GWSITE.Key)
                     {
-                        self.SendInvalidError(CPS_CONS_Astro.DMR3SiteSelectionSites_GWSite_RefError);
+                        self.SendInvalidError(CPSErrorCodes.DMR3SiteSelectionSites_GWSite_RefError);
                         return false;
                     }
 
@@ -60,7 +60,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionSites
                     if ((productfamily == ProductFamily.ApxN || productfamily == ProductFamily.APXNEXT) &&
                         slistType == SLIST_TYPE_Lov.RFSITE.Key)
                     {
-                        self.SendInvalidError(CPS_CONS_Astro.DMR3SiteSelectionSites_RFSite_RefError);
+                        self.SendInvalidError(CPSErrorCodes.DMR3SiteSelectionSites_RFSite_RefError);
                         return false;
                     }
                 }
@@ -71,7 +71,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionSites
                 return true;
             }
 
-            self.SendInvalidError(CPS_CONS_Astro.DMR3SiteSelectionSites_RefDMR3Systems_Error);
+            self.SendInvalidError(CPSErrorCodes.DMR3SiteSelectionSites_RefDMR3Systems_Error);
             return false;
         }
 
@@ -89,7 +89,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionSites
             var selfRecSet = self.Cast<IRecSet>();
             if (!selfRecSet.Any())
             {
-                self.SendInvalidError(CPS_CONS_Astro.DMR3SiteSelectionSites_RefSystem_Error);
+                self.SendInvalidError(CPSErrorCodes.DMR3SiteSelectionSites_RefSystem_Error);
                 return false;
             }
 
@@ -102,7 +102,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionSites
                 // DMR3SiteSelectionSites entry refers to.
                 if (dmr3Sites.Any(x => !x.ListAllReferFieldsInSet("DMR3SiteSelectionSites").Any()))
                 {
-                    self.RegisterConcreteMessage(MessageLevel.Warning, CPS_CONS_Astro.DMR3SiteSelectionSites_RefSites_Error);
+                    self.RegisterConcreteMessage(MessageLevel.Warning, CPSErrorCodes.DMR3SiteSelectionSites_RefSites_Error);
                 }
                 else
                 {
@@ -114,7 +114,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionSites
                 // "A" and "B" give 2 and fail.
                 if (GetOriginalChannelPlanNames(selfRecSet, dmr3Sites).Count() > 1)
                 {
-                    self.SendInvalidError(CPS_CONS_Astro.DMR3SiteSelectionSites_ChanPlans_Error);
+                    self.SendInvalidError(CPSErrorCodes.DMR3SiteSelectionSites_ChanPlans_Error);
                     return false;
                 }
             }

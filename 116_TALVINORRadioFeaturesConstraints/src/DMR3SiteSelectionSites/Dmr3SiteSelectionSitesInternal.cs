@@ -23,7 +23,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionSites
             var count = self.Cast<IRecSet>().Count();
             if (count != 1)
             {
-                self.SendInvalidError(CPS_CONS_Astro.DMR3SiteSelection_MNISItemError);
+                self.SendInvalidError(CPSErrorCodes.DMR3SiteSelection_MNISItemError);
                 return false;
             }
 

@@ -6,13 +6,10 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
     using System.Globalization;
     using System.Linq;
     using BL.Core.Interface;
-    using Pritatro.Common.Custom;
-    using Pritatro.Common.Utilities;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using Pritatro.CommonCPS.Server.EntityModel;
     using TALVINOR.RadioFeatures.Consts;
     using Pritatro.Common.LegacyCustomException;
-    using TALVINOR.RadioFeatures.Utility.ConfusabilityBridge;
 
     /// <summary>
     /// Rules for the DMR3 site list at device level. Limits depend on the FNE type and network

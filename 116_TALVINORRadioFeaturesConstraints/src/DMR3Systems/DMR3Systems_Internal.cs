@@ -226,7 +226,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Systems
                 return true;
             }
 
-            if (Utility.IsIPValid(false, ref ip, false))
+            if (SharedUtility.Utility.IsIPValid(false, ref ip, false))
             {
                 return true;
             }
@@ -245,7 +245,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Systems
                 self.SendInvalidError(CPSErrorCodes.ERR_210700701);
                 return false;
             }
-            if (Utility.IsIPValid(false, ref ip, false))
+            if (SharedUtility.Utility.IsIPValid(false, ref ip, false))
             {
                 return true;
             }

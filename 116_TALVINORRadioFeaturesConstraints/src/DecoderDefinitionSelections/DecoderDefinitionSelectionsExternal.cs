@@ -1,5 +1,4 @@
 using BL.Core.Interface;
-using BL.Core.Interface.UtilHelpers;
 using Pritatro.Common.LegacyCustomException;
 using TALVINOR.RadioFeatures.Utility;
 

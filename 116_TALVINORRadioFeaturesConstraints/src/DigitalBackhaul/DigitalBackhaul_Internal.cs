@@ -1,5 +1,4 @@
 using System;
-using Pritatro.CommonCPS.Server.BL.Core.Interface;
 using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Consts;
 

@@ -1,9 +1,9 @@
 using System.Linq;
 using BL.Core.Interface;
+using JetBrains.Annotations;
 using Pritatro.Common.LegacyCustomException;
 using TALVINOR.RadioFeatures.Utility;
 using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
-using EntityModel = Pritatro.CommonCPS.Server.EntityModel;
 using Utility = TALVINOR.RadioFeatures.Utility;
 using Consts = TALVINOR.RadioFeatures.Consts;
 using Constraints = TALVINOR.RadioFeatures.Constraints;
@@ -18,9 +18,9 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
     [ConstraintSettingClass(nameof(Constraints.DigitalEmergencySystems), ConstraintLevel.L3)]
     public static class DigitalEmergencySystemsExternal
          {
-        [HostNode(ConditionGroupConst.Valid_Record, Consts.DESS_DIGITEMRVRTPERSIT_Record)]
-        [ReferSet(Consts.Zone_RecSet)]
-        [ReferSet(Consts.ZoneItems_RecSet)]
+        [HostNode(ConditionGroupConst.Valid_Record, "DESS_DIGITEMRVRTPERSIT")]
+        [ReferSet("Zone")]
+        [ReferSet("ZoneItems")]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant
@@ -38,7 +38,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
         {
             var strReferRecord = record.GetFieldNotNull<IRefField>("ZP_PERSIT").GetRefSetNameOfRefField();
 
-            if (strReferRecord != Consts.ConventionalPersonality_RecSet)
+            if (strReferRecord != "ConventionalPersonality")
             {
                 self.SendInvalidError(CPSErrorCodes.ERR202500101_RevertChannelRequiresConventionalChannel);
                 return false;
@@ -47,10 +47,10 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             return true;
         }
 
-        [HostNode(ConditionGroupConst.Valid_Record, Consts.DESS_DIGITEMRVRTPERSIT_Record)]
-        [ReferSet(Consts.Zone_RecSet)]
-        [ReferSet(Consts.ZoneItems_RecSet)]
-        [ReferSet(Consts.ConventionalPersonality_RecSet)]
+        [HostNode(ConditionGroupConst.Valid_Record, "DESS_DIGITEMRVRTPERSIT")]
+        [ReferSet("Zone")]
+        [ReferSet("ZoneItems")]
+        [ReferSet("ConventionalPersonality")]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant
@@ -94,12 +94,12 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             return bvalid;
         }
 
-        [HostNode(ConditionGroupConst.Valid_Record, Consts.DESS_DIGITEMRVRTPERSIT_Record)]
-        [ReferSet(Consts.Zone_RecSet)]
-        [ReferSet(Consts.ZoneItems_RecSet)]
-        [ReferSet(Consts.ConventionalPersonality_RecSet)]
-        [ReferSet(Consts.Radios_RecSet)]
-        [ReferSet(Consts.VirtualRadioModel_RecSet)]
+        [HostNode(ConditionGroupConst.Valid_Record, "DESS_DIGITEMRVRTPERSIT")]
+        [ReferSet("Zone")]
+        [ReferSet("ZoneItems")]
+        [ReferSet("ConventionalPersonality")]
+        [ReferSet("Radios")]
+        [ReferSet("VirtualRadioModel")]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant
@@ -136,16 +136,16 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             return bvalid;
         }
 
-        [HostNode(ConditionGroupConst.Valid_Record, Consts.DESS_DIGITEMRVRTPERSIT_Record)]
-        [ReferSet(Consts.Zone_RecSet)]
-        [ReferSet(Consts.ZoneItems_RecSet)]
-        [ReferSet(Consts.ConventionalPersonality_RecSet)]
-        [ReferSet(Consts.PCRContacts_RecSet, Optional = true)]
-        [ReferSet(Consts.DigitalCalls_RecSet, Optional = true)]
-        [ReferSet(Consts.CapacityPlusCalls_RecSet, Optional = true)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.TETRA_DIMETRA)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.MOTOTRBO)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.APX, Version = "-08.04.00")]
+        [HostNode(ConditionGroupConst.Valid_Record, "DESS_DIGITEMRVRTPERSIT")]
+        [ReferSet("Zone")]
+        [ReferSet("ZoneItems")]
+        [ReferSet("ConventionalPersonality")]
+        [ReferSet("PCRContacts", Optional = true)]
+        [ReferSet("DigitalCalls", Optional = true)]
+        [ReferSet("CapacityPlusCalls", Optional = true)]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.TETRA_DIMETRA)]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.MOTOTRBO)]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.APX, Version = "-08.04.00")]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant
@@ -207,10 +207,10 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             return true;
         }
 
-        [HostNode(ConditionGroupConst.Valid_Record, Consts.DESS_EMERGENCYGROUPIT_Record)]
-        [ReferSet(Consts.PCRContacts_RecSet, Optional = true)]
-        [ReferSet(Consts.DigitalCalls_RecSet, Optional = true)]
-        [ReferSet(Consts.CapacityPlusCalls_RecSet, Optional = true)]
+        [HostNode(ConditionGroupConst.Valid_Record, "DESS_EMERGENCYGROUPIT")]
+        [ReferSet("PCRContacts", Optional = true)]
+        [ReferSet("DigitalCalls", Optional = true)]
+        [ReferSet("CapacityPlusCalls", Optional = true)]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant
@@ -239,16 +239,16 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             return true;
         }
 
-        [HostNode(ConditionGroupConst.Valid_PrependValue, Consts.DESS_DIGITEMRVRTPERSIT_Record)]
-        [ReferSet(Consts.Zone_RecSet)]
-        [ReferSet(Consts.ZoneItems_RecSet)]
-        [ReferSet(Consts.ConventionalPersonality_RecSet)]
-        [ReferSet(Consts.PCRContacts_RecSet, Optional = true)]
-        [ReferSet(Consts.DigitalCalls_RecSet, Optional = true)]
-        [ReferSet(Consts.CapacityPlusCalls_RecSet, Optional = true)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.TETRA_DIMETRA)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.MOTOTRBO)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.APX, Version = "-08.04.00")]
+        [HostNode(ConditionGroupConst.Valid_PrependValue, "DESS_DIGITEMRVRTPERSIT")]
+        [ReferSet("Zone")]
+        [ReferSet("ZoneItems")]
+        [ReferSet("ConventionalPersonality")]
+        [ReferSet("PCRContacts", Optional = true)]
+        [ReferSet("DigitalCalls", Optional = true)]
+        [ReferSet("CapacityPlusCalls", Optional = true)]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.TETRA_DIMETRA)]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.MOTOTRBO)]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.APX, Version = "-08.04.00")]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant
@@ -259,12 +259,12 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             var bvalid = true;
             if (value == Consts.DESS_DIGITEMRVRTPERSIT_Lov.SELECTED.Key)
             {
-                foreach (var conventional in self.GetRecSetOfTopLevel(Consts.ConventionalPersonality_RecSet))
+                foreach (var conventional in self.GetRecSetOfTopLevel("ConventionalPersonality"))
                 {
                     // Only digital personalities that at least one zone item refers to are
                     // checked. Unused personalities cannot end up as the revert channel.
                     if (conventional.IsDigitalChannel() &&
-                        conventional.ListAllReferFieldsInSet(Consts.ZoneItems_RecSet).Any())
+                        conventional.ListAllReferFieldsInSet("ZoneItems").Any())
                     {
                         bvalid = RevertChannel_RxOnly_ValidPrepend_Refers(self, bvalid, conventional);
                         if (!bvalid)
@@ -321,14 +321,14 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             return true;
         }
 
-        [HostNode(ConditionGroupConst.Valid_PrependValue, Consts.DESS_DIGITEMRVRTPERSIT_Record)]
-        [ReferSet(Consts.Zone_RecSet)]
-        [ReferSet(Consts.ZoneItems_RecSet)]
-        [ReferSet(Consts.ConventionalPersonality_RecSet)]
-        [ReferSet(Consts.VirtualRadioModel_RecSet)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.TETRA_DIMETRA)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.MOTOTRBO)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.APX, Version = "-08.04.00")]
+        [HostNode(ConditionGroupConst.Valid_PrependValue, "DESS_DIGITEMRVRTPERSIT")]
+        [ReferSet("Zone")]
+        [ReferSet("ZoneItems")]
+        [ReferSet("ConventionalPersonality")]
+        [ReferSet("VirtualRadioModel")]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.TETRA_DIMETRA)]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.MOTOTRBO)]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.APX, Version = "-08.04.00")]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant
@@ -340,7 +340,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             {
                 // Stops at the first digital personality with optional trunk mode enabled, so at
                 // most one error is sent.
-                foreach (var conventional in self.GetRecSetOfTopLevel(Consts.ConventionalPersonality_RecSet))
+                foreach (var conventional in self.GetRecSetOfTopLevel("ConventionalPersonality"))
                 {
                     if (conventional.IsDigitalChannel() &&
                         conventional.GetChildNotNull<IBoolField>("CP_OBTRUNKMODE").IsBoolFieldEnabled())
@@ -354,17 +354,17 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             return bvalid;
         }
 
-        [HostNode(ConditionGroupConst.Valid_PrependValue, Consts.DESS_DIGITEMRVRTPERSIT_Record)]
-        [ReferSet(Consts.Zone_RecSet)]
-        [ReferSet(Consts.ZoneItems_RecSet)]
-        [ReferSet(Consts.ConventionalPersonality_RecSet)]
-        [ReferSet(Consts.PCRContacts_RecSet, Optional = true)]
-        [ReferSet(Consts.DigitalCalls_RecSet, Optional = true)]
-        [ReferSet(Consts.CapacityPlusCalls_RecSet, Optional = true)]
-        [ReferSet(Consts.VirtualRadioModel_RecSet)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.TETRA_DIMETRA)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.MOTOTRBO)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.APX, Version = "-08.04.00")]
+        [HostNode(ConditionGroupConst.Valid_PrependValue, "DESS_DIGITEMRVRTPERSIT")]
+        [ReferSet("Zone")]
+        [ReferSet("ZoneItems")]
+        [ReferSet("ConventionalPersonality")]
+        [ReferSet("PCRContacts", Optional = true)]
+        [ReferSet("DigitalCalls", Optional = true)]
+        [ReferSet("CapacityPlusCalls", Optional = true)]
+        [ReferSet("VirtualRadioModel")]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.TETRA_DIMETRA)]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.MOTOTRBO)]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.APX, Version = "-08.04.00")]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant
@@ -378,9 +378,9 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
                 var emergency = self.GetSiblingNotNull<IListField>("DESS_EMGCYALRMTYPE");
                 if (emergency.Value != Consts.DESS_EMGCYALRMTYPE_Lov.STR_DISABLED.Key)
                 {
-                    foreach (var zone in self.GetRecSetOfTopLevel(Consts.Zone_RecSet))
+                    foreach (var zone in self.GetRecSetOfTopLevel("Zone"))
                     {
-                        var zoneitems = zone.GetChildNotNull<IRecSet>(Consts.ZoneItems_RecSet);
+                        var zoneitems = zone.GetChildNotNull<IRecSet>("ZoneItems");
                         bvalid = RevertChannel_ValidPrepend_Zone(self, zoneitems);
                         if (!bvalid)
                         {
@@ -414,8 +414,8 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
         }
 
         [HostNode(ConditionGroupConst.Valid, "DESS_ALIAS")]
-        [ReferSet(Consts.VirtualRadioModel_RecSet)]
-        [EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.MOTOTRBO)]
+        [ReferSet("VirtualRadioModel")]
+        [Pritatro.CommonCPS.Server.EntityModel.ProductCPVersion(Product = CommonDBConstants.ProductFamily.MOTOTRBO)]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant

@@ -1,4 +1,5 @@
 using BL.Core.Interface;
+using JetBrains.Annotations;
 using TALVINOR.RadioFeatures.Utility;
 
 namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
@@ -9,19 +10,19 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
     [ConstraintSettingClass(nameof(Constraints.DigitalEmergencySystems), ConstraintLevel.L1)]
     public static class DigitalEmergencySystemsInternal
     {
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMALRTSEL_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_IMPOLITERETRYNUM_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_POLITERETRYNUM_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMHOTMICCLCNT_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMHOTMICDUR_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMHOTMICRXDUR_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMHOTMICTXDUR_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMERINT_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_DIGITEMRVRTPERSIT_Zone_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_DIGITEMRVRTPERSIT_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMERGENCYGROUPIT_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMERGENCYPREAMBLE_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMERGENCYACKREQUIRED_Record)]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMALRTSEL")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_IMPOLITERETRYNUM")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_POLITERETRYNUM")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMHOTMICCLCNT")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMHOTMICDUR")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMHOTMICRXDUR")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMHOTMICTXDUR")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMERINT")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_DIGITEMRVRTPERSIT_Zone")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_DIGITEMRVRTPERSIT")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMERGENCYGROUPIT")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMERGENCYPREAMBLE")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMERGENCYACKREQUIRED")]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant
@@ -33,8 +34,8 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             return ConstraintsUtility.NotEqualsOrdinal(alarmType, Consts.DESS_EMGCYALRMTYPE_Lov.STR_DISABLED.Key);
         }
 
-        [HostNode(ConditionGroupConst.PassiveValueSetter, Consts.DESS_DIGITEMRVRTPERSIT_Zone_Record)]
-        [HostNode(ConditionGroupConst.PassiveValueSetter, Consts.DESS_DIGITEMRVRTPERSIT_Record)]
+        [HostNode(ConditionGroupConst.PassiveValueSetter, "DESS_DIGITEMRVRTPERSIT_Zone")]
+        [HostNode(ConditionGroupConst.PassiveValueSetter, "DESS_DIGITEMRVRTPERSIT")]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant
@@ -52,8 +53,8 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
         /// Polite retry count and acknowledgement required are only editable when the hot mic cycle
         /// fields are not. The two groups never apply at the same time.
         /// </summary>
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_POLITERETRYNUM_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMERGENCYACKREQUIRED_Record)]
+        [HostNode(ConditionGroupConst.Editable, "DESS_POLITERETRYNUM")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMERGENCYACKREQUIRED")]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant
@@ -62,10 +63,10 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             return !Cycles_Editable(self);
         }
 
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMHOTMICCLCNT_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMHOTMICDUR_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMHOTMICRXDUR_Record)]
-        [HostNode(ConditionGroupConst.Editable, Consts.DESS_EMHOTMICTXDUR_Record)]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMHOTMICCLCNT")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMHOTMICDUR")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMHOTMICRXDUR")]
+        [HostNode(ConditionGroupConst.Editable, "DESS_EMHOTMICTXDUR")]
 #pragma warning disable CS3001 // Argument type is not CLS-compliant
         [UsedImplicitly]
 #pragma warning restore CS3001 // Argument type is not CLS-compliant

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
 using BL.Core.Interface;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.BL.Core.Interface;
 using COM = Pritatro.Common.CustomException;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
@@ -27,7 +27,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 			// other set is rejected.
 			if (FieldValueRelatedUtil.GetRefSetNameOfRefField ((IRefField)(record.GetField (ZPPERSITRef.Name))) != RefByNames.ConventionalPersonality)
 			{
-				self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR);
+				self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR);
 				return false;
 			}
 			return true;
@@ -57,13 +57,13 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 					IListField cpType = (IListField)cpPersonality.GetField (CP_PERSTYPE.Name);
 					if (cpType.Value != CP_PERSTYPE_Lov.DGTLCONV6PT25.Key)
 					{
-						self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_CNVTYPE);
+						self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_CNVTYPE);
 						return false;
 					}
 					IBoolField rxOnly = (IBoolField)cpPersonality.GetField (CP_RXONLYEN.Name);
 					if (rxOnly.Value)
 					{
-						self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_RXONLY);
+						self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_RXONLY);
 						return false;
 					}
 				}
@@ -95,7 +95,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 					// radio (MVOApplicable) and is switched on.
 					if ((obTrunkMode.MVOApplicable) && (obTrunkMode.Value == true))
 					{
-						self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_OPTIONALTRUNK);
+						self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_OPTIONALTRUNK);
 						return false;
 					}
 				}
@@ -131,7 +131,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 					// allowed on a revert channel.
 					if (cpUkpPers.IsValuePrepend)
 					{
-						self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_UKPPERS_PREPEND_NOT_ALLOWED);
+						self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_UKPPERS_PREPEND_NOT_ALLOWED);
 						return false;
 					}
 					IRecord ukp = cpUkpPers.SelRecord;
@@ -142,7 +142,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 						// call that is not a group call fails.
 						if ((digitalCall != null) && ((IListField)digitalCall.GetField (DU_CALLTYPE.Name)).Value != DU_CALLTYPE_Lov.GRPCALL.Key)
 						{
-							self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_UKPPERS_CALLTYPE);
+							self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_UKPPERS_CALLTYPE);
 							return false;
 						}
 					}
@@ -165,14 +165,14 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 			INode digitalCall = FieldValueRelatedUtil.GetCallFromGlobalContact (record, RefByNames.DigitalCalls);
 			if (digitalCall == null)
 			{
-				self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_DESS_REP_GRP_CALL_PER_ERROR);
+				self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_REP_GRP_CALL_PER_ERROR);
 				return false;
 			}
 			// The emergency group must be a digital group call; a private or all call fails with
 			// its own error code.
 			if (((IListField)digitalCall.GetField (DU_CALLTYPE.Name)).Value != DU_CALLTYPE_Lov.GRPCALL.Key)
 			{
-				self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_DESS_REP_GRP_NOT_PERSISTANT);
+				self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_REP_GRP_NOT_PERSISTANT);
 				return false;
 			}
 			return true;
@@ -205,14 +205,14 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 						if (cp_rxOnly.Value)
 						{
 							result = false;
-							self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_PREPEND_RXONLY);
+							self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_PREPEND_RXONLY);
 							break;
 						}
 						// A prepend UKP and a non-group UKP call share one error code.
 						IRefField cpUkpRef = (IRefField)cpPerRecord.GetField(CP_UKPPERS.Name);
 						if (cpUkpRef.IsValuePrepend)
 						{
-							self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_NOT_SEL_NOT_ALLOWED_TO_APPEND_DISABLED);
+							self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_NOT_SEL_NOT_ALLOWED_TO_APPEND_DISABLED);
 							result = false;
 							break;
 						}
@@ -222,7 +222,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 							INode ukpDigitalCall = FieldValueRelatedUtil.GetCallFromGlobalContact (ukpRecord, RefByNames.DigitalCalls);
 							if ((ukpDigitalCall != null) && ((IListField)ukpDigitalCall.GetField (DU_CALLTYPE.Name)).Value != DU_CALLTYPE_Lov.GRPCALL.Key)
 							{
-								self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_NOT_SEL_NOT_ALLOWED_TO_APPEND_DISABLED);
+								self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_NOT_SEL_NOT_ALLOWED_TO_APPEND_DISABLED);
 								result = false;
 								break;
 							}
@@ -256,7 +256,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 						if ((chRVRTPerObTrkmodeField.MVOApplicable) && (chRVRTPerObTrkmodeField.Value))
 						{
 							result = false;
-							self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_OPTRUNKMODE);
+							self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_OPTRUNKMODE);
 							break;
 						}
 					}
@@ -293,7 +293,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 						// fail, even when NONE ends up accepted.
 						if (RevertChannel_ValidRecord(self, zoneItem) && RevertChannel_OptionalTrunk_ValidRecord(self, zoneItem))
 						{
-							self.SendInvalidError(COM.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_FOR_NONE);
+							self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_FOR_NONE);
 							result = false;
 							break;
 						}
@@ -320,7 +320,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 			bool isError = (DeviceRelatedUtil.IsTonga (virtualRadioModelRecord) || DeviceRelatedUtil.IsTongaP(virtualRadioModelRecord)) && !DeviceRelatedUtil.IsTongaAliasValid (((IStrField)self).Value);
 			if (isError)
 			{
-				self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_ALIAS_ERROR);
+				self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_ALIAS_ERROR);
 				return false;
 			}
 

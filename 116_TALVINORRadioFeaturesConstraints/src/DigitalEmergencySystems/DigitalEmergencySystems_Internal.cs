@@ -1,4 +1,3 @@
-using Pritatro.CommonCPS.Server.BL.Core.Interface;
 using BL.Core.Interface;
 using COM = Pritatro.Common.CustomException;
 using TALVINOR.RadioFeatures.Consts;

@@ -1,7 +1,7 @@
 using BL.Core.Interface;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.BL.Core.Interface;
 using COM = Pritatro.Common.CustomException;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
@@ -25,7 +25,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalRXGroupList
 			bool isError = (DeviceRelatedUtil.IsTonga (virtualRadioModelRecord) || DeviceRelatedUtil.IsTongaP(virtualRadioModelRecord)) && !DeviceRelatedUtil.IsTongaAliasValid (((IStrField)self).Value);
 			if (isError)
 			{
-				self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_ALIAS_ERROR);
+				self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_ALIAS_ERROR);
 				return false;
 			}
 

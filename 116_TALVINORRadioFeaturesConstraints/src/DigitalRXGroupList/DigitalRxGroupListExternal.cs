@@ -1,8 +1,6 @@
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.CommonError;
-using Pritatro.CommonCPS.Server.ConstraintDaemon;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;

@@ -1,5 +1,4 @@
 using BL.Core.Interface;
-using Pritatro.CommonCPS.Server.BL.Core.Interface;
 using COM = Pritatro.Common.CustomException;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
@@ -27,7 +26,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalRXGroupListItems
 			INode callOfGlobalContact = FieldValueRelatedUtil.GetCallFromGlobalContact (refRecord, refSetName);
 			if (callOfGlobalContact == null)
 			{
-				self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_RXGRP_CONTACT_ERROR);
+				self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_RXGRP_CONTACT_ERROR);
 				return false;
 			}
 
@@ -40,7 +39,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalRXGroupListItems
 				return true;
 			}
 
-			self.SendInvalidError (COM.CPSErrorCodes.CONSTRAINT_RXGRP_CONTACT_ERROR_PC);
+			self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_RXGRP_CONTACT_ERROR_PC);
 			return false;
 		}
 	}

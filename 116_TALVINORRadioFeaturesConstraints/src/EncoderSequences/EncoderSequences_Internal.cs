@@ -43,14 +43,14 @@ namespace TALVINOR.RadioFeatures.Constraints.EncoderSequences
             // blank input is rejected before formatting is tried.
             if (string.IsNullOrEmpty(value) || string.IsNullOrWhiteSpace(value))
             {
-                self.PostVolatileMessage(MessageLevel.Error, Pritatro.Common.CustomException.CPSErrorCodes.ERR_202900304);
+                self.PostVolatileMessage(MessageLevel.Error, BL.Core.Interface.CPSErrorCodes.ERR_202900304);
                 return false;
             }
             // An empty formatted result means the input could not be turned into a sequence within
             // the field's MaxLength.
             if (GetFormatedSequence(self, value) == string.Empty)
             {
-                self.PostVolatileMessage(MessageLevel.Error, Pritatro.Common.CustomException.CPSErrorCodes.ERR_202900305);
+                self.PostVolatileMessage(MessageLevel.Error, BL.Core.Interface.CPSErrorCodes.ERR_202900305);
                 return false;
             }
 

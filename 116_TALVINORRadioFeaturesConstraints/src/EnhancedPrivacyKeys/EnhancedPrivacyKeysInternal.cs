@@ -23,7 +23,7 @@ namespace TALVINOR.RadioFeatures.Constraints.EnhancedPrivacyKeys
         public static void EnhancedPrivacyKeyValue_ValueSetter(INode self)
         {
             // The key field sits three levels below the record that holds RC_PRVCYSVCTP.
-            INodePath nodePath = self.Parent.Parent.Parent;
+            INode nodePath = self.Parent.Parent.Parent;
             IRecord parentRecord = nodePath.Cast<IRecord>();
             string privicySvcTp = parentRecord.GetFieldNotNull<IListField>("RC_PRVCYSVCTP").Value;
             // When enhanced privacy is not selected, the key is reset to its default.
@@ -38,7 +38,7 @@ namespace TALVINOR.RadioFeatures.Constraints.EnhancedPrivacyKeys
         [ReferSet(ReferSetNames.Security)]
         public static void EnhancedPrivacyKeyCpsValue_ValueSetter(INode self)
         {
-            INodePath nodePath = self.Parent.Parent.Parent;
+            INode nodePath = self.Parent.Parent.Parent;
             IRecord parentRecord = nodePath.Cast<IRecord>();
             IListField securityTypeField = parentRecord.GetFieldNotNull<IListField>("RC_PRVCYSVCTP");
 
@@ -83,7 +83,7 @@ namespace TALVINOR.RadioFeatures.Constraints.EnhancedPrivacyKeys
         /// </summary>
         static bool EnhancedPrivacyKeys_enable(INode self)
         {
-            INodePath parentNode = self.Parent;
+            INode parentNode = self.Parent;
             IRecord cppParaSet = parentNode.Cast<IRecord>();
             IListField privicySvcTpField = cppParaSet.GetFieldNotNull<IListField>("RC_PRVCYSVCTP");
             if (privicySvcTpField.Value != RC_PRVCYSVCTP_Lov.ENHPRVCY.Key)

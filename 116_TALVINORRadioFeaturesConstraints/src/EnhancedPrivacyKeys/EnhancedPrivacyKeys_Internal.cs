@@ -78,7 +78,7 @@ namespace TALVINOR.RadioFeatures.Constraints.EnhancedPrivacyKeys
         [HostNode("Valid", "ENHPRI_PKEY", EnabledInRMMode = false)]
         public static bool EnhancedPrivacyKeyValue_Valid(INode self)
         {
-            IBLLContext blContext = BLLContext.DefaultContext;
+            BLLContext blContext = BLLContext.DefaultContext;
             // In upgrade mode the key value check is skipped and any stored value is accepted as
             // is.
             if (blContext.IsCpsUpgradeMode())
@@ -89,7 +89,7 @@ namespace TALVINOR.RadioFeatures.Constraints.EnhancedPrivacyKeys
             string pkeyValue = (self as IStrField).Value;
             // The allowed range and uniqueness check are left to PCRKeyUtility; this rule only
             // reports the error code.
-            bool result = PCRKeyUtility.IsPrivacyKeyValueValid(pkeyValue);
+            bool result = CommonUtility.PcrKeyCommonUtil.IsPrivacyKeyValueValid(pkeyValue);
             if (result == false)
             {
                 // send error
@@ -103,7 +103,7 @@ namespace TALVINOR.RadioFeatures.Constraints.EnhancedPrivacyKeys
         public static bool EnhancedPrivacyKeyAlias_Valid(INode self)
         {
             string pkeyAlias = (self as IStrField).Value;
-            bool result = PCRKeyUtility.IsPrivacyKeyAliasValid(pkeyAlias);
+            bool result = CommonUtility.PcrKeyCommonUtil.IsPrivacyKeyAliasValid(pkeyAlias);
             if (result == false)
             {
                 // send error
@@ -119,7 +119,7 @@ namespace TALVINOR.RadioFeatures.Constraints.EnhancedPrivacyKeys
             // The ID is nullable, so a missing ID is passed on to the utility check as null rather
             // than rejected here.
             int? pkeyID = (self as IIntegerField).Value;
-            bool result = PCRKeyUtility.IsPrivacyKeyIDValid(pkeyID);
+            bool result = CommonUtility.PcrKeyCommonUtil.IsPrivacyKeyIDValid(pkeyID);
 
             if (result == false)
             {

@@ -1,19 +1,5 @@
-using BL.Core.Contexts;
 using BL.Core.Interface;
-using BL.Core.Utilities;
-using BL.Utilities.Utility;
-using CF.Base.ClassLibrary.Helper;
-using EM.Base.WP;
-using EM.Device.DataModel;
-using Pritatro.Common.Utilities;
-using RM.Base.ClassLibrary.Enum;
-using RM.Base.ClassLibrary.Interfaces;
-using RM.Base.WP;
-using RM.Base.WP.Constraints;
-using BASE.CPS.WP.Utility;
-using CommonError;
 
-using C3P.RF.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 
 namespace TALVINOR.RadioFeatures.Constraints.FiveToneCalls

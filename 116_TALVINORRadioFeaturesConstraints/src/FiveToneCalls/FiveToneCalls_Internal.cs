@@ -1,28 +1,8 @@
 using System;
 
 using Pritatro.Common.CustomException;
-using Pritatro.Common.Utilities.ResXReader;
 using BL.Core.Interface;
-using CommonApi.Enum;
-using BL.Core.Contexts;
-using EM.Base.WP;
-using RM.Base.WP.Constraints;
-using CF.Base.ClassLibrary.Helper;
-using RM.Base.WP;
-using EM.Device.DataModel;
-using RM.Base.ClassLibrary.Enum;
-using RM.Base.ClassLibrary.Interfaces;
-using UD.Device.Field.WP.Utility.Util;
-using BL.Core.Contexts;
-using Pritatro.Common.Utilities;
-using RM.Base.WP;
-using RM.Base.WP.Constraints;
-using RM.Base.ClassLibrary.StaticFunctions;
-using RM.Base.ClassLibrary.StaticCommonFunctions.Data;
-using RM.Base.ClassLibrary.StaticCommonFunctions.FormConstraint;
-using RM.Base.ClassLibrary.StaticCommonFunctions.Utility;
 using TALVINOR.RadioFeatures.Utility;
-using C3P.RF.RadioFeatures.Consts;
 
 
 namespace TALVINOR.RadioFeatures.Constraints.FiveToneCalls

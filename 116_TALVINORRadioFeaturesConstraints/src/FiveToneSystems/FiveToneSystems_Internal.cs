@@ -1,20 +1,6 @@
 using Pritatro.Common.CustomException;
-using Pritatro.Common.Utilities.ResXReader;
 using BL.Core.Interface;
-using BL.Core.Contexts;
-using EM.Base.WP;
-using RM.Base.WP.Constraints;
-using CF.Base.ClassLibrary.Helper;
-using RM.Base.WP;
-using RM.Base.ClassLibrary.Interfaces;
-using UD.Device.Field.WP.Utility.Util;
-using BL.Core.Contexts;
-using Pritatro.Common.Utilities;
-using RM.Base.WP;
-using RM.Base.WP.Constraints;
-using C3P.RF.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Constraints;
-using BASE.CPS.Forms;
 using TALVINOR.RadioFeatures.Utility;
 
 namespace TALVINOR.RadioFeatures.Constraints.FiveToneSystems

@@ -1,7 +1,6 @@
 using BL.Core.Interface;
 using System;
 using System.Linq;
-using Pritatro.CommonCPS.Server.BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
@@ -9,7 +8,6 @@ using TALVINOR.RadioFeatures.Constraints.GeneralSettings.External;
 using TALVINOR.RadioFeatures.Constraints.Radios.Assist;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
-using Pritatro.CommonCPS.Server.BL.Core.Utils;
 
 namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
 {

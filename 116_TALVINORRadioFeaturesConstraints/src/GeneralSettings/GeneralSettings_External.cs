@@ -1,10 +1,7 @@
 using BL.Core.Interface;
-using CommonDBConstants;
-using CommonError;
 using CommonUtility;
 using EntityModel;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.SharedUtility;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Consts;
@@ -346,7 +343,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             bool result = !FieldValueRelatedUtil.IsZoneAChannelPool(refRecord.GetIntraTopSetRecord("Zone"));
             if (!result)
             {
-                self.SendInvalidError(CommonErrorCodes.ZoneIsChannelPool);
+                self.SendInvalidError(CPSErrorCodes.ZoneIsChannelPool);
             }
             return result;
         }
@@ -360,7 +357,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             bool result = !FieldValueRelatedUtil.IsZoneAChannelPool(refRecord);
             if (!result)
             {
-                self.SendInvalidError(CommonErrorCodes.ZoneIsChannelPoolNo203701601);
+                self.SendInvalidError(CPSErrorCodes.ZoneIsChannelPoolNo203701601);
             }
             return result;
         }
@@ -428,7 +425,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         {
             // Both boolean flags are false for PAR and PAR Light. The MAT variant below passes
             // true as the first flag.
-            return FieldValueRelatedUtil.GetGPSCapable(self, false, false);
+            return DeviceRelatedUtil.GetGPSCapable(self, false, false);
         }
 
         #endregion
@@ -445,7 +442,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         {
             // The GPS enable and the saved LRRP request fields all share one capability result on
             // MAT.
-            return FieldValueRelatedUtil.GetGPSCapable(self, true, false);
+            return DeviceRelatedUtil.GetGPSCapable(self, true, false);
         }
 
         #endregion
@@ -528,7 +525,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
                 }
                 else
                 {
-                    self.SendInvalidError(CommonErrorCodes.ItemValueShoudBeAvailable);
+                    self.SendInvalidError(CPSErrorCodes.ItemValueShoudBeAvailable);
                     return false;
                 }
             }
@@ -539,7 +536,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
                 if (combination3.Value == currentValue) return true;
                 if (combination4.Value == currentValue) return true;
 
-                self.SendInvalidError(CommonErrorCodes.ItemValueShoudBeAvailable);
+                self.SendInvalidError(CPSErrorCodes.ItemValueShoudBeAvailable);
                 return false;
             }
                     
@@ -550,7 +547,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         [ReferSet("Radios"), ProductCPVersion(Product = ProductFamily.PAR | ProductFamily.ParLgt)]
         public static bool GNSSCFGCMPBLK_USERSELECTION_Visible(INode self)
         {
-            return FieldValueRelatedUtil.GetGPSCapable(self, false, false);
+            return DeviceRelatedUtil.GetGPSCapable(self, false, false);
         }
         #endregion
         #region Alert tone volume offset
@@ -608,7 +605,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             if (analogMicAgcEn.Value == true && node.Value != node.DefaultOriginal)
             {
                 //error message
-                self.SendInvalidError(CommonErrorCodes.ValueError203700901);
+                self.SendInvalidError(CPSErrorCodes.ValueError203700901);
                 return false;
             }
             return true;
@@ -627,7 +624,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             if (analogMicAgcEn.Value == true && node.Value != node.DefaultOriginal)
             {
                 //error message
-                self.SendInvalidError(CommonErrorCodes.ValueError203701301);
+                self.SendInvalidError(CPSErrorCodes.ValueError203701301);
                 return false;
             }
             return true;
@@ -647,7 +644,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             // also accepts non-ASCII decimal digits.
             if (!Regex.IsMatch(originalPassword, passwordCheck4D))
             {
-                self.SendInvalidError(CommonErrorCodes.PswdSetInvalid203701501);
+                self.SendInvalidError(CPSErrorCodes.ERR203701501);
                 return false;
             }
 
@@ -670,7 +667,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
                         passwordCheckNumber = @"^[1-3]{3,3}$";
                         if (!Regex.IsMatch(password3DigitTpFin, passwordCheckNumber))
                         {                     
-                            self.SendInvalidError(CommonErrorCodes.PswdSetInvalid203701502);
+                            self.SendInvalidError(CPSErrorCodes.PswdSetInvalid203701502);
                             return false;
                         }
                     }
@@ -679,7 +676,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
                         passwordCheckNumber = @"^[1-2]{3,3}$";
                         if (!Regex.IsMatch(password3DigitTpFin, passwordCheckNumber))
                         {
-                            self.SendInvalidError(CommonErrorCodes.PswdSetInvalid203701503);
+                            self.SendInvalidError(CPSErrorCodes.PswdSetInvalid203701503);
                             return false;
                         }
                     }
@@ -691,7 +688,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
                     passwordCheckNumber = @"^[1-3]{4,4}$";
                     if (!Regex.IsMatch(originalPassword, passwordCheckNumber))
                     {
-                        self.SendInvalidError(CommonErrorCodes.PswdSetInvalid203701504);
+                        self.SendInvalidError(CPSErrorCodes.PswdSetInvalid203701504);
                         return false;
                     }
                 }
@@ -711,7 +708,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
 
             if (!Regex.IsMatch(originalPassword, passwordCheck4D))
             {
-                self.SendInvalidError(CommonErrorCodes.PswdSetInvalid203701501);
+                self.SendInvalidError(CPSErrorCodes.ERR203701501);
                 return false;
             }
 
@@ -725,7 +722,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
                 if (!Regex.IsMatch(password3DigitTpFin, passwordCheckNumber))
                 {
                    
-                    self.SendInvalidError(CommonErrorCodes.PswdSetInvalid203701505);
+                    self.SendInvalidError(CPSErrorCodes.PswdSetInvalid203701505);
                     return false;
                 }
             }
@@ -745,7 +742,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             Regex r = new Regex(passwordCheck4D);
             if (r.IsMatch(originalPassword) == false)
             {
-                self.SendInvalidError(CommonErrorCodes.PswdSetInvalid203701501);
+                self.SendInvalidError(CPSErrorCodes.ERR203701501);
                 return false;
             }
 
@@ -761,7 +758,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
                     r = new Regex(passwordCheckNumber);
                     if (r.IsMatch(password3DigitTpFin) == false)
                     {
-                        self.SendInvalidError(CommonErrorCodes.PswdSetInvalid203701503);
+                        self.SendInvalidError(CPSErrorCodes.PswdSetInvalid203701503);
                         return false;
                     }
                 }
@@ -781,7 +778,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             {
                 if (!FieldValueRelatedUtil.ValidateSatelliteReceiver(self))
                 {
-                    self.SendInvalidError(CommonErrorCodes.OptionNotSupportError203701802);
+                    self.SendInvalidError(CPSErrorCodes.OptionNotSupportError203701802);
                     result = false ;
                 }
             }
@@ -798,7 +795,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             bool result = !FieldValueRelatedUtil.IsZoneAChannelPool(refRecord);
             if (!result)
             {
-                self.SendInvalidError(CommonErrorCodes.HomeChannelZoneIsChannelPool203701901);
+                self.SendInvalidError(CPSErrorCodes.HomeChannelZoneIsChannelPool203701901);
             }
             return result;
         }

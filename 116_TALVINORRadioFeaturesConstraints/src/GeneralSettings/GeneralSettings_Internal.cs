@@ -7,12 +7,9 @@ using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using TALVINOR.RadioFeatures.Utility;
-using Pritatro.CommonCPS.Server.SharedUtility;
 using TALVINOR.RadioFeatures.Consts;
-using Pritatro.CommonCPS.Server.RFResourceRepository;
 using System.Text.RegularExpressions;
 using System.Globalization;
-using Pritatro.CommonCPS.Server.CommonUtility;
 
 namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
 {

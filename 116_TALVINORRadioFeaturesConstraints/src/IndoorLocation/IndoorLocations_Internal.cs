@@ -1,8 +1,5 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Support;
 using Pritatro.CommonCPS.Server.EntityModel;
-using TALVINOR.RadioFeatures.RFResourceRepository;
-using TALVINOR.RadioFeatures.Utility.Definition;
 
 namespace TALVINOR.RadioFeatures.Constraints.IndoorLocation
 {

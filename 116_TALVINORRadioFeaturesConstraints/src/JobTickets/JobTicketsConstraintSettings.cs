@@ -1,9 +1,8 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Support;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
-using TALVINOR.RadioFeatures.RFResourceRepository;
 using TALVINOR.RadioFeatures.Utility;
+using TALVINOR.RadioFeatures.Consts;
 
 namespace TALVINOR.RadioFeatures.Constraints.JobTickets
 {

@@ -1,8 +1,6 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Support;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
-using TALVINOR.RadioFeatures.RFResourceRepository;
 using TALVINOR.RadioFeatures.Utility;
 
 namespace TALVINOR.RadioFeatures.Constraints.JobTicketsListItems

@@ -3,7 +3,6 @@ using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Constraints.MDCSystems;
-using TALVINOR.RadioFeatures.Constraints.Utility;
 using TALVINOR.RadioFeatures.Utility;
 
 namespace TALVINOR.RadioFeatures.Constraints.MDCCalls

@@ -2,6 +2,7 @@ using Pritatro.CommonCPS.Server.EntityModel;using System;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server;
 using TALVINOR.RadioFeatures.Constraints.MDCSystems;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace TALVINOR.RadioFeatures.Constraints.MDCMessageListItems
 {

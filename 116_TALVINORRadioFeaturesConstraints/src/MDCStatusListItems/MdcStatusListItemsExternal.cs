@@ -2,7 +2,7 @@ using Pritatro.CommonCPS.Server.EntityModel;using System;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server;
 using TALVINOR.RadioFeatures.Constraints.MDCSystems;
-using TALVINOR.RadioFeatures.Constraints.Utility;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace TALVINOR.RadioFeatures.Constraints.MDCStatusListItems
 {

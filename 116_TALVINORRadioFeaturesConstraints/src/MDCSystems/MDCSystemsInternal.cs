@@ -8,6 +8,7 @@ using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 using System;
 using System.Linq;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace TALVINOR.RadioFeatures.Constraints.MDCSystems
 {

@@ -9,7 +9,7 @@ namespace TALVINOR.RadioFeatures.Constraints.MNISAppOverrideRules
 	/// <summary>
 	/// MNIS Application Override Rules constraint
 	/// </summary>
-	[ConstraintSettingClass("MNISAppOverrideRules")]
+	[ConstraintSettingClass("MNISAppOverrideRules", ConstraintLevel.Internal)]
     public static class MnisAppOverrideRulesInternal
     {
 	    #region Constraint Valid

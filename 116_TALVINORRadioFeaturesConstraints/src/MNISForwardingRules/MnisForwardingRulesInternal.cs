@@ -8,7 +8,7 @@ namespace TALVINOR.RadioFeatures.Constraints.MNISForwardingRules
 	/// <summary>
 	/// MNIS Forwarding Rules constraint
 	/// </summary>
-	[ConstraintSettingClass("MNISForwardingRules")]
+	[ConstraintSettingClass("MNISForwardingRules", ConstraintLevel.Internal)]
     public static class MnisForwardingRulesInternal
     {
 	    #region Constraint Valid

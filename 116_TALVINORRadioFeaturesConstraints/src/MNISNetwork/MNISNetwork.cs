@@ -1,11 +1,8 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Support;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Consts;
-using TALVINOR.RadioFeatures.RFResourceRepository;
 using TALVINOR.RadioFeatures.Utility;
-using TALVINOR.RadioFeatures.Utility.Definition;
 using System;
 using System.Linq;
 

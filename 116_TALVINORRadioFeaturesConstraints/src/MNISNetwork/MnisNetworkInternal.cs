@@ -7,7 +7,7 @@ namespace TALVINOR.RadioFeatures.Constraints.MNISNetwork
 	/// <summary>
 	/// MNIS Network constraint
 	/// </summary>
-	[ConstraintSettingClass("MNISNetwork")]
+	[ConstraintSettingClass("MNISNetwork", ConstraintLevel.Internal)]
     public static class MnisNetworkInternal
     {
 	    #region Constraint Editable

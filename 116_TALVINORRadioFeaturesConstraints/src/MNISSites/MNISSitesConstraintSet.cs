@@ -1,9 +1,7 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Support;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Consts;
-using TALVINOR.RadioFeatures.RFResourceRepository;
 using System.Linq;
 
 namespace TALVINOR.RadioFeatures.Constraints.MNISSites

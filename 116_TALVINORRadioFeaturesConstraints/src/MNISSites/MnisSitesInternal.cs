@@ -3,7 +3,6 @@ using Pritatro.Common.LegacyCustomException;
 using TALVINOR.RadioFeatures.Consts;
 using SharedUtility;
 
-using Pritatro.Common.AppHelper;
 
 namespace TALVINOR.RadioFeatures.Constraints.MNISSites
 {

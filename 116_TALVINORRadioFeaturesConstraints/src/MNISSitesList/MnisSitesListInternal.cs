@@ -3,7 +3,6 @@ using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Consts;
 
 
-using Pritatro.Common.AppHelper;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
 

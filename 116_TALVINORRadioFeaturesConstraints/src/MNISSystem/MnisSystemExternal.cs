@@ -1,7 +1,6 @@
 using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
-using Pritatro.Common.AppHelper;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;

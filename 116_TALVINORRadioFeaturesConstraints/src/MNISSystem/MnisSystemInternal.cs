@@ -6,7 +6,6 @@ using System.Linq;
 using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Consts;
 using SharedUtility;
-using Pritatro.Common.AppHelper;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
 

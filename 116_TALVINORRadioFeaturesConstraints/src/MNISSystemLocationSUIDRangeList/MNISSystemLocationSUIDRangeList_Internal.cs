@@ -1,7 +1,5 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Support;
 using Pritatro.CommonCPS.Server.EntityModel;
-using TALVINOR.RadioFeatures.RFResourceRepository;
 
 namespace TALVINOR.RadioFeatures.Constraints.MNISSystemLocationSUIDRangeList
 {

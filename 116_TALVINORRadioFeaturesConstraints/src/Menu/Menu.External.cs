@@ -58,7 +58,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Menu
         [ReferSet("Radios")]
         public static bool GPS_Visible(INode self)
         {
-            return FieldValueRelatedUtil.GetGPSCapable(self, false, false);
+            return DeviceRelatedUtil.GetGPSCapable(self, false, false);
         }
 
         [HostNode("Valid", "MENU_GPSSTATESUB")]

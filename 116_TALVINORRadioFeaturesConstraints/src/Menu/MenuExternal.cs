@@ -60,7 +60,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Menu
 		[ProductCPVersion(Product = ProductFamily.Rajang | ProductFamily.ParaDiseRussianLoader)]
 		public static bool GPS_Visible(INode self)
 		{
-			return DeviceRelatedUtil.GetGPSCapable(self);
+			return DeviceRelatedUtil.GetGPSCapable(self, false);
 		}	
 		#endregion
 		

@@ -23,7 +23,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Menu
             // Info level and returning false blocks the value from being set.
             if (string.IsNullOrWhiteSpace(value))
             {
-                self.PostVolatileMessage(MessageLevel.Info, (CPSErrorCodes)RFDataBaseErrorCode.INVALID_JOB_TICKET_MAIN_NAME);
+                self.PostVolatileMessage(MessageLevel.Info, CPSErrorCodes.ERR_PCRMENU_JTTimerTextIsNull);
                 return false;
             }
             return true;

@@ -6,7 +6,6 @@ using Pritatro.Common.LegacyCustomException;
 using TALVINOR.RadioFeatures.Constraints.Network.Assist;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
-using TALVINOR.RadioFeatures.Utility.Messages;
 using SharedUtility;
 using System;
 using static BL.Core.Interface.NodeHandlerExtension;
@@ -15,7 +14,7 @@ using static TALVINOR.RadioFeatures.Utility.IpAddressRelatedUtil;
 
 namespace TALVINOR.RadioFeatures.Constraints.Network
 {
-    [ConstraintSettingClass("Network")]
+    [ConstraintSettingClass("Network", ConstraintLevel.External)]
     public static class NetworkExternal
     {
         #region NETSET Bluetooth tag set
@@ -48,12 +47,12 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         [ReferSet("Radios"),ReferSet("VirtualRadioModel")]
         public static bool TMSUDPPort_Applicable(INode self)
         {
-            var virtualRadioSet = GetVirtualRadioModelSet(self);
-            bool isParadiseA = IsParadiseTierA(virtualRadioSet);
+            var virtualRadioSet = DeviceRelatedUtil.GetVirtualRadioModelSet(self);
+            bool isParadiseA = DeviceRelatedUtil.IsParadiseTierA(virtualRadioSet);
             // Text-message settings stay available on models that are neither Tahiti Plus nor
             // Paradise Tier A. Those two model groups need the text-message capability before the
             // settings apply.
-            return !(virtualRadioSet.IsTahitiPlus() || isParadiseA) || GetTextMsgCapable(self);
+            return !(virtualRadioSet.IsTahitiPlus() || isParadiseA) || DeviceRelatedUtil.GetTextMsgCapable(self);
         }
 
         [ProductCPVersion(Product = ProductFamily.GLASGOW)]
@@ -63,7 +62,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         [ReferSet("Radios")]
         public static bool TMSUDPPort_ParLight_Visible(INode self)
         {
-            return GetTextMsgCapable(self);
+            return DeviceRelatedUtil.GetTextMsgCapable(self);
         }
 
         [HostNode("PassiveValueSetter", "NETSET_TMSGWIPADDR", access: ProgramModes.ReadOnly)]
@@ -81,7 +80,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         #region ARS IP address
 
         [HostNode("PassiveValueSetter", "NETSET_ARSSVRIPADDR", access: ProgramModes.ReadOnly)]
-        [ReferSet("Radios","Network")]
+        [ReferSet("Radios")][ReferSet("Network")]
         public static void ARSIP_ValueSetter_RM(INode self)
         {
             HandlerExtension.ARSIP_ValueSetter(self, false);
@@ -115,7 +114,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         #region Flash size
         [HostNode("Applicable", "RMPG_FEATUREEN")]
         [HostNode("Visible", "RMPG_FEATUREEN")]
-        [ReferSet("Radios","VirtualRadioModel","DeviceInfo")]
+        [ReferSet("Radios")][ReferSet("VirtualRadioModel")][ReferSet("DeviceInfo")]
         public static bool Enable_FlashSize_Visible(INode self)
         {
             // The feature-enable field only appears for 32M repeaters.
@@ -134,7 +133,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
 
         #region USB Direct DestinationIP
         [HostNode("PassiveValueSetter", "NETSET_USBINDTRTIPADDR", access: ProgramModes.ReadOnly)]
-        [ReferSet("Radios", "Network")]
+        [ReferSet("Radios")][ReferSet("Network")]
         public static void DestinationIP_NETSET_USBINDTRTIPADDR_ValueSetter_RM(INode self)
         {
             HandlerExtension.DestinationIP_NETSET_USBINDTRTIPADDR_ValueSetter(self, false);
@@ -267,7 +266,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         #region Ethernet IP > RadioIP
         [HostNode("Valid", "MTST_MTSTETHNTIP", access: ProgramModes.Normal)]
         [HostNode("Valid", "NETSET_RDIPADDR_CPS", access: ProgramModes.Normal)]
-        [ReferSet("Network", "LinkEstablishment")]
+        [ReferSet("Network")][ReferSet("LinkEstablishment")]
         public static bool EthernetIP_RadioIP(INode selfNode)
         {
             INetworkFields linkEstablishmentFields = selfNode.CreateNetworkFields();
@@ -356,7 +355,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         #region Network Config Setting 6.0GE
 
         [HostNode("Editable", "NCSB_ETHERNET_IP", "NCSB_STATIC_GATEWAY_IP", "NCSB_STATIC_SUBNET_MASK", "NCSB_STATIC_PRIMARY_DNS_SERVER_IP", "NCSB_STATIC_SECONDARY_DNS_SERVER_IP")]
-        [ReferSet("LinkEstablishment", "DigitalBackhaul")]
+        [ReferSet("LinkEstablishment")][ReferSet("DigitalBackhaul")]
         [ProductCPVersion(Product = ProductFamily.P25, Version = "06.00.00")]
         public static bool NetworkConfigSettingEthernetIP_Editabl_ver_600GE(INode self)
         {
@@ -386,7 +385,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
 
         #region Network Config Setting 6.0GE
 
-        [ReferSet("LinkEstablishment", "DigitalBackhaul")]
+        [ReferSet("LinkEstablishment")][ReferSet("DigitalBackhaul")]
         [HostNode("Editable", "NCSB_DHCP_ENABLE1")]
         [ProductCPVersion(Product = ProductFamily.P25, Version = "06.00.00")]
         public static bool NetworkSetConfig_DHCP_Editable_ver_600GE(INode self)
@@ -414,7 +413,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         #region Battery Management Server IP Value Setter
 
         [HostNode("PassiveValueSetter", "NETSET_BMAIPADDRESS", access: ProgramModes.ReadOnly)]
-        [ReferSet("Radios","Network")]
+        [ReferSet("Radios")][ReferSet("Network")]
         public static void Battery_Management_Server_IP_ValueSetter_RM(INode self)
         {
             HandlerExtension.Battery_Management_Server_IP_ValueSetter(self, false);
@@ -425,7 +424,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         #region Lip Server IP Value Setter
 
         [HostNode("PassiveValueSetter", "NETSET_LIPSERVERIPADDRESS", access: ProgramModes.ReadOnly)]
-        [ReferSet("Radios","Network")]
+        [ReferSet("Radios")][ReferSet("Network")]
         public static void Lip_Server_IP_ValueSetter_RM(INode self)
         {
             HandlerExtension.Lip_Server_IP_ValueSetter(self, false);
@@ -435,7 +434,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
 
         #region NETSET_KMFRADIOIPADDRESS_ValueSetter_RM
         [HostNode("PassiveValueSetter", "NETSET_KMFRADIOIPADDRESS", access: ProgramModes.ReadOnly)]
-        [ReferSet("Radios", "Network")]
+        [ReferSet("Radios")][ReferSet("Network")]
         public static void NETSET_KMFRADIOIPADDRESS_ValueSetter_RM(INode self)
         {
             HandlerExtension.NETSET_KMFRADIOIPADDRESS_ValueSetter(self, false);
@@ -457,7 +456,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
 
         #region Forward to PCFWFLGPLUS
         [HostNode("Valid_ItemValue", "NETSET_PCFWFLGPLUS")]
-        [ReferSet("Radios", "PCRContacts")]
+        [ReferSet("Radios")][ReferSet("PCRContacts")]
         public static bool ForwardtoPC_Valid(INode self, string value)
         {
             // Bluetooth forwarding can be chosen only when the radio has the Bluetooth feature
@@ -486,15 +485,15 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
 
         [HostNode("Applicable", "NETSET_PCFWFLGPLUS", "NETSET_PCFWFLG")]
         [HostNode("Visible", "NETSET_PCFWFLGPLUS", "NETSET_PCFWFLG")]
-        [ReferSet("Radios","VirtualRadioModel")]
+        [ReferSet("Radios")][ReferSet("VirtualRadioModel")]
         [ProductCPVersion(Product = ProductFamily.PARADISE)]
         public static bool ForwardToPC_Par_Visible(INode self)
         {
 
-            var virtualRadioSet = GetVirtualRadioModelSet(self);
+            var virtualRadioSet = DeviceRelatedUtil.GetVirtualRadioModelSet(self);
             // The same gate as the text-message port, except the capability comes from
             // CTMSG_TXTMSGEN on the radio identity.
-            return (!IsParadiseTierA(virtualRadioSet) && !virtualRadioSet.IsTahitiPlus()) || self.CreateRadioIdentityFields().CTMSG_TXTMSGEN;
+            return (!DeviceRelatedUtil.IsParadiseTierA(virtualRadioSet) && !virtualRadioSet.IsTahitiPlus()) || self.CreateRadioIdentityFields().CTMSG_TXTMSGEN;
         }
         #endregion
 

@@ -209,7 +209,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         public static bool RadioIP_Valid(INode self)
         {
             string error = (self as IStrField).Value;
-            bool result = Utility.IsIPValid(false, ref error, false);
+            bool result = SharedUtility.Utility.IsIPValid(false, ref error, false);
             if (!result)
             {
                 self.SendInvalidError(CPSErrorCodes.RadioError_InvalidRadioIPAddress);

@@ -4,7 +4,7 @@ using TALVINOR.RadioFeatures.Utility;
 
 namespace TALVINOR.RadioFeatures.Constraints.NtpServer
 {
-    [ConstraintSettingClass(CodePlugConstraintConstants.NTPServer)]
+    [ConstraintSettingClass(CodePlugConstraintConstants.NTPServer, ConstraintLevel.Internal)]
     public static class NtpServerInternal
     {
         /// <summary>

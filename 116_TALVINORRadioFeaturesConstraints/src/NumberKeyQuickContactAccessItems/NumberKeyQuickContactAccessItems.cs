@@ -4,7 +4,6 @@ using System.Linq;
 using Pritatro.CommonCPS.Server.EntityModel;
 using BL.Core.Interface;
 using BL.Core.Interface.Enums;
-using Pritatro.CommonCPS.Server.CommonUtility;
 using Pritatro.Common.LegacyCustomException;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
@@ -32,7 +31,7 @@ namespace TALVINOR.RadioFeatures.Constraints.NumberKeyQuickContactAccessItems
         /// <summary>
         /// The pack is counted as used only while the node is not tiered out.
         /// </summary>
-        [HostNode(ConstraintName.PackPBAUsed, nameof(RecSet))]
+        [HostNode(ConstraintName.PackPBAUsed, "RecSet")]
         [ReferSet("VirtualRadioModel")]
         public static bool PackPBAUsed(INode self)
         {
@@ -44,14 +43,14 @@ namespace TALVINOR.RadioFeatures.Constraints.NumberKeyQuickContactAccessItems
         /// This checks a chosen contact record against the key's destination type. Each destination
         /// type maps to its own referred set.
         /// </summary>
-        [HostNode(ConstraintName.Valid_Record, nameof(PGK_UCLITEM))]
+        [HostNode(ConstraintName.Valid_Record, "PGK_UCLITEM")]
         [ReferSet("DigitalCalls", Optional = true)]
         [ReferSet("CapacityPlusCalls", Optional = true)]
         [ReferSet("PhoneCalls", Optional = true)]
         [ReferSet("PCRContacts", Optional = true)]
         public static bool Call_ValidRecord(INode self, IRecord record)
         {
-            var compItem = self.GetSiblingNotNull<IListField>(nameof(PGK_KYMDTY));
+            var compItem = self.GetSiblingNotNull<IListField>("PGK_KYMDTY");
 
             // Get Program number key destintaion type for node PGK_UCLITEM_RECORD.
             string record_path = null;
@@ -118,7 +117,7 @@ namespace TALVINOR.RadioFeatures.Constraints.NumberKeyQuickContactAccessItems
             return false;
         }
 
-        [HostNode(ConstraintName.Valid_PrependValue, nameof(PGK_UCLITEM))]
+        [HostNode(ConstraintName.Valid_PrependValue, "PGK_UCLITEM")]
         [ReferSet("VirtualRadioModel")]
         public static bool Call_Valid(INode self, string itemValue)
         {
@@ -126,7 +125,7 @@ namespace TALVINOR.RadioFeatures.Constraints.NumberKeyQuickContactAccessItems
             if (itemValue.Equals(PGK_UCLITEM_Lov.USERDEFINED.Key))
             {
                 //In consit of CPC protected, virtual is also protected, virtual value's src node is MK_UCLNUMBERKEY, just workaround for here to get virtual
-                int virtual_val = self.GetSiblingNotNull<IIntegerField>(nameof(PGK_UCL_VIRTUAL)).Value;
+                int virtual_val = self.GetSiblingNotNull<IIntegerField>("PGK_UCL_VIRTUAL").Value;
                 // The destination type sits in the upper 16 bits. Casting to uint before the shift
                 // stops a negative value from sign-extending. For example, 0x13800005 gives
                 // 0x1380, which is 4992 (DIGITAL_UCL).
@@ -144,21 +143,21 @@ namespace TALVINOR.RadioFeatures.Constraints.NumberKeyQuickContactAccessItems
         #endregion
     }
 
-    [ConstraintSettingClass(CodePlugConstraintConstants.NumberKeyQuickContactAccessItems)]
+    [ConstraintSettingClass(CodePlugConstraintConstants.NumberKeyQuickContactAccessItems, ConstraintLevel.Internal)]
     public static class NumberKeyQuickContactAccessItemsInternal
     {
         #region PGK_UCLITEM
         /// <summary>
         /// The contact can be edited for any key destination type except NONE.
         /// </summary>
-        [HostNode(ConstraintName.Editable, nameof(PGK_UCLITEM))]
+        [HostNode(ConstraintName.Editable, "PGK_UCLITEM")]
         public static bool Call_Editable(INode self)
         {
             return Call_IsEditable(self);
         }
 
 
-        [HostNode(ConstraintName.PassiveValueSetter, nameof(PGK_UCLITEM))]
+        [HostNode(ConstraintName.PassiveValueSetter, "PGK_UCLITEM")]
         public static void Call_valueSetter(INode self)
         {
             // Setting the destination type to NONE resets any contact that was chosen.
@@ -172,17 +171,17 @@ namespace TALVINOR.RadioFeatures.Constraints.NumberKeyQuickContactAccessItems
         /// Each time this setter runs it sets the virtual value to 0, so a stored destination type
         /// does not carry over.
         /// </summary>
-        [HostNode(ConstraintName.PassiveValueSetter, nameof(PGK_UCL_VIRTUAL))]
+        [HostNode(ConstraintName.PassiveValueSetter, "PGK_UCL_VIRTUAL")]
         public static void CallVirtual_valueSetter(INode self)
         {
-            Trace.WriteLine((string)self.GetSiblingNotNull<IListField>(nameof(PGK_KYMDTY)).Value);
+            Trace.WriteLine((string)self.GetSiblingNotNull<IListField>("PGK_KYMDTY").Value);
             self.Cast<IIntegerField>().Value = 0;
         }
 
         private static bool Call_IsEditable(INode self)
         {
             bool flag = false;
-            var cL = self.GetSiblingNotNull<IListField>(nameof(PGK_KYMDTY));
+            var cL = self.GetSiblingNotNull<IListField>("PGK_KYMDTY");
             string value = cL.Value;
             if (value != PGK_KYMDTY_Lov.NONE.Key)
             {

@@ -1,10 +1,9 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Support;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using TALVINOR.RadioFeatures.RFResourceRepository;
 using TALVINOR.RadioFeatures.Utility;
+using TALVINOR.RadioFeatures.Consts;
 using System;
 using System.Linq;
 

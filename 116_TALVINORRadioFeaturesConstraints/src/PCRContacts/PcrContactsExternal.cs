@@ -1,8 +1,5 @@
 using System.Linq;
 using BL.Core.Interface;
-using BL.Core.Interface.Actions;
-using CommonDBConstants;
-using LegacyCommonError;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using TALVINOR.RadioFeatures.Utility;
@@ -27,27 +24,27 @@ namespace TALVINOR.RadioFeatures.Constraints.PCRContacts
             IRecSet pcrContactsRecSet = self.Cast<IRecSet>();
             if (!IsMinPoolValid(pcrContactsRecSet, "FiveToneCalls"))
             {
-                self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.Contacts_5Tone_MinPool);
+                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.Contacts_5Tone_MinPool);
                 return false;
             }
             if (!IsMinPoolValid(pcrContactsRecSet, "CapacityPlusCalls"))
             {
-                self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.Contacts_CapacityPlus_MinPool);
+                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.Contacts_CapacityPlus_MinPool);
                 return false;
             }
             if (!IsMinPoolValid(pcrContactsRecSet, "DigitalCalls"))
             {
-                self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.Contacts_DMR_MinPool);
+                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.Contacts_DMR_MinPool);
                 return false;
             }
             if (!IsMinPoolValid(pcrContactsRecSet, "MDCCalls"))
             {
-                self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.Contacts_MDC_MinPool);
+                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.Contacts_MDC_MinPool);
                 return false;
             }
             if (!IsMinPoolValid(pcrContactsRecSet, "QuikCallIICalls"))
             {
-                self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.Contacts_QuikcallIi_MinPool);
+                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.Contacts_QuikcallIi_MinPool);
                 return false;
             }
             return true;
@@ -75,7 +72,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PCRContacts
                 var fiveToneCalls = contactParent.GetChildNotNull<IRecSet>("FiveToneCalls");
                 // check optionRecord on condition
                 var optionsCfsCapplus = self.GetRadioIdentityModelOptionRecord("VirtualRadioOptions")
-                    .GetFieldNotNull<IBoolField>(VirtualRadioOptions.OPTIONS_CFS_CAPPLUS.ItemName);
+                    .GetFieldNotNull<IBoolField>("OPTIONS_CFS_CAPPLUS");
                 // On these models a contact name is limited to 4 characters once any MDC, digital
                 // or five-tone call exists. The same applies to a Capacity Plus call, but only
                 // when that option is enabled. Otherwise the limit is 12.
@@ -109,7 +106,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PCRContacts
                 var contactName = self.Cast<IStrField>().Value;
                 if (!DeviceRelatedUtil.IsTongaAliasValid(contactName))
                 {
-                    self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.ContactNameInvalid);
+                    self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.ContactNameInvalid);
                     return false;
                 }
             }

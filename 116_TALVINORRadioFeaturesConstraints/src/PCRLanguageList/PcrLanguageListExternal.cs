@@ -1,7 +1,4 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Actions;
-using CommonDBConstants;
-using LegacyCommonError;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using TALVINOR.RadioFeatures.Utility;
@@ -26,7 +23,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PCRLanguageList
             {
                 // An unsupported language pack makes the record invalid; the same error code is
                 // used by the internal variant.
-                record.SendInvalidError((CPSErrorCodes)CpsErrorCodes.PR_UI_2058_ERROR_NODEVICES_BINAURAL);
+                record.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PR_UI_2058_ERROR_NODEVICES_BINAURAL);
                 return false;
             }
             return true;

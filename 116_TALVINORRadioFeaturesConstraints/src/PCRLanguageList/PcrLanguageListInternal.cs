@@ -1,7 +1,4 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Actions;
-using CommonDBConstants;
-using LegacyCommonError;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using TALVINOR.RadioFeatures.Utility;
@@ -19,9 +16,9 @@ namespace TALVINOR.RadioFeatures.Constraints.PCRLanguageList
             IRecord record = node.Cast<IRecord>();
             // The model set is not passed here, so support depends only on the language ID and the
             // product group.
-            if (!FieldValueRelatedUtil.IsLanguagePackSupport(record.GetFieldNotNull<IStrField>("LanguageID").Value, PCProductCP.PRO5150OrNonPreEIOrPRO5550))
+            if (!FieldValueRelatedUtil.IsLanguagePackSupport(record.GetFieldNotNull<IStrField>("LanguageID").Value, PCProductCP.PRO5150OrNonPreEIOrPRO5550, null))
             {
-                record.SendInvalidError((CPSErrorCodes)CpsErrorCodes.PR_UI_2058_ERROR_NODEVICES_BINAURAL);
+                record.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PR_UI_2058_ERROR_NODEVICES_BINAURAL);
                 return false;
             }
             return true;

@@ -1,8 +1,5 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Actions;
-using CommonDBConstants;
 using JetBrains.Annotations;
-using LegacyCommonError;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using TALVINOR.RadioFeatures.Utility;
@@ -25,7 +22,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PhoneSystems
             // accept an empty code.
             if (!DeviceRelatedUtil.IsDisplay(DeviceRelatedUtil.GetVirtualRadioModelSet(self)) && !DTMFCode_Valid_HasValue(self))
             {
-                self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.PreCheckInvalidMsg);
+                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PreCheckInvalidMsg);
                 return false;
             }
             return true;
@@ -40,7 +37,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PhoneSystems
         {
             if (!DeviceRelatedUtil.IsDisplay(DeviceRelatedUtil.GetVirtualRadioModelSet(self)) && !DTMFCode_Valid_HasValue(self))
             {
-                self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.PreCheckInvalidMsg);
+                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PreCheckInvalidMsg);
                 return false;
             }
             return true;
@@ -64,7 +61,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PhoneSystems
             // code error instead of the generic message.
             if (!DeviceRelatedUtil.IsDisplay(DeviceRelatedUtil.GetVirtualRadioModelSet(self)) && !DTMFCode_Valid_HasValue(self))
             {
-                self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.PR_UI_2062_ERROR_INVALID_ANALOG_DTMFCODE);
+                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PR_UI_2062_ERROR_INVALID_ANALOG_DTMFCODE);
                 return false;
             }
             return true;
@@ -81,7 +78,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PhoneSystems
             // is trimmed first, so a null value would throw.
             if (!DeviceRelatedUtil.IsDisplay(DeviceRelatedUtil.GetVirtualRadioModelSet(self)) && string.IsNullOrEmpty(value.Trim()))
             {
-                self.PostVolatileMessage(MessageLevel.Warning, (CPSErrorCodes)CpsErrorCodes.PR_UI_2062_ERROR_INVALID_ANALOG_DTMFCODE);
+                self.PostVolatileMessage(MessageLevel.Warning, (CPSErrorCodes)CPSErrorCodes.PR_UI_2062_ERROR_INVALID_ANALOG_DTMFCODE);
                 return false;
             }
             return true;

@@ -1,6 +1,5 @@
 using System.Linq;
 using BL.Core.Interface;
-using LegacyCommonError;
 using Pritatro.Common.LegacyCustomException;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
@@ -23,7 +22,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PreSharedKeys
             {
                 if (recSet != null && !recSet.Any())
                 {
-                    self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.PR_UI_2067_ERROR_EMPTY_PSKSET);
+                    self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PR_UI_2067_ERROR_EMPTY_PSKSET);
                     return false;
                 }
             }
@@ -54,7 +53,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PreSharedKeys
                     (preSharedKeyValue.Value != string.Empty && preSharedKeyValue.Value.All(c => c == '0')))
                 {
                     preSharedKeyValue.IsResettable = false;
-                    self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.PR_UI_2067_ERROR_INVALID_PSKVALUE);
+                    self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PR_UI_2067_ERROR_INVALID_PSKVALUE);
                     return false;
                 }
             }

@@ -42,7 +42,7 @@ namespace TALVINOR.RadioFeatures.Constraints.QuikCallIICalls
                 self.SendInvalidError(CPSErrorCodes.WRONG_OBJECT);
                 return false;
             }
-            else if (!FieldValueRelatedUtil.IsChannelATypeOf(perRecord, new[] { CP_PERSTYPE_Lov.ANLGCONV }))
+            else if (!perRecord.IsChannelATypeOf(new[] { CP_PERSTYPE_Lov.ANLGCONV }))
             {
                 self.SendInvalidError(CPSErrorCodes.INVALID_INPUT);
                 return false;

@@ -53,7 +53,7 @@ namespace TALVINOR.RadioFeatures.Constraints.QuikCallIICalls
         /// </summary>
         private static string GetToneCode(INode self, string toneFreqFieldId)
         {
-            int? cp_toneFreq = ConverterUtil.CodeFreqConvert((self.GetSibling(toneFreqFieldId) as IDecimalField).Value);
+            int cp_toneFreq = ConverterUtil.CodeFreqConvert((self.GetSibling(toneFreqFieldId) as IDecimalField).Value);
 
             IListField toneCodeField = self as IListField;
 

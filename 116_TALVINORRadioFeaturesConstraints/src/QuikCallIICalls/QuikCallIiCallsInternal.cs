@@ -1,7 +1,4 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Actions;
-using CommonDBConstants;
-using LegacyCommonError;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
@@ -105,7 +102,7 @@ namespace TALVINOR.RadioFeatures.Constraints.QuikCallIICalls
             // matches, blank is rejected with an error.
             if (!string.IsNullOrEmpty(acode) && itemValue == QU_CODEA_Lov.ID_BLANK_VALUE.Key)
             {
-                self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.QuikCallIICodeAItemTypeNotValid);
+                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.QuikCallIICodeAItemTypeNotValid);
                 return false;
             }
             return true;
@@ -136,7 +133,7 @@ namespace TALVINOR.RadioFeatures.Constraints.QuikCallIICalls
             // The variable is named acode but holds the code derived from the tone B frequency.
             if (!string.IsNullOrEmpty(acode) && itemValue == QU_CODEB_Lov.ID_BLANK_VALUE.Key)
             {
-                self.SendInvalidError((CPSErrorCodes)CpsErrorCodes.QuikCallIICodeBItemTypeNotValid);
+                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.QuikCallIICodeBItemTypeNotValid);
                 return false;
             }
             return true;

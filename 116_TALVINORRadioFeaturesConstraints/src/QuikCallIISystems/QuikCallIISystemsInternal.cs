@@ -2,7 +2,6 @@ using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Consts;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.ConstSetting;
 using Pritatro.Common.LegacyCustomException;
 using TALVINOR.RadioFeatures.Utility;
 

@@ -31,7 +31,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
             var strField = self as IStrField;
 
             // The format rule lives in PCRKeyUtility; this method only reports the result.
-            var bRet = PCRKeyUtility.IsSymmetricKeyValueValid(strField.Value);   
+            var bRet = CommonUtility.PcrKeyCommonUtil.IsSymmetricKeyValueValid(strField.Value);   
 
             // The error is raised before the false return so the host gets both the message and
             // the failed state.
@@ -53,7 +53,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
             // Unlike the key value, the alias is checked even in upgrade mode.
             var strField = self as IStrField;
 
-            var bRet = PCRKeyUtility.IsSymmetricKeyAliasValid(strField.Value); 
+            var bRet = CommonUtility.PcrKeyCommonUtil.IsSymmetricKeyAliasValid(strField.Value); 
 
             if (!bRet) {
                 self.SendInvalidError(CPSErrorCodes.CP_AESKEYS_ALIAS_INVALID);
@@ -70,10 +70,10 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
         [HostNode("Valid", "AESPRI_PKEYID", EnabledInRMMode = false)]
         public static bool AESKeysID_Valid(INode self)
         {
-            // IDs are checked as integers; the allowed range comes from PCRKeyUtility.
+            // IDs are checked as integers; the allowed range comes from CommonUtility.PcrKeyCommonUtil.
             var intf = self as IIntegerField;
 
-            var bRet = PCRKeyUtility.IsSymmetricKeyIDValid(intf.Value);
+            var bRet = CommonUtility.PcrKeyCommonUtil.IsSymmetricKeyIDValid(intf.Value);
 
             if (!bRet) {
                 self.SendInvalidError(CPSErrorCodes.CP_AESKEYS_ID_INVALID);
@@ -103,7 +103,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
 
             // The value check uses the authorization-key helper although the field is the
             // authentication key.
-            var bRet = PCRKeyUtility.IsOTAPAuthorizationKeyValueValid(strField.Value);
+            var bRet = CommonUtility.PcrKeyCommonUtil.IsOTAPAuthorizationKeyValueValid(strField.Value);
 
             if (!bRet) {
                 self.SendInvalidError(CPSErrorCodes.CP_OTAPAUTHENTICATIONKEY_VALUE_INVALID);
@@ -124,7 +124,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
             // error.
             var strField = self as IStrField;
 
-            var bRet = PCRKeyUtility.IsOTAPAuthorizationKeyAliasValid(strField.Value); 
+            var bRet = CommonUtility.PcrKeyCommonUtil.IsOTAPAuthorizationKeyAliasValid(strField.Value); 
 
             if (!bRet) {
                 self.SendInvalidError(CPSErrorCodes.CP_OTAPAUTHENTICATIONKEY_ALIAS_INVALID);
@@ -144,7 +144,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
             // Validates the CPS copy of the key ID field, OC_OTAPAUTHKEYID_CPS.
             var intf = self as IIntegerField;
 
-            var bRet = PCRKeyUtility.IsOtapAuthenticationKeyIDValid(intf.Value);
+            var bRet = CommonUtility.PcrKeyCommonUtil.IsOtapAuthenticationKeyIDValid(intf.Value);
 
             if (!bRet) {
                 self.SendInvalidError(CPSErrorCodes.CP_OTAPAUTHENTICATIONKEY_ID_INVALID);

@@ -37,7 +37,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
         }
         
         // The self node is 'RASDATA_RASKEY'.
-        [HostNode("Valid", "RASDATA_RASKEY", ProgramModes.ProgramModesBitMask._1_CpsReadonlyEdition)]
+        [HostNode("Valid", "RASDATA_RASKEY", ProgramModes.CpsRead)]
         [ReferSet("VirtualRadioModel")]
         public static bool RASKeyValue_Valid(INode self)
         {
@@ -116,7 +116,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
         }
 
         // The self node is 'RASDATA_RASALIAS'.
-        [HostNode("Valid", "RASDATA_RASALIAS", ProgramModes.ProgramModesBitMask._1_CpsReadonlyEdition)]
+        [HostNode("Valid", "RASDATA_RASALIAS", ProgramModes.CpsRead)]
         public static bool RASKeyAlias_Valid(INode self)
         {
             bool isValid = PcrKeyCommonUtil.IsRASKeyAliasValid(self.Cast<IStrField>().Value);
@@ -131,8 +131,8 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
 
         // The self node is 'RASDATA_RASKEY' and 'RASDATA_RASALIAS'.
         [ProductCPVersion(Product = ProductFamily.PremierPlusV49)]
-        [HostNode("Editable", "RASDATA_RASKEY", ProgramModes.ProgramModesBitMask._1_CpsReadonlyEdition)]
-        [HostNode("Editable", "RASDATA_RASALIAS", ProgramModes.ProgramModesBitMask._1_CpsReadonlyEdition)]
+        [HostNode("Editable", "RASDATA_RASKEY", ProgramModes.CpsRead)]
+        [HostNode("Editable", "RASDATA_RASALIAS", ProgramModes.CpsRead)]
         public static bool RASKeyValue_KeyFields_Editable(INode self)
         {
             // A missing RAS mode field leaves the keys editable; only an explicit Disabled value
@@ -154,7 +154,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
         }
 
         // The self node is 'RASDATA_RASALIAS'.
-        [HostNode("Editable", "RASDATA_RASALIAS", ProgramModes.ProgramModesBitMask._1_CpsReadonlyEdition)]
+        [HostNode("Editable", "RASDATA_RASALIAS", ProgramModes.CpsRead)]
         public static bool RASKeyAlias_Editable(INode self)
         {
             // Always false, so the alias is never editable in this program mode, whatever the RAS

@@ -70,7 +70,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
             }
 
             var strField = self as IStrField;
-            var bRet = PCRKeyUtility.IsRASKeyValueValid(strField.Value);
+            var bRet = CommonUtility.PcrKeyCommonUtil.IsRASKeyValueValid(strField.Value);
 
             if (!bRet) {
                 self.SendInvalidError(CPSErrorCodes.CP_RASDATA_RASKEY_VALID_RAS_KEY_VALUE_INVALID);
@@ -90,7 +90,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
             // restriction.
             var strField = self as IStrField;
 
-            var bRet = PCRKeyUtility.IsRASKeyAliasValid(strField.Value); 
+            var bRet = CommonUtility.PcrKeyCommonUtil.IsRASKeyAliasValid(strField.Value); 
 
             if (!bRet) {
                 self.SendInvalidError(CPSErrorCodes.CP_RASDATA_RASKEY_VALID_RAS_ALIAS_INVALID);

@@ -1,16 +1,13 @@
 using System;
 using BL.Core.Interface;
-using Pritatro.Common.CPSCommonUtils;
-using Pritatro.Common.Utility;
 using System.Globalization;
-using Pritatro.Common.Reporting;
 using Pritatro.Common.CustomException;
-using Pritatro.CommonCPS.Server.Provisioning;
 using SharedUtility;
 using TALVINOR.RadioFeatures.Utility;
 using TALVINOR.RadioFeatures.Consts;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace TALVINOR.RadioFeatures.Constraints.Radios
 {
@@ -120,7 +117,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         /// Set Router Network Mask
         /// </summary>
         /// <param name="self"></param>
-        [HostNode(ConstraintLayer.PassiveValueSetter, BL.Core.Interface.RadioConsts.NETSET_RDSUBMASK)]
+        [HostNode(ConstraintLayer.PassiveValueSetter, RadioConsts.NETSET_RDSUBMASK)]
         [ProductCPVersionAttribute(Product = ProductFamily.Cypher)]
         [ReferSet(RadioConsts.NODEABBNETWORK)]
         public static void Netmask_ValueSetter(INode self)
@@ -128,7 +125,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
             string strIPAddr;
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                IRecord topLevel = ((INodePath)self).GetRecSetOfTopLevel(BL.Core.Interface.CommonDBConstants.Constants.NODENETWORK)[0];
+                IRecord topLevel = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODENETWORK)[0];
                 strIPAddr = (((INode)topLevel).GetChild(RadioConsts.NETSET_RDIPADDR_CPS) as IStrField).Value;
             }
             else
@@ -150,7 +147,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
             string strIPAddr;
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                IRecord topLevel = ((INodePath)self).GetRecSetOfTopLevel(BL.Core.Interface.CommonDBConstants.Constants.NODENETWORK)[0];
+                IRecord topLevel = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODENETWORK)[0];
                 strIPAddr = (((INode)topLevel).GetChild(RadioConsts.NETSET_RDIPADDR_CPS) as IStrField).Value;
             }
             else
@@ -170,12 +167,12 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         /// <param name="self"></param>
         /// <returns></returns>
         [HostNode(ConstraintLayer.ValueMask, RadioConsts.NODERS_RXFREQRGN)]
-        [ReferSet(BL.Core.Interface.CommonDBConstants.Constants.NODEVIRTUALRADIO)]
+        [ReferSet(CommonDBConstants.Constants.NODEVIRTUALRADIO)]
         [ProductCPVersionAttribute(Product = ProductFamily.Bandit)]
         public static string RS_RXFREQRGN_ValueSetter(INode self)
         {
             string strBandMax = string.Empty;
-            IRecord virRadio = ((INodePath)self).GetRecSetOfTopLevel(BL.Core.Interface.CommonDBConstants.Constants.NODEVIRTUALRADIO)[0];
+            IRecord virRadio = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODEVIRTUALRADIO)[0];
 
             IDecimalField nodeRS_BANDMINFREQ = self.GetSibling(RadioConsts.NODERS_BANDMINFREQ) as IDecimalField;
             // Only 800-band Cypher radios and VHF or UHF Bandit radios get an upper bound. For
@@ -206,12 +203,12 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         /// <param name="self"></param>
         /// <returns></returns>
         [HostNode(ConstraintLayer.ValueMask, RadioConsts.NODERS_TXFREQRGN)]
-        [ReferSet(BL.Core.Interface.CommonDBConstants.Constants.NODEVIRTUALRADIO)]
+        [ReferSet(CommonDBConstants.Constants.NODEVIRTUALRADIO)]
         [ProductCPVersionAttribute(Product = ProductFamily.Bandit)]
         public static string RS_TXFREQRGN_ValueSetter(INode self)
         {
             string strBandMax = string.Empty;
-            IRecord virRadio = ((INodePath)self).GetRecSetOfTopLevel(BL.Core.Interface.CommonDBConstants.Constants.NODEVIRTUALRADIO)[0];
+            IRecord virRadio = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODEVIRTUALRADIO)[0];
 
             IDecimalField nodeRS_BANDMINFREQ3 = self.GetSibling(RadioConsts.NODERS_BANDMINFREQ3) as IDecimalField;
             if (virRadio.IsCypher() && virRadio.Is800())
@@ -240,12 +237,12 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         [HostNode(ConstraintLayer.Applicable, RadioConsts.NODERS_TXFREQRGN)]
         [HostNode(ConstraintLayer.Applicable, RadioConsts.NODERS_MULTITXFREQRGN)]
         [HostNode(ConstraintLayer.Visible, RadioConsts.NODERS_MULTITXFREQRGN)]
-        [ReferSet(BL.Core.Interface.CommonDBConstants.Constants.NODEVIRTUALRADIO)]
+        [ReferSet(CommonDBConstants.Constants.NODEVIRTUALRADIO)]
         [ReferSet(RadioConsts.NODEABBGENERALSETTINGS)]
         [ProductCPVersionAttribute(Product = ProductFamily.Bandit)]
         public static bool RS_TXFREQRGN_Visable(INode self)
         {
-            IRecord virRadio = ((INodePath)self).GetRecSetOfTopLevel(BL.Core.Interface.CommonDBConstants.Constants.NODEVIRTUALRADIO)[0];
+            IRecord virRadio = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODEVIRTUALRADIO)[0];
             bool visiableFlag = true;
             // The field is hidden and not applicable only for repeaters that are satellite
             // receivers; every other radio shows it.
@@ -263,11 +260,11 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         /// <returns></returns>
         [HostNode(ConstraintLayer.Visible, RadioConsts.NODERS_WIFIMACADDRESS)]
         [HostNode(ConstraintLayer.Applicable, RadioConsts.NODERS_WIFIMACADDRESS)]
-        [ReferSet(BL.Core.Interface.CommonDBConstants.Constants.NODERADIOS)]
+        [ReferSet(CommonDBConstants.Constants.NODERADIOS)]
         [ProductCPVersionAttribute(Product = ProductFamily.Tahoe, Version = "11.00.00")]
         public static bool WiFiMACAddress_applicable(INode self)
         {
-            IRecord record = ((INodePath)self).GetRecSetOfTopLevel(BL.Core.Interface.CommonDBConstants.Constants.NODERADIOS)[0];
+            IRecord record = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODERADIOS)[0];
             return record.GetWiFiCapable();
         }
     }
@@ -275,7 +272,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
     /// <summary>
     /// Constraint for internal node
     /// </summary>
-    [ConstraintSettingClass(BL.Core.Interface.CommonDBConstants.Constants.NODERADIOS, ConstraintLevel.Internal)]
+    [ConstraintSettingClass(CommonDBConstants.Constants.NODERADIOS, ConstraintLevel.Internal)]
     public static class Radios_Internal
     {
         /// <summary>
@@ -428,7 +425,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         {
             // This rule and the Matrix rule below share the same field list and differ only in the
             // second flag passed to GetGPSCapable.
-            return FieldValueRelatedUtil.GetGPSCapable(self, false, true);
+            return DeviceRelatedUtil.GetGPSCapable(self, false, true);
         }
         /// <summary>
         /// Set GPS update interval visible and applicable
@@ -452,7 +449,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         [ProductCPVersionAttribute(Product = ProductFamily.Matrix)]
         public static bool GPS_PERUPDINTERVAL_Mat_Visible(INode self)
         {
-            return FieldValueRelatedUtil.GetGPSCapable(self, true, true);
+            return DeviceRelatedUtil.GetGPSCapable(self, true, true);
         }
         /// <summary>
         /// Set GPSLOCUPDDEST Editable

@@ -19,7 +19,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         #region Constraint Definition Fields
 
         // The self node is 'NETSET_ROUTIPADDR'.
-        [HostNode("PassiveValueSetter", "NETSET_ROUTIPADDR", ProgramModes.ProgramModesBitMask._1_CpsReadonlyEdition)]
+        [HostNode("PassiveValueSetter", "NETSET_ROUTIPADDR", ProgramModes.CpsRead)]
         [ReferSet("Network")]
         public static void RouterIP_ValueSetter_Cps(INode self)
         {
@@ -30,7 +30,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         }
 
         // The self node is 'NETSET_BTLKIPADDR'.    
-        [HostNode("PassiveValueSetter", "NETSET_BTLKIPADDR", ProgramModes.ProgramModesBitMask._1_CpsReadonlyEdition)]
+        [HostNode("PassiveValueSetter", "NETSET_BTLKIPADDR", ProgramModes.CpsRead)]
         [ReferSet("Network")]
         public static void BluetoothIP_ValueSetter_Cps(INode self)
         {
@@ -46,7 +46,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         }
 
         // The self node is 'NETSET_BTRMIPADDR'.
-        [HostNode("PassiveValueSetter", "NETSET_BTRMIPADDR", ProgramModes.ProgramModesBitMask._1_CpsReadonlyEdition)]
+        [HostNode("PassiveValueSetter", "NETSET_BTRMIPADDR", ProgramModes.CpsRead)]
         [ReferSet("Network")]
         public static void BluetoothAccessoryIP_ValueSetter_Cps(INode self)
         {
@@ -156,7 +156,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         // The self node is 'RADIO_PRIMARY_MDC_ID'.
         [ProductCPVersion(Product = ProductFamily.LEXCC)]
         [ReferSet("MDCSystems")]
-        [HostNode("Valid", "RADIO_PRIMARY_MDC_ID", ProgramModes.ProgramModesBitMask._2_RadioProductionEdition)]
+        [HostNode("Valid", "RADIO_PRIMARY_MDC_ID", ProgramModes.Radio)]
         public static bool RADIO_PRIMARY_MDC_ID_Valid(INode self)
         {
             string mdcPrimaryID = self.Cast<IStrField>().Value;

@@ -5,7 +5,6 @@ using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Utility;
-using TALVINOR.RadioFeatures.Utility.Consts;
 using SharedUtility;
 using System;
 using System.Globalization;
@@ -205,7 +204,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         [HostNode("Editable", "GPSMSG_RHOT")]
         public static bool GPS_PERUPDINTERVAL_Mat_Visible(INode self)
         {
-            return DeviceRelatedUtil.GetGPSCapable(self);
+            return DeviceRelatedUtil.GetGPSCapable(self, true);
         }
         #endregion
         #region GPS_LOCUPDDEST_Editable

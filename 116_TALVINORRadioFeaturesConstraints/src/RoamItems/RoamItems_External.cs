@@ -16,14 +16,14 @@ namespace TALVINOR.RadioFeatures.Constraints.RoamItems
         {
             if (((record.GetField("ZP_PERSIT") as IRefField).GetRefSetNameOfRefField()) != "ConventionalPersonality")
             {
-                self.SendInvalidError(RadioFeatureError.ERR_CPS_SSCPERSTYPE);
+                self.SendInvalidError(CPSErrorCodes.ERR_CPS_SSCPERSTYPE);
                 return false;
             }
 
             IRecord referedPersonality = record.GetReferPerosnalityOfZoneItem();
             if(null == referedPersonality)
             {
-                self.SendInvalidError(RadioFeatureError.DB_CPS_ZONEREFPERSONALITYNOTEXIST);
+                self.SendInvalidError(CPSErrorCodes.DB_CPS_ZONEREFPERSONALITYNOTEXIST);
                 return false;
             }
 
@@ -31,7 +31,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RoamItems
             // A personality lacking the field counts the same as one with it cleared.
             if(null == isStopAndProceed || false == isStopAndProceed.Value)
             {
-                self.SendInvalidError(RadioFeatureError.DB_CPS_CPMULTISTOPANDPROCEEDIND);
+                self.SendInvalidError(CPSErrorCodes.DB_CPS_CPMULTISTOPANDPROCEEDIND);
                 return false;
             }
 

@@ -1,5 +1,4 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Constraints;
 using Pritatro.Common.LegacyCustomException;
 
 namespace TALVINOR.RadioFeatures.Constraints.Scan
@@ -8,7 +7,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Scan
     using CP = Consts.ConstFieldName;
     using Constraint = BL.Core.Interface.Constraints.Scan;
 
-    [ConstraintSettingClass(ConstraintSettingNames.Scan)]
+    [ConstraintSettingClass(ConstraintSettingNames.Scan, ConstraintLevel.Internal)]
     public static class ScanInternal
     {       
         #region FastVoteRSSIThreshold_dBm

@@ -24,32 +24,32 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
             // is reported as the virtual radio model not being set.
             if (record.GetFieldNotNull<IRefField>(CP.ZP_PERSIT).GetRefSetNameOfRefField() != ReferenceNames.ConventionalPersonality)
             {
-                self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.ChannelTypeOfScanItemNotMatched);
+                self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.ChannelTypeOfScanItemNotMatched);
                 return false;
             }
             var refPersonality = record.GetReferPerosnalityOfZoneItem();
             if (refPersonality == null)
             {
-                self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.VirtualRadioModelNotSet);
+                self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.VirtualRadioModelNotSet);
                 return false;
             }
             // Conventional vote scan requires an analog channel; every other scan type requires
             // digital. Both must be able to transmit.
             if (self.GetSiblingNotNull<IListField>(CP.SP_SCLSTTYPE).Value == Consts.SP_SCLSTTYPE_Lov.CONVVOTESCAN.Key)
             {
-                if (refPersonality.IsChannelATypeOf(ChannelTypes.Analog) && !refPersonality.IsRxOnly())
+                if (refPersonality.IsChannelATypeOf(ChannelTypes.AnalogConv) && !refPersonality.IsRxOnly())
                 {
                     return true;
                 }
             }
             else
             {
-                if (refPersonality.IsChannelATypeOf(ChannelTypes.Digital) && !refPersonality.IsRxOnly())
+                if (refPersonality.IsChannelATypeOf(ChannelTypes.DigitalConv) && !refPersonality.IsRxOnly())
                 {
                     return true;
                 }
             }
-            self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.ScanChannelRxOnly);
+            self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.ScanChannelRxOnly);
             return false;
         }
 
@@ -62,22 +62,22 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
         {
             if (record.GetFieldNotNull<IRefField>(CP.ZP_PERSIT).GetRefSetNameOfRefField() != ReferenceNames.ConventionalPersonality)
             {
-                self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.ChannelTypeOfScanItemNotMatched);
+                self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.ChannelTypeOfScanItemNotMatched);
                 return false;
             }
             var refPersonality = record.GetReferPerosnalityOfZoneItem();
             if (refPersonality == null)
             {
-                self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.VirtualRadioModelNotSet);
+                self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.VirtualRadioModelNotSet);
                 return false;
             }
             // This product family accepts only digital, transmit-capable channels regardless of
             // scan type.
-            if (refPersonality.IsChannelATypeOf(ChannelTypes.Digital) && !refPersonality.IsRxOnly())
+            if (refPersonality.IsChannelATypeOf(ChannelTypes.DigitalConv) && !refPersonality.IsRxOnly())
             {
                 return true;
             }
-            self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.ScanChannelRxOnly);
+            self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.ScanChannelRxOnly);
             return false;
         }
 
@@ -92,7 +92,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
             // under the same error code.
             if (refPr1Field.Value == Consts.SP_PR1MEM_Lov.NONE.Key || record == refPr1Field.SelRecord)
             {
-                self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.Priority1MemberSameAsPriority2Member);
+                self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.Priority1MemberSameAsPriority2Member);
                 return false;
             }
             return true;
@@ -139,7 +139,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
                 // add precheck.
                 if (self.GetChildNotNull<IListField>(CP.SP_SCLSTTYPE).Value.EqualsOrdinal(Consts.SP_SCLSTTYPE_Lov.CONVVOTESCAN.Key))
                 {
-                    self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.ScanTypeFroMaltaNeedDigital);
+                    self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.ScanTypeFroMaltaNeedDigital);
                     return false;
                 }
             }
@@ -157,7 +157,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
             // Alias text is checked only on Tonga models; other models accept any alias.
             if (self.GetVirtualRadioModelSet().IsAnyTonga() && !self.Cast<IStrField>().Value.IsTongaAliasValid())
             {
-                self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.NONE);
+                self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.NONE);
                 return false;
             }
             return true;

@@ -27,14 +27,14 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
             // error before the personality lookup.
             if (((record.GetField("ZP_PERSIT") as IRefField).GetRefSetNameOfRefField()) != "ConventionalPersonality")
             {
-                self.SendInvalidError(RadioFeatureError.ERR_CPS_TXDESIGNATEDPERSONALITYTYPE);
+                self.SendInvalidError(CPSErrorCodes.ERR_CPS_TXDESIGNATEDPERSONALITYTYPE);
                 return false;
             }
 
             IRecord referedPersonality = record.GetReferPerosnalityOfZoneItem();
             if (null == referedPersonality)
             {
-                self.SendInvalidError(RadioFeatureError.DB_CPS_ZONEREFPERSONALITYNOTEXIST);
+                self.SendInvalidError(CPSErrorCodes.DB_CPS_ZONEREFPERSONALITYNOTEXIST);
                 return false;
             }
 
@@ -48,7 +48,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
                 {
                     if (referedPersonality.IsRxOnly())
                     {
-                        self.SendInvalidError(RadioFeatureError.ERR_CPS_RECEIVERONLYCP);
+                        self.SendInvalidError(CPSErrorCodes.ERR_CPS_RECEIVERONLYCP);
                         return false;
                     }
                     else
@@ -70,7 +70,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
             }
             // Every path that reaches here, a disallowed personality type included, reports the
             // receive-only error, not a type error.
-            self.SendInvalidError(RadioFeatureError.ERR_CPS_RECEIVERONLYCP);
+            self.SendInvalidError(CPSErrorCodes.ERR_CPS_RECEIVERONLYCP);
             return false;
         }
 
@@ -83,14 +83,14 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
         {
             if (((record.GetField("ZP_PERSIT") as IRefField).GetRefSetNameOfRefField()) != "ConventionalPersonality")
             {
-                self.SendInvalidError(RadioFeatureError.ERR_CPS_TXDESIGNATEDPERSONALITYTYPE);
+                self.SendInvalidError(CPSErrorCodes.ERR_CPS_TXDESIGNATEDPERSONALITYTYPE);
                 return false;
             }
 
             IRecord referedPersonality = record.GetReferPerosnalityOfZoneItem();
             if (null == referedPersonality)
             {
-                self.SendInvalidError(RadioFeatureError.DB_CPS_ZONEREFPERSONALITYNOTEXIST);
+                self.SendInvalidError(CPSErrorCodes.DB_CPS_ZONEREFPERSONALITYNOTEXIST);
                 return false;
             }
 
@@ -104,7 +104,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
                 }
             }
 
-            self.SendInvalidError(RadioFeatureError.ERR_CPS_RECEIVERONLYCP);
+            self.SendInvalidError(CPSErrorCodes.ERR_CPS_RECEIVERONLYCP);
             return false;
         }
 
@@ -120,7 +120,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
             // value-setter rules for this field use the same flag.
             if (tlkscnen)
             {
-                self.SendInvalidError(RadioFeatureError.ERR_CPS_TALKTHROUGH);
+                self.SendInvalidError(CPSErrorCodes.ERR_CPS_TALKTHROUGH);
                 return false;
             }
 
@@ -129,7 +129,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
             // designated-channel error.
             if (tdchannel.IsValuePrepend)
             {
-                self.SendInvalidError(RadioFeatureError.ERR_CPS_TRANSMITDESIGNATEDCHANNEL);
+                self.SendInvalidError(CPSErrorCodes.ERR_CPS_TRANSMITDESIGNATEDCHANNEL);
                 return false;
             }
 
@@ -140,7 +140,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
             {
                 if (((tdRec.GetChild("ZP_PERSIT") as IRefField).GetRefSetNameOfRefField()) != "ConventionalPersonality")
                 {
-                    self.SendInvalidError(RadioFeatureError.ERR_CPS_TXDESIGNATEDCHANNELPERSONALITYTYPE);
+                    self.SendInvalidError(CPSErrorCodes.ERR_CPS_TXDESIGNATEDCHANNELPERSONALITYTYPE);
                     return false;
                 }
                 else
@@ -148,12 +148,12 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
                     IRecord referedPersonality = tdRec.GetReferPerosnalityOfZoneItem();
                     if (null == referedPersonality)
                     {
-                        self.SendInvalidError(RadioFeatureError.DB_CPS_ZONEREFPERSONALITYNOTEXIST);
+                        self.SendInvalidError(CPSErrorCodes.DB_CPS_ZONEREFPERSONALITYNOTEXIST);
                         return false;
                     }
                     if (referedPersonality.IsRxOnly())
                     {
-                        self.SendInvalidError(RadioFeatureError.ERR_CPS_TXDESIGNATEDCHANNELRECEIVERONLY);
+                        self.SendInvalidError(CPSErrorCodes.ERR_CPS_TXDESIGNATEDCHANNELRECEIVERONLY);
                         return false;
                     }
                 }
@@ -171,7 +171,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
             // priority 1 channel again fails.
             if ((fld.Value == SP_PR1MEM_Lov.NONE.Key) || (record == fld.SelRecord))
             {
-                self.SendInvalidError(RadioFeatureError.ERR_CPS_PRIORITY2CHANNEL);
+                self.SendInvalidError(CPSErrorCodes.ERR_CPS_PRIORITY2CHANNEL);
                 return false;
             }
 
@@ -215,7 +215,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
             if ((vRadioModel != null) && (DeviceRelatedUtil.IsMalta(vRadioModel)) &&
                 (self.GetChild("SP_SCLSTTYPE") as IListField).Value == SP_SCLSTTYPE_Lov.CONVVOTESCAN.Key)
             {
-                self.SendInvalidError(RadioFeatureError.ERR_CPS_SCANTYPENOTSUPPORTED);
+                self.SendInvalidError(CPSErrorCodes.ERR_CPS_SCANTYPENOTSUPPORTED);
                 return false;
             }
             return true;
@@ -233,7 +233,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
             // alias here.
             if ((DeviceRelatedUtil.IsTonga(vRadioModel) || DeviceRelatedUtil.IsTongaP(vRadioModel)) && !DeviceRelatedUtil.IsTongaAliasValid((self as IStrField).Value))
             {
-                self.SendInvalidError(RadioFeatureError.ERR_CPS_TONGAALIASDASHERROR);
+                self.SendInvalidError(CPSErrorCodes.ERR_CPS_TONGAALIASDASHERROR);
                 return false;
             }
             return true;

@@ -81,7 +81,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanItems
                 }
             }
 
-            self.SendInvalidError(RadioFeatureError.ERR_CPS_NOOPTIONMATCH);
+            self.SendInvalidError(CPSErrorCodes.ERR_CPS_NOOPTIONMATCH);
             return false;
         }
 

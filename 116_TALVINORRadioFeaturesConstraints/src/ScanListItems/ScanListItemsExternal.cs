@@ -23,13 +23,13 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanListItems
                 var refPersonality = record.GetReferPerosnalityOfZoneItem();
                 if (refPersonality == null)
                 {
-                    self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.VirtualRadioModelNotSet);
+                    self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.VirtualRadioModelNotSet);
                     return false;
                 }
                 // A conventional channel in trunk mode cannot be used as a scan list member.
                 if (refPersonality.GetFieldNotNull<IBoolField>(CP.CP_OBTRUNKMODE).IsBoolFieldEnabled())
                 {
-                    self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.ConventionalNonTrunk);
+                    self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.ConventionalNonTrunk);
                     return false;
                 }
                 // A CB channel is only accepted when the model has a CB zone and CB frequency is
@@ -50,7 +50,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanListItems
             }
             else
             {
-                self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.AnalogTorlaLioModelFailed);
+                self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.AnalogTorlaLioModelFailed);
                 return false;
             }
         }
@@ -65,7 +65,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanListItems
             {
                 if (record.GetReferPerosnalityOfZoneItem() == null)
                 {
-                    self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.VirtualRadioModelNotSet);
+                    self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.VirtualRadioModelNotSet);
                     return false;
                 }
 
@@ -75,14 +75,14 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanListItems
                 if (referPerosnalityOfZoneItem == null ||
                     referPerosnalityOfZoneItem.Parent.Name != ReferenceNames.ConventionalPersonality)
                 {
-                    self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.SelectedItemNotPersonality);
+                    self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.SelectedItemNotPersonality);
                     return false;
                 }
 
                 // Capmax channels are rejected as scan members.
                 if (referPerosnalityOfZoneItem.IsCapmaxChannel())
                 {
-                    self.SendInvalidError(Pritatro.Common.LegacyCustomException.CPSErrorCodes.CapmaxChannelNotAvailable);
+                    self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.CapmaxChannelNotAvailable);
                     return false;
                 }
             }

@@ -1,6 +1,5 @@
 using BL.Core.Interface;
 using TALVINOR.RadioFeatures.Consts;
-using TALVINOR.RadioFeatures.Consts.Refers;
 using TALVINOR.RadioFeatures.Utility;
 using Pritatro.Common.CustomException;
 
@@ -28,7 +27,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanListItems
         {
             var zoneItemRefFieldReferSetName = (record.GetField(ConDef.CodeplugZoneItems.ZP_PERSIT) as IRefField).GetRefSetNameOfRefField();
             // Only conventional personality references are checked here; all others pass.
-            if (zoneItemRefFieldReferSetName == RPT_Template.ConventionalPersonality)
+            if (zoneItemRefFieldReferSetName == ConDef.RPT_Template.ConventionalPersonality)
             {
                 var conventionalRecord = record.GetReferPerosnalityOfZoneItem();
                 if (conventionalRecord == null)
@@ -52,9 +51,9 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanListItems
                 {
                     // The model and options sets are read from their first record, so each must
                     // hold at least one.
-                    IRecord model = self.GetRecSetOfTopLevel(RPT_Template.VirtualRadioModel)[0];
+                    IRecord model = self.GetRecSetOfTopLevel(ConDef.RPT_Template.VirtualRadioModel)[0];
                     string curModelRegion = model.GetRegion();
-                    IBoolField optionCFS_CBFrequency = self.GetRecSetOfTopLevel(RPT_Template.VirtualRadioOptions)[0].GetField(ConDef.T_FEATURE.OPTIONS_CFS_CBFREQUENCY) as IBoolField;
+                    IBoolField optionCFS_CBFrequency = self.GetRecSetOfTopLevel(ConDef.RPT_Template.VirtualRadioOptions)[0].GetField(ConDef.T_FEATURE.OPTIONS_CFS_CBFREQUENCY) as IBoolField;
 
                     if (curModelRegion == RS_RGNID_Lov.EMEA.Key && model.IsSubModelCBZone() && optionCFS_CBFrequency.Value)
                     {
@@ -81,7 +80,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanListItems
         public static bool SP_CNVPERCOMP_ConversionalPersonality_Valid(INode self, IRecord record)
         {
             var zoneItemRefFieldReferSetName = (record.GetField(ConDef.CodeplugZoneItems.ZP_PERSIT) as IRefField).GetRefSetNameOfRefField();
-            if (zoneItemRefFieldReferSetName == RPT_Template.ConventionalPersonality)
+            if (zoneItemRefFieldReferSetName == ConDef.RPT_Template.ConventionalPersonality)
             {
                 object conventionalRecord = record.GetReferPerosnalityOfZoneItem();
                 if (conventionalRecord == null)
@@ -95,7 +94,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ScanListItems
 
                 // The personality must come from the ConventionalPersonality set, otherwise it is
                 // reported as an invalid quick personality.
-                if ((zoneItemQuickPersonality == null) || (zoneItemQuickPersonality.Parent.Name != RPT_Template.ConventionalPersonality))
+                if ((zoneItemQuickPersonality == null) || (zoneItemQuickPersonality.Parent.Name != ConDef.RPT_Template.ConventionalPersonality))
                 {
                     self.SendInvalidError(CPSErrorCodes.InvalidReferQuickPersonality);
                     return false;

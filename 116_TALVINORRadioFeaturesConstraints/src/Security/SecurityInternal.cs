@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Security
     /// Constraint rules for the security settings; each method is bound to its fields by its
     /// HostNode attribute.
     /// </summary>
-    [ConstraintSettingClass(ConstraintSettingNames.Security)]
+    [ConstraintSettingClass(ConstraintSettingNames.Security, ConstraintLevel.Internal)]
     public static class SecurityInternal
     {        
         #region Basic privacy

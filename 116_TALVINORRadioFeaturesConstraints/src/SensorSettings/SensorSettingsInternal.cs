@@ -1,5 +1,4 @@
 using BL.Core.Interface;
-using Pritatro.CommonCPS.Server.BL.ConstraintsRuntime;
 
 namespace TALVINOR.RadioFeatures.Constraints.SensorSettings
 {

@@ -1,4 +1,5 @@
 using Pritatro.Common.LegacyCustomException;
+using BL.Core.Interface;
 
 namespace TALVINOR.RadioFeatures.Constraints.SignalingSystems
 {

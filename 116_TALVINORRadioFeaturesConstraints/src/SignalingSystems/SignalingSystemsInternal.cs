@@ -1,11 +1,7 @@
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.Logging;
 using Pritatro.CommonCPS;
-using Pritatro.CommonCPS.Server.BL.ConstraintsRuntime;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.Constants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using TALVINOR.RadioFeatures.Constraints.Extension;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 using BL.Core.Interface;

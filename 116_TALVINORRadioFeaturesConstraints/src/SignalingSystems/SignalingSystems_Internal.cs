@@ -8,7 +8,7 @@ namespace TALVINOR.RadioFeatures.Constraints.SignalingSystems
     /// <summary>
     /// Editability, forced values and validity rules for signaling system fields.
     /// </summary>
-    [ConstraintSettingClass("SignalingSystems")]
+    [ConstraintSettingClass("SignalingSystems", ConstraintLevel.Internal)]
     public class SignalingSystems_Internal
     {
         [HostNode("Editable", ConDef.SignalingSystems.DSS_EMRMOTEN)]

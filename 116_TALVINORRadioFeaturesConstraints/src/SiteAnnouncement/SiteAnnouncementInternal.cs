@@ -1,6 +1,5 @@
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.Server.BL.ConstraintsRuntime;
 using TALVINOR.RadioFeatures.Consts;
 using System.Linq;
 

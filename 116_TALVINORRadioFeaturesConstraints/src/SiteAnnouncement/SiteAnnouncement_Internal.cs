@@ -9,7 +9,7 @@ namespace TALVINOR.RadioFeatures.Constraints.SiteAnnouncement
     /// Constraint hooks for site announcement records; each method is bound to a field or record
     /// set by its HostNode attribute.
     /// </summary>
-    [ConstraintSettingClass("SiteAnnouncement")]
+    [ConstraintSettingClass("SiteAnnouncement", ConstraintLevel.Internal)]
     public static class SiteAnnouncement_Internal
     {
         #region SA_SITEID

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Pritatro.Common.CustomException;
 using BL.Core.Interface;
-using CommonDB.EntityModel;
 using TALVINOR.RadioFeatures.Consts;
 
 namespace TALVINOR.RadioFeatures.Constraints.SitesListItems

@@ -16,15 +16,15 @@ namespace TALVINOR.RadioFeatures.Constraints.Telegrams
 
         [HostNode("Valid_Record", "RC_POWERUPAUTOTELGRAMREVERTCHAN")]
         [HostNode("Valid_Record", "RC_POWERDOWNAUTOTELGRAMREVERTCHAN")]
-        [ReferSet(RadioFeatures.Consts.ConventionalPersonality.Name)]
-        [ReferSet(RadioFeatures.Consts.Zone.Name)]
-        [ReferSet(RadioFeatures.Consts.ZoneItems.Name)]
+        [ReferSet("ConventionalPersonality")]
+        [ReferSet("Zone")]
+        [ReferSet("ZoneItems")]
         public static bool PowerUpAutoTelegramRevertChannel_ValidRecord(INode self, IRecord refRecord)
         {
             // A null personality, or one outside ConventionalPersonality, is rejected before the
             // 5-tone and RX-only checks run, because those checks need the conventional fields.
             var personality = refRecord.GetReferPerosnalityOfZoneItem();
-            if (personality == null || personality.Parent.Name != RadioFeatures.Consts.ConventionalPersonality.Name)
+            if (personality == null || personality.Parent.Name != "ConventionalPersonality")
             {
                 self.SendInvalidError(CPSErrorCodes.ERR_VALID_TELEGRAMSPOWERUPAUTO_INVALID_REVERTCHANNEL);
                 return false;

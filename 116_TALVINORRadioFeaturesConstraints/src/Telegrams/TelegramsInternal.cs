@@ -16,7 +16,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Telegrams
         /// </summary>
         [HostNode("Valid_Record", "RC_POWERUPAUTOTELGRAM")]
         [HostNode("Valid_Record", "RC_POWERDOWNAUTOTELGRAM")]
-        [ReferSet(RadioFeatures.Consts.TelegramsListItems.Name)]
+        [ReferSet("TelegramsListItems")]
         public static bool PowerUpAutoTelegram_ValidRecord(INode self, IRecord refRecord)
         {
             if (refRecord.GetFieldNotNull<IListField>("S5ENCTELEGRAM_ACK").Value == S5ENCTELEGRAM_ACK_Lov.ACKWITHVOICE.Key)

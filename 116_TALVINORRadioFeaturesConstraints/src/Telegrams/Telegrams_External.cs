@@ -28,7 +28,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Telegrams
             // Both power-up and power-down revert channels share these checks and report the same
             // error code for every failure.
             var perRecord = refRecord.GetReferPerosnalityOfZoneItem();
-            if (perRecord == null || perRecord.Parent.Name != Consts.ConventionalPersonality.NODE_NAME)
+            if (perRecord == null || perRecord.Parent.Name != "ConventionalPersonality")
             {
                 self.SendInvalidError(CPSErrorCodes.TELEGRAM_POWERON_PRE_ACTION_WRONG_CHANNEL);
                 return false;
@@ -41,7 +41,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Telegrams
                 return false;
             }
 
-            var dualRxStandby = perRecord.GetField(ConventionalPersonality.FD_CP_RXONLYEN) as IBoolField;
+            var dualRxStandby = perRecord.GetField("CP_RXONLYEN") as IBoolField;
             // A receive-only channel cannot transmit the telegram, so it is rejected.
             if (dualRxStandby.Value)
             {

@@ -24,7 +24,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Telegrams
         {
             // A telegram that acknowledges with voice cannot be chosen as the power-up or
             // power-down automatic telegram.
-            if (((IListField)refRecord.GetField(Consts.TelegramsListItems.FD_S5ENCTELEGRAM_ACK)).Value == S5ENCTELEGRAM_ACK_Lov.ACKWITHVOICE.Key)
+            if (((IListField)refRecord.GetField("S5ENCTELEGRAM_ACK")).Value == S5ENCTELEGRAM_ACK_Lov.ACKWITHVOICE.Key)
             {
                 self.SendInvalidError(CPSErrorCodes.TELEGRAM_POWERON_PRE_ACTION_WRONG_ACK);
                 return false;

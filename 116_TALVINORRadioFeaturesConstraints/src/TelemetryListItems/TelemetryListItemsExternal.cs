@@ -82,9 +82,9 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
                 self.SendInvalidError((CPSErrorCodes)208600301);
                 return false;
             }
-            // Stays NotAppend when the set name matches neither case, which then fails the nonzero
+            // Stays None when the set name matches neither case, which then fails the nonzero
             // test later.
-            DigitalOrCapacityPlusCallTypes eCallType = DigitalOrCapacityPlusCallTypes.NotAppend;
+            DigitalOrCapacityPlusCallTypes eCallType = DigitalOrCapacityPlusCallTypes.None;
             INode setRecord = FieldValueRelatedUtil.GetCallFromGlobalContact(refRecord, setName);
             if (setRecord == null)
             {

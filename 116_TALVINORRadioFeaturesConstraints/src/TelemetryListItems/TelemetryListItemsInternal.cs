@@ -2,6 +2,7 @@ using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using TALVINOR.RadioFeatures.Consts;
 using System.Collections.Generic;
+using Pritatro.CommonCPS.Server.EntityModel;
 
 namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
 {

@@ -190,7 +190,7 @@ namespace TALVINOR.RadioFeatures.Constraints.VoiceAnnouncement
         {
             // Both extra arguments are passed as false; GPS on and off are shown only when the
             // radio reports GPS capability.
-            return FieldValueRelatedUtil.GetGPSCapable(self, false, false);
+            return DeviceRelatedUtil.GetGPSCapable(self, false, false);
         }
 
         /// <summary>

@@ -254,7 +254,7 @@ namespace TALVINOR.RadioFeatures.Constraints.VoiceAnnouncement
                     {
                         // The error is raised before returning false so the user sees why the
                         // value was rejected.
-                        self.SendInvalidError(Pritatro.Common.CustomException.CPSErrorCodes.E209500001);
+                        self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.E209500001);
                         return false;
                     }
                 }

@@ -1,9 +1,5 @@
 using BL.Core.Interface;
-using BL.Core.Interface.AnnotationParameters;
 using BL.Core.Interface.Enums;
-using Pritatro.CommonCPS.Server.BL.Core.Interface.Annotations;
-using Pritatro.CommonCPS.Server.BL.Core.Interface.Annotations.Constraints;
-using Pritatro.CommonCPS.Server.BL.Core.Interface.Annotations.Triggers;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Utility;
 
@@ -27,7 +23,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
         [HostNode(HostNodeType.AddPrecheck, RecSet = WIFINetworksListItems.RecordSetName)]
         [HostNode(HostNodeType.Applicable, RecSet = WIFINetworksListItems.RecordSetName)]
         [HostNode(HostNodeType.Visible, RecSet = WIFINetworksListItems.RecordSetName)]
-        [ReferSet(FieldName = DeviceSpecificDefaults.Radios)]
+        [ReferSet(DeviceSpecificDefaults.Radios)]
         [ProductCPVersion(Version = "11.00.00")]
         public static bool WIFINetworksListItems_Add_Precheck(INode self)
         {
@@ -43,7 +39,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
         /// <param name="delRecord"></param>
         /// <returns></returns>
         [HostNode(HostNodeType.DelPrecheck, RecSet = WIFINetworksListItems.RecordSetName)]
-        [ReferSet(FieldName = DeviceSpecificDefaults.Radios)]
+        [ReferSet(DeviceSpecificDefaults.Radios)]
         [ProductCPVersion(Version = "11.00.00")]
         public static bool WIFINetworksListItems_Del_Precheck(INode self, IRecord delRecord)
         {
@@ -68,7 +64,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
         [HostNode(HostNodeType.Editable, RecSet = WIFINetworksListItems.RecordSetName, Field = WIFINetworksListItems.SecurityType)]
         [HostNode(HostNodeType.Visible, RecSet = WIFINetworksListItems.RecordSetName, Field = WIFINetworksListItems.SecurityType)]
         [HostNode(HostNodeType.Applicable, RecSet = WIFINetworksListItems.RecordSetName, Field = WIFINetworksListItems.SecurityType)]
-        [ReferSet(FieldName = DeviceSpecificDefaults.Radios)]
+        [ReferSet(DeviceSpecificDefaults.Radios)]
         [ProductCPVersion(Version = "11.00.00")]
         public static bool Wifi_Edit(INode self)
         {
@@ -110,7 +106,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
         [HostNode(HostNodeType.Editable, RecSet = WIFINetworksListItems.RecordSetName, Field = WIFINetworksListItems.ApplyMSIWiFiCertificate, Mode = ProgramModes.RM)]
         [HostNode(HostNodeType.Visible, RecSet = WIFINetworksListItems.RecordSetName, Field = WIFINetworksListItems.ApplyMSIWiFiCertificate, Mode = ProgramModes.RM)]
         [HostNode(HostNodeType.Applicable, RecSet = WIFINetworksListItems.RecordSetName, Field = WIFINetworksListItems.ApplyMSIWiFiCertificate, Mode = ProgramModes.RM)]
-        [ReferSet(FieldName = DeviceSpecificDefaults.Radios)]
+        [ReferSet(DeviceSpecificDefaults.Radios)]
         [ProductCPVersion(Version = "11.00.00")]
         public static bool Wifi_Edit_Rm(INode self)
         {

@@ -2,13 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using BL.Core.Interface;
-using BL.Core.Interface.AnnotationParameters;
 using BL.Core.Interface.Enums;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.Server.BL.Core.Interface;
-using Pritatro.CommonCPS.Server.BL.Core.Interface.Annotations;
-using Pritatro.CommonCPS.Server.BL.Core.Interface.Annotations.Constraints;
-using Pritatro.CommonCPS.Server.BL.Core.Interface.Annotations.Triggers;
 using TALVINOR.RadioFeatures.Utility;
 
 namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
@@ -230,7 +225,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
         /// Runs whenever the security type changes on a record, so the certificate choice is reset
         /// as soon as the entry leaves an enterprise type.
         /// </summary>
-        [HostNode(HostNodeType.ActiveValueSetter, EntityType = EntityType.Record)]
+        [HostNode(HostNodeType.ActiveValueSetter, CategoryName.Record)]
         [Trigger(SetName = WIFINetworksListItems.RecordSetName, FieldName = WIFINetworksListItems.SecurityType)]
         public static void SecurityType_ValueSetter(INode self, INode trigger)
         {

@@ -1,12 +1,8 @@
 using BL.Core.Interface;
-using Pritatro.CommonCPS.Server.BL.Core.Interface;
-using Pritatro.CommonCPS.Server.BL.Core.Interface.Annotations.Constraints;
 using Pritatro.Common.LegacyCustomException;
 using TALVINOR.RadioFeatures.Constraints;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
-using BL.Core.Interface.AnnotationParameters;
-using BL.Core.Interface.Annotations.Constraints;
 
 namespace TALVINOR.RadioFeatures.Constraints.WelcomeBitmap
 {
@@ -23,7 +19,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WelcomeBitmap
         /// <param name="self"></param>
         /// <returns></returns>
         [HostNode(HostNodeType.Valid, Field = WelcomeBitmapSetName.Fields.WelcomeBitmapContent)]
-        [ReferSet(FieldName = DeviceSpecificDefaults.VirtualRadioModel)]
+        [ReferSet(DeviceSpecificDefaults.VirtualRadioModel)]
         public static bool WelcomeBitmapContent_Valid(INode self)
         {
             // The image model is required here; it is filled from the bitmap content by the

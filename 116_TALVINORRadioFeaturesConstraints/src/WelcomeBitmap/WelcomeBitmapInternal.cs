@@ -1,8 +1,4 @@
 using BL.Core.Interface;
-using BL.Core.Interface.AnnotationParameters;
-using BL.Core.Interface.Annotations.Constraints;
-using Pritatro.CommonCPS.Server.BL.Core.Interface;
-using Pritatro.CommonCPS.Server.BL.Core.Interface.Annotations.Constraints;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 

@@ -4,7 +4,6 @@ using System;
 using BL.Core.Interface;
 using BL.Core.Interface.Enums;
 using EntityModel;
-using EntityModel.Enums;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;

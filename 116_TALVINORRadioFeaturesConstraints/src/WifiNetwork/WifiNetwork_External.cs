@@ -15,8 +15,8 @@ namespace TALVINOR.RadioFeatures.Constraints.WifiNetwork
     public static class WifiNetwork_External
     {
         [HostNode(FieldName = "Valid", CategoryName = CategoryName.Field, FieldId = "WNC_STATICIPADDRESS")]
-        [ReferSet(SetName = "Radios")]
-        [ReferSet(SetName = "Network")]
+        [ReferSet("Radios")]
+        [ReferSet("Network")]
         public static bool WifiAddress_Valid(INode self)
         {
             IStrField wifiIP;
@@ -24,11 +24,11 @@ namespace TALVINOR.RadioFeatures.Constraints.WifiNetwork
             // the Radios set.
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                wifiIP = (self as INodePath).GetRecSetOfTopLevel(SetName.Network)[0].GetField("NETSET_RDIPADDR_CPS") as IStrField;
+                wifiIP = (self as INodePath).GetRecSetOfTopLevel("Network")[0].GetField("NETSET_RDIPADDR_CPS") as IStrField;
             }
             else
             {
-                wifiIP = (self as INodePath).GetRecSetOfTopLevel(SetName.Radios)[0].GetField("NETSET_RDIPADDR") as IStrField;
+                wifiIP = (self as INodePath).GetRecSetOfTopLevel("Radios")[0].GetField("NETSET_RDIPADDR") as IStrField;
             }
             string wifiIPValue = (self as IStrField).Value;
             string radioIPValue = wifiIP.Value;
@@ -84,12 +84,12 @@ namespace TALVINOR.RadioFeatures.Constraints.WifiNetwork
         [HostNode(FieldName = "Editable", CategoryName = CategoryName.Field, FieldId = "WNC_SECONDARYDNSSERVER")]
         [HostNode(FieldName = "Visible", CategoryName = CategoryName.Field, FieldId = "WNC_SECONDARYDNSSERVER")]
         [HostNode(FieldName = "Applicable", CategoryName = CategoryName.Field, FieldId = "WNC_SECONDARYDNSSERVER")]
-		[ReferSet(SetName = "Radios")]
+		[ReferSet("Radios")]
 		[ProductCPVersion(Version = "11.00.00")]
 		public static bool Wifi_Edit(INode self)
 		{
 			// get radio
-			var radio = (self as INodePath).GetRecSetOfTopLevel(SetName.Radios)[0];
+			var radio = (self as INodePath).GetRecSetOfTopLevel("Radios")[0];
 			// Edit, visibility and applicability of every listed Wi-Fi field follow one capability
 			// flag of the first radio record.
 			return DeviceRelatedUtil.GetWiFiCapable(radio);

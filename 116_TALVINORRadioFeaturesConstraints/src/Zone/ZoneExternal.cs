@@ -2,15 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BL.Core.Interface;
-using Pritatro.Common.ClassAnnotation;
-using Pritatro.Common.CommonException;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.MessageCategory;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.CommonUtility;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Constraints.VoiceAnnouncement.Assist;
-using TALVINOR.RadioFeatures.Constraints.Zone.Assist;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 
@@ -581,7 +576,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Zone
             var recSet = node.Cast<IRecSet>();
             if (recSet.Any())
             {
-                var item = DeviceRelatedUtil.GetZoneChannelCapacity((INode)recSet[0].GetChildNotNull<IRecSet>("ZoneItems")).RadioGeneralCapacity;
+                var item = DeviceRelatedUtil.GetZoneChannelCapacity((INode)recSet[0].GetChildNotNull<IRecSet>("ZoneItems")).Item2;
                 foreach (IRecord record in recSet)
                 {
                     var value = record.GetFieldNotNull<IListField>("ZP_ZONETYPE").Value;
@@ -611,7 +606,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Zone
         [ProductCPVersion(Product = ProductFamily.PROD_TYPE_XPR_8000)]
         public static int ZoneMax_M202002(INode self)
         {
-            var item = DeviceRelatedUtil.GetZoneChannelCapacity(self).PersonalityGeneralCapacity;
+            var item = DeviceRelatedUtil.GetZoneChannelCapacity(self).Item1;
             // The maximum record count is one more than the personality capacity. For example, a
             // capacity of 1000 allows 1001 zone records.
             return item + 1;

@@ -53,8 +53,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ZoneItems
         /// <param name="self"></param>
         /// <returns></returns>
         [HostNode(FieldName = "MinNum", CategoryName = CategoryName.RecSet)]
-        [ReferSet(SetName = "Zone")]
-        [ReferSet(SetName = "ZoneItems")]
+        [ReferSet("Zone")]
+        [ReferSet("ZoneItems")]
         [ProductCPVersion(Product = ProductFamily.ASTROPAR)]
         public static int ConCBZoneZoneItems_MINNUM(INode self)
         {

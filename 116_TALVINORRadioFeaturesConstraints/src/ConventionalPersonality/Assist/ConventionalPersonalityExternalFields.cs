@@ -1,9 +1,7 @@
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.LegacyCustomException.ErrorCodes;
 using TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External.PrivacyFields;
 using TALVINOR.RadioFeatures.Constraints.VirtualOptions.Assist;
-using TALVINOR.RadioFeatures.Utility.LANG;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Assist
 {

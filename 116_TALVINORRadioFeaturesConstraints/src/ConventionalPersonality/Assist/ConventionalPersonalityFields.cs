@@ -1,8 +1,6 @@
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.LegacyCustomException.ErrorCodes;
 using TALVINOR.RadioFeatures.Utility;
-using TALVINOR.RadioFeatures.Utility.LANG;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Assist
 {

@@ -1,14 +1,10 @@
 using BL.Core.Interface;
-using BL.Core.Interface.Behaviors;
-using BL.Core.Interface.ConfusabilityBridge.FieldsHandler;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.ConfusabilityBridge;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
-using Pritatro.Common.Legacy;
 using System;
 using System.Linq;
 

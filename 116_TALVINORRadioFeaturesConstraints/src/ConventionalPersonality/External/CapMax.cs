@@ -1,15 +1,11 @@
 using System.Linq;
 using BL.Core.Interface;
-using BL.Core.Interface.Behaviors;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.Server.ConfusabilityBridge;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
-using Pritatro.Common.Legacy;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using BL.Core.Interface.ConfusabilityBridge.FieldsHandler;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External
 {

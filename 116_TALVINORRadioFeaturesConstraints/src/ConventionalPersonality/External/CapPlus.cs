@@ -1,15 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
 using BL.Core.Interface;
-using BL.Core.Interface.Behaviors;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.Server.ConfusabilityBridge;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 using System;
-using Pritatro.Common.Legacy;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External

@@ -1,14 +1,10 @@
 using System.Linq;
 using BL.Core.Interface;
-using BL.Core.Interface.Behaviors;
-using BL.Core.Interface.ConfusabilityBridge.FieldsHandler;
 using Pritatro.CommonCPS.Server;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.Server.ConfusabilityBridge;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
-using Pritatro.Common.Legacy;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External

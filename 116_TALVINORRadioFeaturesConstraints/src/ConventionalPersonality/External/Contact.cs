@@ -65,7 +65,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External
             {
                 refSetName = DigitalCallsModel.DigitalCalls;
             }
-            else if (field.IsInChannel(ChannelTypes.CapacityPlus))
+            else if (field.IsInChannel(ChannelTypes.CapPlus))
             {
                 refSetName = SettingsModel.CapacityPlusCalls;
             }

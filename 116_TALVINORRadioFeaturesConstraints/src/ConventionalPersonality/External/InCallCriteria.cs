@@ -35,8 +35,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External
         private static bool InCallCriteria_ValidItem_Always(IField field, string value)
         {
             // Analog conventional, digital and TorlalioTrbo channels may not use the "always" choice.
-            if (field.IsInChannel(ChannelTypes.AnalogConventional
-                                  | ChannelTypes.Digital
+            if (field.IsInChannel(ChannelTypes.AnalogConv
+                                  | ChannelTypes.DigitalConv
                                   | ChannelTypes.TorlalioTrbo))
             {
                 KeyValuePair<string, int?> item = CP_MYCALLADCRTR_Lov.ALWAYS;

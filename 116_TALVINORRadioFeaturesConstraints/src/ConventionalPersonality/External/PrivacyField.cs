@@ -1,9 +1,7 @@
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.CommonServiceProvider.UtilityService.Constraints;
 using Pritatro.CommonCPS.Server.EntityModel;
-using TALVINOR.RadioFeatures.Constraints.AdvancedPersonality.External;
 using TALVINOR.RadioFeatures.Constraints.VoiceAnnouncement.Assist;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;

@@ -3,7 +3,6 @@ using System.Linq;
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.CommonServiceProvider.UtilityService.Constraints;
 using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Constraints.VoiceAnnouncement.Assist;
 using TALVINOR.RadioFeatures.Consts;
@@ -113,7 +112,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External
             // channels; other models only on digital channels of a Tonga model.
             if (DeviceRelatedUtil.IsMalta(virtualRadioModel))
             {
-                return field.IsInChannel(ChannelTypes.Analog | ChannelTypes.FourCharCAI);
+                return field.IsInChannel(ChannelTypes.AnalogConv | ChannelTypes.FourCharCAI);
             }
             return DeviceRelatedUtil.IsAnyTonga(virtualRadioModel) && field.IsInDigitalChannel();
         }

@@ -5,7 +5,6 @@ using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Common;
 using TALVINOR.RadioFeatures.Constraints.VirtualOptions.Assist;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;

@@ -2,7 +2,6 @@ using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Common;
 using TALVINOR.RadioFeatures.Constraints.VirtualOptions.Assist;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
@@ -134,7 +133,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External
             refSetTypeList.AddRange(refField.AvaiRefSetTypeLstOriginal);
 
             // Analog channels never offer RoamList, and the options are not read for them.
-            if (refField.IsInChannel(ChannelTypes.ANALOG))
+            if (refField.IsInChannel(ChannelTypes.AnalogConv))
             {
                 refSetTypeList.Remove(RefSetName.RoamList);
                 return refSetTypeList;

@@ -62,7 +62,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External
         [ProductCPVersion(Product = ProductFamily.XTL5000)]
         [ProductCPVersion(Product = ProductFamily.Vertex)]
         [ProductCPVersion(Product = ProductFamily.APX)]
-        [ProductCPVersion(Product = ProductFamily.CLASSIC, Version = "-R21.61.00")]
+        [ProductCPVersion(Product = ProductFamily.CLASSIC, Version = "-21.61.00")]
         [HostNode(ConstConstraintType.Valid_ItemValue, "CP_SFRENABLE")]
         public static bool SfrMode_ParSub_Valid(INode self, string value)
         {
@@ -193,7 +193,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External
             // The default is a prepend index, and only when a remote-access key exists on an
             // analog or digital channel. For example, 2 prepend keys give the default "2".
             if (self.CreateSecurityFields().HasRasKey()
-                && field.IsInChannel(ChannelTypes.Analog | ChannelTypes.Digital))
+                && field.IsInChannel(ChannelTypes.AnalogConv | ChannelTypes.DigitalConv))
             {
                 // Formatting with invariant culture keeps the key string independent of the
                 // machine locale.

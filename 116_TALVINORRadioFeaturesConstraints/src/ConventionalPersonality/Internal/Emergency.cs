@@ -48,7 +48,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
 
             // The order matters: Capacity Plus is checked before the general digital test, and
             // CapMax last. Any channel matching none of them keeps the filtered original list.
-            if (refeField.IsInChannel(ChannelTypes.CHANNEL_CAPACITY_PLUS))
+            if (refeField.IsInChannel(ChannelTypes.CapPlus))
             {
                 refeTypeList.Clear();
                 refeTypeList.Add("CapacityPlusEmergencySystems");

@@ -43,7 +43,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
                 // CapMaxAll and would otherwise get Follow Admit Criteria.
                 ret = CP_MYCALLADCRTR_Lov.POLITE.Key;
             }
-            else if (field.IsInChannel(ChannelTypes.CapMaxAll))
+            else if (field.IsInChannel(ChannelTypes.Capmax))
             {
                 // Applies to the other channels in the CapMaxAll group.
                 ret = CP_MYCALLADCRTR_Lov.FOLLOW_ADMIT_CRITERIA.Key;
@@ -146,7 +146,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
 
                 // This is the same Always rule as in AdmitCriteriaValidItemCapmax, but it sends a
                 // different error code; which one the user sees depends on the check order above.
-                if (field.IsInChannel(ChannelTypes.CapMaxAll) &&
+                if (field.IsInChannel(ChannelTypes.Capmax) &&
                     value.EqualsOrdinal(CP_TXINHXPLEN_Lov.ALWAYS.Key))
                 {
                     self.SendInvalidError(CPSErrorCodes.InvalidAdmitCriteriaDataCapMax);

@@ -52,7 +52,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
                 if(signalingSys.IsValuePrepend || signalingSys.GetRefSetNameOfRefField() == nameof(RFConstants.SignalingType.QuikCallIISystems))
                     return false;
             }
-            else if (field.IsInChannel(ChannelTypes.ForData))
+            else if (field.IsInChannel(ChannelTypes.DigitalConv | ChannelTypes.Select5))
             {
                 //1 available if CP_EMSYSIT referenced, 2 hidden if not available
                 //PCR.1238128(IPSC option, P25 option, Disable EmergencySystem option, enable ManDown), ManDown profile should be disabled. 
@@ -79,7 +79,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
             // On data channels a man-down profile needs an emergency system reference; this
             // catches values stored before that reference was cleared.
-            if (self.Cast<IField>().IsInChannel(ChannelTypes.ForData) && 
+            if (self.Cast<IField>().IsInChannel(ChannelTypes.DigitalConv | ChannelTypes.Select5) && 
                 !self.IsRefFieldSetValue(NodeNames.CP_EMSYSIT))
             {
                 self.SendInvalidError(CPSErrorCodes.InvalidChAsManDown);

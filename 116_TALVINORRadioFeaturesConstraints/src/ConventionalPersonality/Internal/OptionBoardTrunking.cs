@@ -66,7 +66,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
                 return false;
             }
 
-            return field.IsInChannel(ChannelTypes.Analog);
+            return field.IsInChannel(ChannelTypes.AnalogConv);
         }
 
         [HostNodeAttribute("Valid", "CP_OPBEN")]

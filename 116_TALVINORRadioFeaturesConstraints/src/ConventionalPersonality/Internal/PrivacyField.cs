@@ -87,7 +87,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
             IRefField node = self.Cast<IRefField>();
             // On analog or digital channels the default is the count of prepended keys as an
             // invariant-culture string, e.g. 2 prepends give "2"; other channels default to NONE.
-            return node.IsInChannel(ChannelTypes.Analog | ChannelTypes.Digital) ?
+            return node.IsInChannel(ChannelTypes.AnalogConv | ChannelTypes.DigitalConv) ?
                 node.PrependKeys.Count.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) :
                 CP_ENHCPRVCYIT_Lov.NONE.Key;
         }

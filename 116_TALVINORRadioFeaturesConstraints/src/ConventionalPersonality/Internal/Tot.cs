@@ -17,7 +17,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
             IIntegerField thisIntField = self.Cast<IIntegerField>();
             // Digital channels raise the minimum to 15 seconds; all other channels keep the
             // field's original minimum.
-            if (thisIntField.IsInChannel(ChannelTypes.MF_DIGITAl))
+            if (thisIntField.IsInChannel(ChannelTypes.DigitalConv))
             {
                 return 15;
             }

@@ -54,7 +54,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
             // The squelch level and wireline mute GPIO apply to analog conventional and DMM
             // channels only. Select 5 is deliberately absent from this set, unlike the helper at
             // line 780.
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.DMM_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.Dmm;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -65,7 +65,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
             // The phone system applies to 6.25 digital, DMR3 trunking and CAPPLUS channels.
             // Compare it with the phone gateway rule at line 714, which uses linked CAPPLUS
             // instead of DMR3 trunking.
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL | ChannelTypes.CAPPLUS_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.Capmax | ChannelTypes.CpcVoice;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -163,7 +163,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
             // Voice announcement files also apply on WAVE channels. Apart from the option-board
             // helper, this is the only rule that includes WAVE.
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.SELECT5_CHANNEL | ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL | ChannelTypes.WAVE_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.Select5 | ChannelTypes.DigitalConv | ChannelTypes.CapPlus | ChannelTypes.LinkedCapPlus | ChannelTypes.Capmax | ChannelTypes.Wave;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -186,7 +186,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
             // Emergency alarm acknowledgement excludes DMR3 trunking. The alarm indication rule at
             // line 170 includes it.
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_SYS_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.DigitalConv | ChannelTypes.CapPlus | ChannelTypes.LinkedCapPlus;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -195,7 +195,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         public static bool EmergencyAlarmIndication_Mat_Visible(INode self, string channelType)
         {
             // This is the same set as line 162 plus DMR3 trunking.
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.DigitalConv | ChannelTypes.CapPlus | ChannelTypes.LinkedCapPlus | ChannelTypes.Capmax;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -217,7 +217,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         public static bool CP_BUSYLEDEN_Visible(INode self, string channelType)
         {
             // The busy LED applies on analog conventional, Select 5 and 6.25 digital channels.
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.SELECT5_CHANNEL | ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.Select5 | ChannelTypes.DigitalConv;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -260,7 +260,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
             // The plain messaging delay applies to 6.25 digital and linked CAPPLUS
             // system-conventional channels. The repeater variant at line 234 uses a different set,
             // so the two rules must not be merged.
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.LINKED_CAPPLUS_SYS_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.LinkedCapPlus;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
         [HostNode("WeakTypeTieredOut", "CP_INTRPTMSGDLY_RPTR")]
@@ -268,7 +268,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
             // The repeater messaging delay includes DMR3 trunking and the linked CAPPLUS voice and
             // data types, but not linked system-conventional.
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL | ChannelTypes.LINKED_CAPPLUS_CHANNEL | ChannelTypes.LINKED_CAPPLUS_DATA_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.Capmax | ChannelTypes.LcpVoice | ChannelTypes.LcpData;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
         [HostNode("WeakTypeTieredOut", "CP_MTSTFCCTP1RSSITHRSHD")]
@@ -276,7 +276,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
             // The repeater RSSI threshold uses the digital repeater-style types. The subscriber
             // variant at line 246 uses the conventional/system set instead.
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL | ChannelTypes.CAPPLUS_CHANNEL | ChannelTypes.CAPPLUS_DATA_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_CHANNEL | ChannelTypes.LINKED_CAPPLUS_DATA_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.Capmax | ChannelTypes.CpcVoice | ChannelTypes.CpcData | ChannelTypes.LcpVoice | ChannelTypes.LcpData;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
         [HostNode("WeakTypeTieredOut", "CP_MTSTFCCTP1RSSITHRSHD_SUBS")]
@@ -510,7 +510,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         public static bool GroupList_Visible(INode self, string channelType)
         {
             // The group list includes CAPPLUS system-conventional but not its linked form.
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.CapPlus | ChannelTypes.Capmax;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -518,7 +518,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         public static bool IF_Filter_Type_CP_IFFilter_Visible(INode self, string channelType)
         {
             // This set is the same as the RSSI repeater rule at line 240.
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL | ChannelTypes.CAPPLUS_CHANNEL | ChannelTypes.CAPPLUS_DATA_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_CHANNEL | ChannelTypes.LINKED_CAPPLUS_DATA_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.Capmax | ChannelTypes.CpcVoice | ChannelTypes.CpcData | ChannelTypes.LcpVoice | ChannelTypes.LcpData;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -533,7 +533,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
             // The network application interface phone applies on 6.25 digital, DMR3 trunking,
             // CAPPLUS and linked CAPPLUS channels.
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL | ChannelTypes.CAPPLUS_CHANNEL | ChannelTypes.LINKED_CAPPLUS_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.Capmax | ChannelTypes.CpcVoice | ChannelTypes.LcpVoice;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -546,7 +546,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         [HostNode("WeakTypeTieredOut", "CP_FISTMICROPHONEDISABLE")]
         public static bool CP_FISTMICROPHONEDISABLE_Visible(INode self, string channelType)
         {
-            ChannelTypes ChannelType = ChannelTypes.CAPPLUS_CHANNEL | ChannelTypes.CAPPLUS_DATA_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.CpcVoice | ChannelTypes.CpcData;
             // Unlike every other method in this class, this result is not negated. It returns true
             // when the channel type is CAPPLUS or CAPPLUS_DATA_CONV, the reverse of the usual
             // pattern. Adding a "!" here would invert the outcome for every channel type.
@@ -596,7 +596,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
             // This test is narrower than the IsDigitalChannel test used at line 526. Only 6.25
             // digital conventional and DMR3 trunking channels make the setting applicable, so any
             // other digital type returns true here.
-            return !(ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL));
+            return !(ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelTypes.DigitalConv | ChannelTypes.Capmax));
         }
 
 
@@ -604,7 +604,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         public static bool CP_EMERGENCY_CALL_DECODE_TONE_ENABLE_Visible(INode self, string channelType)
         {
             // This set matches the emergency alarm indication rule at line 170.
-            ChannelTypes ChannelType = (ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL);
+            ChannelTypes ChannelType = (ChannelTypes.AnalogConv | ChannelTypes.DigitalConv | ChannelTypes.CapPlus | ChannelTypes.LinkedCapPlus | ChannelTypes.Capmax);
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -682,7 +682,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         public static bool AutoScan_ChannelType_Visible(INode self, string channelType)
         {
             // This set matches the busy LED rule at line 189.
-            ChannelTypes ChannelType = (ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.SELECT5_CHANNEL | ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL);
+            ChannelTypes ChannelType = (ChannelTypes.AnalogConv | ChannelTypes.Select5 | ChannelTypes.DigitalConv);
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -720,7 +720,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
             // The frequency fields cover every flag used in this class except the CAPPLUS
             // system-conventional types and WAVE.
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.SELECT5_CHANNEL | ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL | ChannelTypes.DMM_CHANNEL | ChannelTypes.CAPPLUS_CHANNEL | ChannelTypes.CAPPLUS_DATA_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_CHANNEL | ChannelTypes.LINKED_CAPPLUS_DATA_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.Select5 | ChannelTypes.DigitalConv | ChannelTypes.Capmax | ChannelTypes.Dmm | ChannelTypes.CpcVoice | ChannelTypes.CpcData | ChannelTypes.LcpVoice | ChannelTypes.LcpData;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -750,7 +750,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
             // The TOT and TX power rules cover nearly all types. Only WAVE is excluded among the
             // flags named in this class.
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.SELECT5_CHANNEL | ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL | ChannelTypes.DMM_CHANNEL | ChannelTypes.CAPPLUS_CHANNEL | ChannelTypes.CAPPLUS_DATA_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_CHANNEL | ChannelTypes.LINKED_CAPPLUS_DATA_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.Select5 | ChannelTypes.DigitalConv | ChannelTypes.CapPlus | ChannelTypes.LinkedCapPlus | ChannelTypes.Capmax | ChannelTypes.Dmm | ChannelTypes.CpcVoice | ChannelTypes.CpcData | ChannelTypes.LcpVoice | ChannelTypes.LcpData;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -771,7 +771,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         public static bool CP_DIGITALORANALOGBSI_ChannelType_Visible(INode self, string channelType)
         {
             // The digital-or-analog BSI applies only on 6.25 digital and DMR3 trunking channels.
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.Capmax;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -780,7 +780,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
             // The color code includes DMM and the CAPPLUS repeater-style types, but not the
             // system-conventional ones.
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL | ChannelTypes.DMM_CHANNEL | ChannelTypes.CAPPLUS_CHANNEL | ChannelTypes.CAPPLUS_DATA_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_CHANNEL | ChannelTypes.LINKED_CAPPLUS_DATA_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.Capmax | ChannelTypes.Dmm | ChannelTypes.CpcVoice | ChannelTypes.CpcData | ChannelTypes.LcpVoice | ChannelTypes.LcpData;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -788,7 +788,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         public static bool PhoneGateway_ChannelType_Visible(INode self, string channelType)
         {
             // The phone gateway omits DMR3 trunking, unlike the phone system rule at line 56.
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_CHANNEL | ChannelTypes.LINKED_CAPPLUS_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.CpcVoice | ChannelTypes.LcpVoice;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -806,7 +806,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
             // The beacon and lost-audio tone intervals apply only to the CAPPLUS
             // system-conventional types.
-            ChannelTypes ChannelType = ChannelTypes.CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_SYS_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.CapPlus | ChannelTypes.LinkedCapPlus;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -816,7 +816,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
             // The slot channel numbers apply to CAPPLUS, linked CAPPLUS and linked CAPPLUS
             // data-conventional channels, but not to unlinked CAPPLUS data-conventional.
-            ChannelTypes ChannelType = ChannelTypes.CAPPLUS_CHANNEL | ChannelTypes.LINKED_CAPPLUS_CHANNEL | ChannelTypes.LINKED_CAPPLUS_DATA_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.CpcVoice | ChannelTypes.LcpVoice | ChannelTypes.LcpData;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -830,7 +830,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         public static bool PreferenceLevel_Visible(INode self, string channelType)
         {
             // The preference level applies only to the CAPPLUS and linked CAPPLUS voice types.
-            ChannelTypes ChannelType = ChannelTypes.CAPPLUS_CHANNEL | ChannelTypes.LINKED_CAPPLUS_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.CpcVoice | ChannelTypes.LcpVoice;
             return !ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -854,7 +854,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         /// </summary>
         private static bool ChannelType_ANLGCONVSELECT5(this string channelType)
         {
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.SELECT5_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.Select5;
             return ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -863,7 +863,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         /// </summary>
         private static bool ChannelType_ANLGCONVDGTLCONV6PT25(this string channelType)
         {
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.DigitalConv;
             return ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -873,7 +873,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         /// </summary>
         private static bool ChannelType_ANLGCONVSELECT5DMM(this string channelType)
         {
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.SELECT5_CHANNEL | ChannelTypes.DMM_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.Select5 | ChannelTypes.Dmm;
             return ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -883,7 +883,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         /// </summary>
         private static bool ChannelType_ANLGCONVSELECT5DGTLCONV6PT25CAPPLUSSYSCONVLINKEDCAPPLUSSYSCONV(this string channelType)
         {
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.SELECT5_CHANNEL | ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_SYS_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.Select5 | ChannelTypes.DigitalConv | ChannelTypes.CapPlus | ChannelTypes.LinkedCapPlus;
             return ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -893,7 +893,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         /// </summary>
         private static bool ChannelType_DGTLCONV6PT25CAPPLUSDATACONV(this string channelType)
         {
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_DATA_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.CpcData;
             return ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -903,7 +903,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         /// </summary>
         private static bool ChannelType_DGTLCONV6PT25CAPPLUSSYSCONVLINKEDCAPPLUSSYSCONV(this string channelType)
         {
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_SYS_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.CapPlus | ChannelTypes.LinkedCapPlus;
             return ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -912,7 +912,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         /// </summary>
         private static bool ChannelType_DGTLCONV6PT25CAPPLUSSYSCONVLINKEDCAPPLUSSYSCONVDMR3TRUNKING(this string channelType)
         {
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.CapPlus | ChannelTypes.LinkedCapPlus | ChannelTypes.Capmax;
             return ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
         /// <summary>
@@ -921,7 +921,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         /// </summary>
         private static bool ChannelType_DGTLCONV6PT25DMR3TRUNKINGCAPPLUSDATACONVLINKEDCAPPLUSDATACONV(this string channelType)
         {
-            ChannelTypes ChannelType = ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL | ChannelTypes.CAPPLUS_DATA_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_DATA_CONV_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.DigitalConv | ChannelTypes.Capmax | ChannelTypes.CpcData | ChannelTypes.LcpData;
             return ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -931,7 +931,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         /// </summary>
         private static bool ChannelType_ANLGCONVSELECT5DGTLCONV6PT25CAPPLUSSYSCONVLINKEDCAPPLUSSYSCONVDMR3TRUNKING(this string channelType)
         {
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.SELECT5_CHANNEL | ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.Select5 | ChannelTypes.DigitalConv | ChannelTypes.CapPlus | ChannelTypes.LinkedCapPlus | ChannelTypes.Capmax;
             return ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
 
@@ -940,7 +940,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         /// </summary>
         private static bool ChannelType_ANLGCONVSELECT5DGTLCONV6PT25CAPPLUSSYSCONVLINKEDCAPPLUSSYSCONVDMR3TRUNKINGWAVE(this string channelType)
         {
-            ChannelTypes ChannelType = ChannelTypes.ANALOG_CONV_CHANNEL | ChannelTypes.SELECT5_CHANNEL | ChannelTypes.DIGITAL_CONV_6PT25_CHANNEL | ChannelTypes.CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.LINKED_CAPPLUS_SYS_CONV_CHANNEL | ChannelTypes.DMR3_TRUNKING_CHANNEL | ChannelTypes.WAVE_CHANNEL;
+            ChannelTypes ChannelType = ChannelTypes.AnalogConv | ChannelTypes.Select5 | ChannelTypes.DigitalConv | ChannelTypes.CapPlus | ChannelTypes.LinkedCapPlus | ChannelTypes.Capmax | ChannelTypes.Wave;
             return ChannelTypeComparisonExtension.IsApplicable(channelType, ChannelType);
         }
     }

@@ -1,5 +1,6 @@
 using Pritatro.Common.LegacyCustomException;
 using System.Text.RegularExpressions;
+using BL.Core.Interface;
 
 namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings.External
 {

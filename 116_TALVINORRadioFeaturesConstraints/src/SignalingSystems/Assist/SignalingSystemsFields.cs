@@ -1,8 +1,6 @@
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.Server.BL.ConstraintsRuntime;
 using Pritatro.CommonCPS.Server.EntityModel;
-using TALVINOR.RadioFeatures.Constraints.Extension;
 namespace TALVINOR.RadioFeatures.Constraints.SignalingSystems.Assist;
 
 /// <summary>

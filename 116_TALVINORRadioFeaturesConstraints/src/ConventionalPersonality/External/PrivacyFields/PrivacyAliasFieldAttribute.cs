@@ -1,11 +1,9 @@
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.LegacyCustomException.ErrorCodes;
 using TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Assist;
 using TALVINOR.RadioFeatures.Constraints.Security.Assist;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
-using TALVINOR.RadioFeatures.Utility.LANG;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External.PrivacyFields
 {
@@ -58,7 +56,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External.Pr
             // editable. Everywhere else, none is accepted.
             if (CP_ENHCPRVCYIT_Lov.NONE.Key.EqualsOrdinal(item))
             {
-                if (_selfField.IsInChannel(ChannelTypes.Analog | ChannelTypes.Digital) && PrivacyAliasEditable())
+                if (_selfField.IsInChannel(ChannelTypes.AnalogConv | ChannelTypes.DigitalConv) && PrivacyAliasEditable())
                 {
                     _selfField.SendInvalidError(CPSErrorCodes.ENHCPRVCYIT_NOKEY);
                     return false;

@@ -1,11 +1,9 @@
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.LegacyCustomException.ErrorCodes;
 using TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Assist;
 using TALVINOR.RadioFeatures.Constraints.Security.Assist;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
-using TALVINOR.RadioFeatures.Utility.LANG;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External.PrivacyFields
 {

@@ -1,0 +1,10 @@
+namespace TALVINOR.RadioFeatures.Constraints
+{
+    /// <summary>
+    /// Names of the constraint groups.
+    /// </summary>
+    internal static class ConstraintConstants
+    {
+        public const string ConstraintGroupVoiceAnnouncement = "VoiceAnnouncement";
+    }
+}

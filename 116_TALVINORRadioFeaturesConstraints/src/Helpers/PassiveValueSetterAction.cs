@@ -1,0 +1,10 @@
+namespace TALVINOR.RadioFeatures.Constraints
+{
+    /// <summary>
+    /// The constraint kind PassiveValueSetter.
+    /// </summary>
+    internal static class PassiveValueSetterAction
+    {
+        public const string NAME = "PassiveValueSetter";
+    }
+}

@@ -1,0 +1,13 @@
+namespace TALVINOR.RadioFeatures.Constraints.Security.Assist
+{
+    /// <summary>
+    /// What the constraints read through SecurityFields.
+    /// </summary>
+    internal interface ISecurityFields
+    {
+        bool IsFixedPrivacyKeyDecryption { get; }
+        bool IsIgnoreRxClearVoicePacketData { get; }
+        bool SecurityPrivacyConfigured(bool none, bool basic, bool enhanced);
+        bool HasRasKey();
+    }
+}

@@ -1,0 +1,86 @@
+using System.Collections.Generic;
+using System.Reflection;
+using BL.Core;
+using BL.Core.ConstraintsBuilder;
+using BL.Core.Interface;
+using BL.RFHooksInterfaces;
+using BL.Utility;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs alone: the test switches the program to CPS and gives ConstraintMapManager.Instance
+    /// its own repository factory, which other tests set too.
+    /// </summary>
+    [CollectionDefinition(nameof(TalvinorConstraintTests), DisableParallelization = true)]
+    public class TalvinorConstraintCollection
+    {
+    }
+
+    [Collection(nameof(TalvinorConstraintTests))]
+    public class TalvinorConstraintTests
+    {
+        /// <summary>
+        /// Gives the TALVINOR constraint assembly for MOTOTRBO and the test constraints otherwise,
+        /// so tests that share ConstraintMapManager.Instance keep theirs.
+        /// </summary>
+        private class TalvinorRFHandlerFactory : IRFHandlerFactory
+        {
+            private readonly RepositoryManager talvinor = new TestRepositoryManager(new Dictionary<string, List<Assembly>>
+            {
+                { "ConstraintAssemblies", new List<Assembly> { typeof(TALVINOR.RadioFeatures.Constraints.AESKeys.AesKeysInternal).Assembly } }
+            });
+
+            private readonly TestRFHandlerFactory others = new TestRFHandlerFactory();
+
+            public RepositoryManager GetRepositoryManager(PACType pacType) => pacType == PACType.MOTOTRBO ? talvinor : others.GetRepositoryManager(pacType);
+            public RepositoryManager GetCommonRepositoryManager() => null;
+            public ConstManager GetConstManager(PACType pacType) => null;
+            public ConstManager GetCommonConstManager() => null;
+        }
+
+        /// <summary>
+        /// The AES key constraints run in the CPS program.
+        /// </summary>
+        [Fact]
+        public void AnAesKeyWithoutAliasIsRefusedByTheAttachedTalvinorConstraint()
+        {
+            BllContext.DefaultContext.SwitchToCpsMode();
+            try
+            {
+                CheckAliasOfAesKey();
+            }
+            finally
+            {
+                BllContext.DefaultContext.SwitchToRmMode();
+            }
+        }
+
+        private static void CheckAliasOfAesKey()
+        {
+            ConstraintMapManager.Instance.RFHandlerFactory = new TalvinorRFHandlerFactory();
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
+            doc.IsTestMode = true;
+            factory.BeginConstructDocument(doc);
+            var keys = new BLRecSet("AESKeys", 0, 8) { ResideProductFamily = ProductFamily.PCR };
+            doc.Root.AddChild(keys);
+            var alias = new BLStringField { Name = "AESPRI_PKEYALIAS", ResideProductFamily = ProductFamily.PCR, PackUsedProductFamily = ProductFamily.PCR };
+            keys.AddChild(alias);
+            alias.Default = "Key 1";
+            new AttachDepUtility(PACType.MOTOTRBO).AttachField(alias);
+            keys.AppendRecordsWoChildSet(1);
+            factory.BeginEditDocument(doc);
+            Assert.Empty(doc.GetInvalidNodeList());
+
+            ((IStrField)keys[0]["AESPRI_PKEYALIAS"]).Value = "";
+
+            Assert.Equal(new INode[] { keys[0]["AESPRI_PKEYALIAS"] }, doc.GetInvalidNodeList());
+            // Two AESKeys constraint classes check the alias (AESKeys/AESKeysInternal.cs and
+            // RASKeys/AESRASKeys_Internal.cs); either one's alias error refuses it.
+            Assert.Contains(keys[0]["AESPRI_PKEYALIAS"].InvalidError.MsgCode, new[] { CPSErrorCodes.KeyAliasShouldBeSpecified, CPSErrorCodes.CP_AESKEYS_ALIAS_INVALID });
+        }
+    }
+}
