@@ -15,6 +15,7 @@ using BL.Utility;
 using CommonUtility;
 using DependencyInjectionMainContainer;
 using Pritatro.Common.CommonLib;
+using Pritatro.Common.LogUtility;
 using Pritatro.Common.Communication.CommonUtil;
 using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using Pritatro.Common.Communication.Pba;
@@ -399,7 +400,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic
                 
             }
 
-            List<string> appoptions = CommonConsts.AllAppOptions;
+            List<string> appoptions = CommonConsts.AllAppOptions.ToList();
 
             List<HOption> appoptionlist = (from op in appoptions
                                            select new HOption()
@@ -503,7 +504,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic
         /// <param name="mvoEntry"></param>
         public override void ProcessAppLicense(ProductFamily productFamily, MVOEntry mvoEntry)
         {
-            List<string> appops = CommonConsts.AllAppOptions;
+            List<string> appops = CommonConsts.AllAppOptions.ToList();
 
             List<HOption> appoptionlist = (from op in appops
                                            select new HOption()

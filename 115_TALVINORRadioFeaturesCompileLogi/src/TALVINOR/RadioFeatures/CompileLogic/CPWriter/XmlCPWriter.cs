@@ -44,8 +44,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter
         #region CPWriter
 
         /// <summary>
-        /// Blocks are matched by layout name; a supported block without a registered handler for
-        /// the codeplug version is an error rather than being skipped.
+        /// Blocks are matched by layout name; the handlers stand in two repositories (the
+        /// [XmlCPHandler] and the [XmlCpHandler] ones), the first found is used. A supported block
+        /// without a registered handler for the codeplug version is an error rather than being
+        /// skipped.
         /// </summary>
         public override void WriteBlockHeader(ItemContext itCtx, ICPRecord record)
         {
@@ -53,7 +55,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter
             {
                 return;
             }
-            var handler = XmlCPHandlerRepository.Instance.GetSpecialHandler(record.Layout.Name, record.Document.CodeplugVersion);
+            var handler = XmlCPHandlerRepository.Instance.GetSpecialHandler(record.Layout.Name, record.Document.CodeplugVersion)
+                ?? XmlCpHandlerRepository.Instance.GetSpecialHandler(record.Layout.Name, record.Document.CodeplugVersion);
             if (null == handler)
             {
                 throw new Exception(string.Format(CultureInfo.InvariantCulture, 
