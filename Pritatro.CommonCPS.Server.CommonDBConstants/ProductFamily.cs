@@ -867,5 +867,12 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         MTP850 = 824,
         SLC8000 = 825,
         TAIGA = 826,
+        // Named by 116's constraints as the families they apply to; nothing shows a number, so they follow in order.
+        Astro25_7_16_and_STP = 827,
+        Capricorn = 828,
+        AstroControlStation = 829,
+        XPR7550 = 830,
+        XPR7550_PARADISE = 831,
+        XPR7550_TAHITIPLUS = 832,
     }
 }

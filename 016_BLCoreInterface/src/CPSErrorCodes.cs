@@ -937,5 +937,16 @@ namespace BL.Core.Interface
         RevertConstraint_Dmr3Channels_3 = 5204,
         TotalNumberRestriction_Dmr3ChannelsSet_1 = 5205,
         VoiceChannelConstraint_ChannelSet_1 = 5206,
+        // Named by 116's AdjacentSites and DMR3EmergencySystems rules; no file shows their numbers.
+        ADJACENT_SITES_ALREADY_FULL = 5300,
+        ADJACENT_SITES_CANNOT_BE_CURRENT_SITE = 5301,
+        ADJACENT_SITES_CANNOT_BE_REPEAT = 5302,
+        ADJACENT_SITES_NEED_BE_DIGTIAL_SITE = 5303,
+        DMR_PCRCONTACTS_INVALID_ERROR = 5304,
+        PCRCONTACTS_INVALID_ERROR = 5305,
+        // Named by 116's DigitalRXGroupList(Items) rules (Msg.X there); no file shows their numbers.
+        TALVINOR_MSG_DIGRXGROUPLIST_INVALID_TONGA_ALIAS = 5400,
+        TALVINOR_MSG_DIGRXGROUPLITEMS_DGUCLCOMP_WRONG_CALL_TYPE = 5401,
+        TALVINOR_MSG_DIGRXGROUPLITEMS_DGUCLCOMP_MISSED_CALLS = 5402,
     }
 }

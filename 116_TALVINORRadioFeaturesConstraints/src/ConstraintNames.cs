@@ -1061,6 +1061,16 @@ namespace TALVINOR.RadioFeatures.Constraints
     {
         public const string ASTRO_ASR_R24_22 = "24.22";
     }
+
+    /// <summary>
+    /// First codeplug versions of the DI2000 repeater features; no file shows the numbers, so
+    /// they are numbered in order.
+    /// </summary>
+    public static class VersionConstants
+    {
+        public const string DI2000_FIRSTVERSION = "01.00";
+        public const string DI2000_VTA7000_FIRSTVERSION = "02.00";
+    }
 }
 
 namespace TALVINOR.RadioFeatures.Consts

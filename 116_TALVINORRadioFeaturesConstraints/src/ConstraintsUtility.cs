@@ -67,5 +67,34 @@ namespace TALVINOR.RadioFeatures.Constraints
         {
             return new[] { item };
         }
+
+        /// <summary>
+        /// The node seen through its path interface, to find fields and top-level sets from it.
+        /// </summary>
+        public static INodePath GetPath(this INode node)
+        {
+            return node;
+        }
+
+        /// <summary>
+        /// Score above which two names count as confusable, on Clarity's [0,100] scale. No file
+        /// shows the value the product used.
+        /// </summary>
+        private const ulong ConfusabilityThreshold = 50;
+
+        /// <summary>
+        /// The names (other than one occurrence of value itself) that 040's speech confusability
+        /// engine scores as too similar to value. The engine has one language model, so language
+        /// selects nothing; without the native engine this throws, which callers report.
+        /// </summary>
+        public static List<string> CalculateConfusability(string value, List<string> names, string language)
+        {
+            var others = new List<string>(names);
+            others.Remove(value);
+            using (var clarity = new ConfusabilityBridge.Clarity())
+            {
+                return others.Where(name => clarity.compare(value, name) > ConfusabilityThreshold).ToList();
+            }
+        }
     }
 }

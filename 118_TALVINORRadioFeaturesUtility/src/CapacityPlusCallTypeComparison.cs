@@ -28,6 +28,11 @@ namespace TALVINOR.RadioFeatures.Utility
             enumStringMap.Add(CapacityPlusCallTypes.CapacityPlusAllCall, CAPPLUSUCL_CALLTYPE_Lov.CAPPLUSDGTLALLSYSCALL.Key);
             enumStringMap.Add(CapacityPlusCallTypes.CapacityPlusDispatchCall, CAPPLUSUCL_CALLTYPE_Lov.CAPPLUSDISPATCHER.Key);
             enumStringMap.Add(CapacityPlusCallTypes.CapacityPlusPCCall, CAPPLUSUCL_CALLTYPE_Lov.CAPPLUSPC.Key);
+            enumStringMap.Add(CapacityPlusCallTypes.TextMessage, nameof(CapacityPlusCallTypes.TextMessage));
+            enumStringMap.Add(CapacityPlusCallTypes.ManualDial, nameof(CapacityPlusCallTypes.ManualDial));
+            enumStringMap.Add(CapacityPlusCallTypes.DataCall, nameof(CapacityPlusCallTypes.DataCall));
+            enumStringMap.Add(CapacityPlusCallTypes.TelephoneCall, nameof(CapacityPlusCallTypes.TelephoneCall));
+            enumStringMap.Add(CapacityPlusCallTypes.EmergencyAlarm, nameof(CapacityPlusCallTypes.EmergencyAlarm));
             CapacityPlusCallTypeEnumStringMap = new ReadOnlyDictionary<CapacityPlusCallTypes, string>(enumStringMap);
         }
 

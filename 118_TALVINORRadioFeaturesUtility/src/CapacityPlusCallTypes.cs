@@ -14,5 +14,12 @@ namespace TALVINOR.RadioFeatures.Utility
         CapacityPlusAllCall = 0x0004,
         CapacityPlusDispatchCall = 0x0008,
         CapacityPlusPCCall = 0x0010,
+        // Named by 116's constraints; no file shows their call type keys, so each takes the next free
+        // bit in order and CapacityPlusCallTypeComparison maps it to its own name.
+        TextMessage = 0x0020,
+        ManualDial = 0x0040,
+        DataCall = 0x0080,
+        TelephoneCall = 0x0100,
+        EmergencyAlarm = 0x0200,
     }
 }

@@ -285,6 +285,25 @@ namespace TALVINOR.RadioFeatures.Utility
             dictionary.Add(ChannelTypes.CpcData, CP_PERSTYPE_Lov.CAPPLUSDATACONV.Key);
             dictionary.Add(ChannelTypes.LcpVoice, CP_PERSTYPE_Lov.LINKEDCAPPLUSVOICECONV.Key);
             dictionary.Add(ChannelTypes.LcpData, CP_PERSTYPE_Lov.LINKEDCAPPLUSDATACONV.Key);
+            dictionary.Add(ChannelTypes.NBDTMF, nameof(ChannelTypes.NBDTMF));
+            dictionary.Add(ChannelTypes.ForData, nameof(ChannelTypes.ForData));
+            dictionary.Add(ChannelTypes.AnalogRepeaterOrTrunking, nameof(ChannelTypes.AnalogRepeaterOrTrunking));
+            dictionary.Add(ChannelTypes.TorlalioTrbo, nameof(ChannelTypes.TorlalioTrbo));
+            dictionary.Add(ChannelTypes.Talkaround, nameof(ChannelTypes.Talkaround));
+            dictionary.Add(ChannelTypes.Normal, nameof(ChannelTypes.Normal));
+            dictionary.Add(ChannelTypes.IdentificationRecordApply, nameof(ChannelTypes.IdentificationRecordApply));
+            dictionary.Add(ChannelTypes.IMPRESS2, nameof(ChannelTypes.IMPRESS2));
+            dictionary.Add(ChannelTypes.FourCharCAI, nameof(ChannelTypes.FourCharCAI));
+            dictionary.Add(ChannelTypes.DIGITAL, nameof(ChannelTypes.DIGITAL));
+            dictionary.Add(ChannelTypes.ConventionalRepeater, nameof(ChannelTypes.ConventionalRepeater));
+            dictionary.Add(ChannelTypes.Digitalphase1, nameof(ChannelTypes.Digitalphase1));
+            dictionary.Add(ChannelTypes.CHANNEL_NXDN_CAPMAX, nameof(ChannelTypes.CHANNEL_NXDN_CAPMAX));
+            dictionary.Add(ChannelTypes.CHANNEL_NXDN, nameof(ChannelTypes.CHANNEL_NXDN));
+            dictionary.Add(ChannelTypes.ApplyWithoutTransferPermitted, nameof(ChannelTypes.ApplyWithoutTransferPermitted));
+            dictionary.Add(ChannelTypes.AnalogTranspond, nameof(ChannelTypes.AnalogTranspond));
+            dictionary.Add(ChannelTypes.AllFeaturesForData, nameof(ChannelTypes.AllFeaturesForData));
+            dictionary.Add(ChannelTypes.SmartZone, nameof(ChannelTypes.SmartZone));
+            dictionary.Add(ChannelTypes.Digitalphase2, nameof(ChannelTypes.Digitalphase2));
 
             // Wrapping the local dictionary keeps callers from editing the public map.
             ChannelTypeEnumStringMap = new ReadOnlyDictionary<ChannelTypes, string>(dictionary);

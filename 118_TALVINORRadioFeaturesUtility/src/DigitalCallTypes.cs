@@ -16,5 +16,15 @@ namespace TALVINOR.RadioFeatures.Utility
         PC = 0x0010,
         SiteCall = 0x0020,
         MultiSiteCall = 0x0040,
+        /// <summary>
+        /// Call type sets that 116's DigitalCalls constraints name; their members are the call
+        /// type lists the same rules spell out in DigitalCalls_Internal/_External.
+        /// </summary>
+        RegularCalls = DgtlAllSysCall | SiteCall | MultiSiteCall,
+        GroupCallIDs = DgtlAllSysCall | SiteCall,
+        AllCall = GrpCall | PrivCall,
+        CallReceiveTone = GrpCall | DgtlAllSysCall | PrivCall | SiteCall | MultiSiteCall,
+        CallReceiveDefault = PrivCall | DgtlAllSysCall | SiteCall | MultiSiteCall,
+        ToneRingDisable = GrpCall | PrivCall | Dispatcher | PC,
     }
 }

@@ -113,6 +113,11 @@ namespace TALVINOR.RadioFeatures.Utility
             return Util.IsTxRxFieldsMatched_ParMat(field, channelTypeComparison);
         }
 
+        public static bool IsTxRxFieldsMatched_Pho(this INode field, IChannelTypeComparison channelTypeComparison = null)
+        {
+            return Util.IsTxRxFieldsMatched_Pho(field, channelTypeComparison);
+        }
+
         public static bool IsSatelliteReceiver(this INode self, IDeviceRelatedUtility deviceRelatedUtility = null)
         {
             return Util.IsSatelliteReceiver(self, deviceRelatedUtility);
@@ -192,6 +197,14 @@ namespace TALVINOR.RadioFeatures.Utility
         /// <summary>
         /// Whether the channel of the field is one of the given CP_PERSTYPE values.
         /// </summary>
+        /// <summary>
+        /// The same check for CP_PERSTYPE values listed one by one.
+        /// </summary>
+        public static bool ChannelField_Applicable(this INode self, params KeyValuePair<string, int?>[] channelTypes)
+        {
+            return ChannelField_Applicable(self, (IEnumerable<KeyValuePair<string, int?>>)channelTypes);
+        }
+
         public static bool ChannelField_Applicable(this INode self, IEnumerable<KeyValuePair<string, int?>> channelTypes)
         {
             string channelType = GetChannelType(self);

@@ -323,6 +323,25 @@ namespace TALVINOR.RadioFeatures.Utility
 			return result;
 		}
 
+		/// <summary>
+		/// The Phoenix form of IsTxRxFieldsMatched_ParMat: the same Tx/Rx comparisons for a channel
+		/// of any type (nothing shows a Phoenix list of types to refuse).
+		/// </summary>
+		public bool IsTxRxFieldsMatched_Pho(INode field, IChannelTypeComparison channelTypeComparison = null)
+		{
+			channelTypeComparison = channelTypeComparison ?? new ChannelTypeComparison();
+			var channelType = channelTypeComparison.GetChannelType(field as IField);
+
+			return field.GetSiblingNotNull<IDecimalField>(DB_Const.CpTxfreq).Value ==
+					field.GetSiblingNotNull<IDecimalField>(DB_Const.CpRxfreq).Value &&
+				IsTxRxFieldsMatched_SquelchType(field, channelType) &&
+				IsTxRxFieldsMatched_DPLCode_Octal_CP_RXDPLCD(field, channelType) &&
+				IsTxRxFieldsMatched_DPLInvert(field, channelType) &&
+				IsTxRxFieldsMatched_TPLFrequency_Hz_CP_RXTPLFREQ(field, channelType) &&
+				IsTxRxFieldsMatched_TPLCode(field, channelType) &&
+				IsTxRxFieldsMatched_SignalingSystem(field, channelType);
+		}
+
 		private static bool IsTxRxFieldsMatched_SquelchType(INode field, string channelType)
 		{
 			// The receive squelch type is looked up by its literal field name rather than through

@@ -26,6 +26,7 @@ namespace TALVINOR.RadioFeatures.Utility
         bool IsRxOnly(INode conventionalPersonality);
         string GetSignalingType(INode conventionalPersonality, IChannelTypeComparison channelTypeComparison = null);
         bool IsTxRxFieldsMatched_ParMat(INode field, IChannelTypeComparison channelTypeComparison = null);
+        bool IsTxRxFieldsMatched_Pho(INode field, IChannelTypeComparison channelTypeComparison = null);
         bool IsSatelliteReceiver(INode self, IDeviceRelatedUtility deviceRelatedUtility = null);
         bool ValidateSatelliteReceiver(INode self, IChannelTypeComparison channelTypeComparison = null);
         IField GetDeviceInfoFieldFromRadioRecord(IRecord radio, string deviceField);

@@ -7,7 +7,7 @@ using TALVINOR.RadioFeatures.Consts;
 
 namespace TALVINOR.RadioFeatures.Utility {
     [Flags]
-    public enum DigitalOrCapacityPlusCallTypes {
+    public enum DigitalOrCapacityPlusCallTypes : long {
         None = 0x0000,
         Private = 0x0001,
         Group = 0x0002,
@@ -36,6 +36,44 @@ namespace TALVINOR.RadioFeatures.Utility {
         /// </summary>
         Group_all = 0x0382,
         Private_all = 0x0061,
+        /// <summary>
+        /// Names 116's constraints test call types against whose values no file shows: each takes
+        /// the next free bit in order (they outnumber the free bits of an int, hence the long
+        /// underlying type). GetDigitalOrCapacityPlusCallType never sets these bits.
+        /// </summary>
+        AnalogueCall = 0x1000L,
+        InvalidRoutingGroup = 0x2000L,
+        PatchGroupCall = 0x4000L,
+        SelectiveGroupCall = 0x8000L,
+        GroupCall = 0x10000L,
+        PrivateCallWithACKReq = 0x20000L,
+        ALLCALLStatus = 0x40000L,
+        CPlusPrivateCall = 0x80000L,
+        OneToOneCall = 0x100000L,
+        PrivateCall = 0x200000L,
+        PublicInterconnectCall = 0x400000L,
+        ReverseTalkgroup = 0x800000L,
+        TalkgroupCall = 0x1000000L,
+        UnitToUnitCall = 0x2000000L,
+        TargetedCall = 0x4000000L,
+        MiniAllCall = 0x8000000L,
+        P25CPAnalog = 0x10000000L,
+        FSTManagementMask = 0x20000000L,
+        FSTMessageMask = 0x40000000L,
+        FSTTGMask = 0x80000000L,
+        FSTCallTypeIn3modeMask = 0x100000000L,
+        FSTTextMask = 0x200000000L,
+        CapacityPlusSingleSite = 0x400000000L,
+        CapacityPlus_ForVoiceCallInformation = 0x800000000L,
+        DigatalCall = 0x1000000000L,
+        CPAllCall = 0x2000000000L,
+        CPGroupCallDirect = 0x4000000000L,
+        CPGroupCallRepeater = 0x8000000000L,
+        CPGroupCallTX = 0x10000000000L,
+        CPGroupCallTXRX = 0x20000000000L,
+        CapMaxCompatibleType = 0x40000000000L,
+        ChannelUnAware = 0x80000000000L,
+        NotPublicOrAnalogCall = 0x100000000000L,
     }
 
     /// <summary>

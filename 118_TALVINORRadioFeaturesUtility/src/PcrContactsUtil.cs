@@ -53,7 +53,7 @@ namespace TALVINOR.RadioFeatures.Utility
             return Utility.IsMinPoolValid(contacts, callSetName);
         }
 
-        public static bool CheckUniqueTypeValid(IRecSet callSet, string callSetName, string callTypeField, string callTypeKey)
+        public static bool CheckUniqueTypeValid(this IRecSet callSet, string callSetName, string callTypeField, string callTypeKey)
         {
             return Utility.CheckUniqueTypeValid(callSet, callSetName, callTypeField, callTypeKey);
         }

@@ -87,10 +87,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
                     DigitalOrCapacityPlusCallTypes callTypes
                         = FieldValueRelatedUtil.GetDigitalOrCapacityPlusCallType(ukpRec, callType, routeType);
                     // Accepts the entry only when its call type is non-empty and made up of
-                    // Private, Group or AllCall; any other flag set rejects it.
+                    // Private, Group or all-system call (AllSys); any other flag set rejects it.
                     if (callTypes != DigitalOrCapacityPlusCallTypes.None
                       && (callTypes & (DigitalOrCapacityPlusCallTypes.Private 
-                      | DigitalOrCapacityPlusCallTypes.Group | DigitalOrCapacityPlusCallTypes.AllCall))
+                      | DigitalOrCapacityPlusCallTypes.Group | DigitalOrCapacityPlusCallTypes.AllSys))
                       == callTypes)
                     {
                         refValue.ReferRecord = ukpRec;

@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
 		{
 			// The privacy alias is kept only on analog, phase 1 or phase 2 channels. Other channel
 			// types get NONE.
-			var istrans = dlField.IsInChannel(ChannelTypes.Analog
+			var istrans = dlField.IsInChannel(ChannelTypes.AnalogConv
 				| ChannelTypes.Digitalphase1
 				| ChannelTypes.Digitalphase2);
 			IRefField target = dlField.Cast<IRefField>();

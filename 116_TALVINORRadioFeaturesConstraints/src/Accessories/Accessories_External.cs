@@ -2,6 +2,7 @@ using BL.Core.Interface;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using EntityModel_ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
 using System.Collections.Generic;
@@ -279,7 +280,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
         }
 
         [ReferSet(GeneralSettings_Path.GeneralSettings)]
-        [ProductCPVersion(Product = EntityModel_ProductFamily.Edacs)]
+        [ProductCPVersion(Product = EntityModel_ProductFamily.EDACS)]
         [HostNode("Editable", Accessories_Path.RC_EXTDIGFX)]
         public static bool DigitalAccessoryMicGain_dB_Mat_Editable(INode self)
         {
@@ -296,7 +297,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
         #region DigitalAccessoryMicGain_dB_Mat_Valid
         [ReferSet(VirtualRadioModel_Path.VirtualRadioModel)]
         [ReferSet(GeneralSettings_Path.GeneralSettings)]
-        [ProductCPVersion(Product = EntityModel_ProductFamily.Edacs)]
+        [ProductCPVersion(Product = EntityModel_ProductFamily.EDACS)]
         [HostNode("Valid", Accessories_Path.RC_EXTDIGFX)]
         public static bool DigitalAccessoryMicGain_dB_Mat_Valid(INode self)
         {

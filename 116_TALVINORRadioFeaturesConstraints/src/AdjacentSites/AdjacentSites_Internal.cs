@@ -45,7 +45,7 @@ namespace TALVINOR.RadioFeatures.Constraints.AdjacentSites
 
                     // Finds the record of the site just picked, so the triggering site can be
                     // added to that record's own neighbour list.
-                    var refItem = self.FirstOrDefault(x => (x.GetField(ADJACENT_SITES_Fld.ADJACENT_REFSITE) as IRefField).Value == refSiteUUID);
+                    var refItem = (self as IRecSet).FirstOrDefault(x => (x.GetField(ADJACENT_SITES_Fld.ADJACENT_REFSITE) as IRefField).Value == refSiteUUID);
                     if (refItem != null)
                     {
                         var siteUUIDs = new List<string>();

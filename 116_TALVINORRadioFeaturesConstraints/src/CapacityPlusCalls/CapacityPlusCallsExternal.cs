@@ -58,7 +58,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusCalls
             }
 
             // The tone is locked only for an All Call while all tones are disabled.
-            return !(self.Cast<IField>().IsInCapacityPlusCall(CapacityPlusCallTypes.AllCall) && record.Value);
+            return !(self.Cast<IField>().IsInCapacityPlusCall(CapacityPlusCallTypes.CapacityPlusAllCall) && record.Value);
         }
 
         [HostNode(NodeProperty.Editable, CommonConsDef.NODENAME_CAPACITYPLUSCALLS_CAPPLUSUCL_CALLPRCDTNEN)]

@@ -133,7 +133,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusCalls
         [HostNode(NodeProperty.WeakTypeTieredOut, CommonConsDef.NODENAME_CAPACITYPLUSCALLS_CAPPLUSUCL_CALLPRCDTNEN)]
         public static bool CallReceiveTone_Visible(INode self, string callType)
         {
-            return !self.Cast<IField>().IsInCapacityPlusCall(CapacityPlusCallTypes.AllCall);
+            return !self.Cast<IField>().IsInCapacityPlusCall(CapacityPlusCallTypes.CapacityPlusAllCall);
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using TALVINOR.RadioFeatures.Utility;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using PLATFORM = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusDataList
 {

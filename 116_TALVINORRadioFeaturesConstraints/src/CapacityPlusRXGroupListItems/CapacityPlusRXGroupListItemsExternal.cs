@@ -50,7 +50,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusRXGroupListItems
             // The subset test fails if any flag falls outside the allowed set. For example, a
             // group call with an allowed route type passes, while a value that adds any other flag
             // fails.
-            if (digitalOrCapacityPlusCallType == DigitalOrCapacityPlusCallTypes.Unknown ||
+            if (digitalOrCapacityPlusCallType == DigitalOrCapacityPlusCallTypes.None ||
 
                 //Only group call width routeType in (TX or TXRX or Direct or Repeater) or all call are valid item
                 (digitalOrCapacityPlusCallType & (DigitalOrCapacityPlusCallTypes.CPGroupCallTX | DigitalOrCapacityPlusCallTypes.CPGroupCallTXRX | DigitalOrCapacityPlusCallTypes.CPGroupCallDirect | DigitalOrCapacityPlusCallTypes.CPGroupCallRepeater | DigitalOrCapacityPlusCallTypes.CPAllCall)) != digitalOrCapacityPlusCallType)

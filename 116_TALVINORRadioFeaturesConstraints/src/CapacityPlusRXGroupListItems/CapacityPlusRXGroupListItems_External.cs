@@ -2,6 +2,7 @@ using BL.Core.Interface;
 using Pritatro.Common.CustomException;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
+using DigitalOrCapacityPlusCallType = TALVINOR.RadioFeatures.Utility.DigitalOrCapacityPlusCallTypes;
 
 namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusRXGroupListItems
 {
@@ -19,7 +20,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusRXGroupListItems
 
         internal static bool CallValidRecord(INode self, IRecord refRecord)
         {
-            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.NONE;
+            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.None;
             INode callFromGlobalContact = FieldValueRelatedUtil.GetCallFromGlobalContact(refRecord, CapacityPlusRXGroupListItems.CAPPLUS_CALL_REF);
             // A null result means the contact does not resolve to a Capacity Plus call entry.
             if (callFromGlobalContact == null)
@@ -30,7 +31,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusRXGroupListItems
             callType = FieldValueRelatedUtil.GetDigitalOrCapacityPlusCallType(callFromGlobalContact, CAPPLUSUCL.CAPPLUSUCL_CALLTYPE, CAPPLUSUCL.CAPPLUSUCL_ROUTETYPE);
             // The call type must be set and must have no flags outside the allowed voice call
             // mask. Any flag outside the mask fails the check.
-            if ((callType != DigitalOrCapacityPlusCallType.NONE) && ((callType & DigitalOrCapacityPlusCallType.CapacityPlus_ForVoiceCallInformation) == callType))
+            if ((callType != DigitalOrCapacityPlusCallType.None) && ((callType & DigitalOrCapacityPlusCallType.CapacityPlus_ForVoiceCallInformation) == callType))
             {
                 return true;
             }

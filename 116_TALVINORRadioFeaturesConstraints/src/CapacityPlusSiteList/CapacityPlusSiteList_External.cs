@@ -2,6 +2,7 @@ using System;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using PLATFORM = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using Pritatro.Common.CustomException;
 using TALVINOR.RadioFeatures.Utility;
 using TALVINOR.RadioFeatures.Consts;

@@ -130,7 +130,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         public static bool GPSRevert_Par_Visible(INode self)
         {
             var GPS = DeviceRelatedUtil.GetGPSCapable(self, false, false);
-            var indoor = FieldValueRelatedUtil.GetIndoorLocationEnabled(self);
+            var indoor = self.CreateVirtualOptionsFields().IndoorLocationEnabled;
             // This product family shows GPS revert when either GPS capability or indoor location
             // is present. The other family checks GPS capability only.
             if (GPS || indoor)
@@ -267,7 +267,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             // are off, it is locked.
             var gps_gpsen = (((INodePath)self).GetRecSetOfTopLevel(ConstraintConsts.GENERALSETTINGS)[0]
                 .GetField("GPS_GPSEN") as IBoolField).Value;
-            var indoor = FieldValueRelatedUtil.GetIndoorLocationEnabled(self);
+            var indoor = self.CreateVirtualOptionsFields().IndoorLocationEnabled;
            
             if (gps_gpsen || indoor)
             {

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using DigitalOrCapacityPlusCallType = TALVINOR.RadioFeatures.Utility.DigitalOrCapacityPlusCallTypes;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 {
@@ -193,7 +194,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 return false;
             }
 
-            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.Unknown;
+            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.None;
             // Both sets use the same call-type helper but different field names, so the field pair
             // must match the chosen set.
             switch (callRefrRecordSetName)
@@ -244,16 +245,16 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 const int withoutPCR = 0xE07;
                 // The call type passes only when its bits are a subset of the mask, so masking
                 // changes nothing. For example, a type of 0x3 passes because 0x3 & 0xE07 is 0x3,
-                // while 0x8 fails because 0x8 & 0xE07 is 0. Unknown is rejected separately, before
+                // while 0x8 fails because 0x8 & 0xE07 is 0. None is rejected separately, before
                 // the mask test.
-                if ((callType == DigitalOrCapacityPlusCallType.Unknown) || (((int)callType & withoutPCR) != (int)callType))
+                if ((callType == DigitalOrCapacityPlusCallType.None) || (((int)callType & withoutPCR) != (int)callType))
                 {
                     self.SendInvalidError(ErrorCode_DDMS.ERR_CONVENTIONALPERSONALITY_21001602);
                     return false;
                 }
             }
 
-            else if ((callType == DigitalOrCapacityPlusCallType.Unknown) || (((int)callType & 0x207) != (int)callType))
+            else if ((callType == DigitalOrCapacityPlusCallType.None) || (((int)callType & 0x207) != (int)callType))
             {
                 self.SendInvalidError(ErrorCode_DDMS.ERR_CONVENTIONALPERSONALITY_21001602);
                 return false;

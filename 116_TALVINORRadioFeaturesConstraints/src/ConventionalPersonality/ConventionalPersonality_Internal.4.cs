@@ -536,7 +536,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 
             // Derives the code from the current Tx TPL frequency: the frequency is converted to
             // its code value, which is then mapped back to a choice key.
-            string origValue = self_.ValueChoiceMap.FindStringValueByCPValue(ConverterUtil.CodeFreqConvert(txtTpLFrequency.Value).Value);
+            string origValue = self_.ValueChoiceMap.FindStringValueByCPValue(ConverterUtil.CodeFreqConvert(txtTpLFrequency.Value));
 
 
             // If the frequency has no matching choice, the field falls back to the blank entry so

@@ -27,9 +27,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             if (TPLCode_CP_TXTPLCODE_Edit(self))
             {
                 IDecimalField freqNode = self.GetSibling("CP_TXTTPLFREQ") as IDecimalField;
-                // CodeFreqConvert returns a nullable; .Value assumes the stored frequency always
-                // converts, and throws InvalidOperationException if it does not.
-                Decimal freq = ConverterUtil.CodeFreqConvert(freqNode.Value).Value;
+                int freq = ConverterUtil.CodeFreqConvert(freqNode.Value);
                 string tplcode = macroNode.ValueChoiceMap.FindStringValueByCPValue(freq);
                 // The blank key is taken from the transmit list's constants; the receive validator
                 // below compares against the same key.
@@ -53,7 +51,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             if (TPLCode_Editable(self))
             {
                 IDecimalField freqNode = self.GetSibling("CP_RXTPLFREQ") as IDecimalField;
-                decimal freq = ConverterUtil.CodeFreqConvert(freqNode.Value).Value;
+                int freq = ConverterUtil.CodeFreqConvert(freqNode.Value);
                 string tplcode = macroNode.ValueChoiceMap.FindStringValueByCPValue(freq);
                 if (BLElementsConst.ChoiceNotFound.Key != tplcode && itemValue == __Constants.CP_TXTPLCODE_Lov.ID_BLANK_VALUE.Key)
                 {
@@ -80,7 +78,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 return;
             }
             IDecimalField freqNode = self.GetSibling("CP_RXTPLFREQ") as IDecimalField;
-            Decimal freq = ConverterUtil.CodeFreqConvert(freqNode.Value).Value;
+            int freq = ConverterUtil.CodeFreqConvert(freqNode.Value);
             string tplcode = macroNode.ValueChoiceMap.FindStringValueByCPValue(freq);
             // An unmatched frequency yields blank rather than leaving a stale code from an earlier
             // frequency.
@@ -466,7 +464,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [HostNode("RefeSetTypeList", "CP_SCNROAMLISTIT")]
         public static IList<string> ReferSetTypeList_Scan_RoamList(INode self)
         {
-            return FieldValueRelatedUtil.ReferSetTypeList_Scan_RoamList(self);
+            return Internal.DualCapacityDirectMode.ReferSetTypeList_Scan_RoamList(self);
         }
 
         /// <summary>

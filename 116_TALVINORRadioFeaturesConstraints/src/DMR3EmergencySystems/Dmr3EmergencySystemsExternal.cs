@@ -31,7 +31,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3EmergencySystems
             // error, not the general contact error further down.
             if ( refRecordById == null)
             {
-                self.SendInvalidError(ErrorCheckMessages.DMR_PCRCONTACTS_INVALID_ERROR);
+                self.SendInvalidError(CPSErrorCodes.DMR_PCRCONTACTS_INVALID_ERROR);
                 return false;
             }
 
@@ -45,7 +45,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3EmergencySystems
             }
 
 
-            self.SendInvalidError(ErrorCheckMessages.PCRCONTACTS_INVALID_ERROR);
+            self.SendInvalidError(CPSErrorCodes.PCRCONTACTS_INVALID_ERROR);
             return false;          
         }
     }

@@ -428,7 +428,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalCalls
         [HostNode(ConsContents.WeakTypeTieredOut, TALVINORCommonFieldIDs.DU_CONNECTTYPE)]
         public static bool ConnectionType_Visible(INode self, string callType)
         {
-            return !callType.IsDigitalApplicable(DigitalCallTypes.Emergency);
+            return !callType.IsDigitalApplicable(DigitalCallTypes.PC);
         }
 
         #endregion
@@ -448,7 +448,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalCalls
         {
             // ParadiseLight hides route type for private calls, while the other families hide it
             // for all calls.
-            return !callType.IsDigitalApplicable(DigitalCallTypes.PrivateCall);
+            return !callType.IsDigitalApplicable(DigitalCallTypes.GrpCall);
         }
 
         [HostNode(ConsContents.Valid_ItemValue,TALVINORCommonFieldIDs.DU_ROUTETYPE)]

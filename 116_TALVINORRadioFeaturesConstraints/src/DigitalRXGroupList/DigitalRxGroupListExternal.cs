@@ -32,7 +32,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalRXGroupList
                 var aliasVal = self.Cast<IStrField>().Value;
                 if (!DeviceRelatedUtil.IsTongaAliasValid(aliasVal))
                 {
-                    self.SendInvalidError((int)Msg.TALVINOR_MSG_DIGRXGROUPLIST_INVALID_TONGA_ALIAS);
+                    self.SendInvalidError(CPSErrorCodes.TALVINOR_MSG_DIGRXGROUPLIST_INVALID_TONGA_ALIAS);
                     return false;
                 }
             }

@@ -2,6 +2,7 @@ using BL.Core.Interface;
 using COM = Pritatro.Common.CustomException;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
+using DigitalOrCapacityPlusCallType = TALVINOR.RadioFeatures.Utility.DigitalOrCapacityPlusCallTypes;
 
 namespace TALVINOR.RadioFeatures.Constraints.DigitalRXGroupListItems
 {
@@ -30,7 +31,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalRXGroupListItems
 				return false;
 			}
 
-			callType = FieldValueRelatedUtil.GetDigitalOrCapacityPlusCallType (callOfGlobalContact, CommonFieldNames.DU_CALLTYPE, CapacityPlusCallsConst.FieldNames.RouteType);
+			callType = FieldValueRelatedUtil.GetDigitalOrCapacityPlusCallType (callOfGlobalContact, CommonFieldNames.DU_CALLTYPE, "DU_ROUTETYPE");
 			// The mask test passes only when every set flag is one of the three private-call
 			// kinds. For example, PrivateCall alone passes, but PrivateCall together with a group
 			// flag fails, and None is excluded explicitly.

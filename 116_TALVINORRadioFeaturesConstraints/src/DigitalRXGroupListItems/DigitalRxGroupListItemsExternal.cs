@@ -22,7 +22,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalRXGroupListItems
         private static bool CallValidRecord(INode self, IRecord refRecord)
         {
             bool valid = false;
-            Msg errorCode = Msg.TALVINOR_MSG_DIGRXGROUPLITEMS_DGUCLCOMP_WRONG_CALL_TYPE;
+            CPSErrorCodes errorCode = CPSErrorCodes.TALVINOR_MSG_DIGRXGROUPLITEMS_DGUCLCOMP_WRONG_CALL_TYPE;
             DigitalOrCapacityPlusCallTypes callType = DigitalOrCapacityPlusCallTypes.None;
             string digitalCallsSetName = Set.DigitalCalls;
 
@@ -34,7 +34,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalRXGroupListItems
             // the wrong-type error.
             if (callNode == null)
             {
-                self.SendInvalidError((int)Msg.TALVINOR_MSG_DIGRXGROUPLITEMS_DGUCLCOMP_MISSED_CALLS);
+                self.SendInvalidError(CPSErrorCodes.TALVINOR_MSG_DIGRXGROUPLITEMS_DGUCLCOMP_MISSED_CALLS);
                 return false;
             }
 
@@ -52,13 +52,13 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalRXGroupListItems
                 }
                 else
                 {
-                    errorCode = Msg.TALVINOR_MSG_DIGRXGROUPLITEMS_DGUCLCOMP_WRONG_CALL_TYPE;
+                    errorCode = CPSErrorCodes.TALVINOR_MSG_DIGRXGROUPLITEMS_DGUCLCOMP_WRONG_CALL_TYPE;
                 }
             }
 
             if (!valid)
             {
-                self.SendInvalidError((int)errorCode);
+                self.SendInvalidError(errorCode);
             }
 
             return valid;

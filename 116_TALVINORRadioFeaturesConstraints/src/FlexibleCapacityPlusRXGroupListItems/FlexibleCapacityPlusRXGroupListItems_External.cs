@@ -1,12 +1,7 @@
 using Pritatro.Common.CustomException;
-using Pritatro.Common.Utilities.ResXReader;
 using BL.Core.Interface;
-using BL.Core.Contexts;
-using EM.Base.WP;
-using RM.Base.WP.Constraints;
-using RM.Base.WP;
-using C3P.RF.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
+using DigitalOrCapacityPlusCallType = TALVINOR.RadioFeatures.Utility.DigitalOrCapacityPlusCallTypes;
 
 namespace TALVINOR.RadioFeatures.Constraints.FlexibleCapacityPlusRXGroupListItems
 {
@@ -43,7 +38,7 @@ namespace TALVINOR.RadioFeatures.Constraints.FlexibleCapacityPlusRXGroupListItem
         private static bool CallValidRecord(INode self, IRecord refRecord)
         {
             // Zero here means no call type has been found yet, and the check below rejects it.
-            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.VALUE_0x00000000;
+            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.None;
             string tableName = ConstConstraint.Tables.CapacityPlusCalls;
 
             // Resolves the referenced record to its entry in the Capacity Plus call table; a
@@ -62,9 +57,9 @@ namespace TALVINOR.RadioFeatures.Constraints.FlexibleCapacityPlusRXGroupListItem
             // The call type passes only if it is nonzero and all of its bits are in the allowed
             // mask 0x002|0x080|0x100|0x200. For example, 0x082 passes, while 0x004 or 0x086 fails
             // because they carry a bit outside the mask.
-            if (callType != DigitalOrCapacityPlusCallType.VALUE_0x00000000 &&
-                (callType & (DigitalOrCapacityPlusCallType.VALUE_0x00000002 | DigitalOrCapacityPlusCallType.VALUE_0x00000080 | DigitalOrCapacityPlusCallType.VALUE_0x00000100 |
-                    DigitalOrCapacityPlusCallType.VALUE_0x00000200)) == callType)
+            if (callType != DigitalOrCapacityPlusCallType.None &&
+                (callType & (DigitalOrCapacityPlusCallType.Group | DigitalOrCapacityPlusCallType.Group_OB | DigitalOrCapacityPlusCallType.Group_NonIP |
+                    DigitalOrCapacityPlusCallType.BroadCast)) == callType)
             {
                 return true;
             }

@@ -40,7 +40,7 @@ namespace TALVINOR.RadioFeatures.Constraints.FlexibleCapacityPlusRXGroupListItem
             // The call type may hold several flags; every set flag must be broadcast, targeted or
             // mini-all, and None is rejected.
             if (callType != DigitalOrCapacityPlusCallTypes.None &&
-                (callType & (DigitalOrCapacityPlusCallTypes.BroadcastCall | DigitalOrCapacityPlusCallTypes.TargetedCall | DigitalOrCapacityPlusCallTypes.MiniAllCall)) == callType)
+                (callType & (DigitalOrCapacityPlusCallTypes.BroadCast | DigitalOrCapacityPlusCallTypes.TargetedCall | DigitalOrCapacityPlusCallTypes.MiniAllCall)) == callType)
             {
                 return true;
             }

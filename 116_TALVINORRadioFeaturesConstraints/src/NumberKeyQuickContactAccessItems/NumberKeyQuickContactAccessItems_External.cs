@@ -6,6 +6,7 @@ using TALVINOR.RadioFeatures.Utility;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using DigitalOrCapacityPlusCallType = TALVINOR.RadioFeatures.Utility.DigitalOrCapacityPlusCallTypes;
 
 namespace TALVINOR.RadioFeatures.Constraints.NumberKeyQuickContactAccessItems
 {
@@ -88,7 +89,7 @@ namespace TALVINOR.RadioFeatures.Constraints.NumberKeyQuickContactAccessItems
             }
 
             #region Retrieve DigitalOrCapacityPlusCallType
-            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.InvalidCallType;
+            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.None;
             switch (callRsName)
             {
                 case "DigitalCalls":
@@ -107,7 +108,7 @@ namespace TALVINOR.RadioFeatures.Constraints.NumberKeyQuickContactAccessItems
 
             // Unlike one-touch items, analog calls and PDT calls are allowed here. Only types with
             // bits outside these five are rejected.
-            if (callType != DigitalOrCapacityPlusCallType.InvalidCallType &&
+            if (callType != DigitalOrCapacityPlusCallType.None &&
                 (callType & (DigitalOrCapacityPlusCallType.PatchGroupCall | DigitalOrCapacityPlusCallType.SelectiveGroupCall |
                     DigitalOrCapacityPlusCallType.GroupCall | DigitalOrCapacityPlusCallType.PrivateCallWithACKReq |
                     DigitalOrCapacityPlusCallType.AnalogueCall)) == callType)

@@ -176,7 +176,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
 
             DigitalOrCapacityPlusCallTypes callType = DigitalOrCapacityPlusCallTypes.None;
 
-            IRecord globalCallRecord = FieldValueRelatedUtil.GetCallFromGlobalContact(refRecord, setName);
+            IRecord globalCallRecord = (IRecord)FieldValueRelatedUtil.GetCallFromGlobalContact(refRecord, setName);
             if (globalCallRecord == null)
             {
                 self.SendInvalidError(CPSErrorCodes.ONETOUCH_DIGITALCALL_NOT_SUP_ERR);
@@ -260,7 +260,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
 
             // Unlike the shared call type check, a contact without a call in the chosen set is an
             // error here.
-            IRecord globalCallRecord = FieldValueRelatedUtil.GetCallFromGlobalContact(record, callSetName);
+            IRecord globalCallRecord = (IRecord)FieldValueRelatedUtil.GetCallFromGlobalContact(record, callSetName);
             if (globalCallRecord == null)
             {
                 self.SendInvalidError(CPSErrorCodes.ONETOUCH_DIGITALCALL_NOT_SUP_ERR);
@@ -416,7 +416,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
             IRecord globalCallRecord = null;
             if (fOtcUclitem.SelRecord != null)
             {
-                globalCallRecord = FieldValueRelatedUtil.GetCallFromGlobalContact(fOtcUclitem.SelRecord, setName);
+                globalCallRecord = (IRecord)FieldValueRelatedUtil.GetCallFromGlobalContact(fOtcUclitem.SelRecord, setName);
             }
 
             // A contact that has no call in the chosen set is not reported here; the record-level
@@ -443,14 +443,14 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
         {
             // Masks are tested in order group, private, text; a call type matching none of them is
             // accepted with any button value.
-            if (eCallType != DigitalOrCapacityPlusCallTypes.None && (eCallType & DigitalOrCapacityPlusCallTypes.FSTGroupALLMask) == eCallType)
+            if (eCallType != DigitalOrCapacityPlusCallTypes.None && (eCallType & DigitalOrCapacityPlusCallTypes.Group_all) == eCallType)
             {
                 if (!CallTypeIsValidExecuteGroupBroadcast(self, value, textMsgsListItems))
                 {
                     return false;
                 }
             }
-            else if (eCallType != DigitalOrCapacityPlusCallTypes.None && (eCallType & DigitalOrCapacityPlusCallTypes.FSTPrivateALLMask) == eCallType)
+            else if (eCallType != DigitalOrCapacityPlusCallTypes.None && (eCallType & DigitalOrCapacityPlusCallTypes.Private_all) == eCallType)
             {
                 if (!CallTypeIsValidExecutePrivate(self, value, textMsgsListItems))
                 {

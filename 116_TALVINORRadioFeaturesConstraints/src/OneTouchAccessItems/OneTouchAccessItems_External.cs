@@ -6,6 +6,7 @@ using TALVINOR.RadioFeatures.Utility;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using DigitalOrCapacityPlusCallType = TALVINOR.RadioFeatures.Utility.DigitalOrCapacityPlusCallTypes;
 
 namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
 {
@@ -189,7 +190,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
             }
 
             #region Retrieve DigitalOrCapacityPlusCallType
-            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.InvalidCallType;
+            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.None;
             // Global contact selected
             INode globalcontact = FieldValueRelatedUtil.GetCallFromGlobalContact(refRecord, callRsName);
             // The contact does not resolve to a call in the set required by the mode.
@@ -214,7 +215,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
             #endregion Retrieve DigitalOrCapacityPlusCallType
 
             // According to application team, Analog call is not allowed to be included as valid record of OTC_UCLITEM.
-            if (callType != DigitalOrCapacityPlusCallType.InvalidCallType && (callType & DigitalOrCapacityPlusCallType.AnalogueCall) == callType)
+            if (callType != DigitalOrCapacityPlusCallType.None && (callType & DigitalOrCapacityPlusCallType.AnalogueCall) == callType)
             {
                 self.SendInvalidError(CPSErrorCodes.OterOneTouchAccessItems_SetCall_MatError_AnalogCallIsNotValid);
                 return false;
@@ -225,7 +226,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
             {
                 // Same subset test, so a call type that mixes invalid routing group bits with
                 // other bits is not rejected here.
-                if (callType != DigitalOrCapacityPlusCallType.InvalidCallType && 
+                if (callType != DigitalOrCapacityPlusCallType.None && 
                     (callType & DigitalOrCapacityPlusCallType.InvalidRoutingGroup) == callType)
                 {
                     self.SendInvalidError(CPSErrorCodes.OterOneTouchAccessItems_SetCall_MatError_InvalidRoutingGroupCallIsNotValidIfNoMessage);
@@ -340,7 +341,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
             }
 
             #region Retrieve DigitalOrCapacityPlusCallType
-            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.InvalidCallType;
+            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.None;
             switch (callRsName)
             {
                 case "DigitalCalls":
@@ -356,7 +357,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
             #endregion Retrieve DigitalOrCapacityPlusCallType
 
             // UCL items shall not link PDT calls.
-            if (callType != DigitalOrCapacityPlusCallType.InvalidCallType && (callType & (DigitalOrCapacityPlusCallType.PatchGroupCall | DigitalOrCapacityPlusCallType.SelectiveGroupCall)) == callType)
+            if (callType != DigitalOrCapacityPlusCallType.None && (callType & (DigitalOrCapacityPlusCallType.PatchGroupCall | DigitalOrCapacityPlusCallType.SelectiveGroupCall)) == callType)
             {
                 self.SendInvalidError(CPSErrorCodes.OterOneTouchAccessItems_SetCall_MatError_PDTIsNotSupportedAsUCLCallEntry );
                 return false;
@@ -368,7 +369,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
                 // DMR tier III accepts only group calls, private calls with ACK, and invalid
                 // routing group calls without the all-call status bit. Everything else, including
                 // analog and all calls, gets the error below.
-                if (callType != DigitalOrCapacityPlusCallType.InvalidCallType &&
+                if (callType != DigitalOrCapacityPlusCallType.None &&
                     (callType & (DigitalOrCapacityPlusCallType.GroupCall | DigitalOrCapacityPlusCallType.PrivateCallWithACKReq |
                         (DigitalOrCapacityPlusCallType.InvalidRoutingGroup & ~DigitalOrCapacityPlusCallType.ALLCALLStatus))) == callType)
                 {
@@ -419,7 +420,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
 
             IListField flagOfCallMode = self.GetSibling("OTC_CALLMODETYPE") as IListField;
             IRefField referCall = self.GetSibling("OTC_UCLITEM") as IRefField;
-            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.InvalidCallType;
+            DigitalOrCapacityPlusCallType callType = DigitalOrCapacityPlusCallType.None;
             string callRsName = null;
             // Only 6.25 digital conventional and Capacity Plus have call types to compare. Other
             // modes, DMR tier III among them, pass without further checks.
@@ -475,7 +476,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
             //    b. No text message, only call alert and private call are supported
             // <3> All calls
             //    only quick text is supported
-            if (callType != DigitalOrCapacityPlusCallType.InvalidCallType && (callType & DigitalOrCapacityPlusCallType.GroupCall) == callType)
+            if (callType != DigitalOrCapacityPlusCallType.None && (callType & DigitalOrCapacityPlusCallType.GroupCall) == callType)
             {
                 // Text message list items allow QUICKTXT in addition to GRPCALL.
                 if ((textMsgListItems != null) && (textMsgListItems.Count() > 0))
@@ -495,7 +496,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
                     }
                 }
             }
-            else if (callType != DigitalOrCapacityPlusCallType.InvalidCallType && (callType & DigitalOrCapacityPlusCallType.PrivateCallWithACKReq) == callType)
+            else if (callType != DigitalOrCapacityPlusCallType.None && (callType & DigitalOrCapacityPlusCallType.PrivateCallWithACKReq) == callType)
             {
                 if ((textMsgListItems != null) && (textMsgListItems.Count() > 0))
                 {
@@ -514,7 +515,7 @@ namespace TALVINOR.RadioFeatures.Constraints.OneTouchAccessItems
                     }
                 }
             }
-            else if (callType != DigitalOrCapacityPlusCallType.InvalidCallType && (callType & DigitalOrCapacityPlusCallType.ALLCALLStatus) == callType)
+            else if (callType != DigitalOrCapacityPlusCallType.None && (callType & DigitalOrCapacityPlusCallType.ALLCALLStatus) == callType)
             {
                 if (value != OTC_CALLTYPE_Lov.QUICKTXT.Key)
                 {

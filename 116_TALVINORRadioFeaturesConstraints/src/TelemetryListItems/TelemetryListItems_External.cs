@@ -2,6 +2,7 @@ using BL.Core.Interface;
 using Pritatro.Common.CustomException;
 using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Utility;
+using DigitalOrCapacityPlusCallType = TALVINOR.RadioFeatures.Utility.DigitalOrCapacityPlusCallTypes;
 
 namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
 {

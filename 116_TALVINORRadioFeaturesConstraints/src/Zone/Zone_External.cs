@@ -7,7 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Consts = TALVINOR.RadioFeatures.Consts;
-using Errors = Pritatro.Common.CustomException.CPSErrorCodes;
+using Errors = BL.Core.Interface.CPSErrorCodes;
 
 namespace TALVINOR.RadioFeatures.Constraints.Zone
 {
@@ -617,7 +617,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Zone
                 // context for the device limit.
                 var chItems = (zoneRecordSet[0].GetChild("ZoneItems") as IRecSet);
 
-                var MaxValue = DeviceRelatedUtil.AllNormalZoneMaxCapacity(chItems, vrmRecord);
+                var MaxValue = DeviceRelatedUtil.AllNormalZoneMaxCapacity(chItems, vrmRecord, false);
 
                 foreach (IRecord record in zoneRecordSet)
                 {

@@ -85,7 +85,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ZoneItems
                 {
                     return POOL_LEQMAX;
                 }
-                return DeviceRelatedUtil.GetSpecialChannelPoolCapacity(item, virtualRadio);
+                return DeviceRelatedUtil.GetSpecialChannelPoolCapacity(item, all160ChannelPool);
             }
             else if (zoneType != null && zoneType.Value == ZP_ZONETYPE_Lov.CBZONE.Key)
             {
@@ -114,7 +114,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ZoneItems
             // The limit is shared by all normal zones together, not set per zone.
             int total = 0;
             IRecord virtualRadioModel = (node as INodePath).GetRecSetOfTopLevel(RadioPersonality.SetName.VirtualRadioModel)[0];
-            int maxTotal = DeviceRelatedUtil.AllNormalZoneMaxCapacity((node as IRecSet), virtualRadioModel);
+            int maxTotal = DeviceRelatedUtil.AllNormalZoneMaxCapacity((node as IRecSet), virtualRadioModel, false);
 
             var zone = (node as INodePath).GetIntraTopSetRecord("Zone");
             // Only adds to a normal zone are counted; adds to channel pool or CB zones always pass

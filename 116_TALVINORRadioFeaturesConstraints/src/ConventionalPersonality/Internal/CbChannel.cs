@@ -10,31 +10,12 @@ using TALVINOR.RadioFeatures.Consts;
 using TALVINOR.RadioFeatures.Constraints;
 using TALVINOR.RadioFeatures.Utility;
 
-using static BO.Constraints.Shared.Constants.StaticValue;
 using CP_ARSPLUS_Lov = TALVINOR.RadioFeatures.Consts.CP_ARSPLUS_Lov;
-using CP_COLORCODE_Lov = TALVINOR.RadioFeatures.Consts.CP_COLORCODE_Lov;
 using CP_EMPHASEL_Lov = TALVINOR.RadioFeatures.Consts.CP_EMPHASEL_Lov;
-using CP_RXFREQ_Lov = TALVINOR.RadioFeatures.Consts.CP_RXFREQ_Lov;
 using CP_SLTASSGMNT_Lov = TALVINOR.RadioFeatures.Consts.CP_SLTASSGMNT_Lov;
 using CP_TXDPLCDINDEX_Lov = TALVINOR.RadioFeatures.Consts.CP_TXDPLCDINDEX_Lov;
-using CP_TXFREQ_Lov = TALVINOR.RadioFeatures.Consts.CP_TXFREQ_Lov;
-using LCPChannel_NAIPHONE_Lov = TALVINOR.RadioFeatures.Consts.LCPChannel_NAIPHONE_Lov;
 
-using Enhc_PrvacyMode_Lov = TALVINOR.RadioFeatures.Consts.Enhc_PrvacyMode_Lov;
-using LCPChannel_SCHGPSWDSZ_Lov = TALVINOR.RadioFeatures.Consts.LCPChannel_SCHGPSWDSZ_Lov;
-using LCPChannel_SCHGPS_Lov = TALVINOR.RadioFeatures.Consts.LCPChannel_SCHGPS_Lov;
-using OTAChannel_OTABMSTATUS_Lov = TALVINOR.RadioFeatures.Consts.OTAChannel_OTABMSTATUS_Lov;
-using VOICE_PRIVACY_LOV = TALVINOR.RadioFeatures.Consts.VOICE_PRIVACY_LOV;
-using LCPChannel_XCMPCPASETTINGS_Lov = TALVINOR.RadioFeatures.Consts.LCPChannel_XCMPCPASETTINGS_Lov;
 using Constants = BO.Constraints.Shared.Constants;
-using RXSigType_Lov = TALVINOR.RadioFeatures.Consts.RXSigType_Lov;
-using RXSigSQL_Lov = TALVINOR.RadioFeatures.Consts.RXSigSQL_Lov;
-using RFCOMPONENTSELECTION_LOVLIST_Lov = TALVINOR.RadioFeatures.Consts.RFCOMPONENTSELECTION_LOVLIST_Lov;
-using LCPChannel_ECNTRAVNRESTSTND_Lov = TALVINOR.RadioFeatures.Consts.LCPChannel_ECNTRAVNRESTSTND_Lov;
-using LCPChannel_STALRMINDICATRLNGH_Lov = TALVINOR.RadioFeatures.Consts.LCPChannel_STALRMINDICATRLNGH_Lov;
-using LCP_ALLOWSTATALR_Lov = TALVINOR.RadioFeatures.Consts.LCP_ALLOWSTATALR_Lov;
-using LCPChannel_ALTDSITE_Lov = TALVINOR.RadioFeatures.Consts.LCPChannel_ALTDSITE_Lov;
-using SquelchMode_Lov = TALVINOR.RadioFeatures.Consts.SquelchMode_Lov;
 
 namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
 {

@@ -7,7 +7,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Security.Assist
     {
         bool IsFixedPrivacyKeyDecryption { get; }
         bool IsIgnoreRxClearVoicePacketData { get; }
-        bool SecurityPrivacyConfigured(bool none, bool basic, bool enhanced);
+        bool SecurityPrivacyConfigured(bool none = false, bool basic = true, bool aes = true);
         bool HasRasKey();
     }
 }

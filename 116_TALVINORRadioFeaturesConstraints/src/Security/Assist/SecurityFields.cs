@@ -37,7 +37,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Security.Assist
             _self = self ?? throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.ParameterNull, nameof(self));
         }
 
-        public bool SecurityPrivacyConfigured(bool none, bool basic, bool enhanced)
+        public bool SecurityPrivacyConfigured(bool none = false, bool basic = true, bool aes = true)
         {
             // A missing or non-applicable privacy type counts as not configured for every flag.
             if (PrivacyType == null || !PrivacyType.IsListFieldApplicable())
@@ -53,7 +53,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Security.Assist
             if (basic & Consts.RC_PRVCYSVCTP_Lov.BASICPRVCY.Key.EqualsOrdinal(privacyValue))
                 return true;
 
-            if (enhanced & Consts.RC_PRVCYSVCTP_Lov.ENHPRVCY.Key.EqualsOrdinal(privacyValue))
+            if (aes & Consts.RC_PRVCYSVCTP_Lov.ENHPRVCY.Key.EqualsOrdinal(privacyValue))
                 return true;
 
             return false;

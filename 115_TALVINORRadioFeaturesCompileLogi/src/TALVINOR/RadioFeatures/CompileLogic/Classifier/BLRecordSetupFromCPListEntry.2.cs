@@ -115,17 +115,17 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
         [BLRelationshipClassifier("DMR3_CONTROL_CHANNEL_LIST_TYPE", false, ProductFamily.DMR_MOTOTRBO, "14.00.00")]
         public static void BLRelationshipSetupForCPListEntry_ControlChannel2dot9(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
-            BLRelationshipSetupForCPListEntry_CChannel(cpListEntry, blRecords, PCRVersion._14_00_00);
+            BLRelationshipSetupForCPListEntry_CChannel(cpListEntry, blRecords, PCRVersion.V_14);
         }
         [BLRelationshipClassifier("DMR3_CONTROL_CHANNEL_LIST_TYPE", false, ProductFamily.DMR_MOTOTRBO, "10.00.00-10.04.99")]
         public static void BLRelationshipSetupForCPListEntry_ControlChannel2dot6(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
-            BLRelationshipSetupForCPListEntry_CChannel(cpListEntry, blRecords, PCRVersion._10_00_00);
+            BLRelationshipSetupForCPListEntry_CChannel(cpListEntry, blRecords, PCRVersion.PCR_2_6);
         }
         [BLRelationshipClassifier("DMR3_CONTROL_CHANNEL_LIST_TYPE", false, ProductFamily.DMR_MOTOTRBO, "10.05.00-13.00.99")]
         public static void BLRelationshipSetupForCPListEntry_ControlChannel(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
-            BLRelationshipSetupForCPListEntry_CChannel(cpListEntry, blRecords, PCRVersion._10_05_00);
+            BLRelationshipSetupForCPListEntry_CChannel(cpListEntry, blRecords, PCRVersion.V_10_05);
         }
         [BLRelationshipClassifier("DMR3_FLEXIBLE_CHANNEL_LIST_TYPE", false, ProductFamily.DMR_MOTOTRBO, "10.00.00-10.04.99")]
         public static void BLRelationshipSetupForCPListEntry_FlexibleChannel2dot6(ICPListEntry cpListEntry, List<IRecord> blRecords)
@@ -163,7 +163,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
                 // Channel plan option and physical channel id are read only from 10.05.00 on, and
                 // mode of operation only from 14.00.00 on; older lists leave those channel fields
                 // untouched.
-                if (CPVer >= PCRVersion._10_05_00)
+                if (CPVer >= PCRVersion.V_10_05)
                 {
                     // The plan option is inverted: a set option means a flexible channel, so
                     // DMR3CHAN_FIXED becomes false.
@@ -177,7 +177,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
                     {
                         Chn_cpsRec["DMR3CHAN_CHANNELID"].CPValue = ChannelID;
                     }
-                    if( CPVer >= PCRVersion._14_00_00 )
+                    if( CPVer >= PCRVersion.V_14 )
                     {
                         Chn_cpsRec["DMR3CHAN_MODEOFOPERATION"].CPValue = cpListEntry["CCLDLL_MODEOFOPERATION"].CPValue;
                     }
@@ -308,7 +308,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
         {
             // First throws if the document has no block with this name, and the uuid field is
             // compared by Equals on its value, so both entries must hold the same value type.
-            return ((cpListEntry.Parent.Parent.Parent as ICPDocument).Items.Where(a => a.Name == blockName).First())
+            return ((cpListEntry.Parent.Parent.Parent as ICPDocument).GetItems().Where(a => a.Name == blockName).First())
                 .Any(cclist => cclist.CPListEntries.Any(ccListEntry =>
                     ccListEntry[uuid].CPValue.Equals(cpListEntry["FLXCHANPLANLISTDLL_UUID"].CPValue)));
         }

@@ -65,7 +65,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
 
                 if (fnetRef != null)
                 {
-                    fnetRef.SetupCompileReference(fnetIp);
+                    CompileUtility.SetupCompileReference(fnetRef, fnetIp);
                 }
             }
         }

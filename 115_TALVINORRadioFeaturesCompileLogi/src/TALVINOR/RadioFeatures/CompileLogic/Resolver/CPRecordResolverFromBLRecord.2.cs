@@ -141,7 +141,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
             // The site list tag is filled when the map is initialized, so systems must be resolved
             // before sites.
             if (blType.Tag == null) throw new Exception("sites are empty at current system");
-            var obj = Dmr3Map.RetreiveDmr3Map<DMR3GlobalSiteObject>(Dmr3Type.Dmr3Site, blRec);
+            var obj = Dmr3Map.RetreiveDmr3Map<DMR3GlobalSiteObject>(Dmr3Types.Dmr3Site, blRec);
             if (obj != null)
             {
                 var siteDesc = new CPRecordDescriptor
@@ -194,7 +194,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
             // The first system resolved in a document builds the shared map; later systems reuse
             // it.
             if (cpSysBlocks.Tag == null) Dmr3Map.Initialize(blRec, cpDoc);
-            var obj = Dmr3Map.RetreiveDmr3Map<DMR3GlobalSystemObject>(Dmr3Type.Dmr3System, blRec);
+            var obj = Dmr3Map.RetreiveDmr3Map<DMR3GlobalSystemObject>(Dmr3Types.Dmr3System, blRec);
             if (obj != null)
             {
                 var item = new CPRecordDescriptor
@@ -227,7 +227,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
         public static List<CPRecordDescriptor> FindMappedCPStructureForBLRecord_DMR3ChannelPlanList(IRecord blRec, ICPDocument cpDoc)
         {
             var ret = new List<CPRecordDescriptor>();
-            var sys = Dmr3Map.RetreiveDmr3Map<DMR3GlobalSystemObject>(Dmr3Type.Dmr3System, blRec.Parent.Parent as IRecord);
+            var sys = Dmr3Map.RetreiveDmr3Map<DMR3GlobalSystemObject>(Dmr3Types.Dmr3System, blRec.Parent.Parent as IRecord);
             // Only the channel plan a system actually refers to fills that system's records; other
             // plans map to nothing.
             if (sys != null && sys.channelPlanUUID == blRec.UUID)
@@ -261,7 +261,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
         public static List<CPRecordDescriptor> FindMappedCPStructureForBLRecord_DMR3FlexibleChannelPlanList(IRecord blRec, ICPDocument cpDoc)
         {
             var blocks = new List<CPRecordDescriptor>();
-            var obj = Dmr3Map.RetreiveDmr3Map<DMR3GlobalFLEObject>(Dmr3Type.FlexibleChannel, blRec);
+            var obj = Dmr3Map.RetreiveDmr3Map<DMR3GlobalFLEObject>(Dmr3Types.FlexibleChannel, blRec);
             if (obj != null)
             {
                 var name = CPBlockTypeConstant.DMR3_FLEXIBLE_CHANNEL_LIST_TYPE;
@@ -293,7 +293,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
             //judge control chan at first
             if (cControl.Value)
             {
-                var chan = Dmr3Map.RetreiveDmr3Map<DMR3GlobalChannelObject>(Dmr3Type.ControlChannel, blRec);
+                var chan = Dmr3Map.RetreiveDmr3Map<DMR3GlobalChannelObject>(Dmr3Types.ControlChannel, blRec);
                 if (chan != null)
                 {
                     sysIndex = chan.sysCPIndex;
@@ -312,7 +312,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
             //then judge revert channel
             if (chType.Value == DMR3CHANTYPE_Lov.REVERT_CHAN.Key)
             {
-                var chan = Dmr3Map.RetreiveDmr3Map<DMR3GlobalChannelObject>(Dmr3Type.RevertChannel, blRec);
+                var chan = Dmr3Map.RetreiveDmr3Map<DMR3GlobalChannelObject>(Dmr3Types.RevertChannel, blRec);
                 if (chan != null)
                 {
                     sysIndex = chan.sysCPIndex;

@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Const
         /// The elements must be positioned in a sequence corresponding to the polySets needed by Areas, Zone, Zone Set and etc.
         /// (currently Areas, Zone, Zone Set all need the ListType)
         /// </summary>
-        private static readonly string[] UCLInBL = new string[] { 
+        public static readonly string[] UCLInBL = new string[] { 
                             "DigitalCalls",
                             "AnalogCalls",
                             "CapacityPlusCalls",
@@ -20,7 +20,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Const
                             "FiveToneCalls",
                             "MDCCalls"
                         };
-        private static readonly string[] UCLInCP = new string[] { 
+        public static readonly string[] UCLInCP = new string[] { 
                             "DIGITAL_UCL_LIST_TYPE",
                             "UCL_TRK_T2_ID_LIST_TYPE",
                             "CAPACITY_PLUS_UCL_LIST_TYPE",
@@ -29,7 +29,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Const
                             "SLT_5_CALL_LIST_TYPE",
                             "ANALOG_UCL_LIST_TYPE"
                         };
-        private static readonly string[] UCLAliasFieldInBL = new string[] { 
+        public static readonly string[] UCLAliasFieldInBL = new string[] { 
                             "DU_CALLALIAS",
                             "TIIUCLELL_CALLALIAS",
                             "CAPPLUSUCL_CALLALIAS",
