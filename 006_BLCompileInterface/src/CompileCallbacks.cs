@@ -46,13 +46,9 @@ namespace BL.Compile.Interface
     /// <summary>
     /// What an operation logic reports through: messages on nodes, and flags of the run.
     /// </summary>
-    public interface IFixupService
+    public interface IFixupService : IMessageSender
     {
         bool OperateEvenWhenInvisible { get; }
-
-        void SendMessage(INode node, MessageLevel level, params string[] parameters);
-
-        void SendMessage(INode node, MessageLevel level, CPSErrorCodes errorCode, params string[] parameters);
 
         object GetFixupFlagByKey(string name);
 

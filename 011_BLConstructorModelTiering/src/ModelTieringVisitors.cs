@@ -50,21 +50,18 @@ namespace BL.Constructor.ModelTiering
     /// Tiers the document like ApplyMVOPropertyVisitor and then appends the records a record set
     /// lacks to reach the minimum the tiering gave it (record sets tiered out get none).
     /// </summary>
-    public class FillMissedRecordsByMVOVisitor : Visitor
+    public class FillMissedRecordsByMVOVisitor : ApplyMVOPropertyVisitor
     {
-        private readonly IModelTiering _mtf;
-
         /// <summary>
         /// The action is the one the tiering was created for.
         /// </summary>
-        public FillMissedRecordsByMVOVisitor(IModelTiering mtf, ActionTypes actionType)
+        public FillMissedRecordsByMVOVisitor(IModelTiering mtf, ActionTypes actionType) : base(mtf)
         {
-            _mtf = mtf;
         }
 
         public override void VisitRecSetHeader(IRecSet set)
         {
-            _mtf.ProcessRecordset(set);
+            base.VisitRecSetHeader(set);
             if (set.TieredOut || set.FullName.Contains("%d"))
             {
                 return;
@@ -74,11 +71,6 @@ namespace BL.Constructor.ModelTiering
             {
                 set.AppendRecordWoChildSet().CreateRel = CreateRelationship.REL_CAUSE_REMOVE;
             }
-        }
-
-        public override void VisitField(IField field)
-        {
-            _mtf.ProcessField(field);
         }
     }
 
@@ -90,11 +82,15 @@ namespace BL.Constructor.ModelTiering
     {
         public List<IRecord> Records { get; } = new List<IRecord>();
 
+        // The records of Records, for the ancestor lookups.
+        private readonly HashSet<IRecord> collected = new HashSet<IRecord>();
+
         public override void VisitRecordHeader(IRecord record)
         {
             if ((record.TieredOut || (record.RecSet != null && record.RecSet.TieredOut)) && !IsUnderCollected(record))
             {
                 Records.Add(record);
+                collected.Add(record);
             }
         }
 
@@ -102,7 +98,7 @@ namespace BL.Constructor.ModelTiering
         {
             for (var parent = node.Parent; parent != null; parent = parent.Parent)
             {
-                if (parent is IRecord parentRecord && Records.Contains(parentRecord))
+                if (parent is IRecord parentRecord && collected.Contains(parentRecord))
                 {
                     return true;
                 }

@@ -162,10 +162,10 @@ namespace BL.Constructor.Service
             }
 
             List<IRecSet> childRecsets = null;
-            using (var visitor = new FindChildRecsetVisitor())
+            using (var visitor = new ListAllRecsetsVisitor())
             {
                 curSet.AcceptStructureOnly(visitor);
-                childRecsets = visitor.ChildRecsets;
+                childRecsets = visitor.Res;
             }
 
             foreach (IRecSet recset in childRecsets)

@@ -55,19 +55,6 @@ namespace BL.Constructor.Service
     }
 
     /// <summary>
-    /// Collects the record sets of a structure walk, the set walked from first.
-    /// </summary>
-    internal class FindChildRecsetVisitor : Visitor
-    {
-        public List<IRecSet> ChildRecsets { get; } = new List<IRecSet>();
-
-        public override void VisitRecSetHeader(IRecSet set)
-        {
-            this.ChildRecsets.Add(set);
-        }
-    }
-
-    /// <summary>
     /// Fills every record set it comes to up to its maximum number of records; the records added
     /// are walked in turn, so their child sets are filled too.
     /// </summary>

@@ -75,7 +75,7 @@ namespace BL.DBUpgrade
 
         public List<ResolveMethod> GetResolvers(DBUpgradeSet set)
         {
-            return Resolvers.GetResolvers(new DBNodeTreeNode(set.MasterSet).SetName, set.ToVersion);
+            return Resolvers.GetResolvers(set.MasterSet.Name, set.ToVersion);
         }
     }
 

@@ -17,10 +17,10 @@ namespace Common.Communication.Simulator
         public static readonly string UTBaseFolder = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly()?.Location);
 
         /// <summary>
-        /// Null whenever BaseFolder is null; path builders check for an entry assembly before using
-        /// it.
+        /// The virtual radios' folder beside the program, or beside this assembly when there is no
+        /// entry assembly.
         /// </summary>
-        public static string VirtualDeviceFolder = BaseFolder != null ? Path.Combine(BaseFolder, VirtualDeviceFolderName) : null;
+        public static string VirtualDeviceFolder = Path.Combine(BaseFolder ?? UTBaseFolder, VirtualDeviceFolderName);
 
         public static readonly int WriteTime = 6;
         public static readonly int ReadTime = 3;

@@ -38,7 +38,7 @@ namespace Common.Communication.Simulator
             var vrPath = string.Empty;
             try
             {
-                vrPath = VRDefinitions.VirtualDeviceFolder ?? Path.Combine(VRDefinitions.UTBaseFolder, VRDefinitions.VirtualDeviceFolderName);
+                vrPath = VRDefinitions.VirtualDeviceFolder;
             }
             catch (System.Exception e)
             {

@@ -39,8 +39,7 @@ namespace Common.Communication.Simulator
         }
 
         /// <summary>
-        /// Falls back to the executing assembly's folder when there is no entry assembly, since
-        /// VirtualDeviceFolder is null in that case.
+        /// Falls back to the executing assembly's folder when there is no entry assembly.
         /// </summary>
         private static String GetFilePath()
         {

@@ -185,13 +185,22 @@ namespace Pritatro.Common.Communication
         }
 
         /// <summary>
-        /// True when the reply's last line (ended by CR LF) is a final result line.
+        /// True when the reply's last line (ended by CR LF) is a final result line. Only that line
+        /// is decoded: the reply may grow to a large buffer and this runs at every line end.
         /// </summary>
         private static bool IsFinalLine(List<byte> reply)
         {
-            string text = Encoding.ASCII.GetString(reply.ToArray()).TrimEnd('\r', '\n');
-            int start = Math.Max(text.LastIndexOf('\n'), text.LastIndexOf('\r')) + 1;
-            string line = text.Substring(start);
+            int end = reply.Count;
+            while (end > 0 && (reply[end - 1] == (byte)'\r' || reply[end - 1] == (byte)'\n'))
+            {
+                end--;
+            }
+            int start = end;
+            while (start > 0 && reply[start - 1] != (byte)'\r' && reply[start - 1] != (byte)'\n')
+            {
+                start--;
+            }
+            string line = Encoding.ASCII.GetString(reply.GetRange(start, end - start).ToArray());
             return line == "OK" || line == "ERROR" || line.StartsWith("+CME ERROR", StringComparison.Ordinal);
         }
     }

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using System.Windows.Media;
 using Microsoft.Practices.Prism.Commands;
+using Pritatro.CommonCPS.RadioManagement.Controls.UiHelpers;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.Controls
@@ -222,7 +222,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         /// </summary>
         public ItemsControl GetRootItemsControl4scwSetEditor()
         {
-            return FindDescendant<ItemsControl>(this);
+            return UiHelper.FindChild<ItemsControl>(this);
         }
 
         /// <summary>
@@ -231,7 +231,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         /// </summary>
         public void ScrollVertcalOffsetTo(FrameworkElement fieldEditor, ItemsControl rootItemsControl)
         {
-            var viewer = FindDescendant<ScrollViewer>(this);
+            var viewer = UiHelper.FindChild<ScrollViewer>(this);
             if (viewer == null || fieldEditor == null || rootItemsControl == null || !rootItemsControl.IsAncestorOf(fieldEditor))
             {
                 return;
@@ -245,21 +245,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         /// </summary>
         public void ScrollToBottom()
         {
-            FindDescendant<ScrollViewer>(this)?.ScrollToBottom();
-        }
-
-        private static T FindDescendant<T>(DependencyObject parent) where T : DependencyObject
-        {
-            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
-            {
-                var child = VisualTreeHelper.GetChild(parent, i);
-                var found = child as T ?? FindDescendant<T>(child);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
+            UiHelper.FindChild<ScrollViewer>(this)?.ScrollToBottom();
         }
     }
 }

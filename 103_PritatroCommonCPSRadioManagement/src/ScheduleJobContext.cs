@@ -7,7 +7,6 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
     public class ScheduleJobContext : ContextBase
     {
         private ScheduledJobType type;
-        private string exceptionMessage;
 
         public ScheduledJobType Type
         {
@@ -26,21 +25,5 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         }
 
         public bool IsContainingUnprovisionedDevices { get; set; }
-
-        public string ExceptionMessage
-        {
-            get
-            {
-                return exceptionMessage;
-            }
-            set
-            {
-                if (value != exceptionMessage)
-                {
-                    exceptionMessage = value;
-                    RaisePropertyChanged("ExceptionMessage");
-                }
-            }
-        }
     }
 }

@@ -24,8 +24,7 @@ namespace TALVINOR.RadioFeatures.Utility
         /// </summary>
         public static bool IsChannelATypeOf(this IRecord conventionalPersonality, System.Collections.Generic.KeyValuePair<string, int?>[] personalityTypes)
         {
-            string channelType = ChannelTypeComparisonExtension.Comparison.GetChannelType(conventionalPersonality);
-            return System.Array.Exists(personalityTypes, item => string.Equals(item.Key, channelType, System.StringComparison.Ordinal));
+            return FieldValueRelatedUtil.ChannelField_Applicable(conventionalPersonality, personalityTypes);
         }
 
         public static bool IsAnalogChannel(this IRecord conventionalPersonality)

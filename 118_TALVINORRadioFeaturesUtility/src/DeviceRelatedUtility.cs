@@ -714,18 +714,12 @@ namespace TALVINOR.RadioFeatures.Utility
 
         public bool Is32MRepeater(INode node)
         {
-            IRecord radio = GetRadioIdentitySet(node);
-            IRecord model = GetVirtualRadioModelSet(node);
-            return (IsRepeater(model) || IsBandit(model))
-                && IsExpectRepeater(radio, Consts.CS_FLASH_SIZE_Lov.FlashSize_32M.Key);
+            return Is32MRepeater(GetRadioIdentitySet(node), GetVirtualRadioModelSet(node));
         }
 
         public bool Is8MRepeater(INode node)
         {
-            IRecord radio = GetRadioIdentitySet(node);
-            IRecord model = GetVirtualRadioModelSet(node);
-            return (IsCypher(model) || IsBandit(model))
-                && IsExpectRepeater(radio, Consts.CS_FLASH_SIZE_Lov.FlashSize_8M.Key);
+            return Is8MRepeater(GetRadioIdentitySet(node), GetVirtualRadioModelSet(node));
         }
 
         /// <summary>
@@ -733,10 +727,7 @@ namespace TALVINOR.RadioFeatures.Utility
         /// </summary>
         public bool Is32MRepeater(IRecSet radios, IRecSet virtualRadioModel)
         {
-            IRecord radio = radios[0];
-            IRecord model = virtualRadioModel[0];
-            return (IsRepeater(model) || IsBandit(model))
-                && IsExpectRepeater(radio, Consts.CS_FLASH_SIZE_Lov.FlashSize_32M.Key);
+            return Is32MRepeater(radios[0], virtualRadioModel[0]);
         }
 
         /// <summary>
@@ -744,8 +735,17 @@ namespace TALVINOR.RadioFeatures.Utility
         /// </summary>
         public bool Is8MRepeater(IRecSet radios, IRecSet virtualRadioModel)
         {
-            IRecord radio = radios[0];
-            IRecord model = virtualRadioModel[0];
+            return Is8MRepeater(radios[0], virtualRadioModel[0]);
+        }
+
+        private bool Is32MRepeater(IRecord radio, IRecord model)
+        {
+            return (IsRepeater(model) || IsBandit(model))
+                && IsExpectRepeater(radio, Consts.CS_FLASH_SIZE_Lov.FlashSize_32M.Key);
+        }
+
+        private bool Is8MRepeater(IRecord radio, IRecord model)
+        {
             return (IsCypher(model) || IsBandit(model))
                 && IsExpectRepeater(radio, Consts.CS_FLASH_SIZE_Lov.FlashSize_8M.Key);
         }

@@ -182,8 +182,8 @@ namespace TALVINOR.RadioFeatures.Utility
         /// </summary>
         public static string GetChannelType(this INode node)
         {
-            var channelTypeComparison = new ChannelTypeComparison();
-            return node is IRecord record ? channelTypeComparison.GetChannelType(record) : channelTypeComparison.GetChannelType((IField)node);
+            var comparison = ChannelTypeComparisonExtension.Comparison;
+            return node is IRecord record ? comparison.GetChannelType(record) : comparison.GetChannelType((IField)node);
         }
 
         /// <summary>
@@ -191,14 +191,12 @@ namespace TALVINOR.RadioFeatures.Utility
         /// </summary>
         public static bool ChannelField_Applicable(this INode self, ChannelTypes channelTypes)
         {
-            return new ChannelTypeComparison().IsApplicable(GetChannelType(self), channelTypes);
+            return GetChannelType(self).IsApplicable(channelTypes);
         }
 
         /// <summary>
-        /// Whether the channel of the field is one of the given CP_PERSTYPE values.
-        /// </summary>
-        /// <summary>
-        /// The same check for CP_PERSTYPE values listed one by one.
+        /// Whether the channel of the field (or personality record) is one of the given
+        /// CP_PERSTYPE values, listed one by one.
         /// </summary>
         public static bool ChannelField_Applicable(this INode self, params KeyValuePair<string, int?>[] channelTypes)
         {

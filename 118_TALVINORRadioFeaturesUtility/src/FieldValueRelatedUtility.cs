@@ -286,7 +286,6 @@ namespace TALVINOR.RadioFeatures.Utility
 			channelTypeComparison = channelTypeComparison ?? new ChannelTypeComparison();
 
 			var pr = field as IField;
-			bool result = true;
 
 			// Get Channel Type
 			var channelType = channelTypeComparison.GetChannelType(pr);
@@ -300,27 +299,25 @@ namespace TALVINOR.RadioFeatures.Utility
 					string.Format(CultureInfo.InvariantCulture, "Don't support this type of channel: {0}", channelType));
 			}
 
+			return IsTxRxFieldsMatched(field, channelType);
+		}
+
+		/// <summary>
+		/// The Tx/Rx comparisons shared by the ParMat and Phoenix forms. A frequency mismatch
+		/// already fails the match, so the per-field checks are evaluated only when the frequencies
+		/// agree.
+		/// </summary>
+		private static bool IsTxRxFieldsMatched(INode field, string channelType)
+		{
 			var rxFreq = field.GetSiblingNotNull<IDecimalField>(DB_Const.CpRxfreq);
 
-			// A frequency mismatch already fails the match, so the per-field checks below are
-			// evaluated only when the frequencies agree.
-			if (field.GetSiblingNotNull<IDecimalField>(DB_Const.CpTxfreq).Value != rxFreq.Value)
-			{
-				result = false;
-			}
-
-			if ((result) &&
-				(!IsTxRxFieldsMatched_SquelchType(field, channelType) ||
-					!IsTxRxFieldsMatched_DPLCode_Octal_CP_RXDPLCD(field, channelType) ||
-					!IsTxRxFieldsMatched_DPLInvert(field, channelType) ||
-					!IsTxRxFieldsMatched_TPLFrequency_Hz_CP_RXTPLFREQ(field, channelType) ||
-					!IsTxRxFieldsMatched_TPLCode(field, channelType) ||
-					!IsTxRxFieldsMatched_SignalingSystem(field, channelType)))
-			{
-				result = false;
-			}
-
-			return result;
+			return field.GetSiblingNotNull<IDecimalField>(DB_Const.CpTxfreq).Value == rxFreq.Value &&
+				IsTxRxFieldsMatched_SquelchType(field, channelType) &&
+				IsTxRxFieldsMatched_DPLCode_Octal_CP_RXDPLCD(field, channelType) &&
+				IsTxRxFieldsMatched_DPLInvert(field, channelType) &&
+				IsTxRxFieldsMatched_TPLFrequency_Hz_CP_RXTPLFREQ(field, channelType) &&
+				IsTxRxFieldsMatched_TPLCode(field, channelType) &&
+				IsTxRxFieldsMatched_SignalingSystem(field, channelType);
 		}
 
 		/// <summary>
@@ -332,14 +329,7 @@ namespace TALVINOR.RadioFeatures.Utility
 			channelTypeComparison = channelTypeComparison ?? new ChannelTypeComparison();
 			var channelType = channelTypeComparison.GetChannelType(field as IField);
 
-			return field.GetSiblingNotNull<IDecimalField>(DB_Const.CpTxfreq).Value ==
-					field.GetSiblingNotNull<IDecimalField>(DB_Const.CpRxfreq).Value &&
-				IsTxRxFieldsMatched_SquelchType(field, channelType) &&
-				IsTxRxFieldsMatched_DPLCode_Octal_CP_RXDPLCD(field, channelType) &&
-				IsTxRxFieldsMatched_DPLInvert(field, channelType) &&
-				IsTxRxFieldsMatched_TPLFrequency_Hz_CP_RXTPLFREQ(field, channelType) &&
-				IsTxRxFieldsMatched_TPLCode(field, channelType) &&
-				IsTxRxFieldsMatched_SignalingSystem(field, channelType);
+			return IsTxRxFieldsMatched(field, channelType);
 		}
 
 		private static bool IsTxRxFieldsMatched_SquelchType(INode field, string channelType)

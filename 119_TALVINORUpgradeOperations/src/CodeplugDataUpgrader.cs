@@ -55,7 +55,7 @@ namespace TALVINOR.Upgrade.Operations
             {
                 foreach (var ishData in source.CodeplugData.DataPartitions.SelectMany(p => p.DataBlocks).Select(processor.ToIshData))
                 {
-                    radioItems[((uint)ishData.IshType << 16) | ishData.IshId] = ishData;
+                    radioItems[IshHandler.Key(ishData)] = ishData;
                 }
             }
 
@@ -68,7 +68,7 @@ namespace TALVINOR.Upgrade.Operations
                 {
                     for (int i = 0; i < ishDataList.Count; i++)
                     {
-                        if (radioItems.TryGetValue(((uint)ishDataList[i].IshType << 16) | ishDataList[i].IshId, out IshUpgradeUtility.IshData radioItem)
+                        if (radioItems.TryGetValue(IshHandler.Key(ishDataList[i]), out IshUpgradeUtility.IshData radioItem)
                             && radioItem.IshDataBytes.Length == ishDataList[i].IshDataBytes.Length)
                         {
                             ishDataList[i] = radioItem;

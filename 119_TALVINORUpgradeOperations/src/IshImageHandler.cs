@@ -278,7 +278,7 @@ namespace TALVINOR.Upgrade.Operations
             }
         }
 
-        private static uint Key(IshUpgradeUtility.IshData ishData)
+        internal static uint Key(IshUpgradeUtility.IshData ishData)
         {
             return ((uint)ishData.IshType << 16) | ishData.IshId;
         }

@@ -91,10 +91,7 @@ namespace TALVINOR.Upgrade.Operations
         {
             var root = document.DocumentElement;
             ParsePreUpgrade(root["PREUPGRADE"]);
-            foreach (var pair in GetSections())
-            {
-                Fill(pair.Key, pair.Value);
-            }
+            ParsePartial();
 
             L2Bootloader.NeedUpdate = L2Bootloader.TargetVersion != null && radioInfo.SourceL2BootloaderVersion != L2Bootloader.TargetVersion;
             L3Bootloader.NeedUpdate = L3Bootloader.TargetVersion != null && radioInfo.SourceL3BootloaderVersion != L3Bootloader.TargetVersion;
