@@ -24,7 +24,7 @@ namespace BL.Operations
 
 		public override void VisitField(IField blField)
 		{
-			if (blField.IsVirtual || blField.IsRadioSpecific || CommonProperty.SetCommonProperty.ContainsKey(blField.Name))
+			if (!RecordToDBNodeUtil.IsStoredField(blField))
 			{
                 return ;
             }
@@ -40,17 +40,12 @@ namespace BL.Operations
 			{
 				return ;
             }
-			DBNode record = new Record();
-            RecordToDBNodeUtil.HandleCommonPropertyValue(blRecord, record as Record);
-            (record as Record).Timestamp = blRecord.Timestamp;
+			DBNode record = RecordToDBNodeUtil.CreateRecord(blRecord);
             // Only records directly under the root set are tagged with the product family.
             if (blRecord.Parent.Parent.IsTheRootNode())//forbefore device set record
             {
                 record.ProductFamily  = (int)blRecord.Document.ProductLine;
             }
-			record.Name = blRecord.RecNum.ToString(CultureInfo.InvariantCulture);
-			(record as Record).Index = blRecord.RecNum;
-			(record as Record).UUID = blRecord.UUID;
 			AddToParent(record, blRecord.FullName);
             // Add throws if a UUID is visited twice.
             this.recordsCache.Add(blRecord.UUID,record);

@@ -108,15 +108,8 @@ namespace BL.Operations
         /// </summary>
         private static Record CreateRecordNode(IRecord record)
         {
-            var node = new Record
-            {
-                Name = record.RecNum.ToString(CultureInfo.InvariantCulture),
-                Index = record.RecNum,
-                UUID = record.UUID,
-                Timestamp = record.Timestamp
-            };
-            RecordToDBNodeUtil.HandleCommonPropertyValue(record, node);
-            foreach (IField field in record.FieldsCollection.Values.Where(x => !x.IsVirtual && !x.IsRadioSpecific && !CommonProperty.SetCommonProperty.ContainsKey(x.Name)))
+            var node = RecordToDBNodeUtil.CreateRecord(record);
+            foreach (IField field in record.FieldsCollection.Values.Where(RecordToDBNodeUtil.IsStoredField))
             {
                 node.AddChild(RecordToDBNodeUtil.CreateField(field));
             }

@@ -26,6 +26,32 @@ namespace BL.Operations
         }
 
         /// <summary>
+        /// Whether the field is stored: virtual, radio-specific and common fields are not (common
+        /// fields are properties of the stored record).
+        /// </summary>
+        public static bool IsStoredField(IField blField)
+        {
+            return !blField.IsVirtual && !blField.IsRadioSpecific && !CommonProperty.SetCommonProperty.ContainsKey(blField.Name);
+        }
+
+        /// <summary>
+        /// A stored record named by its number, with the BL record's index, UUID, timestamp and
+        /// common field values, and no fields yet.
+        /// </summary>
+        public static Record CreateRecord(IRecord blRecord)
+        {
+            var record = new Record
+            {
+                Name = blRecord.RecNum.ToString(CultureInfo.InvariantCulture),
+                Index = blRecord.RecNum,
+                UUID = blRecord.UUID,
+                Timestamp = blRecord.Timestamp
+            };
+            HandleCommonPropertyValue(blRecord, record);
+            return record;
+        }
+
+        /// <summary>
         /// Gives the stored record the values of the BL record's common fields (SetName,
         /// LastModifiedDate, Comments); a common field the record lacks or leaves empty is passed over.
         /// </summary>
