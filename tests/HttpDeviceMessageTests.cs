@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using CommonCommunicationError;
@@ -18,7 +17,7 @@ namespace Tests
     /// </summary>
     public class HttpDeviceMessageTests
     {
-        private sealed class OneShotDevice : IDisposable
+        internal sealed class OneShotDevice : IDisposable
         {
             private readonly HttpListener _listener = new HttpListener();
             private readonly Task _serve;
@@ -26,11 +25,7 @@ namespace Tests
 
             public OneShotDevice(int status, string reply, Action<HttpListenerResponse> headers = null)
             {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Root = new Uri($"http://127.0.0.1:{port}/");
+                Root = new Uri($"http://127.0.0.1:{TokenRequestTests.LocalServer.FreePort()}/");
                 _listener.Prefixes.Add(Root.AbsoluteUri);
                 _listener.Start();
                 _serve = Task.Run(() =>

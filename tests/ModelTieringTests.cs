@@ -13,18 +13,12 @@ namespace Tests
     /// A family repository whose model tiering resources are those of Resources/ModelTiering,
     /// read as the metadata parts read theirs.
     /// </summary>
-    public class MtfRepositoryManager : RepositoryManager
+    public class MtfRepositoryManager : TestRepositoryManager
     {
         public MtfRepositoryManager() : base(null) { }
         public override StreamReader GetResourceStream(string resourceName) => EmbeddedResourceManager.GetStreamReader(GetType().Assembly, resourceName);
         public override T GetResourceData<T>(string resourceName) => EmbeddedResourceManager.GetResource<T>(GetType().Assembly, resourceName);
-        public override List<string> GetManifest(MetaDataType metadataType) => new List<string>();
-        public override string RetrieveFeatureMapResPrefix() => null;
-        public override string RetrieveAttributeResPrefix() => null;
         public override string RetrieveModelTieringResPrefix() => "Tests.MT.";
-        public override string RetrieveDBFileFolder() => null;
-        public override string RetrieveDataModelSettingsResPrefix() => null;
-        public override string DBUpgradeSetsPath => null;
     }
 
     public class MtfRFHandlerFactory : IRFHandlerFactory

@@ -104,7 +104,7 @@ namespace Tests
         /// An HTTP listener on 127.0.0.1 that answers every request with one status and body and
         /// records what it received.
         /// </summary>
-        private sealed class LocalServer : IDisposable
+        internal sealed class LocalServer : IDisposable
         {
             private readonly HttpListener _listener = new HttpListener();
 
