@@ -10,6 +10,8 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
     /// families that callers combine or test as masks, in the order their first users come in the
     /// build order; every other family takes its own number that is no single bit (3, 5, 6, 7, 9,
     /// ...), in the same order: no two families share a number, but such a family is no exact mask.
+    /// PCR, the family of the PAC type of the same name that the desktop program runs, carries
+    /// that PAC type ([DefinedPACType]); no file shows which PAC the other families belong to.
     /// </summary>
     [Flags]
     public enum ProductFamily
@@ -21,6 +23,7 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         ASTRO = 1 << 1,
         APX = 1 << 2,
         PCLite = 3,
+        [DefinedPACType(PACType.PCR)]
         PCR = 1 << 3,
         UNDEFINED = 5,
         Matrix = 1 << 4,

@@ -31,5 +31,7 @@ namespace BL.Operations.Interface
         SyncData GetSyncDataOfConfiguration(Configuration config, ProductFamily productFamily);
 
         MVOArgs GetMVOEntryFromRadio(KeyValuePair<Radio, Codeplug> EMRadio);
+
+        Pritatro.CommonCPS.Server.GenericModel.ResultOfUpgradeCPVersion UpgradeCPVersion(Pritatro.CommonCPS.Server.GenericModel.InputOfUpgradeCPVersion inputOfUpgradeVersion);
     }
 }

@@ -42,6 +42,11 @@ namespace BL.Operations.Interfaces
     /// </summary>
     public interface IPackageOperation
     {
+        Package AnalysisPackageInfo(Pritatro.CommonCPS.Server.EntityModel.GenericModel.PackageFileInfo file, PACType pacType, PackageType pkgType);
+
+        IList<Package> AnalysisListPackageInfo(Pritatro.CommonCPS.Server.EntityModel.GenericModel.PackageFileInfo pkgFile, PACType pacType, PackageType pkgType);
+
+        IList<KeyValuePair<Pritatro.CommonCPS.Server.EntityModel.GenericModel.PackageFileInfo, Package>> AnalysisListPackageInfo(IList<Pritatro.CommonCPS.Server.EntityModel.GenericModel.PackageFileInfo> FileLst, PACType pacType, PackageType pkgType);
     }
 
     /// <summary>

@@ -7,18 +7,15 @@ using BL.Operations;
 using BL.RFHooks;
 using BL.RFHooksInterfaces;
 using BL.Utility;
-using Common.CommonUtility;
-using Pritatro.Common;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.CommonError;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.LegacyCommonError;
 using TALVINOR.RadioFeatures.CompileLogic.Fixups;
-using Pritatro.CommonCPS.Server.EntityModel.ModelTieringSpecial;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
+using OperationType = Pritatro.Common.LogUtility.PerformanceMeasurement.OperationType;
 namespace RMCBLL
 {
     /// <summary>

@@ -1,12 +1,9 @@
 using BL.Core.Interface;
 using BL.Utility;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.LegacyCommonError;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.EntityModel.ModelTieringSpecial;
 using RMCBLL.Implementation;
 using RMCBLL.Interfaces;
-using Common.CommonUtility;
 
 namespace RMCBLL
 {

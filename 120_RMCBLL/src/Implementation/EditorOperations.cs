@@ -7,7 +7,6 @@ using BL.Operations;
 using Pritatro.Common.LegacyCustomException;
 using BL.Operations.Interface;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.Common.Logging;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs;
 using BL.Constructor.Interface;
 using BL.Operations.PacSpecialLogic.Service;

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Reflection;
+using Autofac;
+using Autofac.Features.AttributeFilters;
+using BL.Constructor.Interface;
+using BL.Constructor.ModelTiering;
+using BL.Operations;
+using BL.RFHooks;
+using Common.Metadata;
+using Common.RadioFeatures.Consts;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using TALVINOR.CMDBLL.SpecialLogic;
+using TALVINOR.Metadata;
+using TALVINOR.Operations.PacSpecialLogic;
+using TALVINOR.RadioDataOperation;
+using TALVINOR.RadioFeatures.Consts;
+
+namespace DI.KernelImplementationRegistrator
+{
+    /// <summary>
+    /// Autofac module of the TALVINOR family (PAC type PCR in keys and names). Besides its keyed
+    /// registrations it hands the family's metadata and plug-in handlers to the RF handler factory:
+    /// the repository and the model tiering special assembly under PCR and under the PAC names the
+    /// family's model tiering reads its resources by, the common metadata, the const managers, the
+    /// CMDBLL logic, the sync map and the PAC special logic.
+    /// </summary>
+    class TALVINORModule : Autofac.Module
+    {
+        private static readonly PACType[] ModelTieringPacTypes =
+        {
+            PACType.CCS, PACType.CPS, PACType.PACV1, PACType.LocalBcg, PACType.ModelTiering, PACType.CPS_KAIROS_PAC,
+            PACType.Administrator, PACType.Special, PACType.MATRIX
+        };
+
+        protected override void Load(ContainerBuilder builder)
+        {
+            RFHandlerFactory rfHandlerFactory = RFHandlerFactory.Instance();
+            builder.RegisterInstance(new MVOHandler(PACType.PCR, rfHandlerFactory)).Keyed<IMVOHanlder>(PACType.PCR);
+            builder.RegisterType<PCR_ContextForWriteTargetHelper>().AsSelf().WithAttributeFiltering().SingleInstance();
+
+            var repositoryManager = new PCRRepositoryManager(null);
+            var constManager = new TALVINORConstsManager();
+            Assembly modelTieringSpecial = new TALVINOR.ModelTiering.Special.AssemblyHelper().GetAssembly();
+            rfHandlerFactory.Register(PACType.PCR, repositoryManager, constManager);
+            ModelTieringUtility.RegisterSpecialAssembly(PACType.PCR, modelTieringSpecial);
+            foreach (PACType pacType in ModelTieringPacTypes)
+            {
+                rfHandlerFactory.Register(pacType, repositoryManager, constManager);
+                ModelTieringUtility.RegisterSpecialAssembly(pacType, modelTieringSpecial);
+            }
+            rfHandlerFactory.RegisterCommon(new CommonRepositoryManager(new Dictionary<string, List<Assembly>>()), new CommonConstsManager());
+            rfHandlerFactory.Register(PACType.PCR, new SpecialLogicManager(CompileIntegration.SingleInstance, RadioData_Operations.SingleInstance));
+            rfHandlerFactory.Register(PACType.PCR, new PacSpecialLogicImp(CompileIntegration.SingleInstance, RadioData_Operations.SingleInstance));
+            rfHandlerFactory.Register(PACType.PCR, new SyncMapHandler());
+        }
+    }
+}
