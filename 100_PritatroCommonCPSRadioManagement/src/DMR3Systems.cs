@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using Pritatro.CommonCPS.RadioManagement.Controls;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.Events;
