@@ -83,7 +83,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
         {
             // Runs on a pool thread so that starting the next job does not happen inside the
             // finishing worker's completion callback.
-            Task.Run(() =>
+            System.Threading.Tasks.Task.Run(() =>
                 {
                     IBatchOp op = (IBatchOp)sender;
                     // Lock order is batchOpList, then pendingOpList, matching StartNextBatchOp to

@@ -10,11 +10,11 @@ using Pritatro.CommonCPS.RadioManagement.SharedServices;
 
 using Pritatro.CommonCPS.Server.EntityModel;
 
-using Common = Pritatro.CommonCPS.Server.CommonDBConstants;
 using ResourcesRepository =  Pritatro.CommonCPS.ResourceRepository.Resources;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {
+    using Common = Pritatro.CommonCPS.Server.CommonDBConstants;
     /// <summary>
     /// Deletes the selected templates one by one; a failure on one template is logged and the rest
     /// still go ahead.

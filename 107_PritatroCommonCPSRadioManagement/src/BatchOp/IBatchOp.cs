@@ -1,9 +1,9 @@
 using System;
 
-using Common = Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {
+    using Common = Pritatro.CommonCPS.Server.CommonDBConstants;
     /// <summary>
     /// Contract for a background batch job that reports progress by item index and can be
     /// cancelled.

@@ -11,12 +11,12 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using EntityModelPackage = Pritatro.CommonCPS.Server.EntityModel.Package;
 using ResourcesRepository = Pritatro.CommonCPS.ResourceRepository.Resources;
-using Common = Pritatro.CommonCPS.Server.CommonDBConstants;
 using CommonUtil = Pritatro.CommonCPS.Common.CommonUtility;
 using CPSUtline = Pritatro.CommonCPS.Common.Utilities;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {
+    using Common = Pritatro.CommonCPS.Server.CommonDBConstants;
     /// <summary>
     /// Imports firmware and configuration-file pair groups, uploading each firmware and
     /// configuration file at most once per job and logging a job entry for every failed or

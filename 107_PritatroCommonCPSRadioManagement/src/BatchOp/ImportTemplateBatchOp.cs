@@ -14,13 +14,13 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LegacyCustomException;
 
-using Common = Pritatro.CommonCPS.Server.CommonDBConstants;
 using CommonUtil = Pritatro.CommonCPS.Common.CommonUtility;
 using CPSUtline = Pritatro.CommonCPS.Common.Utilities;
 using ResourcesRepository = Pritatro.CommonCPS.ResourceRepository.Resources;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {
+    using Common = Pritatro.CommonCPS.Server.CommonDBConstants;
     /// <summary>
     /// Imports template files, using a per-file password when one matches the file name without its
     /// extension.
