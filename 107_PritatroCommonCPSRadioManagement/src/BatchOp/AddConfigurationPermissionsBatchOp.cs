@@ -6,6 +6,8 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
+using ConfigurationPermission = Pritatro.CommonCPS.Server.EntityModel.ConfigurationPermission;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

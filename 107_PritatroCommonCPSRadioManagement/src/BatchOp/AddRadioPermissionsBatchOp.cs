@@ -6,6 +6,7 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using RadioPermission = Pritatro.CommonCPS.Server.EntityModel.RadioPermission;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

@@ -6,6 +6,7 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using ShareableSetPermission = Pritatro.CommonCPS.Server.EntityModel.ShareableSetPermission;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

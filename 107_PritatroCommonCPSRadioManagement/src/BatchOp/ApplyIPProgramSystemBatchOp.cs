@@ -10,6 +10,7 @@ using RadioType = Pritatro.CommonCPS.Server.CommonDBConstants.RadioType;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Radio = Pritatro.CommonCPS.Server.EntityModel.Radio;
 using Pritatro.Common.CustomException;
+using IPProgramSystem = Pritatro.CommonCPS.RadioManagement.UIModels.IPProgramSystem;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

@@ -23,7 +23,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 
         public override JobType Type => JobType.CancelJob;
 
-        public override string JobName => ResourceRepository.CancelJob_BatchJobName;
+        public override string JobName => ResourceRepository.Resources.CancelJob_BatchJobName;
 
         protected override void OnDoWork(DoWorkEventArgs e)
         {

@@ -63,7 +63,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     // here.
                     if (isSuccess)
                     {
-                        UI.CPSWPFUtilities.ViewCacheNotifier.NotifyViewCacheDeleteItems<IPProgramSystem>(new List<Guid> { item.ID.Value });
+                        ViewCacheNotifier.NotifyViewCacheDeleteItems<IPProgramSystem>(new List<Guid> { item.ID.Value });
                     }
                     tmpProgress++;
                     this.ReportProgress(tmpProgress);

@@ -7,6 +7,7 @@ using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Common.CommonUtility;
+using JobContainer = Pritatro.CommonCPS.RadioManagement.UIModels.JobContainer;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

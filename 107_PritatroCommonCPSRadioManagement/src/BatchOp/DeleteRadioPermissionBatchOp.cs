@@ -62,7 +62,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     // item.ID must have a value here.
                     if (isSuccess)
                     {
-                        UI.CPSWPFUtilities.ViewCacheNotifier.NotifyViewCacheDeleteItems<RadioPermission>(new List<Guid> { item.ID.Value });
+                        ViewCacheNotifier.NotifyViewCacheDeleteItems<RadioPermission>(new List<Guid> { item.ID.Value });
                     }
                     tmpProgress++;
                     this.ReportProgress(tmpProgress);

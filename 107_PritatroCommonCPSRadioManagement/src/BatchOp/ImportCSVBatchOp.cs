@@ -24,6 +24,7 @@ using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using PacIdentifier = Pritatro.CommonCPS.Server.CommonDBConstants.PacIdentifier;
+using Group = Pritatro.CommonCPS.RadioManagement.UIModels.Group;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

@@ -12,6 +12,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
     using UIModels;
     using Regex = System.Text.RegularExpressions.Regex;
     using Resources = ResourceRepository.Resources;
+    using Group = Pritatro.CommonCPS.RadioManagement.UIModels.Group;
 
     /// <summary>
     /// Import rules for the PCR product line: clears fields marked for deletion, skips blank

@@ -11,7 +11,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
     using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
     using Pritatro.CommonCPS.RadioManagement.SharedServices;
     using Pritatro.CommonCPS.ResourceRepository;
-    using CommonDBConstants.AccessControl;
+    using Server.CommonDBConstants.AccessControl;
     using Server.EntityModel;
     using System;
     using System.Collections.Generic;

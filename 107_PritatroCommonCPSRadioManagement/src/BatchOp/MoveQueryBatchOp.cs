@@ -9,6 +9,7 @@ using QueryUIModel = Pritatro.CommonCPS.RadioManagement.UIModels.Query;
 using CommonUtility = Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
+using QueryGroup = Pritatro.CommonCPS.RadioManagement.UIModels.QueryGroup;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {
