@@ -15,5 +15,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         Vpa,
         /// <summary>The line whose zones hold their channels in a "Channel" field (RMZoneList1).</summary>
         Nienver,
+        Radius,
+        Apx,
+        MXM,
+        Common,
+        MC750,
     }
 }

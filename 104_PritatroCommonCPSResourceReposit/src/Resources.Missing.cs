@@ -87,5 +87,11 @@ namespace Pritatro.CommonCPS.ResourceRepository {
                 return ResourceManager.GetString("CPS2Lite_StartupDisclaimer", resourceCulture);
             }
         }
+
+        public static string UpgradeLanguagePackJobName {
+            get {
+                return ResourceManager.GetString("UpgradeLanguagePackJobName", resourceCulture);
+            }
+        }
     }
 }

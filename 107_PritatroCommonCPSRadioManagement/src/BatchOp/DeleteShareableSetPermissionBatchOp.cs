@@ -13,6 +13,7 @@ using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
 using ShareableSetPermission = Pritatro.CommonCPS.RadioManagement.UIModels.ShareableSetPermission;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp

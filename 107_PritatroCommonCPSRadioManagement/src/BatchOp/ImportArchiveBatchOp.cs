@@ -238,7 +238,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                         try
                         {
                             // import archive
-                            bool wouldOverride = OverwriteOption.HasValue && OverwriteOption != Pritatro.CommonCPS.Server.CommonDBConstants.OverwriteOption.DoNotOverwrite;
+                            bool wouldOverride = OverwriteOption.HasValue && OverwriteOption != Pritatro.CommonCPS.Server.CommonDBConstants.OverwriteOption.Overwrite_Never;
                             ImportOption importOp = _importOp;
                             if (overRideResult == OverrideResult.Cancel)
                             {

@@ -85,7 +85,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
             {
                 JobDescription = JobDescription,
                 ErrorCode = null,
-                JobStatus = Server.CommonDBConstants.JobStatus.Success,
+                JobStatus = Pritatro.CommonCPS.Server.CommonDBConstants.JobStatus.Success,
                 JobContainerUuid = this.JobContainerGuid
             };
 

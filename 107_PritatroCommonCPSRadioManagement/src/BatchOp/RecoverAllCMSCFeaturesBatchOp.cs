@@ -9,7 +9,6 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Common.CommonUtility;
-using Pritatro.CommonCPS.RadioManagement.UI.CPSWPFUtilities;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

@@ -11,7 +11,6 @@ using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using EntityModel.GenericModel;
-using Pritatro.CommonCPS.RadioManagement.UI.CPSWPFUtilities;
 using Pritatro.CommonCPS.RadioManagement.BENewServices;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.Operation.Common.CategoryUtilities;

@@ -11,7 +11,6 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
     using Pritatro.Common.CustomException;
     using Pritatro.CommonCPS.RadioManagement.SharedServices;
     using Pritatro.CommonCPS.Common.CommonUtility;
-    using Pritatro.CommonCPS.RadioManagement.UI.CPSWPFUtilities;
 
     /// <summary>
     /// Licence upload/submit operation

@@ -2,6 +2,7 @@ using System;
 using Pritatro.CommonCPS.Server;
 using IServerAccessor = Pritatro.CommonCPS.RadioManagement.SharedServices.IServerAccessor;
 using ServerAccessor = Pritatro.CommonCPS.RadioManagement.SharedServices.ServerAccessor;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion
 {

@@ -17,5 +17,13 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
             File.WriteAllBytes(path, content ?? new byte[0]);
             return path;
         }
+
+        /// <summary>
+        /// Gives the whole content of the file; a missing or unreadable file throws.
+        /// </summary>
+        public static byte[] ReadFile(string path)
+        {
+            return File.ReadAllBytes(path);
+        }
     }
 }
