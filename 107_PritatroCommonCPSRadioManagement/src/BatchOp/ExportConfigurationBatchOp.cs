@@ -19,7 +19,6 @@ using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs;
-using Pritatro.CommonCPS.Server.EntityModel.Identifiers;
 using RFResourceRepository;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;

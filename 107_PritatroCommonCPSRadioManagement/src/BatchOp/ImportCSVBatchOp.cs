@@ -8,7 +8,6 @@ using System.Threading;
 using System.Web.Script.Serialization;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.LogUtility.BusinessCredit;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.Common.CommonBase.BusinessDTO;
 using Pritatro.CommonCPS.Common.CommonUtility;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.ComponentModel;
 using EntityModel.GenericModel;
 using Pritatro.Common.CustomException;
-using Pritatro.CommonCPS.Server.WCF.Client;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.ResourceRepository;

@@ -7,7 +7,6 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using Pritatro.CommonCPS.Server.EntityModel;
-    using Pritatro.CommonCPS.Server.WCF.Client;
     using Pritatro.Common.CustomException;
     using Pritatro.CommonCPS.RadioManagement.SharedServices;
     using Pritatro.CommonCPS.Common.CommonUtility;

@@ -6,12 +6,10 @@ using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.WCF.Client;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using EntityModel.GenericModel;
-using Pritatro.CommonCPS.RadioManagement.BENewServices;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using ASK.Interface;
 

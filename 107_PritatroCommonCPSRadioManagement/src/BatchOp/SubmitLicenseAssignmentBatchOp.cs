@@ -17,8 +17,6 @@ using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.CustomException;
 using Operation;
-using Pritatro.CommonCPS.RadioManagement.WCFHost.View;
-using Pritatro.CommonCPS.RadioManagement.WCFHost;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {
