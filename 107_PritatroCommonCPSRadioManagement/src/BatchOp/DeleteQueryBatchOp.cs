@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using QueryUIModel = Pritatro.CommonCPS.RadioManagement.UIModels.Query;
-using CommonUtility = Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.ResourceRepository;
 using System;
@@ -12,6 +11,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {
+    using CommonUtility = Pritatro.CommonCPS.Common.CommonUtility;
     /// <summary>
     /// Batch job that deletes the selected saved searches one at a time.
     /// </summary>

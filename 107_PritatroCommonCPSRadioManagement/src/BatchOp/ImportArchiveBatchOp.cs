@@ -365,12 +365,12 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
         {
             // Any product family other than Paradise Prime counts as "not Prime", including an
             // unknown or unset family.
-            return !(importingRadio.ProductFamily == ProductFamily.Paradise_Prime_Prod_Family);
+            return !(importingRadio.ProductFamily == (int)ProductFamily.Paradise_Prime_Prod_Family);
         }
 
         private bool IsNotParadiseDevice(Radio importingRadio)
         {
-            return !(importingRadio.ProductFamily == ProductFamily.Paradise_Prod_Family);
+            return !(importingRadio.ProductFamily == (int)ProductFamily.Paradise_Prod_Family);
         }
 
         private bool IsPCRRadioCentralMode()

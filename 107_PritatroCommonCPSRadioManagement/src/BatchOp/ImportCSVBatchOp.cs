@@ -24,6 +24,7 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using PacIdentifier = Pritatro.CommonCPS.Server.CommonDBConstants.PacIdentifier;
 using Group = Pritatro.CommonCPS.RadioManagement.UIModels.Group;
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.Utility;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

@@ -6,13 +6,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using QueryUIModel = Pritatro.CommonCPS.RadioManagement.UIModels.Query;
-using CommonUtility = Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using QueryGroup = Pritatro.CommonCPS.RadioManagement.UIModels.QueryGroup;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {
+    using CommonUtility = Pritatro.CommonCPS.Common.CommonUtility;
     /// <summary>
     /// Batch job that moves the selected saved searches into TargetGroup. A null TargetGroup means
     /// the root folder.

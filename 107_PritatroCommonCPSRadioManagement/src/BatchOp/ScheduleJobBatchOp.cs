@@ -27,6 +27,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.Utility;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

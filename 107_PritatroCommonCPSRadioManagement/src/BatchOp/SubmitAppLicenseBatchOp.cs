@@ -16,6 +16,7 @@ using System.Globalization;
 using System.Linq;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.Utility;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

@@ -11,7 +11,6 @@ using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.LocalService.Impl;
 using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
-using CommonUtility = Pritatro.CommonCPS.Common.CommonUtility;
 using EntityModel.GenericModel;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.Common.LegacyCustomException;
@@ -20,6 +19,7 @@ using Operation;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {
+    using CommonUtility = Pritatro.CommonCPS.Common.CommonUtility;
     /// <summary>
     /// Batch job that submits the selected license assignment to each target radio, one radio per
     /// progress step. A failure on one radio is stored as a failed job record and the loop moves on

@@ -10,6 +10,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.CustomException;
 using TorlalioResources = Pritatro.CommonCPS.ResourceRepository.Resources;
 using Pritatro.CommonCPS.RadioManagement.Global;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

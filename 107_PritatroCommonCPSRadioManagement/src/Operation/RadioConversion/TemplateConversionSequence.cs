@@ -6,6 +6,7 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using System;
 using Pritatro.Common.LegacyCustomException;
+using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
 namespace Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion
 {
     public class TemplateConversionSequence : AbstractConversionSequence, ITemplateConversionSequence
