@@ -12,6 +12,8 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
+using ShareableSetPermission = Pritatro.CommonCPS.RadioManagement.UIModels.ShareableSetPermission;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp

@@ -238,7 +238,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                         try
                         {
                             // import archive
-                            bool wouldOverride = OverwriteOption.HasValue && OverwriteOption != Pritatro.CommonCPS.Server.CommonDBConstants.OverwriteOption.DoNotOverwrite;
+                            bool wouldOverride = OverwriteOption.HasValue && OverwriteOption != Pritatro.CommonCPS.Server.CommonDBConstants.OverwriteOption.Overwrite_Never;
                             ImportOption importOp = _importOp;
                             if (overRideResult == OverrideResult.Cancel)
                             {
@@ -365,12 +365,12 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
         {
             // Any product family other than Paradise Prime counts as "not Prime", including an
             // unknown or unset family.
-            return !(importingRadio.ProductFamily == ProductFamily.Paradise_Prime_Prod_Family);
+            return !(importingRadio.ProductFamily == (int)ProductFamily.Paradise_Prime_Prod_Family);
         }
 
         private bool IsNotParadiseDevice(Radio importingRadio)
         {
-            return !(importingRadio.ProductFamily == ProductFamily.Paradise_Prod_Family);
+            return !(importingRadio.ProductFamily == (int)ProductFamily.Paradise_Prod_Family);
         }
 
         private bool IsPCRRadioCentralMode()

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Web.Script.Serialization;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.LogUtility.BusinessCredit;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.Common.CommonBase.BusinessDTO;
 using Pritatro.CommonCPS.Common.CommonUtility;
@@ -24,6 +23,8 @@ using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using PacIdentifier = Pritatro.CommonCPS.Server.CommonDBConstants.PacIdentifier;
+using Group = Pritatro.CommonCPS.RadioManagement.UIModels.Group;
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.Utility;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

@@ -3,13 +3,11 @@ using System.Linq;
 using System.ComponentModel;
 using EntityModel.GenericModel;
 using Pritatro.Common.CustomException;
-using Pritatro.CommonCPS.Server.WCF.Client;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Common.CommonUtility;
-using Pritatro.CommonCPS.RadioManagement.UI.CPSWPFUtilities;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

@@ -5,7 +5,6 @@ using Pritatro.Common.CustomException;
 using Pritatro.Common.Legacy.Contract.CommonConstants;
 using Pritatro.Common.LogUtility;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
-using Pritatro.Common.LogUtility.TrackManager;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.BL.BatchOp.BatchOp;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
@@ -18,7 +17,6 @@ using Pritatro.CommonCPS.RadioManagement.Model;
 using Pritatro.CommonCPS.RadioManagement.Model.RadioModel;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.ValueObjects;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Common.CommonUtility;
@@ -29,6 +27,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.Utility;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

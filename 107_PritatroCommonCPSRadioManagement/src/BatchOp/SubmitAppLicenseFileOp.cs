@@ -7,11 +7,9 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using Pritatro.CommonCPS.Server.EntityModel;
-    using Pritatro.CommonCPS.Server.WCF.Client;
     using Pritatro.Common.CustomException;
     using Pritatro.CommonCPS.RadioManagement.SharedServices;
     using Pritatro.CommonCPS.Common.CommonUtility;
-    using Pritatro.CommonCPS.RadioManagement.UI.CPSWPFUtilities;
 
     /// <summary>
     /// Licence upload/submit operation
