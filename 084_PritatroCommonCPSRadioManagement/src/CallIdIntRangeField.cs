@@ -1,9 +1,8 @@
 using System.Globalization;
+using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Base;
 using BL.Core.Interface;
-using BL.Core.IOs.BlParser;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using TALVINOR.RadioFeatures.Consts;
-using Pritatro.CommonCPS.RadioManagement.GuiFieldInfo;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {
@@ -12,7 +11,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
     /// </summary>
     public class CallIdIntRangeField : IntRangeField, IControlType
     {
-        private GuiFieldInfo.GuiFieldInfo _guiFieldInfo;
+        private GuiFieldInfo _guiFieldInfo;
 
         public CallIdIntRangeField(IIntegerField field) : base(field)
         {
@@ -21,7 +20,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <summary>
         /// GUI info is looked up once, from the record set and field name, and cached.
         /// </summary>
-        public GuiFieldInfo.GuiFieldInfo GuiFieldInfo => this._guiFieldInfo ?? (this._guiFieldInfo = GuiInfoProvider.GetFieldGuiInfo(this.Node.RecSet.Name, this.Node.Name));
+        public GuiFieldInfo GuiFieldInfo => this._guiFieldInfo ?? (this._guiFieldInfo = GuiInfoProvider.GetFieldGuiInfo(this.Node.RecSet.Name, this.Node.Name));
         public string ControlType => this.GuiFieldInfo.ControlType;
         /// <summary>
         /// Comparison uses the invariant culture so the text is the same in every locale.

@@ -1,4 +1,5 @@
 using BL.Core.Interface;
+using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Base;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
@@ -8,13 +9,13 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
     /// </summary>
     class CallIdStringField : StringField, IControlType
     {
-        private GuiFieldInfo.GuiFieldInfo guiFieldInfo;
+        private GuiFieldInfo guiFieldInfo;
         public CallIdStringField(IStrField node)
             : base(node)
         {
         }
 
-        public virtual GuiFieldInfo.GuiFieldInfo GuiFieldInfo
+        public virtual GuiFieldInfo GuiFieldInfo
         {
             get
             {

@@ -34,7 +34,7 @@ using Pritatro.CommonCPS.ResourceRepository;
 using BL.Constructor.Interface;
 using RMCBLL;
 using RMCBLL.Interfaces;
-using SO.ConfigurationEditor;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using BL.Compile.Interface;
 using BL.Core;
 using BL.Core.Interface;
-using CommonLibHelper.Implementation;
 using Pritatro.CommonCPS.RadioManagement.ConvertorExtensions;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
@@ -17,6 +16,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using RMCBLL;
 using DBNode = Pritatro.CommonCPS.Server.EntityModel.DBNode;
 using RecordSummary = Pritatro.CommonCPS.Server.EntityModel.RecordSummary;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

@@ -9,6 +9,7 @@ using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor.Fields.Int
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using BL.Core.Interface;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

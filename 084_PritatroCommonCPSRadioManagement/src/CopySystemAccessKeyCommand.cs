@@ -1,6 +1,4 @@
-using TALVINOR.RadioFeatures.Local.Resources;
 using System.Windows;
-using Pritatro.CommonCPS.Resource;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement

@@ -6,7 +6,7 @@ using System.Windows.Data;
 using System.Xml.Linq;
 using System.Text;
 using System.Collections.ObjectModel;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using System.Globalization;
@@ -15,13 +15,10 @@ using System.Threading;
 
 using BL.Constructor.Interface;
 using BL.Core.Interface;
-using BL.Utility.Logical;
 
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Enums;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Interface;
 using Pritatro.CommonCPS.RadioManagement.Global;
-using Pritatro.CommonCPS.RadioManagement.RMCBLL;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 

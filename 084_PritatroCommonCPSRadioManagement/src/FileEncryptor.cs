@@ -1,23 +1,15 @@
 using System;
 using System.Runtime.Serialization;
-using Pritatro.Common.Configuration;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
-using Pritatro.Common.Report;
-using Pritatro.Common.Copyright;
-using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.Serializers;
 using Pritatro.CommonCPS.RadioManagement.Global;
-using Pritatro.CommonCPS.RadioManagement.SharedServices.Logging;
-using Pritatro.CommonCPS.RadioManagement.SharedService.Interfaces;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.RadioManagement.SharedServices.Serializers;
 using System.IO;
 using System.IO.Compression;
 using System.Security.Cryptography;
 using System.Text;
 using BL.Constructor.Interface;
-using BL.Utility.Interface;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 

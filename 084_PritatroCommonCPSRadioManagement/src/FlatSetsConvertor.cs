@@ -4,10 +4,9 @@ using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Data;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Base;
-using Pritatro.CommonCPS.RadioManagement.GuiCommon;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
-using Pritatro.CommonCPS.RadioManagement.SharedServices.Contracts;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using RefreshProperties = Pritatro.CommonCPS.RadioManagement.UIModels.RefreshProperties;
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Pritatro.CommonCPS.RadioManagement.GuiFieldInfo;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {
@@ -8,7 +7,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
     /// </summary>
     internal static class GuiInfoProvider
     {
-        public static GuiFieldInfo.GuiFieldInfo GetFieldGuiInfo(string setName, string fieldName)
+        public static GuiFieldInfo GetFieldGuiInfo(string setName, string fieldName)
         {
             var guiFieldInfo = RfGuiPathHandler.GetFieldInfor(setName, fieldName);
             SetGuiDefaultValue(ref guiFieldInfo);
@@ -18,7 +17,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <summary>
         /// Each null setting gets a default, so callers can read the values without null checks.
         /// </summary>
-        public static void SetGuiDefaultValue(ref GuiFieldInfo.GuiFieldInfo guiFieldInfo)
+        public static void SetGuiDefaultValue(ref GuiFieldInfo guiFieldInfo)
         {
             guiFieldInfo.HexMask = guiFieldInfo.HexMask ?? "";
             guiFieldInfo.Mask = guiFieldInfo.Mask ?? "{char:1024:0-9a-zA-Z !\"#$%&`()*+,-./:;<=>?@[\\\\]^_'{|\\}~}";

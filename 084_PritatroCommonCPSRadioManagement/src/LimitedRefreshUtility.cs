@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pritatro.CommonCPS.Resource;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using RefreshProperties = Pritatro.CommonCPS.RadioManagement.UIModels.RefreshProperties;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

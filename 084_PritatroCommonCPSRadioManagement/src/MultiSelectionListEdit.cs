@@ -16,6 +16,7 @@ using Set = Pritatro.CommonCPS.RadioManagement.UIModels.Set;
 using IConfigSpecialOperation = Pritatro.CommonCPS.RadioManagement.SharedServices.IConfigSpecialOperation;
 using RadioFeatureOperationFactory = Pritatro.CommonCPS.RadioManagement.SharedServices.RadioFeatureOperationFactory;
 using Pritatro.CommonCPS.RadioManagement.UIModels.CopyPaste;
+using RefreshProperties = Pritatro.CommonCPS.RadioManagement.UIModels.RefreshProperties;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

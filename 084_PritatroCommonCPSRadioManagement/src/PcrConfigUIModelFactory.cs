@@ -1,7 +1,7 @@
 using BL.Core;
 using BL.Core.Interface;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.PCR;
 using Pritatro.CommonCPS.RadioManagement.Global;

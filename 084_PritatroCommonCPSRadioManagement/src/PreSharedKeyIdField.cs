@@ -2,13 +2,8 @@ using Pritatro.Common.Communication.CommonUtil;
 
 using BL.Core;
 using BL.Core.Interface;
-using CommonError;
-using LegacyCommonError;
-using Pritatro.CommonCPS.RadioManagement.Events.CPS;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.UIModels.ServerInteractive;
-using Pritatro.CommonCPS.Server.DBInteractiveHelper;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 
@@ -16,10 +11,9 @@ using MatrixKey = Pritatro.CommonCPS.Server.EntityModel.MatrixKey;
 using BasicKey = Pritatro.CommonCPS.Server.EntityModel.Key;
 
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
-using Pritatro.CommonCPS.RadioManagement.SharedService;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

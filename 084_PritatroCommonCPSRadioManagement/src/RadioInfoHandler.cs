@@ -9,6 +9,7 @@ using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.Common.LegacyCustomException;
 using System.Globalization;
 using Pritatro.CommonCPS.ResourceRepository;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

@@ -1,6 +1,4 @@
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
-using TALVINOR.RadioFeatures.Local.Resources;
-using Pritatro.CommonCPS.Resource;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement

@@ -6,7 +6,6 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 using BL.Core.Interface;
 using System.Collections.ObjectModel;
-using Pritatro.CommonCPS.RadioManagement.UIModels.Classes.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
@@ -18,6 +17,7 @@ using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using RMCBLL;
 using RMCBLL.Interfaces;
+using RefreshProperties = Pritatro.CommonCPS.RadioManagement.UIModels.RefreshProperties;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

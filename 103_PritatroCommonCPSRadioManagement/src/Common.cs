@@ -57,7 +57,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
    /// <summary>
    /// Unknown is fixed at 0, so a state that was never set reads as Unknown.
    /// </summary>
-   public enum ArchiveProtectionState { Unknown = 0, NoArchive, Protected, UnProtected};
+   public enum ArchiveProtectionState { Unknown = 0, NoArchive, Protected, UnProtected, DefaultProtected};
 
    public enum ContainerStatus { NOT_START, IN_PROGRESS, COMPLETE }
 

@@ -63,6 +63,14 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
             set => this[nameof(SelectedPCRWelcomeBitmapLocation)] = value;
         }
 
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool ArchiveProtectionFeatureFlagEnabled
+        {
+            get => (bool)this[nameof(ArchiveProtectionFeatureFlagEnabled)];
+            set => this[nameof(ArchiveProtectionFeatureFlagEnabled)] = value;
+        }
+
         /// <summary>
         /// Folder of the welcome bitmaps, relative to the installation folder (empty: that folder).
         /// </summary>

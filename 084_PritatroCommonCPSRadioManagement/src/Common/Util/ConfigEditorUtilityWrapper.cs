@@ -1,4 +1,5 @@
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using RefreshProperties = Pritatro.CommonCPS.RadioManagement.UIModels.RefreshProperties;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.Util
 {

@@ -1,0 +1,23 @@
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+
+namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
+{
+    /// <summary>
+    /// Asks the shell for a dialog or a change of its state. Each call raises the matching
+    /// request; the views that subscribe to it show the dialog.
+    /// </summary>
+    public interface IInteraction
+    {
+        void ShowNotificationDialog(string message, string title);
+
+        bool ShowConfirmationDialog(string message, string title);
+
+        void ShowSystemAccessKeyQRCodeDialog(ShowSystemAccessKeyQRCodeContext context);
+
+        string[] ShowOpenFileDialogForImportWOCFiles(string initialDirectory);
+
+        void ChangeArchiveProtectionButtonState(ArchiveProtectionState state);
+
+        void ShowArchivePasswordDialog(ArchivePasswordContext context);
+    }
+}
