@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
@@ -19,5 +20,10 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         void ChangeArchiveProtectionButtonState(ArchiveProtectionState state);
 
         void ShowArchivePasswordDialog(ArchivePasswordContext context);
+
+        /// <summary>
+        /// Tells the output pane how many items one of its panels now holds.
+        /// </summary>
+        void NotifyOutputPaneItemChanged(KeyValuePair<DockPanelNames, int> item);
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Win32;
@@ -51,6 +52,11 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         public void ShowArchivePasswordDialog(ArchivePasswordContext context)
         {
             _eventAggregator.GetEvent<ShowArchivePasswordDialogRequestedEvent>().Publish(context);
+        }
+
+        public void NotifyOutputPaneItemChanged(KeyValuePair<DockPanelNames, int> item)
+        {
+            _eventAggregator.GetEvent<OutputPaneItemChangedEvent>().Publish(item);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// </summary>
         public static ForceLoadSetMap GetInstance()
         {
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.PcrityClient)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
             {
                 return new PcrForceLoadSetMap();
             }

@@ -107,7 +107,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         
         public override void RefreshChoices(bool isSortRequired)
         {
-            var allChoices = BLField.AllChoices;
+            IList<ValueChoiceInfo> allChoices = BLField.AllChoices;
             IList<string> validChoices = BLField.ValidChoices;
             // A differing count means the list holds only the seed item or is out of date, so
             // everything is rebuilt; otherwise items are updated in place to keep their identity.

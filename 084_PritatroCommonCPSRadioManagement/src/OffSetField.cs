@@ -2,6 +2,7 @@ using System.Xml.Linq;
 using Pritatro.CommonCPS.RadioManagement.Global.Properties;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.UIModels.CopyPaste;
+using Settings = Pritatro.CommonCPS.RadioManagement.Global.Properties.Settings;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

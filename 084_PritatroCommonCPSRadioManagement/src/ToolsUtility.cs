@@ -8,7 +8,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
     /// </summary>
     internal static class ToolsUtility
     {
-        public static void ForEach<T>(IEnumerable<T> items, Action<T> action)
+        public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
         {
             if (items == null)
             {
@@ -97,6 +97,11 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
 
             return true;
+        }
+
+        public static bool EqualsOrdinal(this string value, string other)
+        {
+            return string.Equals(value, other, StringComparison.Ordinal);
         }
     }
 }

@@ -3,8 +3,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
     /// <summary>
     /// The mode the client runs in: Fleet is the radio management client of a server; CPS is the
     /// desktop program, which runs without a server on the local CpsAccessor. The desktop program
-    /// sets MainApp and its code tests Independent, Cps, CPS and Single: all name that one mode.
-    /// Nothing sets the other modes; no caller shows their numbers, so they follow in order.
+    /// sets MainApp and its code tests Independent, Cps, CpsMode, CPS, Single and Interactive (the
+    /// mode that may show dialogs): all name that one mode. Nothing sets the other modes (Upgrade
+    /// writes archives uncompressed); no caller shows their numbers, so they follow in order.
     /// </summary>
     public enum OperationMode
     {
@@ -15,10 +16,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         Writer,
         Online,
         SinglePersonality,
+        Upgrade,
 
         Cps = CPS,
         MainApp = CPS,
         Independent = CPS,
         Single = CPS,
+        CpsMode = CPS,
+        Interactive = CPS,
     }
 }

@@ -3,8 +3,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
     /// <summary>
     /// The product line the client runs for (RuntimeInfo.PACIdentifier); Unspecified is the value
     /// before one is set. Callers send and compare its name (ToString), so each line has one name
-    /// only: a caller that wrote another spelling (Pcr, Matrix, MOTOTRBO, APXNext, Android ...) was
-    /// pointed at it. No caller shows their numbers, so they are numbered in order.
+    /// only: a caller that wrote another spelling (Pcr, PcrityClient, Matrix, MOTOTRBO, APX, APXNext,
+    /// Android ...) was pointed at it. No caller shows their numbers, so they are numbered in order.
+    /// Future is the line the force-load set map was written for besides PCR; nothing sets it yet.
     /// </summary>
     public enum PACIdentifier
     {
@@ -15,5 +16,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         Vpa,
         /// <summary>The line whose zones hold their channels in a "Channel" field (RMZoneList1).</summary>
         Nienver,
+        Future,
     }
 }

@@ -50,9 +50,15 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
       QueryEditorView,               //7
       TaskView,                      //8
       CompareResultView,             //9
+      OutputPane,                    //10
+      TeleportOutputPane,            //11
    }
 
-   public enum ArchiveOpenStatus { Unknown, Success, Failed, Canceled, HashCreated};
+   /// <summary>
+   /// Succeeded names Success: the archive check sets Success and the archive reader tests
+   /// Succeeded.
+   /// </summary>
+   public enum ArchiveOpenStatus { Unknown, Success, Failed, Canceled, HashCreated, Succeeded = Success};
 
    /// <summary>
    /// Unknown is fixed at 0, so a state that was never set reads as Unknown.

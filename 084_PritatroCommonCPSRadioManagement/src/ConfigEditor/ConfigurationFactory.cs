@@ -13,7 +13,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.ConfigEditor
         {
             if (instance == null)
             {
-                if (RuntimeInfo.PACIdentifier == PACIdentifier.APX)
+                if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO)
                 {
                     instance = new APXConfiguration();
                 }

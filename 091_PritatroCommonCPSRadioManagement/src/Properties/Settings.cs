@@ -63,6 +63,17 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
             set => this[nameof(SelectedPCRWelcomeBitmapLocation)] = value;
         }
 
+        /// <summary>
+        /// The conventional personality offset that the PCR configuration editor's offset field
+        /// shows and keeps for every document.
+        /// </summary>
+        [UserScopedSetting]
+        public string PCRConventionalPersonalityOffset
+        {
+            get => (string)this[nameof(PCRConventionalPersonalityOffset)];
+            set => this[nameof(PCRConventionalPersonalityOffset)] = value;
+        }
+
         [UserScopedSetting]
         [DefaultSettingValue("False")]
         public bool ArchiveProtectionFeatureFlagEnabled

@@ -11,6 +11,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.PCR.MemberFlag
     using InteractionHelper;
     using Pritatro.Common.LegacyCustomException;
     using global::TALVINOR.RadioFeatures;
+    using Consts = global::TALVINOR.RadioFeatures.Consts;
     using UIModels;
     using static System.FormattableString;
 
@@ -250,9 +251,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.PCR.MemberFlag
                 if (this.Applicable)
                 {
                     // Always refresh the field value to lookup the name.
-                    foreach (var field in this._blFields)
+                    foreach (var @field in this._blFields)
                     {
-                        var fieldValue = field.StrValue();
+                        var fieldValue = @field.StrValue();
                         if (fieldValue.IsFieldValueNoneOrEmpty())
                         {
                             continue;

@@ -22,6 +22,10 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor.Fields
         /// Record set uuid to referred set uuid.
         /// </summary>
         Dictionary<string, string> ReferredSetUuidlToSetUuidMap { get; }
+
+        void MoveItemsToSelectedList(IList<ListFieldItem> items);
+
+        void MoveItemsToAvailableList(IList<ListFieldItem> items);
     }
 
     /// <summary>
