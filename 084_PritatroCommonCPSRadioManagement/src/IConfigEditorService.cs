@@ -2,38 +2,29 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Xml;
-using BL.Compile.Interface;
-using BL.Compile.Interface.DataContract;
 using BL.Constructor.Interface;
 using BL.Core.Interface;
-using Pritatro.Common.CustomException;
-using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common;
-using Pritatro.CommonCPS.RadioManagement.Global;
-using Pritatro.CommonCPS.RadioManagement.LocalService;
-using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.EntityModel.DataModelVersions;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs;
 using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
+using EmConfiguration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {
     /// <summary>
-    /// The configuration editor's service (ConfigEditorService): loads, edits, saves and converts
-    /// configurations and their sets.
+    /// The configuration editor's service: loads, edits, saves, archives and reports
+    /// configurations and their sets. ConfigEditorServiceFactory.Instance gives the one for the
+    /// current operation mode.
     /// </summary>
     public interface IConfigEditorService
     {
         bool SaveChange(ITreeNode uiTreeNode);
 
         bool SaveNewConfig(Configuration uiConfig);
-
-        SaveResultForPerConfiguration SaveChangeAndApplyConfiguration(Configuration uiConfiguration, string newConfigurationName = null);
 
         BLEditSaveDataArg GenerateSaveData(ITreeNode uiNode, bool isSubmitToServer = true);
 
@@ -131,11 +122,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         void UndoLastModify(ITreeNode uiTreeNode);
 
-        (Radio radio, byte[] archivePasswordHashBytes) ReadRadioAchivedFile(string filePath, out string keyViewPassword, byte[] archivePasswordHashBytes);
-
         Radio ReadRadioAchivedFile(string filePath, out string keyViewPassword);
 
-        Server.EntityModel.Configuration ReadAchivedFile(string filePath);
+        EmConfiguration ReadAchivedFile(string filePath);
 
         void WriteArchivedFile(string filePath, object srcObject);
 
@@ -149,17 +138,15 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         XmlDocument BuildConfigReportDocument(KeyValuePair<Radio, Configuration> radioDetails);
 
-        Server.EntityModel.Configuration ConvertDocument(IBLDocument doc, ConfigurationOriginalRadioInformation configurationOriginalRadioInformation);
+        EmConfiguration ConvertDocument(IBLDocument doc, ConfigurationOriginalRadioInformation configurationOriginalRadioInformation);
 
-        bool NeedShowReferenceConfirmDialog( SetCategory setCategory, IList<Set> setList, ObservableCollection<RefRelationSet> allRefRelationSets, out IList<IRefField> allRefFieldList_UIVisible, out IList<IRefField> allRefFieldList_UIInvisible, out bool isReferredByOtherConfiguration);
+        bool NeedShowReferenceConfirmDialog(SetCategory setCategory, IList<Set> setList, ObservableCollection<RefRelationSet> allRefRelationSets, out IList<IRefField> allRefFieldList_UIVisible, out IList<IRefField> allRefFieldList_UIInvisible, out bool isReferredByOtherConfiguration);
 
         void TryToBatchSetFieldValue(IEnumerable<KeyValuePair<IField, object>> changeDatas);
 
-        bool ValidateWhenEditConfigurationColumn( Configuration oldConfig, object newValue, string editedFieldName, out IList<KeyValuePair<ConfigurationFieldType, object>> fieldValues, out ConfigurationViewSummary configEmSummary, out CommonException error);
+        IBLDocument OpenConfiguration(EmConfiguration config, bool needAutoCorrect = false);
 
-        IBLDocument OpenConfiguration(Server.EntityModel.Configuration config, bool needAutoCorrect = false);
-
-        IBLDocument OpenConfiguration(Server.EntityModel.Configuration dBNode, RadioWithMismatchOptions radioToLoad, bool needAutoCorrect = false);
+        IBLDocument OpenConfiguration(EmConfiguration dBNode, RadioWithMismatchOptions radioToLoad, bool needAutoCorrect = false);
 
         Configuration LoadConfigurationByID(string id);
 
@@ -191,8 +178,14 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         void CheckOptionImpact(ITreeNode treeNode, IList<OptionsCollection> newOptions);
 
-        KeyValuePair<Radio, Configuration> BuildConfigurationWithRadio(Server.EntityModel.Configuration emConfig, Radio emRadio, RadioBase uiRadio, bool loadDefaultSet, bool needAutoCorrect = false);
+        KeyValuePair<Radio, Configuration> BuildConfigurationWithRadio(EmConfiguration emConfig, Radio emRadio, RadioBase uiRadio, bool loadDefaultSet, bool needAutoCorrect = false);
 
         IRecord GetBLRecordByUUID(IBLDocument doc, string uuid);
+
+        Configuration BuildConfigurationFromRadio(Radio emRadio, string filePath, bool needAutoCorrect = false);
+
+        Configuration BuildConfigurationWithRadio(EmConfiguration emConfig, Radio emRadio, string filePath, bool needAutoCorrect = false);
+
+        void RefreshUi(Configuration configuration);
     }
 }

@@ -64,6 +64,25 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
         }
 
         /// <summary>
+        /// The conventional personality offset that the PCR configuration editor's offset field
+        /// shows and keeps for every document.
+        /// </summary>
+        [UserScopedSetting]
+        public string PCRConventionalPersonalityOffset
+        {
+            get => (string)this[nameof(PCRConventionalPersonalityOffset)];
+            set => this[nameof(PCRConventionalPersonalityOffset)] = value;
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool ArchiveProtectionFeatureFlagEnabled
+        {
+            get => (bool)this[nameof(ArchiveProtectionFeatureFlagEnabled)];
+            set => this[nameof(ArchiveProtectionFeatureFlagEnabled)] = value;
+        }
+
+        /// <summary>
         /// Folder of the welcome bitmaps, relative to the installation folder (empty: that folder).
         /// </summary>
         [ApplicationScopedSetting]
