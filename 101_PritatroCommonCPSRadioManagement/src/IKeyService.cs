@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using Pritatro.Common.CustomException;
+using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
+using Pritatro.CommonCPS.Server.RMServerContract;
+using EntityModel.GenericModel;
+using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
+using Group = Pritatro.CommonCPS.Server.EntityModel.Group;
+using ShareableSetPermission = Pritatro.CommonCPS.Server.EntityModel.ShareableSetPermission;
+
+namespace Pritatro.CommonCPS.RadioManagement.SharedServices
+{
+    /// <summary>
+    /// What every key service gives.
+    /// </summary>
+    public interface IKeyService : IService
+    {
+        MatrixKey AddMatrixKey(MatrixKey temp);
+        bool DeleteMatrixKey(Guid batchJobContainerUuid, MatrixKey keyRecord);
+        KeyBase GetDefaultKey(KeyBase key);
+        IList<MatrixKey> ListMatrixKeys(MatrixKeyType keyType);
+        MatrixKey UpdateMatrixKey(MatrixKey oldKey, MatrixKey newKey, List<string> editedFieldNames, out CommonException error);
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using Pritatro.Common.CustomException;
+using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
+using Pritatro.CommonCPS.Server.RMServerContract;
+using EntityModel.GenericModel;
+using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
+using Group = Pritatro.CommonCPS.Server.EntityModel.Group;
+using ShareableSetPermission = Pritatro.CommonCPS.Server.EntityModel.ShareableSetPermission;
+
+namespace Pritatro.CommonCPS.RadioManagement.SharedServices
+{
+    /// <summary>
+    /// The RAS key service.
+    /// </summary>
+    public interface IRasKeyService : IKeyService
+    {
+    }
+}

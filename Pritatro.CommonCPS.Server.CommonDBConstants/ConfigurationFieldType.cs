@@ -1,0 +1,11 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// A configuration field that an edit changes. No caller, comment or data shows their numbers, so the members are numbered in the order of first use.
+    /// </summary>
+    public enum ConfigurationFieldType
+    {
+        Name,
+        Comments
+    }
+}

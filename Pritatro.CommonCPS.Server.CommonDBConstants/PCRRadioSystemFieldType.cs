@@ -1,0 +1,10 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    /// <summary>
+    /// A PCR radio system field that an edit changes. No caller, comment or data shows their numbers, so the members are numbered in the order of first use.
+    /// </summary>
+    public enum PCRRadioSystemFieldType
+    {
+        DMR3AuthenticationKey
+    }
+}
