@@ -19,7 +19,6 @@ using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants.CommonDBCo
 using PackageType = Pritatro.CommonCPS.Server.CommonDBConstants.PackageType;
 using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
-using EntityModel = Pritatro.CommonCPS.Server.EntityModel;
 using CommonUIModels = Pritatro.CommonCPS.RadioManagement.UIModels;
 using ConfigurationDataModelUtils = Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels.ConfigurationDataModelUtils;
 using RMCBLLFactory = Pritatro.CommonCPS.RadioManagement.RMCBLL.RMCBLLFactory;
@@ -51,9 +50,11 @@ using RegistryAndSetting = Pritatro.CommonCPS.RadioManagement.Global.RegistryAnd
 using Pritatro.CommonCPS.RadioManagement.Global.UiConfigFile;
 using TALVINOR.ModelTiering.Special.License;
 using Pritatro.CommonCPS.Server.Utility.ModelTiering;
+using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {
+    using EntityModel = Pritatro.CommonCPS.Server.EntityModel;
     /// <summary>
     /// access configurationEditor functionality in RadioManagement
     /// </summary>

@@ -53,6 +53,7 @@ using Pritatro.CommonCPS.Server.RMServerContract.Framework.Common;
 using Pritatro.Server.DAC.DNRS;
 using Pritatro.Server.PPC;
 using RMCLI;
+using Group = Pritatro.CommonCPS.Server.EntityModel.Group;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

@@ -20,6 +20,7 @@ using Pritatro.Common.CPSUtility;
 using System.Globalization;
 using Pritatro.CommonCPS.RadioManagement.Global.BusinessLogic.Legacy;
 using System.Collections;
+using Group = Pritatro.CommonCPS.Server.EntityModel.Group;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

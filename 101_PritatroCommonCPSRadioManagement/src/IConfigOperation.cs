@@ -1,10 +1,10 @@
 using BL.Compile.Interface;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.EntityModel.ExtendedEntity;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using System.Collections.Generic;
 using Pritatro.CommonCPS.Server.EntityModel;
+using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

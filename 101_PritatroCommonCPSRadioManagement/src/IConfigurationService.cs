@@ -4,6 +4,7 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

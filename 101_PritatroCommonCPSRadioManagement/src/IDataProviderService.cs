@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.EntityModel.ExtendedEntity;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

@@ -7,6 +7,8 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using Pritatro.CommonCPS.Server.RMServerContract;
+using ASK.Interface;
+using Pritatro.CommonCPS.RadioManagement.SoftwareLicenseAdapter;
 using EntityModel.GenericModel;
 using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
 using Group = Pritatro.CommonCPS.Server.EntityModel.Group;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.EntityModel;
-using SystemType = Pritatro.CommonCPS.Server.CommonDBConstants.SystemType;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

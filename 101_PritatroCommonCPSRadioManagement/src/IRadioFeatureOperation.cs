@@ -8,6 +8,7 @@ using Pritatro.CommonCPS.RadioManagement.SoftwareLicenseAdapter;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.Server.GenericModel;
+using RadioLicenseBase = Pritatro.CommonCPS.RadioManagement.UIModels.RadioLicenseBase;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

@@ -11,6 +11,7 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.CustomException;
+using QueryGroup = Pritatro.CommonCPS.Server.EntityModel.QueryGroup;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

@@ -41,6 +41,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
 using System.Runtime.Versioning;
+using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
 
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices

@@ -6,6 +6,7 @@ using Pritatro.CommonCPS.Server.RMServerContract;
 using System;
 using System.Collections.Generic;
 using CommonDBConstants = Pritatro.CommonCPS.Server.EntityModel.CommonDBConstants;
+using RadioPermission = Pritatro.CommonCPS.Server.EntityModel.RadioPermission;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

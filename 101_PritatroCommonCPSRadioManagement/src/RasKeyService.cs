@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
-using EntityModel = Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.Common.CustomException;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {
+    using EntityModel = Pritatro.CommonCPS.Server.EntityModel;
     class RasKeyService : KeyService, IRasKeyService
     {
         public RasKeyService(IServerAccessor serverAccessor, IPcrValidationService pcrValidationService)

@@ -15,6 +15,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.BL;
 using System.Collections;
 using Pritatro.Common.LegacyCustomException;
+using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

@@ -6,6 +6,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using System.Collections.Generic;
 using CommonDBConstants = Pritatro.CommonCPS.Server.EntityModel.CommonDBConstants;
+using RmWidePermission = Pritatro.CommonCPS.Server.EntityModel.RmWidePermission;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

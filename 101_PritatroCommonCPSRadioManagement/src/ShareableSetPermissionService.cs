@@ -6,6 +6,7 @@ using Pritatro.CommonCPS.Server.RMServerContract;
 using System;
 using System.Collections.Generic;
 using CommonDBConstants = Pritatro.CommonCPS.Server.EntityModel.CommonDBConstants;
+using ShareableSetPermission = Pritatro.CommonCPS.Server.EntityModel.ShareableSetPermission;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {
