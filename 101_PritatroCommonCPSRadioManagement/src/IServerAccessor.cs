@@ -60,7 +60,6 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         IPProgramSystem AddIPProgramSystem(IPProgramSystem sys);
         IPProgramSystem EditIPProgramSystem(Guid keyUuid, object changedField, IPProgramSystemFieldType fieldType, ValidateEntitySet set);
         IPProgramSystem GetIPProgramSystem(Guid sysUuid);
-        IServerAccessor GetInstance();
         KeyValuePair<RadioSummaryDTO, IPProgramSystem> ApplyIPProgramSystem(Guid batchOpGuid, Guid sysUuid, RadioInfoForApplyIPProgramSystem radioInfo, ValidateEntitySet validateSet);
         KeyValuePair<RadioSummaryDTO, TemplateSummary> ApplyTemplateToRadio(Guid batchJobContainerUuid, Guid templateUuid, RadioInfoForApplyTemplate radioInfo, string batchOpName, ValidateEntitySet entitySet);
         List<ApplicationFeatureSummary> ListApplicationFeatureSummaries();
