@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.Server.EntityModel
@@ -27,11 +28,18 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         public MatrixCfsModelType SupportedModelType { get; private set; }
 
         /// <summary>
+        /// The features a radio must have before this one may be given to it; empty when none.
+        /// </summary>
+        public List<PCR_CFSFeatureCode> PreconditionFeatures { get; set; } = new List<PCR_CFSFeatureCode>();
+
+        /// <summary>
         /// A copy of the same runtime type, so a change to it leaves this one as it was.
         /// </summary>
         public PcrFeatureDetail Clone()
         {
-            return (PcrFeatureDetail)MemberwiseClone();
+            var copy = (PcrFeatureDetail)MemberwiseClone();
+            copy.PreconditionFeatures = new List<PCR_CFSFeatureCode>(PreconditionFeatures);
+            return copy;
         }
     }
 }
