@@ -4,6 +4,14 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
 {
     public static class Constants
     {
+        /// <summary>
+        /// The update status a radio reports, as the byte the device answers (088
+        /// CommunicationService.QueryRadioUpdateStatus casts it). No caller names a value yet.
+        /// </summary>
+        public enum RadioUpdateStatus : byte
+        {
+        }
+
         public static class TELTERAConstant
         {
             /// <summary>

@@ -4,7 +4,7 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using System.ComponentModel;
 using Pritatro.CommonCPS.RadioManagement.Global;
-using Pritatro.CommonCPS.RadioManagement.Global.Constants;
+using static Pritatro.CommonCPS.RadioManagement.Global.Constants;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

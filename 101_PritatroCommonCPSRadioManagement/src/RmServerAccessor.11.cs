@@ -14,7 +14,6 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.RM.DiscoveryService.Interface;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using DataServerInfo = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.DataServerInfo;
-using IServerAccessor = Pritatro.CommonCPS.Server.RMDiscoveryServiceInterface.IServerAccessor;
 using IPProgramSystem = Pritatro.CommonCPS.Server.EntityModel.IPProgramSystem;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
