@@ -1,5 +1,4 @@
 using Pritatro.Common.Communication.CommonUtil;
-using Pritatro.Common.Cryptography;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.Parameters;
 using Pritatro.Common.SROContract;
