@@ -49,5 +49,8 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         DEVICE,
         TEMPLATE,
         ForUpdateOrDelete,
+        VirtualCodeplug,
+        WorkingConfiguration,
+        TelePortSet,
     }
 }

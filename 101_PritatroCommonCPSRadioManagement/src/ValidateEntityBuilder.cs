@@ -1,4 +1,5 @@
 using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 using System;
 using System.Collections.Generic;
 
