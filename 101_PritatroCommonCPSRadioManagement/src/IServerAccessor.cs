@@ -113,7 +113,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         RMFile AddFileContent(byte[] data);
         RMFile GetFile(Guid fileUuid);
         Radio GetRadio(Guid radioId, bool isDeep = false);
-        Radio GetRadioByDeviceID(string deviceID, bool isDeep = false);
+        Radio GetRadioByDeviceID(string deviceID, bool deepLoad = false);
         Radio GetRadioByDeviceUuid(Guid radioID, bool deepLoad = true);
         RadioConvertionResult ConvertRadioFromTModeToCMode(RadioConvertionOpJobParameter parameter);
         RadioSummaryDTO AddRadio(Radio newRadio);
