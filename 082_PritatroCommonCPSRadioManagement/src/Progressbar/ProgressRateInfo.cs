@@ -104,7 +104,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.Progressbar
             }
         }
 
-        public IProgressRateInfo SetFinalStep(string stepName, bool baseTotal)
+        public IProgressRateInfo SetFinalStep(string stepName, bool baseTotal = false)
         {
             // With baseTotal the child counts over all items, otherwise only over the items not
             // yet reached, and it takes the rest of the bar either way.
@@ -112,7 +112,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.Progressbar
             return SetNextStep(stepName, steps, steps);
         }
 
-        public IProgressRateInfo SetNextStep(string stepName, double occupiedPercentage, bool baseTotal)
+        public IProgressRateInfo SetNextStep(string stepName, double occupiedPercentage, bool baseTotal = false)
         {
             if (occupiedPercentage <= 0)
             {

@@ -2,9 +2,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 {
     /// <summary>
     /// The commands of the client that view models run through ServiceProxy.CommandHandler;
-    /// CommandHandler (and its per-PAC subclasses) implements it.
+    /// CommandHandler (and its per-PAC subclasses) implements it. The archive password commands
+    /// come with it, as the password views read them straight from their command handler.
     /// </summary>
-    public interface ICommandHandler
+    public interface ICommandHandler : IArchivePasswordICommandImplementation
     {
         ICommandImplementation PrepareAddKeyCommand { get; }
 
@@ -265,8 +266,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         ICommandImplementation PrepareCheckKeyViewPasswordCommand { get; }
 
         ICommandImplementation CheckKeyViewPasswordCommand { get; }
-
-        ICommandImplementation ShowProtectArchiveCommand { get; }
 
         ICommandImplementation PrepareAddShareableSetPermissionsCommand { get; }
 

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using Pritatro.Common.Communication.CommonUtil;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+
+namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
+{
+    /// <summary>
+    /// Opens, checks and closes the connection to the device an operation works on.
+    /// </summary>
+    public interface IConnectHandler
+    {
+        DeviceInfo ConnectedDevice { get; }
+
+        BackgroundWorker BackgroundWorkerCcc { get; }
+
+        void CloseConnection();
+
+        void WaitForDeviceGetsConnected(DeviceInfo device);
+
+        bool FilterAndConnectDevice(IList<DeviceInfo> availableDevices, DeviceInfo archiveDevice, UserOperationType userOpType, out DeviceInfo matchedDevice);
+
+        bool VerifyDeviceStaysConnected(DeviceInfo connectedDevice);
+    }
+}

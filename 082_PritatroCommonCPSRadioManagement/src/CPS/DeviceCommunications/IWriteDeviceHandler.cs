@@ -1,0 +1,14 @@
+namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
+{
+    using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
+
+    /// <summary>
+    /// Writes a configuration to a device, keeping a backup of what the device held.
+    /// </summary>
+    public interface IWriteDeviceHandler : IProgramDeviceHandler
+    {
+        Configuration BackupConfigruation { get; set; }
+
+        Configuration ExecuteProgramming();
+    }
+}
