@@ -7,7 +7,7 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using Pritatro.Common.LogUtility;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;

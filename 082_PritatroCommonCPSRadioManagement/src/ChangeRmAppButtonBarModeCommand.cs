@@ -1,5 +1,5 @@
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.Global.Properties;
 using Pritatro.CommonCPS.RadioManagement.UIModels;

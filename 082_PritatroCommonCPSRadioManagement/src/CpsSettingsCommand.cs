@@ -3,7 +3,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using System.ComponentModel;
     using System.Linq;
     using Pritatro.CommonCPS.RadioManagement.Global;
-    using Pritatro.CommonCPS.RadioManagement.Global.UserConfig;
+    using static Pritatro.CommonCPS.RadioManagement.Global.UserConfig;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
 
     /// <summary>

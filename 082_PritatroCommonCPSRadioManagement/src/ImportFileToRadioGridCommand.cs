@@ -133,7 +133,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
         private void OnBatchJobCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            var eventAggregator = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Microsoft.Practices.Prism.Events.IEventAggregator>();
+            var eventAggregator = CommonServiceLocator.ServiceLocator.Current.GetInstance<Microsoft.Practices.Prism.Events.IEventAggregator>();
             eventAggregator.GetEvent<RefreshGroupsTree>().Publish(null);
         }
     }

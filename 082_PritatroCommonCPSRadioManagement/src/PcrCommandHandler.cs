@@ -1,5 +1,5 @@
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {

@@ -13,7 +13,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using Pritatro.CommonCPS.RadioManagement.Events;
     using Pritatro.CommonCPS.ResourceRepository;
     using Microsoft.Practices.Prism.Events;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using System.Net.Http;
     using Pritatro.Security.SamlCommonUtility.Models;
     using Pritatro.Security.SamlCommonUtility.DMHttpClients;

@@ -6,7 +6,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using System.Text.RegularExpressions;
     using System.Threading.Tasks;
     using System.Windows;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Pritatro.Common.CustomException;
     using Pritatro.Common.LegacyCustomException;
     using Pritatro.Common.LogUtility.PerformanceMeasurement;

@@ -1,7 +1,7 @@
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
     using System.Linq;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Pritatro.Common.CustomException;
     using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
     using Pritatro.CommonCPS.RadioManagement.Controls;

@@ -2,7 +2,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 {
     using System.Collections.Generic;
     using System.Linq;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Pritatro.Common.CustomException;
     using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
     using Pritatro.CommonCPS.RadioManagement.Controls;

@@ -1,5 +1,5 @@
 using Pritatro.CommonCPS.RadioManagement.Global;
-using Pritatro.CommonCPS.RadioManagement.Global.UserConfig;
+using static Pritatro.CommonCPS.RadioManagement.Global.UserConfig;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 using UserOperationType = Pritatro.CommonCPS.RadioManagement.UIModels.UserOperationType;

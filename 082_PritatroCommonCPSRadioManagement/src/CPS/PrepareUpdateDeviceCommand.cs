@@ -5,6 +5,7 @@ using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.Constants;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
+using PerformanceMeasurement = Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.Common.CommonUtility.RCDBOperator;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;

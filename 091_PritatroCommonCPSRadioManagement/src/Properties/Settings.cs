@@ -29,6 +29,45 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
         }
 
         [UserScopedSetting]
+        public string UploadLogToServer
+        {
+            get => (string)this[nameof(UploadLogToServer)];
+            set => this[nameof(UploadLogToServer)] = value;
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool UseSecureKeyVisibility
+        {
+            get => (bool)this[nameof(UseSecureKeyVisibility)];
+            set => this[nameof(UseSecureKeyVisibility)] = value;
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool RemindToUseArchivePassword
+        {
+            get => (bool)this[nameof(RemindToUseArchivePassword)];
+            set => this[nameof(RemindToUseArchivePassword)] = value;
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool HiddenWarningMessageCapacityMaxFeatureRegister
+        {
+            get => (bool)this[nameof(HiddenWarningMessageCapacityMaxFeatureRegister)];
+            set => this[nameof(HiddenWarningMessageCapacityMaxFeatureRegister)] = value;
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool HiddenWarningMessageTemplateRadios
+        {
+            get => (bool)this[nameof(HiddenWarningMessageTemplateRadios)];
+            set => this[nameof(HiddenWarningMessageTemplateRadios)] = value;
+        }
+
+        [UserScopedSetting]
         public string ButtonMode
         {
             get => (string)this[nameof(ButtonMode)];

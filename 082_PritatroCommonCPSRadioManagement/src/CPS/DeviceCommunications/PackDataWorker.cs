@@ -12,7 +12,7 @@ using Cps2Exception = Pritatro.Common.LegacyCustomException.Cps2Exception;
 using Pritatro.Common.Communication.Pba;
 using BL.Core.Interface;
 using Radio = Pritatro.CommonCPS.Server.EntityModel.Radio;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
 {

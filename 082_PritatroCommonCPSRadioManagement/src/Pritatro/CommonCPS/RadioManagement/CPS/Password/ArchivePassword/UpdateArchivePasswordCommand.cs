@@ -2,7 +2,7 @@ using System;
 using CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using CommonError;
 using CommonUtility.Configuration;
 using System.Security.Cryptography;
