@@ -2,7 +2,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 {
     using System.Collections.Generic;
     using System.Linq;
-    using Pritatro.Common.Utilities;
     using Pritatro.CommonCPS.RadioManagement.SharedServices;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
 

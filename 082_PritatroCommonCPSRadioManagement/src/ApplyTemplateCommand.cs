@@ -1,16 +1,9 @@
 using System;
 using System.Linq;
-using Pritatro.CommonCPS.Global;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
-using Pritatro.CommonCPS.RadioManagement.CommandHandler;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Enums;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.StaticRes;
-using Pritatro.CommonCPS.RadioManagement.GuiTransaction;
-using Pritatro.CommonCPS.RadioManagement.ServerTransaction;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
-using Pritatro.CommonCPS.Transaction;
-using Pritatro.Common.Transaction;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {

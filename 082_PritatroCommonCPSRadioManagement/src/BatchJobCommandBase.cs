@@ -1,7 +1,6 @@
 using System;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
-using Pritatro.CommonCPS.RadioManagement.Command.Read;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command

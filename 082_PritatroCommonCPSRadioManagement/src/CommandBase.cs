@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Practices.Prism.Regions;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-using Pritatro.CommonCPS.Server.RMDiscoveryService;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.ResourceRepository;
 

@@ -1,9 +1,7 @@
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
-    using CommonUtility.Interface;
     using LocalService;
     using Microsoft.Practices.Prism.PubSubEvents;
-    using Pritatro.CommonCPS.RadioManagement.Common.Command;
     using Pritatro.CommonCPS.RadioManagement.CommonUI.Dialog;
     using Pritatro.CommonCPS.RadioManagement.CommonUI.Dialog.Interface;
     using Pritatro.CommonCPS.RadioManagement.CommonUI.ViewModels;
@@ -20,17 +18,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using Pritatro.CommonCPS.RadioManagement.CPS;
     using Pritatro.CommonCPS.RadioManagement.CPS.ArchiveProtection;
     using Pritatro.CommonCPS.RadioManagement.CPS.KeyViewPassword;
-    using Pritatro.CommonCPS.RadioManagement.CPS.PreSharedKey;
-    using Pritatro.CommonCPS.RadioManagement.CPS.ViewModels.KeyViewPassword;
-    using Pritatro.CommonCPS.RadioManagement.CPS.ViewModels.PreSharedKey;
-    using Pritatro.CommonCPS.RadioManagement.CPS.Views.KeyViewPassword;
-    using Pritatro.CommonCPS.RadioManagement.CPS.Views.PreSharedKey;
     using Pritatro.CommonCPS.RadioManagement.Events;
     using Pritatro.CommonCPS.RadioManagement.Global;
     using Pritatro.CommonCPS.RadioManagement.PCRSystem;
     using Pritatro.CommonCPS.RadioManagement.ResourceRepository;
     using Pritatro.CommonCPS.RadioManagement.SharedService;
-    using Pritatro.CommonCPS.RadioManagement.UIServices.Command;
     using System;
     using System.Windows;
     using CopySetsCommand = CommonCPS.RadioManagement.Command.CopyPaste.CopySetsCommand;

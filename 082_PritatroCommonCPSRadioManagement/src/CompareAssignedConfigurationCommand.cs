@@ -9,7 +9,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Controls;
 using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
-using Pritatro.CommonCPS.RadioManagement.LibResource;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Constant;

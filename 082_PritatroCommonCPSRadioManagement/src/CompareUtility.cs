@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
-using Pritatro.CommonCPS.Server.EntityModel.Enumeration;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 using Constant = Pritatro.CommonCPS.RadioManagement.CommonBase.Constant.Constant;
 using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 using LegacyCustomException = Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.RadioManagement.CompareHelper;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {

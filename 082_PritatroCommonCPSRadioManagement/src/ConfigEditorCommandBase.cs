@@ -1,6 +1,5 @@
 using BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Base;
-using Pritatro.CommonCPS.RadioManagement.LibResource;
 using Pritatro.CommonCPS.ResourceRepository;
 
 using LegacyCustomException = Pritatro.Common.LegacyCustomException;

@@ -4,8 +4,6 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.QueryValidator.Report;
-using Pritatro.Common.QueryValidator;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {

@@ -5,8 +5,6 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.ViewModels.SpecificRadioType;
-using LegacyCustomException;
 using Constants = Pritatro.CommonCPS.RadioManagement.Global.Constants;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 

@@ -8,7 +8,6 @@ using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LogUtility;
-using Pritatro.CommonCPS.RadioManagement.BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.RadioManagement.CommandHandler;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
@@ -11,6 +10,8 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
+    using PCRSystem = Pritatro.CommonCPS.RadioManagement.UIModels.PCRSystem;
+
     internal class EditPcrSystemCommand : CommandBase
     {
         /// <summary>

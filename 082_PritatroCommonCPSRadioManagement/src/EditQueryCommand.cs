@@ -2,8 +2,6 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.UIModels.Reports;
-using Pritatro.Common.Utilities;
 using System.Security.Principal;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;

@@ -1,4 +1,3 @@
-using Pritatro.CommonCPS.RadioManagement.BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;

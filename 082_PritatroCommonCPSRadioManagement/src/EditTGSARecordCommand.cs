@@ -8,7 +8,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Pritatro.CommonCPS.RadioManagement.LocalService;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
-    using Pritatro.CommonCPS.Server.DataDictionary;
     using Pritatro.Common.LegacyCustomException;
     using System.Collections;
     using Pritatro.CommonCPS.RadioManagement.CommonBase;

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
-using Pritatro.CommonCPS.RadioManagement.Controls.GUIModelInterface;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;

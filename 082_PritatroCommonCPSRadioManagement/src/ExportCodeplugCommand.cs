@@ -1,5 +1,4 @@
 using Pritatro.CommonCPS.Common.CommonUtility;
-using Pritatro.CommonCPS.RadioManagement.BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.LocalService;

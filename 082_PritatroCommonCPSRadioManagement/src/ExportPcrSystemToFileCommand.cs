@@ -1,10 +1,11 @@
 using Pritatro.CommonCPS.RadioManagement.ConvertorExtensions;
-using Pritatro.CommonCPS.RadioManagement.Interactions;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
+    using PCRSystem = Pritatro.CommonCPS.RadioManagement.UIModels.PCRSystem;
+
     class ExportPcrSystemToFileCommand : ExportGridToFileCommandBase<PCRSystem>
     {
         protected override RMDataGridInfo GetDataGridInfo()

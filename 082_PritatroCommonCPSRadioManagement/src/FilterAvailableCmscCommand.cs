@@ -5,7 +5,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using Pritatro.CommonCPS.ResourceRepository;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Pritatro.CommonCPS.RadioManagement.LocalService;
-    using Pritatro.CommonCPS.RadioManagement.LocalService.Helper;
 
     /// <summary>
     /// Command Method: filter availableCMSC.

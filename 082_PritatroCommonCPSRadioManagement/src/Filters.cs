@@ -3,7 +3,7 @@ using Pritatro.CommonCPS.RadioManagement.ConvertorExtensions;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.ModelConvertor;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.UIModels.AddLPContext;
+using static Pritatro.CommonCPS.RadioManagement.UIModels.AddLPContext;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
@@ -19,6 +19,17 @@ using BL.Core.Interface;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
+    using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
+    using ConfigurationPermission = Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationPermission;
+    using Group = Pritatro.CommonCPS.RadioManagement.UIModels.Group;
+    using IPProgramSystem = Pritatro.CommonCPS.RadioManagement.UIModels.IPProgramSystem;
+    using JobContainer = Pritatro.CommonCPS.RadioManagement.UIModels.JobContainer;
+    using LanguageDetailInfo = Pritatro.CommonCPS.RadioManagement.UIModels.LanguageDetailInfo;
+    using PCRSystem = Pritatro.CommonCPS.RadioManagement.UIModels.PCRSystem;
+    using RadioPermission = Pritatro.CommonCPS.RadioManagement.UIModels.RadioPermission;
+    using RmWidePermission = Pritatro.CommonCPS.RadioManagement.UIModels.RmWidePermission;
+    using ShareableSetPermission = Pritatro.CommonCPS.RadioManagement.UIModels.ShareableSetPermission;
+
     /// <summary>
     /// Filters.
     /// </summary>

@@ -1,10 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Linq;
-using Pritatro.CommonCPS.RadioManagement.BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Logging;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.WpfBase;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;

@@ -9,11 +9,9 @@ using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 #region iDAS added
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.RadioManagement.DataModels;
 using System;
 using Pritatro.CommonCPS.RadioManagement.ModelConvertor.Converters;
 using Pritatro.CommonCPS.RadioManagement.ModelConvertor;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Wrapper;
 #endregion
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {

@@ -1,4 +1,3 @@
-using Pritatro.CommonCPS.RadioManagement.CommandHandler;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {

@@ -13,7 +13,6 @@ using Pritatro.Common.LogUtility;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.UIModels.Convertors;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.ServiceAccess;
@@ -23,11 +22,7 @@ using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
 
 using KeyViewConstants = Pritatro.CommonCPS.Server.EntityModel.KeyViewConstants;
-using Pritatro.CommonCPS.RadioManagement.ViewModels.SpecificRadioType;
-using Pritatro.CommonCPS.Server.RmAccounting.RMAITypes;
 using Pritatro.CommonCPS.Server.RMDiscoveryServiceInterface;
-using Pritatro.CommonCPS.ViewModels;
-using Pritatro.CommonCPS.ViewModels.Messages;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {

@@ -1,5 +1,3 @@
-using Pritatro.CommonCPS.RadioIntegration.ExternalInterface.Enums;
-using Pritatro.CommonCPS.RadioManagement.CommandHandler;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.UIModels;

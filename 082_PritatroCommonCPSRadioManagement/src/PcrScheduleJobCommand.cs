@@ -3,10 +3,8 @@ using System.Linq;
 using System.Text;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
-using Pritatro.CommonCPS.RadioManagement.CommandHandler;
 using Pritatro.CommonCPS.RadioManagement.ConvertorExtensions;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.UIModels.ScheduleJobContextEnum;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command

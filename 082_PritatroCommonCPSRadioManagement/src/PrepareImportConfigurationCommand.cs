@@ -11,11 +11,8 @@ using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using System.Windows;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.Server.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.Security;
 using Pritatro.CommonCPS.ResourceRepository;
-using Pritatro.CommonCPS.RadioManagement.DataModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {

@@ -5,7 +5,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using Pritatro.Common.LogUtility;
     using Pritatro.CommonCPS.RadioManagement.BatchOp;
     using Pritatro.CommonCPS.RadioManagement.Global;
-    using Pritatro.CommonCPS.RadioManagement.Helper;
     using Pritatro.CommonCPS.RadioManagement.SharedServices;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
 

@@ -6,7 +6,6 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
-using Pritatro.CommonCPS.Server.CommandExecutor;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
 
 

@@ -6,7 +6,6 @@ using CommonUtility;
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
     using Pritatro.Common.LegacyCustomException;
-    using Pritatro.Common.Scanner;
     using Pritatro.CommonCPS.RadioManagement.BatchOp;
     using Pritatro.CommonCPS.RadioManagement.CommonBase.Enums;
     using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;

@@ -1,4 +1,3 @@
-using Pritatro.CommonCPS.RadioManagement.Interactions;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command

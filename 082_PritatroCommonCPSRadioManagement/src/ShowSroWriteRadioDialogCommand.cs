@@ -2,6 +2,7 @@ using System;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using BL.Core.Interface;

@@ -1,5 +1,4 @@
 using Pritatro.Common.CustomException;
-using Pritatro.Common.Exception;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;

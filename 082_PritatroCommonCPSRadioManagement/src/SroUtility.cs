@@ -13,13 +13,15 @@ using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.SingleRadioOperation;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using EntityModel = Pritatro.CommonCPS.Server.EntityModel;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
+    using EntityModel = Pritatro.CommonCPS.Server.EntityModel;
+
     /// <summary>
     /// This class provides utility methods for SRO.
     /// </summary>

@@ -1,5 +1,4 @@
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
-using Pritatro.CommonCPS.RadioManagement.Controls.GUIModelInterface;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.EntityModel;
 using System;

@@ -9,7 +9,6 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.RadioManagement.ErrorHandler;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 

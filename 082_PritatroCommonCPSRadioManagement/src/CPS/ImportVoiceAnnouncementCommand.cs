@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.RadioManagement.Command.Common;
 using Pritatro.CommonCPS.RadioManagement.Command.CPS;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Enums;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;

@@ -1,5 +1,4 @@
 using System.Linq;
-using Pba.Console.Core.CommandBase;
 using System.IO;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS

@@ -3,7 +3,6 @@ using System.Linq;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pba.Console.Core.CommandBase;
 using System.Windows;
 using Pritatro.Common.Communication.CommonUtil;
 using System.ComponentModel;

@@ -2,16 +2,11 @@ using System.Globalization;
 using System.Windows;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
-using Pritatro.Common.Constants;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using PerformanceMeasurement = Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.Common.CommonUtility;
-using Pritatro.CommonCPS.Common.CommonUtility.RCDBOperator;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-using Pritatro.CommonCPS.RadioManagement.DataDisplay.Mapping;
-using Pritatro.CommonCPS.RadioManagement.DeviceClient;
-using Pritatro.CommonCPS.RadioManagement.DeviceComm;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
@@ -19,11 +14,8 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Resources;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.ServicesManager;
-using TALVINOR.RadioFeatures.Config;
 using BL.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;
-using Pritatro.CommonCPS.RadioManagement.SharedModels;
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS
 {
     /// <summary>

@@ -4,7 +4,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS
     using System.Linq;
     using global::Pritatro.Common.LegacyCustomException;
     using CommonBase.Utility;
-    using DeviceClient;
     using InteractionHelper;
     using SharedServices;
     using UIModels;

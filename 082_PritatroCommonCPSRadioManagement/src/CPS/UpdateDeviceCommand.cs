@@ -2,7 +2,6 @@ using System;
 using Pritatro.Common.LogUtility;
 using PerformanceMeasurement = Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.Common.CommonUtility;
-using Pritatro.CommonCPS.RadioManagement.DeviceClient;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using Pritatro.CommonCPS.RadioManagement.BL.Interface;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.CopyPaste;
 using Pritatro.CommonCPS.RadioManagement.UIModels;

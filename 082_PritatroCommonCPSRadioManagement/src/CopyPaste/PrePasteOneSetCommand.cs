@@ -5,7 +5,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CopyPaste
     using System.Linq;
     using System.Xml.Linq;
     using Pritatro.Common.LegacyCustomException;
-    using Pritatro.CommonCPS.RadioManagement.BL.Interface;
     using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     

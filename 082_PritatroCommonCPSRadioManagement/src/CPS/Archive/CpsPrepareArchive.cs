@@ -8,7 +8,6 @@ using FileHelper = Pritatro.CommonCPS.RadioManagement.BL.Utility.FileHelper;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
-using Pritatro.CommonCPS.ResourceRepository.Utility;
 using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive

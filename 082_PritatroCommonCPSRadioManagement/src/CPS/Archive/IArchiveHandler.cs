@@ -10,7 +10,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
     /// </summary>
     public interface IArchiveHandler
     {
-        void BuildConfigurationForArchive(Guid archiveGuid, IPerformanceMeasurer parentMeasurer, bool needAutoCorrect = false, bool checkFieldExistence = true);
+        void BuildConfigurationForArchive(Guid archiveGuid, IPerformanceMeasurer parentMeasurer = null, bool needAutoCorrect = false, bool checkFieldExistence = true);
 
         void RefreshUi(Guid archiveGuid);
 

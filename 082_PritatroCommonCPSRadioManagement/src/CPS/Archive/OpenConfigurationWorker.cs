@@ -5,7 +5,6 @@ using Pritatro.CommonCPS.RadioManagement.Command.CPS.CommonWorkers;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
-using BLDoc = CommonDBConstants.BlockConstants.BLDocument;
 
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive

@@ -6,7 +6,6 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
 using Pritatro.CommonCPS.ResourceRepository;
-using MigrationThreadPool = Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion.MigrationThreadPool;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
 {
@@ -32,6 +31,14 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
             // When no service is passed in, the shared factory instance is used, so callers may
             // pass one in instead.
             ConfigEditorService = configEditorService ?? ConfigEditorServiceFactory.Instance;
+        }
+
+        public void DoWork(object sender, DoWorkEventArgs e)
+        {
+            using (ParentHandler.CpsInternalInstances.PerformanceMeasurer?.StartAutomaticSubMeasurer(new OperationInfo(ParentHandler.OpType, Name)))
+            {
+                AddXpbaData();
+            }
         }
 
         public void RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -5,7 +5,6 @@ using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.ResourceRepository.Utility;
 using Pritatro.CommonCPS.ResourceRepository;
 using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 

@@ -7,7 +7,6 @@ using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
-using Pritatro.CommonCPS.ResourceRepository.Utility;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
 {

@@ -1,13 +1,11 @@
 using System;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
-using Pritatro.CommonCPS.RadioManagement.LocalService.Perform;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
-using Pritatro.CommonCPS.RadioManagement.Configuration;
 using Pritatro.CommonCPS.ResourceRepository;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.CommonWorkers

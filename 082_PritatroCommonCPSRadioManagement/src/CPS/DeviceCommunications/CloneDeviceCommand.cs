@@ -11,8 +11,6 @@ using Pritatro.Common.Core.Extensions;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
-using Pritatro.CommonCPS.RadioManagement.CPS.Utility.ConvertRadioInfo;
-using Pritatro.Common.CpsLicense;
 using Pritatro.Common.CustomException;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications

@@ -1,25 +1,18 @@
 using System;
 using System.ComponentModel;
 using Pritatro.CommonCPS.RadioManagement.CPS.Utility;
-using Pritatro.CommonCPS.RadioManagement.CPS.Utility.ProgramRadio;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
-using Pritatro.Common.Communication.EltazoUtil;
-using Pritatro.Common.Core.Validation;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.RadioManagement.Command.CPS.AppLicenses;
 using Pritatro.CommonCPS.RadioManagement.Command.CPS.CommonWorkers;
-using Pritatro.CommonCPS.RadioManagement.CPS.Utility.ConvertRadioInfo;
-using Pritatro.Common.Core.Utility;
-using Pritatro.Common.CpsLicense;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.CpsLicense.UIModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
 {

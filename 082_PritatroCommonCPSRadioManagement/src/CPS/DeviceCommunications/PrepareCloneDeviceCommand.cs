@@ -1,4 +1,3 @@
-using Pritatro.CommonCPS.RadioManagement.CPS.Utility.ConvertRadioInfo;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.Common.Communication.CommonUtil;

@@ -5,7 +5,6 @@ using System.Linq;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.Activation;
-using Pritatro.CommonCPS.RadioManagement.Command.CPS.CPSConfigurationEdit.Containers.Batch;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
 using Pritatro.Common.LegacyCustomException;

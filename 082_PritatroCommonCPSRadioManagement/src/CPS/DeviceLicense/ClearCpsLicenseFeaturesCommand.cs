@@ -1,5 +1,4 @@
 using System.Linq;
-using Pritatro.CommonCPS.RadioManagement.DataDisplay.Mapping;
 using Pritatro.CommonCPS.RadioManagement.LocalService.UIContextValidator;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 

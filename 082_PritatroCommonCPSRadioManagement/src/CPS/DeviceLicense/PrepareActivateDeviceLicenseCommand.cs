@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.ResourceRepository;
-using Pritatro.CommonCPS.RadioManagement.Command.CPS.CPSConfigurationEdit.Containers.Batch;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
@@ -16,7 +15,6 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.ModelConvertor;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.Filtering;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense

@@ -1,7 +1,6 @@
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense
 {
     using System.Linq;
-    using global::Pritatro.CommonCPS.RadioManagement.DataDisplay.Mapping;
 
     using LocalService;
     using ResourceRepository;

@@ -1,11 +1,9 @@
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.DataDisplay.Mapping;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Microsoft.VisualBasic.FileIO;
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using Pritatro.CommonCPS.RadioManagement.SharedModels;
 using Pritatro.CommonCPS.ResourceRepository;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense

@@ -4,7 +4,6 @@ using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.LocalService.UIContextValidator;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.Server.EntityServer;
 using Pritatro.Common.CustomException;
 using System.ComponentModel;
 using Pritatro.CommonCPS.Common.CommonUtility;

@@ -1,5 +1,4 @@
 using system=System;
-using Pritatro.CommonCPS.RadioManagement.DataDisplay.Mapping;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.RadioManagement.CommonError;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 
 namespace Pritatro.CommonCPS.RadioManagement.CPS

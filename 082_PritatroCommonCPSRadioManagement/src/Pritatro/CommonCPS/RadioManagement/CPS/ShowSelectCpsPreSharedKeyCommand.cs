@@ -6,17 +6,13 @@ using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.Sessions;
 using Pritatro.CommonCPS.RadioManagement.Interaction;
 using Pritatro.CommonCPS.RadioManagement.LocalService.Validation.CPS;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.RadioManagement.BlLogger;
-using Pritatro.CommonCPS.RadioManagement.CommonError;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.LocalService.Validation.CPS;
-using Pritatro.CommonCPS.Server.CommonError;
 
 namespace Pritatro.CommonCPS.RadioManagement.CPS
 {

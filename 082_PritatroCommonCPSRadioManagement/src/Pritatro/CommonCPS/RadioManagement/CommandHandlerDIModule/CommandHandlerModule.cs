@@ -8,11 +8,8 @@ using Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Constants = Pritatro.CommonCPS.RadioManagement.Global.Constants;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
-using MigrationThreadPool = Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion.MigrationThreadPool;
 using Pritatro.CommonCPS.RadioManagement.BatchOp.Report;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.ServerAccessor;
-using Pritatro.CommonCPS.RadioManagement.RadioSoftware;
-using Pritatro.CommonCPS.RadioManagement.Controls.Controls.RadioInContactViews;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 
 namespace Pritatro.CommonCPS.RadioManagement.CommandHandlerDIModule

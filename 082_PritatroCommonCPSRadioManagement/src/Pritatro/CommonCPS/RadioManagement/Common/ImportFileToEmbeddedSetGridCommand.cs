@@ -13,9 +13,7 @@ using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
 using Pritatro.CommonCPS.Common.CommonUtility.ExcelFile;
-using Pritatro.CommonCPS.Common.Utility;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
-using Pritatro.CommonCPS.RadioManagement.BatchOp.ImportBatchOp;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
@@ -24,8 +22,6 @@ using Pritatro.CommonCPS.RadioManagement.Controls.SetsImportExport;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.UIModels.RefreshProperties;
 using Pritatro.CommonCPS.ResourceRepository;
-using RMC.CPS.BusinessLogic2;
-using RMC.CPS.BusinessLogic2.Validation.Constraints;
 using RMCBLL;
 using Set = Pritatro.CommonCPS.RadioManagement.UIModels.Set;
 

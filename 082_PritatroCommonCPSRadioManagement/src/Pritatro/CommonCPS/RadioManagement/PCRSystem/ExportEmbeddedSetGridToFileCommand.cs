@@ -11,8 +11,6 @@ using Pritatro.Common.CustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
-using Pritatro.CommonCPS.Common.Unity;
-using Pritatro.CommonCPS.Common.Utility;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.Controls.CustomControls;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
@@ -22,17 +20,14 @@ using ResourcesRepository = Pritatro.CommonCPS.ResourceRepository.Resources;
 using Const = Pritatro.CommonCPS.RadioManagement.CommonBase.Constant;
 using Pritatro.CommonCPS.RadioManagement.Converters;
 using BL.Core.Interface;
-using Pritatro.CommonCPS.RadioManagement.Convert;
 using System.Collections;
 using System.Reflection.Emit;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
-using Pritatro.CommonCPS.RadioManagement.Validations;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Common.CommonUtility.ExcelFile;
 using System.Text;
 using RFResourceRepository;
-using Pritatro.CommonCPS.RadioManagement.Controls.ValueEditors;
 using Pritatro.CommonCPS.ResourceRepository;
 
 namespace Pritatro.CommonCPS.RadioManagement.PCRSystem

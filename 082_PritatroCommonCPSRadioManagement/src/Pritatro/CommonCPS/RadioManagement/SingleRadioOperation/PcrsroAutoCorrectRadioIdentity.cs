@@ -1,6 +1,4 @@
-using Pritatro.CommonCPS.Common.Utility;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.Validations;
 using ResourcesRepository = Pritatro.CommonCPS.ResourceRepository.Resources;
 
 namespace Pritatro.CommonCPS.RadioManagement.SingleRadioOperation

@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.DatabaseUtility;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.CommonCPS.Common;

@@ -3,10 +3,7 @@ using CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Microsoft.Practices.Prism.Events;
 using CommonServiceLocator;
-using CommonError;
-using CommonUtility.Configuration;
 using System.Security.Cryptography;
-using CommonUtility.Exception;
 using CommonBase;
 
 namespace Pritatro.CommonCPS.RadioManagement.CPS.Password.ArchivePassword
