@@ -113,7 +113,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         /// Navigates the editor to the first item, then writes all defaults in one editor
         /// operation. Returns false when no set or no field could be resolved.
         /// </summary>
-        private bool BatchResetFields(IList<SpellCheckResultItem> allAvailableResultItemsInCurSN)
+        protected bool BatchResetFields(IList<SpellCheckResultItem> allAvailableResultItemsInCurSN)
         {
             bool bResetAllSucceed = false;
             Set setNode = null;
@@ -204,7 +204,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         /// Returns false if the first item is stale, which also marks its related items stale, or
         /// if any item is already flagged out of date.
         /// </summary>
-        private bool CheckIsOutOfDate(IList<SpellCheckResultItem> resultItemList)
+        protected bool CheckIsOutOfDate(IList<SpellCheckResultItem> resultItemList)
         {
             if(ConfigEditorUtility.IsOutOfData(resultItemList[0]))
             {
@@ -231,7 +231,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             return true;
         }
 
-        private bool CheckCanReset(SpellCheckResultItem resultItem)
+        protected bool CheckCanReset(SpellCheckResultItem resultItem)
         {
             bool canResetItem = true;
 
