@@ -1,3 +1,4 @@
+using Settings = Pritatro.CommonCPS.RadioManagement.Global.Properties.Settings;
 using Microsoft.Practices.Prism.Events;
 using CommonServiceLocator;
 using Pritatro.CommonCPS.RadioManagement.Events;

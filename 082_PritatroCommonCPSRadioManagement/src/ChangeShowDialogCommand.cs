@@ -1,3 +1,4 @@
+using Settings = Pritatro.CommonCPS.RadioManagement.Global.Properties.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -11,6 +11,8 @@ using Pritatro.CommonCPS.ResourceRepository;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
+    using PCRSystem = Pritatro.CommonCPS.RadioManagement.UIModels.PCRSystem;
+
     /// <summary>
     /// Converts a CompareResult into the rows shown in the compare view. The static flags make it
     /// non-reentrant: two conversions running at once would mix their hidden-item notes.

@@ -23,7 +23,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             // A refused check is reported as out-of-date local data, so ExecuteCmd never runs.
             if (!this.CanExecute(paras))
             {
-                Cps2Exception localException = CommonExceptionHelper.CreateCommonException(CommonErrorCode.CPS_Local_Data_Outof_Date, Resources.RMC_Local_Data_Outof_Date, null);
+                var localException = CommonExceptionHelper.CreateCommonException(CommonErrorCode.CPS_Local_Data_Outof_Date, Resources.RMC_Local_Data_Outof_Date, null);
                 throw localException;
             }
             else
@@ -50,7 +50,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
                     // Reached only if the helper did not throw; any remaining exception is wrapped
                     // with the original as inner exception.
-                    Cps2Exception exceptionToThrow = new LegacyCommonException(CommonErrorCode.UNEXPECTED_EXCEPTION, ex);
+                    var exceptionToThrow = new LegacyCommonException(CommonErrorCode.UNEXPECTED_EXCEPTION, ex);
                     throw exceptionToThrow;
                 }
             }

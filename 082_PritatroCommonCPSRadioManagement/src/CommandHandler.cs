@@ -26,25 +26,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using System;
     using System.Windows;
     using CopySetsCommand = CommonCPS.RadioManagement.Command.CopyPaste.CopySetsCommand;
-    using ExportGridToFileCommand = CommonUI.Command.ExportGridToFileCommand;
-    using ExportPcrSystemToFileCommand = CommonCPS.RadioManagement.PCRSystem.ExportPcrSystemToFileCommand;
-    using ImportConfigurationCommand = CommonCPS.RadioManagement.Command.ImportConfigurationCommand;
-    using ImportFileToRadioGridCommand = Common.ImportFileToRadioGridCommand;
-    using ImportLanguagePackageCommand = CommonCPS.RadioManagement.Command.ImportLanguagePackageCommand;
-    using ImportPackageCommand = CommonCPS.RadioManagement.Command.ImportPackageCommand;
-    using ImportPcrFwCpPairGroupCommand = CommonCPS.RadioManagement.PCRSystem.ImportPcrFwCpPairGroupCommand;
-    using ImportRadioCommand = CommonCPS.RadioManagement.Command.ImportRadioCommand;
-    using PrepareCopyConfigurationCommand = CommonCPS.RadioManagement.Command.PrepareCopyConfigurationCommand;
-    using PrepareImportConfigurationCommand = CommonCPS.RadioManagement.Command.PrepareImportConfigurationCommand;
-    using PrepareMoveEmbeddedSetCommand = CommonCPS.RadioManagement.Command.PrepareMoveEmbeddedSetCommand;
-    using PrepareReportsCommand = CommonCPS.RadioManagement.Command.PrepareReportsCommand;
-    using PrepareReportsInRadioViewCommmand = CommonCPS.RadioManagement.Command.PrepareReportsInRadioViewCommmand;
-    using PrepareSpellCheckCommandInRadioView = CommonCPS.RadioManagement.Command.PrepareSpellCheckCommandInRadioView;
-    using SaveTemplateAsCommand = CommonCPS.RadioManagement.Command.SaveTemplateAsCommand;
-    using SelectConfigurationCommand = CommonCPS.RadioManagement.Command.SelectConfigurationCommand;
     using ShowArchivePasswordViewCommand = CPS.ShowArchivePasswordViewCommand;
-    using ShowRadioConversionDialogCommand = CommonUI.Command.ShowRadioConversionDialogCommand;
-    using ShowTemplateConversionDialogCommand = CommonUI.Command.ShowTemplateConversionDialogCommand;
     using UpdateArchivePasswordCommand = RadioManagement.CPS.Password.ArchivePassword.UpdateArchivePasswordCommand;
 
     /// <summary>

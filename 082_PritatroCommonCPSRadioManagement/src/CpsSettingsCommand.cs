@@ -3,7 +3,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using System.ComponentModel;
     using System.Linq;
     using Pritatro.CommonCPS.RadioManagement.Global;
-    using static Pritatro.CommonCPS.RadioManagement.Global.UserConfig;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
 
     /// <summary>
@@ -21,19 +20,19 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             // Builds the settings dialog context from the stored user settings each time it opens,
             // so the dialog starts from the persisted values.
             CpsSettingsContext ch = new CpsSettingsContext();
-            ch.DealerInfo.Left = Settings.DealerInfoLeft;
-            ch.DealerInfo.Center = Settings.DealerInfoMiddle;
-            ch.DealerInfo.Right = Settings.DealerInfoRight;
+            ch.DealerInfo.Left = UserConfig.Settings.DealerInfoLeft;
+            ch.DealerInfo.Center = UserConfig.Settings.DealerInfoMiddle;
+            ch.DealerInfo.Right = UserConfig.Settings.DealerInfoRight;
             bool uploadLog = false;
             // A missing or malformed value leaves uploadLog false, so log upload defaults to off.
-            bool.TryParse(Settings.UploadLogToServer, out uploadLog);
+            bool.TryParse(UserConfig.Settings.UploadLogToServer, out uploadLog);
             ch.LogSetting.UploadToServer = uploadLog;
             // The restart option is always reset to ask next time and is never read from settings.
             ch.LogSetting.RestartOption = RestartOptions.AskMeNextTimeRestart;
-            ch.SecureKeySettings.UseSecureKeyVisibility = Settings.UseSecureKeyVisibility;
-            ch.SecureKeySettings.RemindToUseArchivePassword = Settings.RemindToUseArchivePassword;
-            ch.SecureKeySettings.ArchiveProtectionFeatureFlagEnabled = Settings.ArchiveProtectionFeatureFlagEnabled;
-            ch.HiddenMessage.HiddenCapMaxRegisterWarningMessage = Settings.HiddenWarningMessageCapacityMaxFeatureRegister;
+            ch.SecureKeySettings.UseSecureKeyVisibility = UserConfig.Settings.UseSecureKeyVisibility;
+            ch.SecureKeySettings.RemindToUseArchivePassword = UserConfig.Settings.RemindToUseArchivePassword;
+            ch.SecureKeySettings.ArchiveProtectionFeatureFlagEnabled = UserConfig.Settings.ArchiveProtectionFeatureFlagEnabled;
+            ch.HiddenMessage.HiddenCapMaxRegisterWarningMessage = UserConfig.Settings.HiddenWarningMessageCapacityMaxFeatureRegister;
 
             var dialogSetting = DialogVisibility.GetDialogVisibilitiesSetting().ToList();
             // Sorted by Operation so the dialog list has a stable order regardless of storage

@@ -1,3 +1,4 @@
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 using System;
 using System.Collections.Generic;
 using Pritatro.CommonCPS.RadioManagement.Converters;

@@ -60,7 +60,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             }
 
             OTAPKey newKey = keyContext.NewKey;
-            OTAPKey oldKey = keyContext.OldKey;
+            var oldKey = keyContext.OldKey;
             if (newKey == null)
             {
                 throw new LegacyCommonException(CommonErrorCode.ArgumentNull, "key");

@@ -60,7 +60,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             }
 
             PrivacyKey newKey = keyContext.NewKey;
-            PrivacyKey oldKey = keyContext.OldKey;
+            var oldKey = keyContext.OldKey;
             if (newKey == null)
             {
                 throw new LegacyCommonException(CommonErrorCode.ArgumentNull, "key");

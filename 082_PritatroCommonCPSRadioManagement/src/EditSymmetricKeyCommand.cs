@@ -62,7 +62,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             }
 
             SymmetricKey newKey = keyContext.NewKey;
-            SymmetricKey oldKey = keyContext.OldKey;
+            var oldKey = keyContext.OldKey;
             if (newKey == null)
             {
                 throw new LegacyCommonException(CommonErrorCode.ArgumentNull, "key");

@@ -1,3 +1,4 @@
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using System;
 using System.Collections.Generic;

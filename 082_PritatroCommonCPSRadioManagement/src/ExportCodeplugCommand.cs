@@ -1,3 +1,4 @@
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.Utility;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;

@@ -9,6 +9,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using Pritatro.CommonCPS.Server.EntityModel;
     using ModelConverter = Pritatro.CommonCPS.RadioManagement.LocalService.ModelConverter;
+    using QueryGroup = Pritatro.CommonCPS.RadioManagement.UIModels.QueryGroup;
 
     /// <summary>
     /// Opens the move dialog for the selected queries. The dialog receives the full list of query

@@ -1,5 +1,6 @@
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
+    using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.Utility;
     using System;
     using System.ComponentModel;
     using System.Globalization;

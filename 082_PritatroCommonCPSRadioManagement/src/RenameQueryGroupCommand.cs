@@ -1,3 +1,4 @@
+using QueryGroup = Pritatro.CommonCPS.RadioManagement.UIModels.QueryGroup;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;

@@ -1,3 +1,4 @@
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;

@@ -1,4 +1,4 @@
-using Pritatro.CommonCPS.RadioManagement.Global.Properties;
+using Settings = Pritatro.CommonCPS.RadioManagement.Global.Properties.Settings;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command

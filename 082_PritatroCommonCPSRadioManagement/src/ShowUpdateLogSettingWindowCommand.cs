@@ -1,5 +1,4 @@
 using Pritatro.CommonCPS.RadioManagement.Global;
-using static Pritatro.CommonCPS.RadioManagement.Global.UserConfig;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 using UserOperationType = Pritatro.CommonCPS.RadioManagement.UIModels.UserOperationType;
@@ -18,7 +17,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         protected override object ExecuteCmd(params object[] paras)
         {
             bool uploadToServer;
-            bool.TryParse(Settings.UploadLogToServer, out uploadToServer);
+            bool.TryParse(UserConfig.Settings.UploadLogToServer, out uploadToServer);
             // messageBoxResult is true when the upload-log suggestion is set to be hidden.
             bool messageBoxResult = !DialogVisibility.GetDialogVisibilitySetting(UserOperationType.ShowUploadLogSuggestion);
 

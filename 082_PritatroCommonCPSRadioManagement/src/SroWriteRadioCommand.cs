@@ -4,6 +4,7 @@ using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.SingleRadioOperation;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;

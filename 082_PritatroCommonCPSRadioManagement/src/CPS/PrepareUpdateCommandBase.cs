@@ -1,3 +1,4 @@
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using System.Collections.Generic;
 using System.Linq;
 using Pritatro.Common.LegacyCustomException;

@@ -376,7 +376,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CopyPaste
             var setsToRemove = new System.Collections.Generic.List<Set>();
             foreach (Set set in setCategory.Sets)
             {
-                XElement setClone = CopyPasteUtility.GetMatchXElement(set, clipboard, setCategory);
+                XElement setClone = CopyPasteUtility.GetMatchXElement(set, clipboard, setCategory, false);
                 if (setClone != default)
                 {
                     // Records the alias when it differs from the name, and the set type otherwise.

@@ -5,10 +5,11 @@ using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.UIModels.CPS.RadioIdentity;
 using RFResourceRepository;
-using CommonResources = Pritatro.CommonCPS.ResourceRepository.Resources;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
 {
+    using CommonResources = Pritatro.CommonCPS.ResourceRepository.Resources;
+
     /// <summary>
     /// Clones an archived configuration onto a connected radio: the configuration is copied,
     /// identity fields are edited or preserved, then the read, validate, merge, pack and program

@@ -11,10 +11,11 @@ using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.UIModels.CPS.RadioIdentity;
 using BL.Core.Interface;
-using CommonResources = Pritatro.CommonCPS.ResourceRepository.Resources;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
 {
+    using CommonResources = Pritatro.CommonCPS.ResourceRepository.Resources;
+
     internal class CloneRadioIdentityHandler  : CpsWorker<ICloneDeviceHandler>, ICloneRadioIdentityHandler
     {
         #region Constructor

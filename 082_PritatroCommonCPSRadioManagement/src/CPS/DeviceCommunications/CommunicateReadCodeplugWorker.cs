@@ -12,6 +12,7 @@ using Pritatro.Common.LogUtility;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.RadioManagement.Command.CPS.AppLicenses;
 using Pritatro.CommonCPS.RadioManagement.Command.CPS.CommonWorkers;
+using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
 using Pritatro.Common.CustomException;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications

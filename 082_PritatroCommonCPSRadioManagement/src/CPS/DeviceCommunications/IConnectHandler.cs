@@ -14,9 +14,15 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
 
         BackgroundWorker BackgroundWorkerCcc { get; }
 
+        DeviceInfo OpenConnection(DeviceInfo device, RadioOperation radioOperation);
+
         void CloseConnection();
 
         void WaitForDeviceGetsConnected(DeviceInfo device);
+
+        bool ValidateDevice(DeviceInfo connectedDevice, UserOperationType userOpType, PasswordContext passwordContext);
+
+        void CreateAuthInfo(DeviceInfo device);
 
         bool FilterAndConnectDevice(IList<DeviceInfo> availableDevices, DeviceInfo archiveDevice, UserOperationType userOpType, out DeviceInfo matchedDevice);
 

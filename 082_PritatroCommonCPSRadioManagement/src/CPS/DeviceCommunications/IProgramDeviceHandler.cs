@@ -1,6 +1,7 @@
 using System.Threading;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
+using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
@@ -20,6 +21,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
         ArchiveInfo RadioArchiveInfo { get; set; }
 
         IConfigurationBackup ConfigurationBackup { get; }
+
+        IBackgroundWorkerHandler CommunicateReadCodeplugWorker { get; }
+
+        IBackgroundWorkerHandler ValidateWorker { get; }
 
         SynchronizationContext SyncContext { get; }
 

@@ -1,3 +1,5 @@
+using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
+
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
 {
     using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
@@ -8,6 +10,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
     public interface IWriteDeviceHandler : IProgramDeviceHandler
     {
         Configuration BackupConfigruation { get; set; }
+
+        IBackgroundWorkerHandler BackupWorker { get; }
 
         Configuration ExecuteProgramming();
     }
