@@ -1,9 +1,7 @@
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
-    using CommonUtility.Interface;
     using LocalService;
     using Microsoft.Practices.Prism.PubSubEvents;
-    using Pritatro.CommonCPS.RadioManagement.Common.Command;
     using Pritatro.CommonCPS.RadioManagement.CommonUI.Dialog;
     using Pritatro.CommonCPS.RadioManagement.CommonUI.Dialog.Interface;
     using Pritatro.CommonCPS.RadioManagement.CommonUI.ViewModels;
@@ -20,39 +18,15 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using Pritatro.CommonCPS.RadioManagement.CPS;
     using Pritatro.CommonCPS.RadioManagement.CPS.ArchiveProtection;
     using Pritatro.CommonCPS.RadioManagement.CPS.KeyViewPassword;
-    using Pritatro.CommonCPS.RadioManagement.CPS.PreSharedKey;
-    using Pritatro.CommonCPS.RadioManagement.CPS.ViewModels.KeyViewPassword;
-    using Pritatro.CommonCPS.RadioManagement.CPS.ViewModels.PreSharedKey;
-    using Pritatro.CommonCPS.RadioManagement.CPS.Views.KeyViewPassword;
-    using Pritatro.CommonCPS.RadioManagement.CPS.Views.PreSharedKey;
     using Pritatro.CommonCPS.RadioManagement.Events;
     using Pritatro.CommonCPS.RadioManagement.Global;
     using Pritatro.CommonCPS.RadioManagement.PCRSystem;
     using Pritatro.CommonCPS.RadioManagement.ResourceRepository;
     using Pritatro.CommonCPS.RadioManagement.SharedService;
-    using Pritatro.CommonCPS.RadioManagement.UIServices.Command;
     using System;
     using System.Windows;
     using CopySetsCommand = CommonCPS.RadioManagement.Command.CopyPaste.CopySetsCommand;
-    using ExportGridToFileCommand = CommonUI.Command.ExportGridToFileCommand;
-    using ExportPcrSystemToFileCommand = CommonCPS.RadioManagement.PCRSystem.ExportPcrSystemToFileCommand;
-    using ImportConfigurationCommand = CommonCPS.RadioManagement.Command.ImportConfigurationCommand;
-    using ImportFileToRadioGridCommand = Common.ImportFileToRadioGridCommand;
-    using ImportLanguagePackageCommand = CommonCPS.RadioManagement.Command.ImportLanguagePackageCommand;
-    using ImportPackageCommand = CommonCPS.RadioManagement.Command.ImportPackageCommand;
-    using ImportPcrFwCpPairGroupCommand = CommonCPS.RadioManagement.PCRSystem.ImportPcrFwCpPairGroupCommand;
-    using ImportRadioCommand = CommonCPS.RadioManagement.Command.ImportRadioCommand;
-    using PrepareCopyConfigurationCommand = CommonCPS.RadioManagement.Command.PrepareCopyConfigurationCommand;
-    using PrepareImportConfigurationCommand = CommonCPS.RadioManagement.Command.PrepareImportConfigurationCommand;
-    using PrepareMoveEmbeddedSetCommand = CommonCPS.RadioManagement.Command.PrepareMoveEmbeddedSetCommand;
-    using PrepareReportsCommand = CommonCPS.RadioManagement.Command.PrepareReportsCommand;
-    using PrepareReportsInRadioViewCommmand = CommonCPS.RadioManagement.Command.PrepareReportsInRadioViewCommmand;
-    using PrepareSpellCheckCommandInRadioView = CommonCPS.RadioManagement.Command.PrepareSpellCheckCommandInRadioView;
-    using SaveTemplateAsCommand = CommonCPS.RadioManagement.Command.SaveTemplateAsCommand;
-    using SelectConfigurationCommand = CommonCPS.RadioManagement.Command.SelectConfigurationCommand;
     using ShowArchivePasswordViewCommand = CPS.ShowArchivePasswordViewCommand;
-    using ShowRadioConversionDialogCommand = CommonUI.Command.ShowRadioConversionDialogCommand;
-    using ShowTemplateConversionDialogCommand = CommonUI.Command.ShowTemplateConversionDialogCommand;
     using UpdateArchivePasswordCommand = RadioManagement.CPS.Password.ArchivePassword.UpdateArchivePasswordCommand;
 
     /// <summary>

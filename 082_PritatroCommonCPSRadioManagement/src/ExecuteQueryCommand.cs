@@ -1,3 +1,4 @@
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using System;
 using System.Collections.Generic;
@@ -5,7 +6,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
-using Pritatro.CommonCPS.RadioManagement.Controls.GUIModelInterface;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;

@@ -1,5 +1,5 @@
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.Utility;
 using Pritatro.CommonCPS.Common.CommonUtility;
-using Pritatro.CommonCPS.RadioManagement.BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.LocalService;

@@ -1,9 +1,9 @@
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using System.Collections.Generic;
 using System.Linq;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pba.Console.Core.CommandBase;
 using System.Windows;
 using Pritatro.Common.Communication.CommonUtil;
 using System.ComponentModel;

@@ -2,11 +2,8 @@ using System;
 using CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
-using CommonError;
-using CommonUtility.Configuration;
+using CommonServiceLocator;
 using System.Security.Cryptography;
-using CommonUtility.Exception;
 using CommonBase;
 
 namespace Pritatro.CommonCPS.RadioManagement.CPS.Password.ArchivePassword
