@@ -5,6 +5,7 @@ using Autofac.Features.AttributeFilters;
 using BL.Constructor.Interface;
 using BL.Constructor.ModelTiering;
 using BL.Operations;
+using BL.RadioDataOperation;
 using BL.RFHooks;
 using Common.Metadata;
 using Common.RadioFeatures.Consts;
@@ -22,7 +23,8 @@ namespace DI.KernelImplementationRegistrator
     /// registrations it hands the family's metadata and plug-in handlers to the RF handler factory:
     /// the repository and the model tiering special assembly under PCR and under the PAC names the
     /// family's model tiering reads its resources by, the common metadata, the const managers, the
-    /// CMDBLL logic, the sync map and the PAC special logic.
+    /// CMDBLL logic, the sync map, CE creater and sync special logic, and the PAC special logic;
+    /// it registers PCR's radio data transporter, built on those sync handlers.
     /// </summary>
     class TALVINORModule : Autofac.Module
     {
@@ -51,7 +53,13 @@ namespace DI.KernelImplementationRegistrator
             rfHandlerFactory.RegisterCommon(new CommonRepositoryManager(new Dictionary<string, List<Assembly>>()), new CommonConstsManager());
             rfHandlerFactory.Register(PACType.PCR, new SpecialLogicManager(CompileIntegration.SingleInstance, RadioData_Operations.SingleInstance));
             rfHandlerFactory.Register(PACType.PCR, new PacSpecialLogicImp(CompileIntegration.SingleInstance, RadioData_Operations.SingleInstance));
-            rfHandlerFactory.Register(PACType.PCR, new SyncMapHandler());
+            var syncMapHandler = new SyncMapHandler();
+            var ceCreater = new ConvertEM2BLElementCreater();
+            var syncSpecialLogic = new PACSpecialLogicHandler();
+            rfHandlerFactory.Register(PACType.PCR, syncMapHandler);
+            rfHandlerFactory.Register(PACType.PCR, ceCreater);
+            rfHandlerFactory.Register(PACType.PCR, syncSpecialLogic);
+            RadioDataTransporter.Register(PACType.PCR, new PACRadioDataTransporter(syncMapHandler, ceCreater, syncSpecialLogic));
         }
     }
 }
