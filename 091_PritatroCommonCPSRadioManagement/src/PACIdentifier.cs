@@ -15,5 +15,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         Vpa,
         /// <summary>The line whose zones hold their channels in a "Channel" field (RMZoneList1).</summary>
         Nienver,
+        /// <summary>The radio management client of a server (help served on its home page).</summary>
+        RM,
+        CSS,
     }
 }

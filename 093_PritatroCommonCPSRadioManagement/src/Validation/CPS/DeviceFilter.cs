@@ -121,7 +121,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.Validation.CPS
             {
                 if (item == null)
                 {
-                    throw CpsCommonErrorWrapFactory.Create(Common.LegacyCustomException.CommonErrorCode.NullObject, $"{nameof(item)}");
+                    throw CpsCommonErrorWrapFactory.Create(Pritatro.Common.LegacyCustomException.CommonErrorCode.NullObject, $"{nameof(item)}");
                 }
 
                 _elements.Add(item);
