@@ -3,7 +3,6 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.CallBacks;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
-using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DTO.ReadOnlyDTO;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ParameterClasses;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
@@ -12,6 +11,13 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using QueryGroup = Pritatro.CommonCPS.RadioManagement.UIModels.QueryGroup;
+using LanguageDetailInfo = Pritatro.CommonCPS.RadioManagement.UIModels.LanguageDetailInfo;
+using JobContainer = Pritatro.CommonCPS.RadioManagement.UIModels.JobContainer;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
+using Group = Pritatro.CommonCPS.RadioManagement.UIModels.Group;
+using IPProgramSystem = Pritatro.CommonCPS.RadioManagement.UIModels.IPProgramSystem;
+using RmWidePermission = Pritatro.CommonCPS.RadioManagement.UIModels.RmWidePermission;
 
 #pragma warning disable 1591
 namespace Pritatro.CommonCPS.RadioManagement.LocalService
