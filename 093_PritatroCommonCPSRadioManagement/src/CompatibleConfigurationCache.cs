@@ -1,5 +1,3 @@
-using Pritatro.Common.Performance;
-using Pritatro.Common.IndexPaneView;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
@@ -10,6 +8,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using LegacyServerCommonError = Pritatro.Common.LegacyCustomException.CommonErrorCode;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ParameterClasses;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.LocalService
 {

@@ -12,7 +12,6 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows;
-using Pritatro.Common.ExceptionHandling;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.CommonCPS.RadioManagement.Global;
@@ -29,14 +28,16 @@ using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ParameterClasses;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using Pritatro.CommonCPS.RadioManagement.ViewCache;
 using Microsoft.Practices.Prism;
-using Pritatro.CommonCPS.RadioManagement.Events.EventMessages;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
-using Pritatro.CommonCPS.RadioManagement.LocalService.Connection;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.LocalService.Help;
-using Pritatro.CommonCPS.RadioManagement.Global.FeatureCheck;
 using QueryGroup = Pritatro.CommonCPS.RadioManagement.UIModels.QueryGroup;
 using LanguageDetailInfo = Pritatro.CommonCPS.RadioManagement.UIModels.LanguageDetailInfo;
+using Group = Pritatro.CommonCPS.RadioManagement.UIModels.Group;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
+using JobContainer = Pritatro.CommonCPS.RadioManagement.UIModels.JobContainer;
+using IPProgramSystem = Pritatro.CommonCPS.RadioManagement.UIModels.IPProgramSystem;
+using RmWidePermission = Pritatro.CommonCPS.RadioManagement.UIModels.RmWidePermission;
 
 namespace Pritatro.CommonCPS.RadioManagement.LocalService
 {

@@ -1,5 +1,4 @@
 using Pritatro.Common.CustomException;
-using Pritatro.Common.JobStatus;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.Common.Utility;

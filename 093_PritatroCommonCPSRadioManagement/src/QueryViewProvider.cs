@@ -7,6 +7,7 @@ using Pritatro.CommonCPS.RadioManagement.ViewCache;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ParameterClasses;
+using QueryGroup = Pritatro.CommonCPS.RadioManagement.UIModels.QueryGroup;
 
 namespace Pritatro.CommonCPS.RadioManagement.LocalService
 {

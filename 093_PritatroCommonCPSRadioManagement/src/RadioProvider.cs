@@ -8,6 +8,7 @@ using Pritatro.CommonCPS.RadioManagement.ViewCache;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
+using Group = Pritatro.CommonCPS.RadioManagement.UIModels.Group;
 
 namespace Pritatro.CommonCPS.RadioManagement.LocalService
 {

@@ -4,12 +4,10 @@ using System.Data.Linq;
 using System.Diagnostics;
 using System.Linq;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
-using Pritatro.Common.Performance;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.ViewCache;
-using Pritatro.CommonCPS.Server.CommonUtility;
 using Pritatro.CommonCPS.Server.EntityModel;
 
 namespace Pritatro.CommonCPS.RadioManagement.LocalService

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.RadioManagement.Interface.ConvertorService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.CommonUtility;
 using Pritatro.CommonCPS.Server.EntityModel;
 using LegacyServerCommonError = Pritatro.Common.LegacyCustomException.CommonErrorCode;
 

@@ -1,10 +1,12 @@
+using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
+
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {
     /// <summary>
     /// One row of the licenses-by-feature view: a feature and the number of radios that hold it.
     /// CapacityMaxLicense marks the rows of the Capacity Max license view.
     /// </summary>
-    public class RadioLicenseFeatureViewBase : UIModelBase
+    public class RadioLicenseFeatureViewBase : UIModelBase, ICopyable
     {
         public string FeatureID { get; set; }
 
@@ -15,5 +17,10 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         public string RadioCount { get; set; }
 
         public bool CapacityMaxLicense { get; set; }
+
+        public virtual void CopyFrom(UIModelBase uiModel)
+        {
+            Utility.CopyObjectPublicProperties(uiModel, this, "Validator");
+        }
     }
 }

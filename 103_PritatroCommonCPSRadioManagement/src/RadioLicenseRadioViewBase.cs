@@ -1,4 +1,5 @@
 using System;
+using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
@@ -7,7 +8,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
     /// One row of the licenses-by-radio view: a radio and the number of features it holds; in the
     /// Capacity Max license view (CapacityMaxLicense) also its system and registered quantity.
     /// </summary>
-    public class RadioLicenseRadioViewBase : UIModelBase
+    public class RadioLicenseRadioViewBase : UIModelBase, ICopyable
     {
         public Guid? RadioGUID { get; set; }
 
@@ -26,5 +27,10 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         public int Quantity { get; set; }
 
         public bool CapacityMaxLicense { get; set; }
+
+        public virtual void CopyFrom(UIModelBase uiModel)
+        {
+            Utility.CopyObjectPublicProperties(uiModel, this, "Validator");
+        }
     }
 }
