@@ -1,11 +1,8 @@
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Common;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
-using Pritatro.CommonCPS.RadioManagement.Global.Service;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
-using Pritatro.CommonCPS.RadioManagement.ModelConvertor.DtoModelConvertor;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.UIService;
 using Pritatro.CommonCPS.Server.EntityModel;
 using System;
 using Pritatro.Common.LegacyCustomException;

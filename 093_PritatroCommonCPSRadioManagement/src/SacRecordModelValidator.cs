@@ -6,7 +6,6 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Common;
 using Pritatro.CommonCPS.ResourceRepository;
-using Pritatro.CommonCPS.RadioManagement.Shared.UIService;
 
 namespace Pritatro.CommonCPS.RadioManagement.LocalService
 {
@@ -83,7 +82,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             }
             catch (CommonException e)
             {
-                _sacRecord.DomainIDError = CommonUtility.ResourcesWrapper.GetResourceValue(e.ErrorId);
+                _sacRecord.DomainIDError = Pritatro.CommonCPS.Common.CommonUtility.ResourcesWrapper.GetResourceValue(e.ErrorId);
                 _sacRecord.IsUserDomainIDEditable = true;
                 _sacRecord.IsUserDomainOutRange = true;
             }
@@ -183,7 +182,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             }
             catch (CommonException e)
             {
-                _sacRecord.DeviceIDError = CommonUtility.ResourcesWrapper.GetResourceValue(e.ErrorId);
+                _sacRecord.DeviceIDError = Pritatro.CommonCPS.Common.CommonUtility.ResourcesWrapper.GetResourceValue(e.ErrorId);
             }
 
             ValidateCommon();

@@ -6,7 +6,6 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.Common;
 using Pritatro.CommonCPS.ResourceRepository;
-using Pritatro.CommonCPS.RadioManagement.Shared.UIService;
 
 namespace Pritatro.CommonCPS.RadioManagement.LocalService
 {
@@ -45,7 +44,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             }
             catch (CommonException e)
             {
-                _tgsaRecord.DeviceIDError = CommonUtility.ResourcesWrapper.GetResourceValue(e.ErrorId);
+                _tgsaRecord.DeviceIDError = Pritatro.CommonCPS.Common.CommonUtility.ResourcesWrapper.GetResourceValue(e.ErrorId);
             }
         }
 
