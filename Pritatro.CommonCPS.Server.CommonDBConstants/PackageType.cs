@@ -2,7 +2,9 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
 {
     /// <summary>
     /// No caller, comment or data shows their numbers, so the members are numbered in the order
-    /// their first users come in the build order.
+    /// their first users come in the build order. The package views of the client (093) name five
+    /// of the package kinds that the package management deletes (107) their own way; those names
+    /// follow at the end as other names of the same members.
     /// </summary>
     public enum PackageType
     {
@@ -56,5 +58,11 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         GENERAL_PACKAGE,
         BATTERY_STATUS,
         WOC_PACKAGE,
+
+        Firmware = FIRMWARE,
+        BluetoothSensorFile = BLUETOOTH_SENSOR_FILE,
+        CACertificate = CA_CERTIFICATE,
+        GeneralPackage = GENERAL_PACKAGE,
+        WoCConfigurationFile = WO_CONFIGURATION_FILE,
     }
 }
