@@ -32,8 +32,8 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             var uiModels = new List<PCRSystem>();
             // Disposing the measure at the end of the using block ends the logged measurement,
             // before the stopwatch stops.
-            using (var m = Common.LogUtility.PerformanceMeasurement.PerformanceMeasure.StartNewAutomatic(
-                        new Common.LogUtility.PerformanceMeasurement.OperationInfo(Common.LogUtility.PerformanceMeasurement.OperationType.WindowOpen, "Radio Systems"), null))
+            using (var m = Pritatro.Common.LogUtility.PerformanceMeasurement.PerformanceMeasure.StartNewAutomatic(
+                        new Pritatro.Common.LogUtility.PerformanceMeasurement.OperationInfo(Pritatro.Common.LogUtility.PerformanceMeasurement.OperationType.WindowOpen, "Radio Systems"), null))
             {
                 var dbList = ServerAccessor.GetInstance(true, false).ListPCRRadioSystemSummaries(groupId, startIndex, length);
                 foreach (var item in dbList)
