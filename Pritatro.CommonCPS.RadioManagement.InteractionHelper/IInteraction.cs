@@ -25,5 +25,7 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         /// Tells the output pane how many items one of its panels now holds.
         /// </summary>
         void NotifyOutputPaneItemChanged(KeyValuePair<DockPanelNames, int> item);
+
+        void ShowCpsProgressDialog(CpsProgressContext progressContext);
     }
 }

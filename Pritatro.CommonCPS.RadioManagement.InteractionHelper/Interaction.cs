@@ -58,5 +58,10 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             _eventAggregator.GetEvent<OutputPaneItemChangedEvent>().Publish(item);
         }
+
+        public void ShowCpsProgressDialog(CpsProgressContext progressContext)
+        {
+            _eventAggregator.GetEvent<ShowCpsProgressViewRequestedEvent>().Publish(progressContext);
+        }
     }
 }

@@ -12,6 +12,14 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
     {
         private static IInteraction _instance;
 
+        /// <summary>
+        /// Set up by the main view model with its event aggregator.
+        /// </summary>
+        public static void CreateInstance(IEventAggregator eventAggregator)
+        {
+            _instance = new Interaction(eventAggregator);
+        }
+
         public static IInteraction GetInstance()
         {
             return _instance ?? (_instance = new Interaction(ServiceLocator.Current.GetInstance<IEventAggregator>()));

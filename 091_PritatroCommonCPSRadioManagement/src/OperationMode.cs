@@ -4,8 +4,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
     /// The mode the client runs in: Fleet is the radio management client of a server; CPS is the
     /// desktop program, which runs without a server on the local CpsAccessor. The desktop program
     /// sets MainApp and its code tests Independent, Cps, CpsMode, CPS, Single and Interactive (the
-    /// mode that may show dialogs): all name that one mode. Nothing sets the other modes (Upgrade
-    /// writes archives uncompressed); no caller shows their numbers, so they follow in order.
+    /// mode that may show dialogs): all name that one mode; RM names Fleet. Nothing sets the other
+    /// modes (Upgrade writes archives uncompressed); no caller shows their numbers, so they follow
+    /// in order.
     /// </summary>
     public enum OperationMode
     {
@@ -24,5 +25,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         Single = CPS,
         CpsMode = CPS,
         Interactive = CPS,
+        RM = Fleet,
     }
 }

@@ -22,5 +22,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         Common,
         MC750,
         Future,
+        /// <summary>The radio management client of a server (help served on its home page).</summary>
+        RM,
+        CSS,
     }
 }

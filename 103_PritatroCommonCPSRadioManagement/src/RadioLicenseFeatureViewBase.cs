@@ -1,9 +1,10 @@
+using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
+
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {
-    using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-
     /// <summary>
-    /// One row of the licence view by feature: a feature and how many radios hold it.
+    /// One row of the licenses-by-feature view: a feature and the number of radios that hold it.
+    /// CapacityMaxLicense marks the rows of the Capacity Max license view.
     /// </summary>
     public class RadioLicenseFeatureViewBase : UIModelBase, ICopyable
     {
@@ -15,9 +16,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
         public string RadioCount { get; set; }
 
-        /// <summary>
-        /// Copies every public property from the source except Validator, as RadioLicenseBase does.
-        /// </summary>
+        public bool CapacityMaxLicense { get; set; }
+
         public virtual void CopyFrom(UIModelBase uiModel)
         {
             Utility.CopyObjectPublicProperties(uiModel, this, "Validator");
