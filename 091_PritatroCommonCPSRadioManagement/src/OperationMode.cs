@@ -4,7 +4,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
     /// The mode the client runs in: Fleet is the radio management client of a server; CPS is the
     /// desktop program, which runs without a server on the local CpsAccessor. The desktop program
     /// sets MainApp and its code tests Independent, Cps, CpsMode, CPS, Single and Interactive (the
-    /// mode that may show dialogs): all name that one mode; RM names Fleet. Nothing sets the other
+    /// mode that may show dialogs): all name that one mode; RM and Server name Fleet. Nothing sets the other
     /// modes (Upgrade writes archives uncompressed); no caller shows their numbers, so they follow
     /// in order.
     /// </summary>
@@ -18,6 +18,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         Online,
         SinglePersonality,
         Upgrade,
+        CloudPlugin,
 
         Cps = CPS,
         MainApp = CPS,
@@ -26,5 +27,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         CpsMode = CPS,
         Interactive = CPS,
         RM = Fleet,
+        Server = Fleet,
     }
 }

@@ -25,5 +25,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         /// <summary>The radio management client of a server (help served on its home page).</summary>
         RM,
         CSS,
+        CPS1,
+        CPS2,
+        CPS3,
+        BCD35AndAbove,
     }
 }

@@ -31,7 +31,6 @@ using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.RadioManagement.SoftwareLicenseAdapter;
-using Pritatro.CommonCPS.Server.Utility;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using PCR.SpecialFeatures;
@@ -43,13 +42,8 @@ using TransportPreference = Pritatro.CommonCPS.Server.CommonDBConstants.Transpor
 using PCRSpecialFeatures = PCR.SpecialFeatures.PCRSpecialFeatures;
 using GenericModel=Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using Resource = Pritatro.CommonCPS.ResourceRepository.Resources;
-using Microsoft.Practices.ServiceLocation;
 using Newtonsoft.Json;
-using Pritatro.CommonCPS.RadioManagement.UIModels.Builders;
 using RegistryAndSetting = Pritatro.CommonCPS.RadioManagement.Global.RegistryAndSetting;
-using Pritatro.CommonCPS.RadioManagement.Global.UiConfigFile;
-using TALVINOR.ModelTiering.Special.License;
-using Pritatro.CommonCPS.Server.Utility.ModelTiering;
 using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices

@@ -6,58 +6,31 @@ using System.Linq;
 using System.Security;
 using System.Threading;
 using ASK.Interface;
-using CommonError;
 using commonLicensing;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
-using Pritatro.Common.CommonBase;
+using CommonServiceLocator;
 using Pritatro.Common.Communication.CommonUtil;
-using Pritatro.Common.CommonResource;
-using Pritatro.Common.Cryptography;
-using Pritatro.Common.Framework;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Events;
-using Pritatro.CommonCPS.RadioManagement.Events.CPS;
 using Pritatro.CommonCPS.RadioManagement.Global;
-using Pritatro.CommonCPS.RadioManagement.ServerCallbackContract;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.UIModels.PerSetConfiguration;
-using Pritatro.CommonCPS.Resource;
-using Pritatro.CommonCPS.RFResourceRepository;
-using Pritatro.CommonCPS.Server.BL.Authorization.Model;
-using Pritatro.CommonCPS.Server.CloudCommunication;
-using Pritatro.CommonCPS.Server.CommonBase;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.CommonLibrary;
-using Pritatro.CommonCPS.Server.CommonParameters;
-using Pritatro.CommonCPS.Server.CommonParameters.WDS.PCR;
-using Pritatro.CommonCPS.Server.CommonUtility;
-using Pritatro.CommonCPS.Server.DAC;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.DataModelVersions;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
-using Pritatro.CommonCPS.Server.EntityModel.GenericModel.HomeSetArgs;
 using Pritatro.CommonCPS.Server.GenericModel;
-using Pritatro.CommonCPS.Server.ModelTiering;
-using Pritatro.CommonCPS.Server.MW.Service.Models;
 using Pritatro.CommonCPS.Server.RMServerContract;
-using Pritatro.CommonCPS.Server.RMServerContract.DataProcess;
 using Pritatro.CommonCPS.Server.RMServerContract.DataQueryObjects;
 using Pritatro.CommonCPS.Server.RMServerContract.DataTransferObjects;
-using Pritatro.CommonCPS.Server.RMServerContract.DataTransferObjects.ReadWrite;
-using Pritatro.CommonCPS.Server.RMServerContract.Framework.Common;
-using Pritatro.Server.DAC.DNRS;
-using Pritatro.Server.PPC;
-using RMCLI;
 using Group = Pritatro.CommonCPS.Server.EntityModel.Group;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {
-    public class CpsAccessor : IServerAccessor
+    public partial class CpsAccessor : IServerAccessor
     {
         private readonly IEltazoHandlerProvider _eltazoHandlerProvider;
         /// <summary>

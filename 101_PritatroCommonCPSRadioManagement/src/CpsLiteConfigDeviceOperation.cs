@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using CommonLibHelper;
 using Pritatro.CommonCPS.Server.EntityModel;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices

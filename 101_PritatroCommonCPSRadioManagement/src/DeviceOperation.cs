@@ -5,16 +5,12 @@ using Pritatro.Common.LegacyCustomException;
 using System.Collections.Generic;
 using System.Linq;
 using E = Pritatro.CommonCPS.Server.EntityModel;
-using Fenleren.Common.CommonUtility;
 using System.Globalization;
 using CommonUtility;
-using com.ralromex.Common.Utility;
-using Common.Helpers;
 using PCR.SpecialFeatures;
 using TALVINOR.ModelTiering.Special;
 using System.Data;
 using SharedUtility.Arguments;
-using Pritatro.CommonCPS.Server.EntityModelDTO;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

@@ -7,8 +7,6 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.ExceptionModel;
-using Pritatro.CommonCPS.Shared.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.Common.Utility;
@@ -16,9 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Pritatro.Common.CPSUtility;
 using System.Globalization;
-using Pritatro.CommonCPS.RadioManagement.Global.BusinessLogic.Legacy;
 using System.Collections;
 using Group = Pritatro.CommonCPS.Server.EntityModel.Group;
 

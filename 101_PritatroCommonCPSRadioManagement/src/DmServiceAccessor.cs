@@ -2,7 +2,6 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.ResourceRepository;
-using Pritatro.Security.SamlCommonUtility.DMHttpClients;
 using Pritatro.Security.SamlCommonUtility.Models;
 using System;
 using System.Collections.Generic;

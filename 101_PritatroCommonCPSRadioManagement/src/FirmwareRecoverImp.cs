@@ -4,7 +4,6 @@ using Pritatro.CommonCPS.Server.RMServerContract;
 using RM = Pritatro.CommonCPS.Server.RMCBLL;
 using SharePort = Pritatro.CommonCPS.Server.RMCBLL.SharedPort;
 using Entity = Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.RMCBLL.Facade;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

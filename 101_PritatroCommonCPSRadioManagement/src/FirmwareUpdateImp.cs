@@ -5,14 +5,12 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using CloudCommunication;
 using CloudCommunication.Interfaces;
-using CommonLib.Constants;
 using Entity = Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Common;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.RMCBLL.Facade;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using PCR.SpecialFeatures;
 

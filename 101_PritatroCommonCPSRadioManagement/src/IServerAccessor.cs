@@ -40,6 +40,9 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         EntityModel.GenericModel.CFSUpdateResult CfsUpgradeRadio(CfsUpgradeRadioBatchJobParameter cfsUpgradeRadioBatchJobParameter);
         EntityModel.GenericModel.CFSUpdateResult RecoverCMSCFeatures(Guid radioId, List<RadioFeatureRequest> features, string hostID, byte[] targetFlashCode, byte[] capacityResponse);
         EventHandler TokenExpired { get; set; }
+        ServerEventHandler ServerEventArrived { get; set; }
+        EventHandler ServerConnectedEventHandler { get; set; }
+        RMCInfo RMCInfo { get; }
         Group AddGroup(Guid? parentGroupUuid = null);
         Guid SaveNewTemplateForUpgrade(Template temp);
         IList<BatchOperationJob> AddMultipleBatchJobs(IList<BatchOperationJob> jobCollection);
@@ -161,7 +164,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         bool DeleteShareableSetPermission(Guid batchJobContainerUuid, ShareableSetPermission permission);
         bool DeleteTemplate(Guid? batchJobContainerUuid, Guid templateUuid, ValidateEntitySet set, string templateName = null);
         bool HasAccessForRadioResource(List<string> entities, string resourceName, string operation);
-        bool IsConnected { get; set; }
+        bool IsConnected { get; }
         bool IsQueryNameDuplicate(string querySummaryName);
         byte[] GetFileContent(Guid fileUuid);
         byte[] UpdateGroup(Group group);

@@ -7,13 +7,11 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 #region using
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.RadioManagement.SoftwareLicenseAdapter;
-using Pritatro.CommonCPS.RadioManagement.SoftwareLicenseAdapter.Enums;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.ServiceLocation;
 using System;
 #endregion
 

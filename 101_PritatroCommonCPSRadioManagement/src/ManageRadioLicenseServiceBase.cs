@@ -3,8 +3,6 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     using System.Collections.Generic;
     using System.Linq;
     using ASK.Interface;
-    using BL.Interface;
-    using CommonError;
     using Pritatro.Common.LegacyCustomException;
     using Pritatro.CommonCPS.RadioManagement.Global;
     using Pritatro.CommonCPS.RadioManagement.SoftwareLicenseAdapter;

@@ -8,7 +8,6 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.RMLSA;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Exceptions;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.Common.LogUtility;
-using Pritatro.CommonCPS.Server.EntityModelDTO;
 using Pritatro.Common.LegacyCustomException;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices

@@ -13,11 +13,8 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using Pritatro.CommonCPS.Server.EntityModel;
     using Pritatro.CommonCPS.Server.EntityModel.SendDeviceRequest;
-    using Pritatro.CommonCPS.Server.EntityModelDTO;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Pritatro.CommonCPS.ResourceRepository;
-    using MOLTools.Features.PBA;
-    using RadioFeatures.Common;
     using RadioManagement.SoftwareLicenseAdapter;
     using RadioManagement.CommonBase;
 

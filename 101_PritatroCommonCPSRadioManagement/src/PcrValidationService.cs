@@ -2,7 +2,6 @@ using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.Services;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.ServiceModel.DSRM.System;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,10 +12,7 @@ using Pritatro.Common.CustomException;
 using Pritatro.Common;
 using Pritatro.CommonCPS.RadioManagement.Common;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.RadioManagement.Common.LegacyCommonError;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.ServerAccessLib;
-using Pritatro.CommonCPS.Server.CommonUtility;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

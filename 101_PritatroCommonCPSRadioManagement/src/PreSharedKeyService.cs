@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Exceptions;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;

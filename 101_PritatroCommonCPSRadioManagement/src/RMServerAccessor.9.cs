@@ -4,7 +4,6 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs;
-using Pritatro.CommonCPS.Server.EntityModel.GenericModel.HomeSetArgs;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {
     using System;
     using System.Collections.Generic;
-    using BL.Interface;
     using Pritatro.CommonCPS.RadioManagement.SoftwareLicenseAdapter;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Server.CommonDBConstants;

@@ -6,9 +6,7 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using System;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.Schedule.DTO;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs;
-using Pritatro.CommonCPS.Server.RMLSA.RMParameter.RMSllParameter;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

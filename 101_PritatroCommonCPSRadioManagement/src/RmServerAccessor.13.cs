@@ -4,8 +4,6 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Security;
 using System.ServiceModel;
-using Pritatro.Common.Cryptography;
-using Pritatro.Common.Cryptography.Exceptions;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;

@@ -1,6 +1,5 @@
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.EntityModel.GenericModel.BatchOperationJobParameter;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.Common.LegacyCustomException;

@@ -2,11 +2,8 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.RMCBLL;
-using Pritatro.CommonCPS.Server.RMCBLL.Util;
 using Pritatro.CommonCPS.Server.RMDiscoveryServiceInterface;
 using Pritatro.CommonCPS.Server.RMServerContract;
-using Pritatro.CommonCPS.Server.SAMLAuthentication;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
@@ -19,17 +16,11 @@ using System.ServiceModel;
 using System.Timers;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using Newtonsoft.Json;
-using Pritatro.CommonCPS.Client.AutoUpdateComponent.Internal;
-using Pritatro.CommonCPS.Server.EntityModel.Enums;
 
 using TALVINOR.ModelTiering.Special;
 using TALVINOR.RadioFeatures.Consts;
-using Pba;
-using Pritatro.CommonCPS.RadioManagement.UIModels.BootCode;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
-using Pritatro.Common.Cryptography;
-using Pritatro.CommonCPS.RadioManagement.Constants;
 using RFResourceRepository;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices

@@ -6,12 +6,10 @@ using System.IO;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-using Pritatro.CommonCPS.RadioManagement.UIModels.CommonUI.ModelEx.Master;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using Pritatro.CommonCPS.Server.RMServerContract.DataQueryObjects;
-using Pritatro.CommonCPS.RadioManagement.SharedUtility;
 
 using RMViewModelExtend = Pritatro.CommonCPS.RadioManagement.UIModels.CommonUI.ModelEx.Master.RMViewModelExtend;
 using ValidateEntitySet = Pritatro.CommonCPS.Server.EntityModel.ValidateEntitySet;

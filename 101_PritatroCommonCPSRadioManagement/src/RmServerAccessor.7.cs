@@ -11,7 +11,6 @@ using Pritatro.Common.LegacyCustomException;
 using BatchJobParameterBase = Pritatro.CommonCPS.Server.EntityModel.BatchJobParameterBase;
 using DeleteRadioBatchJobParameter = Pritatro.CommonCPS.Server.EntityModel.DeleteRadioBatchJobParameter;
 using Pritatro.CommonCPS.Server.RMServerContract;
-using Pritatro.CommonCPS.Server.CommonParameters;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

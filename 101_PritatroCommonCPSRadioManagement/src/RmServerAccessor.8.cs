@@ -5,14 +5,12 @@ using System.Linq;
 
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.Server.EntityModel.DataTransferObjects;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ParameterClasses;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using Pritatro.CommonCPS.Server.RMServerContract.DataTransferObjects;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.EntityModel.GenericModel.BL;
 using System.Collections;
 using Pritatro.Common.LegacyCustomException;
 using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;

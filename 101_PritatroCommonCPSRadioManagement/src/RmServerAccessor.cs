@@ -1,6 +1,5 @@
 #define CODE_ANALYSIS
 
-using AutoUpdate;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;

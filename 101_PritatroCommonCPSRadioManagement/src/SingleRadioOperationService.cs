@@ -1,5 +1,4 @@
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-using Pritatro.CommonCPS.RadioManagement.Server.Services;
 using Pritatro.CommonCPS.RadioManagement.Services.SingleRadioOperation;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
@@ -10,12 +9,6 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.Parameters;
 using Pritatro.Common.SROContract;
-using RMCLI;
-using RMLSA;
-using RMLSA.Data;
-using RMLSA.DataHandle;
-using RMLSA.Obj;
-using RMLSA.Util.Log;
 using System;
 using System.Collections.Generic;
 using System.Linq;

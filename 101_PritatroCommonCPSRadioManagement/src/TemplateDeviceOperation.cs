@@ -1,13 +1,10 @@
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {
     using Pritatro.CommonCPS.Common.CommonUtility;
-    using Pritatro.CommonCPS.Common.RmConstraintUtility;
     using Pritatro.CommonCPS.RadioManagement.CommonBase.Enums;
     using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-    using Pritatro.CommonCPS.RadioManagement.SharedServices.Global;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using Pritatro.CommonCPS.Server.EntityModel;
-    using Microsoft.Practices.ServiceLocation;
     using System;
     using System.Collections.Generic;
     using System.Globalization;
@@ -15,8 +12,6 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     using Pritatro.Common.CustomException;
     using Pritatro.Common.LegacyCustomException;
     using Pritatro.CommonCPS.ResourceRepository;
-    using Pritatro.CommonCPS.RadioManagement.CommonBase.CustomWorld.Product_SpecialFeatures.Radios;
-    using RMCBLL.BL;
     using SharedUtility.Arguments;
 
     /// <summary>

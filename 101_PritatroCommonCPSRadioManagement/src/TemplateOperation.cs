@@ -14,8 +14,6 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     using Pritatro.CommonCPS.Server.EntityModel;
     using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
     using Pritatro.CommonCPS.Server.GenericModel;
-    using PCR.ConfigurationEditor.SpecialOperations;
-    using CommonCPS.RadioManagement.Global.ServiceLocation;
 
     internal class TemplateOperation :
         ITemplateOperation, IRadioFeatureOperation

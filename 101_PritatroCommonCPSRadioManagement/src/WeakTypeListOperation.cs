@@ -5,7 +5,6 @@ using BL.ConfigurationEditor.SpecialOperations;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.Server.EntityModel;
-using PCR.ConfigurationEditor.SpecialOperations;
 using RMCBLL;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices

@@ -5,8 +5,6 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
-using Pritatro.CommonCPS.RadioManagement.Global.Interfaces;
-using Pritatro.CommonCPS.RadioManagement.Global.Classes;
 using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive
