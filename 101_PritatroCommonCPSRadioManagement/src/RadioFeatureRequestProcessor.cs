@@ -39,7 +39,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 var requestedSMALicensesCount = radioLicenseRequestList.Count(r => IsSMAFeature(r.FeatureName));
                 if (requestedSMALicensesCount > 1)
                 {
-                    throw new LegacyCommonException(Common.LegacyCustomException.CommonErrorCode.FeatureActivatediDenMultipleLicenses);
+                    throw new LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.FeatureActivatediDenMultipleLicenses);
                 }
                 
                 // Should not allow the request if a purchasable SMA license is Activated or any SMA license is Reserved
@@ -47,7 +47,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                     (IsPurchasableSMAFeature(r.FeatureName) && r.DisplayStatus == (int)FeatureStatus.Activated) ||
                     r.DisplayStatus == (int)FeatureStatus.Reserved))
                 {
-                    throw new LegacyCommonException((Common.LegacyCustomException.CommonErrorCode)2450);
+                    throw new LegacyCommonException((Pritatro.Common.LegacyCustomException.CommonErrorCode)2450);
                 }
 
                 // Requested SMA licenses must not be lower than the highest existing SMA license code
@@ -58,7 +58,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                     {
                         if (requestedLicense.FeatureName < highestExistingSMALicenseCode)
                         {
-                            throw new LegacyCommonException(Common.LegacyCustomException.CommonErrorCode.FeatureConflictiDenHigherLicExists);
+                            throw new LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.FeatureConflictiDenHigherLicExists);
                         }
                     }
                 }
