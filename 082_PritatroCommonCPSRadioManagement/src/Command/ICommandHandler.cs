@@ -270,5 +270,17 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         ICommandImplementation PrepareAddShareableSetPermissionsCommand { get; }
 
         ICommandImplementation AddShareableSetPermissionsCommand { get; }
+
+        ICommandImplementation AddPreSharedKeyCommand { get; }
+
+        ICommandImplementation EditPreSharedKeyCommand { get; }
+
+        ICommandImplementation AddRASKeyCommand { get; }
+
+        ICommandImplementation EditRASKeyCommand { get; }
+
+        ICommandImplementation AddSymmetricKeyCommand { get; }
+
+        ICommandImplementation EditSymmetricKeyCommand { get; }
     }
 }
