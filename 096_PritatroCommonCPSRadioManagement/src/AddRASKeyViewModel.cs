@@ -1,69 +1,21 @@
-using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using System;
-using System.ComponentModel;
 
 namespace Pritatro.CommonCPS.RadioManagement.RASKey
 {
     /// <summary>
     /// Popup view model that adds one RAS key through the command handler's AddRASKeyCommand.
     /// </summary>
-    public class AddRASKeyViewModel : PopoupViewModelBase
+    public class AddRASKeyViewModel : KeyDialogViewModelBase
     {
         public AddRASKeyViewModel(IEventAggregator eventAggregator, ICommandHandler commandHandler, AddRASKeyContext addKeyContext)
-            : base(eventAggregator, commandHandler)
+            : base(eventAggregator, commandHandler, addKeyContext, addKeyContext.RASKey, handler => handler.AddRASKeyCommand)
         {
             AddKeyContext = addKeyContext;
-            OKCommand = new DelegateCommand(AddKey, CanAddKey);
-            CancelCommand = new DelegateCommand(Cancel);
-            // A typed alias or value changes the key's error texts, so OK is re-queried.
-            AddKeyContext.RASKey.PropertyChanged += Key_PropertyChanged;
         }
 
         public AddRASKeyContext AddKeyContext { get; private set; }
-        public DelegateCommand OKCommand { get; private set; }
-        public DelegateCommand CancelCommand { get; private set; }
-
-        private void AddKey()
-        {
-            try
-            {
-                CommandHandler.AddRASKeyCommand.Execute(AddKeyContext);
-                CloseCommand.Execute();
-            }
-            catch (Exception ex)
-            {
-                // The dialog stays open with the error shown.
-                AddKeyContext.ExceptionMessage = ExceptionHandler.Receive(ex);
-            }
-        }
-
-        private bool CanAddKey()
-        {
-            try
-            {
-                return CommandHandler.AddRASKeyCommand.CanExecute(AddKeyContext);
-            }
-            catch (Exception ex)
-            {
-                ExceptionHandler.Receive(ex);
-                return false;
-            }
-        }
-
-        private void Cancel()
-        {
-            AddKeyContext.CancelCommandExecuted = true;
-            CloseCommand.Execute();
-        }
-
-        private void Key_PropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            AddKeyContext.ExceptionMessage = string.Empty;
-            OKCommand.RaiseCanExecuteChanged();
-        }
     }
 }
