@@ -103,7 +103,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         /// </summary>
         /// <param name="DataSource">Source byte array.</param>
         /// <returns>The query node instance</returns>
-        public static QueryNode Deserialize(byte[] DataSource)
+        public static QueryNode Deserialize(this byte[] DataSource)
         {
             return ConfigurationDataModelUtils.DeserializeAndUnzip<QueryNode>(DataSource);
         }

@@ -29,5 +29,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         CPS2,
         CPS3,
         BCD35AndAbove,
+        /// <summary>The lines the server session names (RMCInfo.Pac): CPS, WPM, MUR and PAC1 to PAC3.</summary>
+        CPS,
+        WPM,
+        MUR,
+        PAC1,
+        PAC2,
+        PAC3,
     }
 }

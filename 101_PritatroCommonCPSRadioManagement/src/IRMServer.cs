@@ -9,6 +9,7 @@ using Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
+using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ParameterClasses;
 using Pritatro.CommonCPS.Server.GenericModel;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using Pritatro.CommonCPS.Server.RMServerContract.DataQueryObjects;
@@ -859,6 +860,9 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         [OperationContract]
         Package ImportPackage(TELTERAPackage telteraPackage);
 
+        [OperationContract(Name = "ImportGeneralPackage")]
+        Package ImportPackage(Package package);
+
         [OperationContract]
         Package GetPackage(Guid packageUuid);
 
@@ -1020,5 +1024,162 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 
         [OperationContract]
         IList<string> GetSystemKeyPermissions();
+
+        [OperationContract]
+        DatabaseSpaceLevel GetDatabaseSpaceLevel();
+        [OperationContract]
+        byte[] ListRadioSummary(int startIndex, int length, Guid? groupId, WorkMode workMode, bool flag);
+        [OperationContract]
+        byte[] ListRadioSummaryByIds(List<Guid> radioSummaryIds);
+        [OperationContract]
+        List<Radio> GetRadioList(IList<Guid> radioIdList, bool deepLoad);
+        [OperationContract]
+        ServerInfo OpenSession(string clientId, RMCInfo rmcInfo, bool flag);
+        [OperationContract]
+        bool DeleteDataMiningQueryBatchOp(Pritatro.CommonCPS.Server.EntityModel.GenericModel.BatchOperationJobParameter.DeleteQueryBatchJobParameter deleteQueryBatchJobParameter);
+        [OperationContract]
+        bool DeleteDBRecordEx(DeleteRecordBatchJobParameter param);
+        [OperationContract]
+        RecordSummary AddDBRecord(DBNode dbNode);
+        [OperationContract]
+        byte[] ModifyDBRecordsCmp(byte[] compressedData);
+        [OperationContract]
+        Configuration GetConfiguration(Guid configurationUuid);
+        [OperationContract]
+        DBNode GetDBNodeContainedByConfiguration(Guid ConfigurationUuid, string TopSetType);
+        [OperationContract]
+        ConfigurationViewSummary CopyConfiguration(CopyConfigurationBatchJobParameter copyParameter);
+        [OperationContract]
+        ConfigurationViewSummary ImportBatchConfiguration(ImportConfigurationBatchJobParameter param);
+        [OperationContract]
+        RadioSummaryDTO UpgradeRadio(UpgradeRadioBatchJobParameter param);
+        [OperationContract]
+        SaveConfirmResult GetSaveConfirmResultCmp(byte[] compressedData);
+        [OperationContract]
+        SaveHomeSetConfirmResult GetSaveHomeSetConfirmResult(Guid ChangeImpactedHomeSetUuid);
+        [OperationContract]
+        void AddAndApplyCompareConfigurationToRadio(Guid radioUuid, Configuration configuration, ValidateEntitySet validateSet);
+        [OperationContract]
+        SaveResultForPerConfiguration SaveForPerConfiguration(SaveDataForPerConfiguration saveData);
+        [OperationContract]
+        LESystemLinkInfo GetPCRLESystemLinkInfo(string serialNum);
+        [OperationContract]
+        Pritatro.CommonCPS.Server.EntityModel.SystemInventoryModel.SystemInfo GetPCRDMR3SystemInfo(string serialNum);
+        [OperationContract]
+        int GetPCRRadioSystemSummariesCount(Guid? groupUuid, bool flag);
+        [OperationContract]
+        List<PCRRadioSystemSummary> ListPCRRadioSystemSummaries(Guid? groupUuid, int startIndex, int count, bool flag);
+        [OperationContract]
+        int GetPCRRadioCountBySystem(Guid? groupUuid, PCRSystemInfoSummary pcrRadioSystem, bool flag);
+        [OperationContract]
+        List<PCRRadioSystemSummary> ListRadiosByPCRRadioSystem(Guid? groupUuid, PCRSystemInfoSummary pcrRadioSystem, int startIndex, int count, bool flag);
+        [OperationContract]
+        bool DeleteTELTERAPassword(DeleteTELTERAPasswordBatchJobParameter param);
+        [OperationContract]
+        SaveAsResult SaveSetAs(SaveAsArgs saveAsArgs);
+        [OperationContract]
+        Radio MigrateTemplateDataToRadio(MigrateTemplateDataToRadioParameter parameter);
+        [OperationContract]
+        RadioSummaryDTO UpgradeRadioCodeplugVersion(UpgradeCodeplugVersionBatchJobParameter para);
+        [OperationContract]
+        void LoadDataSync();
+        [OperationContract]
+        void GetAzureNotificationInfo(out string connectionString, out string topic);
+        [OperationContract]
+        List<KeyValuePair<string, List<string>>> GenerateDefaultEntityName(Dictionary<string, KeyValuePair<string, int>> consumer);
+        [OperationContract]
+        QuerySummary GetDataMiningQuery(Guid queryUuid);
+        [OperationContract]
+        List<Guid> DataMiningQuery(QuerySummary query);
+        [OperationContract]
+        void DeleteQueryGroup(QueryGroup queryGroup, bool flag);
+        [OperationContract]
+        int GetAPXDataProfilesCount(Guid? groupUuid, bool flag);
+        [OperationContract]
+        IList<APXDataProfileSummary> ListAPXDataProfiles(Guid? groupUUID, int startIndex, int count, bool flag);
+        [OperationContract]
+        QuerySummary MoveQueriesBatchOp(MoveQuerysBatchJobParameter moveRequest);
+        [OperationContract]
+        IList<DataProfileInfo> ListDataProfileInfo(Guid? groupUUID, int startIndex, int count);
+        [OperationContract]
+        int GetAPXOtarProfilesCount(Guid? groupUuid, bool flag);
+        [OperationContract]
+        IList<APXOtarProfileDTO> GetAPXOtarProfiles(Guid? groupUUID, int startIndex, int count, bool flag);
+        [OperationContract]
+        int GetAPXRadioSystemSummariesCount(Guid? groupUuid, bool flag);
+        [OperationContract]
+        IList<APXRadioSystemSummary> ListAPXRadioSystemSummaries(Guid? groupUUID, int startIndex, int count, bool flag);
+        [OperationContract]
+        IList<APXSystemInfoSummary> ListAPXRadioSystems(Guid? groupUUID, int startIndex, int count);
+        [OperationContract]
+        int GetRadioCountBySystem(Guid? groupUuid, APXSystemInfoSummary apxRadioSystem, bool flag);
+        [OperationContract]
+        List<APXRadioSystemSummary> ListRadiosByAPXRadioSystem(Guid? groupUuid, APXSystemInfoSummary apxRadioSystem, int startIndex, int count, bool flag);
+        [OperationContract]
+        QuerySummary AddDataMiningQuery(QuerySummary queryRawData);
+        [OperationContract]
+        bool IsDataMiningNameDuplicate(string querySummaryName, Guid? queryUuid);
+        [OperationContract]
+        void DeleteJobContainer(DeleteJobContainerBatchJobParameter para);
+        [OperationContract]
+        bool TemplateExist(string templateName);
+        [OperationContract]
+        Dictionary<string, MatrixKey> GetMatrixKeysByIdentifiers(List<string> identifiers, MatrixKeyType keyType);
+        [OperationContract]
+        int GetRadioFeatureSummaryRowIndex(Guid? groupUUID, Guid RadioLicenseUuid, string searchString, List<OrderByOption> orderByOptions);
+        [OperationContract]
+        int GetAPXDataProfileCount(Guid? groupUUID, string searchString);
+        [OperationContract]
+        List<PackageSummary> ListPackageSummary(int startIndex, int length, PackageType type, int? region, string searchString);
+        [OperationContract]
+        byte[] GetFileContentEnhancement(RMFile rmfile, int index, int pageSize);
+        [OperationContract]
+        Dictionary<EntitySummary, Pritatro.CommonCPS.Server.EntityModel.MatrixRadioSummaryDTO> GetUpgradeMatchedMatrixRadios(List<Guid> matrixTemplateUuidList, Guid PCRFirmwareCodeplugGroupUuid, bool isAllowDowngrade, int startIndex, int count);
+        [OperationContract]
+        List<RadioSummaryDTO> ListAvailableRadioForPurchase(Guid? groupUUID, RadioFeatureFilter filter, int startIndex, int count, List<string> selectedSerialNumbers, int featureType);
+        [OperationContract]
+        List<string> ListFeatureMatchedRadios(Guid? groupUUID, RadioFeatureFilter filter, string text, List<string> selectedSerialNumbers);
+        [OperationContract]
+        List<RadioSummaryDTO> ListAvailableCMSCForPurchase(Guid? groupUUID, RadioFeatureFilter filter, int startIndex, int count, List<string> selectedSerialNumbers, int featureType);
+        [OperationContract]
+        int GetAvailableCMSCForPurchaseCount(Guid? groupUUID, RadioFeatureFilter filter, List<string> selectedSerialNumbers, int featureType);
+        [OperationContract]
+        KeyValuePair<RadioSummaryDTO, TemplateSummary> ApplyTemplateToRadio(ApplyTemplateBatchJobParameter applyTemplateBatchJobParameter);
+        [OperationContract]
+        RadioSummaryDTO CancelJob(CancelJobBatchJobParameter para);
+        [OperationContract]
+        RadioSummaryDTO CompleteJob(CompleteJobBatchJobParameter para);
+        [OperationContract]
+        List<Radio> GetRadiosForOtarProfileValidation(IList<Guid> radioIdList);
+        [OperationContract]
+        PackageSummary ImportBatchPackage(ImportPackageBatchJobParameter para);
+        [OperationContract]
+        PackageSummary ImportBatchAstroFirmware(ImportPackageBatchJobParameter para);
+        [OperationContract]
+        bool DeleteRadio(DeleteRadioBatchJobParameter para);
+        [OperationContract]
+        RadioSummaryDTO DiscardCodeplugAndRadioFeatureChanges(DiscardCPRFChangesBatchJobParameter para);
+        [OperationContract]
+        RadioSummaryDTO DiscardCodeplugChanges(DiscardCPChangesBatchJobParameter para);
+        [OperationContract]
+        RadioSummaryDTO ImportBatchRadio(ImportRadioBatchJobParameter para);
+        [OperationContract]
+        bool DeleteConfigurationInJob(DeleteConfigurationBatchJobParameter para);
+        [OperationContract]
+        bool DeleteConfiguration(DeleteConfigurationBatchJobParameter para);
+        [OperationContract]
+        List<Template> ListTemplateByName(List<string> templateNameList, bool flag);
+        [OperationContract]
+        IList<ConfigurationViewSummary> ListConfigurations(int pageNumber, int pageSize, ProductFamily productFamily);
+        [OperationContract]
+        IList<ConfigurationViewSummary> ListMatchedConfigurations(ProductFamily? fm, FilterParameter_OfListCompatibleConfiguration filterParameter, int startIndex, int pageSize);
+        [OperationContract]
+        int GetMatchedConfigurationCount(ProductFamily? fm, FilterParameter_OfListCompatibleConfiguration filterParameter);
+        [OperationContract]
+        APXDataProfileSummary EditAPXRadioProfile(Guid radioUuid, Guid profileUuid, Dictionary<ProfileFieldType, Object> fieldValues, ValidateEntitySet set);
+        [OperationContract]
+        APXRadioSystemSummary EditAPXRadioSystem(Guid radioUuid, Guid systemUuid, Dictionary<RadioSystemFieldType, Object> fieldValues, ValidateEntitySet set);
+        [OperationContract]
+        APXOtarProfileDTO EditAPXOtarProfiles(Guid radioUuid, Guid otarUuid, Dictionary<OtarFieldType, Object> fieldValues, ValidateEntitySet set);
     }
 }

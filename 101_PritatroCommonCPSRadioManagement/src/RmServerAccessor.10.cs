@@ -1,3 +1,4 @@
+using SystemInfo = Pritatro.CommonCPS.Server.EntityModel.SystemInventoryModel.SystemInfo;
 using System.Collections.Generic;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;

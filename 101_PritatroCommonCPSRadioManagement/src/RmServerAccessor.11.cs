@@ -9,7 +9,6 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.RMServerContract;
-using DataServerInfo = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.DataServerInfo;
 using IPProgramSystem = Pritatro.CommonCPS.Server.EntityModel.IPProgramSystem;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices

@@ -1,3 +1,4 @@
+using CFSUpdateResult = EntityModel.GenericModel.CFSUpdateResult;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.Server.CommonDBConstants;

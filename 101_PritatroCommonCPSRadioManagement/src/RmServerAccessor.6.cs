@@ -11,7 +11,6 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using Pritatro.CommonCPS.Server.RMServerContract.DataQueryObjects;
 
-using RMViewModelExtend = Pritatro.CommonCPS.RadioManagement.UIModels.CommonUI.ModelEx.Master.RMViewModelExtend;
 using ValidateEntitySet = Pritatro.CommonCPS.Server.EntityModel.ValidateEntitySet;
 using EntityModel.GenericModel;
 
@@ -75,7 +74,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 
                 return fileEntity;
             }
-            catch (Common.CustomException.CommonException)
+            catch (Pritatro.Common.CustomException.CommonException)
             {
                 // A CommonException is already the uniform error type, so it is rethrown as is and
                 // not logged or wrapped again.
@@ -110,7 +109,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 // including null, reaches the caller unchanged.
                 return RMServer.GetFile(fileUuid);
             }
-            catch (Common.CustomException.CommonException)
+            catch (Pritatro.Common.CustomException.CommonException)
             {
                 throw;
             }
@@ -139,7 +138,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 // of it.
                 return RMServer.FilesExist(fileUuids);
             }
-            catch (Common.CustomException.CommonException)
+            catch (Pritatro.Common.CustomException.CommonException)
             {
                 throw;
             }

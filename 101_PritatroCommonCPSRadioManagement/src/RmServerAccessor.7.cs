@@ -52,13 +52,13 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             var radio = para.Radio;
             if(radio != null)
             {
-                Common.LogUtility.LogManager.GetLogger(LoggerName.RMCLoggerName).Error("radio para is not null");
+                Pritatro.Common.LogUtility.LogManager.GetLogger(LoggerName.RMCLoggerName).Error("radio para is not null");
             }
             // Each link is checked for null in turn, so a radio with no codeplug or no
             // configuration simply skips this log entry.
             if(radio != null && radio.WorkingCodeplug!= null && radio.WorkingCodeplug.Configuration != null && radio.WorkingCodeplug.Configuration.DBNode!=null)
             {
-                Common.LogUtility.LogManager.GetLogger(LoggerName.RMCLoggerName).Error("config and DBNode is not null");
+                Pritatro.Common.LogUtility.LogManager.GetLogger(LoggerName.RMCLoggerName).Error("config and DBNode is not null");
             }
             // svrRadio is declared outside the try so it can be logged and returned after the
             // server call.
@@ -78,11 +78,11 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             // not treated as a failure.
             if (svrRadio != null)
             {
-                Common.LogUtility.LogManager.GetLogger(LoggerName.RMCLoggerName).Error("return radio is not null");
+                Pritatro.Common.LogUtility.LogManager.GetLogger(LoggerName.RMCLoggerName).Error("return radio is not null");
             }
             else
             {
-                Common.LogUtility.LogManager.GetLogger(LoggerName.RMCLoggerName).Error("return radio is null");
+                Pritatro.Common.LogUtility.LogManager.GetLogger(LoggerName.RMCLoggerName).Error("return radio is null");
             }
             return svrRadio;
         }

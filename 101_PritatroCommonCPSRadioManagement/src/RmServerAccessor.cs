@@ -20,6 +20,7 @@ using System.Security;
 using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

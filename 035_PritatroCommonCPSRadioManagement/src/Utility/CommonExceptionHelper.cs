@@ -1,6 +1,8 @@
 namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
 {
     using System;
+    using System.ServiceModel;
+    using Pritatro.Common.CustomException;
     using Pritatro.Common.LegacyCustomException;
 
     public static class CommonExceptionHelper
@@ -12,6 +14,18 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
         public static LegacyCommonException CreateCommonException(CommonErrorCode errorCode, string message = null, Exception innerException = null)
         {
             return new LegacyCommonException(errorCode, message ?? errorCode.ToString(), innerException);
+        }
+
+        /// <summary>
+        /// Throws a server fault that carries a common error as the client's common exception with
+        /// that code and id; any other exception is left to the caller.
+        /// </summary>
+        public static void ConvertExceptiontAndThrow(Exception ex)
+        {
+            if (ex is FaultException<CommonExceptionData> fault && fault.Detail != null)
+            {
+                throw new LegacyCommonException(fault.Detail.ErrorCode, fault.Detail.ErrorId, ex);
+            }
         }
     }
 }

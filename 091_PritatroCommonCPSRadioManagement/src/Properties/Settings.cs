@@ -127,5 +127,23 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
         [ApplicationScopedSetting]
         [DefaultSettingValue("")]
         public string PCRWelcomeBitmapLocation => (string)this[nameof(PCRWelcomeBitmapLocation)];
+
+        /// <summary>Whether the settings of the previous installed version were taken over.</summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool SettingUpgraded
+        {
+            get => (bool)this[nameof(SettingUpgraded)];
+            set => this[nameof(SettingUpgraded)] = value;
+        }
+
+        /// <summary>The age in hours after which downloaded auto-update files are deleted.</summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("0")]
+        public int OffsetHoursToDelete
+        {
+            get => (int)this[nameof(OffsetHoursToDelete)];
+            set => this[nameof(OffsetHoursToDelete)] = value;
+        }
     }
 }
