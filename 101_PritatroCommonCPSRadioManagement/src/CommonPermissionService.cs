@@ -5,7 +5,7 @@ using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using System;
 using System.Linq;
-using CommonDBConstants = Pritatro.CommonCPS.Server.EntityModel.CommonDBConstants;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using ConfigurationPermission = Pritatro.CommonCPS.Server.EntityModel.ConfigurationPermission;
 using RadioPermission = Pritatro.CommonCPS.Server.EntityModel.RadioPermission;
 using RmWidePermission = Pritatro.CommonCPS.Server.EntityModel.RmWidePermission;

@@ -5,7 +5,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using System;
 using System.Collections.Generic;
-using CommonDBConstants = Pritatro.CommonCPS.Server.EntityModel.CommonDBConstants;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using ConfigurationPermission = Pritatro.CommonCPS.Server.EntityModel.ConfigurationPermission;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices

@@ -12,7 +12,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     using Pritatro.Common.LegacyCustomException;
     using Pritatro.CommonCPS.Server.CommonDBConstants;
     using Pritatro.CommonCPS.Server.EntityModel;
-    using Pritatro.CommonCPS.Server.EntityModel.SendDeviceRequest;
+    using Pritatro.CommonCPS.Server.EntityModel;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Pritatro.CommonCPS.ResourceRepository;
     using RadioManagement.SoftwareLicenseAdapter;

@@ -5,12 +5,10 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CommonUtility = Pritatro.CommonCPS.RadioManagement.CommonUtility;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using System.Globalization;
 using Pritatro.Common.CustomException;
 using Pritatro.Common;
-using Pritatro.CommonCPS.RadioManagement.Common;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 

@@ -38,7 +38,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         /// </summary>
         /// <param name="featureStatus">feature status</param>
         /// <returns>parse display status</returns>
-        public abstract string ParseFeatureStatus(Server.CommonDBConstants.FeatureStatus featureStatus);
+        public abstract string ParseFeatureStatus(Pritatro.CommonCPS.Server.CommonDBConstants.FeatureStatus featureStatus);
 
         /// <summary>
         /// convert license summary to license
@@ -71,7 +71,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         /// <param name="radioSerialNumber">radio serial number</param>
         /// <param name="parentMeasure">parent measure</param>
         /// <returns>cpf feature item</returns>
-        public abstract List<Server.EntityModel.CpsFeatureItem> RecoverDeviceLicenses(string radioSerialNumber, IPerformanceMeasurer parentMeasure);
+        public abstract List<Pritatro.CommonCPS.Server.EntityModel.CpsFeatureItem> RecoverDeviceLicenses(string radioSerialNumber, IPerformanceMeasurer parentMeasure);
 
         /// <summary>
         /// update radio feature comments

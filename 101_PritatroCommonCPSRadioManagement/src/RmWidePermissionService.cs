@@ -5,7 +5,7 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using System.Collections.Generic;
-using CommonDBConstants = Pritatro.CommonCPS.Server.EntityModel.CommonDBConstants;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using RmWidePermission = Pritatro.CommonCPS.Server.EntityModel.RmWidePermission;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices

@@ -5,7 +5,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using System;
 using System.Collections.Generic;
-using CommonDBConstants = Pritatro.CommonCPS.Server.EntityModel.CommonDBConstants;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using ShareableSetPermission = Pritatro.CommonCPS.Server.EntityModel.ShareableSetPermission;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
