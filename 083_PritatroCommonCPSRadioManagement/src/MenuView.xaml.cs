@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pritatro.CommonCPS.RadioManagement.Events;
 namespace Pritatro.CommonCPS.RadioManagement.Common
 {

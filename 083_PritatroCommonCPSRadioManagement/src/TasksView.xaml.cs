@@ -5,7 +5,7 @@ using System.Collections.Specialized;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using System.Collections.Generic;
 

@@ -31,7 +31,7 @@ using ErrorCode = CommonError.ErrorCode;
 using BL.Utility.Errors;
 using Microsoft.Practices.Prism.Events;
 using BL.Core.Interface;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigEditor;
 using Pritatro.CommonCPS.RadioFeatures.Consts;
 

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Infragistics.Controls.Primitives;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pritatro.CommonCPS.RadioManagement.CommandHandler;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using IEventAggregator = Microsoft.Practices.Prism.Events.IEventAggregator;

@@ -1,5 +1,5 @@
 using Infragistics.Windows.DataPresenter.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;

@@ -1,6 +1,6 @@
 using Infragistics.Windows.DataPresenter.Events;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using System;
