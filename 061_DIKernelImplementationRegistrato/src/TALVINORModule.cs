@@ -28,9 +28,12 @@ namespace DI.KernelImplementationRegistrator
     /// </summary>
     class TALVINORModule : Autofac.Module
     {
-        private static readonly PACType[] ModelTieringPacTypes =
+        /// <summary>
+        /// PCR and the PAC names the family's model tiering reads its resources by.
+        /// </summary>
+        private static readonly PACType[] FamilyPacTypes =
         {
-            PACType.CCS, PACType.CPS, PACType.PACV1, PACType.LocalBcg, PACType.ModelTiering, PACType.CPS_KAIROS_PAC,
+            PACType.PCR, PACType.CCS, PACType.CPS, PACType.PACV1, PACType.LocalBcg, PACType.ModelTiering, PACType.CPS_KAIROS_PAC,
             PACType.Administrator, PACType.Special, PACType.MATRIX
         };
 
@@ -43,9 +46,7 @@ namespace DI.KernelImplementationRegistrator
             var repositoryManager = new PCRRepositoryManager(null);
             var constManager = new TALVINORConstsManager();
             Assembly modelTieringSpecial = new TALVINOR.ModelTiering.Special.AssemblyHelper().GetAssembly();
-            rfHandlerFactory.Register(PACType.PCR, repositoryManager, constManager);
-            ModelTieringUtility.RegisterSpecialAssembly(PACType.PCR, modelTieringSpecial);
-            foreach (PACType pacType in ModelTieringPacTypes)
+            foreach (PACType pacType in FamilyPacTypes)
             {
                 rfHandlerFactory.Register(pacType, repositoryManager, constManager);
                 ModelTieringUtility.RegisterSpecialAssembly(pacType, modelTieringSpecial);

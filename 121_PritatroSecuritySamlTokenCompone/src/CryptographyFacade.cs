@@ -30,7 +30,7 @@ namespace Pritatro.Security.SamlTokenComponent
     {
         public static CryptographyProvider GetProvider(string name)
         {
-            throw new InvalidOperationException("No radio management server sign-in here.");
+            throw new InvalidOperationException(SamlTokenHelper.NoServer);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Pritatro.Security.SamlTokenComponent
     /// </summary>
     public static class SamlTokenHelper
     {
-        private const string NoServer = "No radio management server sign-in here.";
+        internal const string NoServer = "No radio management server sign-in here.";
 
         public static DuplexChannelFactory<T> CreateClientChannelEx<T>(string clientToken, string authMethod,
             InstanceContext instanceContext, string address, int port, string endpointName, string pac,
