@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using Pritatro.CommonCPS.Server.EntityModel;
 using TALVINOR.RadioFeatures.Utility;
 
 namespace PCR.SpecialFeatures
@@ -62,5 +63,21 @@ namespace PCR.SpecialFeatures
 
             return families;
         }
+
+        // The PCR radio upgrade and licence feature rules below (a radio taken to another firmware
+        // and codeplug pair, the CFS features of an upgrade, the feature details by name) are not
+        // in the sources: each refuses, so the program stops at the first such upgrade or licence
+        // step rather than writing an unchecked radio.
+        private const string NotInSources = "The PCR upgrade and licence feature rules are not part of this build.";
+
+        public bool IsFirmwareUpgradeIncludeEqual(KeyValuePair<Radio, Codeplug> emRadio) => throw new NotSupportedException(NotInSources);
+
+        public KeyValuePair<Radio, Codeplug> UpgradeRadio(KeyValuePair<Radio, Codeplug> emRadio, PCRFirmwareCodeplugPair pair, out List<RadioFeatureRequest> cfsChanges) => throw new NotSupportedException(NotInSources);
+
+        public KeyValuePair<Radio, Codeplug> RecoverRadio(KeyValuePair<Radio, Codeplug> emRadio, PCRFirmwareCodeplugPair pair, out List<RadioFeatureRequest> cfsChanges) => throw new NotSupportedException(NotInSources);
+
+        public KeyValuePair<Radio, Codeplug> CfsUpgradeRadio(KeyValuePair<Radio, Codeplug> emRadio, List<int> featureCodes, PCRFirmwareCodeplugPair pair) => throw new NotSupportedException(NotInSources);
+
+        public PcrFeatureDetail GetPcrFeatureDetail(string featureName) => throw new NotSupportedException(NotInSources);
     }
 }

@@ -76,5 +76,7 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         VERIFICATION_FAILED,
         RETRYING,
         REQUEUED,
+        UserCancel,
+        FlowPending,
     }
 }

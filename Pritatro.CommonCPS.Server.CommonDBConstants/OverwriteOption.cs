@@ -11,5 +11,7 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         Overwrite_Always,
         Overwrite_FlashCode_NOChange,
         Overwrite_Never,
+        NeverOverride,
+        FlashOverwrite,
     }
 }

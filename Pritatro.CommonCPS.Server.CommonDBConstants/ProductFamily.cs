@@ -877,5 +877,7 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         XPR7550 = 830,
         XPR7550_PARADISE = 831,
         XPR7550_TAHITIPLUS = 832,
+        IndiaP0 = 833,
+        DoubleD_PR = 834,
     }
 }

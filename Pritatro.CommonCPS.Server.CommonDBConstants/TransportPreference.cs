@@ -12,5 +12,7 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         RRP,
         Wired,
         WiredOrOTA,
+        TcpIpOnly,
+        TcpIpThenUsb,
     }
 }

@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace Pritatro.CommonCPS.Server.EntityModel
 {
     /// <summary>
-    /// A codeplug (BL) version such as "06.01.00". The text is kept as given; comparisons use its
-    /// numbers. An empty text stands for no version: DefaultVersion, an open bound of a range.
+    /// A codeplug (BL) version such as "06.01.00", perhaps after a release letter ("R20.00.00").
+    /// The text is kept as given; comparisons use its numbers. An empty text stands for no version: DefaultVersion, an open bound of a range.
     /// </summary>
     [Serializable]
     [DataContract]
@@ -37,7 +38,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         public BLVersion(string versionText)
         {
             this.text = versionText;
-            this.version = string.IsNullOrWhiteSpace(versionText) ? DefaultVersion : Version.Parse(versionText.Trim());
+            this.version = string.IsNullOrWhiteSpace(versionText) ? DefaultVersion : Version.Parse(new string(versionText.Trim().SkipWhile(char.IsLetter).ToArray()));
         }
 
         /// <summary>
@@ -142,6 +143,19 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         public bool EqualsMajMid(BLVersion other)
         {
             return other != null && this.version.Major == other.version.Major && this.version.Minor == other.version.Minor;
+        }
+
+        /// <summary>
+        /// The release letter that leads the text, or '\0' when there is none.
+        /// </summary>
+        public char ReleaseChar => string.IsNullOrWhiteSpace(this.text) || !char.IsLetter(this.text.Trim()[0]) ? '\0' : this.text.Trim()[0];
+
+        /// <summary>
+        /// The numbers alone in their plain form ("R20.00.00" gives "20.0.0").
+        /// </summary>
+        public string ToStandVersionString()
+        {
+            return this.version.ToString();
         }
 
         public override string ToString()

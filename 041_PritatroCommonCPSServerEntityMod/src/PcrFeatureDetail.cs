@@ -28,6 +28,11 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         public MatrixCfsModelType SupportedModelType { get; private set; }
 
         /// <summary>
+        /// The notice shown with the licence of this feature.
+        /// </summary>
+        public string Notice { get; set; }
+
+        /// <summary>
         /// The features a radio must have before this one may be given to it; empty when none.
         /// </summary>
         public List<PCR_CFSFeatureCode> PreconditionFeatures { get; set; } = new List<PCR_CFSFeatureCode>();

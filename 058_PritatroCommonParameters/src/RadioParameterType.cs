@@ -12,6 +12,8 @@ namespace Pritatro.Common.Parameters
         TanapaNumber,
         ModelNumber,
         CodeplugVersion,
-        FirmwareVersion
+        FirmwareVersion,
+        SoftwareVersion,
+        RegionInfo,
     }
 }

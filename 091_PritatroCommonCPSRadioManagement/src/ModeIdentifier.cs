@@ -8,5 +8,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
     {
         Configuration,
         Template,
+        Mode0,
+        Mode2,
     }
 }

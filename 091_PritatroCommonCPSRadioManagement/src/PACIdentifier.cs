@@ -36,5 +36,14 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         PAC1,
         PAC2,
         PAC3,
+        XTS5000,
+        XTS3000,
+        XTN,
+        VRM,
+        VLR,
+        TAIT,
+        SRO,
+        PSR,
+        CPlus,
     }
 }

@@ -1,6 +1,7 @@
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.SoftwareLicenseAdapter;
 using Pritatro.CommonCPS.ResourceRepository;

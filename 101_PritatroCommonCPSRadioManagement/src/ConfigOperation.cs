@@ -15,13 +15,12 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using LegacyCommonException = Pritatro.Common.LegacyCustomException.LegacyCommonException;
-using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants.CommonDBConstants;
 using PackageType = Pritatro.CommonCPS.Server.CommonDBConstants.PackageType;
 using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 using CommonUIModels = Pritatro.CommonCPS.RadioManagement.UIModels;
 using ConfigurationDataModelUtils = Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels.ConfigurationDataModelUtils;
-using RMCBLLFactory = Pritatro.CommonCPS.RadioManagement.RMCBLL.RMCBLLFactory;
+using RMCBLLFactory = RMCBLL.RMCBLLFactory;
 using RadioFeature = Pritatro.CommonCPS.Server.EntityModel.RadioFeature;
 using RadioFeatureRequest = Pritatro.CommonCPS.Server.EntityModel.RadioFeatureRequest;
 using RMCExceptionHelper = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.CommonExceptionHelper;
@@ -35,8 +34,8 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using PCR.SpecialFeatures;
 using TALVINOR.RadioFeatures.Consts;
+using TALVINOR.RadioFeatures.Constraints;
 using TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External;
-using ApplicationConstant = Pritatro.CommonCPS.RadioManagement.Global.ApplicationConstant;
 using LoggerName = Pritatro.CommonCPS.RadioManagement.CommonBase.LoggerName;
 using TransportPreference = Pritatro.CommonCPS.Server.CommonDBConstants.TransportPreference;
 using PCRSpecialFeatures = PCR.SpecialFeatures.PCRSpecialFeatures;
@@ -1215,6 +1214,19 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         {
             return RMCBLLFactory.Get_FeatureOperations_SingleInstance()
                                 .UpgradeCPVersion(_InputOfUpgradeCPVersion);
+        }
+
+        /// <summary>
+        /// An archive file holds the combined PBA data itself (ParseAchiveFile decodes it as is).
+        /// </summary>
+        public byte[] ConvertArchiveToXpbaByteArray(string filePath)
+        {
+            return File.ReadAllBytes(filePath);
+        }
+
+        public bool IsFreon(ProductFamily productFamily, string modelNumber)
+        {
+            return RmcExportInterface.GetInstance().IsFreon(modelNumber);
         }
 
         protected abstract PACType PACType { get; }

@@ -176,5 +176,22 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         QueryGroup IServerAccessor.UpdateQueryGroup(QueryGroup queryGroup) => throw NotSupported();
         void IServerAccessor.UpdateRadioFeatureComments(Guid radioFeatureUuid, string comments) => throw NotSupported();
         RadioSummaryDTO IServerAccessor.UpgradeRadio(Guid? batchJobContainerUuid, RadioUpgradeRequest request, string jobName) => throw NotSupported();
+        Dictionary<string, MatrixKey> IServerAccessor.GetMatrixKeysByIdentifiers(List<string> identifiers, MatrixKeyType keyType) => throw NotSupported();
+        bool IServerAccessor.DeleteConfiguration(Guid batchJobContainerUuid, Guid configUuid, String configName, ValidateEntitySet validateEntitySet, List<String> SharedSets) => throw NotSupported();
+        bool IServerAccessor.DeleteConfiguration(Guid configUuid, String configName, ValidateEntitySet validateEntitySet, List<String> SharedSets) => throw NotSupported();
+        RMFile IServerAccessor.PrepareProvisioningTable(Guid radioUuid) => throw NotSupported();
+        ConfigurationViewSummary IServerAccessor.ImportConfiguration(Guid jobContainerUuid, Configuration config, SyncData syncData, string setSuffix) => throw NotSupported();
+        int IServerAccessor.GetUpgradeMatchedMatrixRadiosCount(List<Guid> matrixTemplateUuidList, Guid pcrFWGroupUuid, bool isAllowDowngrade) => throw NotSupported();
+        Version IServerAccessor.GetServerVersion() => throw NotSupported();
+        Dictionary<EntitySummary, RadioSummaryDTO> IServerAccessor.GetReferencedRadiosbyTemplateList(List<Guid> templateUuidList, int startIndex, int count) => throw NotSupported();
+        int IServerAccessor.GetReferencedRadiosCount(List<Guid> templateUuidList, bool isWorkingOnly, bool isFilterJob) => throw NotSupported();
+        Dictionary<EntitySummary, Pritatro.CommonCPS.Server.EntityModel.MatrixRadioSummaryDTO> IServerAccessor.GetMatchedReferenceRadiosForUpgrade(List<Guid> matrixTemplateUuidList, Guid PCRFirmwareCodeplugGroupUuid, bool isAllowDowngrade, int startIndex, int count) => throw NotSupported();
+        IPProgramSystem IServerAccessor.GetIPProgramSystemByAlias(string sysAlias) => throw NotSupported();
+        ConfigurationViewSummary IServerAccessor.GetConfigurationSummaryByName(string configName) => throw NotSupported();
+        ConfigurationViewSummary IServerAccessor.EditConfiguration(Guid configUuid, IList<KeyValuePair<ConfigurationFieldType, object>> fieldValues, ValidateEntitySet set) => throw NotSupported();
+        string IServerAccessor.DownLoadAstroPackage(Guid packageUuids) => throw NotSupported();
+        bool IServerAccessor.DeleteTelePortSet(Guid jbcUuid, Guid setUuid, string setName, ValidateEntitySet validateEntitySet) => throw NotSupported();
+        ConfigurationViewSummary IServerAccessor.CopyConfiguration(Guid jobContainerUuid, Guid configUuid, string proposedConfigName, bool isDeep, string setSuffix, HashSet<string> forceCopyTypes) => throw NotSupported();
+        KeyValuePair<RadioSummaryDTO, ConfigurationViewSummary> IServerAccessor.ApplyConfiguration(Guid opGuid, Guid ConfigurationUuid, RadioInfoForApplyConfiguration radioInfo, ValidateEntitySet validateSet, bool returnConfig, bool returnRadio) => throw NotSupported();
     }
 }

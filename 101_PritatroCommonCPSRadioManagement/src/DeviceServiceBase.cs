@@ -4,6 +4,7 @@ using Pritatro.Common.LogUtility;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.Utility;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
@@ -16,7 +17,7 @@ using System.IO;
 using System.Linq;
 using System.Globalization;
 using System.Collections;
-using Group = Pritatro.CommonCPS.Server.EntityModel.Group;
+using Group = Pritatro.CommonCPS.RadioManagement.UIModels.Group;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {
@@ -296,7 +297,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             }
             // A clean radio may take a codeplug of another model number. Any other status needs
             // the model numbers to match.
-            if (curDevice.RadioStatus != RadioStatus.Clean && curDevice.ModelNumber != newDevice.ModelNumber)
+            if (curDevice.RadioStatus != (int)RadioStatus.Clean && curDevice.ModelNumber != newDevice.ModelNumber)
             {
                 throw new LegacyCommonException(CommonExceptionDataFactory.Create(CommonErrorCode.DeviceSelectedIncompatible,
                        new string[] { curDevice.SerialNumber }));

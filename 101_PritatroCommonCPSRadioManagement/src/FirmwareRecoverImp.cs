@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using PCR.SpecialFeatures;
 using Pritatro.CommonCPS.Server.RMServerContract;
-using RM = Pritatro.CommonCPS.Server.RMCBLL;
-using SharePort = Pritatro.CommonCPS.Server.RMCBLL.SharedPort;
 using Entity = Pritatro.CommonCPS.Server.EntityModel;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices

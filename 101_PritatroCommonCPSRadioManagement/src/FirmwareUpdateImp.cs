@@ -13,6 +13,7 @@ using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using PCR.SpecialFeatures;
+using ProductFamilyType = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

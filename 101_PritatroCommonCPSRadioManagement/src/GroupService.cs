@@ -447,7 +447,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 // ERR_INVALIDPARAMETER exception.
                 throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(
                     Pritatro.Common.LegacyCustomException.CommonExceptionDataFactory.Create((
-                        Common.LegacyCustomException.CommonErrorCode)RMServerErrors.ERR_INVALIDPARAMETER,
+                        Pritatro.Common.LegacyCustomException.CommonErrorCode)RMServerErrors.ERR_INVALIDPARAMETER,
                     err));
             }
         }
@@ -460,7 +460,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 {
                     throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(
                     Pritatro.Common.LegacyCustomException.CommonExceptionDataFactory.Create((
-                        Common.LegacyCustomException.CommonErrorCode)RMServerErrors.ERR_INVALIDPARAMETER,
+                        Pritatro.Common.LegacyCustomException.CommonErrorCode)RMServerErrors.ERR_INVALIDPARAMETER,
                     Resources.Error_InvalidGroupName));
                 }
 

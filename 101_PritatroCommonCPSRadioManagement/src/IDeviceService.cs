@@ -9,7 +9,7 @@ using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using Pritatro.CommonCPS.Server.RMServerContract;
 using EntityModel.GenericModel;
 using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
-using Group = Pritatro.CommonCPS.Server.EntityModel.Group;
+using Group = Pritatro.CommonCPS.RadioManagement.UIModels.Group;
 using ShareableSetPermission = Pritatro.CommonCPS.Server.EntityModel.ShareableSetPermission;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices

@@ -19,6 +19,8 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     /// </summary>
     public interface IPcrFirmwarePackageService : IPackageManagementService
     {
+        IServerAccessor ServerAccessor { get; }
+
         List<Package> GetImportPCRFwCpPairGroupForImport();
         List<Package> GetImportPCRFwCpPairGroupForImport(List<PackageFileInfo> packageFileInfoList);
         PCRFirmware UploadMkzFirmwareRMFiles(PCRFirmware firmware);

@@ -29,6 +29,9 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         /// Existing items are overwritten for the rest of the import.
         /// </summary>
         OverrideAll,
+        Override,
+        NeverOverride,
+        NeverOverrideAndCreateConfig,
     }
 
     /// <summary>

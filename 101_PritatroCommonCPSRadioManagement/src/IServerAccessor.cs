@@ -196,5 +196,23 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         void SaveDBResolverResult(DBResolverSaveData result);
         void SetCurrentDataModelVersion(DataModelVersionInfo currentDataModelVersion);
         void UpdateRadioFeatureComments(Guid radioFeatureUuid, string comments);
+        Dictionary<string, MatrixKey> GetMatrixKeysByIdentifiers(List<string> identifiers, MatrixKeyType keyType);
+        bool DeleteConfiguration(Guid batchJobContainerUuid, Guid configUuid, String configName, ValidateEntitySet validateEntitySet, List<String> SharedSets);
+        bool DeleteConfiguration(Guid configUuid, String configName, ValidateEntitySet validateEntitySet, List<String> SharedSets);
+        RMFile PrepareProvisioningTable(Guid radioUuid);
+        ConfigurationViewSummary ImportConfiguration(Guid jobContainerUuid, Configuration config, SyncData syncData, string setSuffix);
+        int GetUpgradeMatchedMatrixRadiosCount(List<Guid> matrixTemplateUuidList, Guid pcrFWGroupUuid, bool isAllowDowngrade);
+        Version GetServerVersion();
+        Dictionary<EntitySummary, RadioSummaryDTO> GetReferencedRadiosbyTemplateList(List<Guid> templateUuidList, int startIndex, int count);
+        int GetReferencedRadiosCount(List<Guid> templateUuidList, bool isWorkingOnly = false, bool isFilterJob = true);
+        Dictionary<EntitySummary, Pritatro.CommonCPS.Server.EntityModel.MatrixRadioSummaryDTO> GetMatchedReferenceRadiosForUpgrade(List<Guid> matrixTemplateUuidList, Guid PCRFirmwareCodeplugGroupUuid, bool isAllowDowngrade, int startIndex, int count);
+        IPProgramSystem GetIPProgramSystemByAlias(string sysAlias);
+        ConfigurationViewSummary GetConfigurationSummaryByName(string configName);
+        ConfigurationViewSummary EditConfiguration(Guid configUuid, IList<KeyValuePair<ConfigurationFieldType, object>> fieldValues, ValidateEntitySet set);
+        string DownLoadAstroPackage(Guid packageUuids);
+        bool DeleteTelePortSet(Guid jbcUuid, Guid setUuid, string setName, ValidateEntitySet validateEntitySet);
+        ConfigurationViewSummary CopyConfiguration(Guid jobContainerUuid, Guid configUuid, string proposedConfigName, bool isDeep, string setSuffix, HashSet<string> forceCopyTypes);
+        KeyValuePair<RadioSummaryDTO, ConfigurationViewSummary> ApplyConfiguration(Guid opGuid, Guid ConfigurationUuid, RadioInfoForApplyConfiguration radioInfo, ValidateEntitySet validateSet, bool returnConfig = true, bool returnRadio = true);
+        byte[] GetAppLicenses();
     }
 }

@@ -13,6 +13,7 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using System.Collections.Generic;
 using System.Linq;
 using System;
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 #endregion
 
 internal abstract class LicenseService : ServiceBase, ILicenseService

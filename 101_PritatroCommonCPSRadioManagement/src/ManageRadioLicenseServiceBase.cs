@@ -483,7 +483,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         {
             // Disabled is checked before the job state, so a disabled radio reports as disabled
             // even when its last job is also blocked.
-            if (radio.RadioStatus == RadioStatus.Disabled)
+            if (radio.RadioStatus == (int)RadioStatus.Disabled)
             {
                 throw new LegacyCommonException(CommonExceptionDataFactory.Create(Pritatro.Common.LegacyCustomException.CommonErrorCode.RadioSerialNumberDisabled, radio.SerialNumber));
             }

@@ -8,6 +8,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.Common.LogUtility;
 using Pritatro.Common.LegacyCustomException;
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

@@ -17,6 +17,9 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     using Pritatro.CommonCPS.ResourceRepository;
     using RadioManagement.SoftwareLicenseAdapter;
     using RadioManagement.CommonBase;
+    using ActivationInformation = Pritatro.CommonCPS.Server.EntityModel.SendDeviceRequest.ActivationInformation;
+    using FlexResponse = Pritatro.CommonCPS.Server.EntityModel.FeatureList;
+    using LegacyCommonErrorCode = Pritatro.Common.LegacyCustomException.CommonErrorCode;
 
     /// <summary>
     /// PCR CMSC Radio service.

@@ -288,7 +288,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                     var newFile = this.ServerAccessor.AddFileContent(templateContent);
                     currentTemplate.FileUuid = newFile.Uuid;
                     currentTemplate.RMFile = newFile;
-                    currentTemplate.Name = Pritatro.CommonCPS.RadioManagement.CommonUtility.NameUtility.GetDefaultSaveAsName(currentTemplate.Name,
+                    currentTemplate.Name = global::CommonUtility.NameUtility.GetDefaultSaveAsName(currentTemplate.Name,
                         true);
                     newTemplateUuid = this.ServerAccessor.SaveNewTemplateForUpgrade(currentTemplate);
                     if (!newTemplateDic.ContainsKey((Guid)codeplug.TemplateUuid))
@@ -451,7 +451,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                     var newFile = this.ServerAccessor.AddFileContent(templateContent);
                     currentTemplate.FileUuid = newFile.Uuid;
                     currentTemplate.RMFile = newFile;
-                    currentTemplate.Name = Pritatro.CommonCPS.RadioManagement.CommonUtility.NameUtility.GetDefaultSaveAsName(currentTemplate.Name,
+                    currentTemplate.Name = global::CommonUtility.NameUtility.GetDefaultSaveAsName(currentTemplate.Name,
                         true);
                     newTemplateUuid = this.ServerAccessor.SaveNewTemplateForUpgrade(currentTemplate);
                     if (!newTemplateDic.ContainsKey((Guid)codeplug.TemplateUuid))

@@ -623,6 +623,41 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                   return true;
             }
 
+            /// <summary>
+            /// A CAI is a decimal number from 1 to SharedUtilityConstant.MAXCAI.
+            /// </summary>
+            public bool ValidateCAI(string Cai, out string error)
+            {
+                  return ValidateIdentifier(Cai, SharedUtility.SharedUtilityConstant.MAXCAI, Resources.CAI_Cannot_Empty, Resources.CAI_FormatError, Resources.Error_InvalidCAI, out error);
+            }
+
+            /// <summary>
+            /// A radio ID is a decimal number from 1 to SharedUtilityConstant.MAXPCRRADIOID.
+            /// </summary>
+            public bool ValidateRadioID(string RadioId, out string error)
+            {
+                  return ValidateIdentifier(RadioId, SharedUtility.SharedUtilityConstant.MAXPCRRADIOID, Resources.Error_RadioID_Empty, Resources.Error_RadioID_Format, Resources.Error_InvalidPCRRadioId, out error);
+            }
+
+            private static bool ValidateIdentifier(string value, int max, string emptyError, string formatError, string rangeError, out string error)
+            {
+                  error = string.Empty;
+                  if (string.IsNullOrWhiteSpace(value))
+                  {
+                        error = emptyError;
+                  }
+                  else if (!int.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out int id))
+                  {
+                        error = formatError;
+                  }
+                  else if (id < SharedUtility.SharedUtilityConstant.MINVALUE || id > max)
+                  {
+                        error = rangeError;
+                  }
+
+                  return error.Length == 0;
+            }
+
             #endregion
       }
 }

@@ -9,6 +9,7 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {

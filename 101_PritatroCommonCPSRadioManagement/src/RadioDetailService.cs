@@ -20,6 +20,7 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using System.Runtime.Versioning;
 using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
+using TalvinorLanguagePackInfo = Pritatro.Common.Communication.Pba.PcrLanguagePackInfo;
 
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices

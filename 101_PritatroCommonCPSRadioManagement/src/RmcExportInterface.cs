@@ -9,6 +9,7 @@ using System.Security.Cryptography.X509Certificates;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.ResourceRepository;

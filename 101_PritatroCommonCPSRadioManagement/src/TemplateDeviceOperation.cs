@@ -13,6 +13,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     using Pritatro.Common.LegacyCustomException;
     using Pritatro.CommonCPS.ResourceRepository;
     using SharedUtility.Arguments;
+    using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.Utility;
 
     /// <summary>
     /// It's responsible for the codeplug for Template
@@ -125,7 +126,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         /// <param name="filePath">the file path for import</param>
         /// <param name="deviceToImport">the radio to import</param>
         /// <param name="option">the part need to run</param>
-        public override void PreImportRadioToServer(string filePath, Radio deviceToImport, Server.CommonDBConstants.ImportOption option)
+        public override void PreImportRadioToServer(string filePath, Radio deviceToImport, Pritatro.CommonCPS.Server.CommonDBConstants.ImportOption option)
         {
             // With ImportOption.None nothing is uploaded. This method also assumes the working
             // codeplug is not null.
@@ -227,13 +228,13 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             // License features are fetched only for radios that are new or have no status. A
             // temporary radio carrying only the serial number is passed for the lookup. The CFS
             // model type is kept only on Matrix requests.
-            if (existedRadio == null || existedRadio.RadioStatus == RadioStatus.None)
+            if (existedRadio == null || existedRadio.RadioStatus == (int)RadioStatus.None)
             {
                 if (template != null)
                 {
                     Radio radio = new Radio() { SerialNumber = radioRq.SerialNumber };
                     int cfsModelType;
-                    radioRq.FeaturesList = templateService.GetRadioLicenseFeatures(radio, template, out cfsModelType);
+                    radioRq.FeaturesList = templateService.GetRadioLicenseFeatures(radio, template, out cfsModelType).ToList();
                     if (radioRq is ImportMatrixRadioFromCSVRequest)
                     {
                         (radioRq as ImportMatrixRadioFromCSVRequest).CfsModelType = cfsModelType;

@@ -387,7 +387,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 // These two codes carry a message meant for display, so it is shown as is; other
                 // codes are mapped to text through their resource id.
-                if (ex.ErrorCode == (long)Pritatro.Common.Error.CommonErrorCode.CPSPasswordNotSet
+                if (ex.ErrorCode == (long)Pritatro.Common.LegacyCustomException.CommonErrorCode.CPSPasswordNotSet
                     || ex.ErrorCode == (long)Pritatro.Common.LegacyCustomException.CommonErrorCode.DeviceModelMisMatch)
                 {
                     errId = ex.Message;

@@ -1,9 +1,11 @@
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {
     /// <summary>
-    /// The select configuration dialog's state (ShowSelectConfigurationDialogRequestedEvent).
+    /// The select configuration dialog's state (ShowSelectConfigurationDialogRequestedEvent): the radios
+    /// to give a configuration.
     /// </summary>
     public class SelectConfigurationContext : ContextBase
     {
+        public System.Collections.Generic.List<RadioBase> Radios { get; } = new System.Collections.Generic.List<RadioBase>();
     }
 }

@@ -93,5 +93,11 @@ namespace Pritatro.CommonCPS.ResourceRepository {
                 return ResourceManager.GetString("UpgradeLanguagePackJobName", resourceCulture);
             }
         }
+
+        public static string CPSDidntReturnRegion {
+            get {
+                return ResourceManager.GetString("CPSDidntReturnRegion", resourceCulture);
+            }
+        }
     }
 }

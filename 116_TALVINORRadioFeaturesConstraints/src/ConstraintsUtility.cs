@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.Constraints
     /// string comparison, text as an IP address, a node as the field type it is (null when it is
     /// another), and a list value as a one-item array.
     /// </summary>
-    internal static class ConstraintsUtility
+    public static class ConstraintsUtility
     {
         /// <summary>
         /// The product families of the Paradise line: every member whose name names Paradise.

@@ -919,7 +919,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
             }
         }
 
-        public static void AppendValidatedField(IList<ValidatedField> validateFieldList, object entity)
+        public static void AppendValidatedField(this IList<ValidatedField> validateFieldList, object entity)
         {
             // An entity that is already a ValidatedField is used as given. Anything else must be
             // one of the types GetValidatedField maps, or this throws.
@@ -933,7 +933,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
             AppendValidatedField(validateFieldList, vd);
         }
 
-        public static void AppendValidatedField(IList<ValidatedField> validateFieldList, IList<ValidatedField> newValidateFieldList)
+        public static void AppendValidatedField(this IList<ValidatedField> validateFieldList, IList<ValidatedField> newValidateFieldList)
         {
             if (newValidateFieldList == null) return;
 
@@ -943,7 +943,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
             }
         }
 
-        public static void AppendValidatedField(IList<ValidatedField> validateFieldList, ValidatedField validateField)
+        public static void AppendValidatedField(this IList<ValidatedField> validateFieldList, ValidatedField validateField)
         {
             if (validateFieldList == null) return;
 
@@ -991,7 +991,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
             return CompareTimeStamp(timeStamp, duplicate.Timestamp);
         }
 
-        public static bool CompareTimeStamp(Byte[] timestamp1, Byte[] timestamp2)
+        public static bool CompareTimeStamp(this Byte[] timestamp1, Byte[] timestamp2)
         {
             // Null on either side throws instead of returning false, so callers must filter out
             // null timestamps first, as AppendValidatedField does.
@@ -1173,7 +1173,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
         /// </summary>
         /// <param name="uiValue"></param>
         /// <returns></returns>
-        public static string GetActualValue(string uiValue)
+        public static string GetActualValue(this string uiValue)
         {
             if (!string.IsNullOrEmpty(uiValue))
             {
@@ -1265,7 +1265,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
         /// </summary>
         /// <param name="rawLicenseName"></param>
         /// <returns></returns>
-        public static bool IsSingleRegistrationFeature(string featureName)
+        public static bool IsSingleRegistrationFeature(this string featureName)
         {
             if (featureName == "GLOBAL_DMR3_SYS_CONTROLLER" || featureName == "GLOBAL_DMR3_SYS_ADVISOR" ||
                 featureName == "GLOBAL_DMR3_SYS_ADVISOR_NBI" || featureName == "GLOBAL_DMR3_BRIDGE_DISABLED" || featureName == "GLOBAL_DMR3_BRIDGE_ENABLED"

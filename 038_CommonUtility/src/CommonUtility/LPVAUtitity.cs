@@ -180,5 +180,13 @@ namespace CommonUtility
                 return string.Format(CultureInfo.InvariantCulture, "WAVE OnCloud configuration files|*{0}", WOCExtension);
             }
         }
+
+        /// <summary>
+        /// The language pack a codeplug's language setting names, by its ID and name.
+        /// </summary>
+        public static PcrLanguagePackInfo Convert_LanguageSettingDesc_to_TALVINORLanguagePackInfo(LanguageSettingDesc languageSetting)
+        {
+            return new PcrLanguagePackInfo { PackID = languageSetting.LanguageID, Name = languageSetting.LanguageName };
+        }
     }
 }

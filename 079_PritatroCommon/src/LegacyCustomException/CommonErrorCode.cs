@@ -1068,5 +1068,12 @@ namespace Pritatro.Common.LegacyCustomException
         CSE100815 = 100815,
         CSE100902 = 100902,
         CSE100904 = 100904,
+        RMC_CUPSVerifyRadio = 100905,
+        RMC_UIValidateRadioModified = 100906,
+        RMC_CMSCLicenseMaxLimitReached = 100907,
+        RMC_LicenseErrorDuringQueryFeatures = 100908,
+        RMC_Error_LicenseErrorDuringSubmit = 100909,
+        RMC_DeviceUnlicensed = 100910,
+        RFInvalidInput = 100911,
     }
 }

@@ -19,7 +19,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using RMCBLL;
 using RMCBLL.Interfaces;
-using Configuration = Pritatro.CommonCPS.Server.EntityModel.Configuration;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices.CPS
 {

@@ -19,6 +19,13 @@ namespace Pritatro.CommonCPS.RadioManagement.SoftwareLicenseAdapter
     }
 
     /// <summary>
+    /// A radio licence bound to the radio's flash code rather than named by a feature.
+    /// </summary>
+    public class FlashcodeRadioSoftwareLicense : RadioSoftwareLicense
+    {
+    }
+
+    /// <summary>
     /// A licence bought under an entitlement (EID): how many were bought and how many are left.
     /// </summary>
     public class RadioEntitledLicense
@@ -40,5 +47,14 @@ namespace Pritatro.CommonCPS.RadioManagement.SoftwareLicenseAdapter
     {
         Active_PendingRevoke,
         Pending_PendingRevoke
+    }
+
+    /// <summary>
+    /// Further display states of RadioFeature.DisplayStatus; they continue RadioFeatureState's
+    /// numbers, as nothing shows theirs.
+    /// </summary>
+    public enum FeatureDisplayStatus
+    {
+        FeatureDisplayStatus_Registered = RadioFeatureState.Pending_PendingRevoke + 1
     }
 }

@@ -38,5 +38,24 @@ namespace SharedUtility.Arguments
         public string SerialLinkSubscriberIP { get; set; }
 
         public string SerialLinkPeerIP { get; set; }
+
+        public string DeviceSubscriberIP { get; set; }
+
+        public string DevicePeerIP { get; set; }
+
+        public string DeviceBluetoothDUNSubscriberIP { get; set; }
+
+        public string DeviceBluetoothDUNPeerIP { get; set; }
+
+        public string DataProfileSubscriberIP { get; set; }
+
+        public string DataProfileAirInterfaceIP { get; set; }
+
+        public string DataProfilePeerIP { get; set; }
+
+        /// <summary>
+        /// The radio's data profiles; null when it has none.
+        /// </summary>
+        public System.Collections.Generic.List<Pritatro.CommonCPS.Server.EntityModel.APXDataProfile> APXDataProfile { get; set; }
     }
 }

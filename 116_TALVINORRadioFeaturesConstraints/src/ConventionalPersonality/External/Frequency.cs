@@ -208,7 +208,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External
         /// <summary>
         /// The bounds are inclusive at both ends, so 174.0 and 406.1 count as inside.
         /// </summary>
-        public static bool IsSpainBandFreq(decimal freq)
+        public static bool IsSpainBandFreq(this decimal freq)
         {
             if ((freq >= 146.000000M && freq <= 174.000000M) ||
                 (freq >= 406.100000M && freq <= 430.000000M) ||
@@ -226,7 +226,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External
         /// 806.0 returns true, RX 806.0125 returns false because it is exempt, and RX 809.0 returns
         /// false because it sits at the exclusive bound.
         /// </summary>
-        public static bool IsDMR3NotEnabledCanadaForbdiddenFreq(decimal freq, bool isRx)
+        public static bool IsDMR3NotEnabledCanadaForbdiddenFreq(this decimal freq, bool isRx)
         {
             // For Rx(806.0 - 809.0,821.0125 - 824.0), For Tx(851.0 - 854.0,866.0125 - 869.0)
             // In addition to the above specified bandwidths, 806.0125 MHz, 806.5125 MHz, 807.0125 MHz, 807.5125 MHz, 808.0125 MHz, 821.0125 MHz, 821.5125 MHz, 822.0125 MHz, 822.5125 MHz, and 823.0125 MHz are also restricted.

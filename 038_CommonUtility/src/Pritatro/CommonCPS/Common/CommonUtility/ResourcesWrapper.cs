@@ -50,7 +50,7 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
             return _instance.GetResourceValue(resourceId, out resourceValue, args);
         }
 
-        public static string GetResourceValue(string resourceId, string[] args = null)
+        public static string GetResourceValue(this string resourceId, string[] args = null)
         {
             if (_instance == null)
             {
