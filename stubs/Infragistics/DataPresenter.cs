@@ -45,6 +45,8 @@ namespace Infragistics.Windows.DataPresenter
 
         public RecordCollectionBase Records { get; }
 
+        public RecordManager RecordManager => new RecordManager(this);
+
         public Record ActiveRecord { get; set; }
 
         public Cell ActiveCell { get; set; }
@@ -407,6 +409,11 @@ namespace Infragistics.Windows.DataPresenter
             Renumber();
         }
 
+        /// <summary>Records keep the order they were added in; there is no sort to redo.</summary>
+        public void RefreshSort()
+        {
+        }
+
         private void Renumber()
         {
             for (int i = 0; i < Count; i++)
@@ -414,6 +421,19 @@ namespace Infragistics.Windows.DataPresenter
                 this[i].Index = i;
             }
         }
+    }
+
+    /// <summary>The presenter's records; Current holds them as they are shown.</summary>
+    public class RecordManager
+    {
+        private readonly DataPresenterBase dataPresenter;
+
+        public RecordManager(DataPresenterBase dataPresenter)
+        {
+            this.dataPresenter = dataPresenter;
+        }
+
+        public RecordCollectionBase Current => dataPresenter.Records;
     }
 
     public class DataRecordCollection : RecordCollectionBase
@@ -512,6 +532,13 @@ namespace Infragistics.Windows.DataPresenter
 
     public class SelectedRecordCollection : ObservableCollection<Record>
     {
+        public void AddRange(IEnumerable<Record> records)
+        {
+            foreach (var record in records)
+            {
+                Add(record);
+            }
+        }
     }
 
     public class SelectedFieldCollection : ObservableCollection<Field>
