@@ -1,3 +1,4 @@
+using System;
 using Pritatro.CommonCPS.RadioManagement.Global;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
@@ -18,6 +19,23 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             }
 
             return instance;
+        }
+
+        /// <summary>
+        /// The set types a weak typed set may take, by the product line the client runs for.
+        /// </summary>
+        public static IWeakTypeListOperation GetWeakTypeListOperationInstance()
+        {
+            return new WeakTypeListOperation(RuntimeInfo.PACIdentifier);
+        }
+
+        /// <summary>
+        /// No part holds an IConfigSpecialOperation: 110 has only some reference list rules, internal,
+        /// and nothing shows the other members' answers, so none is given.
+        /// </summary>
+        public static IConfigSpecialOperation GetSpecialOperationInstance()
+        {
+            throw new NotSupportedException("No part holds the configuration editor's special operations.");
         }
     }
 }
