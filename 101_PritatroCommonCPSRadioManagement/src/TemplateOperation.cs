@@ -199,6 +199,11 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 
         #endregion IPCRRadioManagement
 
+        public bool IsFreon(ProductFamily productFamily, string modelNumber)
+        {
+            return RmcExportInterface.GetInstance().IsFreon(modelNumber);
+        }
+
         #region add new for PCR7500
         public bool AnslysisPCRModelNumber(string modelNumber)
         {
