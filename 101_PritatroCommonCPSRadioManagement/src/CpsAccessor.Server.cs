@@ -193,5 +193,16 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         bool IServerAccessor.DeleteTelePortSet(Guid jbcUuid, Guid setUuid, string setName, ValidateEntitySet validateEntitySet) => throw NotSupported();
         ConfigurationViewSummary IServerAccessor.CopyConfiguration(Guid jobContainerUuid, Guid configUuid, string proposedConfigName, bool isDeep, string setSuffix, HashSet<string> forceCopyTypes) => throw NotSupported();
         KeyValuePair<RadioSummaryDTO, ConfigurationViewSummary> IServerAccessor.ApplyConfiguration(Guid opGuid, Guid ConfigurationUuid, RadioInfoForApplyConfiguration radioInfo, ValidateEntitySet validateSet, bool returnConfig, bool returnRadio) => throw NotSupported();
+        TemplateSummary IServerAccessor.GetTemplateSummary(Guid templateUuid) => throw NotSupported();
+        RadioSummaryDTO IServerAccessor.CancelJob(Guid batchJobContainerUuid, EntitySummary entitySummary, ValidateEntitySet validateSet) => throw NotSupported();
+        RadioSummaryDTO IServerAccessor.CompleteJob(Guid batchJobContainerUuid, EntitySummary entitySummary, ValidateEntitySet validateSet) => throw NotSupported();
+        Radio IServerAccessor.MigrateTemplateDataToRadio(Guid batchJobContainerUuid, Guid radioUuid, Guid templateUuid, String batchOpJobName, bool applyToCurrentCP) => throw NotSupported();
+        Template IServerAccessor.MigrateTemplate(MigrateTemplateParameter parameter) => throw NotSupported();
+        RadioSummaryDTO IServerAccessor.ApplyGeneralPackagesToRadio(Guid batchJobContainerUuid, Guid radioUuid, List<Guid> packageUuids, PackageType type, string packageVersion, ValidateEntitySet validateEntitySets) => throw NotSupported();
+        Dictionary<RadioSummaryDTO, int> IServerAccessor.UpdateLanguagePackOnRadios(List<Guid> radioUuids) => throw NotSupported();
+        TemplateSummary IServerAccessor.SelectLanguagePacksForPCR(Guid batchJobContainerUuid, EntitySummary templateInfo, List<Guid> selectedLanguagePacks, List<EntitySummary> entitySummaryList, List<ValidateEntitySet> validateSetList) => throw NotSupported();
+        void IServerAccessor.DeleteJobContainer(Guid batchJobContainerUuid, Guid deletingJobContainerUuid, ValidateEntitySet validateEntitySet, string jobContainerName) => throw NotSupported();
+        void IServerAccessor.TransferArchiveFileById(Guid achiveUuid) => throw NotSupported();
+        void IServerAccessor.ConvertCodeplug(String modelNumber, string configurationName, byte[] codeplug, string flashCode, string jobDescription, string user) => throw NotSupported();
     }
 }

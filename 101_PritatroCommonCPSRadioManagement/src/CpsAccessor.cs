@@ -84,6 +84,13 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             return new BatchOperationJobContainer();
         }
 
+        /// <summary>
+        /// No container is kept on the local database, so there is nothing to cancel.
+        /// </summary>
+        public void CancelBatchJobContainerByUser(Guid batchJobContainerUuid)
+        {
+        }
+
         public MatrixKey AddMatrixKey(MatrixKey key)
         {
             // Only pre-shared keys are supported. Other key types are ignored and return null.

@@ -26,6 +26,9 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     {
         ApplicationFeatureSummary UpdateApplicationFeatureComments(string featureName, string comments, ValidateEntitySet set);
         BatchOperationJob AddBatchJob(BatchOperationJob job);
+        BatchOperationJobContainer AddBatchJobContainer(BatchOperationJobContainer job);
+        void CancelBatchJobContainerByUser(Guid batchJobContainerUuid);
+        bool HasJobFailed(Guid jobContainerUuid);
         CFSUpdateResult ApplyUpdatedTemplateToRadio(Guid radioUuid, Guid templateGuid, List<RadioFeature> featureList, byte[] response, Guid batchJobContainerUuid, ValidateEntitySet entitySet, Dictionary<string,object> syncData = null);
         CFSUpdateResult RecoverRadioFeatures(Guid radioId, List<RadioFeatureRequest> features, byte[] targetFlashCode, byte[] capacityResponse);
         CFSUpdateResult RegisterLicenseToCMSC(Guid radioUuid, List<RadioFeature> featureList, bool isSubmit, byte[] response, Guid batchJobContainerUuid);
@@ -214,5 +217,17 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         ConfigurationViewSummary CopyConfiguration(Guid jobContainerUuid, Guid configUuid, string proposedConfigName, bool isDeep, string setSuffix, HashSet<string> forceCopyTypes);
         KeyValuePair<RadioSummaryDTO, ConfigurationViewSummary> ApplyConfiguration(Guid opGuid, Guid ConfigurationUuid, RadioInfoForApplyConfiguration radioInfo, ValidateEntitySet validateSet, bool returnConfig = true, bool returnRadio = true);
         byte[] GetAppLicenses();
+        TemplateSummary GetTemplateSummary(Guid templateUuid);
+        RadioSummaryDTO CancelJob(Guid batchJobContainerUuid, EntitySummary entitySummary, ValidateEntitySet validateSet);
+        RadioSummaryDTO CompleteJob(Guid batchJobContainerUuid, EntitySummary entitySummary, ValidateEntitySet validateSet);
+        void DeleteJobContainer(Guid batchJobContainerUuid, Guid deletingJobContainerUuid, ValidateEntitySet validateEntitySet, string jobContainerName);
+        Radio MigrateTemplateDataToRadio(Guid batchJobContainerUuid, Guid radioUuid, Guid templateUuid, String batchOpJobName, bool applyToCurrentCP = false);
+        Template MigrateTemplate(MigrateTemplateParameter parameter);
+        void TransferArchiveFileById(Guid achiveUuid);
+        RadioSummaryDTO ApplyGeneralPackagesToRadio(Guid batchJobContainerUuid, Guid radioUuid, List<Guid> packageUuids, PackageType type, string packageVersion, ValidateEntitySet validateEntitySets);
+        Dictionary<RadioSummaryDTO, int> UpdateLanguagePackOnRadios(List<Guid> radioUuids);
+        void ConvertCodeplug(String modelNumber, string configurationName, byte[] codeplug, string flashCode, string jobDescription, string user);
+        TemplateSummary SelectLanguagePacksForPCR(Guid batchJobContainerUuid, EntitySummary templateInfo, List<Guid> selectedLanguagePacks, List<EntitySummary> entitySummaryList, List<ValidateEntitySet> validateSetList);
+        ConfigurationViewSummary GetConfigurationSummaryById(Guid configUuid);
     }
 }

@@ -15,6 +15,10 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     {
         KeyValuePair<RadioSummaryDTO, TemplateSummary> ApplyTemplateToRadio(Guid batchJobContainerUuid, Guid templateUuid, RadioInfoForApplyTemplate radioInfo, string batchOpName, ValidateEntitySet entitySet);
         bool CloneCheck(Template template, Radio rd, CommandType? cmdType = null);
+        bool DeleteTemplate(Guid batchJobContainer, TemplateBase template);
+        TemplateSummary ImportToServer(Guid jobContainerGuid, string filePath, Template template);
+        Template ParseTemplateFile(string filePath, string password, bool ignorPwdValidation = false);
+        bool PrecheckForSelectTemplate(Radio rawDevice, RadioBase device, out string error);
         void EditTemplate(TemplateBase temp, out string error);
         TemplateSummary EditTemplateFields(Guid uuid, byte[] timeStamp, IList<KeyValuePair<TemplateFieldType, object>> fieldValues);
         string GetArchieveFileTypeOfPAC();

@@ -6,7 +6,6 @@ using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.CommonContract;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.CommonContract;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.Global;
@@ -191,14 +190,14 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                             string configOriginalCPVersion = originalConfigSummary.OrginalCPVersion.Substring(1);
                             string radioCPVersion = radio.CodeplugVersion.Substring(1);
 
-                            string radioProductModel = (targetRadio.WorkingCodeplug as APXCodeplug).RadInfoLabtoolProductModelIdentifier_A37178.Value;
+                            string radioProductModel = (targetRadio.WorkingCodeplug as APXCodeplug).RadInfoLabtoolProductModelIdentifier_A37178.Value.ToString();
 
                             // 3. option with pci in config
                             HOption[] configOptionWithPCI =
                                     (Serializer.Deserialize_FromXMLZipString(originalConfigSummary.Original_OptionsWithPCI, typeof(List<HOption>)) as List<HOption>).ToArray();
 
                             // 4. option with pci values in radio
-                            RadioModelOption[] radioOptionsWithPCIValue =
+                            HOption[] radioOptionsWithPCIValue =
                                     (RadioFeatureOperationFactory.GetInstance() as IConfigOperation).GetRadioOptionWithPCI(
                                             new KeyValuePair<Radio, Codeplug>(targetRadio, targetRadio.WorkingCodeplug)).ToArray();
                         }

@@ -8,7 +8,6 @@ using BL.Core.Interface;
 using CommonUtility;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.Common.Logging.Event;
 using Pritatro.Common.LogUtility;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;

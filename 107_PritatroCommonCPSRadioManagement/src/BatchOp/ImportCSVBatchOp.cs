@@ -9,7 +9,6 @@ using System.Web.Script.Serialization;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
-using Pritatro.CommonCPS.Common.CommonBase.BusinessDTO;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;

@@ -5,7 +5,6 @@ using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.CommonCPS.Common.CommonUtility;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.CommonContract;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.LocalService;

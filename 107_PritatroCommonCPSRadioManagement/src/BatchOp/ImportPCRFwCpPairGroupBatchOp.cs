@@ -12,7 +12,6 @@ using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using EntityModelPackage = Pritatro.CommonCPS.Server.EntityModel.Package;
 using ResourcesRepository = Pritatro.CommonCPS.ResourceRepository.Resources;
 using CommonUtil = Pritatro.CommonCPS.Common.CommonUtility;
-using CPSUtline = Pritatro.CommonCPS.Common.Utilities;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

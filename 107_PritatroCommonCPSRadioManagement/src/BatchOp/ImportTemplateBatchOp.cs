@@ -15,7 +15,6 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LegacyCustomException;
 
 using CommonUtil = Pritatro.CommonCPS.Common.CommonUtility;
-using CPSUtline = Pritatro.CommonCPS.Common.Utilities;
 using ResourcesRepository = Pritatro.CommonCPS.ResourceRepository.Resources;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp

@@ -11,7 +11,6 @@ using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using EntityModel.GenericModel;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
-using Pritatro.CommonCPS.Operation.Common.CategoryUtilities;
 using ASK.Interface;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp

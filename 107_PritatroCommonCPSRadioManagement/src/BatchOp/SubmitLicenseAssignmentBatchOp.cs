@@ -9,13 +9,11 @@ using System.ComponentModel;
 using System.Linq;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
-using Pritatro.CommonCPS.RadioManagement.LocalService.Impl;
 using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using EntityModel.GenericModel;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.CustomException;
-using Operation;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 {

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using Pritatro.Common.CustomException;
-using Pritatro.CommonCPS.Interface.Facade;
-using Pritatro.CommonCPS.Logger.Utility;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
