@@ -42,5 +42,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         public int DCI_RENEWALPERIOD { get; set; }
         [DataMember]
         public string DCI_FINGERPRINT { get; set; }
+        [DataMember]
+        public string DCI_CERTIFICATEFRIENDLYNAME { get; set; }
     }
 }
