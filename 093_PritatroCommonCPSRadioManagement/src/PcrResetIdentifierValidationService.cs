@@ -2,7 +2,6 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
 {
     using System.ComponentModel;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
-    using Pritatro.CommonCPS.RadioManagement.SharedService;
     using Pritatro.CommonCPS.ResourceRepository;
 
     public class PcrResetIdentifierValidationService : IUIModelValidate

@@ -3,7 +3,6 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
     using System.ComponentModel;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Pritatro.CommonCPS.RadioManagement.SharedServices;
-    using Pritatro.CommonCPS.RadioManagement.SharedService;
 
     internal class PcrSystemValidator : IUIModelValidate
     {

@@ -3,7 +3,6 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Pritatro.CommonCPS.RadioManagement.SharedServices;
     using System.ComponentModel;
-    using Pritatro.CommonCPS.RadioManagement.SharedService;
 
     internal class PcrsacRecordValidator : IUIModelValidate
     {

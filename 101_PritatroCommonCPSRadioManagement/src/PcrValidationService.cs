@@ -18,7 +18,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
       /// Wraps the PcrKeyCommonUtil checks with error codes and combined error text for each key
       /// type. The rules themselves live in PcrKeyCommonUtil.
       /// </summary>
-      public class PcrValidationService : ServiceBase, IPcrValidationService
+      public class PcrValidationService : ServiceBase, IPcrValidationService, IKeyValidationService
       {
             public PcrValidationService(IServerAccessor serverAccessor) : base(serverAccessor)
             {

@@ -1,13 +1,9 @@
 using System;
 using System.Linq;
-using Pritatro.CommonCPS.RadioManagement.Interaction.CPS;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
-using Pritatro.Common.CloudCommunication;
 using Pritatro.Common.Communication.CommonUtil;
-using Pritatro.Common.Hardware;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.PBA;
 using RMCBLL.Interfaces;
 
 namespace Pritatro.CommonCPS.RadioManagement.LocalService.Validation.CPS

@@ -1,6 +1,4 @@
 using Pritatro.Common.Communication.CommonUtil;
-using Pritatro.Common.EntityModel.RadioConfig;
-using Pritatro.Common.EntityModel.RadioConfig.Base;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
@@ -9,7 +7,6 @@ using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.UIModels.CPS.Validation;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
@@ -20,7 +17,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CommonDBConstants=Pritatro.CommonCPS.Server.CommonDBConstants;
 using ProductFamily = Pritatro.Common.Communication.CommonUtil.ProductFamily;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Model.RadioConfig;
 using TALVINOR.RadioFeatures.Consts;
 using BL.Core.Interface;
 

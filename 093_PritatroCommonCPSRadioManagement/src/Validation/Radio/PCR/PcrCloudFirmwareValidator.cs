@@ -1,6 +1,5 @@
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
-using Pritatro.CommonCPS.Server.Contract;
 using Pritatro.CommonCPS.Server.EntityModel;
 
 namespace Pritatro.CommonCPS.RadioManagement.LocalService.Validation.Radio.PCR {
