@@ -27,5 +27,6 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         Missing,
         Extra,
         QuantityError,
+        DONE,
     }
 }

@@ -79,7 +79,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
 
                     // Switchover choices apply only to direct connections. Under Any or OTAP the
                     // no-switchover flag is forced on and locked.
-                    if (context.ConnectionMethod != TransportPreference.AnyTransport && context.ConnectionMethod != TransportPreference.OTAP)
+                    if (context.ConnectionMethod != TransportPreference.WiredOrOTA && context.ConnectionMethod != TransportPreference.OTA)
                     {
                         context.IsTypeWriteNoSwitchoverEditable = true;
                         if (context.TypeWriteNoSwitchover)
@@ -107,7 +107,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                 {
                     // Restore pins the connection method and locks every option except OTA, the
                     // switchover timer and ARS suppression.
-                    context.ConnectionMethod = TransportPreference.CPSMaxConnection;
+                    context.ConnectionMethod = TransportPreference.Wired;
                     context.IsConnectionMethodAnyEditable = false;
                     if (!context.IsOTAPAlwayDisable)
                         context.IsConnectionMethodOTAEditable = true;
@@ -127,7 +127,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             {
                 // Moving to Any or OTAP clears every switchover setting. Only write jobs then keep
                 // no-switchover on.
-                if (context.ConnectionMethod == TransportPreference.AnyTransport || context.ConnectionMethod == TransportPreference.OTAP)
+                if (context.ConnectionMethod == TransportPreference.WiredOrOTA || context.ConnectionMethod == TransportPreference.OTA)
                 {
                     context.IsTypeWriteNoSwitchoverEditable = false;
                     context.IsSwitchoverTimerEditable = false;
@@ -144,9 +144,9 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                         context.IsTypeWriteNoSwitchoverEditable = true;
                         // Leaving Any for CPSMaxConnection or RRP clears the no-switchover flag
                         // that Any forced on, so the switchover settings open again.
-                        if (context.PreConnectionMethod == TransportPreference.AnyTransport)
+                        if (context.PreConnectionMethod == TransportPreference.WiredOrOTA)
                         {
-                            if (context.ConnectionMethod == TransportPreference.CPSMaxConnection || context.ConnectionMethod == TransportPreference.RRP)
+                            if (context.ConnectionMethod == TransportPreference.Wired || context.ConnectionMethod == TransportPreference.RRP)
                                 context.TypeWriteNoSwitchover = false;
                         }
                         if (context.TypeWriteNoSwitchover)
@@ -174,7 +174,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                 // On entering OTAP the current read editability is saved, and read then also needs
                 // RRP read enabled. Leaving OTAP puts the saved value back once. A null saved
                 // value means there is nothing to restore.
-                if (context.ConnectionMethod == TransportPreference.OTAP)
+                if (context.ConnectionMethod == TransportPreference.OTA)
                 {
                     context.ReadEnableTemp = context.IsTypeReadEditable;
                     context.IsTypeReadEditable = (context.IsTypeReadEditable && context.IsRRPReadEnable);

@@ -3,6 +3,7 @@ using System.Data.Linq;
 using System.Collections.Generic;
 using Pritatro.CommonCPS.RadioManagement.ViewCache;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.RadioManagement.SharedServices;
 
 namespace Pritatro.CommonCPS.RadioManagement.LocalService
 {

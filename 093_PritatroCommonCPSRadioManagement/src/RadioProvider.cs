@@ -42,7 +42,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                 .AddOrUpdateParameter("Group", _group.Name)))
             {
                 
-                List<RadioSummaryDTO> radioViewSummaryList = SharedServices.ServerAccessor.GetInstance()
+                IList<RadioSummaryDTO> radioViewSummaryList = SharedServices.ServerAccessor.GetInstance()
                     .GetRadioSummaries(startIndex, length, _group.ID, _radioWorkMode);
 
                 foreach (RadioSummaryDTO radioViewSummary in radioViewSummaryList)

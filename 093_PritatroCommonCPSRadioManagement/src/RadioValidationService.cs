@@ -58,7 +58,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
 
             // Field checks are skipped for radios that have not been identified and for Identify
             // jobs, which are what establish the radio's status.
-            if (radio.RadioStatus != RadioStatus.NotKnown && type != JobType.Identify)
+            if (radio.RadioStatus != (int)RadioStatus.NotKnown && type != JobType.Identify)
             {              
                 if (!uiValidationSvrc.ValidateAllRadioFields(radio, map))
                 {
@@ -134,7 +134,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                 // goes through the version and write checks.
                 if (!isRestoreJob)
                 {
-                    if (radio.RadioStatus == RadioStatus.NotKnown)
+                    if (radio.RadioStatus == (int)RadioStatus.NotKnown)
                     {
                         throw new LegacyCommonException(CommonErrorCode.CannotCreateOrModifyWriteJobWhenTargetRadioNotIdentified);
                     }

@@ -11,6 +11,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
     using Pritatro.CommonCPS.Server.EntityModel;
     using Pritatro.CommonCPS.RadioManagement.SharedServices;
     using EntityModel.GenericModel;
+    using Pritatro.CommonCPS.Server.CommonDBConstants;
 
     /// <summary>
     /// This class plans to notify the current activated cache list when certain data changes happen.

@@ -262,5 +262,11 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         void IServerAccessor.SwapRadioWorkingCodeplug(String serialNumber) => throw NotSupported();
         void IServerAccessor.TurnOffMigration(string rmVersion) => throw NotSupported();
         void IServerAccessor.UpdateSession() => throw NotSupported();
+        IList<RadioFeatureSummary> IServerAccessor.ListRadioFeatureSummaryByFeature(Guid? groupUuid, int startIndex, int count, int featureType) => throw NotSupported();
+        int IServerAccessor.ListRadioFeatureSummaryByRadio(Guid? groupUuid, int featureType) => throw NotSupported();
+        IList<IPProgramSystem> IServerAccessor.ListMatchedIPProgramSystems(List<Guid> radioUUIDList, int startIndex, int pageSize) => throw NotSupported();
+        int IServerAccessor.GetMatchedIPProgramSystemCount(List<Guid> radioUUIDList) => throw NotSupported();
+        IList<IPProgramSystem> IServerAccessor.ListIPProgramSystems(int startIndex, int length) => throw NotSupported();
+        int IServerAccessor.GetIPProgramSystemsCount() => throw NotSupported();
     }
 }

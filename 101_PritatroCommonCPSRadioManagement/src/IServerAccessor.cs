@@ -296,5 +296,11 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         void SwapRadioWorkingCodeplug(String serialNumber);
         void TurnOffMigration(string rmVersion);
         void UpdateSession();
+        IList<RadioFeatureSummary> ListRadioFeatureSummaryByFeature(Guid? groupUuid, int startIndex, int count, int featureType = 0);
+        int ListRadioFeatureSummaryByRadio(Guid? groupUuid, int featureType = 0);
+        IList<IPProgramSystem> ListMatchedIPProgramSystems(List<Guid> radioUUIDList, int startIndex, int pageSize);
+        int GetMatchedIPProgramSystemCount(List<Guid> radioUUIDList);
+        IList<IPProgramSystem> ListIPProgramSystems(int startIndex, int length);
+        int GetIPProgramSystemsCount();
     }
 }

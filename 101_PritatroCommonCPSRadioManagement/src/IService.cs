@@ -23,6 +23,8 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         Template GetTemplateRawData(Guid templateUuid, bool isDeep = false);
         bool IsRadioCanSelectAConfiguration(RadioSummaryDTO device);
         bool IsRadioSwitchoverRequired(JobStatus? jobStatus, CruncherStatus? cruncherStatus);
+        bool IsJobNotRunning(JobStatus? jobStatus);
+        bool IsJobProcessingState(RadioSummaryDTO radio);
         Package UploadCACertificatePackage(Package package);
         Package UploadVAPackage(Package package);
         bool ValidateCFS(string sourceCFS, string targetCFS);

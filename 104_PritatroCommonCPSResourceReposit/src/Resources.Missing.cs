@@ -99,5 +99,11 @@ namespace Pritatro.CommonCPS.ResourceRepository {
                 return ResourceManager.GetString("CPSDidntReturnRegion", resourceCulture);
             }
         }
+
+        public static string Validator_BluetoothName_Over14Chars {
+            get {
+                return ResourceManager.GetString("Validator_BluetoothName_Over14Chars", resourceCulture);
+            }
+        }
     }
 }

@@ -19,6 +19,11 @@ namespace Pritatro.Common.LogUtility.PerformanceMeasurement
         IPerformanceMeasurer StartSubMeasurer(OperationInfo operationInfo);
 
         IAutomaticPerformanceMeasurer StartAutomaticSubMeasurer(OperationInfo operationInfo);
+
+        /// <summary>
+        /// Times a step known only by its name.
+        /// </summary>
+        IAutomaticPerformanceMeasurer StartAutomaticSubMeasurer(string operationName);
     }
 
     /// <summary>

@@ -68,6 +68,8 @@ namespace Pritatro.Common.LogUtility.PerformanceMeasurement
 
             public IAutomaticPerformanceMeasurer StartAutomaticSubMeasurer(OperationInfo operationInfo) => new Measurer(operationInfo, _logger, this);
 
+            public IAutomaticPerformanceMeasurer StartAutomaticSubMeasurer(string operationName) => StartAutomaticSubMeasurer(new OperationInfo((OperationType?)null, operationName));
+
             public void Dispose() => Stop();
         }
     }

@@ -1075,5 +1075,7 @@ namespace Pritatro.Common.LegacyCustomException
         RMC_Error_LicenseErrorDuringSubmit = 100909,
         RMC_DeviceUnlicensed = 100910,
         RFInvalidInput = 100911,
+        SELECTED_CODEPLUG_FW_DATA_MISSED = 100912,
+        SELECTED_CODEPLUG_FW_FILE_MISSED = 100913,
     }
 }

@@ -1,3 +1,4 @@
+using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.CommonContract;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
@@ -34,7 +35,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.PCR
             // transport always keeps the requested type.
             correctedJobType = type;
             //Check whether the OTAP job can be downgraded to Writing Job
-            if ((transport.Equals(TransportPreference.Auto)) && correctedJobType == JobType.PROGRAMMING &&  (!IsOtapInMethods(supportedConnections)))
+            if ((transport.Equals(TransportPreference.WiredOrOTA)) && correctedJobType == JobType.PROGRAMMING &&  (!IsOtapInMethods(supportedConnections)))
             {
                 correctedJobType = JobType.WRITE;
             }
@@ -103,13 +104,13 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.PCR
         /// </summary>
         protected override void ValidateAnyJob(Radio radio, JobType type, TransportPreference transport, bool isRestoreJob, bool restoreJob_PbaCanNotBeDirectlyModified, bool isWriteProtected, out SecurityFieldRequest fieldsShallBeUpdated, out int supportedConnections)
         {
-            if (transport == TransportPreference.Auto)
+            if (transport == TransportPreference.WiredOrOTA)
             {
                 supportedConnections = 0; 
                 fieldsShallBeUpdated = null;
                 // Order matters, because the exception rethrown when nothing passes is the one
                 // from the last entry, USB.
-                TransportPreference[] transports = new TransportPreference[] { TransportPreference.OTAP, TransportPreference.RRP, TransportPreference.USB };
+                TransportPreference[] transports = new TransportPreference[] { TransportPreference.OTA, TransportPreference.RRP, TransportPreference.Wired };
                 for (int i = 0; i < transports.Count(); i++)
                 {
                     
@@ -165,13 +166,13 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.PCR
 
             switch (transport)
             {
-                case TransportPreference.OTAP:
+                case TransportPreference.OTA:
                     ValidateOta(radio, pcrRadio);
                     break;
                 case TransportPreference.RRP:
                     ValidateRrp(type, pcrRadio);
                     break;
-                case TransportPreference.USB:
+                case TransportPreference.Wired:
                     //PCR repeater can directly go to USB transport 
                     ValidateTransport(pcrRadio);
                     break;
@@ -459,12 +460,12 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.PCR
             // A firmware upgrade over OTAP is refused for every family.
             if (IsChangeIndicatorOn(workingCp, ChangeIndicator.GENERATE_FW))
             {
-                if (transport == TransportPreference.OTAP)
+                if (transport == TransportPreference.OTA)
                 {
                     //"Firmware Upgrade-OTAP is not supported in cloning, OTAP or RRP."
                     throw new LegacyCommonException(CommonErrorCode.PCR_CPSUpgradeIndicator_AreNotSupportedForOTAP); // 2265
                 }
-                else if (transport != TransportPreference.RRP && radio.ProductFamily == 0x10 && transport != TransportPreference.USB)
+                else if (transport != TransportPreference.RRP && radio.ProductFamily == 0x10 && transport != TransportPreference.Wired)
                 {
                     //"Firmware Upgrade-OTAP for PCR400 Repeater product family supports over OTAP transport only."
                     throw new LegacyCommonException(CommonErrorCode.PCR_CPSUpgradeIndicator_AreNotSupportedForRepeaterByNoneOTAP); // 2308
@@ -474,7 +475,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.PCR
 
         private void ValidateChangeIndicatorFiles(Radio radio, TransportPreference transport, MatrixCodeplug workingCp)
         {
-            if (transport == TransportPreference.OTAP)
+            if (transport == TransportPreference.OTA)
             {
                 ValidateChangeIndicatorOta(workingCp);
             }
@@ -568,7 +569,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.PCR
         private void ValidateChangeIndicatorLicense(TransportPreference transport, MatrixCodeplug workingCp)
         {
             // The licence indicator is accepted only over USB or RRP.
-            if (transport != TransportPreference.USB
+            if (transport != TransportPreference.Wired
                 && transport != TransportPreference.RRP
                 && IsChangeIndicatorOn(workingCp, ChangeIndicator.GENERATE_LICENSE))
             {
@@ -603,7 +604,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.PCR
         {
             string message;
             IKeyValidationService validationService = _serviceContainer.ValidationService as IKeyValidationService;
-            if (transport == TransportPreference.OTAP)
+            if (transport == TransportPreference.OTA)
             {
                 //validate OTAP key
                 if (!validationService.ValidateAllOTAPAuthorizationKeys(out message))

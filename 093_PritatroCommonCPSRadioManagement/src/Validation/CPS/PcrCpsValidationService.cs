@@ -406,7 +406,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.Validation.CPS
 
         private static void CheckAnalogChannelExistence(ProgramDeviceContext context)
         {
-            var doc = context.Config.BLDocument as IDocument;
+            var doc = context.Config.BLDocument as IBLDocument;
             var currentConfiguration = doc.CurConfiguration;
             IterateThroughZones(currentConfiguration);
         }

@@ -40,7 +40,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.Validation.Radio.PCR
             if (fw == null || pcrCpPackage == null || fw.PCRFirmwareSubs == null ||
                 (!isDemoRadio && !fw.PCRFirmwareSubs.Any()))
             {
-                throw new Common.LegacyCustomException.LegacyCommonException(SELECTED_CODEPLUG_FW_DATA_MISSED);
+                throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(SELECTED_CODEPLUG_FW_DATA_MISSED);
             }
 
             // For demo radios only the codeplug file is checked, and their sub-firmware files are
@@ -48,7 +48,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.Validation.Radio.PCR
             if ((!isDemoRadio && !FwSubFilesExist(_serverAccessor, fw.PCRFirmwareSubs)) ||
                 !FileExist(_serverAccessor, pcrCpPackage.FileUuid))
             {
-                throw new Common.LegacyCustomException.LegacyCommonException(SELECTED_CODEPLUG_FW_FILE_MISSED);
+                throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(SELECTED_CODEPLUG_FW_FILE_MISSED);
             }
         }
     }
