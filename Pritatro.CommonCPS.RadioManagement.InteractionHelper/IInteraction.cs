@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
 {
@@ -27,5 +28,10 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         void NotifyOutputPaneItemChanged(KeyValuePair<DockPanelNames, int> item);
 
         void ShowCpsProgressDialog(CpsProgressContext progressContext);
+
+        /// <summary>
+        /// Warns that the database space has reached the given level.
+        /// </summary>
+        void DatabaseSpaceWarning(DatabaseSpaceLevel level);
     }
 }

@@ -3,6 +3,7 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Win32;
 using Pritatro.CommonCPS.RadioManagement.Events;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
@@ -62,6 +63,11 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         public void ShowCpsProgressDialog(CpsProgressContext progressContext)
         {
             _eventAggregator.GetEvent<ShowCpsProgressViewRequestedEvent>().Publish(progressContext);
+        }
+
+        public void DatabaseSpaceWarning(DatabaseSpaceLevel level)
+        {
+            _eventAggregator.GetEvent<DatabaseSpaceWarningEvent>().Publish(level);
         }
     }
 }

@@ -28,5 +28,11 @@ namespace Pritatro.CommonCPS.Server.EntityModel
 
         [DataMember]
         public string HomeSetPackageName { get; set; }
+
+        /// <summary>
+        /// The device's application settings; the device row lists them as its app files.
+        /// </summary>
+        [DataMember]
+        public string AppSetting { get; set; }
     }
 }

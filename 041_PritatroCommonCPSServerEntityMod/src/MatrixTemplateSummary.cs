@@ -23,5 +23,11 @@ namespace Pritatro.CommonCPS.Server.EntityModel
 
         [DataMember]
         public string CFS { get; set; }
+
+        /// <summary>
+        /// The template's language packs as XML.
+        /// </summary>
+        [DataMember]
+        public string LanguagePacksDetail { get; set; }
     }
 }

@@ -35,6 +35,16 @@ namespace Pritatro.CommonCPS.Server.EntityModel
             this.OptionProductFamily = productFamily;
         }
 
+        /// <summary>
+        /// An option whose product family is not known to the caller keeps the default family.
+        /// </summary>
+        public OptionDesItem(string OptionTag, OptionIDDefinition OptionID)
+            :this()
+        {
+            this.OptionTag = OptionTag;
+            this.OptionID = OptionID;
+        }
+
         [XmlAttribute("t")]
         [DataMember]
         public string OptionTag { get; set; }

@@ -45,5 +45,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         SRO,
         PSR,
         CPlus,
+        BLL,
     }
 }

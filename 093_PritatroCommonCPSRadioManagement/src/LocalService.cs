@@ -38,6 +38,7 @@ using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 using JobContainer = Pritatro.CommonCPS.RadioManagement.UIModels.JobContainer;
 using IPProgramSystem = Pritatro.CommonCPS.RadioManagement.UIModels.IPProgramSystem;
 using RmWidePermission = Pritatro.CommonCPS.RadioManagement.UIModels.RmWidePermission;
+using ClientEventType = Pritatro.CommonCPS.Server.ServiceModel.CallBack.ServerEventType;
 
 namespace Pritatro.CommonCPS.RadioManagement.LocalService
 {
@@ -844,7 +845,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                     else
                     {
                         //validate model include all property
-                        radioUiModel.Validator.Validate(radioUiModel);
+                        radioUiModel.Validator.Validate(radioUiModel, null);
                     }
 
                     if (!radioUiModel.IsValidRecord())
@@ -1504,7 +1505,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
 
         private void LocalService_ServerEventArrived(ClientEventInfo e)
         {
-            IRMServerContract proxy = ServerAccessor.GetInstance(true).RMCInfo;
+            var proxy = ServerAccessor.GetInstance(true).RMCInfo;
             // The handler table is rebuilt on every event batch. Entries are dispatched in arrival
             // order, and event types without a handler are ignored.
             var eventDictionary = new Dictionary<ClientEventType, ClientEventHandler>()
@@ -1829,7 +1830,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
 
         public List<RmWidePermission> GetRmWidePermissions(List<string> entities, string resource, string permission)
         {
-            return ServerAccessor.GetInstance(true).GetRmWidePermissions(entities, resource, permission);
+            return ServerAccessor.GetInstance(true).GetRmWidePermissions(entities, resource, permission).Select(p => p.ToUiModel()).ToList();
         }
 
         public void CheckAdminAccessPermission()

@@ -37,6 +37,8 @@ using QueryGroup = Pritatro.CommonCPS.RadioManagement.UIModels.QueryGroup;
 using RadioPermission = Pritatro.CommonCPS.RadioManagement.UIModels.RadioPermission;
 using RmWidePermission = Pritatro.CommonCPS.RadioManagement.UIModels.RmWidePermission;
 using ShareableSetPermission = Pritatro.CommonCPS.RadioManagement.UIModels.ShareableSetPermission;
+using Group = Pritatro.CommonCPS.Server.EntityModel.Group;
+using LanguageDetailInfo = Pritatro.CommonCPS.RadioManagement.UIModels.LanguageDetailInfo;
 
 namespace Pritatro.CommonCPS.RadioManagement.LocalService
 {
@@ -315,7 +317,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
 
          localRd.GroupName = serviceContainer.GroupService.GetGroupFullPath(rawData.GroupUuid);
 
-         localRd.UIJobStatus = localRd.JobStatus.ConverterServerJobStatusToUiJobStatus(localRd.CruncherStatus, localRd.JobType);
+         localRd.UIJobStatus = Enum2Enum.ConverterServerJobStatusToUiJobStatus(localRd.JobStatus, localRd.CruncherStatus, localRd.JobType);
 
          // All four feature collections are replaced with empty ones before the mismatch step, so
          // nothing from an earlier conversion is left over when the step is skipped.
@@ -435,7 +437,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
          {
             // The stored value is a zipped, serialized dictionary; only its keys, the option IDs,
             // are kept.
-            var deserialized = rawRd.ConfigurationOptionsList.DeserializeAndUnzip<Dictionary<int, int>>();
+            var deserialized = ConfigurationDataModelUtils.DeserializeAndUnzip<Dictionary<int, int>>(rawRd.ConfigurationOptionsList);
             localRd.ConfigurationOptionList = deserialized.Keys.ToList();
          }
 
@@ -938,7 +940,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
       {
          OptionIDDefinition resourceIdInfo;
 
-         if (RuntimeInfo.PACIdentifier == PACIdentifier.PCRSecurePac)
+         if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
          {
             resourceIdInfo = new PCR_OptionIDDefinition(option.ResourceID);
          }
@@ -999,7 +1001,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
 
          if (request is ImportAPXRadioFromCSVRequest)
          {
-            result = (radio as APXRadio).Clone();
+            result = (Radio)(radio as APXRadio).Clone();
             if (result.WorkingCodeplug == null)
             {
                result.WorkingCodeplug = new APXCodeplug();
@@ -1008,7 +1010,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
          }
          else if (request is ImportMatrixRadioFromCSVRequest)
          {
-            result = (radio as MatrixRadio).Clone();
+            result = (Radio)(radio as MatrixRadio).Clone();
             if (result.WorkingCodeplug == null)
             {
                result.WorkingCodeplug = new MatrixCodeplug();
@@ -1019,7 +1021,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
          else if (request is ImportTELTERARadioFromCSVRequest)
          {
             // TELTERA rows are cloned without any column being copied.
-            result = (radio as TELTERARadio).Clone();
+            result = (Radio)(radio as TELTERARadio).Clone();
          }
 
          return result;
@@ -2089,7 +2091,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
          }
          var result = new FeatureOptionStatus()
          {
-            FeatureName = RuntimeInfo.PACIdentifier == PACIdentifier.PCRSecurePac
+            FeatureName = RuntimeInfo.PACIdentifier == PACIdentifier.PCR
                ? FeatureNameResourceCache.GetPcrFeatureDisplayName(rawData.FeatureID, rawData.FeatureNotice, wDate)
                : FeatureNameResourceCache.GetFeatureNameByFeatureName(rawData.FeatureName),
             IsMismatchNeedFix = false,
@@ -2103,7 +2105,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
 
          // Feature 2000 purchased but not used by the configuration shows a count of 1 whatever
          // its capacity count is.
-         if (RuntimeInfo.PACIdentifier == PACIdentifier.PCRSecurePac
+         if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR
             && rawData.FeatureID == 2000
             && rawData.Status == RadioFeatureStatus.PurchasedAndConfigurationNotUsed)
          {
@@ -2129,11 +2131,11 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                result.Tooltips = rawData.ErrorMessage;
                break;
             case RadioFeatureStatus.NotPurchasedAndConfigurationUsed:
-               if (RuntimeInfo.PACIdentifier == PACIdentifier.APXSecurePac)
+               if (RuntimeInfo.PACIdentifier == PACIdentifier.Apx)
                {
                   result.FeatureStatus = Pritatro.CommonCPS.ResourceRepository.Resources.ASTROradioNotPurchasedAndConfigurationUsed;
                }
-               else if (RuntimeInfo.PACIdentifier == PACIdentifier.PCRSecurePac)
+               else if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
                {
                   result.FeatureStatus = Pritatro.CommonCPS.ResourceRepository.Resources.PCRradioNotPurchasedAndConfigurationUsed;
                }

@@ -268,5 +268,9 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         int IServerAccessor.GetMatchedIPProgramSystemCount(List<Guid> radioUUIDList) => throw NotSupported();
         IList<IPProgramSystem> IServerAccessor.ListIPProgramSystems(int startIndex, int length) => throw NotSupported();
         int IServerAccessor.GetIPProgramSystemsCount() => throw NotSupported();
+        List<JobContainerSummaryDTO> IServerAccessor.ListJbcSummarys(bool? isRwJob, int pageNumber, int pageSize) => throw NotSupported();
+        int IServerAccessor.GetJbcCount(bool? isRwJob) => throw NotSupported();
+        List<JobSummaryViewEntity> IServerAccessor.ListJobSummary(Guid jbcUuid, int pageNumber, int pageSize) => throw NotSupported();
+        int IServerAccessor.GetJobCount(Guid jbcUuid) => throw NotSupported();
     }
 }

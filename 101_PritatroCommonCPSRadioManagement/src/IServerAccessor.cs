@@ -302,5 +302,9 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         int GetMatchedIPProgramSystemCount(List<Guid> radioUUIDList);
         IList<IPProgramSystem> ListIPProgramSystems(int startIndex, int length);
         int GetIPProgramSystemsCount();
+        List<JobContainerSummaryDTO> ListJbcSummarys(bool? isRwJob, int pageNumber, int pageSize);
+        int GetJbcCount(bool? isRwJob);
+        List<JobSummaryViewEntity> ListJobSummary(Guid jbcUuid, int pageNumber, int pageSize);
+        int GetJobCount(Guid jbcUuid);
     }
 }

@@ -17,6 +17,15 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
         }
 
         /// <summary>
+        /// The error id (resource key) of a code a job reports: the name of the common error code
+        /// with that value.
+        /// </summary>
+        public static string ConvertComponentErrorCodeToErrorId(int errorCode)
+        {
+            return ((CommonErrorCode)errorCode).ToString();
+        }
+
+        /// <summary>
         /// Throws a server fault that carries a common error as the client's common exception with
         /// that code and id; any other exception is left to the caller.
         /// </summary>

@@ -81,6 +81,36 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
             set => this[nameof(SetEditorSearchKeyWords)] = value;
         }
 
+        /// <summary>The ID of the group last selected (empty: none).</summary>
+        [UserScopedSetting]
+        public string LastGroup
+        {
+            get => (string)this[nameof(LastGroup)];
+            set => this[nameof(LastGroup)] = value;
+        }
+
+        /// <summary>The IDs of the radios, systems and job containers last selected.</summary>
+        [UserScopedSetting]
+        public StringCollection LastSelectedRadios
+        {
+            get => (StringCollection)this[nameof(LastSelectedRadios)];
+            set => this[nameof(LastSelectedRadios)] = value;
+        }
+
+        [UserScopedSetting]
+        public StringCollection LastSelectedSystems
+        {
+            get => (StringCollection)this[nameof(LastSelectedSystems)];
+            set => this[nameof(LastSelectedSystems)] = value;
+        }
+
+        [UserScopedSetting]
+        public StringCollection LastSelectedJobContainers
+        {
+            get => (StringCollection)this[nameof(LastSelectedJobContainers)];
+            set => this[nameof(LastSelectedJobContainers)] = value;
+        }
+
         [UserScopedSetting]
         public string LastRegionForNewRadio
         {

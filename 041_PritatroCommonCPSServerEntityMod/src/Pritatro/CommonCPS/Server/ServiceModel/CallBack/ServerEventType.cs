@@ -1,9 +1,19 @@
 namespace Pritatro.CommonCPS.Server.ServiceModel.CallBack
 {
     /// <summary>
-    /// Callers name the type but none of its members, so it has none.
+    /// The kinds of event the server sends the client (LocalService dispatches them to the view
+    /// caches). Nothing shows their numbers, so they are numbered in order.
     /// </summary>
     public enum ServerEventType
     {
+        JobContainerCreated,
+        JobContainerChanged,
+        JbsDeleted,
+        RadioDeleted,
+        RadioSummaryChanged,
+        MatrixRadioSummaryAdded,
+        TELTERARadioSummaryAdded,
+        DMMigrationJobEvent,
+        DatabaseSpaceLevelChangedEvent,
     }
 }
