@@ -15,22 +15,14 @@ using BL.Compile.Interface.DataContract;
 using BL.Constructor.Interface;
 using BL.Core.Interface;
 using BL.Utility;
-using Constructor.PDB;
 using Pritatro.Common.BinarySerializer;
-using Pritatro.Common.Copyright;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
-using Pritatro.Common.Utilities;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.Field.ReferField;
-using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.OriginalRadio;
-using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.RadioInfo;
-using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.Requestor;
-using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.Transfer.Decrypt;
-using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.Transfer.Encrypt;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.Util;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
@@ -39,10 +31,8 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.DataModelVersions;
-using Pritatro.CommonCPS.Server.EntityModel.DtoConvertor.Implementation;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs;
-using Pritatro.CommonCPS.Server.EntityModel.GenericModel.OptionsArgsAndResults;
 using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 using LegacyCommonErrorCode = Pritatro.Common.LegacyCustomException.CommonErrorCode;
 
@@ -2413,6 +2403,29 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             {
                 throw new LegacyCommonException(LegacyCommonErrorCode.ConfigLoadingFromDBError, Pritatro.CommonCPS.ResourceRepository.Resources.Validator_MessageBox_Caption, e);
             }
+        }
+
+        /// <summary>
+        /// Building from a radio read from a file, and naming by file, belong to the desktop
+        /// program (CpsConfigEditorService); the server-side service has no files.
+        /// </summary>
+        public virtual Configuration BuildConfigurationFromRadio(Radio emRadio, string filePath, bool needAutoCorrect = false)
+        {
+            throw new NotSupportedException();
+        }
+
+        public virtual Configuration BuildConfigurationWithRadio(Server.EntityModel.Configuration emConfig, Radio emRadio, string filePath, bool needAutoCorrect = false)
+        {
+            throw new NotSupportedException();
+        }
+
+        public virtual void RefreshUi(Configuration configuration)
+        {
+            throw new NotSupportedException();
+        }
+
+        public virtual void UpdateConfigurationName(Configuration configuration, string filePath)
+        {
         }
 
         /// <summary>

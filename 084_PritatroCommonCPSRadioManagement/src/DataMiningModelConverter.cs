@@ -3,7 +3,6 @@ using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.EntityModelDTO;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

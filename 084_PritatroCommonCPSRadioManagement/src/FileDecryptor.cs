@@ -1,9 +1,7 @@
 using System;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
-using Pritatro.Common.Copyright;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.FileCryptography.Strategies;
-using Pritatro.CommonCPS.RadioManagement.SharedServices.Logging;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 

@@ -10,7 +10,6 @@ using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using BL.Core.Interface;
-using BL.Core.EnumData;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

@@ -4,7 +4,6 @@ using Pritatro.Common.Utility;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.ItemMover;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
-using PCR.ConfigurationEditor.SpecialOperations.Utility;
 using RMCBLL;
 using System;
 using System.Collections.Concurrent;

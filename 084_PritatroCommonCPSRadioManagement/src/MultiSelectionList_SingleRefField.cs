@@ -7,8 +7,6 @@ using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
-using PCR.ConfigurationEditor.SpecialOperations;
-using PCR.ConfigurationEditor.SpecialOperations.Utility;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.UIModels.RefreshProperties;
 using Pritatro.CommonCPS.ResourceRepository;

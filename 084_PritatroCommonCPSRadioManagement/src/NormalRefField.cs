@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using BL.Core.Interface;
-using Pritatro.CommonCPS.RadioManagement.Common.DataInterface;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.Field.ReferField;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using BL.Core;

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Linq;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.UIModels.Key;
-using UIField = Pritatro.CommonCPS.RadioManagement.UIModels.IField;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using System.Collections.ObjectModel;

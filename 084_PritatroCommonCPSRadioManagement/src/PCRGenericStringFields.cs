@@ -4,13 +4,9 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using BL.Core.Interface;
 using BL.Utility;
-using BL.Utility.Extentions;
-using Pritatro.CommonCPS.RadioManagement.GuiFieldInfo;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
-using Pritatro.CommonCPS.RadioManagement.RadioManagemntLogic;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RFResourceRepository;
 using TALVINOR.RadioFeatures.Consts;
 using PCR.SpecialFeatures;
 

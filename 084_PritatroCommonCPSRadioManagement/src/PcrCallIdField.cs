@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BL.Core.Interface;
-using Common.CommonLibrary;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using TALVINOR.RadioFeatures.Consts;

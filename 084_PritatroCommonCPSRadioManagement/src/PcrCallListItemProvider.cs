@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Base;
-using Common.CommonLibrary;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using TALVINOR.RadioFeatures.Consts;
-using Common.CommonLibrary.Query;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.RadioManagement.ModelConvertor;
 using BL.Core.Interface;
-using Common.CommonLibrary.DB;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

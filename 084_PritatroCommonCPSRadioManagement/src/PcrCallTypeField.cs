@@ -3,13 +3,9 @@ using System.Linq;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Base;
-using Pritatro.CommonCPS.RadioManagement.GuiCommon;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.ModelConvertor;
-using Common.CommonLibrary;
-using Common.CommonLibrary.DB;
-using Common.CommonLibrary.Query;
 using TALVINOR.RadioFeatures.Consts;
 using Pritatro.CommonCPS.Server.EntityModel;
 

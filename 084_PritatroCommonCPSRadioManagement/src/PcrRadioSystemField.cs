@@ -7,8 +7,6 @@ using BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
-using Pritatro.CommonCPS.Server.DBInteractiveHelper;
-using EntityLoadingScopes = Pritatro.CommonCPS.Server.DBInteractiveHelper.EntityLoadingScopeSets;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement 
 {

@@ -4,8 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using BL.Core.Interface;
 using CommonUtility;
-using Pritatro.CommonCPS.RadioManagement.GuiFieldInfo;
-using Pritatro.CommonCPS.RadioManagement.RadioManagemntLogic;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;

@@ -1,10 +1,8 @@
 using System.Collections.ObjectModel;
-using Pritatro.CommonCPS.Resource;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using System.Linq;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using TALVINOR.RadioFeatures.Local.Resources;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 

@@ -5,8 +5,6 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels.RefreshProperties;
 using Pritatro.CommonCPS.Server.EntityModel;
-using CommonDBConstants;
-using Pritatro.CommonCPS.RadioManagement.UIModels.Field;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

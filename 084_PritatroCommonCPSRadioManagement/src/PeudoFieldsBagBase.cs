@@ -7,7 +7,6 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.RadioManagement.UIModels.Field;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

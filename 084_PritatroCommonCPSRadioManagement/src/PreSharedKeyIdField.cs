@@ -8,7 +8,6 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 
 using MatrixKey = Pritatro.CommonCPS.Server.EntityModel.MatrixKey;
-using BasicKey = Pritatro.CommonCPS.Server.EntityModel.Key;
 
 using Microsoft.Practices.Prism.Events;
 using CommonServiceLocator;

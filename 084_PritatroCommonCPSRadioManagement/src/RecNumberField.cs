@@ -1,6 +1,5 @@
 using BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.Field.ReferField;
-using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Thirdparty;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.Common.LogUtility;

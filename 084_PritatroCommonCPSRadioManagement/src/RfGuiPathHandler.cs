@@ -10,7 +10,6 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
     using Pritatro.CommonCPS.RadioManagement.CommonBase;
     using Pritatro.CommonCPS.RadioManagement.Global;
     using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
-    using Pritatro.CommonCPS.RadioManagement.ModelConvertor.Utility;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Pritatro.CommonCPS.ResourceRepository;
     using Pritatro.CommonCPS.Server.CommonDBConstants;

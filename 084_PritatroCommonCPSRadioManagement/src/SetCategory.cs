@@ -1,24 +1,14 @@
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {
-    using BL.Core.Exception;
     using Pritatro.Common.CustomException;
     using Pritatro.Common.LegacyCustomException;
     using Pritatro.Common.LogUtility.PerformanceMeasurement;
-    using Pritatro.Common.Message;
     using Pritatro.Common.Utility;
-    using Pritatro.CommonCPS.CommonBL;
-    using Pritatro.CommonCPS.CommonBL.Assets;
-    using Pritatro.CommonCPS.Legacy;
-    using Pritatro.CommonCPS.ModelConvertor;
     using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
     using Pritatro.CommonCPS.RadioManagement.Global;
     using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
-    using Pritatro.CommonCPS.RadioManagement.Localization;
-    using Pritatro.CommonCPS.RadioManagement.Localization.ResourceRepository;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Pritatro.CommonCPS.ResourceRepository;
-    using Pritatro.CommonCPS.RMCBLL;
-    using Pritatro.CommonCPS.ViewCache;
     using TALVINOR.RadioFeatures.Consts;
     using RFResourceRepository;
     using System;

@@ -1,7 +1,5 @@
 using BL.Core.Interface;
 using BL.Utility;
-using BL.Utility.Extentions;
-using Pritatro.CommonCPS.RadioManagement.RadioManagemntLogic;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using TALVINOR.RadioFeatures.Consts;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
 using BL.Core.Interface;
-using BL.Utility.Extentions;
-using Pritatro.CommonCPS.RadioManagement.RadioManagemntLogic;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using TALVINOR.RadioFeatures.Consts;
 using System.Linq;

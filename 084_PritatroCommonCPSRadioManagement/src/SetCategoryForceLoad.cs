@@ -11,7 +11,6 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using System.Diagnostics.CodeAnalysis;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
-using CommonLibHelper;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pritatro.Common.Utilities;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
@@ -13,7 +12,6 @@ using RMCBLL.Interfaces;
 using BL.Core.Interface;
 using CommonBase;
 using Microsoft.Practices.Prism.Events;
-using Pritatro.CommonCPS.RadioManagement.Events.CPS;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

@@ -1,14 +1,9 @@
-using Pritatro.Common.GuiFieldInfo;
-using Pritatro.Common.Utilities;
-using Pritatro.CommonCPS.RadioManagement.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.UIModels.RefreshProperties;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.FootPrint;
-using Pritatro.CommonCPS.RadioManagement.Global.Interfaces;
 using BL.Core.Interface;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement

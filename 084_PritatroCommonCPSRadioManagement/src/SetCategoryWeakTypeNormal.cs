@@ -5,19 +5,15 @@ using System.Linq;
 using BL.Constructor.Interface;
 using BL.Core.Interface;
 using BL.Utility;
-using BL.Utility.Element.RecSet;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.LegacyContract.Model;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.ModelConvertor;
-using Pritatro.CommonCPS.RadioManagement.SharedService;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using RMCBLL;
-using PCR.ConfigurationEditor.SpecialOperations.MPT300Family;
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {
     /// <summary>

@@ -7,7 +7,6 @@ using Pritatro.CommonCPS.RadioManagement.ModelConvertor;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using LogManager = Pritatro.Common.LogUtility.LogManager;
 using RMCBLL;
-using PCR.ConfigurationEditor.SpecialOperations.MPT300Family;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

@@ -7,12 +7,9 @@ using System.Windows;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
-using Pritatro.Common.Logging;
 using Pritatro.CommonCPS.RadioManagement.Interface;
 using Pritatro.CommonCPS.Common;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.Common.Event;
-using Pritatro.CommonCPS.RadioManagement.Events.Events;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

@@ -6,7 +6,6 @@ using System.Xml.Linq;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.Global;
-using BG_Gui;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

@@ -10,7 +10,6 @@ using System.Windows.Media.Imaging;
 using PCR.SpecialFeatures;
 using System;
 using BL.Core.Interface;
-using BG_Gui;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

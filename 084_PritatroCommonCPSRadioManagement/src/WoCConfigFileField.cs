@@ -11,7 +11,6 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using System.Windows;
 using Pritatro.Common.LegacyCustomException;
 using Microsoft.Practices.Prism;
-using BG_Gui;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

@@ -22,7 +22,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     /// The one point through which services reach the data: CpsAccessor on the local database,
     /// RmServerAccessor on the remote management server.
     /// </summary>
-    public interface IServerAccessor
+    public partial interface IServerAccessor
     {
         ApplicationFeatureSummary UpdateApplicationFeatureComments(string featureName, string comments, ValidateEntitySet set);
         BatchOperationJob AddBatchJob(BatchOperationJob job);

@@ -2,24 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Util;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.RadioManagement.ModelConvertor;
-using BinarySerializer;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.ResourceRepository;
-using CPS.ConfigurationEditor;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using BL.Core;
 using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor.Fields.Interface;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.PCR;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.PCR.MemberFlag;
-using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor.FieldTypes;
 using Pritatro.CommonCPS.Server.EntityModel;
-using BL.Utility.PCR;
-using ViewCache;
 
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.PCR

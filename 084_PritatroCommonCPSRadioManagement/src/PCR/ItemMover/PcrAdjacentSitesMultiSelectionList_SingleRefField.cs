@@ -5,7 +5,6 @@ using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.PCR.ItemMover;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.Util;
-using PCR.ConfigurationEditor.SpecialOperations.Utility;
 using Pritatro.CommonCPS.ResourceRepository;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.PCR.ItemMover

@@ -6,11 +6,8 @@ using System.Threading;
 using System.Xml.Linq;
 using BL.Core.Interface;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.RadioManagement.InteractionHelper.Builders;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.UIModels.CopyPaste;
-using Pritatro.CommonCPS.RadioManagement.UIModels.FieldSetModels;
-using RadioFeatures;
 using RMCBLL;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.PCR.MemberFlag
