@@ -27,5 +27,28 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         void NotifyOutputPaneItemChanged(KeyValuePair<DockPanelNames, int> item);
 
         void ShowCpsProgressDialog(CpsProgressContext progressContext);
+
+        void ShowProgressDialog(ProgressContext progressContext);
+
+        /// <summary>
+        /// Switches the shell to a main module ("Radio", "Configuration", "Set" ...); false when a
+        /// view refused to leave the current one.
+        /// </summary>
+        bool Go(string mainModule);
+
+        void ShowSetView();
+
+        void ShowConfigurationEditor(object item);
+
+        /// <summary>
+        /// Opens the field a GUI path points at in the active editor; false when it could not.
+        /// </summary>
+        bool FocusOnRadioFeautreField(RfGuiPath path);
+
+        bool ShowSaveSetConfirmationDialog(SaveSetConfirmationContext context);
+
+        bool ShowReplaceSetWhenAddConfirmationDialog();
+
+        void ShowRejectedSet_CopySetFrom(ShowRejectedSet_CopySetFrom_Context context);
     }
 }

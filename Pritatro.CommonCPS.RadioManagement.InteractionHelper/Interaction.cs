@@ -3,7 +3,9 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Win32;
 using Pritatro.CommonCPS.RadioManagement.Events;
+using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.ResourceRepository;
 
 namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
 {
@@ -62,6 +64,51 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         public void ShowCpsProgressDialog(CpsProgressContext progressContext)
         {
             _eventAggregator.GetEvent<ShowCpsProgressViewRequestedEvent>().Publish(progressContext);
+        }
+
+        public void ShowProgressDialog(ProgressContext progressContext)
+        {
+            _eventAggregator.GetEvent<ShowProgressDialogRequestedEvent>().Publish(progressContext);
+        }
+
+        public bool Go(string mainModule)
+        {
+            // A subscribed view may veto the change; then the active module stays as it was.
+            _eventAggregator.GetEvent<NavigateToMainModuleCouldCancelEvent>().Publish(new List<string> { mainModule });
+            return RuntimeInfo.ActiveMainModule == mainModule;
+        }
+
+        public void ShowSetView()
+        {
+            Go("Set");
+        }
+
+        public void ShowConfigurationEditor(object item)
+        {
+            _eventAggregator.GetEvent<ShowConfigurationEditorRequestedEvent>().Publish(item);
+        }
+
+        public bool FocusOnRadioFeautreField(RfGuiPath path)
+        {
+            // The editor that handles the request sets Parameter to true once the field is shown.
+            _eventAggregator.GetEvent<GoToInvalidItemRequestedEvent>().Publish(path);
+            return path.Parameter is bool focused && focused;
+        }
+
+        public bool ShowSaveSetConfirmationDialog(SaveSetConfirmationContext context)
+        {
+            _eventAggregator.GetEvent<ShowSaveSetConfirmationDialogRequestedEvent>().Publish(context);
+            return context.IsConfirmed;
+        }
+
+        public bool ShowReplaceSetWhenAddConfirmationDialog()
+        {
+            return ShowConfirmationDialog(Resources.RMC_Confirmation_ReplaceSet, Resources.RMC_Title_CopySet);
+        }
+
+        public void ShowRejectedSet_CopySetFrom(ShowRejectedSet_CopySetFrom_Context context)
+        {
+            _eventAggregator.GetEvent<ShowRejectedSet_CopySetFrom_RequestEvent>().Publish(context);
         }
     }
 }

@@ -948,5 +948,9 @@ namespace BL.Core.Interface
         TALVINOR_MSG_DIGRXGROUPLIST_INVALID_TONGA_ALIAS = 5400,
         TALVINOR_MSG_DIGRXGROUPLITEMS_DGUCLCOMP_WRONG_CALL_TYPE = 5401,
         TALVINOR_MSG_DIGRXGROUPLITEMS_DGUCLCOMP_MISSED_CALLS = 5402,
+        // Named by 084's ConfigEditorUtility (CPSError.X there); no file shows their numbers.
+        UnLoadSet = 5500,
+        TieOutInfo = 5501,
+        TieOutNoMission = 5502,
     }
 }

@@ -34,6 +34,14 @@ namespace BL.Core.Interface
         }
         #endregion
 
+        /// <summary>
+        /// The message levels as numbers, the way older callers pass them (MessageLevel's order).
+        /// </summary>
+        public static class ErrorLevel
+        {
+            public const int Error = (int)MessageLevel.Error;
+        }
+
         public bool IsInternalError { get; set; }
 
         public CPSErrorCodes MsgCode { get; private set; }

@@ -58,13 +58,13 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         /// <summary>
         /// Maps the runtime PAC identifier onto the PACType the editor operations expect; any
-        /// identifier other than APX, CP200D or CPProgress throws.
+        /// identifier other than ASTRO (APX), CP200D or CPProgress throws.
         /// </summary>
         internal static PACType CurPacType
         {
             get
             {
-                if (RuntimeInfo.PACIdentifier == PACIdentifier.APX)
+                if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO)
                 {
                     return PACType.APX;
                 }
@@ -184,12 +184,12 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         public static bool IsUnloadSet(CPSMessage message)
         {
-            return message.MsgCode == CPSError.UnLoadSet;
+            return message.MsgCode == CPSErrorCodes.UnLoadSet;
         }
 
         public static bool IsTieredOutField(CPSMessage message)
         {
-            return message.MsgCode == CPSError.TieOutInfo || message.MsgCode == CPSError.TieOutNoMission;
+            return message.MsgCode == CPSErrorCodes.TieOutInfo || message.MsgCode == CPSErrorCodes.TieOutNoMission;
         }
 
         /// <summary>

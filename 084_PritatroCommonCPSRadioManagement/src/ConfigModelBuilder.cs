@@ -478,7 +478,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             set.Fields.Add(setNameUi);
             set.Fields.Add(commentFieldUi);
             set.Fields.Add(new LastModifiedDateField(lastModifyDateField));
-            set.Fields.Add(new LabelField(ConfigEditorConst.SetProductFamily, RuntimeInfo.PACIdentifier == PACIdentifier.MOTOTRBO)
+            set.Fields.Add(new LabelField(ConfigEditorConst.SetProductFamily, RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
             {
                 Text = productFamily.ToResourceString()
             });
@@ -491,7 +491,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             productRegionString = virRadio is IListField ? ((IListField)virRadio).Value : string.Empty;
             
 
-            set.Fields.Add(new LabelField(ConfigEditorConst.SoftwareEnablePurchased, RuntimeInfo.PACIdentifier == PACIdentifier.MOTOTRBO)
+            set.Fields.Add(new LabelField(ConfigEditorConst.SoftwareEnablePurchased, RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
             {
                 Text = productRegionString
             });

@@ -122,7 +122,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     // Data-profile columns are added only for APX. The choice is made on the first
                     // RadioData call and then cached, so a later change of PACIdentifier does not
                     // alter the list.
-                    if (RuntimeInfo.PACIdentifier == PACIdentifier.APX)
+                    if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO)
                     {
                         dataMiningSetTypesForQueryRadio.Add("DataProfileColumns", Resources.RMC_DataProfile_Columns);
                     }

@@ -122,7 +122,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                         ActiveSet = this.Sets.Last();
                         this.InitAddedSetName(this.RecSet, contextTemp.SetCount);
                     }
-                    catch (Common.CustomException.CommonException)
+                    catch (Pritatro.Common.CustomException.CommonException)
                     {
                         // Records added before the failure are not removed here; the view is only
                         // refreshed and the earlier active set restored.
@@ -136,7 +136,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                         this.ActiveSet = temptBeforeAdd;
                         // Any non-common exception is wrapped in a legacy internal error with the
                         // add-set title; common exceptions are rethrown unchanged.
-                        throw new LegacyCommonException(Common.LegacyCustomException.CommonErrorCode.ERROR_LEGACY_INTERNAL, Resources.RMC_Title_AddSet);
+                        throw new LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.ERROR_LEGACY_INTERNAL, Resources.RMC_Title_AddSet);
                     }
                 }
             }

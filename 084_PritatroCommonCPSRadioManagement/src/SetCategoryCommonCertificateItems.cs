@@ -69,7 +69,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
             else
             {
-                throw new Common.LegacyCustomException.LegacyCommonException(LegacyCommonError.RMC_Common_NotEnoughMemory, Resources.RMC_Title_CopySet);
+                throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(CommonErrorCode.RMC_Common_NotEnoughMemory, Resources.RMC_Title_CopySet);
             }
 
             return addedSetsNum;
@@ -116,7 +116,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
             catch (Exception)
             {
-                throw new Common.LegacyCustomException.LegacyCommonException(LegacyCommonError.RMC_Common_MaximalSetsNumber, Resources.RMC_Title_AddSet);
+                throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(CommonErrorCode.RMC_Common_MaximalSetsNumber, Resources.RMC_Title_AddSet);
             }
             finally
             {

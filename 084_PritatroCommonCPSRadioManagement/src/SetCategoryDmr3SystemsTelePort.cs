@@ -40,7 +40,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             // record, so a missing top record still ends in an error.
             if (topRecord == null)
             {
-                throw new Common.LegacyCustomException.LegacyCommonException(Common.LegacyCustomException.LegacyCommonError.RMC_Common_ValueError, "topRec");
+                throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.RMC_Common_ValueError, "topRec");
             }
 
             // The generated name is read back from the first record so that the UI set shows the

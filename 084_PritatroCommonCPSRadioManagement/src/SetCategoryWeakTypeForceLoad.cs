@@ -92,7 +92,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
 
             string msg = ConfigEditorUtility.GenerateErrorInfo(errorList, CPSMessage.ErrorLevel.Error);
-            throw new LegacyCommonException(CommonExceptionDataFactory.Create(CommonErrorCodes.RadioCPSCantAddOneSet, UIName, msg));
+            throw new LegacyCommonException(CommonExceptionDataFactory.Create(CommonErrorCode.RadioCPSCantAddOneSet, UIName, msg));
         }
 
         public override bool CanAddOneSet(AddSetsContext context)
@@ -149,7 +149,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 {
                     Refresh(false);
                     ActiveSet = backupActiveSet;
-                    throw new LegacyCommonException(CommonErrorCodes.RMCAddingSetFailed, Resources.RMC_Title_AddSet);
+                    throw new LegacyCommonException(CommonErrorCode.RMCAddingSetFailed, Resources.RMC_Title_AddSet);
                 }
             }
         }
@@ -183,7 +183,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
 
             string msg = ConfigEditorUtility.GenerateErrorInfo(errorList, CPSMessage.ErrorLevel.Error);
-            throw new LegacyCommonException(CommonExceptionDataFactory.Create(CommonErrorCodes.RadioCPSCantAddOneSet, UIName, msg));
+            throw new LegacyCommonException(CommonExceptionDataFactory.Create(CommonErrorCode.RadioCPSCantAddOneSet, UIName, msg));
         }
 
         public override int AddMultipleSets(AddMultipleSetsContext context)
@@ -253,7 +253,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 {
                     Refresh(false);
                     ActiveSet = backupActiveSet;
-                    throw new LegacyCommonException(CommonErrorCodes.RMCAddingMultipleSetsFailed, Resources.RMC_Title_AddSet);
+                    throw new LegacyCommonException(CommonErrorCode.RMCAddingMultipleSetsFailed, Resources.RMC_Title_AddSet);
                 }
             }
 
@@ -291,7 +291,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
             catch (Exception e)
             {
-                throw new LegacyCommonException(CommonErrorCodes.RMCRemovingSetFailed, Resources.RMC_Title_DeleteSets, e);
+                throw new LegacyCommonException(CommonErrorCode.RMCRemovingSetFailed, Resources.RMC_Title_DeleteSets, e);
             }
         }
 
@@ -346,7 +346,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
 
             string msg = ConfigEditorUtility.GenerateErrorInfo(errorList, CPSMessage.ErrorLevel.Error);
-            throw new LegacyCommonException(CommonExceptionDataFactory.Create(CommonErrorCodes.RadioCPSCantAddOneSetWithOtherCopies, (set.Parent as SetCategory).UIName, msg));
+            throw new LegacyCommonException(CommonExceptionDataFactory.Create(CommonErrorCode.RadioCPSCantAddOneSetWithOtherCopies, (set.Parent as SetCategory).UIName, msg));
         }
 
         public override AddSetCopiesContext PreAddOneSetCopiesContext(Set set)
@@ -487,7 +487,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             var observableSetCollection = sets as ObservableCollectionFast<Set>;
             if (observableSetCollection == null)
             {
-                throw new LegacyCommonException(CommonErrorCodes.ArgumentIsNull, "sets");
+                throw new LegacyCommonException(CommonErrorCode.ArgumentIsNull, "sets");
             }
 
             // The notification suppression setting is applied before Reset, so one reset can stand
@@ -580,7 +580,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
             else
             {
-                CommonExceptionData ex = CommonExceptionDataFactory.Create(CommonErrorCodes.RMCAddOneSetMaxNumReached, UIName);
+                CommonExceptionData ex = CommonExceptionDataFactory.Create(CommonErrorCode.RMCAddOneSetMaxNumReached, UIName);
                 throw new LegacyCommonException(ex);
             }
         }

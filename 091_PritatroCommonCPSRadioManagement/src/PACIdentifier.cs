@@ -45,5 +45,14 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         SRO,
         PSR,
         CPlus,
+        // The lines 084's configuration editor names besides these (its CurPacType and preload
+        // fields map them onto PACType); nothing sets them yet.
+        XE,
+        CP200D,
+        CPProgress,
+        Astro2500,
+        Atria,
+        Capitala,
+        PcrConfigEditor,
     }
 }

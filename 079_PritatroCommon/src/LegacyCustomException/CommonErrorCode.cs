@@ -1075,5 +1075,17 @@ namespace Pritatro.Common.LegacyCustomException
         RMC_Error_LicenseErrorDuringSubmit = 100909,
         RMC_DeviceUnlicensed = 100910,
         RFInvalidInput = 100911,
+        // Named by 084's set categories (as CommonErrorCodes.X and LegacyCommonError.X there); no
+        // file shows their numbers.
+        RMC_Common_NotEnoughMemory = 100912,
+        RMC_Common_MaximalSetsNumber = 100913,
+        RMC_Common_ValueError = 100914,
+        RadioCPSCantAddOneSet = 100915,
+        RMCAddingSetFailed = 100916,
+        RMCAddingMultipleSetsFailed = 100917,
+        RMCRemovingSetFailed = 100918,
+        RadioCPSCantAddOneSetWithOtherCopies = 100919,
+        ArgumentIsNull = 100920,
+        RMCAddOneSetMaxNumReached = 100921,
     }
 }
