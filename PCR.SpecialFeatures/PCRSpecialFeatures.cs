@@ -41,6 +41,29 @@ namespace PCR.SpecialFeatures
         }
 
         /// <summary>
+        /// The bitmap file the field holds (see WriteWelcomeBitmap), for the editor to show.
+        /// </summary>
+        public object GetWelcomeBitmap(IField field)
+        {
+            return WriteWelcomeBitmap(field);
+        }
+
+        /// <summary>
+        /// Puts a bitmap file chosen in the editor into the field; false when there is none or the
+        /// field cannot hold it.
+        /// </summary>
+        public bool SetWelcomeBitmap(IField field, byte[] content)
+        {
+            if (!(field is IStrField) || content == null || content.Length == 0)
+            {
+                return false;
+            }
+
+            ReadWelcomeBitmap(field, content);
+            return true;
+        }
+
+        /// <summary>
         /// The language pack family of the document's radio: Pritatro3 for Malta and Rajang
         /// models of DMR3 and DIGITALDRIVER, Default for their other models and for TETRA; none
         /// for other product lines.
@@ -79,5 +102,8 @@ namespace PCR.SpecialFeatures
         public KeyValuePair<Radio, Codeplug> CfsUpgradeRadio(KeyValuePair<Radio, Codeplug> emRadio, List<int> featureCodes, PCRFirmwareCodeplugPair pair) => throw new NotSupportedException(NotInSources);
 
         public PcrFeatureDetail GetPcrFeatureDetail(string featureName) => throw new NotSupportedException(NotInSources);
+
+        // Which language pack versions suit a document's firmware is not in the sources either.
+        public bool CheckLanguagePackValid(string languagePackId, IBLDocument doc) => throw new NotSupportedException(NotInSources);
     }
 }

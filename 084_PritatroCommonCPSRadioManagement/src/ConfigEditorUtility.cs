@@ -217,7 +217,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 GetSpecialOperationInstance().IsReferPool(recSet, refFieldName);
         }
 
-        public static bool IsMatchUUIDFormat(string value)
+        public static bool IsMatchUUIDFormat(this string value)
         {
             Guid temp;
             return Guid.TryParse(value, out temp);
@@ -2364,7 +2364,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// Prefers the raw value of the first alias field when it is a string field; otherwise it
         /// falls back to the full display name, or to SetName when the type has no alias field.
         /// </summary>
-        public static string GetDisplayNameSimplified(IRecord record)
+        public static string GetDisplayNameSimplified(this IRecord record)
         {
             IReadOnlyList<KeyValuePair<string, bool>> uiKey = PreloadFieldsHandler.GetPreloadAliasFieldName(record.Parent.Name);
             if (uiKey.Count > 0)
@@ -2394,7 +2394,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <param name="record">Record</param>
         /// <param name="displayReferFieldChain">DisplayReferFieldChain</param>
         /// <returns>DisplayName</returns>
-        public static string GetDisplayName(IRecord record, List<string> displayReferFieldChain = null)
+        public static string GetDisplayName(this IRecord record, List<string> displayReferFieldChain = null)
         {
             return ConfigEditorUtility.GetDisplayName(ConvertToSetWithBLRecord(record), displayReferFieldChain);
         }
@@ -2408,7 +2408,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <param name="originalSet">Set</param>
         /// <param name="displayReferFieldChain">DisplayReferFieldChain</param>
         /// <returns>DisplayName</returns>
-        public static string GetDisplayName(Set originalSet, List<string> displayReferFieldChain = null)
+        public static string GetDisplayName(this Set originalSet, List<string> displayReferFieldChain = null)
         {
             Set set = originalSet;
             string displayName = originalSet.Name;

@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using System.Text;
 using System.Collections.ObjectModel;
 using CommonServiceLocator;
+using RMCBLL;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using System.Globalization;
@@ -41,7 +42,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// </summary>
         /// <param name="inputNode">the node need get all child</param>
         /// <param name="queryConditionList">output ObservableCollection </param>
-        public static void AllLeafOfNodeToList(QueryCondition inputNode, ObservableCollection<QueryCondition> queryConditionList)
+        public static void AllLeafOfNodeToList(this QueryCondition inputNode, ObservableCollection<QueryCondition> queryConditionList)
         {
             if (inputNode.ChildNodeList != null)
             {
@@ -64,7 +65,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// </summary>
         /// <param name="inputNode">start leaf</param>
         /// <returns>return the first leaf node, if not leaf node exist then return null</returns>
-        public static QueryNode FirstLeafOfQueryNode(QueryNode inputNode)
+        public static QueryNode FirstLeafOfQueryNode(this QueryNode inputNode)
         {
             if (inputNode.ChildNodeList != null)
             {
@@ -87,7 +88,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// </summary>
         /// <param name="inputNode">start leaf</param>
         /// <returns>return the first leaf node, if not leaf node exist then return null</returns>
-        public static QueryCondition FirstLeafOfQueryCondition(QueryCondition inputNode)
+        public static QueryCondition FirstLeafOfQueryCondition(this QueryCondition inputNode)
         {
             if (inputNode.ChildNodeList != null)
             {
@@ -201,7 +202,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// field. View-column sets are typed from UIFieldInfo; other sets are typed from the
         /// resolved binding field's node.
         /// </summary>
-        public static void SetAvailableOperatorAndValueForField(QueryCondition queryCondition)
+        public static void SetAvailableOperatorAndValueForField(this QueryCondition queryCondition)
         {
             if (IsSetTypeViewColumn(queryCondition))
             {
@@ -558,7 +559,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// </summary>
         /// <param name="queryCondition">Specify query condition.</param>
         /// <returns>Bind foeld.</returns>
-        public static FieldBase GetBindingField(QueryCondition queryCondition)
+        public static FieldBase GetBindingField(this QueryCondition queryCondition)
         {
             // Resolves the set and the field and caches both on the condition; later calls return
             // FieldBinding directly until a caller clears it.
@@ -601,7 +602,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     throw new LegacyCommonException(CommonErrorCode.RM_ConfigSetCreationFailed, "set");
                 }
 
-                FieldDictionary fieldDictionay = set.Fields;
+                FieldCollection fieldDictionay = set.Fields;
                 findField = fieldDictionay[fieldBinding];
 
                 // get Host Field from target sube
@@ -652,7 +653,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             IRecord record = RMCBLLFactory.Get_EditorOperations_SingleInstance().FindRecordBySetName(doc, setTypeBinding);
             Set set = ConfigModelBuilder.BuildSet(record);
 
-            FieldDictionary fieldDictionay = set.Fields;
+            FieldCollection fieldDictionay = set.Fields;
             findField = fieldDictionay[fieldBinding];
 
            return findField;
@@ -878,7 +879,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// Set field list when trig the field
         /// </summary>
         /// <param name="seletcedNodeToUpdate">selected node</param>
-        public static void SetFieldList(QueryCondition seletcedNodeToUpdate)
+        public static void SetFieldList(this QueryCondition seletcedNodeToUpdate)
         {
             // The field list for each set type is computed once and cached; later calls copy the
             // cached list and rebuild the sorted labels.
@@ -1005,7 +1006,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// Set valuDB and Check wether the valueDB is valid. If it is not valid, the valueError show the error message get from the Method which check the valid value
         /// </summary>
         /// <param name="seletcedNodeToUpdate">node need to do the modified</param>
-        public static void SetAndValidateDBValue(QueryCondition seletcedNodeToUpdate)
+        public static void SetAndValidateDBValue(this QueryCondition seletcedNodeToUpdate)
         {
             // The command entry is not a value; it is ignored so that ValueDB stays unchanged.
             if (seletcedNodeToUpdate.ValueUI == Resources.RMC_Action_Show_Sets)
@@ -1033,7 +1034,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <param name="seletcedNodeToUpdate">the node need to be set</param>
         /// <param name="errorStr">if input value is invalid, put ErrorMessage into it, else NULL return</param>
         /// <returns>if the OK, DbValue will be returned, else NULL is return</returns>
-        public static string ParseUIValueToDBValueAndSetFieldLocationByValue(QueryCondition seletcedNodeToUpdate, out string errorStr)
+        public static string ParseUIValueToDBValueAndSetFieldLocationByValue(this QueryCondition seletcedNodeToUpdate, out string errorStr)
         {
             // Starts from the current ValueDB, so any branch that parses nothing returns the old
             // stored value unchanged.
@@ -1330,7 +1331,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// </summary>
         /// <param name="seletcedNode">seletcedNode</param>
         /// <returns></returns>
-        public static bool IsSetTypeViewColumn(QueryCondition seletcedNode)
+        public static bool IsSetTypeViewColumn(this QueryCondition seletcedNode)
         {
             // These four set names are the view-column sets whose fields come from fixed lists
             // rather than set documents.
@@ -1349,7 +1350,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// Initial field location when just set setType
         /// </summary>
         /// <param name="seletcedNodeToUpdate">selected node</param>
-        public static void InitialFieldLocationBySetType(QueryCondition seletcedNodeToUpdate)
+        public static void InitialFieldLocationBySetType(this QueryCondition seletcedNodeToUpdate)
         {
             if (!string.IsNullOrEmpty(seletcedNodeToUpdate.SetTypeBinding))
             {
@@ -1385,7 +1386,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <summary>
         /// Initial fieldLocation when query a field
         /// </summary>
-        public static void InitialFieldLocationByField(QueryCondition queryCondition)
+        public static void InitialFieldLocationByField(this QueryCondition queryCondition)
         {
             // Resets the location from the set type first, then overrides it for the set-level
             // parameters.

@@ -1,4 +1,5 @@
 using BL.Core.Interface;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using RMCBLL;

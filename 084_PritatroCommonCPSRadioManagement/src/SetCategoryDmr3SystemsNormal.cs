@@ -1,5 +1,6 @@
 using BL.Core.Interface;
 using BL.Utility;
+using BL.Utility.Extentions;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using TALVINOR.RadioFeatures.Consts;
 using System.Collections.Generic;

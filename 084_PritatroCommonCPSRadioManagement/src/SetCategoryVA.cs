@@ -1,4 +1,5 @@
 using System;
+using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using BL.Core.Interface;
 using RMCBLL;
+using RMCBLL.Interfaces;
 using System.Diagnostics.CodeAnalysis;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;

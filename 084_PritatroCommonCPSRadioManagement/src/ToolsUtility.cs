@@ -103,5 +103,29 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         {
             return string.Equals(value, other, StringComparison.Ordinal);
         }
+
+        /// <summary>
+        /// True when the dictionary already holds any of the keys.
+        /// </summary>
+        public static bool ContainsKeys<TKey, TValue>(IDictionary<TKey, TValue> dictionary, IEnumerable<TKey> keys)
+        {
+            foreach (var key in keys)
+            {
+                if (dictionary.ContainsKey(key))
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        public static void AddRange<TKey, TValue>(IDictionary<TKey, TValue> dictionary, IEnumerable<KeyValuePair<TKey, TValue>> items)
+        {
+            foreach (var item in items)
+            {
+                dictionary.Add(item.Key, item.Value);
+            }
+        }
     }
 }

@@ -11,6 +11,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using System.Windows;
 using Pritatro.Common.LegacyCustomException;
 using Microsoft.Practices.Prism;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

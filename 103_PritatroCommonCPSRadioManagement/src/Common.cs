@@ -24,7 +24,10 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
    public enum AuthenticationMethod { Certificate, Windows, UserName, JwtToken }
    
    public enum ButtonBarModeEnum { IconMode, TextMode }
-   public enum CopyAndAssignSetOption { Copy, CopyAndAssignToCurrentConfiguration, CopyAndAssignToRelatedConfigurations }
+   // The members after the first three are the ones the copy-and-assign commands and the editor
+   // name; no file shows their numbers.
+   public enum CopyAndAssignSetOption { Copy, CopyAndAssignToCurrentConfiguration, CopyAndAssignToRelatedConfigurations,
+      CopyOnly, AssignOnly, CopyAsNewSet, CopyAsNewSetAnddAssign, CopyTopSet, ReplaceAndRemove, UpdateToSharedSet }
 
    public enum CompareMode
    {
@@ -52,6 +55,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
       CompareResultView,             //9
       OutputPane,                    //10
       TeleportOutputPane,            //11
+      InvalidsPane,                  //12, the set invalids pane (InvalidNodesReporter)
    }
 
    /// <summary>

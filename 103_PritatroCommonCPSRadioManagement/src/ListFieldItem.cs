@@ -1,3 +1,4 @@
+using BL.Core.Interface;
 using Microsoft.Practices.Prism.ViewModel;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
@@ -20,8 +21,9 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
         }
 
-        public ListFieldItem(string name, string blStrValue, bool isValid = true, bool isVisible = true, bool isApplicable = true, bool isDirty = false, string blStrFieldType = "", bool isCaption = false)
+        public ListFieldItem(string name, string blStrValue, bool isValid = true, bool isVisible = true, bool isApplicable = true, bool isDirty = false, string blStrFieldType = "", bool isCaption = false, bool needMarkup = true)
         {
+            NeedMarkup = needMarkup;
             this.name = name;
             this.blStrValue = blStrValue;
             this.isValid = isValid;
@@ -67,6 +69,37 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         public string BLStrFieldType { get; set; }
 
         public bool IsCaption { get; set; }
+
+        /// <summary>
+        /// False for a choice shown as it is, without the marks views give the other items.
+        /// </summary>
+        public bool NeedMarkup { get; }
+
+        /// <summary>
+        /// The node the item stands for (the reference field of a member list), when it has one.
+        /// </summary>
+        public INode Node { get; set; }
+
+        /// <summary>
+        /// An item that cannot be moved out of a selected list.
+        /// </summary>
+        public bool ReadOnly { get; set; }
+
+        /// <summary>
+        /// The set a set list's item stands for: its value is the set's UUID.
+        /// </summary>
+        public string SelectedSetUuid
+        {
+            get { return BLStrValue; }
+        }
+
+        /// <summary>
+        /// Name and value together, so a refresh can tell whether an item is still offered.
+        /// </summary>
+        public string UniqueNameForRefresh
+        {
+            get { return Name + "|" + BLStrValue; }
+        }
 
         public override string ToString()
         {

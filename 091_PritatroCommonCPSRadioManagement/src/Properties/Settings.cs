@@ -29,6 +29,30 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
         }
 
         [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string DealerInfoLeft
+        {
+            get => (string)this[nameof(DealerInfoLeft)];
+            set => this[nameof(DealerInfoLeft)] = value;
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string DealerInfoMiddle
+        {
+            get => (string)this[nameof(DealerInfoMiddle)];
+            set => this[nameof(DealerInfoMiddle)] = value;
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string DealerInfoRight
+        {
+            get => (string)this[nameof(DealerInfoRight)];
+            set => this[nameof(DealerInfoRight)] = value;
+        }
+
+        [UserScopedSetting]
         public string UploadLogToServer
         {
             get => (string)this[nameof(UploadLogToServer)];
