@@ -64,5 +64,6 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         CACertificate = CA_CERTIFICATE,
         GeneralPackage = GENERAL_PACKAGE,
         WoCConfigurationFile = WO_CONFIGURATION_FILE,
+        WoCCFGBLK = WO_CONFIGURATION_FILE,
     }
 }

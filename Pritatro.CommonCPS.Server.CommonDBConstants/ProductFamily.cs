@@ -879,5 +879,7 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         XPR7550_TAHITIPLUS = 832,
         IndiaP0 = 833,
         DoubleD_PR = 834,
+        // Named by 084's search visitor as a document's product line.
+        SMARTZONE = 835,
     }
 }

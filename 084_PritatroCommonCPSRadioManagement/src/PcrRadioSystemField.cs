@@ -91,7 +91,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
                     // Server_ID is kept equal to the selected controller ID. The sibling must be
                     // an integer field, or the cast throws.
-                    IField uuidField = Node.GetSibling("Server_ID");
+                    IField uuidField = Node.GetSibling("Server_ID") as IField;
                     var uuidNode = (IIntegerField)uuidField;
                     uuidNode.Value = Convert.ToInt32(value.BLStrValue, CultureInfo.CurrentCulture);
                 }

@@ -10,6 +10,7 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using MatrixKey = Pritatro.CommonCPS.Server.EntityModel.MatrixKey;
 
 using Microsoft.Practices.Prism.Events;
+using Pritatro.CommonCPS.RadioManagement.Events;
 using CommonServiceLocator;
 
 using Pritatro.CommonCPS.RadioManagement.SharedServices;

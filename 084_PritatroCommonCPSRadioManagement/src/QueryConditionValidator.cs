@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using Pritatro.CommonCPS.RadioManagement.CommonBase.Enums;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.Common.LegacyCustomException;

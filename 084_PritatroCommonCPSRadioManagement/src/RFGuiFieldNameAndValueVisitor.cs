@@ -642,7 +642,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             var blDoc = blRecSet.Document;
             // Only the SMARTZONE product line hides fields by the definition record. A missing
             // document, record or child counts as visible.
-            if (blDoc?.ProductLine != ProductType.SMARTZONE)
+            if (blDoc?.ProductLine != Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily.SMARTZONE)
                 return true;
 
             return ((IRecSetInternal)blRecSet).DefRecord?.GetChild(fieldName)?.UIVisible ?? true;

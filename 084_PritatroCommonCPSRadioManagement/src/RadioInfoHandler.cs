@@ -291,15 +291,15 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
                 if (relatedBLExpandedFieldNameList != null && relatedBLExpandedFieldNameList.Any())
                 {
-                    foreach (var field in relatedBLExpandedFieldNameList)
+                    foreach (var @field in relatedBLExpandedFieldNameList)
                     {
-                        if (!result.ContainsFieldName(field))
+                        if (!result.ContainsFieldName(@field))
                         {
                             // Fields from the related record can only be built once
                             // RelatedBLRecord is set. Until then they are left out.
                             if (RelatedBLRecord == null) continue;
 
-                            var blField = RelatedBLRecord.GetField(field);
+                            var blField = RelatedBLRecord.GetField(@field);
                             var uiField = ConfigUIModelFactoryProxy.Instance.CreateUiField(
                                 blField, TelePortMode, IsEditable, null);
                             uiField.Parent = this;

@@ -107,7 +107,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         #region Private Functions
         private AddCACertificatesContext PrepareCaContex(List<string> usedVaList)
         {
-            ServerAccessor accessor = ServerAccessor.GetInstance(true, false);
+            IServerAccessor accessor = ServerAccessor.GetInstance(true, false);
             var allVas = accessor.GetPackageSummaries(0, int.MaxValue, PackageType.CA_CERTIFICATES);
             // The match is on PackageName, the same value AddOneSet writes into the CA field.
             var copyList = allVas.Where(va=>!usedVaList.Contains(va.PackageName));

@@ -21,6 +21,8 @@ using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
 using TALVINOR.RadioFeatures.Consts;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
+using Task = System.Threading.Tasks.Task;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

@@ -12,6 +12,7 @@ using RMCBLL.Interfaces;
 using BL.Core.Interface;
 using CommonBase;
 using Microsoft.Practices.Prism.Events;
+using Pritatro.CommonCPS.RadioManagement.Events.CPS;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

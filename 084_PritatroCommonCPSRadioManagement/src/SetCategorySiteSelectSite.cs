@@ -44,7 +44,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
             // The owning system record is reached through Parent casts; SS_SYSTEM holds the ID of
             // the system whose sites are listed here.
-            var refField = (((FieldBase)((CollectionField)Parent).Parent as SetNormal).Fields["SS_SYSTEM"].Node) as IRefField;
+            var refField = ((((CollectionField)Parent).Parent as SetNormal).Fields["SS_SYSTEM"].Node) as IRefField;
 
             if (refField != null)
             {
@@ -80,7 +80,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             {
                 try
                 {
-                    var refField = (((FieldBase)((CollectionField)Parent).Parent as SetNormal).Fields["SS_SYSTEM"].Node) as IRefField;
+                    var refField = ((((CollectionField)Parent).Parent as SetNormal).Fields["SS_SYSTEM"].Node) as IRefField;
 
                     if (refField == null)
                     {
@@ -345,7 +345,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         public AddSetsContext PrePickListContext(SetCategory setCategory, IRecSet embeddedRecSet,
             string refFieldName)
         {
-            var refGuuid = (((FieldBase)((CollectionField)Parent).Parent as SetNormal).Fields["SS_SYSTEM"].Node as IRefField).Value;
+            var refGuuid = ((((CollectionField)Parent).Parent as SetNormal).Fields["SS_SYSTEM"].Node as IRefField).Value;
             IList<Guid> existedRecordUuidList = new List<Guid>();
 
             // Sites already listed are collected so the pick list leaves them out; entries without

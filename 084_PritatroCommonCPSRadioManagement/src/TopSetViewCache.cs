@@ -141,7 +141,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <param name="setTypeList">The list of set type.</param>
         /// <param name="preLoadSetId">The set id need to be pre-load, it always consists of added set.</param>
         public TopSetViewCache(List<string> setTypeList, Guid? preLoadSetId)
-            : base(new SetViewProvider(setTypeList), new Filter(preLoadSetId), pageSize: 500)
+            : base(new SetViewProvider(setTypeList), new Filter(preLoadSetId), initialPageSize: 500)
         {
             // The preloaded set is added ahead of paging so it shows before its page is fetched; a
             // missing summary leaves the cache unchanged.

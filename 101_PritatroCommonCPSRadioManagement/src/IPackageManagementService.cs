@@ -27,7 +27,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         string GetCpsVaImportPath();
         List<Package> GetLanguagePackInfos();
         Package GetPackage(Guid packageUuid);
-        IList<PackageSummary> GetPackageSummaries(int startIndex, int length, PackageType type, int? region);
+        IList<PackageSummary> GetPackageSummaries(int startIndex, int length, PackageType type, int? region = null);
         string GetTTSInstallationPath();
         string GetVaInstallationPath();
         string GetWoCInstallationPath();

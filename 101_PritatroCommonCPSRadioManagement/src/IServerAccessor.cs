@@ -52,7 +52,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         IList<MatrixKey> ListMatrixKeys(MatrixKeyType keyType);
         IList<MatrixKey> ListMatrixKeys(MatrixKeyType keyType, int startIndex, int count, bool isRefreshRequested = false);
         IList<MatrixKey> ListMatrixKeysPartial(MatrixKeyType keyType, int startIndex, int count);
-        IList<PackageSummary> GetPackageSummaries(int startIndex, int length, PackageType type, int? region);
+        IList<PackageSummary> GetPackageSummaries(int startIndex, int length, PackageType type, int? region = null);
         IList<QueryGroup> GetQueryGroups();
         IList<Radio> GetRadioList(IList<Guid> radioIdList, bool isDeep = false);
         IList<RadioFeatureSummary> GetRadioFeatures(Guid? groupUuid, int startIndex, int count, int featureType = 0);

@@ -54,6 +54,14 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         #endregion
 
         /// <summary>
+        /// A node that is no field (a record or record set) gives an empty string.
+        /// </summary>
+        public static string StrValue(this INode node)
+        {
+            return (node as IField).StrValue();
+        }
+
+        /// <summary>
         /// The type checks run in a fixed order, and the first interface that matches decides the
         /// format. A field implementing several of these interfaces is formatted by the earliest
         /// one.

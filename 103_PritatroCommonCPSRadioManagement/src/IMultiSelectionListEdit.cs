@@ -18,6 +18,13 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         ICommand AddCommand { get; }
 
         ICommand RemoveCommand { get; }
+
+        /// <summary>
+        /// False until the lists have been filled once.
+        /// </summary>
+        bool IsInitialized { get; }
+
+        void RefreshItemList(bool isRefreshSelectedListOnly = false);
     }
 
     /// <summary>

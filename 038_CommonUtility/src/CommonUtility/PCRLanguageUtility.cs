@@ -30,7 +30,7 @@ namespace CommonUtility
         /// </summary>
         /// <param name="packageId"></param>
         /// <returns></returns>
-        public static string ToUnifyConfigID(string packageId)
+        public static string ToUnifyConfigID(this string packageId)
         {
             // Underscores become hyphens before lookup, so "ja_jp" is also mapped to "jp-jp". A
             // null ID throws.

@@ -59,5 +59,27 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.RefershSets
             if (item == null) throw new LegacyCommonException(CommonErrorCode.ArgumentNullOrEmpty, "item");
             return ConfigEditorUtility.ToUiModel(item);
         }
+
+        /// <summary>
+        /// Searches the node's children depth first; null when no field has that name.
+        /// </summary>
+        public string GetValueFromDbNodeChildren(DBNode dbNode, string fieldName)
+        {
+            foreach (DBNode child in dbNode?.ChildNodesList ?? new List<DBNode>())
+            {
+                if (child is Field field && field.Name == fieldName)
+                {
+                    return field.Value;
+                }
+
+                string value = GetValueFromDbNodeChildren(child, fieldName);
+                if (value != null)
+                {
+                    return value;
+                }
+            }
+
+            return null;
+        }
     }
 }

@@ -52,5 +52,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.RefershSets
         bool GetIsSetPreloadFieldsBuilder(Set site);
 
         Set GetUiModel(RecordSummary item);
+
+        /// <summary>
+        /// The value of the first field of that name below a node read from the server.
+        /// </summary>
+        string GetValueFromDbNodeChildren(DBNode dbNode, string fieldName);
     }
 }
