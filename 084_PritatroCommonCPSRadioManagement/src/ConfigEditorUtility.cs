@@ -1680,7 +1680,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <param name="delUUID">The del UUID.</param>
         /// <returns>True or False</returns>
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "ReviewedByTeam")]
-        public static bool AssigneSet(IRecSet recSet, IList<Set> setList, DBNode dbNode, string delUUID)
+        public static bool AssigneSet(IRecSet recSet, IList<Set> setList, DBNode dbNode, string delUUID = null)
         {
             // Assignment happens only when the capacity check passes; the optional uuid names a
             // record that the assignment replaces.

@@ -264,9 +264,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <returns>Configuration and Radio</returns>
         public override KeyValuePair<Radio, Configuration> LoadConfigurationWithDefaultSetByRadioId(string radioId)
         {
-            // The radio is loaded but not the codeplug, and the radioId argument is not used to
-            // choose the configuration.
-            var configuration = ServerAccessor.GetInstance(isNeedLoadRadio: true, isNeedLoadCodeplug: false)
+            // The configuration is the one open in the editor, loaded with its radio; the radioId
+            // argument is not used to choose it.
+            var configuration = ServerAccessor.GetInstance()
                 .LoadConfiguration();
             KeyValuePair<Radio, Configuration> keyValuePair;
 

@@ -16,7 +16,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
     /// Affiliation and Permanent flags. Flag logic is delegated to the executor, which receives
     /// this editor as both its list and its flag description.
     /// </summary>
-    internal class PcrDigitalRXGroupListEditor : MultiSelectionList_SingleRefField, IPcrDigitalRXGroupListMemberFlagList
+    internal class PcrDigitalRXGroupListEditor : MultiSelectionList_SingleRefField, IPcrDigitalRXGroupListMemberFlagList, IEditorPrependData
     {
         /// <summary>
         /// Order in which the executor handles flags. It is exposed through FlagsHandlingOrder, so

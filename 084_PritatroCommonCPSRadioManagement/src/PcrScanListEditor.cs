@@ -14,7 +14,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
     /// Scan list editor that supports only the two priority flags. The Affiliation and Permanent
     /// visibility properties are always false.
     /// </summary>
-    internal class PcrScanListEditor : MultiSelectionList_MasterRefField, IMemberFlagList
+    internal class PcrScanListEditor : MultiSelectionList_MasterRefField, IMemberFlagList, IEditorPrependData
     {
         /// <summary>
         /// Handling order for the two priority flags, exposed to the executor through

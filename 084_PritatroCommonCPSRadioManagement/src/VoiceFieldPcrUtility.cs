@@ -110,7 +110,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     {
                         if (IsVaFileMatchFormattedLabel(rc.PackageName, formatedName))
                         {
-                            addAction.SelectedVAs.Add(LocalService.ModelConverter.ToUiModel(rc));
+                            addAction.SelectedVAs.Add((VoiceAnnouncement)LocalService.ModelConverter.ToUiModel(rc));
                             // Only the first package whose name matches is added for each label.
                             break;
                         }

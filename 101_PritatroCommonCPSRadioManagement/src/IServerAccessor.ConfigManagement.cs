@@ -55,5 +55,10 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         Radio CreateTempRadioForCompare(Radio radio);
         SaveAsResult CopySet(Guid setUuid, CopySetOptions option, IList<KeyValuePair<ProductFamily, int>> maxNumberList, BLEditSaveDataArg saveData, bool isNeedSync, RecordSummary currentConfig, string newSetName, HashSet<string> forceCopyTypes = null);
         KeyValuePair<Configuration, IList<RecordSummary>> AddConfiguration(Configuration configration, BLEditSaveDataArg saveData);
+
+        /// <summary>
+        /// The configuration open in the editor that was loaded from a radio (the desktop program).
+        /// </summary>
+        UIModels.Configuration LoadConfiguration();
     }
 }

@@ -20,6 +20,17 @@ namespace Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs
             _originalOptionsWithPCI = configuration.Original_OptionsWithPCI;
         }
 
+        /// <summary>
+        /// The same information taken from the summary an opened configuration wraps.
+        /// </summary>
+        public ConfigurationOriginalRadioInformation(ConfigurationViewSummary configuration)
+        {
+            _originalRadioSN = configuration.Original_RadioSN;
+            _originalCPVersion = configuration.OrginalCPVersion;
+            _originalFirmwareVersion = configuration.Original_FirmwareVersion;
+            _originalOptionsWithPCI = configuration.Original_OptionsWithPCI;
+        }
+
         public void FillOriginalMVOInformationIntoConfig(Configuration config)
         {
             config.Original_RadioSN = _originalRadioSN;
