@@ -58,13 +58,13 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         /// <summary>
         /// Maps the runtime PAC identifier onto the PACType the editor operations expect; any
-        /// identifier other than APX, CP200D or CPProgress throws.
+        /// identifier other than ASTRO (APX), CP200D or CPProgress throws.
         /// </summary>
         internal static PACType CurPacType
         {
             get
             {
-                if (RuntimeInfo.PACIdentifier == PACIdentifier.APX)
+                if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO)
                 {
                     return PACType.APX;
                 }
@@ -184,12 +184,12 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         public static bool IsUnloadSet(CPSMessage message)
         {
-            return message.MsgCode == CPSError.UnLoadSet;
+            return message.MsgCode == CPSErrorCodes.UnLoadSet;
         }
 
         public static bool IsTieredOutField(CPSMessage message)
         {
-            return message.MsgCode == CPSError.TieOutInfo || message.MsgCode == CPSError.TieOutNoMission;
+            return message.MsgCode == CPSErrorCodes.TieOutInfo || message.MsgCode == CPSErrorCodes.TieOutNoMission;
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 GetSpecialOperationInstance().IsReferPool(recSet, refFieldName);
         }
 
-        public static bool IsMatchUUIDFormat(string value)
+        public static bool IsMatchUUIDFormat(this string value)
         {
             Guid temp;
             return Guid.TryParse(value, out temp);
@@ -1680,7 +1680,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <param name="delUUID">The del UUID.</param>
         /// <returns>True or False</returns>
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "ReviewedByTeam")]
-        public static bool AssigneSet(IRecSet recSet, IList<Set> setList, DBNode dbNode, string delUUID)
+        public static bool AssigneSet(IRecSet recSet, IList<Set> setList, DBNode dbNode, string delUUID = null)
         {
             // Assignment happens only when the capacity check passes; the optional uuid names a
             // record that the assignment replaces.
@@ -2364,7 +2364,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// Prefers the raw value of the first alias field when it is a string field; otherwise it
         /// falls back to the full display name, or to SetName when the type has no alias field.
         /// </summary>
-        public static string GetDisplayNameSimplified(IRecord record)
+        public static string GetDisplayNameSimplified(this IRecord record)
         {
             IReadOnlyList<KeyValuePair<string, bool>> uiKey = PreloadFieldsHandler.GetPreloadAliasFieldName(record.Parent.Name);
             if (uiKey.Count > 0)
@@ -2394,7 +2394,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <param name="record">Record</param>
         /// <param name="displayReferFieldChain">DisplayReferFieldChain</param>
         /// <returns>DisplayName</returns>
-        public static string GetDisplayName(IRecord record, List<string> displayReferFieldChain = null)
+        public static string GetDisplayName(this IRecord record, List<string> displayReferFieldChain = null)
         {
             return ConfigEditorUtility.GetDisplayName(ConvertToSetWithBLRecord(record), displayReferFieldChain);
         }
@@ -2408,7 +2408,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <param name="originalSet">Set</param>
         /// <param name="displayReferFieldChain">DisplayReferFieldChain</param>
         /// <returns>DisplayName</returns>
-        public static string GetDisplayName(Set originalSet, List<string> displayReferFieldChain = null)
+        public static string GetDisplayName(this Set originalSet, List<string> displayReferFieldChain = null)
         {
             Set set = originalSet;
             string displayName = originalSet.Name;

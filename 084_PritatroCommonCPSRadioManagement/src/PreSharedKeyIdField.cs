@@ -8,9 +8,9 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 
 using MatrixKey = Pritatro.CommonCPS.Server.EntityModel.MatrixKey;
-using BasicKey = Pritatro.CommonCPS.Server.EntityModel.Key;
 
 using Microsoft.Practices.Prism.Events;
+using Pritatro.CommonCPS.RadioManagement.Events;
 using CommonServiceLocator;
 
 using Pritatro.CommonCPS.RadioManagement.SharedServices;

@@ -7,31 +7,22 @@ using System.Windows;
 using System.Xml.Linq;
 using BL.Core.Interface;
 using BL.Utility;
-using EntityModelUtil;
-using Pritatro.Common.Event;
-using Pritatro.Common.Logging;
 using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.RadioManagement.Events.Events;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.Interface;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.ServiceContracts;
-using Pritatro.CommonCPS.Server.ServiceContracts.ConfigurationEditor;
-using Pritatro.CommonCPS.Server.ServiceContracts.ConfigurationEditor.DataContract;
 using RMCBLL;
 using RMCBLL.Interfaces;
-using ServiceContracts;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs;
-using PCR.ConfigurationEditor.SpecialOperationsScenario;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel;
-using Pritatro.CommonCPS.Server.CommonDBConstants.Helper.DataReporting;
-using Pritatro.CommonCPS.Server.Log;
 using TALVINOR.RadioFeatures.Consts;
+using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
+using Task = System.Threading.Tasks.Task;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {

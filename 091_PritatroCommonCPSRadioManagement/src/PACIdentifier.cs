@@ -46,5 +46,14 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         PSR,
         CPlus,
         BLL,
+        // The lines 084's configuration editor names besides these (its CurPacType and preload
+        // fields map them onto PACType); nothing sets them yet.
+        XE,
+        CP200D,
+        CPProgress,
+        Astro2500,
+        Atria,
+        Capitala,
+        PcrConfigEditor,
     }
 }

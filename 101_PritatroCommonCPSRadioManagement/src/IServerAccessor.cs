@@ -23,7 +23,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     /// The one point through which services reach the data: CpsAccessor on the local database,
     /// RmServerAccessor on the remote management server.
     /// </summary>
-    public interface IServerAccessor
+    public partial interface IServerAccessor
     {
         ApplicationFeatureSummary UpdateApplicationFeatureComments(string featureName, string comments, ValidateEntitySet set);
         BatchOperationJob AddBatchJob(BatchOperationJob job);
@@ -56,7 +56,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         IList<MatrixKey> ListMatrixKeys(MatrixKeyType keyType);
         IList<MatrixKey> ListMatrixKeys(MatrixKeyType keyType, int startIndex, int count, bool isRefreshRequested = false);
         IList<MatrixKey> ListMatrixKeysPartial(MatrixKeyType keyType, int startIndex, int count);
-        IList<PackageSummary> GetPackageSummaries(int startIndex, int length, PackageType type, int? region);
+        IList<PackageSummary> GetPackageSummaries(int startIndex, int length, PackageType type, int? region = null);
         IList<QueryGroup> GetQueryGroups();
         IList<Radio> GetRadioList(IList<Guid> radioIdList, bool isDeep = false);
         IList<RadioFeatureSummary> GetRadioFeatures(Guid? groupUuid, int startIndex, int count, int featureType = 0);

@@ -1077,5 +1077,17 @@ namespace Pritatro.Common.LegacyCustomException
         RFInvalidInput = 100911,
         SELECTED_CODEPLUG_FW_DATA_MISSED = 100912,
         SELECTED_CODEPLUG_FW_FILE_MISSED = 100913,
+        // Named by 084's set categories (as CommonErrorCodes.X and LegacyCommonError.X there); no
+        // file shows their numbers.
+        RMC_Common_NotEnoughMemory = 100914,
+        RMC_Common_MaximalSetsNumber = 100915,
+        RMC_Common_ValueError = 100916,
+        RadioCPSCantAddOneSet = 100917,
+        RMCAddingSetFailed = 100918,
+        RMCAddingMultipleSetsFailed = 100919,
+        RMCRemovingSetFailed = 100920,
+        RadioCPSCantAddOneSetWithOtherCopies = 100921,
+        ArgumentIsNull = 100922,
+        RMCAddOneSetMaxNumReached = 100923,
     }
 }
