@@ -879,5 +879,9 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         XPR7550_TAHITIPLUS = 832,
         IndiaP0 = 833,
         DoubleD_PR = 834,
+        // Named by 107's recover-all-radio-features job as the generic families it skips; nothing shows a number, so they follow in order (835 is SMARTZONE, from 084).
+        PRODUCT_GENERIC_SPIRIT = 836,
+        PRODUCT_GENERIC_SPIRIT_VHF = 837,
+        PRODUCT_GENERIC_SPIRIT_CDM = 838,
     }
 }

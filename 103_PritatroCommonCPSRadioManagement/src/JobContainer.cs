@@ -114,6 +114,12 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         }
 
         /// <summary>
+        /// The row version a delete of the container is checked against; the server's summaries
+        /// carry none, so it stays null unless set.
+        /// </summary>
+        public byte[] TimeStamp { get; set; }
+
+        /// <summary>
         /// Takes over the values of another container; the source must be a JobContainer.
         /// </summary>
         public void CopyFrom(UIModelBase source)
@@ -132,6 +138,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             StartTime = container.StartTime;
             EndTime = container.EndTime;
             ForReadWrite = container.ForReadWrite;
+            TimeStamp = container.TimeStamp;
         }
 
         private void Notify(string propertyName)

@@ -761,7 +761,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
         /// and throws NullReferenceException here. Unmapped items in entityList are added as null
         /// entries.
         /// </summary>
-        public static Pritatro.CommonCPS.Server.EntityModel.ValidateEntitySet GetValidateSet(object target, IList entityList)
+        public static Pritatro.CommonCPS.Server.EntityModel.ValidateEntitySet GetValidateSet(object target, IList entityList = null)
         {
             ValidatedField vdTarget = GetValidatedField(target);
 

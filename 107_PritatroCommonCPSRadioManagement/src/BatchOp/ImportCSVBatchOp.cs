@@ -590,7 +590,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                 Type = ValidateFieldType.UseDB,
                 ValidateEntityList = new List<ValidatedField>()
             };
-            ValidatedField field = existingDevice.GetValidatedField();
+            ValidatedField field = Utility.GetValidatedField(existingDevice);
             if (field == null)
             {
                 throw new Exception();
@@ -599,7 +599,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 
             if (existingDevice.LastJob != null)
             {
-                field = existingDevice.LastJob.GetValidatedField();
+                field = Utility.GetValidatedField(existingDevice.LastJob);
                 if (field == null)
                 {
                     throw new Exception();
@@ -609,7 +609,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 
             if (existingDevice.WorkingCodeplug != null)
             {
-                field = existingDevice.WorkingCodeplug.GetValidatedField();
+                field = Utility.GetValidatedField(existingDevice.WorkingCodeplug);
                 if (field == null)
                 {
                     throw new Exception();

@@ -136,7 +136,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                         { 
                             DeviceType = recordData.DeviceType.ToString(),
                         };
-                        if (ValidationServiceFactory.Instance.UIValidateService is PcruiValidaionService svc)
+                        if (ValidationServiceFactory.UIValidateService is PcruiValidaionService svc)
                         {
                             using (uiRec)
                             {

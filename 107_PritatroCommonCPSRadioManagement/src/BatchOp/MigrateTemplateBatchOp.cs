@@ -68,12 +68,12 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     // The server must transfer the archive before it can be downloaded to a local
                     // file.
                     ServerAccessor.GetInstance().TransferArchiveFileById(templateInfo.ArchiveFileUuid);
-                    filePath = MigrationOpUtility.Instance.DownloadArchiveFile(templateInfo.ArchiveFileUuid);
+                    filePath = MigrationOpUtility.Instance.DownloadArchiveFile(templateInfo.ArchiveFileUuid, null);
 
                     Dictionary<int, int> radioCpsApplicationIdMaps;
                     // The archive is parsed into a radio only to get at its template; the id map
                     // output is not used here.
-                    Radio radio = ServiceContainer.Instance.RadioService.ParseArchive(filePath, true, archiveFileUuid: null, radioCpsApplicationIdMaps: out radioCpsApplicationIdMaps);
+                    Radio radio = ServiceContainer.Instance.RadioService.ParseArchive(filePath, true, null, out radioCpsApplicationIdMaps);
                     Template template = radio.WorkingCodeplug.Template;
 
                     // The parsed template takes its identity and name from the stored record, so

@@ -7,6 +7,7 @@ using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using ProductFamilyType = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 using TorlalioResources = Pritatro.CommonCPS.ResourceRepository.Resources;
 
 namespace Pritatro.CommonCPS.RadioManagement.BatchOp

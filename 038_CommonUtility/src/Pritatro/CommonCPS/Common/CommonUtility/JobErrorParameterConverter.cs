@@ -1,7 +1,7 @@
 using System.IO;
 using System.Xml.Serialization;
 
-namespace Pritatro.CommonCPS.RadioManagement.LocalService
+namespace Pritatro.CommonCPS.Common.CommonUtility
 {
     /// <summary>
     /// A job stores the parameters of its error message (the values the message text is formatted
