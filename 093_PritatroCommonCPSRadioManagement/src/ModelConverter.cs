@@ -265,7 +265,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
 
       #region ToRadioSummary
 
-      public static RadioSummaryDTO ToRadioSummary(Radio rawData)
+      public static RadioSummaryDTO ToRadioSummary(this Radio rawData)
       {
          if (rawData is MatrixRadio)
          {
