@@ -40,9 +40,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.FileCryptog
                     {
                         byte[] byteBufferDecrypted = new byte[msDecrypt.Length];
 
-                        // Check if it's a compressed file
+                        // Check if it's a compressed file (.dbn too: FileEncryptor compresses the exported configurations)
                         string strExtension = Path.GetExtension(filePathName).ToLowerInvariant();
-                        if (strExtension == ".ctb2")
+                        if (strExtension == ".ctb2" || strExtension == ".dbn")
                         {
                             DecryptDecompressedByteArray(ref byteBufferDecrypted, csDecrypt);
                         }
