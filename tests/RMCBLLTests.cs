@@ -22,6 +22,15 @@ namespace Tests
     public class RMCBLLTests
     {
         /// <summary>
+        /// Other tests put their own container in place; each test here starts from the kernel the
+        /// client's entry builds.
+        /// </summary>
+        public RMCBLLTests()
+        {
+            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
+        }
+
+        /// <summary>
         /// The client's entry starts the kernel: the TALVINOR family's special logic, CMDBLL logic,
         /// compile manager and constraint library are then found by the names the code asks for.
         /// </summary>

@@ -2,27 +2,17 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 {
     using LocalService;
     using Microsoft.Practices.Prism.PubSubEvents;
-    using Pritatro.CommonCPS.RadioManagement.CommonUI.Dialog;
-    using Pritatro.CommonCPS.RadioManagement.CommonUI.Dialog.Interface;
-    using Pritatro.CommonCPS.RadioManagement.CommonUI.ViewModels;
-    using Pritatro.CommonCPS.RadioManagement.CommonUI.Views;
     using Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive;
     using Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications;
     using Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense;
     using Pritatro.CommonCPS.RadioManagement.Command.CPS.Password;
     using Pritatro.CommonCPS.RadioManagement.Common;
-    using Pritatro.CommonCPS.RadioManagement.CommonUI;
-    using Pritatro.CommonCPS.RadioManagement.CommonUI.ViewModels.CPS;
-    using Pritatro.CommonCPS.RadioManagement.CommonUI.ViewModels.CPS.Password;
-    using Pritatro.CommonCPS.RadioManagement.CommonUI.Views.CPS;
     using Pritatro.CommonCPS.RadioManagement.CPS;
     using Pritatro.CommonCPS.RadioManagement.CPS.ArchiveProtection;
     using Pritatro.CommonCPS.RadioManagement.CPS.KeyViewPassword;
     using Pritatro.CommonCPS.RadioManagement.Events;
     using Pritatro.CommonCPS.RadioManagement.Global;
     using Pritatro.CommonCPS.RadioManagement.PCRSystem;
-    using Pritatro.CommonCPS.RadioManagement.ResourceRepository;
-    using Pritatro.CommonCPS.RadioManagement.SharedService;
     using System;
     using System.Windows;
     using CopySetsCommand = CommonCPS.RadioManagement.Command.CopyPaste.CopySetsCommand;

@@ -1,7 +1,6 @@
 #region Using Directives
 
 using System.Collections.Generic;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Base;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using System.Linq;
 
@@ -11,7 +10,6 @@ using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.Events;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Constant;
 using Pritatro.CommonCPS.RadioManagement.Global;
 
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;

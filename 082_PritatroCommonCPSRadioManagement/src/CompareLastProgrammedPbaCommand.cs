@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.RadioManagement.Commands;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {

@@ -1,5 +1,4 @@
 using BL.Core.Interface;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Base;
 using Pritatro.CommonCPS.ResourceRepository;
 
 using LegacyCustomException = Pritatro.Common.LegacyCustomException;

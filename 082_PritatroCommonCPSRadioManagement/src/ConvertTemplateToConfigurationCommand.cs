@@ -1,4 +1,3 @@
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Constant;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.UIModels;

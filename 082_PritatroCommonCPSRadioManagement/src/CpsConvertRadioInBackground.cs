@@ -16,10 +16,8 @@ using Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
-using Pritatro.CommonCPS.RadioManagement.SharedService;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using System.Windows.Controls;
-using Pritatro.CommonCPS.RadioManagement.SharedServices.ServerAccessor;
 using Executor = Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.Activation.Executor;
 using FileHelper = Pritatro.CommonCPS.RadioManagement.BL.Utility.FileHelper;
 using Exception = System.Exception;
@@ -27,7 +25,6 @@ using Microsoft.Practices.Prism.Events;
 using Autofac;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
-using Pritatro.CommonCPS.RadioManagement.LocalService.Migration;
 using Pritatro.CommonCPS.Server.RMDiscoveryServiceInterface;
 
 

@@ -7,7 +7,6 @@ using System.Linq;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Global;
-using Pritatro.CommonCPS.RadioManagement.Resources;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.Common.Core;
 using Pritatro.Common.CustomException;

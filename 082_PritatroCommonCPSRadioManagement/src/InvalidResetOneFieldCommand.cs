@@ -4,8 +4,6 @@ using BL.Core.Interface;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
-using Pritatro.CommonCPS.RadioManagement.GuiFieldInfo;
-using Pritatro.CommonCPS.RadioManagement.SharedService.ExportParameter;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;

@@ -11,7 +11,6 @@ using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 #region iDAS added
 using Pritatro.CommonCPS.Server.EntityModel;
 using System;
-using Pritatro.CommonCPS.RadioManagement.ModelConvertor.Converters;
 using Pritatro.CommonCPS.RadioManagement.ModelConvertor;
 #endregion
 namespace Pritatro.CommonCPS.RadioManagement.Command

@@ -4,7 +4,6 @@ using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using System.Collections;
 using System.Collections.Generic;
 
-using Pritatro.CommonCPS.Server.CommonDBConstants.AccessControl;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command

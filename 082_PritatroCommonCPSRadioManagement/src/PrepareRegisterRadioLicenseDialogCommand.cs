@@ -16,7 +16,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using CommonServiceLocator;
     using System.Net.Http;
     using Pritatro.Security.SamlCommonUtility.Models;
-    using Pritatro.Security.SamlCommonUtility.DMHttpClients;
 
     /// <summary>
     /// Builds a fresh radio-licence register context, optionally for a single radio, and opens the

@@ -1,5 +1,4 @@
 using Pritatro.CommonCPS.RadioManagement.Command;
-using Pritatro.CommonCPS.RadioManagement.Interaction;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.Server.EntityModel;

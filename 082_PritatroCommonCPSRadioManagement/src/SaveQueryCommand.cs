@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Pritatro.CommonCPS.Common;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Command;
-using Pritatro.CommonCPS.RadioManagement.Interaction;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.ResourceRepository;

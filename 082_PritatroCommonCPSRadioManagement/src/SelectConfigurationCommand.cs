@@ -9,7 +9,6 @@ using Pritatro.CommonCPS.RadioManagement.ViewCache;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ParameterClasses;
-using RMCLI.Consts;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -6,8 +6,6 @@ using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.Common.Communication.CommonUtil;
-using Pritatro.Common.Communication.Events;
-using Pritatro.Common.Core.Extensions;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.Common.LogUtility.PerformanceMeasurement;

@@ -1,6 +1,5 @@
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense
 {
-    using Common.Communication.CommonUtil;
     using Global;
     using InteractionHelper;
     using Pritatro.Common.LegacyCustomException;

@@ -1,8 +1,5 @@
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Password
 {
-    using Common.Communication.CommonUtil;
-    using Common.CustomException;
-    using Common.LegacyCustomException;
     using global::Pritatro.Common.LogUtility;
     using Microsoft.Practices.Prism.Commands;
     using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;

@@ -8,8 +8,6 @@ using Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Constants = Pritatro.CommonCPS.RadioManagement.Global.Constants;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
-using Pritatro.CommonCPS.RadioManagement.BatchOp.Report;
-using Pritatro.CommonCPS.RadioManagement.SharedServices.ServerAccessor;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 
 namespace Pritatro.CommonCPS.RadioManagement.CommandHandlerDIModule

@@ -3,7 +3,6 @@ using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.Interaction;
 using Pritatro.CommonCPS.RadioManagement.LocalService.Validation.CPS;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
