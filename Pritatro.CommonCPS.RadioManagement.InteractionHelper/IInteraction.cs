@@ -55,5 +55,52 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         bool ShowReplaceSetWhenAddConfirmationDialog();
 
         void ShowRejectedSet_CopySetFrom(ShowRejectedSet_CopySetFrom_Context context);
+
+        void ShowFillOperationWarningDialog(FillOperationWarningContext context);
+
+        /// <summary>
+        /// Disables the main view while a long step runs; HideWaitingIndicator enables it again.
+        /// </summary>
+        void ShowWaitingIndicator();
+
+        void HideWaitingIndicator();
+
+        /// <summary>
+        /// The CSV file the user picked, or null when the dialog was cancelled.
+        /// </summary>
+        string ShowOpenFileDialogForImportFromCSV(bool isEmbeddedSet);
+
+        RMDataGridInfo GetDataGridInfoForRadios();
+
+        RMDataGridInfo GetDataGridInfoForSAC();
+
+        RMDataGridInfo GetDataGridInfoForTGSA();
+
+        void ShowSetQueryNameDialog(QueryEditorContext context);
+
+        void ShowSelectSetsDialog(AssignSetsContext context);
+
+        bool ShowReplaceSetWhenAssignConfirmationDialog();
+
+        /// <summary>
+        /// False when the user cancelled the dialog.
+        /// </summary>
+        bool ShowSaveTempConfigurationDialog(SaveTempConfigurationContext context);
+
+        void ShowGenerateQRCodeDialog(GenerateQRCodeContext context);
+
+        void ShowCopyPasteWarningViewDialog(CopyPasteWarningContext context);
+
+        void ShowApplyTemplatetoRelatedRadiosDialog(ApplyTemplatetoRelatedRadiosContext context);
+
+        void ShowModifyCodeplugPasswordDialog(ModifyCodeplugPasswordContext context);
+
+        void ShowAddRadioDialog(AddRadioContext context);
+
+        void ShowSelectPCRLanguagePackDialog(SelectPCRLanguagePackContext context);
+
+        void ShowAddConfigurationDialog(AddConfigurationContext context);
+
+        void ShowSelectFirmwareDialog(SelectFirmwareContext context);
     }
 }

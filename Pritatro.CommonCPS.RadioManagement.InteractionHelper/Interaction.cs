@@ -116,5 +116,109 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             _eventAggregator.GetEvent<ShowRejectedSet_CopySetFrom_RequestEvent>().Publish(context);
         }
+
+        public void ShowFillOperationWarningDialog(FillOperationWarningContext context)
+        {
+            _eventAggregator.GetEvent<ShowFillOperationWarningDialogRequestEvent>().Publish(context);
+        }
+
+        public void ShowWaitingIndicator()
+        {
+            _eventAggregator.GetEvent<DisableMainViewEvent>().Publish(null);
+        }
+
+        public void HideWaitingIndicator()
+        {
+            _eventAggregator.GetEvent<EnableMainViewEvent>().Publish(null);
+        }
+
+        public string ShowOpenFileDialogForImportFromCSV(bool isEmbeddedSet)
+        {
+            // Grids and embedded sets (isEmbeddedSet) both read CSV files, so the dialog is the same.
+            var dialog = new OpenFileDialog { Filter = Resources.RMC_Filter_CSV };
+            return dialog.ShowDialog() == true ? dialog.FileName : null;
+        }
+
+        public RMDataGridInfo GetDataGridInfoForRadios()
+        {
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridInfoForRadiosRequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public RMDataGridInfo GetDataGridInfoForSAC()
+        {
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridInfoForSACRequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public RMDataGridInfo GetDataGridInfoForTGSA()
+        {
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridInfoForTGSARequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public void ShowSetQueryNameDialog(QueryEditorContext context)
+        {
+            _eventAggregator.GetEvent<ShowSetQueryNameDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectSetsDialog(AssignSetsContext context)
+        {
+            _eventAggregator.GetEvent<ShowAssignSetsDialogRequestedEvent>().Publish(context);
+        }
+
+        public bool ShowReplaceSetWhenAssignConfirmationDialog()
+        {
+            return ShowConfirmationDialog(Resources.RMC_Confirmation_ReplaceSet, Resources.RMC_Title_AssignSets);
+        }
+
+        public bool ShowSaveTempConfigurationDialog(SaveTempConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowSaveTempConfigurationDialogRequestedEvent>().Publish(context);
+            return !context.CancelCommandExecuted;
+        }
+
+        public void ShowGenerateQRCodeDialog(GenerateQRCodeContext context)
+        {
+            _eventAggregator.GetEvent<ShowGenerateQRCodeRequestEvent>().Publish(context);
+        }
+
+        public void ShowCopyPasteWarningViewDialog(CopyPasteWarningContext context)
+        {
+            _eventAggregator.GetEvent<ShowCopyPasteWarningDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowApplyTemplatetoRelatedRadiosDialog(ApplyTemplatetoRelatedRadiosContext context)
+        {
+            _eventAggregator.GetEvent<ShowApplyTemplatetoRelatedRadiosDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowModifyCodeplugPasswordDialog(ModifyCodeplugPasswordContext context)
+        {
+            _eventAggregator.GetEvent<ShowModifyCodeplugPasswordRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddRadioDialog(AddRadioContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddRadioDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectPCRLanguagePackDialog(SelectPCRLanguagePackContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectPCRLanguagePackRequstedEvent>().Publish(context);
+        }
+
+        public void ShowAddConfigurationDialog(AddConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddConfigurationDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectFirmwareDialog(SelectFirmwareContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectFirmwareDialogRequestedEvent>().Publish(context);
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
         protected override object ExecuteCmd(params object[] paras)
         {
-            ServerAccessor serverAccessor = ServerAccessor.GetInstance(true, false);
+            IServerAccessor serverAccessor = ServerAccessor.GetInstance(true, false);
             return serverAccessor.GetDatabaseSizeSummary();
         }
     }

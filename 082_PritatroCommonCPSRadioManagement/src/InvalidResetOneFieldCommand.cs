@@ -32,7 +32,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             {
             if (bl_set != null)
             {
-                    IField field = (currentItem as RfGuiPath).BLNode as IField;
+                    IField field = currentItem.BLNode as IField;
                     // The document is flagged as modified before the reset so the change is
                     // treated as an unsaved edit.
                     field.Document.SetModifyFlag();
@@ -52,7 +52,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             }
             catch (Exception)
             {
-                throw new LegacyCommonException(Common.LegacyCustomException.CommonErrorCode.FieldResetError);
+                throw new LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.FieldResetError);
             }
 
             return true;

@@ -73,7 +73,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             var isExistConfiguration = ServerAccessor.GetInstance().GetSetSummary(new Guid(selectedConfiguration.ID.ToString())) != null ? true : false;
             if (!isExistConfiguration)
             {
-                throw new Common.LegacyCustomException.LegacyCommonException(CommonErrorCode.ConfigurationNotFound, Resources.Validator_MessageBox_Caption);
+                throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(CommonErrorCode.ConfigurationNotFound, Resources.Validator_MessageBox_Caption);
             }
             #endregion
 

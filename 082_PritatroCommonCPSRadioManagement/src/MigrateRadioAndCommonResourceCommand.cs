@@ -42,7 +42,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             {
                 // Only CommonException is turned into a localized message on the context; other
                 // exceptions reach the caller.
-                dbMigrationContext.MigrationError = CommonUtility.ResourcesWrapper.GetResourceValue(ex.ErrorId);
+                dbMigrationContext.MigrationError = ResourcesWrapper.GetResourceValue(ex.ErrorId);
             }
 
             return dbMigrationContext;

@@ -76,7 +76,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     ConfigEditorService.SaveChange(parentSetCategory);
                 }
             }
-            catch (Common.CustomException.CommonException)
+            catch (Pritatro.Common.CustomException.CommonException)
             {
                 throw;
             }

@@ -8,6 +8,7 @@ using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.EntityModel;
 using System;
 using System.Collections.Generic;
+using Utility = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Threading;
 using EntityModel = Pritatro.CommonCPS.Server.EntityModel;
-using EntityModelDTO = Pritatro.CommonCPS.Server.EntityModelDTO;
 using iWin32 = Infragistics.Win32;
 using iWinCtrls = Infragistics.Windows.Controls;
 using Microsoft.Practices.Prism.Events;
@@ -20,7 +19,6 @@ using Pritatro.CommonCPS.RadioManagement.Command.CPS.CommonWorkers;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
 
-using KeyViewConstants = Pritatro.CommonCPS.Server.EntityModel.KeyViewConstants;
 using Pritatro.CommonCPS.Server.RMDiscoveryServiceInterface;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command

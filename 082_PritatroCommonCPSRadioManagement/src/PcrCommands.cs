@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Threading;
 using EntityModel = Pritatro.CommonCPS.Server.EntityModel;
-using EntityModelDTO = Pritatro.CommonCPS.Server.EntityModelDTO;
 using iWin32 = Infragistics.Win32;
 using iWinCtrls = Infragistics.Windows.Controls;
 using Microsoft.Practices.Prism.Events;
@@ -22,4 +21,3 @@ using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive;
 using Pritatro.CommonCPS.Server.RMDiscoveryServiceInterface;
-using MigrationThreadPool = Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion.MigrationThreadPool;

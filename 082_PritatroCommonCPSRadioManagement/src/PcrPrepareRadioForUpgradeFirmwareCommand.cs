@@ -69,7 +69,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 isAllowDowngrade);
             context.Templates = new ObservableCollection<TemplateBase>(selectFirmwareContext.Templates);
             context.SelectFirmwareContext = selectFirmwareContext;
-            context.ContextOperation = ApplyTemplatetoRelatedRadiosContext.Operation.UpgradeFirmWare;
+            context.ContextOperation = ApplyTemplatetoRelatedRadiosContext.Operation.UpgardeFirmwareForPCR;
             var showContext = context;
             var availableTemplates = selectFirmwareContext.Templates.Select(item => item.TemplateID).ToList();
             var availableCount = localService.GetAvailableRadioCount(availableTemplates, selectFirmwareContext.SelectedFirmware.Uuid, isAllowDowngrade);

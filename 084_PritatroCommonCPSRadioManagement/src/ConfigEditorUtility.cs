@@ -1621,7 +1621,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// <summary>
         /// In set (teleport) mode, or below the top level, this is never reported as full.
         /// </summary>
-        public static bool IsSetCategorySingleInstanceAndReachedMaxNum(SetCategory setCategory)
+        public static bool IsSetCategorySingleInstanceAndReachedMaxNum(this SetCategory setCategory)
         {
             if (!setCategory.IsTopSet || setCategory.TelePortMode)
             {

@@ -55,5 +55,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         Atria,
         Capitala,
         PcrConfigEditor,
+        // The lines 082's commands name besides these (DP and SP as PacIdentifier also holds them,
+        // FACTAPI the one that migrates with a default region); nothing sets them yet.
+        DP,
+        SP,
+        FACTAPI,
     }
 }

@@ -283,5 +283,8 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         int IServerAccessor.GetJbcCount(bool? isRwJob) => throw NotSupported();
         List<JobSummaryViewEntity> IServerAccessor.ListJobSummary(Guid jbcUuid, int pageNumber, int pageSize) => throw NotSupported();
         int IServerAccessor.GetJobCount(Guid jbcUuid) => throw NotSupported();
+        List<string> IServerAccessor.GetRmUserRoles() => throw NotSupported();
+        void IServerAccessor.SaveMigrationTemplateSelctions(List<Guid> abandonedTemplateUuidList) => throw NotSupported();
+        MigrationStatus IServerAccessor.MigrateTemplateAndApplyTemplateDone() => throw NotSupported();
     }
 }

@@ -321,5 +321,8 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         int GetJbcCount(bool? isRwJob);
         List<JobSummaryViewEntity> ListJobSummary(Guid jbcUuid, int pageNumber, int pageSize);
         int GetJobCount(Guid jbcUuid);
+        List<string> GetRmUserRoles();
+        void SaveMigrationTemplateSelctions(List<Guid> abandonedTemplateUuidList);
+        MigrationStatus MigrateTemplateAndApplyTemplateDone();
     }
 }

@@ -41,8 +41,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         }
 
         /// <summary>
-        /// One subkey per installed firmware/codeplug pair package under the PCR product key, with
-        /// the values Title, Region and Path (one folder, or several as a multi-string).
+        /// One subkey per installed firmware/codeplug pair package under the PCR product key, named by
+        /// the package's GUID, with the values Title, Region and Path (one folder, or several as a
+        /// multi-string).
         /// </summary>
         public List<PCRFirmwareCodeplugPairPackageFileInfo> GetPCRFirmwareInstallInfos()
         {
@@ -62,6 +63,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
                         object path = package?.GetValue(nameof(PCRFirmwareCodeplugPairPackageFileInfo.Path));
                         infos.Add(new PCRFirmwareCodeplugPairPackageFileInfo
                         {
+                            GUID = name,
                             Title = package?.GetValue(nameof(PCRFirmwareCodeplugPairPackageFileInfo.Title)) as string,
                             Region = package?.GetValue(nameof(PCRFirmwareCodeplugPairPackageFileInfo.Region)) as string,
                             Path = (path as string[] ?? new[] { path as string }).Where(p => !string.IsNullOrEmpty(p)).ToList()

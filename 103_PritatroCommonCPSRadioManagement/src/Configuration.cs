@@ -53,7 +53,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         /// A null summary is replaced by a new empty one, as a configuration built from a new
         /// document has none yet.
         /// </summary>
-        public Configuration(ConfigurationViewSummary summary)
+        public Configuration(ConfigurationViewSummary summary = null)
             : base(summary ?? new ConfigurationViewSummary())
         {
             _invalidCollection = new ObservableCollectionFast<InvalidResultItem>();

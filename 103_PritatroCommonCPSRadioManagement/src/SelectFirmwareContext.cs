@@ -86,6 +86,6 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         /// <summary>
         /// The job the upgrade or recover command started.
         /// </summary>
-        public JobContainer JobContainer { get; set; }
+        public BatchOperationJobContainer JobContainer { get; set; }
     }
 }

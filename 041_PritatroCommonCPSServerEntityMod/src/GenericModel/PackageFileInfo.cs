@@ -35,6 +35,11 @@ namespace Pritatro.CommonCPS.Server.EntityModel.GenericModel
     [Serializable]
     public class PCRFirmwareCodeplugPairPackageFileInfo : PackageFileInfo
     {
+        /// <summary>
+        /// The package's GUID, which the import selection (Firmware.Guid) is matched by.
+        /// </summary>
+        public string GUID { get; set; }
+
         public string Title { get; set; }
 
         public string Region { get; set; }
