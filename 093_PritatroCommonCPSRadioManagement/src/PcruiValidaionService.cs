@@ -177,5 +177,14 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
         public override bool ValidateRadioWithMVOForImportCSV(ImportRadioFromCSVRequest CSVRequest, Radio radioBase, Dictionary<string, string> tempErrorList) => throw new NotSupportedException(RulesMissing);
 
         public override bool ValidateNewRadio(RadioBase radio, out string error) => throw new NotSupportedException(RulesMissing);
+
+        /// <summary>
+        /// Whether the selected radios can take one firmware together: the on-premises or the cloud
+        /// rule of the selected-radios validators.
+        /// </summary>
+        public bool CanUpgradeFirmware(IList<RadioBase> radios)
+        {
+            return Validation.Radio.PCR.PcrSelectedRadiosValidatorBase.BuildValidator().CanUpgradeSelectedRadios(radios);
+        }
     }
 }
