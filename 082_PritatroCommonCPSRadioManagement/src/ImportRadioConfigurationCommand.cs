@@ -56,7 +56,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 					imporRadiosContext.IsAlwaysOverrideEditable = true;
 					imporRadiosContext.IsNeverOverrideEditable = true;
 					imporRadiosContext.IsOverrideWhenFlashcodeNotChangedEditable = true;
-					imporRadiosContext.OverrideOption = OverwriteOption.Always;
+					imporRadiosContext.OverrideOption = OverwriteOption.Overwrite_Always;
 				}
 
 				imporRadiosContext.Validator = new ImportRadioContextValidator();
