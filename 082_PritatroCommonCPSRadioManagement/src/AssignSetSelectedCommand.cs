@@ -85,9 +85,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         /// <summary>
         /// Returns null when the category or its document is missing.
         /// </summary>
-        public override Pritatro.CommonCPS.RadioManagement.BL.Core.Interface.IBLDocument GetActionBLDocument(params object[] paras)
+        public override BL.Core.Interface.IBLDocument GetActionBLDocument(params object[] paras)
         {
-            Pritatro.CommonCPS.RadioManagement.BL.Core.Interface.IBLDocument blDocument = null;
+            BL.Core.Interface.IBLDocument blDocument = null;
             SetCategory setCategory = ((AssignSetsContext)paras[0]).OriginalSetCategory;
             if (setCategory != null && setCategory.BLDocument != null)
             {

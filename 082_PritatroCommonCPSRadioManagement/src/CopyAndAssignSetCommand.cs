@@ -85,9 +85,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             return true;
         }
 
-        public override Pritatro.CommonCPS.RadioManagement.BL.Core.Interface.IBLDocument GetActionBLDocument(params object[] paras)
+        public override BL.Core.Interface.IBLDocument GetActionBLDocument(params object[] paras)
         {
-            Pritatro.CommonCPS.RadioManagement.BL.Core.Interface.IBLDocument blDocument = null;
+            BL.Core.Interface.IBLDocument blDocument = null;
             SetCategory setCategory = (paras[0] as CopyAndAssignSetContext).ReferencedSetCategory;
             if (setCategory != null && setCategory.BLDocument != null)
             {

@@ -18,8 +18,6 @@ using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using System.Windows.Controls;
-using Executor = Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.Activation.Executor;
-using FileHelper = Pritatro.CommonCPS.RadioManagement.BL.Utility.FileHelper;
 using Exception = System.Exception;
 using Microsoft.Practices.Prism.Events;
 using Autofac;

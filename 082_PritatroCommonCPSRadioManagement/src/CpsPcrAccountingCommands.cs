@@ -13,7 +13,6 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.ResourceRepository;
-using Extensions = Pritatro.CommonCPS.RadioManagement.Global.Extensions;
 using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.Server.RMDiscoveryServiceInterface;
 using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;

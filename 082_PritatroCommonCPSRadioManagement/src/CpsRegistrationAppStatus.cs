@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Threading;
-using EntityModelDTO = Pritatro.CommonCPS.Server.EntityModelDTO;
 using iWin32 = Infragistics.Win32;
 using iWinCtrls = Infragistics.Windows.Controls;
 using Microsoft.Practices.Prism.Events;
@@ -28,7 +27,6 @@ using Pritatro.CommonCPS.RadioManagement.CPS.DeviceLicenses.Activation;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion;
-using MigrationThreadPool = Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion.MigrationThreadPool;
 using Pritatro.CommonCPS.Server.RMDiscoveryServiceInterface;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.Command.CPS.CommonWorkers;

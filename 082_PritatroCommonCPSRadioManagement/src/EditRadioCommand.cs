@@ -9,7 +9,6 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Common;
-using Pritatro.CommonCPS.RadioManagement.Common;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
