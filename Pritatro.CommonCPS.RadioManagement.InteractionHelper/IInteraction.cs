@@ -55,5 +55,70 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         bool ShowReplaceSetWhenAddConfirmationDialog();
 
         void ShowRejectedSet_CopySetFrom(ShowRejectedSet_CopySetFrom_Context context);
+    
+
+        void ShowAboutDialog();
+
+        void ShowCpsAboutDialog();
+
+        void ShowCpsSettingsDialog(CpsSettingsContext context);
+
+        void ShowRefreshProgressDialog(ProgressContext progressContext);
+
+        void ShowChooseQueryTypeDialog(QueryEditorContext context);
+
+        void ShowQueryEditor(QueryEditorContext context);
+
+        void NotifyOutputPaneBackgroundWork(KeyValuePair<DockPanelNames, OutputPaneBackgroundWorkStatus> item);
+
+        void ShowEditConfigurableButtonsPanelWindow();
+
+        void ShowSetReferenceDialog(ShowSetReferenceContext context);
+
+        RMDataGridInfo GetDataGridInfoForRadios();
+
+        RMDataGridInfo GetDataGridInfoForConfigurationPermissions();
+
+        RMDataGridInfo GetDataGridInfoForRadioPermissions();
+
+        RMDataGridInfo GetDataGridInfoForShareableSetPermissions();
+
+        RMDataGridInfo GetDataGridInfoForSAC();
+
+        RMDataGridInfo GetDataGridInfoForTGSA();
+
+        RMDataGridInfo GetDataGridInfoForPCRSystem();
+
+        bool ShowDeleteRadiosConfirmationDialog(int amount);
+
+        bool ShowDeleteConfigConfirmationDialog(int amount);
+
+        bool ShowDeleteIPProgramSystemsConfirmationDialog(int amount);
+
+        bool ShowDeleteKeysConfirmationDialog(int amount);
+
+        bool ShowDeletePackagesConfirmationDialog(int amount);
+
+        bool ShowDeleteQueryConfirmationDialog(int amount);
+
+        bool ShowDeleteSACRecordsConfirmationDialog(int amount);
+
+        bool ShowDeleteTGSARecordsConfirmationDialog(int amount);
+
+        bool ShowDeleteTemplatesConfirmationDialog(int amount);
+
+        bool ShowDeleteTelePortSetsConfirmationDialog(int amount);
+
+        bool ShowDeleteConfigurationPermissionsConfirmationDialog(int amount);
+
+        bool ShowDeleteRadioPermissionsConfirmationDialog(int amount);
+
+        bool ShowDeleteRmWidePermissionsConfirmationDialog(int amount);
+
+        bool ShowDeleteShareableSetPermissionsConfiramtionDialog(int amount);
+
+        bool ShowCloneSACRecordsConfirmationDialog(string deviceId);
+
+        bool ShowCloneTGSARecordsConfirmationDialog(string talkGroupId);
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Win32;
@@ -115,6 +116,188 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         public void ShowRejectedSet_CopySetFrom(ShowRejectedSet_CopySetFrom_Context context)
         {
             _eventAggregator.GetEvent<ShowRejectedSet_CopySetFrom_RequestEvent>().Publish(context);
+        }
+    
+
+        public void ShowAboutDialog()
+        {
+            _eventAggregator.GetEvent<ShowAboutDialogRequestedEvent>().Publish(null);
+        }
+
+        public void ShowCpsAboutDialog()
+        {
+            _eventAggregator.GetEvent<ShowCpsAboutViewRequestedEvent>().Publish(null);
+        }
+
+        public void ShowCpsSettingsDialog(CpsSettingsContext context)
+        {
+            _eventAggregator.GetEvent<ShowCpsSettingsViewRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRefreshProgressDialog(ProgressContext progressContext)
+        {
+            _eventAggregator.GetEvent<ShowRefreshProgressDialogRequestedEvent>().Publish(progressContext);
+        }
+
+        public void ShowChooseQueryTypeDialog(QueryEditorContext context)
+        {
+            _eventAggregator.GetEvent<ShowChooseQueryTypeDialogRequestEvent>().Publish(context);
+        }
+
+        public void ShowQueryEditor(QueryEditorContext context)
+        {
+            _eventAggregator.GetEvent<ShowQueryEditorRequestedEvent>().Publish(context);
+        }
+
+        public void NotifyOutputPaneBackgroundWork(KeyValuePair<DockPanelNames, OutputPaneBackgroundWorkStatus> item)
+        {
+            _eventAggregator.GetEvent<OutputPaneBackgroundWorkEvent>().Publish(item);
+        }
+
+        public void ShowEditConfigurableButtonsPanelWindow()
+        {
+            _eventAggregator.GetEvent<ShowEditConfigurableButtonsPanelWindowRequestedEvent>().Publish(null);
+        }
+
+        public void ShowSetReferenceDialog(ShowSetReferenceContext context)
+        {
+            _eventAggregator.GetEvent<ShowSetReferenceDialogRequestedEvent>().Publish(context);
+        }
+
+        public RMDataGridInfo GetDataGridInfoForRadios()
+        {
+            // The grid's view fills Result before Publish returns.
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridInfoForRadiosRequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public RMDataGridInfo GetDataGridInfoForConfigurationPermissions()
+        {
+            // The grid's view fills Result before Publish returns.
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridInfoForConfigurationPermissionsRequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public RMDataGridInfo GetDataGridInfoForRadioPermissions()
+        {
+            // The grid's view fills Result before Publish returns.
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridInfoForRadioPermissionsRequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public RMDataGridInfo GetDataGridInfoForShareableSetPermissions()
+        {
+            // The grid's view fills Result before Publish returns.
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridInfoForShareableSetPermissionsRequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public RMDataGridInfo GetDataGridInfoForSAC()
+        {
+            // The grid's view fills Result before Publish returns.
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridInfoForSACRequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public RMDataGridInfo GetDataGridInfoForTGSA()
+        {
+            // The grid's view fills Result before Publish returns.
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridInfoForTGSARequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public RMDataGridInfo GetDataGridInfoForPCRSystem()
+        {
+            // The grid's view fills Result before Publish returns.
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridForPCRSystemRequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public bool ShowDeleteRadiosConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteRadios_With_Amount, amount), Resources.RMC_Title_DeleteRadios);
+        }
+
+        public bool ShowDeleteConfigConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteConfigurations_With_Amount, amount), Resources.RMC_Title_DeleteConfigurations);
+        }
+
+        public bool ShowDeleteIPProgramSystemsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteIPProgramSystems_With_Amount, amount), Resources.RMC_Title_DeleteIPProgramSystems);
+        }
+
+        public bool ShowDeleteKeysConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteKeys_With_Amount, amount), Resources.RMC_Title_DeleteKeys);
+        }
+
+        public bool ShowDeletePackagesConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeletePackages_With_Amount, amount), Resources.RMC_Title_DeletePackages);
+        }
+
+        public bool ShowDeleteQueryConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteQueries_With_Amount, amount), Resources.RMC_Title_DeleteQueries);
+        }
+
+        public bool ShowDeleteSACRecordsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteSACRecords_With_Amount, amount), Resources.RMC_Title_DeleteSACRecords);
+        }
+
+        public bool ShowDeleteTGSARecordsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteTGSARecords_With_Amount, amount), Resources.RMC_Title_DeleteTGSARecords);
+        }
+
+        public bool ShowDeleteTemplatesConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteTemplates_With_Amount, amount), Resources.RMC_Title_DeleteTemplates);
+        }
+
+        public bool ShowDeleteTelePortSetsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteSets_With_Amount, amount), Resources.RMC_Title_DeleteSets);
+        }
+
+        public bool ShowDeleteConfigurationPermissionsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteCommonPermissions_With_Amount, amount), Resources.RMC_Title_DeleteCommonPermissions);
+        }
+
+        public bool ShowDeleteRadioPermissionsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteCommonPermissions_With_Amount, amount), Resources.RMC_Title_DeleteCommonPermissions);
+        }
+
+        public bool ShowDeleteRmWidePermissionsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteCommonPermissions_With_Amount, amount), Resources.RMC_Title_DeleteCommonPermissions);
+        }
+
+        public bool ShowDeleteShareableSetPermissionsConfiramtionDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteCommonPermissions_With_Amount, amount), Resources.RMC_Title_DeleteCommonPermissions);
+        }
+
+        public bool ShowCloneSACRecordsConfirmationDialog(string deviceId)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_CloneSACRecords, deviceId), Resources.RMC_Title_CloneSACRecords);
+        }
+
+        public bool ShowCloneTGSARecordsConfirmationDialog(string talkGroupId)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_CloneTGSARecords, talkGroupId), Resources.RMC_Title_CloneTGSARecords);
         }
     }
 }

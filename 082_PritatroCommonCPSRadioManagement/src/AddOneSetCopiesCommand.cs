@@ -80,7 +80,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     }
                 }
             }
-            catch (Common.CustomException.CommonException)
+            catch (Pritatro.Common.CustomException.CommonException)
             {
                 throw;
             }

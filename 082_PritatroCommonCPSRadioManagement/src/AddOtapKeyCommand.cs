@@ -57,7 +57,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             // side checks are skipped completely.
             if (service != null)
             {
-                Common.CustomException.CommonException ex;
+                Pritatro.Common.CustomException.CommonException ex;
 
                 // The checks run in the order ID, alias, value, and the first failure throws with
                 // the ID and alias in its message.

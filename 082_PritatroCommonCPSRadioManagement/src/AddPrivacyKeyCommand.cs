@@ -54,7 +54,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             var validation = ServiceContainer.Instance.ValidationService as IPcrValidationService;
             if (validation != null)
             {
-                Common.CustomException.CommonException error;
+                Pritatro.Common.CustomException.CommonException error;
                 // The checks run in a fixed order: ID, alias, value. Only the first failure is
                 // reported, with its error code carried over and the original error kept as the
                 // inner exception.

@@ -51,7 +51,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             // IPcrValidationService.
             if (validation != null)
             {
-                Common.CustomException.CommonException error;
+                Pritatro.Common.CustomException.CommonException error;
                 if (!validation.ValidateRASKeyAlias(key.Alias, out error))
                 {
                     throw new LegacyCommonException((CommonErrorCode)error.ErrorCode, FormattableString.Invariant(

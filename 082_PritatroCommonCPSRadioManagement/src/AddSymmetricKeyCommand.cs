@@ -53,7 +53,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             // these checks.
             if (validation != null)
             {
-                Common.CustomException.CommonException error;
+                Pritatro.Common.CustomException.CommonException error;
                 // The first check that fails throws. Later checks do not run.
                 if (!validation.ValidateSymmetricKeyID(key.KeyID, out error))
                 {

@@ -78,7 +78,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     Radios = noconfirmNeedRadios,
                     RunningRadios = runningRadios,
                 };
-                Interaction.Interaction.ShowSelectRunningRadiosDialog(context);
+                Interaction.ShowSelectRunningRadiosDialog(context);
 
                 return true;
             }

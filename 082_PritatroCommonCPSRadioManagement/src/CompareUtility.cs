@@ -6,7 +6,6 @@ using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
-using Constant = Pritatro.CommonCPS.RadioManagement.CommonBase.Constant.Constant;
 using Configuration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 using LegacyCustomException = Pritatro.Common.LegacyCustomException;
 

@@ -8,7 +8,6 @@ using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Command;
-using Pritatro.CommonCPS.RadioManagement.Common;
 using Pritatro.CommonCPS.RadioManagement.Converters;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
@@ -63,7 +62,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 LocalService.CheckAccessForRadioResources(radios.Select(x => x.SerialNumber).ToList(), ResourceOperations.modify);
 
                 // Deletes only after the user confirms; a refusal falls through and returns false.
-                if (Interaction.Interaction.ShowDeleteRadiosConfirmationDialog(selectedItems.Count))
+                if (Interaction.ShowDeleteRadiosConfirmationDialog(selectedItems.Count))
                 {
                     DeleteRadioBatchOp op = new DeleteRadioBatchOp(radios);
                     ExecuteBatchOp(op);
@@ -73,7 +72,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             catch (Pritatro.Common.CustomException.CommonException ex)
             {
                 LogManager.GetLogger(LoggerName.RMCLoggerName).WriteEventEntry(ex, LoggingLevel.Error);
-                Interaction.Interaction.ShowNotificationDialog(Resources.RMC_DeleteDevices_Error + " " + ResourcesWrapper.GetResourceValue(ex.ErrorId), Resources.Validator_MessageBox_Caption);
+                Interaction.ShowNotificationDialog(Resources.RMC_DeleteDevices_Error + " " + ResourcesWrapper.GetResourceValue(ex.ErrorId), Resources.Validator_MessageBox_Caption);
             }
 
             return false;

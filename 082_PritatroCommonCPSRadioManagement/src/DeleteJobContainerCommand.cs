@@ -6,7 +6,6 @@ using Pritatro.CommonCPS.Common;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Command;
-using Pritatro.CommonCPS.RadioManagement.Common;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Common.CommonUtility;
@@ -91,7 +90,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // confirmed and deleted.
                 jobContainers = new ObservableCollection<JobContainer>(jobContainers);
 
-                if (Interaction.Interaction.ShowDeleteJobsConfirmationDialog(jobContainers.Count))
+                if (Interaction.ShowDeleteJobsConfirmationDialog(jobContainers.Count))
                 {
                     DeleteJobContainerBatchOp op = new DeleteJobContainerBatchOp(jobContainers.ToList());
                     ExecuteBatchOp(op);
@@ -101,7 +100,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             catch (Pritatro.Common.CustomException.CommonException ex)
             {
                 LogManager.GetLogger(LoggerName.RMCLoggerName).WriteEventEntry(ex, LoggingLevel.Error);
-                Interaction.Interaction.ShowNotificationDialog(Resources.RMC_DeleteJobContainer_Error + " " + ResourcesWrapper.GetResourceValue(ex.ErrorId), Resources.Validator_MessageBox_Caption);
+                Interaction.ShowNotificationDialog(Resources.RMC_DeleteJobContainer_Error + " " + ResourcesWrapper.GetResourceValue(ex.ErrorId), Resources.Validator_MessageBox_Caption);
             }
 
             return false;

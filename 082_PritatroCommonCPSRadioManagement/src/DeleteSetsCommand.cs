@@ -9,6 +9,7 @@ using Pritatro.CommonCPS.Server;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
+using BL.Core.Interface;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
@@ -224,9 +225,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             return setCategory != null && setList.Any() && result;
         }
 
-        public override Pritatro.CommonCPS.RadioManagement.BL.Core.Interface.IBLDocument GetActionBLDocument(params object[] paras)
+        public override BL.Core.Interface.IBLDocument GetActionBLDocument(params object[] paras)
         {
-            Pritatro.CommonCPS.RadioManagement.BL.Core.Interface.IBLDocument blDocument = null;
+            BL.Core.Interface.IBLDocument blDocument = null;
             SetCategory setCategory = (SetCategory)paras[0];
             if (setCategory != null && setCategory.BLDocument != null)
             {

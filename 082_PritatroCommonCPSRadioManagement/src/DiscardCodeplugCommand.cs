@@ -134,7 +134,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     SelectRadiosContext context = new SelectRadiosContext(radioPairsNeedConfirmations,
                         title,
                         radiosNoConfirmNeeded.Any());
-                    Interaction.Interaction.ShowSelectRadiosDialog(context);
+                    Interaction.ShowSelectRadiosDialog(context);
 
                     if (context.IsConfirmed)
                     {
@@ -152,7 +152,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 {
                     // With no flagged radios, a single yes or no confirmation covers the whole
                     // selection.
-                    if (Interaction.Interaction.ShowConfirmationDialog(Resources.Confirm_DiscardCodeplugChanges,
+                    if (Interaction.ShowConfirmationDialog(Resources.Confirm_DiscardCodeplugChanges,
                                                        Resources.DiscardCodeplugChanges))
                     {
                         DiscardCodeplugBatchOp op = new DiscardCodeplugBatchOp(radios.ToList());
@@ -164,7 +164,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             catch (Pritatro.Common.CustomException.CommonException ex)
             {
                 LogManager.GetLogger(LoggerName.RMCLoggerName).WriteEventEntry(ex, LoggingLevel.Error);
-                Interaction.Interaction.ShowNotificationDialog(Resources.RMC_DiscardCodeplugForDevice_Error + " " + ResourcesWrapper.GetResourceValue(ex.ErrorId), Resources.Validator_MessageBox_Caption);
+                Interaction.ShowNotificationDialog(Resources.RMC_DiscardCodeplugForDevice_Error + " " + ResourcesWrapper.GetResourceValue(ex.ErrorId), Resources.Validator_MessageBox_Caption);
             }
 
             return false;

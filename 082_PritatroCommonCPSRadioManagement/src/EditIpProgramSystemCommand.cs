@@ -57,7 +57,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // unchanged.
                 if (!string.IsNullOrEmpty(strError))
                 {
-                    throw new Common.LegacyCustomException.LegacyCommonException(CommonErrorCode.RM_FAILED_UPDATE_RADIO, strError);
+                    throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(CommonErrorCode.RM_FAILED_UPDATE_RADIO, strError);
                 }
                 // A null result with no error leaves the item with its old values; the same
                 // instance is returned either way.

@@ -41,7 +41,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 newKey.GetType().GetProperty(fieldName).SetValue(newKey, newValue, null);
                 
                 MatrixKey newServerKey;
-                Common.CustomException.CommonException error;
+                Pritatro.Common.CustomException.CommonException error;
                 newServerKey = GetKeyService(newKey).UpdateMatrixKey(oldKey.ToServerModel(), newKey.ToServerModel(), new List<string> { fieldName }, out error);
 
                 // A legacy error is wrapped with the key type, field, value and UUID. Any other

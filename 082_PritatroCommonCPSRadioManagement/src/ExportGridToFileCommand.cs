@@ -9,7 +9,6 @@ using Pritatro.CommonCPS.ResourceRepository;
 using System;
 using System.Collections.Generic;
 using System.Web.Script.Serialization;
-using ExportGridToFileStrategy = Pritatro.CommonCPS.RadioManagement.UIModels.ExportGridToFileStrategy;
 using System.Collections.Concurrent;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 
