@@ -120,5 +120,17 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         bool ShowCloneSACRecordsConfirmationDialog(string deviceId);
 
         bool ShowCloneTGSARecordsConfirmationDialog(string talkGroupId);
+    
+
+        bool ShowDeleteJobsConfirmationDialog(int amount);
+
+        void ShowSelectRunningRadiosDialog(SelectRunningRadiosContext context);
+
+        void ShowSelectRadiosDialog(SelectRadiosContext context);
+
+        /// <summary>
+        /// Asks for the file a grid is exported to (.csv or Excel); null when cancelled.
+        /// </summary>
+        string ShowSaveFileDialogForGridToFile(string fileName);
     }
 }

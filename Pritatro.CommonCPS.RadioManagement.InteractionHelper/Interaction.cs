@@ -299,5 +299,34 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_CloneTGSARecords, talkGroupId), Resources.RMC_Title_CloneTGSARecords);
         }
+    
+
+        public bool ShowDeleteJobsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.Confirm_DeleteJob_With_Amount, amount), Resources.DeleteJob);
+        }
+
+        public void ShowSelectRunningRadiosDialog(SelectRunningRadiosContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectRunningRadiosRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectRadiosDialog(SelectRadiosContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectRadiosDialogRequestedEvent>().Publish(context);
+        }
+
+        public string ShowSaveFileDialogForGridToFile(string fileName)
+        {
+            // The dialog's view sets IsSuccess and FileName before Publish returns.
+            var param = new ShowRMSaveFileDialogEventParam
+            {
+                FileName = fileName,
+                Filter = Resources.ExportFile_Filter_WithCSV,
+                Title = Resources.RMC_Action_Export_GridToFile
+            };
+            _eventAggregator.GetEvent<ShowRMSaveFileDialogRequestedEvent>().Publish(param);
+            return param.IsSuccess ? param.FileName : null;
+        }
     }
 }

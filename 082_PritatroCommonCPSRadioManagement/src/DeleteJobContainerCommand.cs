@@ -9,6 +9,7 @@ using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Common.CommonUtility;
+using Pritatro.CommonCPS.ResourceRepository;
 using CommonErrorCode = Pritatro.Common.LegacyCustomException.CommonErrorCode;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command

@@ -6,5 +6,6 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
     /// </summary>
     public class PCRTGSASiteSelection : UIModelBase
     {
+        public string SiteSelName { get; set; }
     }
 }

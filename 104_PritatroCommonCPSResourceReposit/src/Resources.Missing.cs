@@ -105,5 +105,11 @@ namespace Pritatro.CommonCPS.ResourceRepository {
                 return ResourceManager.GetString("Validator_BluetoothName_Over14Chars", resourceCulture);
             }
         }
+
+        public static string The_Process_Cannot_Access_File {
+            get {
+                return ResourceManager.GetString("The_Process_Cannot_Access_File", resourceCulture);
+            }
+        }
     }
 }
