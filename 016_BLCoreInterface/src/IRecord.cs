@@ -13,6 +13,7 @@ namespace BL.Core.Interface
         void SetUuid(string value);
         IRecSet ParentInternal { get; }
         int RecNum { get; }
+        int UIRecNum { get; }
         CreateRelationship CreateRel { get; set; }
         byte[] Timestamp { get; set; }
         OptionsCollection OrignalMinimumOption { get; set; }

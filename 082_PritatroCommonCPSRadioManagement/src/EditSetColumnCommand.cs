@@ -7,6 +7,7 @@ using Pritatro.Common.CustomException;
 using Pritatro.Common.LegacyCustomException;
 using System;
 using System.Windows;
+using BL.Core.Interface;
 using LegacyCommonErrorCode = Pritatro.Common.LegacyCustomException.CommonErrorCode;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command

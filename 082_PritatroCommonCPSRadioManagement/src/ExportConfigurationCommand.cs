@@ -81,7 +81,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     // Each file is named from the configuration name with invalid characters
                     // replaced, plus ".dbn". Two configurations with the same name map to the same
                     // path.
-                    string fileName = Utility.Utility.ReplaceInvalidCharacters(config.Name);
+                    string fileName = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.Utility.ReplaceInvalidCharacters(config.Name);
                     var path = Path.Combine(exportPath, fileName + ".dbn");
 
                     // The dictionary is keyed by configuration ID, so a duplicate ID in the list

@@ -34,7 +34,16 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
       Configuration,
       AssignedConfiguration,
       RadioLastPBA,
-      JobHistory
+      JobHistory,
+      // The compare commands and results name the modes so; the batch operation that runs the
+      // compare switches on the names above, so these are the same values.
+      DISTINCT_CONFIG = Configuration,
+      DISTINCT_RADIO = AssignedConfiguration,
+      LastProgrammed = RadioLastPBA,
+      LastProgrammedProfile = RadioLastPBA,
+      HistoryJob = JobHistory,
+      EQUIVALENT_CONFIG_JOB,         // a configuration against a job's
+      EQUIVALENT_CONFIG_RO           // a configuration against a radio's read-out
    }
 
    /// <summary>
@@ -56,6 +65,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
       OutputPane,                    //10
       TeleportOutputPane,            //11
       InvalidsPane,                  //12, the set invalids pane (InvalidNodesReporter)
+      CompareSummary,                //13, the compare results summary pane
    }
 
    /// <summary>
