@@ -187,5 +187,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         Configuration BuildConfigurationWithRadio(EmConfiguration emConfig, Radio emRadio, string filePath, bool needAutoCorrect = false);
 
         void RefreshUi(Configuration configuration);
+
+        bool ValidateWhenEditConfigurationColumn(Configuration oldConfig, object newValue, string editedFieldName,
+            out IList<KeyValuePair<ConfigurationFieldType, object>> fieldValues, out ConfigurationViewSummary configEmSummary,
+            out Pritatro.Common.CustomException.CommonException error);
     }
 }

@@ -20,7 +20,12 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             SelectLanguagePackforPCR,
             UpgradeLanguagePackforAPX,
-            UpgardeFirmwareForPCR
+            UpgardeFirmwareForPCR,
+            // The names the apply command switches on: a PCR language pack selection, a PCR
+            // firmware upgrade, template-radio pairs of an APX language pack upgrade.
+            LanguagePacks = SelectLanguagePackforPCR,
+            Files = UpgardeFirmwareForPCR,
+            RadioPairs = UpgradeLanguagePackforAPX
         }
         public ObservableCollection<TemplateRadioPair> RadioPairs
         {

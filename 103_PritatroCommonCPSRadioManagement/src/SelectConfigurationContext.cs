@@ -7,5 +7,12 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
     public class SelectConfigurationContext : ContextBase
     {
         public System.Collections.Generic.List<RadioBase> Radios { get; } = new System.Collections.Generic.List<RadioBase>();
+
+        /// <summary>
+        /// The configurations picked in the dialog; applying needs exactly one.
+        /// </summary>
+        public System.Collections.ObjectModel.ObservableCollection<Configuration> SelectedConfigurations { get; set; } = new System.Collections.ObjectModel.ObservableCollection<Configuration>();
+
+        public bool IsSingleRadioOperation { get; set; }
     }
 }
