@@ -52,7 +52,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 BL.Core.Interface.IRefField targetRefField = target.Node as BL.Core.Interface.IRefField;
                 BLRelationShipType sourceRelationShipType = ConfigEditorUtility.GetSetRelationShipType(sourceRefField.SelRecord.RecSet.Name);
                 BLRelationShipType targetRelationShipType = ConfigEditorUtility.GetSetRelationShipType(targetRefField.SelRecord.RecSet.Name);
-                if (sourceRelationShipType == BLRelationShipType.None && targetRelationShipType == BLRelationShipType.None)
+                if (sourceRelationShipType == BLRelationShipType.NONE && targetRelationShipType == BLRelationShipType.NONE)
                 {
                     //we regard the field with None value irrelative field, we don't show the irrelative field difference.
                     return;
