@@ -89,7 +89,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // When user try to overwrite a key, should call 'UpdateMatrixKey' instead of calling 'AddMatrixKey' again to supersede the new key in database.
                 result =
                     keyService.UpdateMatrixKey(
-                        existingKey, key.ToServerModel(), new List<string> {nameof(MatrixKey.KeyValue)}, out var error).ToUiModel() as UIModels.PreSharedKey
+                        existingKey, key.ToServerModel(), new List<string> {nameof(KeyValueProxy.KeyValue)}, out var error).ToUiModel() as UIModels.PreSharedKey
                         ;
                 // A legacy error is rethrown with the alias and existing UUID attached; any other
                 // error is rethrown unchanged.
