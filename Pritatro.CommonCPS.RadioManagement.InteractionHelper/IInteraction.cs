@@ -102,5 +102,74 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         void ShowAddConfigurationDialog(AddConfigurationContext context);
 
         void ShowSelectFirmwareDialog(SelectFirmwareContext context);
+
+        void ShowAboutDialog();
+
+        void ShowCpsAboutDialog();
+
+        void ShowCpsSettingsDialog(CpsSettingsContext context);
+
+        void ShowRefreshProgressDialog(ProgressContext progressContext);
+
+        void ShowChooseQueryTypeDialog(QueryEditorContext context);
+
+        void ShowQueryEditor(QueryEditorContext context);
+
+        void NotifyOutputPaneBackgroundWork(KeyValuePair<DockPanelNames, OutputPaneBackgroundWorkStatus> item);
+
+        void ShowEditConfigurableButtonsPanelWindow();
+
+        void ShowSetReferenceDialog(ShowSetReferenceContext context);
+
+        RMDataGridInfo GetDataGridInfoForConfigurationPermissions();
+
+        RMDataGridInfo GetDataGridInfoForRadioPermissions();
+
+        RMDataGridInfo GetDataGridInfoForShareableSetPermissions();
+
+        RMDataGridInfo GetDataGridInfoForPCRSystem();
+
+        bool ShowDeleteRadiosConfirmationDialog(int amount);
+
+        bool ShowDeleteConfigConfirmationDialog(int amount);
+
+        bool ShowDeleteIPProgramSystemsConfirmationDialog(int amount);
+
+        bool ShowDeleteKeysConfirmationDialog(int amount);
+
+        bool ShowDeletePackagesConfirmationDialog(int amount);
+
+        bool ShowDeleteQueryConfirmationDialog(int amount);
+
+        bool ShowDeleteSACRecordsConfirmationDialog(int amount);
+
+        bool ShowDeleteTGSARecordsConfirmationDialog(int amount);
+
+        bool ShowDeleteTemplatesConfirmationDialog(int amount);
+
+        bool ShowDeleteTelePortSetsConfirmationDialog(int amount);
+
+        bool ShowDeleteConfigurationPermissionsConfirmationDialog(int amount);
+
+        bool ShowDeleteRadioPermissionsConfirmationDialog(int amount);
+
+        bool ShowDeleteRmWidePermissionsConfirmationDialog(int amount);
+
+        bool ShowDeleteShareableSetPermissionsConfiramtionDialog(int amount);
+
+        bool ShowCloneSACRecordsConfirmationDialog(string deviceId);
+
+        bool ShowCloneTGSARecordsConfirmationDialog(string talkGroupId);
+
+        bool ShowDeleteJobsConfirmationDialog(int amount);
+
+        void ShowSelectRunningRadiosDialog(SelectRunningRadiosContext context);
+
+        void ShowSelectRadiosDialog(SelectRadiosContext context);
+
+        /// <summary>
+        /// Asks for the file a grid is exported to (.csv or Excel); null when cancelled.
+        /// </summary>
+        string ShowSaveFileDialogForGridToFile(string fileName);
     }
 }

@@ -8,6 +8,7 @@ using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
 
+using System.Globalization;
 namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
 {
     /// <summary>
@@ -219,6 +220,191 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         public void ShowSelectFirmwareDialog(SelectFirmwareContext context)
         {
             _eventAggregator.GetEvent<ShowSelectFirmwareDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAboutDialog()
+        {
+            _eventAggregator.GetEvent<ShowAboutDialogRequestedEvent>().Publish(null);
+        }
+
+        public void ShowCpsAboutDialog()
+        {
+            _eventAggregator.GetEvent<ShowCpsAboutViewRequestedEvent>().Publish(null);
+        }
+
+        public void ShowCpsSettingsDialog(CpsSettingsContext context)
+        {
+            _eventAggregator.GetEvent<ShowCpsSettingsViewRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRefreshProgressDialog(ProgressContext progressContext)
+        {
+            _eventAggregator.GetEvent<ShowRefreshProgressDialogRequestedEvent>().Publish(progressContext);
+        }
+
+        public void ShowChooseQueryTypeDialog(QueryEditorContext context)
+        {
+            _eventAggregator.GetEvent<ShowChooseQueryTypeDialogRequestEvent>().Publish(context);
+        }
+
+        public void ShowQueryEditor(QueryEditorContext context)
+        {
+            _eventAggregator.GetEvent<ShowQueryEditorRequestedEvent>().Publish(context);
+        }
+
+        public void NotifyOutputPaneBackgroundWork(KeyValuePair<DockPanelNames, OutputPaneBackgroundWorkStatus> item)
+        {
+            _eventAggregator.GetEvent<OutputPaneBackgroundWorkEvent>().Publish(item);
+        }
+
+        public void ShowEditConfigurableButtonsPanelWindow()
+        {
+            _eventAggregator.GetEvent<ShowEditConfigurableButtonsPanelWindowRequestedEvent>().Publish(null);
+        }
+
+        public void ShowSetReferenceDialog(ShowSetReferenceContext context)
+        {
+            _eventAggregator.GetEvent<ShowSetReferenceDialogRequestedEvent>().Publish(context);
+        }
+
+        public RMDataGridInfo GetDataGridInfoForConfigurationPermissions()
+        {
+            // The grid's view fills Result before Publish returns.
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridInfoForConfigurationPermissionsRequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public RMDataGridInfo GetDataGridInfoForRadioPermissions()
+        {
+            // The grid's view fills Result before Publish returns.
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridInfoForRadioPermissionsRequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public RMDataGridInfo GetDataGridInfoForShareableSetPermissions()
+        {
+            // The grid's view fills Result before Publish returns.
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridInfoForShareableSetPermissionsRequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public RMDataGridInfo GetDataGridInfoForPCRSystem()
+        {
+            // The grid's view fills Result before Publish returns.
+            var payload = new ResultPayload<RMDataGridInfo>();
+            _eventAggregator.GetEvent<GetDataGridForPCRSystemRequestedEvent>().Publish(payload);
+            return payload.Result;
+        }
+
+        public bool ShowDeleteRadiosConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteRadios_With_Amount, amount), Resources.RMC_Title_DeleteRadios);
+        }
+
+        public bool ShowDeleteConfigConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteConfigurations_With_Amount, amount), Resources.RMC_Title_DeleteConfigurations);
+        }
+
+        public bool ShowDeleteIPProgramSystemsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteIPProgramSystems_With_Amount, amount), Resources.RMC_Title_DeleteIPProgramSystems);
+        }
+
+        public bool ShowDeleteKeysConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteKeys_With_Amount, amount), Resources.RMC_Title_DeleteKeys);
+        }
+
+        public bool ShowDeletePackagesConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeletePackages_With_Amount, amount), Resources.RMC_Title_DeletePackages);
+        }
+
+        public bool ShowDeleteQueryConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteQueries_With_Amount, amount), Resources.RMC_Title_DeleteQueries);
+        }
+
+        public bool ShowDeleteSACRecordsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteSACRecords_With_Amount, amount), Resources.RMC_Title_DeleteSACRecords);
+        }
+
+        public bool ShowDeleteTGSARecordsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteTGSARecords_With_Amount, amount), Resources.RMC_Title_DeleteTGSARecords);
+        }
+
+        public bool ShowDeleteTemplatesConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteTemplates_With_Amount, amount), Resources.RMC_Title_DeleteTemplates);
+        }
+
+        public bool ShowDeleteTelePortSetsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteSets_With_Amount, amount), Resources.RMC_Title_DeleteSets);
+        }
+
+        public bool ShowDeleteConfigurationPermissionsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteCommonPermissions_With_Amount, amount), Resources.RMC_Title_DeleteCommonPermissions);
+        }
+
+        public bool ShowDeleteRadioPermissionsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteCommonPermissions_With_Amount, amount), Resources.RMC_Title_DeleteCommonPermissions);
+        }
+
+        public bool ShowDeleteRmWidePermissionsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteCommonPermissions_With_Amount, amount), Resources.RMC_Title_DeleteCommonPermissions);
+        }
+
+        public bool ShowDeleteShareableSetPermissionsConfiramtionDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_DeleteCommonPermissions_With_Amount, amount), Resources.RMC_Title_DeleteCommonPermissions);
+        }
+
+        public bool ShowCloneSACRecordsConfirmationDialog(string deviceId)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_CloneSACRecords, deviceId), Resources.RMC_Title_CloneSACRecords);
+        }
+
+        public bool ShowCloneTGSARecordsConfirmationDialog(string talkGroupId)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.RMC_Confirmation_CloneTGSARecords, talkGroupId), Resources.RMC_Title_CloneTGSARecords);
+        }
+
+        public bool ShowDeleteJobsConfirmationDialog(int amount)
+        {
+            return ShowConfirmationDialog(string.Format(CultureInfo.CurrentCulture, Resources.Confirm_DeleteJob_With_Amount, amount), Resources.DeleteJob);
+        }
+
+        public void ShowSelectRunningRadiosDialog(SelectRunningRadiosContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectRunningRadiosRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectRadiosDialog(SelectRadiosContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectRadiosDialogRequestedEvent>().Publish(context);
+        }
+
+        public string ShowSaveFileDialogForGridToFile(string fileName)
+        {
+            // The dialog's view sets IsSuccess and FileName before Publish returns.
+            var param = new ShowRMSaveFileDialogEventParam
+            {
+                FileName = fileName,
+                Filter = Resources.ExportFile_Filter_WithCSV,
+                Title = Resources.RMC_Action_Export_GridToFile
+            };
+            _eventAggregator.GetEvent<ShowRMSaveFileDialogRequestedEvent>().Publish(param);
+            return param.IsSuccess ? param.FileName : null;
         }
     }
 }
