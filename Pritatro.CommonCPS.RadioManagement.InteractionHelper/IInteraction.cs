@@ -55,5 +55,96 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         bool ShowReplaceSetWhenAddConfirmationDialog();
 
         void ShowRejectedSet_CopySetFrom(ShowRejectedSet_CopySetFrom_Context context);
+    
+
+        void ShowSROProgressDialog(SROProgressContext context);
+
+        void ShowAddSetsDialog(AddSetsContext context);
+
+        void ShowScheduleJobDialog(ScheduleJobContext context);
+
+        void ShowVAPacksDialog(ShowVAPacksContext context);
+
+        void ShowTemplateVAPacksDialog(ShowTemplateVAPacksContext context);
+
+        void ShowTemplateLanguagePacksDialog(ShowTemplateLanguagePacksContext context);
+
+        void ShowTemplateConversionDialog(TemplateConversionContext context);
+
+        void ShowSetReferenceDialog(ShowSetReferenceContext context);
+
+        void ShowSetQueryNameForSaveAsDialog(QueryEditorContext context);
+
+        void ShowSelectTemplateDialog(SelectTemplateContext context);
+
+        void ShowSelectSetDialog(SelectSetContext context);
+
+        void ShowSelectMVODialog(SelectMVOContext context);
+
+        void ShowSelectIPProgramSystemDialog(SelectIPProgramSystemContext context);
+
+        void ShowSelectFirmwareDialog(SelectFirmwareContext context);
+
+        void ShowSelectConfigurationDialog(SelectConfigurationContext context);
+
+        SaveTemplateAsContext ShowSaveTemplateAsDialog(SaveTemplateAsContext context);
+
+        void ShowSaveAsConfigurationDialog(SaveAsConfigurationContext context);
+
+        void ShowRelatedSetsDialog(ShowRelatedSetsContext context);
+
+        void ShowRelatedRadiosDialog(ShowRelatedRadiosContext context);
+
+        void ShowRelatedConfigurationsDialog(ShowRelatedConfigurationsContext context);
+
+        void ShowRegisterRadioLicenseDialog(RegisterRadioLicenseContext context);
+
+        void ShowRefreshProgressDialog(ProgressContext context);
+
+        void ShowRadioConversionDialog(RadioConversionContext context);
+
+        void ShowPCRDeviceCertificateDialog(ShowPCRDeviceCertificateContext context);
+
+        void ShowMoveQueryDialog(MoveQueryContext context);
+
+        void ShowMoveDeviceDialog(MoveDeviceContext context);
+
+        void ShowLanguagePacksDialog(ShowLanguagePacksContext context);
+
+        void ShowImportLanguagePackDialog(ImportLanguagePackContext context);
+
+        void ShowEditSymmetricKeyDialog(EditSymmetricKeyContext context);
+
+        void ShowEditRASKeyDialog(EditRASKeyContext context);
+
+        void ShowEditPrivacyKeyDialog(EditPrivacyKeyContext context);
+
+        void ShowEditPreSharedKeyDialog(EditPreSharedKeyContext context);
+
+        void ShowEditOTAPKeyDialog(EditOTAPKeyContext context);
+
+        void ShowCopyConfigurationDialog(CopyConfigurationContext context);
+
+        void ShowCopyAndAssignSetDialog(CopyAndAssignSetContext context);
+
+        void ShowChooseSetTypeDialog(AddSetWithWeakTypeContext context);
+
+        void ShowAddTGSARecordDialog(AddTGSARecordContext context);
+
+        void ShowAddShareableSetPermissionsDialog(AddShareableSetPermissionsContext context);
+
+        void ShowAddSACRecordDialog(AddSACRecordContext context);
+
+        void ShowAddRmWidePermissionDialog(AddRmWidePermissionContext context);
+
+        void ShowAddRadioPermissionsDialog(AddRadioPermissionsContext context);
+
+        void ShowAddPreSharedKeyDialog(AddPreSharedKeyContext context);
+
+        void ShowAddOneSetCopiesDialog(AddSetCopiesContext context);
+
+        void ShowAddIPProgramSystemDialog(AddIPProgramSystemContext context);
+
+        void ShowAddConfigurationPermissionsDialog(AddConfigurationPermissionsContext context);
     }
 }

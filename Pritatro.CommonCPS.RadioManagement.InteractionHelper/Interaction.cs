@@ -116,5 +116,232 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             _eventAggregator.GetEvent<ShowRejectedSet_CopySetFrom_RequestEvent>().Publish(context);
         }
+    
+
+        public void ShowSROProgressDialog(SROProgressContext context)
+        {
+            _eventAggregator.GetEvent<ShowSROProgressDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddSetsDialog(AddSetsContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddSetsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowScheduleJobDialog(ScheduleJobContext context)
+        {
+            _eventAggregator.GetEvent<ShowScheduleJobDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowVAPacksDialog(ShowVAPacksContext context)
+        {
+            _eventAggregator.GetEvent<ShowVAPacksDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowTemplateVAPacksDialog(ShowTemplateVAPacksContext context)
+        {
+            _eventAggregator.GetEvent<ShowTemplateVAPacksDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowTemplateLanguagePacksDialog(ShowTemplateLanguagePacksContext context)
+        {
+            _eventAggregator.GetEvent<ShowTemplateLanguagePacksDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowTemplateConversionDialog(TemplateConversionContext context)
+        {
+            _eventAggregator.GetEvent<ShowTemplateConversionDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSetReferenceDialog(ShowSetReferenceContext context)
+        {
+            _eventAggregator.GetEvent<ShowSetReferenceDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSetQueryNameForSaveAsDialog(QueryEditorContext context)
+        {
+            _eventAggregator.GetEvent<ShowSetQueryNameForSaveAsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectTemplateDialog(SelectTemplateContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectTemplateDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectSetDialog(SelectSetContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectSetDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectMVODialog(SelectMVOContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectMVODialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectIPProgramSystemDialog(SelectIPProgramSystemContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectIPProgramSystemDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectFirmwareDialog(SelectFirmwareContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectFirmwareDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectConfigurationDialog(SelectConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectConfigurationDialogRequestedEvent>().Publish(context);
+        }
+
+        public SaveTemplateAsContext ShowSaveTemplateAsDialog(SaveTemplateAsContext context)
+        {
+            _eventAggregator.GetEvent<ShowSaveTemplateAsDialogRequestedEvent>().Publish(context);
+            return context;
+        }
+
+        public void ShowSaveAsConfigurationDialog(SaveAsConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowSaveAsConfigurationDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRelatedSetsDialog(ShowRelatedSetsContext context)
+        {
+            _eventAggregator.GetEvent<ShowRelatedSetsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRelatedRadiosDialog(ShowRelatedRadiosContext context)
+        {
+            _eventAggregator.GetEvent<ShowRelatedRadiosDialogRequstedEvent>().Publish(context);
+        }
+
+        public void ShowRelatedConfigurationsDialog(ShowRelatedConfigurationsContext context)
+        {
+            _eventAggregator.GetEvent<ShowRelatedConfigurationsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRegisterRadioLicenseDialog(RegisterRadioLicenseContext context)
+        {
+            _eventAggregator.GetEvent<ShowRegisterRadioLicenseDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRefreshProgressDialog(ProgressContext context)
+        {
+            _eventAggregator.GetEvent<ShowRefreshProgressDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRadioConversionDialog(RadioConversionContext context)
+        {
+            _eventAggregator.GetEvent<ShowRadioConversionDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowPCRDeviceCertificateDialog(ShowPCRDeviceCertificateContext context)
+        {
+            _eventAggregator.GetEvent<ShowPCRDeviceCertificateDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowMoveQueryDialog(MoveQueryContext context)
+        {
+            _eventAggregator.GetEvent<ShowMoveQueryDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowMoveDeviceDialog(MoveDeviceContext context)
+        {
+            _eventAggregator.GetEvent<ShowMoveDeviceDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowLanguagePacksDialog(ShowLanguagePacksContext context)
+        {
+            _eventAggregator.GetEvent<ShowLanguagePacksDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowImportLanguagePackDialog(ImportLanguagePackContext context)
+        {
+            _eventAggregator.GetEvent<ShowImportLanguagePackDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowEditSymmetricKeyDialog(EditSymmetricKeyContext context)
+        {
+            _eventAggregator.GetEvent<ShowEditSymmetricKeyDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowEditRASKeyDialog(EditRASKeyContext context)
+        {
+            _eventAggregator.GetEvent<ShowEditRASKeyDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowEditPrivacyKeyDialog(EditPrivacyKeyContext context)
+        {
+            _eventAggregator.GetEvent<ShowEditPrivacyKeyDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowEditPreSharedKeyDialog(EditPreSharedKeyContext context)
+        {
+            _eventAggregator.GetEvent<ShowEditPreSharedKeyDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowEditOTAPKeyDialog(EditOTAPKeyContext context)
+        {
+            _eventAggregator.GetEvent<ShowEditOTAPKeyDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowCopyConfigurationDialog(CopyConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowCopyConfigurationDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowCopyAndAssignSetDialog(CopyAndAssignSetContext context)
+        {
+            _eventAggregator.GetEvent<ShowCopyAndAssignSetDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowChooseSetTypeDialog(AddSetWithWeakTypeContext context)
+        {
+            _eventAggregator.GetEvent<ShowChooseSetTypeDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddTGSARecordDialog(AddTGSARecordContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddTGSARecordDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddShareableSetPermissionsDialog(AddShareableSetPermissionsContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddShareableSetPermissionsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddSACRecordDialog(AddSACRecordContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddSACRecordDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddRmWidePermissionDialog(AddRmWidePermissionContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddRmWidePermissionDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddRadioPermissionsDialog(AddRadioPermissionsContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddRadioPermissionsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddPreSharedKeyDialog(AddPreSharedKeyContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddPreSharedKeyDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddOneSetCopiesDialog(AddSetCopiesContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddOneSetCopiesDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddIPProgramSystemDialog(AddIPProgramSystemContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddIPProgramSystemDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddConfigurationPermissionsDialog(AddConfigurationPermissionsContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddConfigurationPermissionsDialogRequestedEvent>().Publish(context);
+        }
     }
 }

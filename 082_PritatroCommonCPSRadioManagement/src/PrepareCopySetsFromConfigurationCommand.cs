@@ -10,7 +10,7 @@ using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
-using ProductFamily = BL.Core.Interface.ProductFamily;
+using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {

@@ -7,7 +7,6 @@ using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using CommonError = Pritatro.Common.LegacyCustomException.CommonError;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;

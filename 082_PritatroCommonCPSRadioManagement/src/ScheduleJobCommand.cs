@@ -13,7 +13,6 @@ using System.Windows;
 using System.Collections.ObjectModel;
 using Pritatro.CommonCPS.RadioManagement.BatchOp;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
-using ScheduleJobType = Pritatro.CommonCPS.RadioManagement.Global.ScheduleJobType;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
