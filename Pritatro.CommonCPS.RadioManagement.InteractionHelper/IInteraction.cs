@@ -146,5 +146,52 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         void ShowAddIPProgramSystemDialog(AddIPProgramSystemContext context);
 
         void ShowAddConfigurationPermissionsDialog(AddConfigurationPermissionsContext context);
+    
+
+        void NavigateToRadioView();
+
+        void NotifyPrintViewPreview(PrintViewContext context);
+
+        void NotifyPrintView(PrintViewContext context);
+
+        void ShowSetCopyQueryNameDialog(QueryEditorContext context);
+
+        void ShowImportConfigurationDialog(ImportConfigurationContext context);
+
+        void ShowRegistCapacityMaxLicenseDialog(RegisterCapacityMaxLicenseContext context);
+
+        void ShowSROErrorMessageDialog(SROErrorMessageContext context);
+
+        void ShowSRODeviceSelectionConfirmationDialog(SROSelectRadioContext context);
+
+        void ShowSROWriteDeviceConfirmationDialog(SROWriteRadioContext context);
+
+        void ShowSelectGeneralPackageDialog(SelectGeneralPackageContext context);
+
+        void ShowCopySetFromConfigDialog(CopySetsFromConfigurationContext context);
+
+        void ShowSelectSetFromConfigDialog(SelectSetsFromConfigurationContext context);
+
+        void ShowConfigurationSaveAsSetDialog(SaveAsSetContext context);
+    
+
+        bool ShowReplaceSetWhenCopySetFromConfirmationDialog();
+
+        bool ShowReplaceSetWhenAssignConfirmationDialog();
+
+        bool ShowRemoveShareableSetConfirmationDialog();
+
+        /// <summary>
+        /// Tells that the configuration of the given name was saved but not applied to radios.
+        /// </summary>
+        void ShowSaveConfigWithoutApplyNotificationDialog(string configurationName);
+    
+
+        /// <summary>
+        /// Disables the main view while a worker runs; HideWaitingIndicator enables it again.
+        /// </summary>
+        void ShowWaitingIndicator();
+
+        void HideWaitingIndicator();
     }
 }

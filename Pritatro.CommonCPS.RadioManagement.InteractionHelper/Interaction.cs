@@ -343,5 +343,105 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             _eventAggregator.GetEvent<ShowAddConfigurationPermissionsDialogRequestedEvent>().Publish(context);
         }
+    
+
+        public void NavigateToRadioView()
+        {
+            // The request carries no data; the handler switches to the radio view.
+            _eventAggregator.GetEvent<GoToRadioViewRequestedEvent>().Publish(null);
+        }
+
+        public void NotifyPrintViewPreview(PrintViewContext context)
+        {
+            _eventAggregator.GetEvent<PrintViewPreviewRequestedEvent>().Publish(context);
+        }
+
+        public void NotifyPrintView(PrintViewContext context)
+        {
+            _eventAggregator.GetEvent<PrintViewRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSetCopyQueryNameDialog(QueryEditorContext context)
+        {
+            _eventAggregator.GetEvent<ShowCopyQueryDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowImportConfigurationDialog(ImportConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowImportConfigurationsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRegistCapacityMaxLicenseDialog(RegisterCapacityMaxLicenseContext context)
+        {
+            _eventAggregator.GetEvent<ShowRegistRCMLicenseDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSROErrorMessageDialog(SROErrorMessageContext context)
+        {
+            _eventAggregator.GetEvent<ShowSROErrorMessageRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSRODeviceSelectionConfirmationDialog(SROSelectRadioContext context)
+        {
+            _eventAggregator.GetEvent<ShowSROSelectDeviceDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSROWriteDeviceConfirmationDialog(SROWriteRadioContext context)
+        {
+            _eventAggregator.GetEvent<ShowSROWriteDeviceDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectGeneralPackageDialog(SelectGeneralPackageContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectGeneralPackageRequestedEvent>().Publish(context);
+        }
+
+        public void ShowCopySetFromConfigDialog(CopySetsFromConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectSetsForCopySetsFromDialogRequestEvent>().Publish(context);
+        }
+
+        public void ShowSelectSetFromConfigDialog(SelectSetsFromConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectSetsForTGSAFromDialogRequestEvent>().Publish(context);
+        }
+
+        public void ShowConfigurationSaveAsSetDialog(SaveAsSetContext context)
+        {
+            _eventAggregator.GetEvent<ShowSaveAsSetDialogRequestedEvent>().Publish(context);
+        }
+    
+
+        public bool ShowReplaceSetWhenCopySetFromConfirmationDialog()
+        {
+            return ShowConfirmationDialog(Resources.RMC_Confirmation_ReplaceSet, Resources.RMC_Title_CopySetFromConfig);
+        }
+
+        public bool ShowReplaceSetWhenAssignConfirmationDialog()
+        {
+            return ShowConfirmationDialog(Resources.RMC_Confirmation_ReplaceSet, Resources.RMC_Title_AssignSets);
+        }
+
+        public bool ShowRemoveShareableSetConfirmationDialog()
+        {
+            return ShowConfirmationDialog(Resources.RMC_Remove_NonShareableSetConfirmation, Resources.RMC_Title_RemoveSetConfiguration);
+        }
+
+        public void ShowSaveConfigWithoutApplyNotificationDialog(string configurationName)
+        {
+            ShowNotificationDialog(string.Format(Resources.RMC_Information_SaveAsConfigurationWithoutApply, configurationName),
+                Resources.RMC_Title_SaveAsConfiguration);
+        }
+    
+
+        public void ShowWaitingIndicator()
+        {
+            _eventAggregator.GetEvent<DisableMainViewEvent>().Publish(null);
+        }
+
+        public void HideWaitingIndicator()
+        {
+            _eventAggregator.GetEvent<EnableMainViewEvent>().Publish(null);
+        }
     }
 }
