@@ -193,5 +193,21 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         void ShowWaitingIndicator();
 
         void HideWaitingIndicator();
+    
+
+        string[] ShowOpenFileDialogForImportVAFiles(string initialDirectory);
+
+        string[] ShowOpenFileDialogForImportTTSFiles(string initialDirectory);
+
+        string[] ShowOpenFileDialogForImportBSFiles(string initialDirectory);
+
+        string[] ShowOpenFileDialogForImportTemplates();
+
+        string[] ShowOpenFileDialogForImportConfiguration();
+
+        string[] ShowOpenFileDialogForImportRadios();
+    
+
+        void ShowSelectSetsDialog(AssignSetsContext context);
     }
 }

@@ -443,5 +443,51 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             _eventAggregator.GetEvent<EnableMainViewEvent>().Publish(null);
         }
+    
+
+        public string[] ShowOpenFileDialogForImportVAFiles(string initialDirectory)
+        {
+            return ShowOpenFilesDialog(initialDirectory);
+        }
+
+        public string[] ShowOpenFileDialogForImportTTSFiles(string initialDirectory)
+        {
+            return ShowOpenFilesDialog(initialDirectory);
+        }
+
+        public string[] ShowOpenFileDialogForImportBSFiles(string initialDirectory)
+        {
+            return ShowOpenFilesDialog(initialDirectory);
+        }
+
+        public string[] ShowOpenFileDialogForImportTemplates()
+        {
+            return ShowOpenFilesDialog(string.Empty);
+        }
+
+        public string[] ShowOpenFileDialogForImportConfiguration()
+        {
+            return ShowOpenFilesDialog(string.Empty);
+        }
+
+        public string[] ShowOpenFileDialogForImportRadios()
+        {
+            return ShowOpenFilesDialog(string.Empty);
+        }
+
+        /// <summary>
+        /// Lets the user pick files; null when the dialog was cancelled.
+        /// </summary>
+        private static string[] ShowOpenFilesDialog(string initialDirectory)
+        {
+            var dialog = new OpenFileDialog { Multiselect = true, InitialDirectory = initialDirectory };
+            return dialog.ShowDialog() == true ? dialog.FileNames : null;
+        }
+    
+
+        public void ShowSelectSetsDialog(AssignSetsContext context)
+        {
+            _eventAggregator.GetEvent<ShowAssignSetsDialogRequestedEvent>().Publish(context);
+        }
     }
 }

@@ -26,7 +26,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         {
             get
             {
-                return SharedServices.RadioFeatureOperationFactory.GetInstance();
+                return (SharedServices.IConfigOperation)SharedServices.RadioFeatureOperationFactory.GetInstance();
             }
         }
         public override bool CanExecute(params object[] paras)

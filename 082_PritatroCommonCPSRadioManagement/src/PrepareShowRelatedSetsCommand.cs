@@ -86,7 +86,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             if (null != realRecord)
             {
-                var document_RefFields = ConfigEditorUtility.ListAllReferFields(realRecord).Keys.ToList();
+                var document_RefFields = ConfigEditorUtility.ListAllReferFields(realRecord).Select(x => x.Key).ToList();
                 foreach (var refField in document_RefFields)
                 {
                     var refFromParentNode = refField.Parent;

@@ -72,7 +72,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             // receives them even when nothing is imported.
             context.ReturnData = keyValues;
 
-            var records = context.GenerateTGSARecords(systemId, keyValues);
+            IList<PCRManageSystemTGSAInfo> records = context.GenerateTGSARecords(systemId, keyValues);
             // The batch op is built before the emptiness check and is discarded when there are no
             // records.
             var batchExec = new ImportTGSARecordsFromContactsBatchOp(ref records, systemId);
