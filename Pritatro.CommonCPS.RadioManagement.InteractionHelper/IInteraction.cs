@@ -209,5 +209,11 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
     
 
         void ShowSelectSetsDialog(AssignSetsContext context);
+    
+
+        /// <summary>
+        /// Brings the given docked pane to the front.
+        /// </summary>
+        void ShowProgressWindow(DockPanelNames panel);
     }
 }

@@ -489,5 +489,11 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             _eventAggregator.GetEvent<ShowAssignSetsDialogRequestedEvent>().Publish(context);
         }
+    
+
+        public void ShowProgressWindow(DockPanelNames panel)
+        {
+            _eventAggregator.GetEvent<ActivateDockedPaneRequestedEvent>().Publish(panel);
+        }
     }
 }

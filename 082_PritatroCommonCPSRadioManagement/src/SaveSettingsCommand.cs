@@ -4,6 +4,7 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
+using Pritatro.Security.SamlTokenComponent;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {

@@ -56,6 +56,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
       OutputPane,                    //10
       TeleportOutputPane,            //11
       InvalidsPane,                  //12, the set invalids pane (InvalidNodesReporter)
+      BatchProgressPanel,            //13, the batch operations progress pane
    }
 
    /// <summary>

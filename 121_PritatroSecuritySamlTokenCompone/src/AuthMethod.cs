@@ -11,6 +11,9 @@ namespace Pritatro.Security.SamlTokenComponent
         JwtToken,
         NtmltsUserPassword,
         NtmltsUserPasswordOneRandom,
-        ServerAuthorization
+        ServerAuthorization,
+        HostedAuthentication,
+        NoAuthentication,
+        SecuredAuthentication
     }
 }
