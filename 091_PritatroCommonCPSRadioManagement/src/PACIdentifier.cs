@@ -55,5 +55,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         Atria,
         Capitala,
         PcrConfigEditor,
+        // The lines 082's commands test for besides these (licences, IP programming systems, MVO).
+        ACN,
+        DIT,
+        MototrboPro,
+        FACTCPS,
+        NEW_MR,
     }
 }
