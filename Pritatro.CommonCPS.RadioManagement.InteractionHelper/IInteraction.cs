@@ -215,5 +215,8 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         /// Brings the given docked pane to the front.
         /// </summary>
         void ShowProgressWindow(DockPanelNames panel);
+    
+
+        void ShowSetQueryNameDialog(QueryEditorContext context);
     }
 }

@@ -495,5 +495,11 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             _eventAggregator.GetEvent<ActivateDockedPaneRequestedEvent>().Publish(panel);
         }
+    
+
+        public void ShowSetQueryNameDialog(QueryEditorContext context)
+        {
+            _eventAggregator.GetEvent<ShowSetQueryNameDialogRequestedEvent>().Publish(context);
+        }
     }
 }

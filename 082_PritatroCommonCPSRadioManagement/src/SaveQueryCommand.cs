@@ -62,7 +62,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 IQueryService queryCategoryService = ServiceContainer.Instance.QueryService;
                 editorContext.TempQueryName = editorContext.Query.Name;
 
-                Interaction.Interaction.ShowSetQueryNameDialog(editorContext);
+                Interaction.ShowSetQueryNameDialog(editorContext);
             }
 
             // An existing query always saves; a new one saves only after a name was accepted in

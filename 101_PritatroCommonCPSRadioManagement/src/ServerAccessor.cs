@@ -18,6 +18,12 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         /// </summary>
         private static IServerAccessor serverAccessor;
 
+        /// <summary>
+        /// The action name that commands which modify server data pass to the RadioCentral role
+        /// check.
+        /// </summary>
+        public const string ServerActionModify = "ServerActionModify";
+
         protected ServerAccessor() { }
 
         /// <summary>
