@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using ASK.Interface;
+
 namespace Pritatro.CommonCPS.RadioManagement.UIModels
 {
     /// <summary>
@@ -5,5 +8,14 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
     /// </summary>
     public class SelectASKForCFSContext : ContextBase
     {
+        /// <summary>
+        /// The radios that need a system key.
+        /// </summary>
+        public IList<RadioBase> Radios { get; set; }
+
+        /// <summary>
+        /// The system key chosen for each radio so far.
+        /// </summary>
+        public Dictionary<RadioBase, ISystemKeyData> RadioASKMapping { get; } = new Dictionary<RadioBase, ISystemKeyData>();
     }
 }
