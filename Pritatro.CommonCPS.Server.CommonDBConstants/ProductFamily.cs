@@ -885,5 +885,9 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         PRODUCT_GENERIC_SPIRIT = 836,
         PRODUCT_GENERIC_SPIRIT_VHF = 837,
         PRODUCT_GENERIC_SPIRIT_CDM = 838,
+        // Named by 082's reports command as the families whose radios it does not compare with their configuration; nothing shows a number, so they follow in order.
+        CPS_1_2 = 839,
+        CPS_1_3 = 840,
+        CPS_1_4 = 841,
     }
 }
