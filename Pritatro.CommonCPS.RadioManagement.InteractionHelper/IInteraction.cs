@@ -171,5 +171,141 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         /// Asks for the file a grid is exported to (.csv or Excel); null when cancelled.
         /// </summary>
         string ShowSaveFileDialogForGridToFile(string fileName);
+
+        void ShowSROProgressDialog(SROProgressContext context);
+
+        void ShowAddSetsDialog(AddSetsContext context);
+
+        void ShowScheduleJobDialog(ScheduleJobContext context);
+
+        void ShowVAPacksDialog(ShowVAPacksContext context);
+
+        void ShowTemplateVAPacksDialog(ShowTemplateVAPacksContext context);
+
+        void ShowTemplateLanguagePacksDialog(ShowTemplateLanguagePacksContext context);
+
+        void ShowTemplateConversionDialog(TemplateConversionContext context);
+
+        void ShowSetQueryNameForSaveAsDialog(QueryEditorContext context);
+
+        void ShowSelectTemplateDialog(SelectTemplateContext context);
+
+        void ShowSelectSetDialog(SelectSetContext context);
+
+        void ShowSelectMVODialog(SelectMVOContext context);
+
+        void ShowSelectIPProgramSystemDialog(SelectIPProgramSystemContext context);
+
+        void ShowSelectConfigurationDialog(SelectConfigurationContext context);
+
+        SaveTemplateAsContext ShowSaveTemplateAsDialog(SaveTemplateAsContext context);
+
+        void ShowSaveAsConfigurationDialog(SaveAsConfigurationContext context);
+
+        void ShowRelatedSetsDialog(ShowRelatedSetsContext context);
+
+        void ShowRelatedRadiosDialog(ShowRelatedRadiosContext context);
+
+        void ShowRelatedConfigurationsDialog(ShowRelatedConfigurationsContext context);
+
+        void ShowRegisterRadioLicenseDialog(RegisterRadioLicenseContext context);
+
+        void ShowRadioConversionDialog(RadioConversionContext context);
+
+        void ShowPCRDeviceCertificateDialog(ShowPCRDeviceCertificateContext context);
+
+        void ShowMoveQueryDialog(MoveQueryContext context);
+
+        void ShowMoveDeviceDialog(MoveDeviceContext context);
+
+        void ShowLanguagePacksDialog(ShowLanguagePacksContext context);
+
+        void ShowImportLanguagePackDialog(ImportLanguagePackContext context);
+
+        void ShowEditSymmetricKeyDialog(EditSymmetricKeyContext context);
+
+        void ShowEditRASKeyDialog(EditRASKeyContext context);
+
+        void ShowEditPrivacyKeyDialog(EditPrivacyKeyContext context);
+
+        void ShowEditPreSharedKeyDialog(EditPreSharedKeyContext context);
+
+        void ShowEditOTAPKeyDialog(EditOTAPKeyContext context);
+
+        void ShowCopyConfigurationDialog(CopyConfigurationContext context);
+
+        void ShowCopyAndAssignSetDialog(CopyAndAssignSetContext context);
+
+        void ShowChooseSetTypeDialog(AddSetWithWeakTypeContext context);
+
+        void ShowAddTGSARecordDialog(AddTGSARecordContext context);
+
+        void ShowAddShareableSetPermissionsDialog(AddShareableSetPermissionsContext context);
+
+        void ShowAddSACRecordDialog(AddSACRecordContext context);
+
+        void ShowAddRmWidePermissionDialog(AddRmWidePermissionContext context);
+
+        void ShowAddRadioPermissionsDialog(AddRadioPermissionsContext context);
+
+        void ShowAddPreSharedKeyDialog(AddPreSharedKeyContext context);
+
+        void ShowAddOneSetCopiesDialog(AddSetCopiesContext context);
+
+        void ShowAddIPProgramSystemDialog(AddIPProgramSystemContext context);
+
+        void ShowAddConfigurationPermissionsDialog(AddConfigurationPermissionsContext context);
+
+        void NavigateToRadioView();
+
+        void NotifyPrintViewPreview(PrintViewContext context);
+
+        void NotifyPrintView(PrintViewContext context);
+
+        void ShowSetCopyQueryNameDialog(QueryEditorContext context);
+
+        void ShowImportConfigurationDialog(ImportConfigurationContext context);
+
+        void ShowRegistCapacityMaxLicenseDialog(RegisterCapacityMaxLicenseContext context);
+
+        void ShowSROErrorMessageDialog(SROErrorMessageContext context);
+
+        void ShowSRODeviceSelectionConfirmationDialog(SROSelectRadioContext context);
+
+        void ShowSROWriteDeviceConfirmationDialog(SROWriteRadioContext context);
+
+        void ShowSelectGeneralPackageDialog(SelectGeneralPackageContext context);
+
+        void ShowCopySetFromConfigDialog(CopySetsFromConfigurationContext context);
+
+        void ShowSelectSetFromConfigDialog(SelectSetsFromConfigurationContext context);
+
+        void ShowConfigurationSaveAsSetDialog(SaveAsSetContext context);
+
+        bool ShowReplaceSetWhenCopySetFromConfirmationDialog();
+
+        bool ShowRemoveShareableSetConfirmationDialog();
+
+        /// <summary>
+        /// Tells that the configuration of the given name was saved but not applied to radios.
+        /// </summary>
+        void ShowSaveConfigWithoutApplyNotificationDialog(string configurationName);
+
+        string[] ShowOpenFileDialogForImportVAFiles(string initialDirectory);
+
+        string[] ShowOpenFileDialogForImportTTSFiles(string initialDirectory);
+
+        string[] ShowOpenFileDialogForImportBSFiles(string initialDirectory);
+
+        string[] ShowOpenFileDialogForImportTemplates();
+
+        string[] ShowOpenFileDialogForImportConfiguration();
+
+        string[] ShowOpenFileDialogForImportRadios();
+
+        /// <summary>
+        /// Brings the given docked pane to the front.
+        /// </summary>
+        void ShowProgressWindow(DockPanelNames panel);
     }
 }

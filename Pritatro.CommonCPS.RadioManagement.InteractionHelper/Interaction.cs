@@ -406,5 +406,342 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
             _eventAggregator.GetEvent<ShowRMSaveFileDialogRequestedEvent>().Publish(param);
             return param.IsSuccess ? param.FileName : null;
         }
+
+        public void ShowSROProgressDialog(SROProgressContext context)
+        {
+            _eventAggregator.GetEvent<ShowSROProgressDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddSetsDialog(AddSetsContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddSetsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowScheduleJobDialog(ScheduleJobContext context)
+        {
+            _eventAggregator.GetEvent<ShowScheduleJobDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowVAPacksDialog(ShowVAPacksContext context)
+        {
+            _eventAggregator.GetEvent<ShowVAPacksDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowTemplateVAPacksDialog(ShowTemplateVAPacksContext context)
+        {
+            _eventAggregator.GetEvent<ShowTemplateVAPacksDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowTemplateLanguagePacksDialog(ShowTemplateLanguagePacksContext context)
+        {
+            _eventAggregator.GetEvent<ShowTemplateLanguagePacksDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowTemplateConversionDialog(TemplateConversionContext context)
+        {
+            _eventAggregator.GetEvent<ShowTemplateConversionDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSetQueryNameForSaveAsDialog(QueryEditorContext context)
+        {
+            _eventAggregator.GetEvent<ShowSetQueryNameForSaveAsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectTemplateDialog(SelectTemplateContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectTemplateDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectSetDialog(SelectSetContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectSetDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectMVODialog(SelectMVOContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectMVODialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectIPProgramSystemDialog(SelectIPProgramSystemContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectIPProgramSystemDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectConfigurationDialog(SelectConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectConfigurationDialogRequestedEvent>().Publish(context);
+        }
+
+        public SaveTemplateAsContext ShowSaveTemplateAsDialog(SaveTemplateAsContext context)
+        {
+            _eventAggregator.GetEvent<ShowSaveTemplateAsDialogRequestedEvent>().Publish(context);
+            return context;
+        }
+
+        public void ShowSaveAsConfigurationDialog(SaveAsConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowSaveAsConfigurationDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRelatedSetsDialog(ShowRelatedSetsContext context)
+        {
+            _eventAggregator.GetEvent<ShowRelatedSetsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRelatedRadiosDialog(ShowRelatedRadiosContext context)
+        {
+            _eventAggregator.GetEvent<ShowRelatedRadiosDialogRequstedEvent>().Publish(context);
+        }
+
+        public void ShowRelatedConfigurationsDialog(ShowRelatedConfigurationsContext context)
+        {
+            _eventAggregator.GetEvent<ShowRelatedConfigurationsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRegisterRadioLicenseDialog(RegisterRadioLicenseContext context)
+        {
+            _eventAggregator.GetEvent<ShowRegisterRadioLicenseDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRadioConversionDialog(RadioConversionContext context)
+        {
+            _eventAggregator.GetEvent<ShowRadioConversionDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowPCRDeviceCertificateDialog(ShowPCRDeviceCertificateContext context)
+        {
+            _eventAggregator.GetEvent<ShowPCRDeviceCertificateDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowMoveQueryDialog(MoveQueryContext context)
+        {
+            _eventAggregator.GetEvent<ShowMoveQueryDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowMoveDeviceDialog(MoveDeviceContext context)
+        {
+            _eventAggregator.GetEvent<ShowMoveDeviceDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowLanguagePacksDialog(ShowLanguagePacksContext context)
+        {
+            _eventAggregator.GetEvent<ShowLanguagePacksDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowImportLanguagePackDialog(ImportLanguagePackContext context)
+        {
+            _eventAggregator.GetEvent<ShowImportLanguagePackDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowEditSymmetricKeyDialog(EditSymmetricKeyContext context)
+        {
+            _eventAggregator.GetEvent<ShowEditSymmetricKeyDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowEditRASKeyDialog(EditRASKeyContext context)
+        {
+            _eventAggregator.GetEvent<ShowEditRASKeyDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowEditPrivacyKeyDialog(EditPrivacyKeyContext context)
+        {
+            _eventAggregator.GetEvent<ShowEditPrivacyKeyDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowEditPreSharedKeyDialog(EditPreSharedKeyContext context)
+        {
+            _eventAggregator.GetEvent<ShowEditPreSharedKeyDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowEditOTAPKeyDialog(EditOTAPKeyContext context)
+        {
+            _eventAggregator.GetEvent<ShowEditOTAPKeyDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowCopyConfigurationDialog(CopyConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowCopyConfigurationDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowCopyAndAssignSetDialog(CopyAndAssignSetContext context)
+        {
+            _eventAggregator.GetEvent<ShowCopyAndAssignSetDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowChooseSetTypeDialog(AddSetWithWeakTypeContext context)
+        {
+            _eventAggregator.GetEvent<ShowChooseSetTypeDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddTGSARecordDialog(AddTGSARecordContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddTGSARecordDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddShareableSetPermissionsDialog(AddShareableSetPermissionsContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddShareableSetPermissionsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddSACRecordDialog(AddSACRecordContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddSACRecordDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddRmWidePermissionDialog(AddRmWidePermissionContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddRmWidePermissionDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddRadioPermissionsDialog(AddRadioPermissionsContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddRadioPermissionsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddPreSharedKeyDialog(AddPreSharedKeyContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddPreSharedKeyDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddOneSetCopiesDialog(AddSetCopiesContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddOneSetCopiesDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddIPProgramSystemDialog(AddIPProgramSystemContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddIPProgramSystemDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddConfigurationPermissionsDialog(AddConfigurationPermissionsContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddConfigurationPermissionsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void NavigateToRadioView()
+        {
+            // The request carries no data; the handler switches to the radio view.
+            _eventAggregator.GetEvent<GoToRadioViewRequestedEvent>().Publish(null);
+        }
+
+        public void NotifyPrintViewPreview(PrintViewContext context)
+        {
+            _eventAggregator.GetEvent<PrintViewPreviewRequestedEvent>().Publish(context);
+        }
+
+        public void NotifyPrintView(PrintViewContext context)
+        {
+            _eventAggregator.GetEvent<PrintViewRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSetCopyQueryNameDialog(QueryEditorContext context)
+        {
+            _eventAggregator.GetEvent<ShowCopyQueryDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowImportConfigurationDialog(ImportConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowImportConfigurationsDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRegistCapacityMaxLicenseDialog(RegisterCapacityMaxLicenseContext context)
+        {
+            _eventAggregator.GetEvent<ShowRegistRCMLicenseDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSROErrorMessageDialog(SROErrorMessageContext context)
+        {
+            _eventAggregator.GetEvent<ShowSROErrorMessageRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSRODeviceSelectionConfirmationDialog(SROSelectRadioContext context)
+        {
+            _eventAggregator.GetEvent<ShowSROSelectDeviceDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSROWriteDeviceConfirmationDialog(SROWriteRadioContext context)
+        {
+            _eventAggregator.GetEvent<ShowSROWriteDeviceDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowSelectGeneralPackageDialog(SelectGeneralPackageContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectGeneralPackageRequestedEvent>().Publish(context);
+        }
+
+        public void ShowCopySetFromConfigDialog(CopySetsFromConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectSetsForCopySetsFromDialogRequestEvent>().Publish(context);
+        }
+
+        public void ShowSelectSetFromConfigDialog(SelectSetsFromConfigurationContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectSetsForTGSAFromDialogRequestEvent>().Publish(context);
+        }
+
+        public void ShowConfigurationSaveAsSetDialog(SaveAsSetContext context)
+        {
+            _eventAggregator.GetEvent<ShowSaveAsSetDialogRequestedEvent>().Publish(context);
+        }
+
+        public bool ShowReplaceSetWhenCopySetFromConfirmationDialog()
+        {
+            return ShowConfirmationDialog(Resources.RMC_Confirmation_ReplaceSet, Resources.RMC_Title_CopySetFromConfig);
+        }
+
+        public bool ShowRemoveShareableSetConfirmationDialog()
+        {
+            return ShowConfirmationDialog(Resources.RMC_Remove_NonShareableSetConfirmation, Resources.RMC_Title_RemoveSetConfiguration);
+        }
+
+        public void ShowSaveConfigWithoutApplyNotificationDialog(string configurationName)
+        {
+            ShowNotificationDialog(string.Format(Resources.RMC_Information_SaveAsConfigurationWithoutApply, configurationName),
+                Resources.RMC_Title_SaveAsConfiguration);
+        }
+
+        public string[] ShowOpenFileDialogForImportVAFiles(string initialDirectory)
+        {
+            return ShowOpenFilesDialog(initialDirectory);
+        }
+
+        public string[] ShowOpenFileDialogForImportTTSFiles(string initialDirectory)
+        {
+            return ShowOpenFilesDialog(initialDirectory);
+        }
+
+        public string[] ShowOpenFileDialogForImportBSFiles(string initialDirectory)
+        {
+            return ShowOpenFilesDialog(initialDirectory);
+        }
+
+        public string[] ShowOpenFileDialogForImportTemplates()
+        {
+            return ShowOpenFilesDialog(string.Empty);
+        }
+
+        public string[] ShowOpenFileDialogForImportConfiguration()
+        {
+            return ShowOpenFilesDialog(string.Empty);
+        }
+
+        public string[] ShowOpenFileDialogForImportRadios()
+        {
+            return ShowOpenFilesDialog(string.Empty);
+        }
+
+        /// <summary>
+        /// Lets the user pick files; null when the dialog was cancelled.
+        /// </summary>
+        private static string[] ShowOpenFilesDialog(string initialDirectory)
+        {
+            var dialog = new OpenFileDialog { Multiselect = true, InitialDirectory = initialDirectory };
+            return dialog.ShowDialog() == true ? dialog.FileNames : null;
+        }
+
+        public void ShowProgressWindow(DockPanelNames panel)
+        {
+            _eventAggregator.GetEvent<ActivateDockedPaneRequestedEvent>().Publish(panel);
+        }
     }
 }

@@ -7,7 +7,6 @@ using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
-using CommonError = Pritatro.Common.LegacyCustomException.CommonError;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
@@ -63,7 +62,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 IQueryService queryCategoryService = ServiceContainer.Instance.QueryService;
                 editorContext.TempQueryName = editorContext.Query.Name;
 
-                Interaction.Interaction.ShowSetQueryNameDialog(editorContext);
+                Interaction.ShowSetQueryNameDialog(editorContext);
             }
 
             // An existing query always saves; a new one saves only after a name was accepted in

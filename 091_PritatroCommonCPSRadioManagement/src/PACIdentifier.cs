@@ -60,5 +60,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         DP,
         SP,
         FACTAPI,
+        // The lines 082's commands test for besides these (licences, IP programming systems, MVO).
+        ACN,
+        DIT,
+        MototrboPro,
+        FACTCPS,
+        NEW_MR,
     }
 }

@@ -66,6 +66,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
       TeleportOutputPane,            //11
       InvalidsPane,                  //12, the set invalids pane (InvalidNodesReporter)
       CompareSummary,                //13, the compare results summary pane
+      BatchProgressPanel,            //14, the batch operations progress pane
    }
 
    /// <summary>
