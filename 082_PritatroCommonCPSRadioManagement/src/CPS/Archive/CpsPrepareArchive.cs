@@ -4,7 +4,6 @@ using EntityModel = Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LogUtility;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.Global;
-using FileHelper = Pritatro.CommonCPS.RadioManagement.BL.Utility.FileHelper;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;

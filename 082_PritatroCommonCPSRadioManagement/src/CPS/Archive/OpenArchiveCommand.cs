@@ -77,8 +77,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
             catch (Exception exception) //other exception, treat it as unknown errors
             {
                 CpsInternalInstances?.PerformanceMeasurer?.OperationInfo?.Fail(exception);
-                throw new Common.LegacyCustomException.Cps2Exception(
-                    Common.LegacyCustomException.Cps2ErrorCodes.OpenArchiveUnknownError,
+                throw new Pritatro.Common.LegacyCustomException.Cps2Exception(
+                    Pritatro.Common.LegacyCustomException.Cps2ErrorCodes.OpenArchiveUnknownError,
                     exception);
             }                
             finally

@@ -57,7 +57,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
 
                 if (string.IsNullOrEmpty(filePath))
                 {
-                    throw new Common.LegacyCustomException.Cps2Exception(Common.LegacyCustomException.Cps2ErrorCodes.SaveXpaPathEmpty,
+                    throw new Pritatro.Common.LegacyCustomException.Cps2Exception(Pritatro.Common.LegacyCustomException.Cps2ErrorCodes.SaveXpaPathEmpty,
                         nameof(filePath));
                 }
                 
@@ -76,8 +76,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
                         filePath, (string)paras[3], (byte[])paras[4]);
                 }
 
-                throw new Common.LegacyCustomException.Cps2Exception(
-                    Common.LegacyCustomException.Cps2ErrorCodes.ArchiveExtensionInvalid,
+                throw new Pritatro.Common.LegacyCustomException.Cps2Exception(
+                    Pritatro.Common.LegacyCustomException.Cps2ErrorCodes.ArchiveExtensionInvalid,
                     filePath);
             }
             catch (CommonException exception) //handle BL and CL common exceptions
@@ -93,8 +93,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
             catch (Exception exception) //other exception, treat it as unknown errors
             {
                 CpsInternalInstances?.PerformanceMeasurer?.OperationInfo?.Fail(exception);
-                throw new Common.LegacyCustomException.Cps2Exception(
-                Common.LegacyCustomException.Cps2ErrorCodes.SaveArchiveUnknownError, exception);
+                throw new Pritatro.Common.LegacyCustomException.Cps2Exception(
+                Pritatro.Common.LegacyCustomException.Cps2ErrorCodes.SaveArchiveUnknownError, exception);
             }
             finally
             {

@@ -58,7 +58,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
             var archInfo = ParentHandler.CpsInternalInstances.CpsOperation.QueryArchiveInfo(archiveGuid);
             // When the archive holds no device info, a minimal one carrying only the radio serial
             // number is built; that serial is null when there is no radio.
-            var device = archInfo.DeviceInfo ?? new Common.Communication.CommonUtil.DeviceInfo
+            var device = archInfo.DeviceInfo ?? new Pritatro.Common.Communication.CommonUtil.DeviceInfo
             {
                 SerialNumber = archInfo.Radio?.SerialNumber
             };

@@ -28,7 +28,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
                 try
                 {
                     ParentHandler.Logger.WriteEventEntry("Write device starts.");
-                    connectHandler.OpenConnection(ParentHandler.ConnectedDevice, Common.Communication.CommonUtil.RadioOperation.Program);
+                    connectHandler.OpenConnection(ParentHandler.ConnectedDevice, Pritatro.Common.Communication.CommonUtil.RadioOperation.Program);
                     CommunicationClient.WriteDevice(ParentHandler.ConnectedDevice, ParentHandler.PbaToProgram);
                     // Runs only after a write that did not throw; logging failures are swallowed
                     // inside.

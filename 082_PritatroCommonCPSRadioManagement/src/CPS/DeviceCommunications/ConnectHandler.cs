@@ -176,7 +176,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
             if (connectedDevice == null || string.IsNullOrEmpty(connectedDevice.SerialNumber))
             {
                 throw CpsCommonErrorWrapFactory.Create(
-                        Common.LegacyCustomException.CommonErrorCode.ObjectNullReference, nameof(connectedDevice));
+                        Pritatro.Common.LegacyCustomException.CommonErrorCode.ObjectNullReference, nameof(connectedDevice));
             }
 
             var listConnectedDevices = CommunicationClient.ListConnectedDevices();
@@ -188,7 +188,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
                 return true;
             }
 
-            throw new Common.LegacyCustomException.Cps2Exception(Common.LegacyCustomException.Cps2ErrorCodes.DeviceDisconnected, connectedDevice.SerialNumber);
+            throw new Pritatro.Common.LegacyCustomException.Cps2Exception(Pritatro.Common.LegacyCustomException.Cps2ErrorCodes.DeviceDisconnected, connectedDevice.SerialNumber);
         }
     }
 }

@@ -71,7 +71,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
             var cps2ErrorCodeException = e.Error as Cps2Exception;
             // Only an unknown flash segment configuration error offers to open the configuration
             // in a new application window.
-            bool errorMatchedLaunchNewApplicationErrorCode = cps2ErrorCodeException != null && cps2ErrorCodeException.IsErrorCodeMached(Common.LegacyCustomException.ErrorCodeType.Configuration, (int)Server.CommonDBConstants.Cps2ConfigErrorCodes.UnknownFlashSegment);
+            bool errorMatchedLaunchNewApplicationErrorCode = cps2ErrorCodeException != null && cps2ErrorCodeException.IsErrorCodeMached(Pritatro.Common.LegacyCustomException.ErrorCodeType.Configuration, (int)Server.CommonDBConstants.Cps2ConfigErrorCodes.UnknownFlashSegment);
             if (errorMatchedLaunchNewApplicationErrorCode)
             {
                 isDisplayConfirmLaunchNewApplicationDialog = ParentHandler.CpsInternalInstances.Interaction.ShowConfirmationDialog(Resources.CPS2_New_Application_Fix_Validation_Error, Resources.RMC_Confirmation);

@@ -175,7 +175,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
                     }
                 }
 
-                throw new Common.LegacyCustomException.Cps2Exception(Common.LegacyCustomException.Cps2ErrorCodes.InvalidSettings, sb.ToString());
+                throw new Pritatro.Common.LegacyCustomException.Cps2Exception(Pritatro.Common.LegacyCustomException.Cps2ErrorCodes.InvalidSettings, sb.ToString());
             }
         }
 

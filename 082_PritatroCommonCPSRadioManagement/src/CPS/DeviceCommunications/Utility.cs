@@ -12,7 +12,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
         /// Records whether TLS-PSK is enabled from the first Security record into the performance
         /// measurement.
         /// </summary>
-        public static void LogEltazoRadioInfo(Configuration configuration, ICpsInternalInstances cpsInternalInstances, Common.LogUtility.ILog logger)
+        public static void LogEltazoRadioInfo(Configuration configuration, ICpsInternalInstances cpsInternalInstances, Pritatro.Common.LogUtility.ILog logger)
         {
             try
             {

@@ -94,12 +94,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
         /// Sets the upload flag only when the file differs. It never clears it, so an earlier true
         /// survives.
         /// </summary>
-        private static void SetWaveOnCloudFileUploadFlag(BL.Core.Interface.IRecord curConfiguration, Common.Communication.Pba.PbaObject pbaObject, MatrixCodeplug workingCodeplug)
+        private static void SetWaveOnCloudFileUploadFlag(BL.Core.Interface.IRecord curConfiguration, Pritatro.Common.Communication.Pba.PbaObject pbaObject, MatrixCodeplug workingCodeplug)
         {
             string uiConfigString = ((BL.Core.Interface.INode)((BL.Core.Interface.INodePath)curConfiguration).GetFirstRecordOfTopLevel("Network")).GetChildNotNull<BL.Core.Interface.IStrField>("WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE_CONTENT_CPS").Value;
             // With no file in the PBA, the comparison uses an empty string.
             string pbaConfigString = string.Empty;
-            Common.Communication.Pba.FileItem woCConfigFile = pbaObject.GetFileListBySetName("WoCConfigFile")?.FirstOrDefault();
+            Pritatro.Common.Communication.Pba.FileItem woCConfigFile = pbaObject.GetFileListBySetName("WoCConfigFile")?.FirstOrDefault();
             if (woCConfigFile != null)
             {
                 pbaConfigString = Convert.ToBase64String(woCConfigFile.FileContent);

@@ -2,6 +2,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense
 {
     using Global;
     using InteractionHelper;
+    using Pritatro.Common.Communication.CommonUtil;
     using Pritatro.Common.LegacyCustomException;
     using Pritatro.Common.LogUtility.PerformanceMeasurement;
     using ResourceRepository;

@@ -339,6 +339,15 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
             return true;
         }
 
+        /// <summary>
+        /// Not used: this command imports the sets in its own worker (see ExecuteCmd), not through a
+        /// batch operation of the base class.
+        /// </summary>
+        protected override AbstractBatchOp<string> GetImportBatchOp(CsvFile csvFile)
+        {
+            throw new NotSupportedException();
+        }
+
         protected override CsvFile PopulateExcel2Csv(string filePath, bool hasHeaderRow, bool hasHeaderAlias, bool hasRangeRow = false)
         {
             return new ExcelFile().Excel2Csv(filePath, hasHeaderRow, hasHeaderAlias, hasRangeRow);

@@ -17,7 +17,6 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using ResourceRepository = Pritatro.CommonCPS.ResourceRepository;
 
 using ResourcesRepository = Pritatro.CommonCPS.ResourceRepository.Resources;
-using Const = Pritatro.CommonCPS.RadioManagement.CommonBase.Constant;
 using Pritatro.CommonCPS.RadioManagement.Converters;
 using BL.Core.Interface;
 using System.Collections;

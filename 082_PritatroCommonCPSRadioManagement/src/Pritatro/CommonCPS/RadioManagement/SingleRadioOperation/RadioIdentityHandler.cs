@@ -6,7 +6,6 @@ using Pritatro.CommonCPS.Common;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Const = Pritatro.CommonCPS.RadioManagement.CommonBase.Constant;
 
 namespace Pritatro.CommonCPS.RadioManagement.SingleRadioOperation
 {

@@ -30,7 +30,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CPS.Password.ArchivePassword
             // Argument order is password hash first, then archive id.
             if (!(paras[1] is Guid))
             {
-                throw new Common.LegacyCustomException.LegacyCommonException(Common.LegacyCustomException.CommonErrorCode.Invalidpara);
+                throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.Invalidpara);
             }
 
             var archiveId = (Guid)paras[1];            
@@ -45,7 +45,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CPS.Password.ArchivePassword
             {
                 if (!(paras[0] is byte[]))
                 {
-                    throw new Common.LegacyCustomException.LegacyCommonException(Common.LegacyCustomException.CommonErrorCode.Invalidpara);
+                    throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.Invalidpara);
                 }
                 var passwordHash = (byte[])paras[0];
                 CpsInternalInstances.CpsOperation.SetArchiveProtectionPasswordHash(archiveId, passwordHash);
