@@ -55,5 +55,11 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         bool ShowReplaceSetWhenAddConfirmationDialog();
 
         void ShowRejectedSet_CopySetFrom(ShowRejectedSet_CopySetFrom_Context context);
+
+        void ShowSelectDeviceDialog(SelectDeviceContext context);
+
+        void ShowRadioIdentityDialog(ProgramDeviceContext context);
+
+        void ShowSTAProgressWindow(ProgressContext progressContext);
     }
 }

@@ -116,5 +116,20 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             _eventAggregator.GetEvent<ShowRejectedSet_CopySetFrom_RequestEvent>().Publish(context);
         }
+
+        public void ShowSelectDeviceDialog(SelectDeviceContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectDeviceDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRadioIdentityDialog(ProgramDeviceContext context)
+        {
+            _eventAggregator.GetEvent<ShowRadioIdentityRequestEvent>().Publish(context);
+        }
+
+        public void ShowSTAProgressWindow(ProgressContext progressContext)
+        {
+            _eventAggregator.GetEvent<Events.ShowSTAProgressWindow>().Publish(progressContext);
+        }
     }
 }

@@ -3,6 +3,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Password
     using global::Pritatro.Common.LogUtility;
     using Microsoft.Practices.Prism.Commands;
     using Pritatro.Common.Communication.CommonUtil;
+    using Pritatro.Common.LegacyCustomException;
     using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
     using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
     using Pritatro.CommonCPS.ResourceRepository;
