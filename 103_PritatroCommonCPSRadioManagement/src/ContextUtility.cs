@@ -31,5 +31,13 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 IsAutoClose = isAutoClose
             };
         }
+
+        /// <summary>
+        /// Set up the progress dialog of a step that reports no percentage (indeterminate).
+        /// </summary>
+        public static CpsProgressContext SetupProgressContext(string title, string description, UserOperationType UserOpType)
+        {
+            return SetupProgressContext(title, description, true, UserOpType);
+        }
     }
 }
