@@ -21,6 +21,16 @@ namespace Pritatro.Common.Communication.CommonUtil
         public uint AlgorithmID { get; set; }
 
         public PasswordPolicy Policy { get; set; }
+
+        /// <summary>
+        /// Password tries the radio still allows (Protected policy).
+        /// </summary>
+        public int RemainingAttempts { get; set; }
+
+        /// <summary>
+        /// Whether the last password check against the radio passed.
+        /// </summary>
+        public bool IsPasswordValidationSuccess { get; set; }
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
         protected override void AddXpbaData()
         {
             // Reads the radio, embedded comment and AES key from the archive file.
-            var result = ConfigEditorService.ReadRadioAchivedFile(ParentHandler.FilePath, out string commentFromArchivedFile);
+            var result = ConfigEditorService.ReadRadioAchivedFile(ParentHandler.FilePath, out string commentFromArchivedFile, null);
             var (radio, aesKey) = result;
             // The GUID returned here identifies the archive for the rest of the open sequence.
             ParentHandler.ArchiveGuid = ParentHandler.CpsInternalInstances.CpsOperation.AddXpbaData(ParentHandler.FilePath, radio, commentFromArchivedFile, aesKey);

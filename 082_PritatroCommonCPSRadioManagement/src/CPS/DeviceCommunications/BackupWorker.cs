@@ -22,7 +22,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
 
         public void DoWork(object sender, DoWorkEventArgs e)
         {
-            using (ParentHandler.CpsInternalInstances.PerformanceMeasurer?.StartAutomaticSubMeasurer(new Common.LogUtility.PerformanceMeasurement.OperationInfo(ParentHandler.OpType, Name)))
+            using (ParentHandler.CpsInternalInstances.PerformanceMeasurer?.StartAutomaticSubMeasurer(new Pritatro.Common.LogUtility.PerformanceMeasurement.OperationInfo(ParentHandler.OpType, Name)))
             {
                 ParentHandler.BackupConfigruation = ParentHandler.ConfigurationBackup.Backup(ParentHandler.Configuration);
             }
