@@ -124,6 +124,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         Radio ReadRadioAchivedFile(string filePath, out string keyViewPassword);
 
+        (Radio radio, byte[] archivePasswordHashBytes) ReadRadioAchivedFile(string filePath, out string keyViewPassword, byte[] archivePasswordHashBytes);
+
         EmConfiguration ReadAchivedFile(string filePath);
 
         void WriteArchivedFile(string filePath, object srcObject);
