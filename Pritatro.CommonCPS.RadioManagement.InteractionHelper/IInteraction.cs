@@ -61,5 +61,13 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         void ShowRadioIdentityDialog(ProgramDeviceContext context);
 
         void ShowSTAProgressWindow(ProgressContext progressContext);
+
+        void ShowPasswordDialog(PasswordContext context);
+
+        void ShowAddKeyViewPasswordDialog(AddKeyViewPasswordContext context);
+
+        void ShowChangeKeyViewPasswordDialog(ChangeKeyViewPasswordContext context);
+
+        void ShowCheckKeyViewPasswordDialog(CheckKeyViewPasswordContext context);
     }
 }

@@ -131,5 +131,25 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             _eventAggregator.GetEvent<Events.ShowSTAProgressWindow>().Publish(progressContext);
         }
+
+        public void ShowPasswordDialog(PasswordContext context)
+        {
+            _eventAggregator.GetEvent<ShowPasswordDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddKeyViewPasswordDialog(AddKeyViewPasswordContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddKeyViewPasswordDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowChangeKeyViewPasswordDialog(ChangeKeyViewPasswordContext context)
+        {
+            _eventAggregator.GetEvent<ShowChangeKeyViewPasswordDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowCheckKeyViewPasswordDialog(CheckKeyViewPasswordContext context)
+        {
+            _eventAggregator.GetEvent<ShowCheckKeyViewPasswordDialogRequestedEvent>().Publish(context);
+        }
     }
 }
