@@ -60,6 +60,11 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         IList<QueryGroup> GetQueryGroups();
         IList<Radio> GetRadioList(IList<Guid> radioIdList, bool isDeep = false);
         IList<RadioFeatureSummary> GetRadioFeatures(Guid? groupUuid, int startIndex, int count, int featureType = 0);
+
+        /// <summary>
+        /// The licence features file of one radio, or null when the radio has none.
+        /// </summary>
+        byte[] GetRadioFeatures(string radioSerialNumber);
         IList<RadioManagementLicenseInfo> GetRadioManagementFeature();
         IList<RecordSummary> GetSetSummaries(Guid? parentId, List<string> setTypeList, int startIndex, int pageSize);
         IList<RecordSummary> SaveUpgradeFinalizeSet(BLEditSaveDataArg bllSaveData);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace Pritatro.CommonCPS.RadioManagement.UIModels.CPS.RadioIdentity
@@ -6,7 +7,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels.CPS.RadioIdentity
     /// The radio identity fields of a configuration, keyed by CPS field id, and their mapping from
     /// the device's fields.
     /// </summary>
-    public interface IRadioIdentityFields
+    public interface IRadioIdentityFields : IDisposable
     {
         Dictionary<string, FieldBase> Fields { get; }
 
