@@ -69,5 +69,7 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         void ShowChangeKeyViewPasswordDialog(ChangeKeyViewPasswordContext context);
 
         void ShowCheckKeyViewPasswordDialog(CheckKeyViewPasswordContext context);
+
+        bool ShowCustomizedConfirmationDialog(CustomizedConfirmationContext context);
     }
 }

@@ -151,5 +151,12 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             _eventAggregator.GetEvent<ShowCheckKeyViewPasswordDialogRequestedEvent>().Publish(context);
         }
+
+        public bool ShowCustomizedConfirmationDialog(CustomizedConfirmationContext context)
+        {
+            // The subscribed dialog sets Confirmed before Publish returns.
+            _eventAggregator.GetEvent<ShowCustomizedConfirmationDialogRequestedEvent>().Publish(context);
+            return context.Confirmed;
+        }
     }
 }

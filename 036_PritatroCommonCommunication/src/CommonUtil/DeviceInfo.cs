@@ -88,6 +88,11 @@ namespace Pritatro.Common.Communication.CommonUtil
         /// The device's address on its connection (an IP address for a networked radio).
         /// </summary>
         public string UniqueAddress { get; set; }
+
+        /// <summary>
+        /// What the connection may authenticate the device with (its pre-shared keys).
+        /// </summary>
+        public System.Collections.Generic.List<AuthenticationInfo> AuthInfoList { get; set; }
     }
 
     /// <summary>
