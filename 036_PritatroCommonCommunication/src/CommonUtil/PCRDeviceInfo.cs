@@ -44,6 +44,11 @@ namespace Pritatro.Common.Communication.CommonUtil
         public PasswordStatus PasswordStatus { get; set; }
 
         /// <summary>
+        /// The radio's signature over its identity; null when the radio gave none.
+        /// </summary>
+        public DigitalSignature DigitalSignature { get; set; }
+
+        /// <summary>
         /// The radio's region, the byte value of a RegionName (0 when unknown).
         /// </summary>
         public byte Region { get; set; }
