@@ -307,5 +307,21 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         /// Brings the given docked pane to the front.
         /// </summary>
         void ShowProgressWindow(DockPanelNames panel);
+
+        void ShowSelectDeviceDialog(SelectDeviceContext context);
+
+        void ShowRadioIdentityDialog(ProgramDeviceContext context);
+
+        void ShowSTAProgressWindow(ProgressContext progressContext);
+
+        void ShowPasswordDialog(PasswordContext context);
+
+        void ShowAddKeyViewPasswordDialog(AddKeyViewPasswordContext context);
+
+        void ShowChangeKeyViewPasswordDialog(ChangeKeyViewPasswordContext context);
+
+        void ShowCheckKeyViewPasswordDialog(CheckKeyViewPasswordContext context);
+
+        bool ShowCustomizedConfirmationDialog(CustomizedConfirmationContext context);
     }
 }

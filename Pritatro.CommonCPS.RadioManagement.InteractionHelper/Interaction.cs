@@ -743,5 +743,47 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             _eventAggregator.GetEvent<ActivateDockedPaneRequestedEvent>().Publish(panel);
         }
+
+        public void ShowSelectDeviceDialog(SelectDeviceContext context)
+        {
+            _eventAggregator.GetEvent<ShowSelectDeviceDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowRadioIdentityDialog(ProgramDeviceContext context)
+        {
+            _eventAggregator.GetEvent<ShowRadioIdentityRequestEvent>().Publish(context);
+        }
+
+        public void ShowSTAProgressWindow(ProgressContext progressContext)
+        {
+            _eventAggregator.GetEvent<Events.ShowSTAProgressWindow>().Publish(progressContext);
+        }
+
+        public void ShowPasswordDialog(PasswordContext context)
+        {
+            _eventAggregator.GetEvent<ShowPasswordDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowAddKeyViewPasswordDialog(AddKeyViewPasswordContext context)
+        {
+            _eventAggregator.GetEvent<ShowAddKeyViewPasswordDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowChangeKeyViewPasswordDialog(ChangeKeyViewPasswordContext context)
+        {
+            _eventAggregator.GetEvent<ShowChangeKeyViewPasswordDialogRequestedEvent>().Publish(context);
+        }
+
+        public void ShowCheckKeyViewPasswordDialog(CheckKeyViewPasswordContext context)
+        {
+            _eventAggregator.GetEvent<ShowCheckKeyViewPasswordDialogRequestedEvent>().Publish(context);
+        }
+
+        public bool ShowCustomizedConfirmationDialog(CustomizedConfirmationContext context)
+        {
+            // The subscribed dialog sets Confirmed before Publish returns.
+            _eventAggregator.GetEvent<ShowCustomizedConfirmationDialogRequestedEvent>().Publish(context);
+            return context.Confirmed;
+        }
     }
 }

@@ -21,6 +21,16 @@ namespace Pritatro.Common.Communication.CommonUtil
         public uint AlgorithmID { get; set; }
 
         public PasswordPolicy Policy { get; set; }
+
+        /// <summary>
+        /// Password tries the radio still allows (Protected policy).
+        /// </summary>
+        public int RemainingAttempts { get; set; }
+
+        /// <summary>
+        /// Whether the last password check against the radio passed.
+        /// </summary>
+        public bool IsPasswordValidationSuccess { get; set; }
     }
 
     /// <summary>
@@ -32,6 +42,11 @@ namespace Pritatro.Common.Communication.CommonUtil
         public RRPWorkMode DeviceWorkMode { get; set; }
 
         public PasswordStatus PasswordStatus { get; set; }
+
+        /// <summary>
+        /// The radio's signature over its identity; null when the radio gave none.
+        /// </summary>
+        public DigitalSignature DigitalSignature { get; set; }
 
         /// <summary>
         /// The radio's region, the byte value of a RegionName (0 when unknown).
