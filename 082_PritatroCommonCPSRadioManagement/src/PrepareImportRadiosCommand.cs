@@ -63,7 +63,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 importRadioContext.IsAlwaysOverrideEditable = true;
                 importRadioContext.IsNeverOverrideEditable = true;
                 importRadioContext.IsOverrideWhenFlashcodeNotChangedEditable = true;
-                importRadioContext.OverrideOption = Server.CommonDBConstants.OverwriteOption.Always;
+                importRadioContext.OverrideOption = Server.CommonDBConstants.OverwriteOption.Overwrite_Always;
             }
             importRadioContext.Validator = new ImportRadioContextValidator();
             // One password pair per file, shared with the context, so later password filling

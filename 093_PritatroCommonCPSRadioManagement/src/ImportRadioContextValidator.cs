@@ -27,7 +27,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                         importRadioContext.IsNeverOverrideEditable = true;
                         importRadioContext.IsOverrideWhenFlashcodeNotChangedEditable = true;
                         importRadioContext.IsAlwaysOverrideEditable = true;
-                        importRadioContext.OverrideOption = OverwriteOption.Never;
+                        importRadioContext.OverrideOption = OverwriteOption.Overwrite_Never;
                     }
                 }
                 else
