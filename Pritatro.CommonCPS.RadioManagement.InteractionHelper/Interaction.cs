@@ -44,8 +44,7 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
 
         public string[] ShowOpenFileDialogForImportWOCFiles(string initialDirectory)
         {
-            var dialog = new OpenFileDialog { Multiselect = true, InitialDirectory = initialDirectory };
-            return dialog.ShowDialog() == true ? dialog.FileNames : null;
+            return ShowOpenFilesDialog(initialDirectory);
         }
 
         public void ChangeArchiveProtectionButtonState(ArchiveProtectionState state)
