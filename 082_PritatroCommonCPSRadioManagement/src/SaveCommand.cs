@@ -354,7 +354,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 var canCreateJob = UIValidateService.CanCreateJob(uiConfiguration.Radio.LastJob.JobStatus);
 
                 // the current suite is enterprise RM Suite?
-                bool isEnterpriseRM = (RuntimeInfo.PACIdentifier != PACIdentifier.None);
+                bool isEnterpriseRM = (RuntimeInfo.PACIdentifier != PACIdentifier.Unspecified);
 
                 if (!canCreateJob && isEnterpriseRM)
                 {
@@ -363,7 +363,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             }
 
             // If not synced with radio, check if the configuration is valid to apply to radio.
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.None && uiConfiguration != null && uiConfiguration.HasInvalidSettings)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.Unspecified && uiConfiguration != null && uiConfiguration.HasInvalidSettings)
             {
                 throw new LegacyCommonException(CommonErrorCode.UnableSaveConfigurationDueToInvalidSetting);
             }

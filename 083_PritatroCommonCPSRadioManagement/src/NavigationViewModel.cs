@@ -362,7 +362,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
         {
             // The TELTERA branch leaves PickerVisibility as it is, because for TELTERA it depends on the
             // active module. Other identifiers leave every flag unchanged.
-            if ( RuntimeInfo.PACIdentifier == PACIdentifier.None )
+            if ( RuntimeInfo.PACIdentifier == PACIdentifier.Unspecified )
             {
                 PickerVisibility = Visibility.Collapsed;
 

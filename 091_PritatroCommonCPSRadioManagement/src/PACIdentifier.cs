@@ -2,7 +2,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
 {
     /// <summary>
     /// The product line the client runs for (RuntimeInfo.PACIdentifier); Unspecified is the value
-    /// before one is set. Callers send and compare its name (ToString), so each line has one name
+    /// before one is set (callers that wrote None or UNKNOWN were pointed at it). Callers send and compare its name (ToString), so each line has one name
     /// only: a caller that wrote another spelling (Pcr, PcrityClient, Matrix, MOTOTRBO, APX, APXNext,
     /// Android ...) was pointed at it. No caller shows their numbers, so they are numbered in order.
     /// Future is the line the force-load set map was written for besides PCR; nothing sets it yet.
@@ -66,5 +66,16 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         MototrboPro,
         FACTCPS,
         NEW_MR,
+        // The lines 082's commands test for besides these (licence assignment, device update,
+        // MVO selection, schedule and restore jobs, compare filters, batch jobs, SRO dialogs).
+        ASTRO_25,
+        AWS,
+        Admin,
+        Basic,
+        Evolve,
+        PBA,
+        Plus,
+        RM_PCR,
+        XPR,
     }
 }

@@ -99,6 +99,8 @@ namespace Pritatro.Common.LegacyCustomException
         PCR_CPS2_CPS2_DEVICE_LIST_INVALID = 31,
         RADIO_FEATURE_HAS_PRECONDITIONS = 32,
         VoiceFileTotalAudioDurationExceedAudioDurationLimit = 33,
+        PCR_CHECK_DEVICE_CONN_AND_TYPE_TYPE_ERR_BULK_NOT_ALLOW = 34,
+        PCR_CHECK_DEVICE_CONN_AND_TYPE_TYPE_ERR_BULK_NOT_SUPPORT_DIGITAL = 35,
     }
 
     /// <summary>

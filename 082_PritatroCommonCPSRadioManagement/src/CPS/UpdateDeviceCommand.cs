@@ -43,7 +43,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS
             if (RuntimeInfo.OperationMode == OperationMode.CPS && 
                 DeviceInfo is PCRDeviceInfo && 
                 DeviceInfo.Family == ProductFamily.PCR && 
-                RuntimeInfo.PACIdentifier == PACIdentifier.UNKNOWN)
+                RuntimeInfo.PACIdentifier == PACIdentifier.Unspecified)
             {
                 // PsdtPair receives null update data when pba is null, as the null-conditional
                 // passes it through.
