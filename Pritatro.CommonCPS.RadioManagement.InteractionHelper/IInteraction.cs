@@ -8,7 +8,7 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
     /// Asks the shell for a dialog or a change of its state. Each call raises the matching
     /// request; the views that subscribe to it show the dialog.
     /// </summary>
-    public interface IInteraction
+    public partial interface IInteraction
     {
         void ShowNotificationDialog(string message, string title);
 

@@ -14,7 +14,7 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
     /// <summary>
     /// Raises the dialogs' interaction requests as events of the event aggregator.
     /// </summary>
-    public class Interaction : IInteraction
+    public partial class Interaction : IInteraction
     {
         private readonly IEventAggregator _eventAggregator;
 
