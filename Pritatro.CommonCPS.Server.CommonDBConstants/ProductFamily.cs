@@ -889,5 +889,12 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         CPS_1_2 = 839,
         CPS_1_3 = 840,
         CPS_1_4 = 841,
+        // Named by 082's grid export (as FeatureConsts) as the families whose radios show no identifiers; nothing shows a number, so they follow in order.
+        CentracomGeneric1 = 842,
+        BKR9000 = 843,
+        ESA = 844,
+        // Named by 093's PCR schedule job validator through ProductSubsystemTypes; nothing shows a number, so they follow in order.
+        TriDent = 845,
+        XRC = 846,
     }
 }

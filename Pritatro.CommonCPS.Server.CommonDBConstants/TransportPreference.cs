@@ -2,8 +2,8 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
 {
     /// <summary>
     /// The way a job reaches a radio: over the air (IP), by RRP, wired (USB), or either of the
-    /// first and the last. The schedule job dialog compares the name with its options
-    /// (ConnectionMethodToBoolConverter), so each has one name only. No caller shows their
+    /// first and the last, or Bluetooth (a single radio operation). The schedule job dialog
+    /// compares the name with its options (ConnectionMethodToBoolConverter), so each has one name only. No caller shows their
     /// numbers, so they are numbered in order.
     /// </summary>
     public enum TransportPreference
@@ -14,5 +14,6 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         WiredOrOTA,
         TcpIpOnly,
         TcpIpThenUsb,
+        Bluetooth,
     }
 }

@@ -215,7 +215,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     {
                         // Any error from the service locator or the event publish is swallowed, so
                         // a UI failure cannot break the completion handler.
-                        ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<ActivateDockedPaneRequestedEvent>().Publish(DockPanelNames.Task);
+                        ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<ActivateDockedPaneRequestedEvent>().Publish(DockPanelNames.TaskView);
                     }
                     catch
                     {

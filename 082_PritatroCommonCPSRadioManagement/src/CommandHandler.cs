@@ -1151,12 +1151,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         /// <summary>
         /// Gets PrepareBrowseSetForRefFieldCommand
         /// </summary>
-        public ICommandImplementation PrepareBrowseSetForRefFieldCommand => new PrepareBrowseSetForRefFieldCommand();
+        public ICommandImplementation PrepareBrowseSetForRefFieldCommand => new PreRefFieldSelectSetCommand();
 
         /// <summary>
         /// Gets the value of BrowseSetForRefFieldCommand
         /// </summary>
-        public ICommandImplementation BrowseSetForRefFieldCommand => new BrowseSetForRefFieldCommand();
+        public ICommandImplementation BrowseSetForRefFieldCommand => new RefFieldSelectSetCommand();
 
         /// <summary>
         /// Gets ExecuteQueryCommand

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
+using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.Common.LegacyCustomException;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command

@@ -88,7 +88,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             // For these product families the listed fields are written as "N/A" whatever their
             // value.
-            if (record.ProductFamily == (int)FeatureConsts.CentracomGeneric1 || record.ProductFamily == (int)FeatureConsts.BKR9000)
+            if (record.ProductFamily == ProductFamily.CentracomGeneric1 || record.ProductFamily == ProductFamily.BKR9000)
             {
                 if (string.Equals(fieldName, "RadioId") ||
                     string.Equals(fieldName, "PasswordPolicy") ||
@@ -106,7 +106,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             if (record.ProductFamily.HasValue)
             {
-                if ((FeatureConsts)record.ProductFamily == FeatureConsts.BKR9000)
+                if ((ProductFamily)record.ProductFamily == ProductFamily.BKR9000)
                 {
                     if (string.Equals(fieldName, "CAI") ||
                         string.Equals(fieldName, "LicensedFeaturesSummary") ||

@@ -189,7 +189,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             // An empty list returns true; CanExecute only calls this with one radio.
             foreach (var device in pDevices)
             {
-                if (device.ProductFamily != ProductFamilies.MODELR7 && device.ProductFamily != ProductFamilies.MODELAPX)
+                if (device.ProductFamily != Server.CommonDBConstants.ProductFamily.MOTOTRBOR7 && device.ProductFamily != Server.CommonDBConstants.ProductFamily.APX)
                 {
                     return false;
                 }

@@ -109,7 +109,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 }
                 catch (CommonException ex)
                 {
-                    Interaction.ShowNotificationDialog(Common.CommonUtility.ResourcesWrapper.GetResourceValue(ex.ErrorId), Res.MessageBox_Title_Error);
+                    Interaction.ShowNotificationDialog(Pritatro.CommonCPS.Common.CommonUtility.ResourcesWrapper.GetResourceValue(ex.ErrorId), Res.MessageBox_Title_Error);
                     // Every exit without a batch operation hides the waiting indicator.
                     Interaction.HideWaitingIndicator();
                     return null;

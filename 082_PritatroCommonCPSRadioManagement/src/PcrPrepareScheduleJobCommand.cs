@@ -188,7 +188,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             if (allSupport)
             {
-                Context.ConnectionMethod = Server.CommonDBConstants.TransportPreference.CPS;
+                Context.ConnectionMethod = Server.CommonDBConstants.TransportPreference.Wired;
             }
 
             // Any and OTA are editable only for a mixed selection with no PCRS3 radio.

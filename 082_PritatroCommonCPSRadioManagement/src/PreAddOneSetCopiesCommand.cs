@@ -96,7 +96,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     addCommand.Execute(context);
                 }
             }
-            catch (Common.CustomException.CommonException)
+            catch (Pritatro.Common.CustomException.CommonException)
             {
                 throw;
             }

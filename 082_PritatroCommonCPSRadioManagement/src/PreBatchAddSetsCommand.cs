@@ -49,7 +49,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             }
             // Non-embedded categories without multi-set support, or any category needing
             // references for embedded sets, use the plain add-sets dialog.
-            if ((!ConfigEditorUtility.IsBLEmbeddedRecord(setCategory.Name) && !isMultiSetSupported) || setCategory.NeedAddReferForEmbeddedSets())
+            if ((!ConfigEditorUtility.IsBLEmbeddedRecord(setCategory.Name) && !isMultiSetSupported) || (setCategory as SetCategoryOpBase)?.NeedAddReferForEmbeddedSets() == true)
             {
                 AddSetsContext setsContext = ConfigEditorService.PreAddMultipleSets(setCategory);
                 Interaction.ShowAddSetsDialog(setsContext);

@@ -112,7 +112,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                                             Resources.RMC_Title_Copy,
                                             setSequenceNumber);
 
-            context.Name = ConfigEditorUtility.GetProperCopiedName(refSet.Name, suffix);
+            context.Name = ConfigEditorUtility.GetProperCopiedName(refSet.Name, suffix, 120);
 
             context.Option = SaveAsSetOption.NewOne;
             // Force-load categories turn off the option that applies the copy everywhere.

@@ -1,5 +1,6 @@
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using System.Linq;
+using Pritatro.CommonCPS.Server.CommonDBConstants.AccessControl;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
@@ -38,8 +39,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             var device = selectedRadios[0];
 
             // These product families never allow an identifier reset.
-            if (device.ProductFamily == (int) FeatureConsts.CentracomGeneric1 || device.ProductFamily == (int) FeatureConsts.BKR9000 ||
-                device.ProductFamily == (int) FeatureConsts.ESA)
+            if (device.ProductFamily == ProductFamily.CentracomGeneric1 || device.ProductFamily == ProductFamily.BKR9000 ||
+                device.ProductFamily == ProductFamily.ESA)
             {
                 return false;
             }

@@ -84,7 +84,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         /// </summary>
         protected virtual void InitializeContext(IList<RadioBase> radios)
         {
-            Context.ConnectionMethod = TransportPreference.Best;
+            Context.ConnectionMethod = TransportPreference.WiredOrOTA;
             Context.IsTypeReadEditable = true;
             var local = TimeZoneInfo.Local;
             var remote = new List<TimeZoneInfo>();
@@ -121,7 +121,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             Context.UIUserDefersAllowed = (-1).ToString();
             Context.UserDefersAllowedEnable = false;
             Context.EnableImmediateDeployment = false;
-            if (defaultType == ScheduledJobType.TypeRead)
+            if (defaultType == ScheduledJobType.Read)
             {
                 Context.IsTypeWriteEditable = false;
                 Context.IsTypeReadGenerateConfigurationOrTemplateEditable = true;
@@ -129,7 +129,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 Context.IsTypeReadGenerateConfigurationOrTemplateApplyToRadioEditable = false;
                 Context.TypeReadGenerateConfigurationOrTemplateApplyToRadio = false;
             }
-            else if (defaultType == ScheduledJobType.TypeWrite)
+            else if (defaultType == ScheduledJobType.Write)
             {
                 Context.IsTypeWriteEditable = true;
                 Context.IsTypeReadGenerateConfigurationOrTemplateEditable = false;
@@ -148,7 +148,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         {
             if (RuntimeInfo.PACIdentifier == PACIdentifier.Evolve)
             {
-                return ScheduledJobType.TypeWrite;
+                return ScheduledJobType.Write;
             }
 
             var workConfigurationNulls = radios.Count(d => d.WorkingConfigurationUuid == null);
@@ -160,11 +160,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             if ((workTemplateNulls == numberOfRadios && workConfigurationNulls == numberOfRadios) || statusUnknowns || hasOutOfSync)
             {
-                return ScheduledJobType.TypeRead;
+                return ScheduledJobType.Read;
             }
             else
             {
-                return ScheduledJobType.TypeWrite;
+                return ScheduledJobType.Write;
             }
         }
     }

@@ -10,7 +10,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Pritatro.CommonCPS.Common.CommonUtility;
-    using RadioManagementHelper = Pritatro.CommonCPS.RadioManagement.CommonBase.Utility.RadioManagementHelper;
     using Res = Pritatro.CommonCPS.ResourceRepository.Resources;
 
     /// <summary>
@@ -41,12 +40,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             }
 
             // Any mode other than EID or file view disables the command.
-            if (_licenseContext.CurrentMode == RegistrationViewMode.EidView)
+            if (_licenseContext.CurrentMode == RegisterMode.EID)
             {
                 return EidViewCanExecute();
             }
 
-            if (_licenseContext.CurrentMode == RegistrationViewMode.FileView)
+            if (_licenseContext.CurrentMode == RegisterMode.File)
             {
                 return FileViewCanExecute();
             }
@@ -92,7 +91,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             // an earlier run are not attached to this worker.
             SetupCpsProgressContext();
             _bgWorker = new BackgroundWorker();
-            if (_licenseContext.CurrentMode == RegistrationViewMode.EidView)
+            if (_licenseContext.CurrentMode == RegisterMode.EID)
             {
                 if (_licenseContext.EidInfoItem == null)
                 {
@@ -104,7 +103,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 _eidInfoitem = _licenseContext.EidInfoItem;
                 return EidViewExecute();
             }
-            else if (_licenseContext.CurrentMode == RegistrationViewMode.FileView)
+            else if (_licenseContext.CurrentMode == RegisterMode.File)
             {
                 return FileViewExecute();
             }

@@ -52,7 +52,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         /// </summary>
         public virtual void InitializeContext(ScheduleRestoreJobContext context)
         {
-            context.ConnectionMethod = TransportPreference.CABLE;
+            context.ConnectionMethod = TransportPreference.Wired;
             var defaultZone = TimeZoneInfo.Local;
             var zones = new List<TimeZoneInfo>();
             // The local zone is left out of the list and set as the selected zone instead.

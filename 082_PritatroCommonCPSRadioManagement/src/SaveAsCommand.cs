@@ -30,7 +30,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         public override bool CanExecute(params object[] paras)
         {
             bool result = false;
-            if (RadioCentralRoleMonitor.IsRadioCentralAndRoleNotAllowed(RMCLI.Consts.Constants.MOD_ACCESS_INTEGRATE_RADIO))
+            if (RadioCentralRoleMonitor.IsRadioCentralAndRoleNotAllowed(Global.Constants.MOD_ACCESS_INTEGRATE_RADIO))
             {
                 return false;
             }

@@ -388,7 +388,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // proposed; a name the user has already changed is kept.
                 if (summary.Name == uiConfiguration.Name)
                 {
-                    commonContext.NewConfigurationName = NameUtility.GetDefaultSaveAsName(uiConfiguration.Name, true);
+                    commonContext.NewConfigurationName = global::CommonUtility.NameUtility.GetDefaultSaveAsName(uiConfiguration.Name, true);
                 }
                 else
                 {

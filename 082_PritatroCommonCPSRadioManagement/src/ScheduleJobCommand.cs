@@ -39,7 +39,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             var jobType = GetJobType(context);
             // Warnings are always checked against the cable transport, whatever transport the
             // context holds.
-            var warningContext = GetWarningList(context.Radios.ToList(), TransportPreference.CABLE, jobType, isFirmwareRecoveryBeforeSynchronizationRead);
+            var warningContext = GetWarningList(context.Radios.ToList(), TransportPreference.Wired, jobType, isFirmwareRecoveryBeforeSynchronizationRead);
             if (warningContext.Key != null && warningContext.Key.Any())
             {
                 var warning = new SelectWarningRadiostoScheduleJobContext
@@ -93,7 +93,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         protected virtual bool GetWarningRadio(RadioBase d, JobType type, SelectWarningRadiostoScheduleJobContext.WarningRadio warningRadio, TransportPreference transport, bool isFirmwareRecoveryBeforeSynchronizationRead)
         {
             bool isWarning = false;
-            var isFirmwareRecovery = type == JobType.FirmwareRecovery && d.ProductFamily == ProductFamilyType.XPR3000;
+            var isFirmwareRecovery = type == JobType.FirmwareRecovery && d.ProductFamily == ProductFamily.XPR3000;
             // A warning arises only for radios with unsaved UI edits and only for a Read job, or a
             // firmware recovery on the XPR3000 family.
             if ((d.UIModified) && (type == JobType.Read || isFirmwareRecovery))

@@ -38,7 +38,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             //RM-3683, Prohibit the selection of configuration
             // for RadioCengtral and Non admin and Non integrator
-            if (RadioCentralRoleMonitor.IsRadioCentralAndRoleNotAllowed(Constants.MOD_ACCESS_INTEGRATE_RADIO))
+            if (RadioCentralRoleMonitor.IsRadioCentralAndRoleNotAllowed(Global.Constants.MOD_ACCESS_INTEGRATE_RADIO))
             {
                 return false;
             }

@@ -77,7 +77,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     GetRadioInfo(context, currentSerialNumber, true);
                 }
             }
-            catch ( Common.CustomException.CommonException )
+            catch ( Pritatro.Common.CustomException.CommonException )
             {
                 // Common exceptions already carry their own error code and pass through unchanged.
                 // Any other failure is reported as WriteSingleRadioModelFailed.
@@ -114,7 +114,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         /// </summary>
         public static void GetRadioInfo(SROWriteRadioContext context, string radioID, bool IsOriginalRadio)
         {
-            ServerAccessor serverAccessor = ServerAccessor.GetInstance();
+            IServerAccessor serverAccessor = ServerAccessor.GetInstance();
             Radio serverRadio = serverAccessor.GetRadioByDeviceID(radioID);
             if ( serverRadio == null )
             {

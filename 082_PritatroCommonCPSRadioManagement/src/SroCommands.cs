@@ -219,9 +219,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     registeredRadioContext.IsSingleRadioOperation = true;
                     registeredRadioContext.Radios = new ObservableCollection<RadioBase> { ModelConverter.ToUiModel(registeredRadio) };
                     // A single radio write with no switchover, using automatic transport.
-                    registeredRadioContext.Type = ScheduledJobType.WriteSingleRadioConfiguration;
+                    registeredRadioContext.Type = ScheduledJobType.Write;
                     registeredRadioContext.TypeWriteNoSwitchover = true;
-                    registeredRadioContext.ConnectionMethod = TransportPreference.Automatic;
+                    registeredRadioContext.ConnectionMethod = TransportPreference.WiredOrOTA;
                     CommandHandlerFactory.GetCommandHandlerInstance().ScheduleJobCommand.Execute(new object[] { registeredRadioContext });
                 };
                 LicenseDeviceProgressContext.ProgressDescription = Resources.RMC_Action_SRO_Reading;

@@ -172,14 +172,14 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                         // A status outside the table counts as a failed read: progress is closed
                         // and a read/write failure is reported.
                         readDeviceProgressContext.Rate = 100;
-                        LegacyCommonException ex = new LegacyCommonException(Common.LegacyCustomException.CommonErrorCode.SroReadWriteFailed);
+                        LegacyCommonException ex = new LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.SroReadWriteFailed);
                         SroUtility.Instance.HandleSingleRadioOperationException(ex);
                     }
                 }
                 catch
                 {
                     readDeviceProgressContext.Rate = 100;
-                    LegacyCommonException ex = new LegacyCommonException(Common.LegacyCustomException.CommonErrorCode.SroReadWriteFailed);
+                    LegacyCommonException ex = new LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.SroReadWriteFailed);
                     SroUtility.Instance.HandleSingleRadioOperationException(ex);
                 }
             }

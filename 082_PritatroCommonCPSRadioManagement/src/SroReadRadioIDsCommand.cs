@@ -153,7 +153,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                             catch (CommonException ce)
                             {
                                 selectRadioContext.WriteRadioContext.ProgressContext.Rate = 100;
-                                selectRadioContext.WriteRadioContext.ProgressContext.ProgressDescription = Common.CommonUtility.ResourcesWrapper.GetResourceValue(ce.ErrorId);
+                                selectRadioContext.WriteRadioContext.ProgressContext.ProgressDescription = Pritatro.CommonCPS.Common.CommonUtility.ResourcesWrapper.GetResourceValue(ce.ErrorId);
                                 return;
                             }
                             catch

@@ -216,7 +216,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             {
                 if (value == 100)
                 {
-                    LocalServiceProxy.GetInstance().LocalService.UnRegisterSROJobEvent(new LocalService.SingleRadioOperationJobEvtDelegate(LocalService_SRO_UpgradeJobChanged));
+                    LocalServiceProxy.GetInstance().LocalService.UnRegisterSROJobEvent(new LocalService.LocalService.SingleRadioOperationJobEvtDelegate(LocalService_SRO_UpgradeJobChanged));
                 }
 
                 return;
@@ -228,7 +228,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             {
                 // Register before the first read is scheduled, so no job event from that read is
                 // missed.
-                LocalServiceProxy.GetInstance().LocalService.RegisterSROJobEvent(new LocalService.SingleRadioOperationJobEvtDelegate(LocalService_SRO_UpgradeJobChanged));
+                LocalServiceProxy.GetInstance().LocalService.RegisterSROJobEvent(new LocalService.LocalService.SingleRadioOperationJobEvtDelegate(LocalService_SRO_UpgradeJobChanged));
                 // Read completed event
                 ReadJobCompleted += () =>
                     {
@@ -526,7 +526,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             jobContext.IsSingleRadioOperation = true;
             jobContext.Radios = new ObservableCollection<RadioBase>() { ModelConverter.ToUiModel(upgradedRadio, true) };
-            jobContext.Type = ScheduledJobType.WriteTo;
+            jobContext.Type = ScheduledJobType.Write;
             jobContext.TypeWriteNoSwitchover = true;
             jobContext.ConnectionMethod = TransportPreference.Bluetooth;
             return jobContext;

@@ -104,7 +104,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 if (operationMode == SROOperationMode.Clone || operationMode == SROOperationMode.Write)
                 {
                     //if change indicator equal to white or yellow, can Clone and Write
-                    if (radio.ChangeIndicator != ChangeIndicatorEnum.white && radio.ChangeIndicator != ChangeIndicatorEnum.yellow)
+                    if ((ChangeIndicatorEnum)radio.ChangeIndicator != ChangeIndicatorEnum.white && (ChangeIndicatorEnum)radio.ChangeIndicator != ChangeIndicatorEnum.yellow)
                     {
                         return false;
                     }
@@ -285,6 +285,14 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             }
         }
 
+        /// <summary>
+        /// True when a server job event is a read/write job of the radio this operation runs on.
+        /// </summary>
+        public bool CheckSROIfNeedToHandleServerJobEvent(JobSummaryViewEntity jobSummary, string serialNumber)
+        {
+            return jobSummary is ReadWriteJobViewSummary readWriteJob && string.Equals(readWriteJob.SerialNumber, serialNumber, StringComparison.Ordinal);
+        }
+
         public void ShowNotificationDialogDuringProgress(string content, string title)
         {
             System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() =>
@@ -353,8 +361,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 }
                 createdRadio = ModelConverter.ToUiModel(foundRadio, true);
                 scheduleJobContext.Radios.Add(createdRadio);
-                scheduleJobContext.Type = ScheduledJobType.ReadData;
-                scheduleJobContext.ConnectionMethod = TransportPreference.AnyAvailble;
+                scheduleJobContext.Type = ScheduledJobType.Read;
+                scheduleJobContext.ConnectionMethod = TransportPreference.WiredOrOTA;
                 CommandHandlerFactory.GetCommandHandlerInstance().ScheduleJobCommand.Execute(scheduleJobContext);
             }
             catch (CommonException comEx)
@@ -418,8 +426,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 {
                     IsSingleRadioOperation = true,
                     Radios = new System.Collections.ObjectModel.ObservableCollection<RadioBase>() { radioBase },
-                    Type = ScheduledJobType.WriteNoSwitchover,
-                    ConnectionMethod = TransportPreference.AnyAvailble,
+                    Type = ScheduledJobType.Write,
+                    ConnectionMethod = TransportPreference.WiredOrOTA,
                     TypeWriteNoSwitchover = true
                 };
                 CommandHandlerFactory.GetCommandHandlerInstance().ScheduleJobCommand.Execute(scheduleJobContext);
@@ -520,8 +528,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 {
                     IsSingleRadioOperation = true,
                     Radios = new System.Collections.ObjectModel.ObservableCollection<RadioBase>() { targetCommonRadio },
-                    Type = ScheduledJobType.WriteNoSwitchover,
-                    ConnectionMethod = TransportPreference.AnyAvailble,
+                    Type = ScheduledJobType.Write,
+                    ConnectionMethod = TransportPreference.WiredOrOTA,
                     TypeWriteNoSwitchover = true
                 };
                 CommandHandlerFactory.GetCommandHandlerInstance().ScheduleJobCommand.Execute(scheduleJobContext);

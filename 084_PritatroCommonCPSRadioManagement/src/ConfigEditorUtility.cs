@@ -196,7 +196,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// A set is normal only when it is not the root and its parent category is not a fake one;
         /// the cast assumes a non-null parent is always a SetCategory.
         /// </summary>
-        public static bool IsNormalSetType(Set set)
+        public static bool IsNormalSetType(this Set set)
         {
             if (set.IsRoot)
             {
@@ -2670,7 +2670,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// A set with no parent is treated as top level, which covers teleport sets that have no
         /// category.
         /// </summary>
-        public static Set GetTopLevelSet(ITreeNode uiNode)
+        public static Set GetTopLevelSet(this ITreeNode uiNode)
         {
             Set topLevelSet = null;
 

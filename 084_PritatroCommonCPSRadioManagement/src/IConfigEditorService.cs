@@ -26,6 +26,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         bool SaveNewConfig(Configuration uiConfig);
 
+        SaveResultForPerConfiguration SaveChangeAndApplyConfiguration(Configuration uiConfiguration, string newConfigurationName = null);
+
         BLEditSaveDataArg GenerateSaveData(ITreeNode uiNode, bool isSubmitToServer = true);
 
         void ClearSaveData(ITreeNode uiNode);

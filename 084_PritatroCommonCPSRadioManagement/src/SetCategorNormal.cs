@@ -23,6 +23,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 {
     public class SetCategorNormal : SetCategoryOpBase
     {
+        public SetCategorNormal()
+        {
+        }
+
         public SetCategorNormal(IRecSet recSet)
             : base(recSet)
         {

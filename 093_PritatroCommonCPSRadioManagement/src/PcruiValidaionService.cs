@@ -186,5 +186,13 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
         {
             return Validation.Radio.PCR.PcrSelectedRadiosValidatorBase.BuildValidator().CanUpgradeSelectedRadios(radios);
         }
+
+        /// <summary>
+        /// The entity a permission is granted to: the shared entity rules, thrown as a CommonException.
+        /// </summary>
+        public void ValidatePermissionEntity(string entity)
+        {
+            CommonPermissionService.ValidatePermissionEntity(entity);
+        }
     }
 }

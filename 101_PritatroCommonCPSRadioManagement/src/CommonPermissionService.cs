@@ -28,14 +28,14 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             // lookup, so they get InvalidPermissionEntity rather than the reserved error.
             if (string.IsNullOrWhiteSpace(entity))
             {
-                throw new Common.LegacyCustomException.LegacyCommonException(CPSErrors.InvalidPermissionEntity);
+                throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(CPSErrors.InvalidPermissionEntity);
             }
 
             // Comparison ignores case, so any casing of a reserved entity name is rejected; the
             // name is not trimmed first.
             if (CommonDBConstants.AccessControl.AccessControlEntities.ReservedEntities.Any(x => string.Equals(x, entity, StringComparison.OrdinalIgnoreCase)))
             {
-                throw new Common.LegacyCustomException.LegacyCommonException(CPSErrors.InvalidPermissionEntityReserved);
+                throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(CPSErrors.InvalidPermissionEntityReserved);
             }
         }
     }

@@ -32,8 +32,8 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         RadioFeatureFilter PrepareLicenseFilter(List<EIDDetail> selectedEIDDetails);
         CFSUpdateResult RecoverRadioLicense(string radioSerialNumber, out string warning);
         CFSUpdateResult RestoreDevice(List<UIModels.RadioLicenseBase> selectedList, Dictionary<System.Guid, Dictionary<string, System.Guid>> newTemplateDic, System.Guid JobContainerGuid, ISystemKeyData SelectedSystemID = null);
-        CFSUpdateResult RestoreDevice(List<UIModels.RadioLicenseBase> selectedList, System.Guid JobContainerGuid, ISystemKeyData SelectedSystemID);
-        CFSUpdateResult SubmitLicenseAssignment(List<EIDDetail> EIDDetailList, RadioBase device, Dictionary<System.Guid, Dictionary<string, System.Guid>> newTemplateDic, System.Guid JobContainerGuid, ISystemKeyData SelectedSystemID);
-        CFSUpdateResult SubmitLicenseAssignment(List<EIDDetail> EIDDetailList, RadioBase device, System.Guid JobContainerGuid, ISystemKeyData SelectedSystemID);
+        CFSUpdateResult RestoreDevice(List<UIModels.RadioLicenseBase> selectedList, System.Guid JobContainerGuid, ISystemKeyData SelectedSystemID = null);
+        CFSUpdateResult SubmitLicenseAssignment(List<EIDDetail> EIDDetailList, RadioBase device, Dictionary<System.Guid, Dictionary<string, System.Guid>> newTemplateDic, System.Guid JobContainerGuid, ISystemKeyData SelectedSystemID = null);
+        CFSUpdateResult SubmitLicenseAssignment(List<EIDDetail> EIDDetailList, RadioBase device, System.Guid JobContainerGuid, ISystemKeyData SelectedSystemID = null);
     }
 }

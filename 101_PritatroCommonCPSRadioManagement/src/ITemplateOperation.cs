@@ -9,6 +9,8 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     /// </summary>
     public interface ITemplateOperation : IRadioFeatureOperation
     {
+        SaveCodeplugToRmcDelegate SaveCodeplugDelegate { get; set; }
+
         void EditTemplateByCPS(byte[] fileContent, Radio rd, Template temp);
 
         void PCRUpdateTemplate(Radio radio);

@@ -17,9 +17,13 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
       Missing,
       [EnumDescriptionAttribute("CompareResultsFilterOption_MVO", typeof(ResourceRepository))]
       MVO,
+      // The compare filter (Filters) names the options so.
+      Differences = Different,
+      OnlyInSourceOrTarget = Missing,
+      MvoDefaultValueAssigned = MVO,
    }
 
-   public enum ChangeKeyViewPasswordMode { KeepCurrentPassword, ChangePassword, RemovePassword }
+   public enum ChangeKeyViewPasswordMode { KeepCurrentPassword, ChangePassword, RemovePassword, Normal = KeepCurrentPassword, Change = ChangePassword, Remove = RemovePassword }
 
    public enum AuthenticationMethod { Certificate, Windows, UserName, JwtToken }
    
@@ -73,12 +77,12 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
    /// Succeeded names Success: the archive check sets Success and the archive reader tests
    /// Succeeded.
    /// </summary>
-   public enum ArchiveOpenStatus { Unknown, Success, Failed, Canceled, HashCreated, Succeeded = Success};
+   public enum ArchiveOpenStatus { Unknown, Success, Failed, Canceled, HashCreated, Invalid, Validating, Succeeded = Success};
 
    /// <summary>
    /// Unknown is fixed at 0, so a state that was never set reads as Unknown.
    /// </summary>
-   public enum ArchiveProtectionState { Unknown = 0, NoArchive, Protected, UnProtected, DefaultProtected};
+   public enum ArchiveProtectionState { Unknown = 0, NoArchive, Protected, UnProtected, DefaultProtected, Lock, ProtectionAvailable, ProtectionUnlocked};
 
    public enum ContainerStatus { NOT_START, IN_PROGRESS, COMPLETE }
 

@@ -231,11 +231,12 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         }
 
         /// <summary>
-        /// With clearAll false, only the error message is reset and the device selection is kept.
+        /// Clears all unless clearAll is false; then only the error message is reset and the device
+        /// selection is kept.
         /// The null-conditional calls allow the feature collections to have been replaced with
         /// null.
         /// </summary>
-        public void ClearContext(bool clearAll)
+        public void ClearContext(bool clearAll = true)
         {
             if (clearAll)
             {

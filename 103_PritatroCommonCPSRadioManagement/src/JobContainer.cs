@@ -23,6 +23,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         private DateTime? startTime;
         private DateTime? endTime;
         private bool forReadWrite;
+        private string initializationError;
+        private string unhandledExceptionMsg;
 
         public JobContainer()
         {
@@ -111,6 +113,24 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get { return forReadWrite; }
             set { if (value != forReadWrite) { forReadWrite = value; Notify("ForReadWrite"); } }
+        }
+
+        /// <summary>
+        /// Why the batch operation of this container could not be set up; null when it was.
+        /// </summary>
+        public string InitializationError
+        {
+            get { return initializationError; }
+            set { if (value != initializationError) { initializationError = value; Notify("InitializationError"); } }
+        }
+
+        /// <summary>
+        /// The message of the error a batch operation ended with; null when it ended without one.
+        /// </summary>
+        public string UnhandledExceptionMsg
+        {
+            get { return unhandledExceptionMsg; }
+            set { if (value != unhandledExceptionMsg) { unhandledExceptionMsg = value; Notify("UnhandledExceptionMsg"); } }
         }
 
         /// <summary>

@@ -95,6 +95,6 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
         public bool IsCanclled { get; set; }
 
-        public Server.EntityModel.Configuration Configuration { get; set; }
+        public Configuration Configuration { get; set; }
     }
 }

@@ -4,7 +4,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
     /// The job type chosen in the schedule job dialog (ScheduleJobContext.Type). The dialog's
     /// options compare the type's name with "Read", "Switchover", "Write" and "FactoryReset"
     /// (ScheduledJobTypeToBoolConverter), so each type has one name only. No caller shows their
-    /// numbers, so they are numbered in order.
+    /// numbers, so they are numbered in order. Restore writes a radio's historical codeplug
+    /// (ScheduleRestoreJobContext).
     /// </summary>
     public enum ScheduledJobType
     {
@@ -15,5 +16,6 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         ApplyExisting,
         Refresh,
         DownloadWithoutSwitchover,
+        Restore,
     }
 }

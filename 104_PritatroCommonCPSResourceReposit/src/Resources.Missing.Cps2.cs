@@ -106,6 +106,54 @@ namespace Pritatro.CommonCPS.ResourceRepository {
             }
         }
 
+        public static string CPS2_Register_AppLicTitle {
+            get {
+                return ResourceManager.GetString("CPS2_Register_AppLicTitle", resourceCulture);
+            }
+        }
+
+        public static string CPS2_Register_AppLic_AlreadyRegistered {
+            get {
+                return ResourceManager.GetString("CPS2_Register_AppLic_AlreadyRegistered", resourceCulture);
+            }
+        }
+
+        public static string CPS2_Register_AppLic_Checking {
+            get {
+                return ResourceManager.GetString("CPS2_Register_AppLic_Checking", resourceCulture);
+            }
+        }
+
+        public static string CPS2_Register_AppLic_Complete {
+            get {
+                return ResourceManager.GetString("CPS2_Register_AppLic_Complete", resourceCulture);
+            }
+        }
+
+        public static string CPS2_Register_AppLic_Fail {
+            get {
+                return ResourceManager.GetString("CPS2_Register_AppLic_Fail", resourceCulture);
+            }
+        }
+
+        public static string CPS2_Register_AppLic_Progress {
+            get {
+                return ResourceManager.GetString("CPS2_Register_AppLic_Progress", resourceCulture);
+            }
+        }
+
+        public static string CPS2_Register_AppLic_Success {
+            get {
+                return ResourceManager.GetString("CPS2_Register_AppLic_Success", resourceCulture);
+            }
+        }
+
+        public static string CPS2_Register_AppLic_Validate {
+            get {
+                return ResourceManager.GetString("CPS2_Register_AppLic_Validate", resourceCulture);
+            }
+        }
+
         public static string CPS2_Register_Device_NotApplicable {
             get {
                 return ResourceManager.GetString("CPS2_Register_Device_NotApplicable", resourceCulture);
@@ -175,6 +223,12 @@ namespace Pritatro.CommonCPS.ResourceRepository {
         public static string The_Process_Cannot_Access_File {
             get {
                 return ResourceManager.GetString("The_Process_Cannot_Access_File", resourceCulture);
+            }
+        }
+
+        public static string CPS2_SpellCheck_Error_SaveSetBeforeRunning {
+            get {
+                return ResourceManager.GetString("CPS2_SpellCheck_Error_SaveSetBeforeRunning", resourceCulture);
             }
         }
     }

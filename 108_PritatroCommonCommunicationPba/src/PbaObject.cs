@@ -89,6 +89,14 @@ namespace Pritatro.Common.Communication.Pba
         }
 
         /// <summary>
+        /// The files of the first file set of that name; null when there is no such set.
+        /// </summary>
+        public List<FileItem> GetFileListBySetName(string setName)
+        {
+            return FileSetList?.FirstOrDefault(s => s.Name == setName)?.FileItemsList;
+        }
+
+        /// <summary>
         /// The codeplug as items, in partition and block order; empty when there is none.
         /// </summary>
         public IshItemCollection GetCodeplugInIshItemCollection()

@@ -1089,5 +1089,15 @@ namespace Pritatro.Common.LegacyCustomException
         RadioCPSCantAddOneSetWithOtherCopies = 100921,
         ArgumentIsNull = 100922,
         RMCAddOneSetMaxNumReached = 100923,
+        // Named by 107's archive import; no file shows their numbers.
+        PCR_Error_ImportFileFormatIncorrect = 100924,
+        ImportDev_Error_ImportConfigOnlyNotDPModel = 100925,
+        PCR_Error_ImportValidateFail = 100926,
+        PCR_Error_ImportISIDNotSameWithDefaultID = 100927,
+        PCR_Error_RADIO_EMPTY_PASSWORD = 100928,
+        PCR_Error_RADIO_IMPORT_ARCHIVE_FAIL = 100929,
+        // The query commands' codes (QueryControl); no file shows their numbers.
+        QUERY_LOAD_FAILED = 100930,
+        QUERY_COLUMN_EDIT_FAILED = 100931,
     }
 }

@@ -57,6 +57,9 @@ namespace Pritatro.Common.LegacyCustomException
         UnableToRead = 49,
         Unknown = 50,
         UpdateNoAttachedDevice = 51,
+        InvalidParameters = 52,
+        ProgramRadioException = 53,
+        CloningSourceRadioIsZeroId = 54,
         RM_ERROR_2007_NO_DEVICE_CONNECTED = 2007,
     }
 

@@ -304,7 +304,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CopyPaste
             var repastNeeded = false;
             int iteration = 0;
             AddSetsAndPasteFields lastInstance = null;
-            // A single context is reused across passes, so SetsToAdd builds up over all passes.
+            // A single context is reused across passes; each pass queues the clipboard sets still missing.
             var pasteSetContext = GeneratePasteSetContext(setCategory, default, clipboard, pasteContext);
             do
             {

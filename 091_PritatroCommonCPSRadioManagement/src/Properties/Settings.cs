@@ -36,6 +36,17 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
             set => this[nameof(DealerInfoLeft)] = value;
         }
 
+        /// <summary>
+        /// The switchover timer a scheduled write job starts with.
+        /// </summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("0")]
+        public int JobSwitchoverDelay
+        {
+            get => (int)this[nameof(JobSwitchoverDelay)];
+            set => this[nameof(JobSwitchoverDelay)] = value;
+        }
+
         [UserScopedSetting]
         [DefaultSettingValue("")]
         public string DealerInfoMiddle
@@ -198,6 +209,15 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
         {
             get => (int)this[nameof(OffsetHoursToDelete)];
             set => this[nameof(OffsetHoursToDelete)] = value;
+        }
+
+        /// <summary>The folder the host ID file was last saved to.</summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string Get_HostID_Folder
+        {
+            get => (string)this[nameof(Get_HostID_Folder)];
+            set => this[nameof(Get_HostID_Folder)] = value;
         }
     }
 }

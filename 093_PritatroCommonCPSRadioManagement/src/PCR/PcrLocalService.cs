@@ -29,6 +29,14 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             return new FirmwareViewCache();
         }
 
+        /// <summary>
+        /// The regions a new radio may take: those the region converters name (Enum2ResourceString).
+        /// </summary>
+        public ObservableCollection<RegionName> GetRegionList()
+        {
+            return new ObservableCollection<RegionName> { RegionName.NA, RegionName.EMEA, RegionName.LA, RegionName.AS };
+        }
+
         public override void TrimCodeplug(Codeplug cp) => throw new NotSupportedException(NotShown);
 
         protected override List<KeyValuePair<UIModelBase, IList<KeyValuePair<int, object>>>> PasteRadioRelatedRecords(RadioBase copiedRadio, RadioBase radioToPaste,
@@ -161,6 +169,18 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
         }
 
         #endregion
+
+        /// <summary>
+        /// The policies the modify codeplug password dialog offers; the dialog's context drops
+        /// NoAction once a password is entered.
+        /// </summary>
+        public ObservableCollection<PCRPasswordPolicy> GetPasswordPolicyList()
+        {
+            return new ObservableCollection<PCRPasswordPolicy>
+            {
+                PCRPasswordPolicy.NoAction, PCRPasswordPolicy.RejectCommand, PCRPasswordPolicy.ARITHMETICChallenge, PCRPasswordPolicy.Disable
+            };
+        }
 
         #region Firmware
 

@@ -24,9 +24,9 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar
 
         void Add(BackgroundWorkerItem item);
 
-        void Add(CpsProgressContext progressContext, IBackgroundWorkerHandler bgWorkerHandler, BackgroundWorker bgWorker = null, bool uiItem = false);
+        void Add(CpsProgressContext progressContext, IBackgroundWorkerHandler bgWorkerHandler, BackgroundWorker cancelAction = null, bool showDialog = false);
 
-        void Add(CpsProgressContext progressContext, string name, DoWorkEventHandler workHandler, RunWorkerCompletedEventHandler runCompletedHandler, BackgroundWorker bgWorker = null, bool uiItem = false);
+        void Add(CpsProgressContext progressContext, string name, DoWorkEventHandler workHandler, RunWorkerCompletedEventHandler runCompletedHandler = null, BackgroundWorker cancelAction = null, bool showDialog = false);
 
         void RunAllWorkers();
 

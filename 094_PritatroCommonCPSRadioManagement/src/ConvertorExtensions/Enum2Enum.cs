@@ -249,7 +249,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConvertorExtensions
             }
         }
 
-        public static ImportOption ConverterUIReadyJobtOptionToServerReadyJobtOption(bool generateTemplateOrConfig, bool applyToRadio)
+        public static ImportOption ConverterUIReadyJobtOptionToServerReadyJobtOption(this bool generateTemplateOrConfig, bool applyToRadio)
         {
             // The mapping is delegated to the device operation service, which must be registered
             // in the service container.

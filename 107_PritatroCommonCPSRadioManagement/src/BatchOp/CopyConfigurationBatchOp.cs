@@ -90,7 +90,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     // Each name gets a fresh sequence number, for example "Base(3)", so copies in
                     // one batch do not collide.
                     string name = string.Format(CultureInfo.CurrentCulture, "{0}({1})", _newConfigName, ConfigEditorUtility.GetConfigurationSequenceNumber());
-                    newName = ConfigEditorUtility.GetProperCopiedName(configEntity.Name, name);
+                    newName = ConfigEditorUtility.GetProperCopiedName(configEntity.Name, name, 120);
                 }
 
                 // Names already taken by shareable sets are passed in so new set names avoid them.

@@ -103,7 +103,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     string filePassword = null;
                     string archivePassword = null;
                     bool isConvertForwardKey = false;
-                    OverrideResult overRideResult = OverrideResult.Fail;
+                    OverrideResult overRideResult = OverrideResult.NeverOverride;
                     try
                     {
                         // Matches on the file name without its extension, and a later pair with
@@ -164,7 +164,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                         {
                             _logger.Error("Parsed radio is null", null);
                             throw new LegacyCommonException(CommonExceptionDataFactory.Create(
-                                BusinessError.PCR_Error_ImportFileFormatIncorrect, IOPath.GetFileName(filePath), string.Empty));
+                                CommonErrorCode.PCR_Error_ImportFileFormatIncorrect, IOPath.GetFileName(filePath), string.Empty));
                         }
 
                         //If the device is not supported for import, give a error message and do not import.
@@ -181,14 +181,14 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                                     {
                                         _logger.Error("Configuration Only mode is supported only for Paradise Prime and Paradise Devices", null);
                                         throw new LegacyCommonException(CommonExceptionDataFactory.Create(
-                                            BusinessError.ImportDev_Error_ImportConfigOnlyNotDPModel, IOPath.GetFileName(filePath), string.Empty));
+                                            CommonErrorCode.ImportDev_Error_ImportConfigOnlyNotDPModel, IOPath.GetFileName(filePath), string.Empty));
                                     }
                                 }
                                 else if (IsNotParadisePrimeDevice(parsedRadio))
                                 {
                                     _logger.Error("Parsed radio is no Paradise Prime Device", null);
                                     throw new LegacyCommonException(CommonExceptionDataFactory.Create(
-                                        BusinessError.ImportDev_Error_ImportConfigOnlyNotDPModel, IOPath.GetFileName(filePath), string.Empty));
+                                        CommonErrorCode.ImportDev_Error_ImportConfigOnlyNotDPModel, IOPath.GetFileName(filePath), string.Empty));
                                 }
                             }
                         }
@@ -208,7 +208,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                         string customDisplayData = null;
 
                         // In configuration-only mode, trimming and validation are skipped and
-                        // overRideResult stays Fail, so a successful import is added to the view
+                        // overRideResult stays NeverOverride, so a successful import is added to the view
                         // rather than updated.
                         if (_importOp != ImportOption.ConfigurationOnly)
                         {
@@ -222,14 +222,14 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                                 // validate radio
                                 Dictionary<string, string> warningInfo = new Dictionary<string, string>();
                                 if (!ValidationServiceFactory.UIValidateService.ValidateAllRadioFields(parsedRadio, warningInfo))
-                                    throw new LegacyCommonException(BusinessError.PCR_Error_ImportValidateFail);
+                                    throw new LegacyCommonException(CommonErrorCode.PCR_Error_ImportValidateFail);
                             }
 
                             // validate "can import archive"
                             using (IAutomaticPerformanceMeasurer validateArchiveMeasure = subMeasure?.StartAutomaticSubMeasurer(new OperationInfo(OperationType.ImportRadio, "Validate Can Import")))
                             {
                                 // The result decides whether the view is updated or added to, and
-                                // a Cancel result downgrades this file to a configuration-only
+                                // a NeverOverrideAndCreateConfig result downgrades this file to a configuration-only
                                 // import.
                                 overRideResult = _deviceService.ValidateCanImportArchive(parsedRadio, GroupID, OverwriteOption, _importOp, validateEntitySet, out var importingRadio, out customDisplayData);
                             }
@@ -240,7 +240,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                             // import archive
                             bool wouldOverride = OverwriteOption.HasValue && OverwriteOption != Pritatro.CommonCPS.Server.CommonDBConstants.OverwriteOption.Overwrite_Never;
                             ImportOption importOp = _importOp;
-                            if (overRideResult == OverrideResult.Cancel)
+                            if (overRideResult == OverrideResult.NeverOverrideAndCreateConfig)
                             {
                                 importOp = ImportOption.ConfigurationOnly;
                             }
@@ -259,17 +259,17 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                             {
                                 using (IAutomaticPerformanceMeasurer notifyMeasure = subMeasure?.StartAutomaticSubMeasurer(new OperationInfo(OperationType.ImportRadio, "Notify View")))
                                 {
-                                    // The switch handles only NeedUpdate and Fail, so for any
+                                    // The switch handles only Override and NeverOverride, so for any
                                     // other result the server import still runs but the view
                                     // caches are not notified.
                                     RadioBase importedRadioBase = importedRadio.ToUiModel(true, _usedInTest);
 
                                     switch (overRideResult)
                                     {
-                                        case OverrideResult.NeedUpdate:
+                                        case OverrideResult.Override:
                                             ViewCacheNotifier.NotifyViewCacheUpdateItems(new List<RadioBase> { importedRadioBase });
                                             break;
-                                        case OverrideResult.Fail:
+                                        case OverrideResult.NeverOverride:
                                             ViewCacheNotifier.NotifyViewCacheAddItems(new List<RadioBase> { importedRadioBase });
                                             break;
                                     }
@@ -283,7 +283,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                             // Only this error code is absorbed here: the file gets no job entry
                             // and no progress report, and the flag stops the loop before the next
                             // file.
-                            if (ex.ErrorCode == (int)BusinessError.PCR_Error_ImportISIDNotSameWithDefaultID)
+                            if (ex.ErrorCode == (int)CommonErrorCode.PCR_Error_ImportISIDNotSameWithDefaultID)
                             {
                                 isNoRightToImport = true;
                             }
@@ -304,13 +304,13 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                         if (ex is CommonException)
                             commonException = ex as CommonException;
                         else if (ex is CryptographicException)
-                            commonException = new LegacyCommonException(BusinessError.PCR_Error_RADIO_EMPTY_PASSWORD, ex);
+                            commonException = new LegacyCommonException(CommonErrorCode.PCR_Error_RADIO_EMPTY_PASSWORD, ex);
                         else
-                            commonException = new LegacyCommonException(BusinessError.PCR_Error_RADIO_IMPORT_ARCHIVE_FAIL, ex);
+                            commonException = new LegacyCommonException(CommonErrorCode.PCR_Error_RADIO_IMPORT_ARCHIVE_FAIL, ex);
 
                         // The messages "radio already exists" and "flash code changed" are
                         // recorded as a partial success with a warning rather than as a failure.
-                        if (commonException.ErrorCode == CommonDBConstants.Exception_ID_LocalServiceException
+                        if (commonException.ErrorCode == (int)CommonErrorCode.GenericError
                             && (commonException.Message == Resources.RADIO_HAS_EXISTS || commonException.Message == Resources.RMC_Warning_ImportCP_FlashCodeChanged_Override))
                         {
                             // A null error code makes the operation dialog show the warning
@@ -331,8 +331,8 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                         {
                             // This is import from disk file, just pass message to error message, do not need to load from resource.
                             // Message can be resource string or original message, it does not matter.
-                            if (commonException.ErrorCode == CommonDBConstants.Exception_ID_LocalServiceException
-                                || commonException.ErrorCode == CommonDBConstants.Exception_ID_Validation)
+                            if (commonException.ErrorCode == (int)CommonErrorCode.GenericError
+                                || commonException.ErrorCode == (int)CommonErrorCode.RmValidation)
                                 importingRadioJob.ErrorMessage = commonException.Message;
 
                             importingRadioJob.ErrorCode = commonException.ErrorCode;

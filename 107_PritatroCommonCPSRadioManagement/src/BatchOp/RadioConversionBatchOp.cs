@@ -146,7 +146,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     {
                         if (convertResult.RadioSummary != null)
                         {
-                            RadioBase radioBase = ModelConverter.ToUiModel(convertResult.RadioSummary, isDeviceAction: true);
+                            RadioBase radioBase = ModelConverter.ToUiModel(convertResult.RadioSummary, setValidator: true);
                             ViewCacheNotifier.NotifyViewCacheAddItems(new List<RadioBase>() { radioBase });
                         }
 
@@ -314,7 +314,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
         {
             if (result.RadioSummary != null)
             {
-                RadioBase device = ModelConverter.ToUiModel(result.RadioSummary, isDeviceAction: true);
+                RadioBase device = ModelConverter.ToUiModel(result.RadioSummary, setValidator: true);
                 // In the legacy path the view cache gets added items; here the existing items are
                 // updated instead.
                 ViewCacheNotifier.NotifyViewCacheUpdateItems(new List<RadioBase>() { device });

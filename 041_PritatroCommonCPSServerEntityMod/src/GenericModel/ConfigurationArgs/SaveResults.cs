@@ -113,6 +113,12 @@ namespace Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs
 
         [DataMember]
         public IList<RecordSummary> ChangedRecords { get; set; }
+
+        /// <summary>
+        /// Whether the saved configuration may be applied to the radios.
+        /// </summary>
+        [DataMember]
+        public bool IsValidToApply { get; set; }
     }
 
     /// <summary>

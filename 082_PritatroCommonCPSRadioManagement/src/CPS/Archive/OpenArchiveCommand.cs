@@ -19,7 +19,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
                 // no open measurer to mark as failed.
                 if (paras.Length < 1 || string.IsNullOrEmpty(paras[0] as string))
                 {
-                    throw Utility.CpsCommonErrorWrapFactory.Create(
+                    throw CommonBase.Utility.CpsCommonErrorWrapFactory.Create(
                         Pritatro.Common.LegacyCustomException.CommonErrorCode.ParameterNULL,
                         GetType().ToString());
                 }

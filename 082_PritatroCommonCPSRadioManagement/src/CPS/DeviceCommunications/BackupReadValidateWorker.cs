@@ -27,7 +27,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
             // ParentHandler already throws on null, so this check never fires.
             if (parentHandler == null)
             {
-                throw new LegacyCommonException(Cps2CoreErrorCodes.General, "The ParentHandler is not IWriteDeviceHandler.");
+                throw new LegacyCommonException(CommonErrorCode.GeneralError, "The ParentHandler is not IWriteDeviceHandler.");
             }
 
             var opType = this.ParentHandler.OpType;

@@ -69,7 +69,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
             catch (Exception ex)
             {
                 this.CpsInternalInstances?.PerformanceMeasurer?.OperationInfo?.Fail(ex);
-                throw new Cps2Exception(Cps2CoreErrorCodes.ProgramRadioException, ex);
+                throw new Cps2Exception(Cps2ErrorCodes.ProgramRadioException, ex);
             }
             finally
             {

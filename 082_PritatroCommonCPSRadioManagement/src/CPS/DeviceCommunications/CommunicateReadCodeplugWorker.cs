@@ -34,7 +34,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
                 {
                     this.ParentHandler.Logger.WriteEventEntry("Read Codeplug starts.", LoggingLevel.Diagnostics);
                     // Some ISH types listed in CpsSkippedIshTypes are not read.
-                    this.ParentHandler.PbaFromRadio = CommunicationClient.ReadDevice(this.ParentHandler.ConnectedDevice, null, RadioCommunicationUtility.CpsSkippedIshTypes);
+                    this.ParentHandler.PbaFromRadio = CommunicationClient.ReadDevice(this.ParentHandler.ConnectedDevice, null, CommonUtility.RadioCommunicationUtility.CpsSkippedIshTypes);
                     // AddXpbaData stores the read data; its Guid becomes both ReadRadioGuid and
                     // ArchiveGuid, so later steps use this read.
                     this.ParentHandler.ReadRadioGuid = this.ParentHandler.CpsInternalInstances.CpsOperation.AddXpbaData(this.ParentHandler.ConnectedDevice, this.ParentHandler.PbaFromRadio);

@@ -36,7 +36,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
                     // happened.
                     if (ParentHandler.ReadRadioGuid == Guid.Empty)
                     {
-                        throw new Cps2Exception(Cps2CoreErrorCodes.InvalidParameters,
+                        throw new Cps2Exception(Cps2ErrorCodes.InvalidParameters,
                             "ReadRadioGuid");
                     }
 

@@ -60,7 +60,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
                     // A radio whose serial number is all zeros is refused as a clone source.
                     if (programmingInfo.SerialNumber == "0000000000")
                     {
-                        throw new Cps2Exception(Cps2CoreErrorCodes.CloningSourceRadioIsZeroId, programmingInfo.SerialNumber);
+                        throw new Cps2Exception(Cps2ErrorCodes.CloningSourceRadioIsZeroId, programmingInfo.SerialNumber);
                     }
 
                     context.ConnectedDeviceInfo = programmingInfo;

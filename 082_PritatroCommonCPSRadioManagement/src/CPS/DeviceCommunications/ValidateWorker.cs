@@ -62,7 +62,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
 
                     // This must run before license validation, so that a changed Wave-on-Cloud
                     // file is already flagged on the working codeplug.
-                    SetWaveOnCloudFileUploadFlag(ParentHandler.Configuration.BLDocument.CurConfiguration, ParentHandler.RadioArchiveInfo.PbaObject, ParentHandler.RadioArchiveInfo.Radio.WorkingCodeplug);
+                    SetWaveOnCloudFileUploadFlag(ParentHandler.Configuration.BLDocument.CurConfiguration, ParentHandler.RadioArchiveInfo.PbaObject, ParentHandler.RadioArchiveInfo.Radio.WorkingCodeplug as MatrixCodeplug);
 
                     // The result is kept in a field so RunWorkerCompleted can act on it once
                     // DoWork returns without error.

@@ -85,7 +85,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense
             {
                 // Setup failures are reported through the exception service and end the command
                 // with the context cleared and no status dialog.
-                LocalService.ExceptionService.Receive(e);
+                global::Pritatro.CommonCPS.RadioManagement.LocalService.ExceptionService.Receive(e);
                 _activateDeviceContext.ClearContext();
                 return null;
             }

@@ -3,6 +3,7 @@ using Pritatro.CommonCPS.RadioManagement.LocalService;
 using System.Collections.Generic;
 using System.Linq;
 using System;
+using Microsoft.VisualBasic.FileIO;
 using Pritatro.CommonCPS.ResourceRepository;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense

@@ -116,11 +116,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense
             var progressContext = ContextUtility.SetupProgressContext(
                 Resources.CPS2_Register_Device_Licenses_Title,
                 Resources.CPS2_Registering,
-                isCancelEnabled: true,
+                isIndeterminate: true,
                 UserOpType,
-                checkedCancelBtn: null,
-                isCancelBtnEnabled: true,
-                isAutoClosed: true);
+                warningMessage: null,
+                hideOption: true,
+                isAutoClose: true);
 
             var progress = CpsInternalInstances.ProgressBarService;
             progress.IsAutoClosed = true;

@@ -1,0 +1,7 @@
+namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
+{
+    public partial interface IInteraction
+    {
+        void CloseQueryEditor();
+    }
+}
