@@ -42,6 +42,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
 
         protected ILog Logger { get; }
 
+        /// <summary>
+        /// The command handler and services the view models call (one shared instance).
+        /// </summary>
+        protected ServiceProxy ServiceProxy => ServiceProxy.GetInstance();
+
         protected virtual void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
         }
