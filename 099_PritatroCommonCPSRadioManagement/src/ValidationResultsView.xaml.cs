@@ -6,7 +6,6 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Controls.UiHelpers;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using MainLang = Pritatro.CommonCPS.RadioManagement.Set.Properties.Resources;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
