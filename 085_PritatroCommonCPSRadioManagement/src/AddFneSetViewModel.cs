@@ -10,6 +10,7 @@ using System.Linq;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {
+    using Set = Pritatro.CommonCPS.RadioManagement.UIModels.Set;
     /// <summary>
     /// A view-model for Add FNE or Tracking System.
     /// </summary>

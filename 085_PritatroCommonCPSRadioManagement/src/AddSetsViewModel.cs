@@ -8,6 +8,7 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {
+    using Set = Pritatro.CommonCPS.RadioManagement.UIModels.Set;
     using System.Collections.Generic;
 
     /// <summary>

@@ -1,51 +1,25 @@
-using Controls;
+using Pritatro.CommonCPS.RadioManagement.Controls;
 
-using Controls.SetsImportExport;
+using Pritatro.CommonCPS.RadioManagement.Controls.SetsImportExport;
 
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 
-using Pritatro.Common.Actions;
-using Pritatro.CommonBase.Exceptions;
-using Pritatro.CommonBase.Utility;
-using Pritatro.CommonCPS.ConfigEditor;
 using Pritatro.CommonCPS.RadioManagement.Events;
-using Pritatro.CommonCPS.RadioManagement.Exceptions;
-using Pritatro.CommonCPS.RadioManagement.HelpHandler;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using Pritatro.CommonCPS.RadioManagement.Global;
-using Pritatro.CommonCPS.RadioManagement.LoadSection;
 using Pritatro.CommonCPS.RadioManagement.Set;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.UIModels.Key;
 using Pritatro.CommonCPS.RadioManagement.ViewCache;
-using Pritatro.CommonCPS.RadioManagement.RADIOS;
 using System.Windows.Controls;
-using Pritatro.CommonCPS.RadioManagement.PrivacyKey;
-using Pritatro.CommonCPS.RadioManagement.OTAPKey;
-using Pritatro.CommonCPS.RadioManagement.DBUI;
-using Pritatro.Common.DBUtil;
-using Pritatro.CommonCPS.ResourceRepository.ExceptionView;
 using Pritatro.CommonCPS.RadioManagement.RASKey;
 using Pritatro.CommonCPS.RadioManagement.SymmetricKey;
 using System.Collections;
-using Pritatro.CommonCPS.RadioManagement.Events.Save;
-using Pritatro.CommonCPS.RadioManagement.Infrastructure.Windows;
-using Pritatro.CommonCPS.RadioManagement.SharedService;
-using Pritatro.CommonCPS.RadioManagement.SharedService.CommandHandler;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
-using RDI.Addon.Progress;
-using Pritatro.CommonCPS.RadioManagement.Consts;
-using Pritatro.CommonCPS.RadioManagement.OTAPKey.Base;
-using Pritatro.CommonCPS.RadioManagement.RASKey.Base;
-using Pritatro.CommonCPS.RadioManagement.PrivacyKey.Base;
-using Pritatro.CommonCPS.RadioManagement.SymmetricKey.Base;
-using Pritatro.CommonCPS.RadioManagement.SetExceptionHandler;
 using System;
 using Pritatro.CommonCPS.ResourceRepository;
-using Pritatro.CommonCPS.RadioManagement.Exceptions.UI.Configuration.Navigation;
-using Pritatro.CommonCPS.RadioManagement.Exceptions.Base;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Controls;
 using System.Linq;
@@ -55,13 +29,7 @@ using System.Windows;
 using System.Windows.Data;
 
 using Common = Pritatro.Common;
-using Pritatro.CommonCPS.RadioManagement.CheckSum;
-using Pritatro.CommonCPS.RadioManagement.AppInfo;
-using Pritatro.CommonCPS.RadioManagement.ImportExportConfiguration;
-using Pritatro.CommonCPS.RadioManagement.Extensions;
-using Pritatro.CommonCPS.RadioManagement.RFChannel.Data;
 using Pritatro.Common.Extensions;
-using Pritatro.CommonCPS.RadioManagement.Events.SearchSetEditor;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {

@@ -16,12 +16,10 @@ using Pritatro.CommonCPS.RadioManagement.Events;
 using System.Security.AccessControl;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
-using Pritatro.Common.CC.ADF;
 using System.ComponentModel;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
-using Controls.SetsImportExport;
+using Pritatro.CommonCPS.RadioManagement.Controls.SetsImportExport;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-using Pritatro.CommonCPS.RadioManagement.UIModels.Archive;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {

@@ -10,9 +10,7 @@ using System.Collections.Generic;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.Events;
-using Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.LocalResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.CopyPaste;
-using Pritatro.CommonCPS.RadioManagement.Controls.Helpers;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Pritatro.CommonCPS.RadioManagement.Controls;
 using System.Linq;
@@ -20,7 +18,6 @@ using Microsoft.Practices.Prism;
 using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor.CopyPaste.Failing;
 using Pritatro.CommonCPS.ResourceRepository;
 using Microsoft.Practices.Prism.Commands;
-using Pritatro.CommonCPS.RadioManagement.UIModels.Transducers;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using System.ComponentModel.Composition.Hosting;
 

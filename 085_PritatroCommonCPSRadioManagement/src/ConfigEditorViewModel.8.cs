@@ -1,12 +1,10 @@
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.Controls;
-using Pritatro.CommonCPS.RadioManagement.Controls.CopyPaste;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
-using CommonDBConstants;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.RadioManagement.UIModels.Utility;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,28 +13,20 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Pritatro.CommonCPS.RadioManagement.Controls.Views;
 using System.Reflection;
-using Pritatro.CommonCPS.RadioManagement.CommandHandler;
-using Pritatro.CommonCPS.RadioManagement.PluginNames;
 using System.Security;
 using Pritatro.CommonCPS.RadioManagement.Set;
-using ViewCache;
+using Pritatro.CommonCPS.RadioManagement.ViewCache;
 using Pritatro.Common.LogUtility;
-using Controls.SetsImportExport;
-using CommonError;
+using Pritatro.CommonCPS.RadioManagement.Controls.SetsImportExport;
 using CommonUtility;
-using Pritatro.CommonCPS.Legacy.UIErrorProcess;
-using ErrorCode = CommonError.ErrorCode;
-using BL.Utility.Errors;
 using Microsoft.Practices.Prism.Events;
 using BL.Core.Interface;
 using CommonServiceLocator;
-using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigEditor;
-using Pritatro.CommonCPS.RadioFeatures.Consts;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {
+    using Set = Pritatro.CommonCPS.RadioManagement.UIModels.Set;
     /// <summary>
     /// Configuration Editor
     /// </summary>

@@ -11,22 +11,13 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Exceptions;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.CopyPaste;
 using Pritatro.CommonCPS.RadioManagement.Events;
-using Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.ConfigurationEditorViews;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
-using Pritatro.CommonCPS.RadioManagement.ModelTransform;
-using Pritatro.CommonCPS.RadioManagement.Resources.RadioFeatures;
-using Pritatro.CommonCPS.RadioManagement.Services.DTO.EntityModel;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.ResourceRepository;
-using Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.EditorModelPanel;
-using Pritatro.CommonCPS.RadioManagement.UIModels.DataTransform;
-using Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.Extensions;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Modes;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {

@@ -1,25 +1,9 @@
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Pritatro.CommonCPS.RadioManagement.CommandHandler;
-using Pritatro.CommonCPS.RadioManagement.CommandHandler.Response;
-using Pritatro.CommonCPS.RadioManagement.Commands.RM_Local;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.IsolatedStorageManagement;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-using Pritatro.CommonCPS.RadioManagement.Commons;
-using Pritatro.CommonCPS.RadioManagement.Discovery.PropertyProviders;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
-using Pritatro.CommonCPS.RadioManagement.Infrastructure.BootStrap;
-using Pritatro.CommonCPS.RadioManagement.Infrastructure.Events;
-using Pritatro.CommonCPS.RadioManagement.Infrastructure.Events.Config;
-using Pritatro.CommonCPS.RadioManagement.Infrastructure.Events.General;
-using Pritatro.CommonCPS.RadioManagement.Infrastructure.Events.View;
-using Pritatro.CommonCPS.RadioManagement.Infrastructure.Events.WPMStatus;
-using Pritatro.CommonCPS.RadioManagement.Infrastructure.Subscriber;
-using Pritatro.CommonCPS.RadioManagement.Resources.Language;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Archive;
-using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Configuration;
-using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS.Profile;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using TALVINOR.RadioFeatures.Consts;
 using System.ComponentModel.Composition;
@@ -29,6 +13,7 @@ using System.Windows.Controls;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {
+    using Set = Pritatro.CommonCPS.RadioManagement.UIModels.Set;
     [Export]
     public partial class ConfigEditorViewModel : ContainerViewModelBase<object>
     {

@@ -6,7 +6,6 @@ using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using System;
 using System.ComponentModel;
-using Pritatro.CommonCPS.RadioManagement.Plugin;
 using System.ComponentModel.Composition;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor

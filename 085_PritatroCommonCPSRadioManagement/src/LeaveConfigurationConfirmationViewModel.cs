@@ -6,7 +6,6 @@ using Microsoft.Practices.Prism.ViewModel;
 using Pritatro.CommonCPS.RadioManagement.CommonBase;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.Command;
-using Pritatro.CommonCPS.RadioManagement.Plugin;
 using System.ComponentModel.Composition;
 using Pritatro.CommonCPS.ResourceRepository;
 

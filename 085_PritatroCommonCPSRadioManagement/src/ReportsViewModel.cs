@@ -57,7 +57,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 ClearReports();
 
                 LoadDetails();
-            });
+            }, null);
 
             progressBarService.RunAllWorkers();
 

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
-using Pritatro.CommonCPS.RadioManagement.Plugin;
 using System.ComponentModel.Composition;
 using Pritatro.CommonCPS.ResourceRepository;
 

@@ -15,6 +15,7 @@ using System.Windows.Data;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {
+    using Set = Pritatro.CommonCPS.RadioManagement.UIModels.Set;
     /// <summary>
     /// Interaction logic for SelectSetView.xaml
     /// </summary>

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Infragistics.Controls.Primitives;
 using CommonServiceLocator;
-using Pritatro.CommonCPS.RadioManagement.CommandHandler;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using IEventAggregator = Microsoft.Practices.Prism.Events.IEventAggregator;
 

@@ -231,5 +231,11 @@ namespace Pritatro.CommonCPS.ResourceRepository {
                 return ResourceManager.GetString("CPS2_SpellCheck_Error_SaveSetBeforeRunning", resourceCulture);
             }
         }
+
+        public static string CPS2_Reports_Title {
+            get {
+                return ResourceManager.GetString("CPS2_Reports_Title", resourceCulture);
+            }
+        }
     }
 }
