@@ -50,9 +50,9 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         /// <summary>
         /// The dialog's view sets IsSuccess and FileName before Publish returns; null when cancelled.
         /// </summary>
-        private string ShowSaveFileDialog(string fileName, string title)
+        private string ShowSaveFileDialog(string fileName, string title, string filter = null)
         {
-            var param = new ShowRMSaveFileDialogEventParam { FileName = fileName, Title = title };
+            var param = new ShowRMSaveFileDialogEventParam { FileName = fileName, Title = title, Filter = filter };
             _eventAggregator.GetEvent<ShowRMSaveFileDialogRequestedEvent>().Publish(param);
             return param.IsSuccess ? param.FileName : null;
         }

@@ -395,15 +395,7 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
 
         public string ShowSaveFileDialogForGridToFile(string fileName)
         {
-            // The dialog's view sets IsSuccess and FileName before Publish returns.
-            var param = new ShowRMSaveFileDialogEventParam
-            {
-                FileName = fileName,
-                Filter = Resources.ExportFile_Filter_WithCSV,
-                Title = Resources.RMC_Action_Export_GridToFile
-            };
-            _eventAggregator.GetEvent<ShowRMSaveFileDialogRequestedEvent>().Publish(param);
-            return param.IsSuccess ? param.FileName : null;
+            return ShowSaveFileDialog(fileName, Resources.RMC_Action_Export_GridToFile, Resources.ExportFile_Filter_WithCSV);
         }
 
         public void ShowSROProgressDialog(SROProgressContext context)

@@ -17,7 +17,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             // If no radio in the local database refers to these templates, the packs are applied
             // to the templates alone, since there are no radios to ask about.
-            if (ServerAccessor.GetInstance(true, false).GetReferencedRadiosCount(context.Templates.Select(p => p.TemplateID).ToList(), true, true) <= 0)
+            if (ServerAccessor.GetInstance().GetReferencedRadiosCount(context.Templates.Select(p => p.TemplateID).ToList()) <= 0)
             {
                 var templatesRadios = new Dictionary<PCRTemplate, List<RadioBase>>();
                 foreach (var template in context.Templates)
