@@ -3,7 +3,6 @@ using System.ComponentModel.Composition;
 using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
-using Pritatro.CommonCPS.RadioManagement.SharedService.Service.Events.Event;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using System.Collections.Generic;
 

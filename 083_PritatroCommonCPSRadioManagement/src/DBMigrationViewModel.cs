@@ -1,5 +1,4 @@
 using Microsoft.Practices.Prism.Commands;
-using Pritatro.CommonCPS.Global;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;

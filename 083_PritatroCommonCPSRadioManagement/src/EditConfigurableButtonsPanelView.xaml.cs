@@ -1,7 +1,7 @@
 namespace Pritatro.CommonCPS.RadioManagement.Common
 {
 	using Microsoft.Practices.Prism.Events;
-	using Microsoft.Practices.ServiceLocation;
+	using CommonServiceLocator;
 	using Pritatro.CommonCPS.RadioManagement.Events;
 	using Pritatro.CommonCPS.RadioManagement.UIModels;
 	using System.Collections.Generic;

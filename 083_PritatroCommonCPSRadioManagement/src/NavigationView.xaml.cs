@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Controls;
 using System.Windows;
-using CommandHandlerImplementation = Pritatro.CommonCPS.RadioManagement.CommandHandler;
 using System.IO;
 using Pritatro.CommonCPS.RadioManagement.Controls;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;

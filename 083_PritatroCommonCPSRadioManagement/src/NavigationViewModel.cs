@@ -19,7 +19,6 @@ using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 
-using CommonError;
 
 namespace Pritatro.CommonCPS.RadioManagement.Common
 {

@@ -3,7 +3,6 @@ using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.Controls;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
-using Pritatro.CommonCPS.RadioManagement.UIExtentions.Controls;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.EntityModel;
 using System.ComponentModel.Composition;
@@ -11,12 +10,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.Events;
-using Pritatro.CommonCPS.ResourceRepository.Convertors;
-using Pritatro.CommonCPS.RadioManagement.ProgressMonitor;
-using Pritatro.CommonCPS.RadioManagement.ExportAndPlatformLib;
-using Pritatro.CommonCPS.RadioManagement.IrReporter;
-using Pritatro.CommonCPS.RadioManagement.Operationtype;
-using Pritatro.CommonCPS.RadioManagement.UIExtentions;
 using Infragistics.Windows.Controls;
 
 namespace Pritatro.CommonCPS.RadioManagement
