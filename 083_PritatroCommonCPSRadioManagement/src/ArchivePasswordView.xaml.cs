@@ -3,7 +3,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
     using System.ComponentModel.Composition;
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Controls;
-    using Pritatro.CommonCPS.Global;
     using Pritatro.CommonCPS.RadioManagement.Events;
     using Pritatro.CommonCPS.RadioManagement.UIModels;
     using Microsoft.Practices.Prism.ViewModel;

@@ -11,9 +11,7 @@
     using Pritatro.CommonCPS.Server.EntityModel;
     using System.ComponentModel;
     using Pritatro.Common.CustomException;
-    using Pritatro.CommonLibHelper.Message;
     using System.Security.Cryptography;
-    using Pritatro.CommonCPS.ResourceRepository.Convertors;
     namespace Pritatro.CommonCPS.RadioManagement.Common
     {
         /// <summary>

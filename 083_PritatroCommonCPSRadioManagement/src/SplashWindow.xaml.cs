@@ -50,11 +50,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
             {
                 // Created before the visibility setup because the CPS branches write ProductName
                 // into it.
-                this._loadingInfo = new LoadingInfo(Resources.RN_Loading_StartApplication, version);
+                this._loadingInfo = new LoadingInfo(Pritatro.CommonCPS.ResourceRepository.Resources.RN_Loading_StartApplication, version);
             }
             else
             {
-                this._loadingInfo = new LoadingInfo(Resources.RMC_Loading_StartAppliction, version);
+                this._loadingInfo = new LoadingInfo(Pritatro.CommonCPS.ResourceRepository.Resources.RMC_Loading_StartAppliction, version);
             }
             SetVisibilityAndLoadingInfo();
             // Bound after setup so the first binding already sees the product name set above.
@@ -85,12 +85,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
             }
             // Runs after the mode-specific setup and overrides its images and styles.
             // PACIdentifier has one value, so at most one of these two branches applies.
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.PublicSafety && RuntimeInfo.RadioCentral)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO && RuntimeInfo.RadioCentral)
             {
                 SetVisibilityAndLoadingInfoForRadioCentral_PublicSafety();
 
             }
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.Commercial && RuntimeInfo.RadioCentral)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR && RuntimeInfo.RadioCentral)
             {
                 SetVisibilityAndLoadingInfoForRadioCentralCommercial();
             }
@@ -145,10 +145,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
             this.lblVersion.Foreground = Brushes.Black;
             this.lblInfo.Foreground = Brushes.Black;
 
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.Commercial)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
             {
-                this.Title = Resources.CPS2_PCR_Main_Title;
-                this._loadingInfo.ProductName = Resources.CPS2_PCR_Product_Name;
+                this.Title = Pritatro.CommonCPS.ResourceRepository.Resources.CPS2_PCR_Main_Title;
+                this._loadingInfo.ProductName = Pritatro.CommonCPS.ResourceRepository.Resources.CPS2_PCR_Product_Name;
             }
             else
             {
@@ -172,10 +172,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
             this.lblVersion.Foreground = Brushes.Black;
             this.lblInfo.Foreground = Brushes.Black;
 
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.Commercial)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
             {
-                this.Title = Resources.CPS2Lite_PCR_Main_Title;
-                this._loadingInfo.ProductName = Resources.CPS2_Lite_PCR_Product_Name;
+                this.Title = Pritatro.CommonCPS.ResourceRepository.Resources.CPS2Lite_PCR_Main_Title;
+                this._loadingInfo.ProductName = Pritatro.CommonCPS.ResourceRepository.Resources.CPS2_Lite_PCR_Product_Name;
             }
             else
             {

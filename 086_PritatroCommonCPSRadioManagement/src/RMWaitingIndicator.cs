@@ -12,5 +12,17 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         {
             IsIndeterminate = true;
         }
+
+        /// <summary>Runs the indicator again after Stop.</summary>
+        public void Start()
+        {
+            IsIndeterminate = true;
+        }
+
+        /// <summary>Halts the indicator; it stays where it is laid out.</summary>
+        public void Stop()
+        {
+            IsIndeterminate = false;
+        }
     }
 }

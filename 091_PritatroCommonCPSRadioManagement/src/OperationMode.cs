@@ -3,7 +3,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
     /// <summary>
     /// The mode the client runs in: Fleet is the radio management client of a server; CPS is the
     /// desktop program, which runs without a server on the local CpsAccessor. The desktop program
-    /// sets MainApp and its code tests Independent, Cps, CpsMode, CPS, CPS2, Single and Interactive (the
+    /// sets MainApp and its code tests Independent, Cps, CpsMode, CPS, CPS2, BSP, Single and Interactive (the
     /// mode that may show dialogs): all name that one mode; RM and Server name Fleet. Nothing sets the other
     /// modes (Upgrade writes archives uncompressed); no caller shows their numbers, so they follow
     /// in order.
@@ -22,6 +22,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
 
         Cps = CPS,
         CPS2 = CPS,
+        BSP = CPS,
         MainApp = CPS,
         Independent = CPS,
         Single = CPS,

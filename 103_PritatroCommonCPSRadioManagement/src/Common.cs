@@ -75,9 +75,11 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
    /// <summary>
    /// Succeeded names Success: the archive check sets Success and the archive reader tests
-   /// Succeeded.
+   /// Succeeded. The password dialog names the same states: PasswordMatching (hash made, Validating),
+   /// OpeningArchive (Success), ArchivePasswordError (Invalid), IgnoreArchiveFile (Canceled).
    /// </summary>
-   public enum ArchiveOpenStatus { Unknown, Success, Failed, Canceled, HashCreated, Invalid, Validating, Succeeded = Success};
+   public enum ArchiveOpenStatus { Unknown, Success, Failed, Canceled, HashCreated, Invalid, Validating, Succeeded = Success,
+      PasswordMatching = Validating, OpeningArchive = Success, ArchivePasswordError = Invalid, IgnoreArchiveFile = Canceled};
 
    /// <summary>
    /// Unknown is fixed at 0, so a state that was never set reads as Unknown.
