@@ -169,7 +169,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
                 {
                     if (jobContainer.ID != null)
                     {
-                        JobContainer container = _pcrLocalService.GetJobContainers(jobContainer.ID.Value);
+                        UIModels.JobContainer container = _pcrLocalService.GetJobContainers(jobContainer.ID.Value);
                         if (container != null)
                         {
                             jobContainer.SetJobContainer(container);
@@ -372,7 +372,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
         {
             // The list is copied first, because setting RawData.Status and cancelling may change
             // JobContainers while it is being iterated.
-            List<MigrationJobContainer> validRawData = this.DBMigrationContext.JobContainers.Where((q) => q.Status != ContainerStatus.Completed).ToList();
+            List<MigrationJobContainer> validRawData = this.DBMigrationContext.JobContainers.Where((q) => q.Status != ContainerStatus.COMPLETE).ToList();
             foreach (MigrationJobContainer jobContainer in validRawData)
             {
                 jobContainer.RawData.Status = Pritatro.CommonCPS.Server.CommonDBConstants.JobContainerStatus.Failed;

@@ -18,6 +18,7 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.EntityModel;
 
 using MCPSResources = Pritatro.CommonCPS.ResourceRepository.Resources;
+using MCPSModuleNames = Pritatro.CommonCPS.RadioManagement.Global.ModuleNames;
 
 namespace Pritatro.CommonCPS.RadioManagement.Common
 {

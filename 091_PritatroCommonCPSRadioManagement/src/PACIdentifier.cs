@@ -77,5 +77,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         Plus,
         RM_PCR,
         XPR,
+        // The line the resource group list loads the server's resources for besides RM.
+        RA,
     }
 }
