@@ -130,6 +130,21 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             SetColumnVisibility(fieldName, Visibility.Visible);
         }
 
+        /// <summary>
+        /// Takes the field out of every layout, so the grid no longer has the column at all.
+        /// </summary>
+        public void RemoveColumn(string fieldName)
+        {
+            foreach (var layout in FieldLayouts)
+            {
+                var field = layout.Fields[fieldName];
+                if (field != null)
+                {
+                    layout.Fields.Remove(field);
+                }
+            }
+        }
+
         public CommandBehaviorBase<XamDataGrid> GetBehavior(Type behaviorType)
         {
             CommandBehaviorBase<XamDataGrid> behavior;

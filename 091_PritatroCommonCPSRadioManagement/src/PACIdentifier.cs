@@ -77,5 +77,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         Plus,
         RM_PCR,
         XPR,
+        // The PCR line whose client hides the radio licence module (098); nothing sets it yet.
+        BMD,
     }
 }

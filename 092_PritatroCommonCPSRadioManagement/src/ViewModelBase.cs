@@ -47,6 +47,16 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         /// </summary>
         protected ServiceProxy ServiceProxy => ServiceProxy.GetInstance();
 
+        /// <summary>
+        /// The shared menu and toolbar commands (one instance), whose CanExecute the views refresh.
+        /// </summary>
+        protected CommandProxy CommandProxy => CommandProxy.GetInstance();
+
+        /// <summary>
+        /// A navigation parameter's value escaped for the query string (null stays null).
+        /// </summary>
+        protected string UrlEncode(string value) => value == null ? null : System.Uri.EscapeDataString(value);
+
         protected virtual void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
         }

@@ -1,8 +1,6 @@
 using Infragistics.Windows.DataPresenter.Events;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Pritatro.CommonCPS.RadioManagement.CommandHandler.Definitions;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.CommandHandler;
 using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.Controls;

@@ -8,7 +8,6 @@ using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Infragistics.Windows.DataPresenter;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Microsoft.Practices.Prism.Events;
-using Pritatro.CommonCPS.ResourceRepository.Model;
 
 namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
 {

@@ -1,7 +1,5 @@
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Pritatro.CommonCPS.RadioManagement.CommandHandler.Definitions;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.CommandHandler;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using Pritatro.CommonCPS.RadioManagement.UIModels;

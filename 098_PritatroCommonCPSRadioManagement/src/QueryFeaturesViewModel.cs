@@ -76,7 +76,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
             }
             catch (Exception ex)
             {
-                RadioLicContext.ExceptionMessage = ExceptionHandler.Receive(ex, handled: false);
+                RadioLicContext.ExceptionMessage = ExceptionHandler.Receive(ex, allowShowNotification: false);
             }
         }
         /// <summary>
@@ -91,7 +91,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
             }
             catch (Exception ex)
             {
-                RadioLicContext.ExceptionMessage = ExceptionHandler.Receive(ex, handled: false);
+                RadioLicContext.ExceptionMessage = ExceptionHandler.Receive(ex, allowShowNotification: false);
             }
         }
         /// <summary>
@@ -111,7 +111,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
             }
             catch (Exception ex)
             {
-                RadioLicContext.ExceptionMessage = ExceptionHandler.Receive(ex, handled: false);
+                RadioLicContext.ExceptionMessage = ExceptionHandler.Receive(ex, allowShowNotification: false);
             }
         }
         /// <summary>
@@ -131,7 +131,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
             }
             catch (Exception ex)
             {
-                RadioLicContext.ExceptionMessage = ExceptionHandler.Receive(ex, handled: false);
+                RadioLicContext.ExceptionMessage = ExceptionHandler.Receive(ex, allowShowNotification: false);
                 return false;
             }
         }
@@ -144,7 +144,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
             }
             catch (Exception ex)
             {
-                RadioLicContext.ExceptionMessage = ExceptionHandler.Receive(ex, handled: false);
+                RadioLicContext.ExceptionMessage = ExceptionHandler.Receive(ex, allowShowNotification: false);
                 return false;
             }
         }

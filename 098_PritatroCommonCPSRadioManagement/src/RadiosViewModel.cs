@@ -158,7 +158,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
         private void SetVisibility()
         {
             // if ASTRO, show astro related columns
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRODefine)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO)
             {
                 AstroRadioLicenseVisibility = Visibility.Visible;
             }

@@ -94,7 +94,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
         {
             // ASTRO radios hide the model number in both device grids, in step with the ASTRO
             // columns shown by RadiosViewModel.
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRODefine)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO)
             {
                 this.dgrAvailableDevices.HideColumn("ModelNumber");
                 this.dgrSelectedDevices.HideColumn("ModelNumber");

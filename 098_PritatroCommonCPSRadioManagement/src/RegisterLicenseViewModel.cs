@@ -279,7 +279,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
         private void SetVisibility()
         {
             // Astro-only controls show only for ASTRO; PCR controls show for ASTRO and
-            // ASTRO25_SMARTNET; TELTERA shows only for MPT1327.
+            // PCR; TELTERA shows only for TELTERA.
             if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO)
             {
                 RegistRadioLicenseContext.AstroVisibility = Visibility.Visible;
@@ -289,7 +289,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
                 RegistRadioLicenseContext.AstroVisibility = Visibility.Collapsed;
             }
 
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO || RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO25_SMARTNET)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.ASTRO || RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
             {
                 RegistRadioLicenseContext.AstroPCRVisibility = Visibility.Visible;
             }
@@ -298,7 +298,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
                 RegistRadioLicenseContext.AstroPCRVisibility = Visibility.Collapsed;
             }
 
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.MPT1327)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.TELTERA)
             {
                 RegistRadioLicenseContext.TELTERAVisibility = Visibility.Visible;
             }

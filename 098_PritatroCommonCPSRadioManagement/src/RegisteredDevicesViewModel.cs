@@ -42,7 +42,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
             }
             catch (Exception ex)
             {
-                ViewRegDeviceContext.ExceptionMessage = ExceptionHandler.Receive(ex, handled: false);
+                ViewRegDeviceContext.ExceptionMessage = ExceptionHandler.Receive(ex, allowShowNotification: false);
             }
         }
         private void QueryRegisteredDevices()
@@ -65,7 +65,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
             }
             catch (Exception ex)
             {
-                ViewRegDeviceContext.ExceptionMessage = ExceptionHandler.Receive(ex, handled: false);
+                ViewRegDeviceContext.ExceptionMessage = ExceptionHandler.Receive(ex, allowShowNotification: false);
             }
         }
 
@@ -77,7 +77,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
             }
             catch (Exception ex)
             {
-                ViewRegDeviceContext.ExceptionMessage = ExceptionHandler.Receive(ex, handled: false);
+                ViewRegDeviceContext.ExceptionMessage = ExceptionHandler.Receive(ex, allowShowNotification: false);
                 return false;
             }
         }
@@ -90,7 +90,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
             }
             catch (Exception ex)
             {
-                ViewRegDeviceContext.ExceptionMessage = ExceptionHandler.Receive(ex, handled: false);
+                ViewRegDeviceContext.ExceptionMessage = ExceptionHandler.Receive(ex, allowShowNotification: false);
                 return false;
             }
         }

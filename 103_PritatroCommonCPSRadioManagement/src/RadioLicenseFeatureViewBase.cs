@@ -12,6 +12,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
         public string FeatureName { get; set; }
 
+        public string ModelNumber { get; set; }
+
         public string FeatureNotice { get; set; }
 
         public string RadioCount { get; set; }

@@ -17,5 +17,10 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         /// The system key chosen for each radio so far.
         /// </summary>
         public Dictionary<RadioBase, ISystemKeyData> RadioASKMapping { get; } = new Dictionary<RadioBase, ISystemKeyData>();
+
+        /// <summary>
+        /// Whether the keys were confirmed (false when the dialog was cancelled).
+        /// </summary>
+        public bool IsSelected { get; set; }
     }
 }

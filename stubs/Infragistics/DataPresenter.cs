@@ -281,6 +281,8 @@ namespace Infragistics.Windows.DataPresenter
 
         public Field this[string name] => this.FirstOrDefault(f => f.Name == name);
 
+        public int IndexOf(string name) => IndexOf(this[name]);
+
         protected override void InsertItem(int index, Field item)
         {
             item.Owner = _owner;

@@ -225,6 +225,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
         ICommandImplementation ShowCpsRegisterAppLicenseCommand { get; }
 
+        ICommandImplementation RegisterCpsAppLicenseCommand { get; }
+
+        ICommandImplementation QueryCpsLiteApplicationLicenseEIDCommand { get; }
+
         ICommandImplementation WriteDeviceCommand { get; }
 
         ICommandImplementation ShowCpsQueryFeaturesCommand { get; }
