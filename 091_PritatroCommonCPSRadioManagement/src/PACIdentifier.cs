@@ -79,5 +79,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         XPR,
         // The line the resource group list loads the server's resources for besides RM.
         RA,
+        // The PCR line whose client hides the radio licence module (098); nothing sets it yet.
+        BMD,
     }
 }
