@@ -47,6 +47,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
         private bool IsOpeningArchive { get; set; } = false;
 
         private const string NavPrefix = "@_P$r%ef#i~x";
+        private static CommandProxy CommandProxy => CommandProxy.GetInstance();
 
         [ImportingConstructor]
         public NavigationViewModel(IEventAggregator eventAggregator, IRegionManager regionManager)
@@ -95,7 +96,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
                 // Both assignments go through the setter and the change handler, so the
                 // ConfigurationEditor change is processed before Home replaces it.
                 ActiveMainModule = ModuleNames.ConfigurationEditor;
-                ActiveMainModule = ModuleNames.Home;
+                ActiveMainModule = ModuleNames.HomeScreen;
             }
             else if ( RuntimeInfo.LandPageArray.ToList().Contains( UserConfig.Settings.LastPage ) )
             {
@@ -525,9 +526,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
                 return arg;
             }
 
-            if ( ( moduleName.Length == 2 ) && ( moduleName[ 0 ] == ModuleNames.RadioLicense ) && ( moduleName[ 1 ] == ModuleNames.TELTERA ) )
+            if ( ( moduleName.Length == 2 ) && ( moduleName[ 0 ] == ModuleNames.RadioLicense ) && ( moduleName[ 1 ] == nameof( PACIdentifier.TELTERA ) ) )
             {
-                arg = ModuleNames.TELTERARadioLicense;
+                arg = ModuleNames.RadioLicense_TELTERA;
             }
             else if ( ( moduleName.Length == 1 ) && ( moduleName[ 0 ] == ModuleNames.RadioLicense ) )
             {
@@ -546,7 +547,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
             if ( moduleName.Length == 2 )
             {
                 if ( ( moduleName[ 0 ] == ModuleNames.RadioLicense ) &&
-                    ( moduleName[ 1 ] == ModuleNames.TELTERA ) &&
+                    ( moduleName[ 1 ] == nameof( PACIdentifier.TELTERA ) ) &&
                     RuntimeInfo.PACIdentifier == PACIdentifier.TELTERA )
                 {
                     EventAggregator.GetEvent<FeatureTypeRequestedEvent>().Publish( (int)RadioLicenseFeatureType.TELTERAFeature );
@@ -566,7 +567,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
             if ( moduleName.Length == 2 )
             {
                 if ( ( moduleName[ 0 ] == ModuleNames.RadioLicense ) &&
-                    ( moduleName[ 1 ] == ModuleNames.TELTERA ) &&
+                    ( moduleName[ 1 ] == nameof( PACIdentifier.TELTERA ) ) &&
                     RuntimeInfo.PACIdentifier == PACIdentifier.TELTERA )
                 {
                     var arg = new List<KeyValuePair<string, string>>
@@ -984,8 +985,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
                         PathSections.Add( new KeyValuePair<string, string>( string.Empty, Resources.RMC_ResourceView_Title ) );
                         PathSections.Add( new KeyValuePair<string, string>( "TELTERACertificate", Resources.General_Certificates ) );
                         break;
-                    case ModuleNames.Home:
-                        PathSections.Add( new KeyValuePair<string, string>( ModuleNames.Home, Resources.CPS2_Home_Screen_Title ) );
+                    case ModuleNames.HomeScreen:
+                        PathSections.Add( new KeyValuePair<string, string>( ModuleNames.HomeScreen, Resources.CPS2_Home_Screen_Title ) );
                         break;
                     case ModuleNames.TemplateConversion:
                         PathSections.Add(new KeyValuePair<string, string>(ViewNames.TemplateConversionView, RFResourceRepository.PCRRFResources.RMC_Views_Template_Conversion));
@@ -1015,7 +1016,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
 
                 // Home is stored as an empty module name. The getter then returns empty, LastPage
                 // is saved as empty, and HomeView is navigated to.
-                if ( activeMainModule == ModuleNames.Home )
+                if ( activeMainModule == ModuleNames.HomeScreen )
                 {
                     activeMainModule = string.Empty;
                 }
@@ -1114,7 +1115,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
                         // reported.
                         if ( RuntimeInfo.OperationMode == OperationMode.CPS )
                         {
-                            CommandProxy.NavigateToMainModuleCommand.Execute( ModuleNames.Home );
+                            CommandProxy.NavigateToMainModuleCommand.Execute( ModuleNames.HomeScreen );
                         }
                         ExceptionHandler.Receive( ace.Error, true, false );
                     }

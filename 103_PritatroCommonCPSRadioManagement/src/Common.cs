@@ -84,7 +84,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
    /// <summary>
    /// Unknown is fixed at 0, so a state that was never set reads as Unknown.
    /// </summary>
-   public enum ArchiveProtectionState { Unknown = 0, NoArchive, Protected, UnProtected, DefaultProtected, Lock, ProtectionAvailable, ProtectionUnlocked};
+   public enum ArchiveProtectionState { Unknown = 0, NoArchive, Protected, UnProtected, DefaultProtected, Lock, ProtectionAvailable, ProtectionUnlocked,
+      Hide = NoArchive, Disabled = Lock, Unprotected = ProtectionAvailable, Show = ProtectionUnlocked};
 
    public enum ContainerStatus { NOT_START, IN_PROGRESS, COMPLETE }
 

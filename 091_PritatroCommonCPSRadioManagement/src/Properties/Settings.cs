@@ -219,5 +219,31 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
             get => (string)this[nameof(Get_HostID_Folder)];
             set => this[nameof(Get_HostID_Folder)] = value;
         }
+
+        /// <summary>The main module shown last (empty: home).</summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string LastPage
+        {
+            get => (string)this[nameof(LastPage)];
+            set => this[nameof(LastPage)] = value;
+        }
+
+        /// <summary>The technology last chosen in the navigation bar's picker.</summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string LastTech
+        {
+            get => (string)this[nameof(LastTech)];
+            set => this[nameof(LastTech)] = value;
+        }
+
+        /// <summary>The IDs of the configurable buttons shown, comma-separated (null: never saved).</summary>
+        [UserScopedSetting]
+        public string ConfigurableButtonsIDs
+        {
+            get => (string)this[nameof(ConfigurableButtonsIDs)];
+            set => this[nameof(ConfigurableButtonsIDs)] = value;
+        }
     }
 }
