@@ -4,6 +4,8 @@ using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.RASKey;
+using Pritatro.CommonCPS.RadioManagement.PrivacyKey;
+using Pritatro.CommonCPS.RadioManagement.OTAPKey;
 using Pritatro.CommonCPS.RadioManagement.Set;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.SymmetricKey;

@@ -4,6 +4,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
+using Pritatro.CommonCPS.RadioManagement.Set;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.UIModels.Key;
 using Pritatro.CommonCPS.ResourceRepository;
@@ -18,6 +19,11 @@ using Pritatro.Common.LogUtility;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {
+    using OTAPKey = Pritatro.CommonCPS.RadioManagement.UIModels.OTAPKey;
+    using PrivacyKey = Pritatro.CommonCPS.RadioManagement.UIModels.PrivacyKey;
+    using RASKey = Pritatro.CommonCPS.RadioManagement.UIModels.RASKey;
+    using SymmetricKey = Pritatro.CommonCPS.RadioManagement.UIModels.SymmetricKey;
+
     /// <summary>
     /// Configuration Editor view model.
     /// </summary>

@@ -15,6 +15,8 @@ using Pritatro.CommonCPS.RadioManagement.UIModels.Key;
 using Pritatro.CommonCPS.RadioManagement.ViewCache;
 using System.Windows.Controls;
 using Pritatro.CommonCPS.RadioManagement.RASKey;
+using Pritatro.CommonCPS.RadioManagement.PrivacyKey;
+using Pritatro.CommonCPS.RadioManagement.OTAPKey;
 using Pritatro.CommonCPS.RadioManagement.SymmetricKey;
 using System.Collections;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;

@@ -23,6 +23,8 @@ using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {
+    using Set = Pritatro.CommonCPS.RadioManagement.UIModels.Set;
+
     /// <summary>
     /// Configuration Editor ViewModel.
     /// </summary>

@@ -23,6 +23,8 @@ using System.ComponentModel.Composition.Hosting;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {
+    using Set = Pritatro.CommonCPS.RadioManagement.UIModels.Set;
+
     public partial class ConfigEditorViewModel : ContainerViewModelBase<Object>
     {
         private void MoveSetUp()

@@ -14,6 +14,8 @@ using Failing = Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor.
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {
+    using Set = Pritatro.CommonCPS.RadioManagement.UIModels.Set;
+
     public partial class ConfigEditorViewModel : ContainerViewModelBase<object>
     {
         #region Commands

@@ -21,6 +21,8 @@ using Pritatro.CommonCPS.ResourceRepository;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
 {
+    using Set = Pritatro.CommonCPS.RadioManagement.UIModels.Set;
+
     public partial class ConfigEditorViewModel : ContainerViewModelBase<object>
     {
         private bool CanMoveEmbeddedSetDown(SetCategory setCategory)

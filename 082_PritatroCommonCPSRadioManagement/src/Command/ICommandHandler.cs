@@ -282,5 +282,19 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         ICommandImplementation AddSymmetricKeyCommand { get; }
 
         ICommandImplementation EditSymmetricKeyCommand { get; }
+
+        ICommandImplementation AddPrivacyKeyCommand { get; }
+
+        ICommandImplementation EditPrivacyKeyCommand { get; }
+
+        ICommandImplementation EditOTAPKeyCommand { get; }
+
+        ICommandImplementation AddOneSetCopiesCommand { get; }
+
+        ICommandImplementation MoveSet { get; }
+
+        ICommandImplementation CopySetsFromConfigurationCommand { get; }
+
+        ICommandImplementation ChangeKeyViewPasswordCommand { get; }
     }
 }
