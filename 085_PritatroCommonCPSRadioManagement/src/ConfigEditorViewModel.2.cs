@@ -13,6 +13,8 @@ using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.Events.CPS;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.RadioManagement.Set;
+using Key = Pritatro.CommonCPS.RadioManagement.UIModels.Key;
 
 namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor {
     [Export]

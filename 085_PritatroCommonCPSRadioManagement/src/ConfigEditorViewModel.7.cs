@@ -237,7 +237,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             var currentSetCategory = this._configuration.ActiveSetCategory;
             // The top category and the embedded location are captured before the save, because
             // DoPrepareSaveAsSetInConfiguration can change which category is active.
-            var topSetCategory = this.GetTopSetCategory(currentSetCategory);
+            var topSetCategory = GetTopSetCategory(currentSetCategory);
             var isCurrentSetCategoryEmbeddedSet = !currentSetCategory.IsTopSet;
             List<KeyValuePair<string, int?>> embeddedSetLocation = null;
             if (isCurrentSetCategoryEmbeddedSet)

@@ -47,6 +47,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         /// </summary>
         protected ServiceProxy ServiceProxy => ServiceProxy.GetInstance();
 
+        /// <summary>
+        /// The commands shared across modules (one shared instance).
+        /// </summary>
+        protected CommandProxy CommandProxy => CommandProxy.GetInstance();
+
         protected virtual void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
         }
