@@ -390,7 +390,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                         privacyKey.KeyValue = keyValue;
                     }
                     ServiceProxy.CommandHandler.PrepareEditKeyCommand.Execute(
-                        CommonDBConstants.MatrixKeyType.PrivacyKey, privacyKey, setCategory.SelectedSets[0]);
+                        Server.CommonDBConstants.MatrixKeyType.PrivacyKey, privacyKey, setCategory.SelectedSets[0]);
                     return;
                 }
                 if (setCategory.Name == "RASKeys")
@@ -402,7 +402,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                         rasKey.KeyValue = keyValue;
                     }
                     ServiceProxy.CommandHandler.PrepareEditKeyCommand.Execute(
-                        CommonDBConstants.MatrixKeyType.RasKey, rasKey, setCategory.SelectedSets[0]);
+                        Server.CommonDBConstants.MatrixKeyType.RasKey, rasKey, setCategory.SelectedSets[0]);
                     return;
                 }
                 if (setCategory.Name == "AESKeys")
@@ -414,7 +414,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                         symmetricKey.KeyValue = keyValue;
                     }
                     ServiceProxy.CommandHandler.PrepareEditKeyCommand.Execute(
-                        CommonDBConstants.MatrixKeyType.Aesykey, symmetricKey, setCategory.SelectedSets[0]);
+                        Server.CommonDBConstants.MatrixKeyType.Aesykey, symmetricKey, setCategory.SelectedSets[0]);
                     return;
                 }
                 if (setCategory.Name == "OTAPAuthenticationKey")
@@ -426,7 +426,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                         otapKey.KeyValue = keyValue;
                     }
                     ServiceProxy.CommandHandler.PrepareEditKeyCommand.Execute(
-                        CommonDBConstants.MatrixKeyType.OtapKey, otapKey, setCategory.SelectedSets[0]);
+                        Server.CommonDBConstants.MatrixKeyType.OtapKey, otapKey, setCategory.SelectedSets[0]);
                     return;
                 }
             }

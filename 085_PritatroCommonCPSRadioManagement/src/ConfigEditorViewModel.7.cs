@@ -509,9 +509,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             // node type leave the current state as it is.
             switch (newNode.NodeType)
             {
-                case TreeViewNode.Group:
+                case TreeViewNode.GroupType:
                     return;
-                case TreeViewNode.SetCategory:
+                case TreeViewNode.SetCategoryType:
                     break;
                 default:
                     return; 
@@ -523,7 +523,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             if (ArePermissionsApplicable(setCategory))
             {
                 var ids = setCategory.Sets.Select(set => set.ID.ToString()).ToList();
-                LocalServiceProxy.GetInstance().LocalService.CheckAccessForShareableSetResources(ids, AccessType.View);
+                LocalServiceProxy.GetInstance().LocalService.CheckAccessForShareableSetResources(ids, "view");
             }
 
             // The comparison uses the top category of the active one. Clicking the top node while
@@ -573,7 +573,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                     try
                     {
                         var ids = targetSetCategory.Sets.Select(set => set.ID.ToString()).ToList();
-                        ServiceProxy.LocalService.CheckAccessForShareableSetResources(ids, AccessType.View);
+                        ServiceProxy.LocalService.CheckAccessForShareableSetResources(ids, "view");
                     }
                     catch (Exception)
                     {
@@ -594,7 +594,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 if (setCategory.IsShareable)
                 {
                     ServiceProxy.LocalService.CheckAccessForShareableSetResource(targetSet.ID.ToString(),
-                         AccessType.View);
+                         "view");
                 }
 
                 UpdateActiveSetOrSetCategory_OnDataTreeNodeClick_Set(selectedNode);
@@ -619,7 +619,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                     {
                         var ids = setCategory.Sets.Select(set => set.ID.ToString()).ToList();
                         ServiceProxy.LocalService.CheckAccessForShareableSetResources(ids,
-                             AccessType.View);
+                             "view");
                     }
                         
                     OnGoBackToTopsetRequested(setCategory);

@@ -4,6 +4,8 @@ using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using KeyConstants = TALVINOR.RadioFeatures.Consts;
+using RC_FIELDS = TALVINOR.RadioFeatures.Consts.RC_FIELDS;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using System;
 using System.Collections;

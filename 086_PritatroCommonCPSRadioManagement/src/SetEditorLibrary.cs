@@ -33,7 +33,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         /// Always goes through the strongly cached path, so editors stay alive for the process
         /// lifetime once created.
         /// </summary>
-        public static RMSetEditor GetSetEditor(string setCategoryName, bool isTelePortMode, bool isInsertBasicFields)
+        public static RMSetEditor GetSetEditor(string setCategoryName, bool isTelePortMode, bool isInsertBasicFields = false)
         {
             RMSetEditor setEditor = GetSetEditorX64(setCategoryName, isTelePortMode, isInsertBasicFields);
             return setEditor;

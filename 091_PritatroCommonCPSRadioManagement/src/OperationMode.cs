@@ -19,6 +19,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         SinglePersonality,
         Upgrade,
         CloudPlugin,
+        Demo,
 
         Cps = CPS,
         CPS2 = CPS,

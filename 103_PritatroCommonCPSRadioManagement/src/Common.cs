@@ -71,6 +71,17 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
       InvalidsPane,                  //12, the set invalids pane (InvalidNodesReporter)
       CompareSummary,                //13, the compare results summary pane
       BatchProgressPanel,            //14, the batch operations progress pane
+      AnalyzerResultsPanel,          //15, the analyzer results pane
+      Editor,                        //16, the configuration editor (its validation pane tag)
+      Default = Editor,
+      SearchResultsPanel = ConfigurationSearchView,
+      CompareResultsPanel = CompareSummary,
+      TasksPanel = TaskView,
+      ValidationResultsPanel = InvalidsPane,
+      WarningMessagesPanel = OutputPane,
+      OutputPanel = OutputPane,
+      OutputPaneWarning = OutputPane,
+      Warning = OutputPane,
    }
 
    /// <summary>
@@ -85,7 +96,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
    /// Unknown is fixed at 0, so a state that was never set reads as Unknown.
    /// </summary>
    public enum ArchiveProtectionState { Unknown = 0, NoArchive, Protected, UnProtected, DefaultProtected, Lock, ProtectionAvailable, ProtectionUnlocked,
-      Hide = NoArchive, Disabled = Lock, Unprotected = ProtectionAvailable, Show = ProtectionUnlocked};
+      UNCHANGED, UnlockedAndProgrammed,
+      Hide = NoArchive, Disabled = Lock, Unprotected = ProtectionAvailable, Show = ProtectionUnlocked, Unlocked = ProtectionUnlocked};
 
    public enum ContainerStatus { NOT_START, IN_PROGRESS, COMPLETE }
 

@@ -15,9 +15,9 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
     /// </summary>
     public class TreeViewNode : UIModelBase
     {
-        public static readonly string GroupType = "Group";
+        public const string GroupType = "Group";
         public static readonly string SetType = "Set";
-        public static readonly string SetCategoryType = "SetCategory";
+        public const string SetCategoryType = "SetCategory";
 
         private string _uiName;
         private string _name;

@@ -245,5 +245,22 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
             get => (string)this[nameof(ConfigurableButtonsIDs)];
             set => this[nameof(ConfigurableButtonsIDs)] = value;
         }
+
+        /// <summary>The folder of the archive opened last.</summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string Last_Accessed_Folder
+        {
+            get => (string)this[nameof(Last_Accessed_Folder)];
+            set => this[nameof(Last_Accessed_Folder)] = value;
+        }
+
+        /// <summary>The archive files opened, the latest first (null: never saved).</summary>
+        [UserScopedSetting]
+        public StringCollection RecentlyOpenedFiles
+        {
+            get => (StringCollection)this[nameof(RecentlyOpenedFiles)];
+            set => this[nameof(RecentlyOpenedFiles)] = value;
+        }
     }
 }
