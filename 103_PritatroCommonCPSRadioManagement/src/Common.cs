@@ -77,6 +77,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
       SearchResultsPanel = ConfigurationSearchView,
       CompareResultsPanel = CompareSummary,
       TasksPanel = TaskView,
+      TASK = TaskView,
       ValidationResultsPanel = InvalidsPane,
       WarningMessagesPanel = OutputPane,
       OutputPanel = OutputPane,

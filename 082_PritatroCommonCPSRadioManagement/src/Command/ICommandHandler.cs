@@ -300,5 +300,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         ICommandImplementation CopySetsFromConfigurationCommand { get; }
 
         ICommandImplementation ChangeKeyViewPasswordCommand { get; }
+
+        ICommandImplementation GetBatchOpCommand { get; }
     }
 }
