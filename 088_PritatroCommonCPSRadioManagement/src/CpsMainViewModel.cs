@@ -20,6 +20,7 @@ using Pritatro.CommonCPS.RadioManagement.RadioLicense;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.ApplicationLicense;
+using RegisterLicenseViewModel = Pritatro.CommonCPS.RadioManagement.ApplicationLicense.RegisterLicenseViewModel;
 
 namespace Pritatro.CommonCPS.RadioManagement.CPSCore
 {
