@@ -235,6 +235,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
         ICommandImplementation ShowCpsActivateDevicesCommand { get; }
 
+        ICommandImplementation RegisterCpsRadioLicenseCommand { get; }
+
         ICommandImplementation ShowCpsViewRegisteredDevicesCommand { get; }
 
         ICommandImplementation QueryCpsRegisteredDevicesCommand { get; }
