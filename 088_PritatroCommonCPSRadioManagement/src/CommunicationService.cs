@@ -13,6 +13,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
 	using CommonBase.Utility;
 	using Global;
 	using SharedServices;
+	using IDeviceOperation = Pritatro.Common.Communication.Component.IDeviceOperation;
 
 	/// <summary>
 	/// Wraps device discovery and device operations. The discovery client and the operation
