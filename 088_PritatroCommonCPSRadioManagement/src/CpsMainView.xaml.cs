@@ -23,6 +23,7 @@ using System.Globalization;
 
 namespace Pritatro.CommonCPS.RadioManagement.CPSCore
 {
+    using Set = Pritatro.CommonCPS.RadioManagement.UIModels.Set;
     /// <summary>
     /// Interaction logic for CPSMainView.xaml
     /// </summary>

@@ -80,6 +80,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
       TASK = TaskView,
       ValidationResultsPanel = InvalidsPane,
       WarningMessagesPanel = OutputPane,
+      ValidationResults = InvalidsPane,
+      WarningMessages = OutputPane,
       OutputPanel = OutputPane,
       OutputPaneWarning = OutputPane,
       Warning = OutputPane,

@@ -25,6 +25,6 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonCore
         /// <summary>
         /// The shared menu and toolbar commands (one instance).
         /// </summary>
-        protected CommandProxy CommandProxy => CommandProxy.GetInstance();
+        public CommandProxy CommandProxy => CommandProxy.GetInstance();
     }
 }
