@@ -823,7 +823,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             try
             {
                 return RMCBLLFactory.Get_FeatureOperations_SingleInstance()
-                    .AnalysisListPackageInfo(packageFileInfos, PACType, PackageType.Pcr_FirmWare)
+                    .AnalysisListPackageInfo(packageFileInfos, PACType, PackageType.FW)
                     .Select(item => item.Value)
                     .ToList();
             }
