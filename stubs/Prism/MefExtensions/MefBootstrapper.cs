@@ -13,7 +13,8 @@ namespace Microsoft.Practices.Prism.MefExtensions
 {
     /// <summary>
     /// Run builds the MEF catalog and container, puts the event aggregator and region manager in
-    /// it, makes the container the service locator and creates the shell.
+    /// it, makes the container the service locator, keeps the region behaviors for each new region and
+    /// creates the shell.
     /// </summary>
     public abstract class MefBootstrapper
     {
@@ -33,7 +34,7 @@ namespace Microsoft.Practices.Prism.MefExtensions
             Container.ComposeExportedValue(Container);
             var locator = new MefServiceLocatorAdapter(Container);
             ServiceLocator.SetLocatorProvider(() => locator);
-            ConfigureDefaultRegionBehaviors();
+            RegionManager.DefaultBehaviors = (RegionBehaviorFactory)ConfigureDefaultRegionBehaviors();
             Shell = CreateShell();
         }
 

@@ -1,9 +1,14 @@
 // Stand-in for Prism 4's Microsoft.Practices.Prism.Regions: the region manager, regions, region
-// behaviors and navigation types that the program names. Plain: no region adapters are built, so
-// no region exists and a navigation request reports that it did not navigate.
+// behaviors and navigation types that the program names. A content control given a region name
+// becomes a region at once: the default behaviors are attached to it, its first view is shown, and
+// navigation shows the region's view of that name. No other control is adapted.
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
+using CommonServiceLocator;
 
 namespace Microsoft.Practices.Prism.Regions
 {
@@ -14,10 +19,15 @@ namespace Microsoft.Practices.Prism.Regions
         void RequestNavigate(string regionName, Uri source, Action<NavigationResult> navigationCallback);
     }
 
+    /// <summary>The program has one region manager, so the regions are kept for all of them.</summary>
     public class RegionManager : IRegionManager
     {
         public static readonly DependencyProperty RegionNameProperty =
-            DependencyProperty.RegisterAttached("RegionName", typeof(string), typeof(RegionManager), null);
+            DependencyProperty.RegisterAttached("RegionName", typeof(string), typeof(RegionManager), new PropertyMetadata(null, OnRegionNameChanged));
+
+        private static readonly Dictionary<string, ContentControlRegion> Regions = new Dictionary<string, ContentControlRegion>();
+
+        internal static RegionBehaviorFactory DefaultBehaviors { get; set; } = new RegionBehaviorFactory();
 
         public static void SetRegionName(DependencyObject regionTarget, string regionName)
         {
@@ -29,14 +39,86 @@ namespace Microsoft.Practices.Prism.Regions
             return regionTarget.GetValue(RegionNameProperty) as string;
         }
 
+        private static void OnRegionNameChanged(DependencyObject target, DependencyPropertyChangedEventArgs e)
+        {
+            if (!(target is ContentControl host) || !(e.NewValue is string name))
+            {
+                return;
+            }
+
+            var region = new ContentControlRegion(name, host);
+            Regions[name] = region;
+            foreach (Type behaviorType in DefaultBehaviors.BehaviorTypes)
+            {
+                var behavior = (IRegionBehavior)ServiceLocator.Current.GetInstance(behaviorType);
+                behavior.Region = region;
+                behavior.Attach();
+            }
+        }
+
         public void RequestNavigate(string regionName, Uri source)
         {
             RequestNavigate(regionName, source, _ => { });
         }
 
+        /// <summary>
+        /// Shows the region's view whose type is named by the address (up to any query); the views
+        /// or their data contexts that are navigation aware are told.
+        /// </summary>
         public void RequestNavigate(string regionName, Uri source, Action<NavigationResult> navigationCallback)
         {
-            navigationCallback(new NavigationResult(new NavigationContext(source), false));
+            var context = new NavigationContext(source);
+            string viewName = source.OriginalString.Split('?')[0];
+            Regions.TryGetValue(regionName, out ContentControlRegion region);
+            object view = region?.Views.FirstOrDefault(v => v.GetType().Name == viewName);
+            if (view != null && view != region.Host.Content)
+            {
+                NavigationAware(region.Host.Content)?.OnNavigatedFrom(context);
+                region.Host.Content = view;
+                NavigationAware(view)?.OnNavigatedTo(context);
+            }
+
+            navigationCallback(new NavigationResult(context, view != null));
+        }
+
+        private static INavigationAware NavigationAware(object view)
+        {
+            return view as INavigationAware ?? (view as FrameworkElement)?.DataContext as INavigationAware;
+        }
+
+        private sealed class ContentControlRegion : IRegion, IViewsCollection
+        {
+            private readonly List<object> _views = new List<object>();
+
+            public ContentControlRegion(string name, ContentControl host)
+            {
+                Name = name;
+                Host = host;
+            }
+
+            public string Name { get; }
+
+            public ContentControl Host { get; }
+
+            public IViewsCollection Views => this;
+
+            /// <summary>The first view added is shown.</summary>
+            public IRegionManager Add(object view)
+            {
+                _views.Add(view);
+                if (Host.Content == null)
+                {
+                    Host.Content = view;
+                }
+
+                return new RegionManager();
+            }
+
+            public bool Contains(object value) => _views.Contains(value);
+
+            public IEnumerator<object> GetEnumerator() => _views.GetEnumerator();
+
+            IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         }
     }
 
@@ -82,6 +164,8 @@ namespace Microsoft.Practices.Prism.Regions
     public class RegionBehaviorFactory : IRegionBehaviorFactory
     {
         private readonly Dictionary<string, Type> _behaviors = new Dictionary<string, Type>();
+
+        internal IEnumerable<Type> BehaviorTypes => _behaviors.Values;
 
         public bool AddIfMissing(string behaviorKey, Type behaviorType)
         {

@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition;
+using System.Linq;
+using System.Windows;
+using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.Interactivity;
+using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
+using Pritatro.CommonCPS.RadioManagement.Events;
+
+namespace Pritatro.CommonCPS.RadioManagement.CPSCore
+{
+    /// <summary>
+    /// Shows the shell's dialogs: each interaction request of the main view model opens a modal
+    /// window holding the view named after the request's view model (PasswordViewModel shows
+    /// PasswordView), or the notification's text when there is no such view. A popup's close
+    /// request closes its window, and the closing is published with the view's name. Confirmations
+    /// asked through the interaction helper are answered with Yes or No.
+    /// </summary>
+    [Export]
+    public class CustomInteractionsService
+    {
+        private readonly IEventAggregator _eventAggregator;
+        private readonly List<Window> _windows = new List<Window>();
+
+        [ImportingConstructor]
+        public CustomInteractionsService(IEventAggregator eventAggregator, CpsMainViewModel mainViewModel)
+        {
+            _eventAggregator = eventAggregator;
+            foreach (var property in mainViewModel.GetType().GetProperties()
+                .Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(InteractionRequest<>)))
+            {
+                property.PropertyType.GetEvent("Raised").AddEventHandler(property.GetValue(mainViewModel),
+                    new EventHandler<InteractionRequestedEventArgs>(OnInteractionRequested));
+            }
+
+            eventAggregator.GetEvent<ClosePopupWindowRequestedEvent>().Subscribe(OnClosePopupWindowRequested);
+            eventAggregator.GetEvent<ShowConfirmationDialogRequestedEvent>().Subscribe(OnConfirmationRequested);
+        }
+
+        private void OnInteractionRequested(object sender, InteractionRequestedEventArgs e)
+        {
+            Notification notification = e.Context;
+            Type modelType = notification.GetType();
+            string viewName = modelType.Name.EndsWith("ViewModel", StringComparison.Ordinal)
+                ? modelType.Name.Substring(0, modelType.Name.Length - "Model".Length) : modelType.Name;
+            Type viewType = modelType.Assembly.GetType(modelType.Namespace + "." + viewName);
+            Window owner = Application.Current?.MainWindow;
+            var window = new Window
+            {
+                Title = notification.Title,
+                Content = viewType != null ? Activator.CreateInstance(viewType) : notification.Content,
+                DataContext = notification,
+                SizeToContent = SizeToContent.WidthAndHeight,
+                WindowStartupLocation = WindowStartupLocation.CenterOwner,
+                ShowInTaskbar = false,
+                // A window can own another only once it has been shown.
+                Owner = owner != null && owner.IsVisible ? owner : null
+            };
+            if (notification is IPopupWindowActionAware popup)
+            {
+                popup.Window = window;
+                popup.Notification = notification;
+            }
+
+            window.Closed += (s, a) =>
+            {
+                _windows.Remove(window);
+                _eventAggregator.GetEvent<PopupWindowClosedEvent>().Publish(viewName);
+                e.Callback();
+            };
+            _windows.Add(window);
+            window.ShowDialog();
+        }
+
+        /// <param name="viewModelName">The popup view model's type name, without generic arguments.</param>
+        private void OnClosePopupWindowRequested(string viewModelName)
+        {
+            _windows.LastOrDefault(w => w.DataContext.GetType().Name.Split('`')[0] == viewModelName)?.Close();
+        }
+
+        private void OnConfirmationRequested(Confirmation confirmation)
+        {
+            confirmation.Confirmed = MessageBox.Show(confirmation.Content as string, confirmation.Title,
+                MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes;
+        }
+    }
+}
