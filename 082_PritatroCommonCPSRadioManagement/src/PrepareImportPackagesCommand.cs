@@ -33,7 +33,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             {
                 case PackageType.TTS_LANGUAGE:
                     // Language packs are taken from the installed CPS, not picked from files.
-                    var importLanguagePackContext = LocalService.GetPackagesFromCPS(pType) as ImportLanguagePackContext;
+                    var importLanguagePackContext = LocalService.GetPackagesFromCPS(PackageType.LanguagePack) as ImportLanguagePackContext;
                     if (importLanguagePackContext != null)
                     {
                         // import from CPS

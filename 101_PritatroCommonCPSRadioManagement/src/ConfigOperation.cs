@@ -787,18 +787,18 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                         PackageType packageType;
                         if (filePath.EndsWith(".ttspack", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            packageType = PackageType.TextToSpeech;
+                            packageType = PackageType.TTS_FILE;
                         }
                         else
                         {
-                            packageType = PackageType.VoiceAnnouncement;
+                            packageType = PackageType.VA_FILE;
                         }
                         package = RMCBLLFactory.Get_FeatureOperations_SingleInstance()
                                                .AnalysisPackageInfo(pkgFileInfo, PACType, packageType);
                     }
                     else if (CommonUtility.LPVAUtitity.IsBSExtension(filePath))
                     {
-                        PackageType packageType = PackageType.BluetoothSensor;
+                        PackageType packageType = PackageType.BS;
                         package = RMCBLLFactory.Get_FeatureOperations_SingleInstance()
                                                .AnalysisPackageInfo(pkgFileInfo, PACType, packageType);
                     }
@@ -863,7 +863,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             try
             {
                 var packages = RMCBLLFactory.Get_FeatureOperations_SingleInstance()
-                    .AnalysisListPackageInfo(packageFileInfo, PACType, PackageType.ConventionalFirmware);
+                    .AnalysisListPackageInfo(packageFileInfo, PACType, PackageType.FW_DIR);
                 return new KeyValuePair<PackageFileInfo, EntityModel.Package>(packageFileInfo,
                                                                               packages.First());
             }
@@ -888,7 +888,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 
 
                 return RMCBLLFactory.Get_FeatureOperations_SingleInstance()
-                                    .AnalysisListPackageInfo(languagePackInfos.ToList(), PACType, PackageType.Language)
+                                    .AnalysisListPackageInfo(languagePackInfos.ToList(), PACType, PackageType.LP)
                                     .ToList()
                                     .Select(x => x.Value)
                                     .ToList();
@@ -917,7 +917,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 FileInfo fileInfo = new FileInfo(filePath);
                 PackageFileInfo pkgFileInfo = new PackageFileInfo() { pkgFile = fileInfo };
-                PackageType type = PackageType.WoC;
+                PackageType type = PackageType.WocFile;
 
                 var package = RMCBLLFactory.Get_FeatureOperations_SingleInstance().AnalysisPackageInfo(
                                                           pkgFileInfo, PACType, type); return package;

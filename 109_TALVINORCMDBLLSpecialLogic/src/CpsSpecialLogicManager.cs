@@ -46,7 +46,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 return;
             }
 
-            var packageInfoList = GetPackageInfoFromFileList(contextForWriteTarget, PackageType.LangPack);
+            var packageInfoList = GetPackageInfoFromFileList(contextForWriteTarget, PackageType.LP);
 
             Dictionary<string, PcrLanguagePackInfo> packageInfoDict = GenerateLanguagePackageInfoListPerFamily(document, packageInfoList);
 
@@ -219,7 +219,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 return;
             }
 
-            var packageInfoList = GetPackageInfoFromFileList(contextForWriteTarget, PackageType.VA);
+            var packageInfoList = GetPackageInfoFromFileList(contextForWriteTarget, PackageType.VA_FILE);
 
             Dictionary<string, FileInfo> packageFilePathDict = GenerateVAPackageFilePathDict(packageInfoList);
 
@@ -433,7 +433,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 // did not support TTS.
                 return;
             }
-            var packageInfoList = GetPackageInfoFromFileList(contextForWriteTarget, PackageType.TTSPackage);
+            var packageInfoList = GetPackageInfoFromFileList(contextForWriteTarget, PackageType.CPS20TTS_FILE);
 
             Dictionary<string, Package> packageInfoDict = GenerateTTSPackageFilePathDict(packageInfoList);
 

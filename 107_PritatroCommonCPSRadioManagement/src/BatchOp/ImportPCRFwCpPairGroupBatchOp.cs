@@ -115,7 +115,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
         {
             try
             {
-                Context = LocalService.GetPackagesFromCPS(Common.PackageType.PCRFirmwareCodeplugPairGroup, packageFileInfos) as ImportPCRFirmwaresContext;
+                Context = LocalService.GetPackagesFromCPS(Common.PackageType.PCR_Firmware, packageFileInfos) as ImportPCRFirmwaresContext;
                 // A count mismatch means some files failed analysis; the summary works out which
                 // ones by name and region.
                 if (Context.Firmwares.Count != packageFileInfos.Count)

@@ -39,9 +39,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications
                     // Each package type maps to its file list; adding the same key twice would
                     // throw.
                     var packageFileListDict = new Dictionary<PackageType, List<string>>();
-                    packageFileListDict.Add(PackageType.LPK, ServiceUtility.ListLpkFiles());
-                    packageFileListDict.Add(PackageType.VA, ServiceUtility.ListVaFiles());
-                    packageFileListDict.Add(PackageType.TTS, ServiceUtility.ListTtsFiles());
+                    packageFileListDict.Add(PackageType.LP, ServiceUtility.ListLpkFiles());
+                    packageFileListDict.Add(PackageType.VA_FILE, ServiceUtility.ListVaFiles());
+                    packageFileListDict.Add(PackageType.CPS20TTS_FILE, ServiceUtility.ListTtsFiles());
 
                     var cruncherData = PrepareCpsCruncherData(ParentHandler.Configuration, ParentHandler.RadioArchiveInfo, packageFileListDict);
 
