@@ -1,6 +1,10 @@
 namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
 {
+    using System.Linq;
     using System.Windows.Controls;
+    using Infragistics.Windows.DataPresenter;
+    using Infragistics.Windows.DataPresenter.Events;
+    using Pritatro.CommonCPS.Server.EntityModel;
 
     /// <summary>
     /// The device licence activation dialog: the connected radios to choose from, or the features
@@ -11,6 +15,19 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
         public ActivateDevicesView()
         {
             this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// Hands the features selected in the grid to the context, which tells its view model.
+        /// </summary>
+        private void dgrFeatures_SelectedItemsChanged(object sender, SelectedItemsChangedEventArgs e)
+        {
+            var viewModel = this.DataContext as ActivateDevicesViewModel;
+            if (viewModel == null)
+                return;
+
+            viewModel.ActivateRadioLicenseContext.SelectChangeSource = this.dgrFeatures.SelectedItems.Records
+                .OfType<DataRecord>().Select(record => record.DataItem).OfType<FeatureItem>().ToList();
         }
     }
 }

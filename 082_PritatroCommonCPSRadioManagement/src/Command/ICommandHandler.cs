@@ -235,6 +235,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
         ICommandImplementation ShowCpsActivateDevicesCommand { get; }
 
+        ICommandImplementation PrepareActivateDeviceLicenseCommand { get; }
+
+        ICommandImplementation ActivateDeviceLicenseCommand { get; }
+
         ICommandImplementation RegisterCpsRadioLicenseCommand { get; }
 
         ICommandImplementation ShowCpsViewRegisteredDevicesCommand { get; }
