@@ -4,7 +4,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
     /// The user operation a password prompt, progress or log entry is for. Numbered in order of
     /// first use. Where commands set an operation under one name and the text converter reads it
     /// under another (READ/Read, WRITE/Write, Recover/Recovery, ImportVA/ImportVoiceAnnmt,
-    /// LogSetting/SetLog, DeviceLicenseRecovery/RecoverDeviceLicense), the second name is an alias.
+    /// LogSetting/SetLog, DeviceLicenseRecovery/RecoverDeviceLicense), the second name is an alias;
+    /// the log setting dialog saves its hide choice as LogSetting, read as ShowUploadLogSuggestion.
     /// </summary>
     public enum UserOperationType
     {
@@ -34,12 +35,12 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         UpdateOS,
         CpsUpdateRadioFeature,
         CpsClonePc,
-        ShowUploadLogSuggestion,
         READ = Read,
         WRITE = Write,
         Recover = Recovery,
         ImportVA = ImportVoiceAnnmt,
         LogSetting = SetLog,
+        ShowUploadLogSuggestion = SetLog,
         DeviceLicenseRecovery = RecoverDeviceLicense,
     }
 }

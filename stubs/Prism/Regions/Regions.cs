@@ -102,12 +102,20 @@ namespace Microsoft.Practices.Prism.Regions
 
             public IViewsCollection Views => this;
 
-            /// <summary>The first view added is shown.</summary>
+            /// <summary>
+            /// The first view added is shown; a shared view still shown by a region made before
+            /// under this name (a dialog opened again) is taken from it.
+            /// </summary>
             public IRegionManager Add(object view)
             {
                 _views.Add(view);
                 if (Host.Content == null)
                 {
+                    if ((view as FrameworkElement)?.Parent is ContentControl previousHost)
+                    {
+                        previousHost.Content = null;
+                    }
+
                     Host.Content = view;
                 }
 
