@@ -1,7 +1,7 @@
 namespace Pritatro.CommonCPS.ResourceRepository {
     /// <summary>
-    /// Dialog titles of the desktop program's main window that the generated resource class lacks,
-    /// looked up the same way.
+    /// Dialog titles of the desktop program's main window, and the log upload suggestion dialog's
+    /// question, that the generated resource class lacks, looked up the same way.
     /// </summary>
     public partial class Resources {
         public static string CPS2_Settings_Title {
@@ -43,6 +43,12 @@ namespace Pritatro.CommonCPS.ResourceRepository {
         public static string CPS2_Registered_Devices_Title {
             get {
                 return ResourceManager.GetString("CPS2_Registered_Devices_Title", resourceCulture);
+            }
+        }
+
+        public static string CPS2_UploadLogSuggestion {
+            get {
+                return ResourceManager.GetString("CPS2_UploadLogSuggestion", resourceCulture);
             }
         }
     }
