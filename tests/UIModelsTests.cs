@@ -76,6 +76,32 @@ namespace Tests
         }
 
         [Fact]
+        public void TheContactSetsColumnsComeFromTheShippedSchema()
+        {
+            ContactImportExportFields schema = ContactImportExportUtility.LoadCsvSchemaPCR();
+            string[] headers = ContactImportExportUtility.GetFieldNames(schema, true, "-");
+            Assert.Equal("ContactName", headers[0]);
+
+            // A file with the export's headers (then its row of display names) reads back with no
+            // column missing.
+            string row = string.Join(",", headers.Select(h => h == "ContactName" ? "Dispatch" : h == "DigitalCalls-DU_CALLALIAS" ? "Call1" : ""));
+            var csv = new CsvFile();
+            csv.Populate(true, true, string.Join(",", headers) + "\r\n" + string.Join(",", headers) + "\r\n" + row + "\r\n");
+            CsvData rows = ContactImportExportUtility.ParseCsvDataBySchema(csv, schema);
+
+            Assert.Empty(rows.ValidateMessages);
+            CsvField contact = Assert.Single(rows);
+            Assert.Equal("Dispatch", contact.GetPrimaryField().Value);
+            Assert.Equal("Call1", contact.Fields.Single(f => f.Name == "DigitalCalls").Fields.Single(f => f.Name == "DU_CALLALIAS").Value);
+        }
+
+        [Fact]
+        public void ANewProfileShowsEveryDialog()
+        {
+            Assert.True(DialogVisibility.GetDialogVisibilitySetting(UserOperationType.Write));
+        }
+
+        [Fact]
         public void TheRadiosFourIpPartsBecomeOneIdentityField()
         {
             var identity = new RadioIdentityFields(null);

@@ -153,7 +153,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Global.Properties
             set => this[nameof(LastRegionForNewRadio)] = value;
         }
 
+        /// <summary>The dialogs the user chose to hide or show (default: none, so each is shown).</summary>
         [UserScopedSetting]
+        [DefaultSettingValue("<SerializableDialogVisibilities><Dialogs /></SerializableDialogVisibilities>")]
         public SerializableDialogVisibilities DialogVisibilities
         {
             get => (SerializableDialogVisibilities)this[nameof(DialogVisibilities)];
