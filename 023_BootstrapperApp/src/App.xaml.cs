@@ -14,7 +14,7 @@ public partial class App : Application
         // English is merged at startup so resource IDs resolve before any language is picked;
         // later dictionaries take precedence on lookup.
         var languageDictionaryUri = new Uri("/BootstrapperApp;component/Resources/English.xaml", UriKind.RelativeOrAbsolute);
-        var languageDictionaryStream = GetContentStream(languageDictionaryUri).Stream;
+        var languageDictionaryStream = GetResourceStream(languageDictionaryUri).Stream;
         var languageDictionary = (ResourceDictionary)new XamlReader().LoadAsync(languageDictionaryStream);
         Current.Resources.MergedDictionaries.Add(languageDictionary);
     }

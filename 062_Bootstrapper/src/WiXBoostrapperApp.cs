@@ -540,8 +540,8 @@ namespace Bootstrapper
 
         /// <summary>
         /// Packages the component service does not know are never planned. For known packages, the
-        /// installation manager decides the state, combining the detected state, the engine's
-        /// default request, the user's choice and whether the package is a prerequisite.
+        /// installation manager decides the state of an install, combining the detected state, the
+        /// engine's default request, the user's choice and whether the package is a prerequisite.
         /// </summary>
         protected override void OnPlanPackageBegin(PlanPackageBeginEventArgs args)
         {
@@ -552,7 +552,10 @@ namespace Bootstrapper
                 return;
             }
 
-            var planState = _installationManager?.DeterminePackagePlanState(
+            // A silent uninstall or repair plans what the engine recommends for the command's
+            // action; the rules below decide an install.
+            var followsCommand = Command?.Display != Display.Full && Command?.Action is LaunchAction.Uninstall or LaunchAction.Repair;
+            var planState = followsCommand ? args.State : _installationManager?.DeterminePackagePlanState(
                 args.PackageId,
                 component.DetectedState,
                 args.State,

@@ -1,11 +1,15 @@
 // Stand-in for the WiX managed bootstrapper application API: the application base class with the
 // engine callbacks the installer overrides, the command the bundle was started with, the bundle's
-// data and ManagedBootstrapperApplication.Run, which here starts the application on the stand-in
-// engine with a command read from this process's own arguments.
+// data, read from the bundle's BootstrapperApplicationData.xml beside the program as the engine
+// leaves it there, and ManagedBootstrapperApplication.Run, which here starts the application on the
+// stand-in engine with a command read from this process's own arguments.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.IO;
+using System.Xml;
+using System.Xml.Linq;
 
 namespace WixToolset.BootstrapperApplicationApi
 {
@@ -63,15 +67,15 @@ namespace WixToolset.BootstrapperApplicationApi
         public ResumeType Resume { get; set; } = ResumeType.None;
         public string CommandLine { get; set; } = string.Empty;
 
-        /// <summary>/quiet or /silent runs without UI, /passive with progress only; /uninstall and
-        /// /layout pick the action.</summary>
+        /// <summary>/quiet or /silent runs without UI, /passive with progress only; /uninstall,
+        /// /repair and /layout pick the action.</summary>
         public static BootstrapperCommand FromArgs(string[] args)
         {
             bool Has(params string[] names) => args.Any(a => names.Any(n => a.Equals(n, StringComparison.OrdinalIgnoreCase)));
             return new BootstrapperCommand
             {
                 Display = Has("/quiet", "/silent") ? Display.None : Has("/passive") ? Display.Passive : Display.Full,
-                Action = Has("/uninstall") ? LaunchAction.Uninstall : Has("/layout") ? LaunchAction.Layout : LaunchAction.Install,
+                Action = Has("/uninstall") ? LaunchAction.Uninstall : Has("/repair") ? LaunchAction.Repair : Has("/layout") ? LaunchAction.Layout : LaunchAction.Install,
                 CommandLine = string.Join(" ", args.Select(a => a.Contains(' ') ? $"\"{a}\"" : a))
             };
         }
@@ -117,9 +121,32 @@ namespace WixToolset.BootstrapperApplicationApi
         bool PrereqPackage { get; }
     }
 
-    /// <summary>The bundle's data; the stand-in starts with an unnamed bundle without packages.</summary>
+    /// <summary>The bundle's data: the bundle's name (WixBundleProperties/@DisplayName) and its
+    /// packages (WixPackageProperties: Package, DisplayName, PrereqPackage), read from
+    /// BootstrapperApplicationData.xml in the program's folder.</summary>
     public class BootstrapperApplicationData : IBootstrapperApplicationData
     {
+        public const string DefaultFileName = "BootstrapperApplicationData.xml";
+
+        public BootstrapperApplicationData() : this(Path.Combine(AppContext.BaseDirectory, DefaultFileName)) { }
+
+        public BootstrapperApplicationData(string path)
+        {
+            var root = XDocument.Load(path).Root;
+            Bundle.Name = (string)root.Elements().FirstOrDefault(e => e.Name.LocalName == "WixBundleProperties")?.Attribute("DisplayName") ?? string.Empty;
+            foreach (var package in root.Elements().Where(e => e.Name.LocalName == "WixPackageProperties"))
+            {
+                var id = (string)package.Attribute("Package");
+                var prereq = (string)package.Attribute("PrereqPackage");
+                Bundle.Packages[id] = new PackageManifest
+                {
+                    Id = id,
+                    DisplayName = (string)package.Attribute("DisplayName"),
+                    PrereqPackage = prereq != null && XmlConvert.ToBoolean(prereq)
+                };
+            }
+        }
+
         public BundleManifest Bundle { get; } = new BundleManifest();
         IBundleInfo IBootstrapperApplicationData.Bundle => Bundle;
     }

@@ -4,7 +4,7 @@ namespace WixToolset.BootstrapperApplicationApi
 {
     public enum LogLevel { None, Standard, Verbose, Debug, Error }
 
-    public enum LaunchAction { Unknown, Layout, Uninstall, Install, UpdateReplace }
+    public enum LaunchAction { Unknown, Layout, Uninstall, Install, Repair, UpdateReplace }
 
     public enum Display { Unknown, Embedded, None, Passive, Full }
 

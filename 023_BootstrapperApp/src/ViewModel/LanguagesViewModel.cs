@@ -133,7 +133,7 @@ namespace BootstrapperApp.ViewModel
             // from a stale language.
             Application.Current.Resources.MergedDictionaries.Clear();
             
-            var resourceStream = Application.GetContentStream(new System.Uri(uriValue, System.UriKind.RelativeOrAbsolute));
+            var resourceStream = Application.GetResourceStream(new System.Uri(uriValue, System.UriKind.RelativeOrAbsolute));
             var resourceDictionary = (ResourceDictionary)new System.Windows.Markup.XamlReader().LoadAsync(resourceStream.Stream);
             
             Application.Current.Resources.MergedDictionaries.Add(resourceDictionary);
