@@ -445,8 +445,8 @@ namespace Bootstrapper
                     }
                 }
 
-                // Silent installation validation
-                if (Command?.Display == Display.None && components.Length == 0 && appType == "RadioManagementApplicationType")
+                // Silent installation validation; an uninstall or a repair names no components.
+                if (Command?.Display == Display.None && Command?.Action == LaunchAction.Install && components.Length == 0 && appType == "RadioManagementApplicationType")
                 {
                     MessageBox.Show("The setup command line is invalid. The setup cannot proceed.", BaManifest?.Bundle.Name, MessageBoxButton.OK, MessageBoxImage.Error);
                     string msg = "No components selected for installation.";
