@@ -21,5 +21,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
             : base(eventAggregator)
         {
         } 
+
+        /// <summary>
+        /// The shared menu commands (one instance) that the menu's items run.
+        /// </summary>
+        public new CommandProxy CommandProxy => CommandProxy.GetInstance();
     }
 }

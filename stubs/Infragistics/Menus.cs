@@ -1,4 +1,5 @@
 // Stand-in for Infragistics.Controls.Menus: XamMenu, XamMenuItem and XamDataTree with its nodes.
+// The menu and its items are WPF's Menu and MenuItem (Command, CommandParameter, Click).
 // Plain: the tree does not build nodes from data; node collections and selection are real
 // collections and changing the active node raises ActiveNodeChanging, which may cancel it.
 using System;
@@ -13,17 +14,22 @@ using Infragistics.AutomationPeers;
 
 namespace Infragistics.Controls.Menus
 {
-    public class XamMenu : ItemsControl
+    public class XamMenu : Menu
     {
     }
 
-    public class XamMenuItem : HeaderedItemsControl
+    public class XamMenuItem : MenuItem
     {
         public bool IsKeyboardNavigable { get; set; } = true;
 
-        public event EventHandler Click;
+        /// <summary>Raised with WPF's routed SubmenuOpened, for handlers of the plain event type.</summary>
+        public new event EventHandler SubmenuOpened;
 
-        public event EventHandler SubmenuOpened;
+        protected override void OnSubmenuOpened(RoutedEventArgs e)
+        {
+            base.OnSubmenuOpened(e);
+            SubmenuOpened?.Invoke(this, e);
+        }
     }
 
     public class XamDataTree : Control
