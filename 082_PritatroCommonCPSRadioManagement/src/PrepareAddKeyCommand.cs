@@ -46,13 +46,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             if (isCpsMode == true)
             {
                 // In CPS mode a pre-shared key takes an exception message from paras[2] and a
-                // callback from paras[4], while the set based keys take their category from
+                // callback from paras[3], while the set based keys take their category from
                 // paras[2].
                 if (keyType == MatrixKeyType.Pre_Shared_Key)
                 {
                     exception = paras.ElementAtOrDefault(2) as string;
 
-                    callbackCommand = paras.ElementAtOrDefault(4) as DelegateCommand;
+                    callbackCommand = paras.ElementAtOrDefault(3) as DelegateCommand;
                 }
                 else if (keyType == MatrixKeyType.Privacy_Key ||
                          keyType == MatrixKeyType.RAS_Key ||

@@ -38,6 +38,19 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
             eventAggregator.GetEvent<ShowConfirmationDialogRequestedEvent>().Subscribe(OnConfirmationRequested);
         }
 
+        /// <summary>
+        /// The pre-shared key manager's add and edit key dialogs open as the main view model's do.
+        /// </summary>
+        [Import]
+        public PreSharedKey.MainViewModel PreSharedKeyManager
+        {
+            set
+            {
+                value.ShowAddPreSharedKeyDialogRequest.Raised += OnInteractionRequested;
+                value.ShowEditPreSharedKeyDialogRequest.Raised += OnInteractionRequested;
+            }
+        }
+
         private void OnInteractionRequested(object sender, InteractionRequestedEventArgs e)
         {
             Notification notification = e.Context;

@@ -1,5 +1,8 @@
 using System.ComponentModel.Composition;
+using System.Linq;
 using System.Windows.Controls;
+using Infragistics.Windows.DataPresenter;
+using Infragistics.Windows.DataPresenter.Events;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 
@@ -29,6 +32,18 @@ namespace Pritatro.CommonCPS.RadioManagement.PreSharedKey
             set
             {
                 this.DataContext = value;
+            }
+        }
+
+        /// <summary>
+        /// The grid's selected keys become the view model's selection, which Edit and Delete work on.
+        /// </summary>
+        private void dgrPreSharedKeys_SelectedItemsChanged(object sender, SelectedItemsChangedEventArgs e)
+        {
+            ViewModel.SelectedKeys.Clear();
+            foreach (var key in dgrPreSharedKeys.SelectedItems.Records.OfType<DataRecord>().Select(r => r.DataItem).OfType<UIModels.PreSharedKey>())
+            {
+                ViewModel.SelectedKeys.Add(key);
             }
         }
     }

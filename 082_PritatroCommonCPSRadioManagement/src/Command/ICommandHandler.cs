@@ -11,6 +11,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
         ICommandImplementation PrepareEditKeyCommand { get; }
 
+        ICommandImplementation DeleteKeysCommand { get; }
+
         ICommandImplementation ImportFileToEmbeddedSetGridCommand { get; }
 
         ICommandImplementation ShowTemplateLanguageDetailInfoCommand { get; }
