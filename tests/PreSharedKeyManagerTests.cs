@@ -1,12 +1,15 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Windows;
 using CommonServiceLocator;
 using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.MefExtensions;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Common.CommonUtility;
+using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.PreSharedKey;
@@ -16,8 +19,9 @@ namespace Tests
 {
     /// <summary>
     /// 095's key manager as the desktop program starts it (PCR, the local key store, the bootstrapper's
-    /// event aggregator behind the service locator): its Add runs 082's PrepareAddKeyCommand, whose
-    /// dialog request the manager raises; the dialog's OK runs AddPreSharedKeyCommand into 036's store.
+    /// event aggregator behind the service locator): its Add and Edit run 082's PrepareAddKeyCommand and
+    /// PrepareEditKeyCommand, whose dialog requests the manager raises; the dialogs' OK runs
+    /// AddPreSharedKeyCommand or EditPreSharedKeyCommand into 036's store; Delete runs DeleteKeysCommand.
     /// </summary>
     public class PreSharedKeyManagerTests
     {
@@ -26,14 +30,27 @@ namespace Tests
             protected override DependencyObject CreateShell() => null;
         }
 
-        private static MainViewModel Manager()
+        /// <summary>
+        /// One start per test run, as the program has one: the local accessor keeps the event
+        /// aggregator it first finds behind the service locator.
+        /// </summary>
+        private static readonly Lazy<IEventAggregator> Program = new Lazy<IEventAggregator>(() =>
         {
             RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
             RuntimeInfo.OperationMode = OperationMode.MainApp;
+            // Built off xunit's synchronization context: with no UI thread, the key list's
+            // subscribers run on the publisher's thread.
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             new Host().Run();
-            var eventAggregator = ServiceLocator.Current.GetInstance<IEventAggregator>();
-            InteractionFactory.CreateInstance(eventAggregator);
-            return new MainViewModel(eventAggregator);
+            SynchronizationContext.SetSynchronizationContext(context);
+            return ServiceLocator.Current.GetInstance<IEventAggregator>();
+        });
+
+        private static MainViewModel Manager()
+        {
+            InteractionFactory.CreateInstance(Program.Value);
+            return new MainViewModel(Program.Value);
         }
 
         /// <summary>
@@ -43,7 +60,7 @@ namespace Tests
         private static AddPreSharedKeyViewModel Add(MainViewModel manager, string alias, string value)
         {
             AddPreSharedKeyViewModel dialog = null;
-            EventHandler<Microsoft.Practices.Prism.Interactivity.InteractionRequest.InteractionRequestedEventArgs> open = (s, e) =>
+            EventHandler<InteractionRequestedEventArgs> open = (s, e) =>
             {
                 dialog = (AddPreSharedKeyViewModel)e.Context;
                 dialog.AddKeyContext.PreSharedKey.Alias = alias;
@@ -63,7 +80,7 @@ namespace Tests
         public void TwoAddedKeysAreListed()
         {
             var manager = Manager();
-            string first = "A" + Guid.NewGuid().ToString("N").Substring(0, 8), second = "B" + first.Substring(1);
+            string first = NewAlias(), second = NewAlias();
             try
             {
                 Add(manager, first, "0123456789ABCDEF0123456789ABCDEF");
@@ -74,11 +91,77 @@ namespace Tests
             }
             finally
             {
-                var store = new EltazoHandlerProvider(false).Instance;
-                foreach (var key in store.GetKeys().Where(k => k.Id == first || k.Id == second).ToList())
+                Remove(first, second);
+            }
+        }
+
+        [Fact]
+        public void AnEditedKeyIsListedWithItsNewNameAndValue()
+        {
+            var manager = Manager();
+            string alias = NewAlias(), renamed = NewAlias();
+            try
+            {
+                Add(manager, alias, "0123456789ABCDEF0123456789ABCDEF");
+                manager.SelectedKeys.Add(manager.PreSharedKeys.Single(k => k.Alias == alias));
+                EventHandler<InteractionRequestedEventArgs> open = (s, e) =>
                 {
-                    store.DeleteKey(key.Guid);
+                    var dialog = (EditPreSharedKeyViewModel)e.Context;
+                    dialog.EditKeyContext.NewKey.Alias = renamed;
+                    dialog.EditKeyContext.NewKey.KeyValueMask = "FEDCBA9876543210FEDCBA9876543210";
+                    dialog.OKCommand.Execute();
+                };
+                manager.ShowEditPreSharedKeyDialogRequest.Raised += open;
+
+                manager.EditCommand.Execute();
+
+                Assert.DoesNotContain(manager.PreSharedKeys, k => k.Alias == alias);
+                Assert.Equal("FEDCBA9876543210FEDCBA9876543210", manager.PreSharedKeys.Single(k => k.Alias == renamed).KeyValue);
+            }
+            finally
+            {
+                Remove(alias, renamed);
+            }
+        }
+
+        [Fact]
+        public void ADeletedKeyLeavesTheList()
+        {
+            var manager = Manager();
+            string alias = NewAlias();
+            try
+            {
+                Add(manager, alias, "0123456789ABCDEF0123456789ABCDEF");
+                manager.SelectedKeys.Add(manager.PreSharedKeys.Single(k => k.Alias == alias));
+                Program.Value.GetEvent<ShowConfirmationDialogRequestedEvent>()
+                    .Subscribe(c => c.Confirmed = true, keepSubscriberReferenceAlive: true);
+
+                manager.DeleteCommand.Execute();
+
+                // The deletion runs as a batch job on a worker thread.
+                for (int i = 0; i < 50 && manager.PreSharedKeys.Any(k => k.Alias == alias); i++)
+                {
+                    Thread.Sleep(100);
                 }
+
+                Assert.DoesNotContain(manager.PreSharedKeys, k => k.Alias == alias);
+                Assert.DoesNotContain(new EltazoHandlerProvider(false).Instance.GetKeys(), k => k.Id == alias);
+            }
+            finally
+            {
+                Remove(alias);
+            }
+        }
+
+        private static string NewAlias() => "T" + Guid.NewGuid().ToString("N").Substring(0, 12);
+
+        /// <summary>Takes the test's keys out of the local store again.</summary>
+        private static void Remove(params string[] aliases)
+        {
+            var store = new EltazoHandlerProvider(false).Instance;
+            foreach (var key in store.GetKeys().Where(k => aliases.Contains(k.Id)).ToList())
+            {
+                store.DeleteKey(key.Guid);
             }
         }
 

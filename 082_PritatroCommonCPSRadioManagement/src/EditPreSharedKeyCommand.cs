@@ -13,9 +13,8 @@ using System.Linq;
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
     /// <summary>
-    /// Edits one stored pre-shared key: checks the new alias and value, then outside single-user mode
-    /// saves only the changed fields on the server and refreshes the shared view cache, as the
-    /// other edit key commands do. This key type has no ID.
+    /// Edits one stored pre-shared key: checks the new alias and value, then saves only the changed
+    /// fields in the key store and refreshes the shared view cache. This key type has no ID.
     /// </summary>
     class EditPreSharedKeyCommand : CommandBase
     {
@@ -79,30 +78,28 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 }
             }
 
+            // Pre-shared keys live in the key store in every mode (the desktop program's local
+            // store too), so unlike the set based keys they are saved in single-user mode as well.
             PreSharedKey returnKey = null;
-            // In single-user mode nothing is sent to the server and the command returns null.
-            if (!RuntimeInfo.IsOperationModeSingle)
+            List<string> editedFieldNames = new List<string>();
+            if (!newKey.Alias.Equals(keyContext.OldKey.Alias))
             {
-                List<string> editedFieldNames = new List<string>();
-                if (!newKey.Alias.Equals(keyContext.OldKey.Alias))
-                {
-                    editedFieldNames.Add("Alias");
-                }
+                editedFieldNames.Add("Alias");
+            }
 
-                if (!string.IsNullOrEmpty(newKey.KeyValueMask) && !newKey.KeyValueMask.Contains('*'))
-                {
-                    editedFieldNames.Add("KeyValue");
-                }
+            if (!string.IsNullOrEmpty(newKey.KeyValueMask) && !newKey.KeyValueMask.Contains('*'))
+            {
+                editedFieldNames.Add("KeyValue");
+            }
 
-                if (editedFieldNames.Any())
-                {
-                    returnKey = EditFields(keyContext, newKey, editedFieldNames);
-                }
+            if (editedFieldNames.Any())
+            {
+                returnKey = EditFields(keyContext, newKey, editedFieldNames);
+            }
 
-                if (returnKey != null)
-                {
-                    ViewCacheNotifier.NotifyViewCacheAddItems(new List<PreSharedKey> { returnKey });
-                }
+            if (returnKey != null)
+            {
+                ViewCacheNotifier.NotifyViewCacheAddItems(new List<PreSharedKey> { returnKey });
             }
 
             return returnKey;

@@ -167,9 +167,11 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                         value = key.GetId().ToString();
                         break;
                     case KeyFieldType.Name:
+                    case KeyFieldType.Alias:
                         value = key.Alias.ToString();
                         break;
                     case KeyFieldType.Key:
+                    case KeyFieldType.KeyValue:
                         value = key.GetValue().ToString();
                         break;
                     case KeyFieldType.Comment:

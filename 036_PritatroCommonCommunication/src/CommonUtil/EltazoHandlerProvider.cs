@@ -76,7 +76,7 @@ namespace Pritatro.Common.Communication.CommonUtil
         }
 
         /// <summary>
-        /// Sets one field ("Id" or "Name" sets the alias, "Key" the value) of the key with this
+        /// Sets one field ("Id", "Name" or "Alias" sets the alias, "Key" or "KeyValue" the value) of the key with this
         /// guid; a field the store does not hold (such as "Comment") leaves the key as it is.
         /// Returns the key, or null when no key has this guid.
         /// </summary>
@@ -93,9 +93,11 @@ namespace Pritatro.Common.Communication.CommonUtil
             {
                 case "Id":
                 case "Name":
+                case "Alias":
                     key.Id = value;
                     break;
                 case "Key":
+                case "KeyValue":
                     key.Key = value;
                     break;
                 default:
