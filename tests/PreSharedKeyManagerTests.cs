@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using CommonServiceLocator;
+using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Microsoft.Practices.Prism.MefExtensions;
@@ -11,8 +12,10 @@ using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.Global;
+using Pritatro.CommonCPS.RadioManagement.Infrastructure;
 using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.PreSharedKey;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Xunit;
 
 namespace Tests
@@ -57,7 +60,7 @@ namespace Tests
         /// Adds a key through the manager's Add and the add dialog's OK, pressed only when enabled;
         /// returns the dialog.
         /// </summary>
-        private static AddPreSharedKeyViewModel Add(MainViewModel manager, string alias, string value)
+        private static AddPreSharedKeyViewModel Add(MainViewModel manager, string alias, string value, Action add = null)
         {
             AddPreSharedKeyViewModel dialog = null;
             EventHandler<InteractionRequestedEventArgs> open = (s, e) =>
@@ -71,7 +74,7 @@ namespace Tests
                 }
             };
             manager.ShowAddPreSharedKeyDialogRequest.Raised += open;
-            manager.AddCommand.Execute();
+            (add ?? manager.AddCommand.Execute)();
             manager.ShowAddPreSharedKeyDialogRequest.Raised -= open;
             return dialog;
         }
@@ -162,6 +165,28 @@ namespace Tests
             foreach (var key in store.GetKeys().Where(k => aliases.Contains(k.Id)).ToList())
             {
                 store.DeleteKey(key.Guid);
+            }
+        }
+
+        [Fact]
+        public void TheCommandThatLackedTheKeyRunsAgainOnceItIsAdded()
+        {
+            var manager = Manager();
+            string alias = NewAlias();
+            bool retried = false;
+            var retry = new DelegateCommand(() => retried = true);
+            try
+            {
+                // The request that 092's ExceptionHandler makes after a pre-shared key error.
+                Add(manager, alias, "0123456789ABCDEF0123456789ABCDEF", () => ServiceProxy.GetInstance().CommandHandler.PrepareAddKeyCommand
+                    .Execute(new object[] { MatrixKeyType.Preset, true, "message", retry }));
+
+                Assert.True(retried);
+                Assert.Contains(manager.PreSharedKeys, k => k.Alias == alias);
+            }
+            finally
+            {
+                Remove(alias);
             }
         }
 
