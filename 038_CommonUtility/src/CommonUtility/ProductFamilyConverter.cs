@@ -65,7 +65,8 @@ namespace CommonUtility
 
         /// <summary>
         /// FM is ambiguous on its own: the second argument picks FMR2 when it equals FM2, and
-        /// otherwise FM is used, including when the argument is null. Unlisted values throw.
+        /// otherwise FM is used, including when the argument is null. MOTOTRBO_1_SITE, a MOTOTRBO
+        /// radio, gives MOTOTRBO. Unlisted values throw.
         /// </summary>
         public static ProductFamily FromCCCProductFamily(Pritatro.Common.Communication.CommonUtil.ProductFamily productFamily, int? prodFamilyFromRMC = (int)Pritatro.Common.Communication.CommonUtil.ProductFamily.FM)
         {
@@ -100,9 +101,29 @@ namespace CommonUtility
             {
                 return ProductFamily.VM;
             }
-            else if (productFamily == Pritatro.Common.Communication.CommonUtil.ProductFamily.MOTOTRBO)
+            else if (productFamily == Pritatro.Common.Communication.CommonUtil.ProductFamily.MOTOTRBO || productFamily == Pritatro.Common.Communication.CommonUtil.ProductFamily.MOTOTRBO_1_SITE)
             {
                 return ProductFamily.MOTOTRBO;
+            }
+            else if (productFamily == Pritatro.Common.Communication.CommonUtil.ProductFamily.PCR)
+            {
+                return ProductFamily.PCR;
+            }
+            else if (productFamily == Pritatro.Common.Communication.CommonUtil.ProductFamily.CP)
+            {
+                return ProductFamily.CP;
+            }
+            else if (productFamily == Pritatro.Common.Communication.CommonUtil.ProductFamily.DP)
+            {
+                return ProductFamily.DP;
+            }
+            else if (productFamily == Pritatro.Common.Communication.CommonUtil.ProductFamily.PCR_R5)
+            {
+                return ProductFamily.PCR_R5;
+            }
+            else if (productFamily == Pritatro.Common.Communication.CommonUtil.ProductFamily.R5AP)
+            {
+                return ProductFamily.R5AP;
             }
             else if (productFamily == Pritatro.Common.Communication.CommonUtil.ProductFamily.WAVE)
             {
@@ -166,6 +187,26 @@ namespace CommonUtility
             else if (productFamily == ProductFamily.MOTOTRBO)
             {
                 return Pritatro.Common.Communication.CommonUtil.ProductFamily.MOTOTRBO;
+            }
+            else if (productFamily == ProductFamily.PCR)
+            {
+                return Pritatro.Common.Communication.CommonUtil.ProductFamily.PCR;
+            }
+            else if (productFamily == ProductFamily.CP)
+            {
+                return Pritatro.Common.Communication.CommonUtil.ProductFamily.CP;
+            }
+            else if (productFamily == ProductFamily.DP)
+            {
+                return Pritatro.Common.Communication.CommonUtil.ProductFamily.DP;
+            }
+            else if (productFamily == ProductFamily.PCR_R5)
+            {
+                return Pritatro.Common.Communication.CommonUtil.ProductFamily.PCR_R5;
+            }
+            else if (productFamily == ProductFamily.R5AP)
+            {
+                return Pritatro.Common.Communication.CommonUtil.ProductFamily.R5AP;
             }
             else if (productFamily == ProductFamily.WAVE)
             {
