@@ -10,8 +10,9 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
     /// families that callers combine or test as masks, in the order their first users come in the
     /// build order; every other family takes its own number that is no single bit (3, 5, 6, 7, 9,
     /// ...), in the same order: no two families share a number, but such a family is no exact mask.
-    /// PCR, the family of the PAC type of the same name that the desktop program runs, carries
-    /// that PAC type ([DefinedPACType]); no file shows which PAC the other families belong to.
+    /// PCR, the family of the PAC type of the same name that the desktop program runs, and
+    /// MOTOTRBO, the family of that line's compile logic (115) and of its radios (038), carry that
+    /// PAC type ([DefinedPACType]); no file shows which PAC the other families belong to.
     /// </summary>
     [Flags]
     public enum ProductFamily
@@ -40,6 +41,7 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         MTX = 15,
         APXT = 17,
         VM = 18,
+        [DefinedPACType(PACType.PCR)]
         MOTOTRBO = 1 << 7,
         EMBEDDED = 19,
         VHF = 20,

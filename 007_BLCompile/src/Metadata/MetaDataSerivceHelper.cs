@@ -7,8 +7,9 @@ using System.Globalization;
 namespace BL.Compile.Metadata
 {
     /// <summary>
-    /// The compile manager's mapping must name a ProductFamily member; case is ignored. An
-    /// unparsable name throws rather than falling back to the input family.
+    /// The compile manager's mapping must name a ProductFamily member; case is ignored unless the
+    /// name is a member as written (MOTOTRBO and Mototrbo differ only in case). An unparsable name
+    /// throws rather than falling back to the input family.
     /// </summary>
     static class MetadataSerivceHelper
     {
@@ -19,7 +20,7 @@ namespace BL.Compile.Metadata
         {
             var mappedPrdtFmlyString = IRFHandlerServiceFactory.Instance.GetRFHandlerService(prdtFmly).GetCompileManager().GetMappedCPLayoutByProductFamily(prdtFmly);
             ProductFamily parsedProductFamily;
-            if (!Enum.TryParse(mappedPrdtFmlyString, true, out parsedProductFamily))
+            if (!Enum.TryParse(mappedPrdtFmlyString, false, out parsedProductFamily) && !Enum.TryParse(mappedPrdtFmlyString, true, out parsedProductFamily))
             {
                 throw new InvalidCastException(string.Format(CultureInfo.InvariantCulture, "incorrect product family definition in compile: {0}", mappedPrdtFmlyString));
             }
