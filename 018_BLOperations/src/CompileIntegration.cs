@@ -517,8 +517,8 @@ namespace BL.Operations
             PACType pacType = CommonUtility.ProductFamilyConverter.Instance.ToPacType(productFamily);
 
             string fieldName = null;
-            // Only PMR_MULTIMODE is supported. Every other family throws before anything is read.
-            if (pacType == PACType.PMR_MULTIMODE)
+            // Only the PCR line is supported. Every other family throws before anything is read.
+            if (pacType == PACType.PCR)
             {
                 fieldName = "RC_CPPASSWORD"; // XPR/PMP
             }
@@ -543,7 +543,7 @@ namespace BL.Operations
                 CommonUtility.ProductFamilyConverter.FromCCCProductFamily(deviceInfo.Family, (int)RMCPickableProductFamily.PMCPE);
 
             PACType pacType = CommonUtility.ProductFamilyConverter.Instance.ToPacType(productFamily);
-            if (pacType != PACType.PMR_MULTIMODE)
+            if (pacType != PACType.PCR)
             {
                 throw new NotImplementedException();
             }
@@ -588,7 +588,7 @@ namespace BL.Operations
             PACType pacType = CommonUtility.ProductFamilyConverter.Instance.ToPacType(productFamily);
 
             string fieldName = string.Empty;
-            if (pacType == PACType.PMR_MULTIMODE)
+            if (pacType == PACType.PCR)
             {
                 fieldName = "WIFILISTDLL_SECURITYTYPE"; // XPR/PMP
             }
@@ -619,7 +619,7 @@ namespace BL.Operations
 
             string fieldName = string.Empty;
 
-            if (pacType == PACType.PMR_MULTIMODE)
+            if (pacType == PACType.PCR)
             {
                 fieldName = "CP_PERSTYPE"; // XPR/PMP
             }
@@ -691,7 +691,7 @@ namespace BL.Operations
 
             string fieldName = string.Empty;
 
-            if (pacType == PACType.PMR_MULTIMODE)
+            if (pacType == PACType.PCR)
             {
                 fieldName = "RI_LPGSOURCE"; // XPR/PMP
             }

@@ -1546,11 +1546,11 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
             // Defaults to Matrix. Only a Matrix root is deserialized here, so any other root
             // leaves config null and falls through to the final null return.
-            PACType curType = PACType.MatrixFamilyRadios;
+            PACType curType = PACType.PCR;
 
             if (confType == typeof(MatrixConfiguration).Name)
             {
-                curType = PACType.MatrixFamilyRadios;
+                curType = PACType.PCR;
                 config = DeserlizedFromByte<MatrixConfiguration>(byteContext.DecryptedBytes);
             }
 
@@ -1579,7 +1579,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 }
             }
 
-            if (curType == PACType.MatrixFamilyRadios)
+            if (curType == PACType.PCR)
             {
                 // we only support to view Matrix and MKZ
                 // Any other: do not support

@@ -467,7 +467,7 @@ MainDependencyInjectionContainer.GetInstance<IRFHandlerFactory>();
 
         // Family features start false and only BuildProductFamily turns them on, so a null entry
         // leaves every family disabled.
-        foreach (ProductFamily pf in BL.Utility.Extension.GetProductFamilies(PACType.Administrator))
+        foreach (ProductFamily pf in BL.Utility.Extension.GetProductFamilies(PACType.PCR))
         {
             this.SetFeature(pf.ToString().ToUpperInvariant(), false);
         }
@@ -596,7 +596,7 @@ MainDependencyInjectionContainer.GetInstance<IRFHandlerFactory>();
 
         private void BuildProductFamily()
         {
-            foreach (ProductFamily productFamily in BL.Utility.Extension.GetProductFamilies(PACType.Administrator))
+            foreach (ProductFamily productFamily in BL.Utility.Extension.GetProductFamilies(PACType.PCR))
             {
                 // Flag test on the family bitmask: each family whose bits are all present in the
                 // entry's family is enabled, so a combined family turns on several features.

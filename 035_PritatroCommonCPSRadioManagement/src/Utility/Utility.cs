@@ -1199,7 +1199,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
                     return PACType.MPM;
 
                 case PACIdentifier.PCR:
-                    return PACType.MCM;
+                    return PACType.PCR;
 
                 case PACIdentifier.TELTERA:
                     return PACType.MCM6;
