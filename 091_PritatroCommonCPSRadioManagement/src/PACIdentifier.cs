@@ -66,7 +66,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Global
         MototrboPro,
         FACTCPS,
         NEW_MR,
-        // The lines 082's commands test for besides these (licence assignment, device update,
+        // The lines 082's commands test for besides these (licence assignment,
         // MVO selection, schedule and restore jobs, compare filters, batch jobs, SRO dialogs).
         ASTRO_25,
         AWS,

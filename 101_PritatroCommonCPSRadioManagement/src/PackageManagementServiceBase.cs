@@ -129,12 +129,12 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         }
 
         /// <summary>
-        /// Only supported when the PAC identifier is VRM; any other identifier throws
-        /// NotImplementedException.
+        /// Only supported when the PAC identifier is the desktop program's (PCR); any other
+        /// identifier throws NotImplementedException.
         /// </summary>
         public string GetCpsVaImportPath()
         {
-            if(RuntimeInfo.PACIdentifier != PACIdentifier.VRM)
+            if(RuntimeInfo.PACIdentifier != PACIdentifier.PCR)
             {
                 throw new NotImplementedException();
             }

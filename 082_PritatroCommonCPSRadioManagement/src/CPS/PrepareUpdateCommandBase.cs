@@ -89,11 +89,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS
         }
 
         /// <summary>
-        /// Only the administrator identifier may run update or recover.
+        /// Only the desktop program (PCR) may run update or recover.
         /// </summary>
         public override bool CanExecute(params object[] paras)
         {
-            if (RuntimeInfo.PACIdentifier == PACIdentifier.Admin)
+            if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
             {
                 return true;
             }
