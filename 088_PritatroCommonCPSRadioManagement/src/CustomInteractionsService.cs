@@ -11,9 +11,10 @@ using Pritatro.CommonCPS.RadioManagement.Events;
 namespace Pritatro.CommonCPS.RadioManagement.CPSCore
 {
     /// <summary>
-    /// Shows the shell's dialogs: each interaction request of the main view model opens a modal
-    /// window holding the view named after the request's view model (PasswordViewModel shows
-    /// PasswordView), or the notification's text when there is no such view. A popup's close
+    /// Shows the shell's dialogs: each interaction request of the main view model and of the
+    /// configuration editor's view model opens a modal window holding the view named after the
+    /// request's view model (PasswordViewModel shows PasswordView), or the notification's text when
+    /// the context is no view model or has no such view. A popup's close
     /// request closes its window, and the closing is published with the view's name. Confirmations
     /// asked through the interaction helper are answered with Yes or No.
     /// </summary>
@@ -24,13 +25,15 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
         private readonly List<Window> _windows = new List<Window>();
 
         [ImportingConstructor]
-        public CustomInteractionsService(IEventAggregator eventAggregator, CpsMainViewModel mainViewModel)
+        public CustomInteractionsService(IEventAggregator eventAggregator, CpsMainViewModel mainViewModel,
+            ConfigurationEditor.ConfigEditorViewModel configEditorViewModel)
         {
             _eventAggregator = eventAggregator;
-            foreach (var property in mainViewModel.GetType().GetProperties()
+            foreach (var viewModel in new object[] { mainViewModel, configEditorViewModel })
+            foreach (var property in viewModel.GetType().GetProperties()
                 .Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(InteractionRequest<>)))
             {
-                property.PropertyType.GetEvent("Raised").AddEventHandler(property.GetValue(mainViewModel),
+                property.PropertyType.GetEvent("Raised").AddEventHandler(property.GetValue(viewModel),
                     new EventHandler<InteractionRequestedEventArgs>(OnInteractionRequested));
             }
 
@@ -42,9 +45,9 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
         {
             Notification notification = e.Context;
             Type modelType = notification.GetType();
-            string viewName = modelType.Name.EndsWith("ViewModel", StringComparison.Ordinal)
-                ? modelType.Name.Substring(0, modelType.Name.Length - "Model".Length) : modelType.Name;
-            Type viewType = modelType.Assembly.GetType(modelType.Namespace + "." + viewName);
+            bool isViewModel = modelType.Name.EndsWith("ViewModel", StringComparison.Ordinal);
+            string viewName = isViewModel ? modelType.Name.Substring(0, modelType.Name.Length - "Model".Length) : modelType.Name;
+            Type viewType = isViewModel ? modelType.Assembly.GetType(modelType.Namespace + "." + viewName) : null;
             Window owner = Application.Current?.MainWindow;
             var window = new Window
             {
