@@ -88,10 +88,13 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
             base.UpdateContextAfterQueryEid(eidDetailList, errorMessage);
 
-            // Assumes the base call leaves at least one entry; an empty list throws here. The
-            // first feature is always preselected, so the count starts at one.
-            EIDDetails[0].IsSelected = true;
-            SelectedCount = 1;
+            // The first feature, when the query found any, is preselected, so the count starts at
+            // one; a refused query leaves the list empty and shows its error message.
+            if (EIDDetails.Any())
+            {
+                EIDDetails[0].IsSelected = true;
+                SelectedCount = 1;
+            }
         }
 
         /// <summary>

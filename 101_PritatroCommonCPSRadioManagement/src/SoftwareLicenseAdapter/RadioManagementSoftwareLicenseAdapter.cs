@@ -1,8 +1,10 @@
 // Stand-in for the client of the software licence server (activation, entitlement and radio
 // licence requests). No licence server is part of this build: every request is refused, so no
-// licence, activation or feature is ever granted through it.
+// licence, activation or feature is ever granted through it. The refusal is the program's licence
+// error (License_OtherErrors), which the callers handle.
 using System;
 using System.Collections.Generic;
+using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Server.EntityModel;
 
 namespace Pritatro.CommonCPS.RadioManagement.SoftwareLicenseAdapter
@@ -35,6 +37,6 @@ namespace Pritatro.CommonCPS.RadioManagement.SoftwareLicenseAdapter
 
         public string GetAIDFromFeature(FeatureItem feature) => throw Refuse();
 
-        private static Exception Refuse() => new InvalidOperationException(NoLicenseServer);
+        private static Exception Refuse() => new LegacyCommonException(CommonErrorCode.License_OtherErrors, NoLicenseServer);
     }
 }
