@@ -1,21 +1,22 @@
-using System;
+using System.Configuration;
 
 namespace commonLicensing
 {
     /// <summary>
-    /// The licence server settings the client names. No file shows the licence servers or their
-    /// addresses, so the address type has no members and no address is known: asking for one fails,
-    /// and licensing cannot start (no licence passes).
+    /// The licence server settings the client names: the app setting LicenseServerAddress names the
+    /// address type, and the type's address is the app setting named after it.
     /// </summary>
     public static class PublicCommonLicenseConstants
     {
         public enum LicenseServerAddressType
         {
+            /// <summary>The licence server whose address is the app setting LocalLicenseServerUrl.</summary>
+            Local
         }
 
         public static string GetLicenseServerAddress(this LicenseServerAddressType licenseServerAddressType)
         {
-            throw new InvalidOperationException("No licence server address is known for " + licenseServerAddressType + ".");
+            return ConfigurationManager.AppSettings[licenseServerAddressType + "LicenseServerUrl"];
         }
     }
 }
