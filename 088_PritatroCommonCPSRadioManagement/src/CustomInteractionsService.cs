@@ -11,8 +11,8 @@ using Pritatro.CommonCPS.RadioManagement.Events;
 namespace Pritatro.CommonCPS.RadioManagement.CPSCore
 {
     /// <summary>
-    /// Shows the shell's dialogs: each interaction request of the main view model and of the
-    /// configuration editor's view model opens a modal window holding the view named after the
+    /// Shows the shell's dialogs: each interaction request of the main view model, of the
+    /// configuration editor's view model and of the pre-shared key manager's opens a modal window holding the view named after the
     /// request's view model (PasswordViewModel shows PasswordView), or the notification's text when
     /// the context is no view model or has no such view. A popup's close
     /// request closes its window, and the closing is published with the view's name. Confirmations
@@ -26,10 +26,10 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
 
         [ImportingConstructor]
         public CustomInteractionsService(IEventAggregator eventAggregator, CpsMainViewModel mainViewModel,
-            ConfigurationEditor.ConfigEditorViewModel configEditorViewModel)
+            ConfigurationEditor.ConfigEditorViewModel configEditorViewModel, PreSharedKey.MainViewModel preSharedKeyManager)
         {
             _eventAggregator = eventAggregator;
-            foreach (var viewModel in new object[] { mainViewModel, configEditorViewModel })
+            foreach (var viewModel in new object[] { mainViewModel, configEditorViewModel, preSharedKeyManager })
             foreach (var property in viewModel.GetType().GetProperties()
                 .Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(InteractionRequest<>)))
             {
@@ -39,19 +39,6 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
 
             eventAggregator.GetEvent<ClosePopupWindowRequestedEvent>().Subscribe(OnClosePopupWindowRequested);
             eventAggregator.GetEvent<ShowConfirmationDialogRequestedEvent>().Subscribe(OnConfirmationRequested);
-        }
-
-        /// <summary>
-        /// The pre-shared key manager's add and edit key dialogs open as the main view model's do.
-        /// </summary>
-        [Import]
-        public PreSharedKey.MainViewModel PreSharedKeyManager
-        {
-            set
-            {
-                value.ShowAddPreSharedKeyDialogRequest.Raised += OnInteractionRequested;
-                value.ShowEditPreSharedKeyDialogRequest.Raised += OnInteractionRequested;
-            }
         }
 
         private void OnInteractionRequested(object sender, InteractionRequestedEventArgs e)
