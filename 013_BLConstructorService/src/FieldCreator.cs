@@ -87,8 +87,11 @@ namespace BL.Constructor.Service
             {
                 if (fieldAttribute != null)
                 {
-                    //create by typename
-                    if (fieldAttribute.FieldType == FieldTypes.Bool.ToString())
+                    //create by typename. An option of the virtual option set is a Formula field
+                    // (a CFS option, held as a list of CFS_FEATURE_Lov) or a Lookup field (an FD
+                    // option, the flag of the radio's field of that name): the document reads them
+                    // as list and bool fields.
+                    if (fieldAttribute.FieldType == FieldTypes.Bool.ToString() || fieldAttribute.FieldType == FieldTypes.Lookup.ToString())
                     {
                         blField = CreateBoolField(field, fieldAttribute);
                     }
@@ -104,7 +107,7 @@ namespace BL.Constructor.Service
                     {
                         blField = CreateStringField(field, fieldAttribute);
                     }
-                    else if (fieldAttribute.FieldType == FieldTypes.List.ToString())
+                    else if (fieldAttribute.FieldType == FieldTypes.List.ToString() || fieldAttribute.FieldType == FieldTypes.Formula.ToString())
                     {
                         blField = CreateListField(field, fieldAttribute);
                     }
