@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.Linq;
+using BL.Core.ConstraintsBuilder;
 using BL.Core.Interface;
+using BL.RFHooks;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using RMCBLL;
@@ -15,12 +18,13 @@ namespace Tests
     public class PcrConfigurationTests
     {
         /// <summary>
-        /// Other tests put their own container in place: each test here starts from the kernel the
+        /// Other tests put their own container and constraint source in place: each test here starts from the kernel the
         /// client's entry builds, then starts the business logic as the configuration service does.
         /// </summary>
         public PcrConfigurationTests()
         {
             DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
+            ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
             RMCBLLFactory.SetCpsMode(true);
             RMCBLLFactory.Get_EditorOperations_SingleInstance().InitBLLCache(PACType.PCR);
         }
@@ -56,6 +60,42 @@ namespace Tests
             Assert.Equal(new[] { "PCRM01" }, ops.GetModelNumberList(ProductFamily.PCR, version, "MOBILE", RegionName.NA));
             Assert.Equal(new[] { "CFS_SP_GPS", "CFS_WORK_ALONE_LONE_WORKER" }, Options(ops, version, "PCRP01"));
             Assert.Equal(new[] { "CFS_SP_GPS" }, Options(ops, version, "PCRM01"));
+        }
+
+        /// <summary>
+        /// A default configuration of a model is created with its records, a contact is added, and
+        /// a group call hang time past the site hang time is refused with its error code while one
+        /// within it is taken.
+        /// </summary>
+        [Fact]
+        public void AConfigurationIsCreatedEditedAndCheckedByTheLinesRules()
+        {
+            var editor = RMCBLLFactory.Get_EditorOperations_SingleInstance();
+            var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
+
+            IBLDocument doc = editor.CreateDefaultConfiguration(ProductFamily.PCR, mvo);
+            IRecSet contacts = doc.Root.GetRecSetOfTopLevel("PCRContacts");
+            int count = contacts.TotalNum;
+            IRecord contact = editor.AddOneRecord(contacts);
+            Assert.Equal(count + 1, contacts.TotalNum);
+            Assert.Equal(1, contact.GetChildNotNull<IRecSet>("DigitalCalls").TotalNum);
+
+            IRecord settings = doc.Root.GetFirstRecordOfTopLevel("GeneralSettings");
+            var groupHangTime = settings.GetFieldNotNull<IIntegerField>("RC_GRPCALLHT");
+            Assert.Empty(doc.GetInvalidNodeList());
+            editor.BatchSetFieldsValueInOneOperation(doc, Change(groupHangTime, 5000));
+            Assert.Equal(new INode[] { groupHangTime }, doc.GetInvalidNodeList());
+            // Two GeneralSettings constraint classes check the hang time (GeneralSettings_Internal.cs
+            // and GeneralSettingsInternal.cs); either one's error refuses it.
+            Assert.Contains(groupHangTime.InvalidError.MsgCode, new[] { CPSErrorCodes.ERR_GENERAL_SETTINGS_WRONG_HANGTIME, CPSErrorCodes.ERR203701402 });
+            editor.BatchSetFieldsValueInOneOperation(doc, Change(groupHangTime, 2000));
+            Assert.Equal(2000, groupHangTime.Value);
+            Assert.Empty(doc.GetInvalidNodeList());
+        }
+
+        private static IList<KeyValuePair<IField, object>> Change(IField field, object value)
+        {
+            return new List<KeyValuePair<IField, object>> { new KeyValuePair<IField, object>(field, value) };
         }
 
         private static string[] Options(RMCBLL.Interfaces.IFeatureOperations ops, BLVersion version, string model)

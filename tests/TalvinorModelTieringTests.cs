@@ -1,7 +1,3 @@
-using Autofac;
-using BL.RFHooks;
-using BL.RFHooksInterfaces;
-using DependencyInjectionMainContainer;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using TALVINOR.ModelTiering.Special;
 using Xunit;
@@ -10,17 +6,13 @@ namespace Tests
 {
     public class TalvinorModelTieringTests
     {
-        // An SMA option follows the SMA period field (Resources/ModelTiering/DerivedOptions.xml):
-        // a period in its enabled list turns it on, one in its disabled list off, any other value
-        // gives its default status.
+        // An SMA option follows the SMA period field (the shipped DerivedOptions.xml of the PCR
+        // model tiering): a period in its enabled list turns it on, one in its disabled list off,
+        // any other value gives its default status.
         [Fact]
         public void ADerivedOptionFollowsItsMasterFieldValue()
         {
-            RFHandlerFactory.Instance().Register(PACType.ModelTiering, new MtfRepositoryManager(), null);
-            var container = new ContainerBuilder();
-            container.RegisterInstance(RFHandlerFactory.Instance()).As<IRFHandlerFactory>();
-            MainDependencyInjectionContainer.Container = container.Build();
-
+            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
             DerivedOptionsAccessor accessor = DerivedOptionsAccessor.Instance;
 
             Assert.Equal(2, accessor.GetDerivedOptionValue("CFS_SMA_3YEARS", 5));
