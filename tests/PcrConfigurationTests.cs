@@ -18,8 +18,9 @@ namespace Tests
     public class PcrConfigurationTests
     {
         /// <summary>
-        /// Other tests put their own container and constraint source in place: each test here starts from the kernel the
-        /// client's entry builds, then starts the business logic as the configuration service does.
+        /// Other tests put their own container and constraint source in place: each test here starts
+        /// from the kernel the client's entry builds, then starts the business logic as the
+        /// configuration service does.
         /// </summary>
         public PcrConfigurationTests()
         {
