@@ -1,4 +1,3 @@
-using System;
 using Pritatro.CommonCPS.RadioManagement.Global;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
@@ -10,6 +9,8 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     public static class RadioFeatureOperationFactory
     {
         private static IRadioFeatureOperation instance;
+
+        private static readonly IConfigSpecialOperation specialOperation = new PcrConfigSpecialOperation();
 
         public static IRadioFeatureOperation GetInstance()
         {
@@ -30,12 +31,11 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         }
 
         /// <summary>
-        /// No part holds an IConfigSpecialOperation: 110 has only some reference list rules, internal,
-        /// and nothing shows the other members' answers, so none is given.
+        /// The configuration editor's special operations (PCR's, over 110's reference list rules).
         /// </summary>
         public static IConfigSpecialOperation GetSpecialOperationInstance()
         {
-            throw new NotSupportedException("No part holds the configuration editor's special operations.");
+            return specialOperation;
         }
     }
 }

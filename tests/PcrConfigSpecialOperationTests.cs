@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using BL.Core.Interface;
+using BL.RFHooks;
+using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
+using Pritatro.CommonCPS.RadioManagement.SharedServices;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using Pritatro.CommonCPS.Server.EntityModel;
+using RMCBLL;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The configuration editor's special operations over a PCR configuration, the business logic
+    /// started as the configuration service starts it (see PcrConfigurationTests).
+    /// </summary>
+    [Collection(nameof(PcrConfigurationTests))]
+    public class PcrConfigSpecialOperationTests
+    {
+        private readonly RMCBLL.Interfaces.IEditorOperations editor;
+        private readonly IBLDocument doc;
+
+        public PcrConfigSpecialOperationTests()
+        {
+            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
+            BL.Core.ConstraintsBuilder.ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
+            RMCBLLFactory.SetCpsMode(true);
+            editor = RMCBLLFactory.Get_EditorOperations_SingleInstance();
+            editor.InitBLLCache(PACType.PCR);
+            var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
+            doc = editor.CreateDefaultConfiguration(ProductFamily.PCR, mvo);
+        }
+
+        /// <summary>
+        /// A receive group list refers to contacts: the editor offers a contact whose call is a group
+        /// call and refuses one whose call is a private call.
+        /// </summary>
+        [Fact]
+        public void AReceiveGroupListTakesOnlyGroupCallContacts()
+        {
+            IRecord groupContact = editor.AddOneRecord(doc.Root.GetRecSetOfTopLevel("PCRContacts"));
+            IRecord privateContact = editor.AddOneRecord(doc.Root.GetRecSetOfTopLevel("PCRContacts"));
+            var callType = groupContact.GetChildNotNull<IRecSet>("DigitalCalls")[0].GetFieldNotNull<IListField>("DU_CALLTYPE");
+            editor.BatchSetFieldsValueInOneOperation(doc, new List<KeyValuePair<IField, object>> { new KeyValuePair<IField, object>(callType, "GRPCALL") });
+
+            IRecord groupList = editor.AddOneRecord(doc.Root.GetRecSetOfTopLevel("DigitalRXGroupList"));
+            IRecSet items = groupList.GetChildNotNull<IRecSet>("DigitalRXGroupListItems");
+            IConfigSpecialOperation operations = RadioFeatureOperationFactory.GetSpecialOperationInstance();
+
+            Assert.True(operations.CanAddReferenceInConfig(items, "RXTG_DGUCLCOMP", groupContact));
+            Assert.False(operations.CanAddReferenceInConfig(items, "RXTG_DGUCLCOMP", privateContact));
+            Assert.False(ConfigEditorUtility.IsReferPool(items, "RXTG_DGUCLCOMP"));
+        }
+    }
+}
