@@ -1,8 +1,9 @@
 using System.Collections.Generic;
+using System.Linq;
 using BL.Core.Interface;
 using BL.RFHooks;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
-using Pritatro.CommonCPS.RadioManagement.SharedServices;
+using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using RMCBLL;
@@ -22,6 +23,8 @@ namespace Tests
 
         public PcrConfigSpecialOperationTests()
         {
+            RuntimeInfo.OperationMode = OperationMode.MainApp;
+            RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
             DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
             BL.Core.ConstraintsBuilder.ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
             RMCBLLFactory.SetCpsMode(true);
@@ -45,11 +48,13 @@ namespace Tests
 
             IRecord groupList = editor.AddOneRecord(doc.Root.GetRecSetOfTopLevel("DigitalRXGroupList"));
             IRecSet items = groupList.GetChildNotNull<IRecSet>("DigitalRXGroupListItems");
-            IConfigSpecialOperation operations = RadioFeatureOperationFactory.GetSpecialOperationInstance();
+            var list = new MultiSelectionList_SingleRefField(items, false, "RXTG_DGUCLCOMP");
+            list.RefreshItemList();
+            Assert.Equal(new[] { groupContact.UUID }, list.Items.Select(item => item.BLStrValue));
 
-            Assert.True(operations.CanAddReferenceInConfig(items, "RXTG_DGUCLCOMP", groupContact));
-            Assert.False(operations.CanAddReferenceInConfig(items, "RXTG_DGUCLCOMP", privateContact));
-            Assert.False(ConfigEditorUtility.IsReferPool(items, "RXTG_DGUCLCOMP"));
+            list.AddAllCommand.Execute(null);
+            Assert.Equal(1, items.TotalNum);
+            Assert.Equal(groupContact.UUID, items[0].GetFieldNotNull<IRefField>("RXTG_DGUCLCOMP").Value);
         }
     }
 }

@@ -58,7 +58,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         /// <summary>
         /// Maps the runtime PAC identifier onto the PACType the editor operations expect; any
-        /// identifier other than ASTRO (APX), CP200D or CPProgress throws.
+        /// identifier other than ASTRO (APX), CP200D, CPProgress or PCR throws.
         /// </summary>
         internal static PACType CurPacType
         {
@@ -75,6 +75,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 else if (RuntimeInfo.PACIdentifier == PACIdentifier.CPProgress)
                 {
                     return PACType.CPPROGRESS;
+                }
+                else if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR)
+                {
+                    return PACType.PCR;
                 }
 
                 throw new NotImplementedException("shall not come to here");
