@@ -4,6 +4,7 @@ using BL.Core.Interface;
 using BL.RFHooks;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.Global;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using RMCBLL;
@@ -55,6 +56,18 @@ namespace Tests
             list.AddAllCommand.Execute(null);
             Assert.Equal(1, items.TotalNum);
             Assert.Equal(groupContact.UUID, items[0].GetFieldNotNull<IRefField>("RXTG_DGUCLCOMP").Value);
+        }
+
+        /// <summary>
+        /// The editor's category adds a contact and hands it to the special operations' post-add step.
+        /// </summary>
+        [Fact]
+        public void TheEditorAddsAContact()
+        {
+            IRecSet contacts = doc.Root.GetRecSetOfTopLevel("PCRContacts");
+            int count = contacts.TotalNum;
+            new SetCategorNormal(contacts).AddOneSet(new AddSetsContext { UpdateActiveSet = false });
+            Assert.Equal(count + 1, contacts.TotalNum);
         }
     }
 }
