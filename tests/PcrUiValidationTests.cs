@@ -1,12 +1,19 @@
+using System.ComponentModel;
 using Pritatro.Common.LegacyCustomException;
+using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
+using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.ResourceRepository;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using Pritatro.CommonCPS.Server.EntityModel;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// The PCR UI validation (093) as the managed system editor uses it.
+    /// The PCR UI validation (093) as the managed system editor, the add radio dialog and the job
+    /// validation use it.
     /// </summary>
     public class PcrUiValidationTests
     {
@@ -19,6 +26,63 @@ namespace Tests
                 service.ValidateWhenEditSACRecordColumn(new PCRManageSystemSACInfo(), "DeviceID", null, out _));
 
             Assert.Equal((int)CommonErrorCode.NullOrEmptyValue, refused.ErrorCode);
+        }
+
+        /// <summary>The add radio dialog validates the property that the user changed.</summary>
+        private static PCRRadio EditInAddRadioDialog(PCRRadio radio, string propertyName)
+        {
+            RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
+            new AddPcrRadioContextValidator().Validate(radio, new PropertyChangedEventArgs(propertyName));
+            return radio;
+        }
+
+        [Fact]
+        public void TheAddRadioDialogRefusesAnAliasLongerThanTheRadioKeeps()
+        {
+            Assert.Equal(Resources.Error_InvalidRadioAlias, EditInAddRadioDialog(new PCRRadio { RadioAlias = new string('A', 17) }, nameof(PCRRadio.RadioAlias)).RadioAliasError);
+            Assert.Empty(EditInAddRadioDialog(new PCRRadio { RadioAlias = new string('A', 16) }, nameof(PCRRadio.RadioAlias)).RadioAliasError);
+        }
+
+        [Fact]
+        public void TheAddRadioDialogRefusesABroadcastSubscriberIpWithoutBluetooth()
+        {
+            Assert.Equal(Resources.SubIP_RadioIpFormat, EditInAddRadioDialog(new PCRRadio { SubscriberIP = "10.1.2.255" }, nameof(PCRRadio.SubscriberIP)).RadioIPError);
+            Assert.Empty(EditInAddRadioDialog(new PCRRadio { SubscriberIP = "10.1.2.255", BluetoothEnable = true }, nameof(PCRRadio.SubscriberIP)).RadioIPError);
+        }
+
+        [Fact]
+        public void TheAddRadioDialogRefusesAPortOutsideThePortNumbers()
+        {
+            Assert.Equal(Resources.RadioPort_RangeError, EditInAddRadioDialog(new PCRRadio { SubscriberPort = 65536 }, nameof(PCRRadio.SubscriberPort)).RadioPortError);
+            Assert.Equal(Resources.RadioPort_Cannot_Empty, EditInAddRadioDialog(new PCRRadio(), nameof(PCRRadio.SubscriberPort)).RadioPortError);
+        }
+
+        [Fact]
+        public void AJobForAKnownRadioStopsAtTheFieldsThatFailTheirRules()
+        {
+            var radio = new MatrixRadio
+            {
+                SerialNumber = "123ABC4567",
+                RadioStatus = (int)RadioStatus.Ready,
+                WorkingCodeplug = new MatrixCodeplug { RadioAlias = "Radio 1", CAI = 0, SubscriberIP = "12.0.0.1" }
+            };
+
+            RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
+            var refused = Assert.Throws<LegacyCommonException>(() => ValidationServiceFactory.Instance.RadioValidationService
+                .ValidateDevice(radio, JobType.WRITE, false, false, TransportPreference.Wired, false, false, out _, out _));
+
+            Assert.Equal((int)CommonErrorCode.DataCouldNotbeNullOrEmpty, refused.ErrorCode);
+            Assert.Equal(new[] { "CAI" }, refused.CommonExceptionData.Paramters);
+        }
+
+        [Fact]
+        public void ANewRadioWithoutIdentityIsValidButItsSerialNumberIsNeeded()
+        {
+            var service = PcruiValidaionService.GetInstance(null);
+
+            Assert.True(service.ValidateNewRadio(new PCRRadio { SerialNumber = "123ABC4567" }, out string error), error);
+            Assert.False(service.ValidateNewRadio(new PCRRadio { RadioAlias = "Radio 1" }, out error));
+            Assert.Equal(Resources.Validator_SerialNumberBlank, error);
         }
     }
 }
