@@ -84,5 +84,19 @@ namespace Tests
             Assert.False(service.ValidateNewRadio(new PCRRadio { RadioAlias = "Radio 1" }, out error));
             Assert.Equal(Resources.Validator_SerialNumberBlank, error);
         }
+
+        [Fact]
+        public void AnImportedRadiosCodeplugIsTrimmedBeforeItsFieldsAreValidated()
+        {
+            RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
+            RuntimeInfo.OperationMode = OperationMode.MainApp;
+            ServerAccessor.SetInteraction(null);
+            var codeplug = new MatrixCodeplug { RadioAlias = " Radio 1 ", SubscriberIP = "10.0.0.1 " };
+
+            LocalServiceProxy.GetInstance().LocalService.TrimCodeplug(codeplug);
+
+            Assert.Equal("Radio 1", codeplug.RadioAlias);
+            Assert.Equal("10.0.0.1", codeplug.SubscriberIP);
+        }
     }
 }

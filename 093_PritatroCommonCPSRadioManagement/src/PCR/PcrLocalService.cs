@@ -20,8 +20,9 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
     /// </summary>
     public class PcrLocalService : LocalService, IPcrLocalService
     {
-        // What these members do is shown by no caller, name or neighbouring file, so they refuse
-        // rather than guess.
+        // The members below that refuse are reached only through the radio management server's
+        // client (the PCR systems, SAC/TGSA records and DMR3 site selections that the server
+        // keeps) or by no caller; their rules are shown by no caller, name or neighbouring file.
         private const string NotShown = "What this PCR local service member does is not shown by the program's files.";
 
         public override ObservableCollection<Firmware> GetFirmwarePackages()
@@ -37,11 +38,55 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             return new ObservableCollection<RegionName> { RegionName.NA, RegionName.EMEA, RegionName.LA, RegionName.AS };
         }
 
-        public override void TrimCodeplug(Codeplug cp) => throw new NotSupportedException(NotShown);
+        /// <summary>
+        /// Removes the leading and trailing white space of the codeplug's text identity (its radio
+        /// alias and subscriber IP) before an imported radio is validated, as the UI does for what
+        /// the user types.
+        /// </summary>
+        public override void TrimCodeplug(Codeplug cp)
+        {
+            if (cp == null)
+            {
+                return;
+            }
+            cp.RadioAlias = cp.RadioAlias?.Trim();
+            if (cp is MatrixCodeplug matrixCodeplug)
+            {
+                matrixCodeplug.SubscriberIP = matrixCodeplug.SubscriberIP?.Trim();
+            }
+        }
 
+        /// <summary>
+        /// A PCR radio's related records are its systems: each system of the radio pasted onto takes
+        /// the identity fields of the copied radio's system in the same DMR3 system.
+        /// </summary>
         protected override List<KeyValuePair<UIModelBase, IList<KeyValuePair<int, object>>>> PasteRadioRelatedRecords(RadioBase copiedRadio, RadioBase radioToPaste,
             List<KeyValuePair<Guid, byte[]>> copiedRadioIdentityRecords, Radio validateCopyRadio, Radio validatePasteRadio, ref List<UIModelBase> needValidateRecords)
-            => throw new NotSupportedException(NotShown);
+        {
+            var pastedRecords = new List<KeyValuePair<UIModelBase, IList<KeyValuePair<int, object>>>>();
+            var copiedSystems = (validateCopyRadio?.WorkingCodeplug as MatrixCodeplug)?.PCRRadioSystems;
+            var systemsToPaste = (validatePasteRadio?.WorkingCodeplug as MatrixCodeplug)?.PCRRadioSystems;
+            if (copiedSystems == null || systemsToPaste == null)
+            {
+                return pastedRecords;
+            }
+
+            foreach (var systemToPaste in systemsToPaste)
+            {
+                var copiedSystem = copiedSystems.FirstOrDefault(system => system.DMR3SystemUUID == systemToPaste.DMR3SystemUUID);
+                if (copiedSystem == null)
+                {
+                    continue;
+                }
+                var pasted = PasteRecordCommon(radioToPaste, systemToPaste.ToUiModel((MatrixRadio)validatePasteRadio),
+                    copiedSystem.ToUiModel((MatrixRadio)validateCopyRadio), ref needValidateRecords);
+                if (pasted != null)
+                {
+                    pastedRecords.Add(pasted.Value);
+                }
+            }
+            return pastedRecords;
+        }
 
         #region PCR systems
 
