@@ -3,14 +3,15 @@ using System.Collections.Generic;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using TALVINOR.Operations.PacSpecialLogic.CFS;
 using TALVINOR.RadioFeatures.Utility;
 
 namespace PCR.SpecialFeatures
 {
     /// <summary>
     /// The PCR features that need more than a field: the welcome bitmap, whose field
-    /// (WelcomeBitmapContent) holds the bitmap file as Base64, and the language pack families that
-    /// suit a document.
+    /// (WelcomeBitmapContent) holds the bitmap file as Base64, the language packs that suit a
+    /// document, and the licence details by name.
     /// </summary>
     public sealed class PCRSpecialFeatures
     {
@@ -87,23 +88,39 @@ namespace PCR.SpecialFeatures
             return families;
         }
 
-        // The PCR radio upgrade and licence feature rules below (a radio taken to another firmware
-        // and codeplug pair, the CFS features of an upgrade, the feature details by name) are not
-        // in the sources: each refuses, so the program stops at the first such upgrade or licence
-        // step rather than writing an unchecked radio.
-        private const string NotInSources = "The PCR upgrade and licence feature rules are not part of this build.";
+        // A radio taken to another firmware and codeplug pair, and the CFS features of such an
+        // upgrade, are reached only through the radio management server's client (107's batch
+        // operations and 101's licence services, whose pair, package and job calls the desktop's
+        // CpsAccessor refuses before these); as the server's stand-in they refuse. The desktop's
+        // update and recover (082) go to 120's FeatureOperations and 119's RadioUpgrade instead.
+        private const string ServerOnly = "The PCR upgrade of a radio that the radio management server keeps needs that server.";
 
-        public bool IsFirmwareUpgradeIncludeEqual(KeyValuePair<Radio, Codeplug> emRadio) => throw new NotSupportedException(NotInSources);
+        public bool IsFirmwareUpgradeIncludeEqual(KeyValuePair<Radio, Codeplug> emRadio) => throw new NotSupportedException(ServerOnly);
 
-        public KeyValuePair<Radio, Codeplug> UpgradeRadio(KeyValuePair<Radio, Codeplug> emRadio, PCRFirmwareCodeplugPair pair, out List<RadioFeatureRequest> cfsChanges) => throw new NotSupportedException(NotInSources);
+        public KeyValuePair<Radio, Codeplug> UpgradeRadio(KeyValuePair<Radio, Codeplug> emRadio, PCRFirmwareCodeplugPair pair, out List<RadioFeatureRequest> cfsChanges) => throw new NotSupportedException(ServerOnly);
 
-        public KeyValuePair<Radio, Codeplug> RecoverRadio(KeyValuePair<Radio, Codeplug> emRadio, PCRFirmwareCodeplugPair pair, out List<RadioFeatureRequest> cfsChanges) => throw new NotSupportedException(NotInSources);
+        public KeyValuePair<Radio, Codeplug> RecoverRadio(KeyValuePair<Radio, Codeplug> emRadio, PCRFirmwareCodeplugPair pair, out List<RadioFeatureRequest> cfsChanges) => throw new NotSupportedException(ServerOnly);
 
-        public KeyValuePair<Radio, Codeplug> CfsUpgradeRadio(KeyValuePair<Radio, Codeplug> emRadio, List<int> featureCodes, PCRFirmwareCodeplugPair pair) => throw new NotSupportedException(NotInSources);
+        public KeyValuePair<Radio, Codeplug> CfsUpgradeRadio(KeyValuePair<Radio, Codeplug> emRadio, List<int> featureCodes, PCRFirmwareCodeplugPair pair) => throw new NotSupportedException(ServerOnly);
 
-        public PcrFeatureDetail GetPcrFeatureDetail(string featureName) => throw new NotSupportedException(NotInSources);
+        /// <summary>
+        /// The details of the licence of that name, from the PCR licence table (113); null for a
+        /// name the table doesn't hold, which the callers count as an invalid licence.
+        /// </summary>
+        public PcrFeatureDetail GetPcrFeatureDetail(string featureName)
+        {
+            return RadioLicensesTable.GetLicenseDetails(featureName);
+        }
 
-        // Which language pack versions suit a document's firmware is not in the sources either.
-        public bool CheckLanguagePackValid(string languagePackId, IBLDocument doc) => throw new NotSupportedException(NotInSources);
+        /// <summary>
+        /// Whether the language pack suits the document's product line and radio model: the
+        /// language pack rule of the language list constraints (118 IsLanguagePackSupport).
+        /// </summary>
+        public bool CheckLanguagePackValid(string languagePackId, IBLDocument doc)
+        {
+            IRecSet virtualRadioModel = doc.Root.GetRecSetOfTopLevel("VirtualRadioModel");
+            IRecord model = virtualRadioModel != null && virtualRadioModel.TotalNum > 0 ? virtualRadioModel[0] : null;
+            return languagePackId.IsLanguagePackSupport(doc.ProductLine, model);
+        }
     }
 }

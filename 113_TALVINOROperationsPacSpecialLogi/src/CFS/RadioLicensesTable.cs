@@ -8,9 +8,10 @@ namespace TALVINOR.Operations.PacSpecialLogic.CFS
     {
         /// <summary>
         /// Keyed by license name, so a name lookup is exact and case-sensitive under the default
-        /// comparer; the field is filled in another part of this partial class.
+        /// comparer; the part of this partial class that fills it (the licence data) is not in the
+        /// sources, so the table holds no licence and every name is unknown.
         /// </summary>
-        private static readonly Dictionary<string, PcrFeatureDetail> AllLicenseDetails;
+        private static readonly Dictionary<string, PcrFeatureDetail> AllLicenseDetails = new Dictionary<string, PcrFeatureDetail>();
 
         public static List<string> GetAllLicenses()
         {
