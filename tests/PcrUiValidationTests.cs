@@ -98,5 +98,27 @@ namespace Tests
             Assert.Equal("Radio 1", codeplug.RadioAlias);
             Assert.Equal("10.0.0.1", codeplug.SubscriberIP);
         }
+
+        /// <summary>
+        /// Editing the alias column of the radio whose configuration was read: a changed alias is
+        /// taken into the local radio, one longer than the radio keeps is refused with its error.
+        /// </summary>
+        [Fact]
+        public void EditingTheRadioAliasColumnTakesAValidAliasAndRefusesATooLongOne()
+        {
+            RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
+            RuntimeInfo.OperationMode = OperationMode.MainApp;
+            ServerAccessor.SetInteraction(null);
+            var read = new MatrixRadio { SerialNumber = "123ABC4567", WorkingCodeplug = new MatrixCodeplug { RadioAlias = "Radio 1" } };
+            RuntimeInfo.ActiveDataContext = new Pritatro.CommonCPS.RadioManagement.UIModels.Configuration { IsLoadedByRadio = true, Radio = read };
+            var radio = new PCRRadio { SerialNumber = read.SerialNumber, RadioAlias = "Radio 1" };
+            var localService = LocalServiceProxy.GetInstance().LocalService;
+
+            RadioBase edited = localService.EditRadioColumn(radio, " Radio 2 ", nameof(RadioBase.RadioAlias), false, out string error);
+            Assert.Equal("Radio 2", edited.RadioAlias);
+            Assert.Null(localService.EditRadioColumn(radio, new string('A', 17), nameof(RadioBase.RadioAlias), false, out error));
+            Assert.Equal(Resources.Error_InvalidRadioAlias, error);
+            RuntimeInfo.ActiveDataContext = null;
+        }
     }
 }
