@@ -47,9 +47,18 @@ namespace Tests
             IBLDocument doc = RMCBLLFactory.Get_EditorOperations_SingleInstance().CreateDefaultConfigurationStructure(ProductFamily.MOTOTRBO, null);
 
             Assert.True(PCRSpecialFeatures.Instance.CheckLanguagePackValid("en-us", doc));
+            // The structure is the cache's own: its line is put back for the other tests.
+            ProductFamily line = doc.ProductLine;
             doc.ProductLine = ProductFamily.ASTRO;
-            Assert.False(PCRSpecialFeatures.Instance.CheckLanguagePackValid("en-us", doc));
-            Assert.True(PCRSpecialFeatures.Instance.CheckLanguagePackValid("de-de", doc));
+            try
+            {
+                Assert.False(PCRSpecialFeatures.Instance.CheckLanguagePackValid("en-us", doc));
+                Assert.True(PCRSpecialFeatures.Instance.CheckLanguagePackValid("de-de", doc));
+            }
+            finally
+            {
+                doc.ProductLine = line;
+            }
         }
     }
 }
