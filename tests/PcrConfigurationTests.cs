@@ -3,6 +3,7 @@ using System.Linq;
 using BL.Core.ConstraintsBuilder;
 using BL.Core.Interface;
 using BL.RFHooks;
+using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using RMCBLL;
@@ -92,6 +93,21 @@ namespace Tests
             editor.BatchSetFieldsValueInOneOperation(doc, Change(groupHangTime, 2000));
             Assert.Equal(2000, groupHangTime.Value);
             Assert.Empty(doc.GetInvalidNodeList());
+        }
+
+        /// <summary>
+        /// A configuration compiles: 008 builds its converter table from the whole of 115, whose
+        /// entries of one field must not overlap in family and version.
+        /// </summary>
+        [Fact]
+        public void AConfigurationCompiles()
+        {
+            var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
+            IBLDocument doc = RMCBLLFactory.Get_EditorOperations_SingleInstance().CreateDefaultConfiguration(ProductFamily.PCR, mvo);
+
+            byte[] xpba = RMCBLLFactory.Get_FeatureOperations_SingleInstance().CompileDocAndDeviceInfoToXpba(doc, new Pritatro.Common.Communication.CommonUtil.PCRDeviceInfo(), out PbaObject pba, false);
+
+            Assert.NotEmpty(xpba);
         }
 
         private static IList<KeyValuePair<IField, object>> Change(IField field, object value)

@@ -80,21 +80,14 @@ namespace BL.Compile.Definitions
         }
 
         /// <summary>
-        /// True when some version lies in both; an empty version covers all.
+        /// True when both start at the same version. The callbacks of one field are kept newest
+        /// start first and the first that matches wins, so a later start overrides an earlier
+        /// range; only two that start together can't be told apart (an empty version starts
+        /// before all).
         /// </summary>
         public static bool IsVersionOverlapped(string first, string second)
         {
-            if (string.IsNullOrEmpty(first) || string.IsNullOrEmpty(second))
-            {
-                return true;
-            }
-            string firstEnd = GetEndVersion(first);
-            string secondEnd = GetEndVersion(second);
-            bool firstStartsBeforeSecondEnds = secondEnd.Length == 0
-                || new BLVersion(GetStartVersion(first)) <= new BLVersion(secondEnd);
-            bool secondStartsBeforeFirstEnds = firstEnd.Length == 0
-                || new BLVersion(GetStartVersion(second)) <= new BLVersion(firstEnd);
-            return firstStartsBeforeSecondEnds && secondStartsBeforeFirstEnds;
+            return GlobalUtility.CompareVersion(GetStartVersion(first), GetStartVersion(second)) == 0;
         }
 
         public static bool IsEqual(BLVersion first, BLVersion second)
