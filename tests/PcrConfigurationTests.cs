@@ -6,6 +6,7 @@ using BL.RFHooks;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.EntityModel.DataModelVersions;
 using RMCBLL;
 using Xunit;
 
@@ -56,8 +57,9 @@ namespace Tests
         {
             var ops = RMCBLLFactory.Get_FeatureOperations_SingleInstance();
 
-            BLVersion version = Assert.Single(ops.GetSupportedVersions(ProductFamily.PCR));
-            Assert.Equal("01.00.00", version.ToString());
+            var versions = ops.GetSupportedVersions(ProductFamily.PCR);
+            Assert.Equal(new[] { "01.00.00", "01.01.00" }, versions.Select(v => v.ToString()).OrderBy(v => v));
+            BLVersion version = versions.First(v => v.ToString() == "01.00.00");
             Assert.Equal(new[] { "PCRP01" }, ops.GetModelNumberList(ProductFamily.PCR, version, "PORTABLE", RegionName.NA));
             Assert.Equal(new[] { "PCRM01" }, ops.GetModelNumberList(ProductFamily.PCR, version, "MOBILE", RegionName.NA));
             Assert.Equal(new[] { "CFS_SP_GPS", "CFS_WORK_ALONE_LONE_WORKER" }, Options(ops, version, "PCRP01"));
@@ -108,6 +110,28 @@ namespace Tests
             byte[] xpba = RMCBLLFactory.Get_FeatureOperations_SingleInstance().CompileDocAndDeviceInfoToXpba(doc, new Pritatro.Common.Communication.CommonUtil.PCRDeviceInfo(), out PbaObject pba, false);
 
             Assert.NotEmpty(xpba);
+        }
+
+        /// <summary>
+        /// A configuration of the older version (01.00.00, without the field that 01.01.00 adds)
+        /// saved under an older data model upgrades through 017 with PCR's resolvers and upgrade
+        /// sets: its general settings take the added field with its default.
+        /// </summary>
+        [Fact]
+        public void AConfigurationOfTheOlderVersionUpgradesWithTheAddedField()
+        {
+            var editor = RMCBLLFactory.Get_EditorOperations_SingleInstance();
+            var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
+            IBLDocument doc = editor.CreateDefaultConfiguration(ProductFamily.PCR, mvo);
+            Configuration config = editor.ConvertDocument(doc, null);
+            // As the older version saved it: its general settings without the added field.
+            DBNode settings = config.DBNode.ChildNodesList[0].ChildNodesList.First(n => n.Name == "GeneralSettings").ChildNodesList[0];
+            settings.ChildNodesList.RemoveAll(n => n.Name == "RC_TXPREAMBLEDUR");
+
+            config = RMCBLLFactory.Get_DBUpgradeOperations_SingleInstance().UpgradeLegacyConfToLast(PACType.PCR, config, "2.153.49".ToDataModelVersionInfo());
+
+            settings = config.DBNode.ChildNodesList[0].ChildNodesList.First(n => n.Name == "GeneralSettings").ChildNodesList[0];
+            Assert.Equal("960", settings.ChildNodesList.OfType<Field>().Single(f => f.Name == "RC_TXPREAMBLEDUR").Value);
         }
 
         private static IList<KeyValuePair<IField, object>> Change(IField field, object value)

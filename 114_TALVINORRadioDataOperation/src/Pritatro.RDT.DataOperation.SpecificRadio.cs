@@ -31,7 +31,7 @@ namespace TALVINOR.RadioDataOperation
         public override Configuration EmptyEMConfiguration(ProductFamily productFamily)
         {
             MatrixConfiguration config = new MatrixConfiguration();
-            config.ProductLine = (int)productFamily;
+            config.ProductFamily = productFamily;
             return config;
         }
 
