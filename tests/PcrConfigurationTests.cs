@@ -98,18 +98,31 @@ namespace Tests
         }
 
         /// <summary>
-        /// A configuration compiles: 008 builds its converter table from the whole of 115, whose
-        /// entries of one field must not overlap in family and version.
+        /// A configuration with edited values compiles to the line's codeplug partition (008
+        /// builds its converter table from the whole of 115, whose entries of one field must not
+        /// overlap in family and version), and the fields read back from the PBA hold them.
         /// </summary>
         [Fact]
-        public void AConfigurationCompiles()
+        public void AConfigurationCompilesAndItsFieldsReadBack()
         {
             var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
             IBLDocument doc = RMCBLLFactory.Get_EditorOperations_SingleInstance().CreateDefaultConfiguration(ProductFamily.PCR, mvo);
 
-            byte[] xpba = RMCBLLFactory.Get_FeatureOperations_SingleInstance().CompileDocAndDeviceInfoToXpba(doc, new Pritatro.Common.Communication.CommonUtil.PCRDeviceInfo(), out PbaObject pba, false);
+            IRecord settings = doc.Root.GetFirstRecordOfTopLevel("GeneralSettings");
+            RMCBLLFactory.Get_EditorOperations_SingleInstance().BatchSetFieldsValueInOneOperation(doc, new List<KeyValuePair<IField, object>>
+            {
+                new KeyValuePair<IField, object>(settings.GetField("RC_SIT"), 2500),
+                new KeyValuePair<IField, object>(settings.GetField("RC_RADIOALIAS"), "Unit 7"),
+            });
+            var ops = RMCBLLFactory.Get_FeatureOperations_SingleInstance();
+            var deviceInfo = new Pritatro.Common.Communication.CommonUtil.PCRDeviceInfo { Family = Pritatro.Common.Communication.CommonUtil.ProductFamily.MOTOTRBO_1_SITE };
 
-            Assert.NotEmpty(xpba);
+            ops.CompileDocAndDeviceInfoToXpba(doc, deviceInfo, out PbaObject pba, false);
+
+            var values = ops.ExtractFieldsFromPBA(deviceInfo, pba, new List<string> { "RC_SIT", "RC_RADIOALIAS" });
+            // The codeplug holds the site hang time in its steps of 10 ms.
+            Assert.Equal("250", values["RC_SIT"]);
+            Assert.Equal("Unit 7", values["RC_RADIOALIAS"]);
         }
 
         /// <summary>

@@ -196,6 +196,14 @@ namespace BL.Compile.Service
 					{ CompileTypes.PartitionType.Code, new ByteBufferStream() },
 					{ CompileTypes.PartitionType.eFlash, new ByteBufferStream() }
 				};
+				// and the partitions that the family's layout names (PCR's CP_CODEPLUG).
+				foreach (CPLPartition cplPartition in this.cpLayout.PartitionList)
+				{
+					if (!partitions.ContainsKey(cplPartition.Type))
+					{
+						partitions.Add(cplPartition.Type, new ByteBufferStream());
+					}
+				}
 			}
 
 			Codeplug codeplug = this.CreateCodeplug(partitions);
@@ -752,7 +760,8 @@ namespace BL.Compile.Service
 				return new List<ICPFieldData>();
 			}
 
-			var containISHIndicator = this.compileManager.ContainIshIndicatorByPartition(this.compileContext.ProductFamily, partitionTypeName);
+			// Only a V3 image writes the indicator byte (005's block handlers, PartitionImageReader).
+			var containISHIndicator = this._cpLayoutStd == CPLayout_Standard.V3 && this.compileManager.ContainIshIndicatorByPartition(this.compileContext.ProductFamily, partitionTypeName);
 
 			var containChecksum = this.compileManager.ChecksumValidation(this.compileContext.ProductFamily);
 
@@ -948,7 +957,8 @@ namespace BL.Compile.Service
 				throw new ArgumentNullException("validationInfo", "cannot find the partition type");
 			}
 
-			var containISHIndicator = this.compileManager.ContainIshIndicatorByPartition(this.compileContext.ProductFamily, partitionTypeName);
+			// Only a V3 image writes the indicator byte (005's block handlers, PartitionImageReader).
+			var containISHIndicator = this._cpLayoutStd == CPLayout_Standard.V3 && this.compileManager.ContainIshIndicatorByPartition(this.compileContext.ProductFamily, partitionTypeName);
 			List<ValidationField> returnValue;
 			if (validationInfo.isField)
 			{
@@ -1007,7 +1017,8 @@ namespace BL.Compile.Service
 			var fieldPair = CPLayoutManager.FindFieldLayoutByName(this.cpLayout, fieldName);
 			// Assumes the field exists; an unknown name fails when the block name is read.
 			var partitionTypeName = CPLayoutManager.FindPartitionTypeByBlockName(this.cpLayout, fieldPair.Key.Name);
-			var containISHIndicator = this.compileManager.ContainIshIndicatorByPartition(this.compileContext.ProductFamily, partitionTypeName);
+			// Only a V3 image writes the indicator byte (005's block handlers, PartitionImageReader).
+			var containISHIndicator = this._cpLayoutStd == CPLayout_Standard.V3 && this.compileManager.ContainIshIndicatorByPartition(this.compileContext.ProductFamily, partitionTypeName);
 
 			var fieldParameters = new FieldParameters()
 			{
