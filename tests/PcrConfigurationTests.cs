@@ -3,8 +3,10 @@ using System.Linq;
 using BL.Core.ConstraintsBuilder;
 using BL.Core.Interface;
 using BL.RFHooks;
+using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.EntityModel.DataModelVersions;
 using RMCBLL;
 using Xunit;
 
@@ -55,8 +57,9 @@ namespace Tests
         {
             var ops = RMCBLLFactory.Get_FeatureOperations_SingleInstance();
 
-            BLVersion version = Assert.Single(ops.GetSupportedVersions(ProductFamily.PCR));
-            Assert.Equal("01.00.00", version.ToString());
+            var versions = ops.GetSupportedVersions(ProductFamily.PCR);
+            Assert.Equal(new[] { "01.00.00", "01.01.00" }, versions.Select(v => v.ToString()).OrderBy(v => v));
+            BLVersion version = versions.First(v => v.ToString() == "01.00.00");
             Assert.Equal(new[] { "PCRP01" }, ops.GetModelNumberList(ProductFamily.PCR, version, "PORTABLE", RegionName.NA));
             Assert.Equal(new[] { "PCRM01" }, ops.GetModelNumberList(ProductFamily.PCR, version, "MOBILE", RegionName.NA));
             Assert.Equal(new[] { "CFS_SP_GPS", "CFS_WORK_ALONE_LONE_WORKER" }, Options(ops, version, "PCRP01"));
@@ -92,6 +95,56 @@ namespace Tests
             editor.BatchSetFieldsValueInOneOperation(doc, Change(groupHangTime, 2000));
             Assert.Equal(2000, groupHangTime.Value);
             Assert.Empty(doc.GetInvalidNodeList());
+        }
+
+        /// <summary>
+        /// A configuration with edited values compiles to the line's codeplug partition (008
+        /// builds its converter table from the whole of 115, whose entries of one field must not
+        /// overlap in family and version), and the fields read back from the PBA hold them.
+        /// </summary>
+        [Fact]
+        public void AConfigurationCompilesAndItsFieldsReadBack()
+        {
+            var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
+            IBLDocument doc = RMCBLLFactory.Get_EditorOperations_SingleInstance().CreateDefaultConfiguration(ProductFamily.PCR, mvo);
+
+            IRecord settings = doc.Root.GetFirstRecordOfTopLevel("GeneralSettings");
+            RMCBLLFactory.Get_EditorOperations_SingleInstance().BatchSetFieldsValueInOneOperation(doc, new List<KeyValuePair<IField, object>>
+            {
+                new KeyValuePair<IField, object>(settings.GetField("RC_SIT"), 2500),
+                new KeyValuePair<IField, object>(settings.GetField("RC_RADIOALIAS"), "Unit 7"),
+            });
+            var ops = RMCBLLFactory.Get_FeatureOperations_SingleInstance();
+            var deviceInfo = new Pritatro.Common.Communication.CommonUtil.PCRDeviceInfo { Family = Pritatro.Common.Communication.CommonUtil.ProductFamily.MOTOTRBO_1_SITE };
+
+            ops.CompileDocAndDeviceInfoToXpba(doc, deviceInfo, out PbaObject pba, false);
+
+            var values = ops.ExtractFieldsFromPBA(deviceInfo, pba, new List<string> { "RC_SIT", "RC_RADIOALIAS" });
+            // The codeplug holds the site hang time in its steps of 10 ms.
+            Assert.Equal("250", values["RC_SIT"]);
+            Assert.Equal("Unit 7", values["RC_RADIOALIAS"]);
+        }
+
+        /// <summary>
+        /// A configuration of the older version (01.00.00, without the field that 01.01.00 adds)
+        /// saved under an older data model upgrades through 017 with PCR's resolvers and upgrade
+        /// sets: its general settings take the added field with its default.
+        /// </summary>
+        [Fact]
+        public void AConfigurationOfTheOlderVersionUpgradesWithTheAddedField()
+        {
+            var editor = RMCBLLFactory.Get_EditorOperations_SingleInstance();
+            var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
+            IBLDocument doc = editor.CreateDefaultConfiguration(ProductFamily.PCR, mvo);
+            Configuration config = editor.ConvertDocument(doc, null);
+            // As the older version saved it: its general settings without the added field.
+            DBNode settings = config.DBNode.ChildNodesList[0].ChildNodesList.First(n => n.Name == "GeneralSettings").ChildNodesList[0];
+            settings.ChildNodesList.RemoveAll(n => n.Name == "RC_TXPREAMBLEDUR");
+
+            config = RMCBLLFactory.Get_DBUpgradeOperations_SingleInstance().UpgradeLegacyConfToLast(PACType.PCR, config, "2.153.49".ToDataModelVersionInfo());
+
+            settings = config.DBNode.ChildNodesList[0].ChildNodesList.First(n => n.Name == "GeneralSettings").ChildNodesList[0];
+            Assert.Equal("960", settings.ChildNodesList.OfType<Field>().Single(f => f.Name == "RC_TXPREAMBLEDUR").Value);
         }
 
         private static IList<KeyValuePair<IField, object>> Change(IField field, object value)
