@@ -36,7 +36,6 @@ namespace BL.Core.Interface
         Compare,
         Compiler,
         Template,
-        Format,
         Offline,
         NEWDOC,
         Analysiser,
@@ -53,6 +52,9 @@ namespace BL.Core.Interface
         Edit = Configuration,
         ReadWrite = Configuration,
         CPS3 = Configuration,
+        // The creators of a full document from a radio check for Format on the configuration
+        // documents their callers make (BLLoaderUtility.CreateFullDocument, BLLoader).
+        Format = Configuration,
         RDMODE = Configuration,
         Set = set,
         setMode = set,

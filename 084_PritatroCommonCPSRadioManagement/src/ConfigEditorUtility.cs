@@ -77,7 +77,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     return PACType.CPPROGRESS;
                 }
 
-                throw new NotImplementedException("shall not come to here");
+                // The other identifiers (PCR) take the business logic's PAC type of the program.
+                return CommonBase.Utility.Utility.GetBLL_PAC();
             }
         }
 

@@ -32,6 +32,7 @@ namespace TALVINOR.RadioDataOperation
         {
             MatrixConfiguration config = new MatrixConfiguration();
             config.ProductLine = (int)productFamily;
+            config.ProductFamily = productFamily;
             return config;
         }
 
