@@ -1,9 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Windows;
 using BL.Core.ConstraintsBuilder;
 using BL.Core.Interface;
 using BL.RFHooks;
+using Microsoft.Practices.Prism.MefExtensions;
+using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive;
+using Pritatro.CommonCPS.RadioManagement.CommandHandlerDIModule;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
@@ -13,17 +19,24 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.EntityModel.GenericModel.ConfigurationArgs;
 using RMCBLL;
 using Xunit;
+using UiConfiguration = Pritatro.CommonCPS.RadioManagement.UIModels.Configuration;
 
 namespace Tests
 {
     /// <summary>
     /// The desktop program's archive jobs (082 CPS/Archive) over a PCR configuration made by the
     /// business logic. Reading and writing the .xctb file itself uses AesCng, which Mono lacks: the
-    /// open job runs here from the archive's radio that ParseXctbWorker hands to the archive store.
+    /// jobs run here from the archive's radio, as ParseXctbWorker hands it to the archive store and
+    /// as ArchiveHandler gives it to the file writer.
     /// </summary>
     [Collection(nameof(PcrConfigurationTests))]
     public class ArchiveJobTests
     {
+        private sealed class Host : MefBootstrapper
+        {
+            protected override DependencyObject CreateShell() => null;
+        }
+
         /// <summary>What the desktop program's start sets before an archive is opened.</summary>
         public ArchiveJobTests()
         {
@@ -36,21 +49,40 @@ namespace Tests
             CpsDbAccessClient.DBService = new CPSLicensingService.PcrDbAccessService();
         }
 
-        /// <summary>
-        /// Open (Ctrl+O): a configuration whose site hang time was edited, converted as the save
-        /// converts it and carried by its radio, is stored as the parsed archive, and the open's
-        /// last worker builds the editor's configuration from it: its sets and the edited value.
-        /// </summary>
-        [Fact]
-        public void AnArchivesRadioOpensInTheEditorWithItsValues()
+        private static RMCBLL.Interfaces.IEditorOperations Editor => RMCBLLFactory.Get_EditorOperations_SingleInstance();
+
+        private static IBLDocument NewConfiguration()
         {
-            var editor = RMCBLLFactory.Get_EditorOperations_SingleInstance();
             var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
-            IBLDocument doc = editor.CreateDefaultConfiguration(ProductFamily.PCR, mvo);
-            editor.AddOneRecord(doc.Root.GetRecSetOfTopLevel("PCRContacts"));
-            var siteHangTime = doc.Root.GetFirstRecordOfTopLevel("GeneralSettings").GetFieldNotNull<IIntegerField>("RC_SIT");
-            editor.BatchSetFieldsValueInOneOperation(doc, new[] { new System.Collections.Generic.KeyValuePair<IField, object>(siteHangTime, 5000) });
-            var service = ConfigEditorServiceFactory.Instance;
+            IBLDocument doc = Editor.CreateDefaultConfiguration(ProductFamily.PCR, mvo);
+            Editor.AddOneRecord(doc.Root.GetRecSetOfTopLevel("PCRContacts"));
+            return doc;
+        }
+
+        private static IIntegerField SiteHangTime(IBLDocument doc)
+        {
+            return doc.Root.GetFirstRecordOfTopLevel("GeneralSettings").GetFieldNotNull<IIntegerField>("RC_SIT");
+        }
+
+        private static void Set(IBLDocument doc, IField field, object value)
+        {
+            Editor.BatchSetFieldsValueInOneOperation(doc, new List<KeyValuePair<IField, object>> { new KeyValuePair<IField, object>(field, value) });
+        }
+
+        /// <summary>
+        /// The open's steps after the file is decrypted: the archive's radio is stored as the
+        /// parsed archive (ParseXctbWorker) and its last worker builds the editor's configuration.
+        /// </summary>
+        private static UiConfiguration Open(MatrixRadio radio)
+        {
+            Guid archive = CpsOperation.Instance.AddXpbaData("/archives/Unit7.xctb", radio);
+            new ArchiveHandler(CpsOperation.Instance, ConfigEditorServiceFactory.Instance).BuildConfigurationForArchive(archive, null);
+            return CpsOperation.Instance.QueryArchiveInfo(archive).UiConfiguration;
+        }
+
+        /// <summary>A radio with the configuration converted as the save converts it.</summary>
+        private static MatrixRadio RadioWith(IBLDocument doc)
+        {
             var emRadio = RMCBLLFactory.Get_FeatureOperations_SingleInstance().GenerateDefaultEMRadioByMVO(
                 new SelectMVOArguments { ModelNumber = "PCRP01", Version = "01.00.00", ProductIdentifier = "PORTABLE", CurrentProductFamily = ProductFamily.PCR }, ProductFamily.PCR);
             var radio = (MatrixRadio)emRadio.Key;
@@ -60,15 +92,46 @@ namespace Tests
             radio.ModelNumber = "PCRP01";
             radio.RegionName = RegionName.NA;
             radio.SerialNumber = "PCR0001";
-            radio.WorkingCodeplug.Configuration = service.ConvertDocument(doc, new ConfigurationOriginalRadioInformation(new Configuration()));
+            radio.WorkingCodeplug.Configuration = ConfigEditorServiceFactory.Instance.ConvertDocument(doc, new ConfigurationOriginalRadioInformation(new Configuration()));
+            return radio;
+        }
 
-            Guid archive = CpsOperation.Instance.AddXpbaData("/archives/Unit7.xctb", radio);
-            new ArchiveHandler(CpsOperation.Instance, service).BuildConfigurationForArchive(archive, null);
+        /// <summary>
+        /// Open (Ctrl+O): an archive whose site hang time was edited opens in the editor with its
+        /// sets, its contact and the edited value.
+        /// </summary>
+        [Fact]
+        public void AnArchivesRadioOpensInTheEditorWithItsValues()
+        {
+            IBLDocument doc = NewConfiguration();
+            Set(doc, SiteHangTime(doc), 5000);
 
-            var opened = CpsOperation.Instance.QueryArchiveInfo(archive).UiConfiguration;
+            UiConfiguration opened = Open(RadioWith(doc));
+
             Assert.Equal(new[] { "Root", "RadioInformation", "GeneralSettings", "PCRContacts" }, opened.TopSetCategories.Select(c => c.Name));
             Assert.Single(opened.TopSetCategories.First(c => c.Name == "PCRContacts").Sets);
-            Assert.Equal(5000, opened.BLDocument.Root.GetFirstRecordOfTopLevel("GeneralSettings").GetFieldNotNull<IIntegerField>("RC_SIT").Value);
+            Assert.Equal(5000, SiteHangTime(opened.BLDocument).Value);
+        }
+
+        /// <summary>
+        /// Save (Ctrl+S): the save command converts the opened configuration's edited document,
+        /// puts the document's passwords on the radio and hands the radio to the .xctb writer; the
+        /// radio opened again holds the edit.
+        /// </summary>
+        [Fact]
+        public void AnEditedValueSavedAndOpenedAgainHoldsTheEdit()
+        {
+            new Host().Run();
+            var save = InstanceResolver.GetInstance.Resolve<PcrCommandHandler>().SaveArchiveCommand;
+            UiConfiguration opened = Open(RadioWith(NewConfiguration()));
+            Set(opened.BLDocument, SiteHangTime(opened.BLDocument), 6000);
+            string file = Path.Combine(Path.GetTempPath(), "Unit7.xctb");
+
+            Exception stop = Xunit.Record.Exception(() => save.Execute(opened, file, null, "", null));
+
+            // Under Mono the writer stops at its AES step (AesCng is not implemented there).
+            Assert.True(stop == null || stop.InnerException is NotImplementedException, stop?.ToString());
+            Assert.Equal(6000, SiteHangTime(Open((MatrixRadio)opened.Radio).BLDocument).Value);
         }
     }
 }

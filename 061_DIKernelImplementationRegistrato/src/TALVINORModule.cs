@@ -52,7 +52,10 @@ namespace DI.KernelImplementationRegistrator
                 ModelTieringUtility.RegisterSpecialAssembly(pacType, modelTieringSpecial);
             }
             rfHandlerFactory.RegisterCommon(new CommonRepositoryManager(new Dictionary<string, List<Assembly>>()), new CommonConstsManager());
-            rfHandlerFactory.Register(PACType.PCR, new SpecialLogicManager(CompileIntegration.SingleInstance, RadioData_Operations.SingleInstance));
+            // The desktop program (CPS mode) takes the CPS logic, which reads what it needs from the document.
+            rfHandlerFactory.Register(PACType.PCR, BL.Core.Interface.BllContext.DefaultContext.IsCpsMode()
+                ? new CpsSpecialLogicManager(CompileIntegration.SingleInstance, RadioData_Operations.SingleInstance, PCR_ContextForWriteTargetHelper.SingleInsance)
+                : new SpecialLogicManager(CompileIntegration.SingleInstance, RadioData_Operations.SingleInstance));
             rfHandlerFactory.Register(PACType.PCR, new PacSpecialLogicImp(CompileIntegration.SingleInstance, RadioData_Operations.SingleInstance));
             var syncMapHandler = new SyncMapHandler();
             var ceCreater = new ConvertEM2BLElementCreater();

@@ -32,6 +32,8 @@ namespace RMCBLL
             {
                 BllContext.DefaultContext.SwitchToRmMode();
             }
+            // The kernel registers the family logic of the mode.
+            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
         }
 
         public static void SetCpsUpgradeMode(bool isCpsUpgradeMode)
