@@ -11,7 +11,11 @@ using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive;
 using Pritatro.CommonCPS.RadioManagement.CommandHandlerDIModule;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
+using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.Global;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+using CommonServiceLocator;
+using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
@@ -92,7 +96,7 @@ namespace Tests
             radio.ModelNumber = "PCRP01";
             radio.RegionName = RegionName.NA;
             radio.SerialNumber = "PCR0001";
-            radio.WorkingCodeplug.Configuration = ConfigEditorServiceFactory.Instance.ConvertDocument(doc, new ConfigurationOriginalRadioInformation(new Configuration()));
+            radio.WorkingCodeplug.Configuration = ConfigEditorServiceFactory.Instance.ConvertDocument(doc, new ConfigurationOriginalRadioInformation(new Pritatro.CommonCPS.Server.EntityModel.Configuration()));
             return radio;
         }
 
@@ -132,6 +136,40 @@ namespace Tests
             // Under Mono the writer stops at its AES step (AesCng is not implemented there).
             Assert.True(stop == null || stop.InnerException is NotImplementedException, stop?.ToString());
             Assert.Equal(6000, SiteHangTime(Open((MatrixRadio)opened.Radio).BLDocument).Value);
+        }
+
+        /// <summary>
+        /// Protect (Ctrl+H): the dialog the command shows sets a password, whose hash the archive
+        /// then holds for the save to write with; shown again, it refuses a wrong current password
+        /// and takes the right one.
+        /// </summary>
+        [Fact]
+        public void AProtectedArchiveRefusesAWrongPasswordAndTakesTheRightOne()
+        {
+            new Host().Run();
+            var handler = InstanceResolver.GetInstance.Resolve<PcrCommandHandler>();
+            UserConfig.Settings.ArchiveProtectionFeatureFlagEnabled = true;
+            Guid archive = CpsOperation.Instance.AddXpbaData("/archives/Unit7.xctb", RadioWith(NewConfiguration()));
+            new ArchiveHandler(CpsOperation.Instance, ConfigEditorServiceFactory.Instance).BuildConfigurationForArchive(archive, null);
+            ProtectArchiveContext dialog = null;
+            ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<ShowProtectArchiveDialogRequestedEvent>().Subscribe(c => dialog = c);
+
+            Assert.True(handler.ShowProtectArchiveCommand.CanExecute(archive));
+            handler.ShowProtectArchiveCommand.Execute(archive);
+            Assert.False(dialog.IsArchiveProtected);
+            dialog.ProtectArchiveMode = ProtectArchiveMode.NewPassword;
+            dialog.NewPassword = new PasswordModel { PasswordValue = "Unit7-pass" };
+            var hash = (byte[])handler.ProtectArchiveCommand.Execute(dialog);
+            handler.UpdateArchivePasswordCommand.Execute(hash, archive);
+            Assert.Equal(hash, (byte[])handler.GetCurrentArchiveProtectionPasswordHashCommand.Execute(archive));
+
+            handler.ShowProtectArchiveCommand.Execute(archive);
+            Assert.True(dialog.IsArchiveProtected);
+            dialog.ProtectArchiveMode = ProtectArchiveMode.RemoveArchivePassword;
+            dialog.CurrentPassword = new PasswordModel { PasswordValue = "Unit8-pass" };
+            Assert.False(handler.ProtectArchiveCommand.CanExecute(dialog));
+            dialog.CurrentPassword = new PasswordModel { PasswordValue = "Unit7-pass" };
+            Assert.True(handler.ProtectArchiveCommand.CanExecute(dialog));
         }
     }
 }
