@@ -13,6 +13,8 @@ using Pritatro.CommonCPS.RadioManagement.CommandHandlerDIModule;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.Global;
+using Pritatro.CommonCPS.Common.CommonUtility.CSV;
+using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using CommonServiceLocator;
 using Microsoft.Practices.Prism.Events;
@@ -170,6 +172,28 @@ namespace Tests
             Assert.False(handler.ProtectArchiveCommand.CanExecute(dialog));
             dialog.CurrentPassword = new PasswordModel { PasswordValue = "Unit7-pass" };
             Assert.True(handler.ProtectArchiveCommand.CanExecute(dialog));
+        }
+
+        /// <summary>
+        /// Import a set from CSV (the editor's contact import, which runs on WPF's dispatcher): the
+        /// contact schema's parser reports a file without the contacts' identifying column, a row
+        /// without a name and a row longer than the headings under the kinds the import's check
+        /// reads, so the first is refused with the missing headings message and the rows are named.
+        /// </summary>
+        [Fact]
+        public void AContactFilesFaultsReachTheImportsCheck()
+        {
+            var file = new CsvFile();
+            file.Populate(true, true, "Rename,DigitalCalls-DU_CALLALIAS\r\nRename,Call Alias\r\n,Alice,x\r\n");
+            var named = new CsvFile();
+            named.Populate(true, true, "ContactName,DigitalCalls-DU_CALLALIAS\r\nName,Call Alias\r\n,Alice\r\n");
+
+            var messages = ContactImportExportUtility.ParseCsvDataBySchema(file, ContactImportExportUtility.LoadCsvSchemaPCR()).ValidateMessages;
+            var rowMessages = ContactImportExportUtility.ParseCsvDataBySchema(named, ContactImportExportUtility.LoadCsvSchemaPCR()).ValidateMessages;
+
+            Assert.Equal("ContactName", messages[CsvDataReturnMessageType.MissingRequiredHeadingError]);
+            Assert.IsType<List<int>>(messages[CsvDataReturnMessageType.FieldMissmatchError]);
+            Assert.IsType<List<int>>(rowMessages[CsvDataReturnMessageType.MissingIdentifier]);
         }
     }
 }

@@ -10,10 +10,12 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.CSV
         MissingRequiredFieldError,
         InvalidBooleanValue,
         MissingIdentifier,
-        ColumnExceedHeaderCount,
-        MissingPrimaryField,
-        MissingPrimaryFieldValue,
-        InvalidFieldValue,
-        MissingField
+        // The names the contact schema's parser (103 ContactImportExportUtility) gives the same
+        // kinds that the import's check (082 ImportFileToSetCommandBase) reads.
+        ColumnExceedHeaderCount = FieldMissmatchError,
+        MissingPrimaryField = MissingRequiredHeadingError,
+        MissingPrimaryFieldValue = MissingIdentifier,
+        InvalidFieldValue = InvalidBooleanValue,
+        MissingField = MissingRequiredFieldError
     }
 }
