@@ -22,12 +22,12 @@ namespace Tests
     public class RMCBLLTests
     {
         /// <summary>
-        /// Other tests put their own container in place; each test here starts from the kernel the
-        /// client's entry builds.
+        /// Other tests put their own container in place or switch to the desktop program's mode; each
+        /// test here starts from the kernel the client's entry builds in the management mode.
         /// </summary>
         public RMCBLLTests()
         {
-            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
+            RMCBLLFactory.SetCpsMode(false);
         }
 
         /// <summary>
