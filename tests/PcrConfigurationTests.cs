@@ -147,6 +147,32 @@ namespace Tests
             Assert.Equal("960", settings.ChildNodesList.OfType<Field>().Single(f => f.Name == "RC_TXPREAMBLEDUR").Value);
         }
 
+        /// <summary>
+        /// A radio made for a model through the line's sync maps carries its model and region;
+        /// its data (serial number) loaded into a configuration of another model turns the
+        /// configuration into the radio's model and region, and the radio's MVO reads them back.
+        /// </summary>
+        [Fact]
+        public void ARadiosDataSyncsIntoAConfigurationWithItsModelAndRegion()
+        {
+            var ops = RMCBLLFactory.Get_FeatureOperations_SingleInstance();
+            var args = new SelectMVOArguments { CurrentProductFamily = ProductFamily.PCR, ProductIdentifier = "MOBILE", ModelNumber = "PCRM01", Region = RegionName.NA, Version = "01.00.00" };
+            KeyValuePair<Radio, Codeplug> radio = ops.GenerateDefaultEMRadioByMVO(args, ProductFamily.PCR);
+            radio.Key.SerialNumber = "867TSN0042";
+
+            var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
+            IBLDocument doc = RMCBLLFactory.Get_EditorOperations_SingleInstance().CreateDefaultConfiguration(ProductFamily.PCR, mvo);
+            ops.LoadRadioIntoDocument(doc, radio, null);
+
+            Assert.Equal("867TSN0042", doc.CurRadio.GetFieldNotNull<IStrField>("RS_DEVICESERIALNUM").Value);
+            IRecord model = doc.Root.GetFirstRecordOfTopLevel("VirtualRadioModel");
+            Assert.Equal("PCRM01", model.GetFieldNotNull<IStrField>("RS_MODELNUM").Value);
+            Assert.Equal("NA", model.GetFieldNotNull<IListField>("RS_RGNID").Value);
+            MVOEntry back = ops.GetMVOEntryFromRadio(radio);
+            Assert.Equal("PCRM01", back.ModelNumber);
+            Assert.Equal(RegionName.NA, back.Region);
+        }
+
         private static IList<KeyValuePair<IField, object>> Change(IField field, object value)
         {
             return new List<KeyValuePair<IField, object>> { new KeyValuePair<IField, object>(field, value) };

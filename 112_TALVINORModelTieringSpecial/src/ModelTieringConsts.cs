@@ -38,8 +38,9 @@ namespace TALVINOR.ModelTiering.Special
         }
 
         /// <summary>
-        /// The first record of each top-level virtual set (VirtualRadioModel, VirtualRadioOptions)
-        /// and of Radios that the document has, by set name; null without a document.
+        /// The default record of each top-level virtual set (VirtualRadioModel, VirtualRadioOptions)
+        /// and of Radios that the document has, by set name (a record's field takes no new default,
+        /// its set's default record does, and the set's records take it); null without a document.
         /// </summary>
         public static Dictionary<string, BL.Core.Interface.IRecord> GetVirtualSets(BL.Core.Interface.IBLDocument doc)
         {
@@ -51,10 +52,9 @@ namespace TALVINOR.ModelTiering.Special
             var virtualSets = new Dictionary<string, BL.Core.Interface.IRecord>();
             foreach (string setName in VirtualSetNames)
             {
-                var recSet = doc.Root.GetRecSetOfTopLevel(setName);
-                if (recSet != null && recSet.TotalNum > 0)
+                if (doc.Root.GetRecSetOfTopLevel(setName) is BL.Core.Interface.IRecSetInternal recSet)
                 {
-                    virtualSets.Add(setName, recSet[0]);
+                    virtualSets.Add(setName, recSet.DefRecord);
                 }
             }
 

@@ -25,6 +25,7 @@ namespace BL.RadioDataOperation
     {
         private const string RadiosSetName = "Radios";
         private const string GeneralSettingsSetName = "GeneralSettings";
+        private const string VirtualRadioModelSetName = "VirtualRadioModel";
 
         private readonly BaseSyncMapHandler syncMapHandler;
         private readonly ICE_Creater ceCreater;
@@ -64,7 +65,8 @@ namespace BL.RadioDataOperation
         }
 
         /// <summary>
-        /// Writes the radio node and the general settings record of the document back into the
+        /// Writes the radio node, the general settings record and the model record (model and
+        /// region, which the radio's MVO is read back from) of the document back into the
         /// server's radio, or into a new empty one, with the document's family and version.
         /// </summary>
         public KeyValuePair<Radio, Codeplug> BLDocument2EntityModel(IBLDocument docWithConfigAndRadio, KeyValuePair<Radio, Codeplug>? EMRadioOnServer)
@@ -74,6 +76,7 @@ namespace BL.RadioDataOperation
             emRadio.Value.CodeplugVersion = docWithConfigAndRadio.CodeplugVersion;
             BLNode2EntityModel(docWithConfigAndRadio.CurRadio, emRadio);
             BLNode2EntityModel(docWithConfigAndRadio.Root?.GetRecSetOfTopLevel(GeneralSettingsSetName)?.FirstOrDefault(), emRadio);
+            BLNode2EntityModel(docWithConfigAndRadio.Root?.GetRecSetOfTopLevel(VirtualRadioModelSetName)?.FirstOrDefault(), emRadio);
             return emRadio;
         }
 
