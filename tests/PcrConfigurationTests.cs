@@ -100,7 +100,8 @@ namespace Tests
         /// <summary>
         /// A configuration with edited values compiles to the line's codeplug partition (008
         /// builds its converter table from the whole of 115, whose entries of one field must not
-        /// overlap in family and version), and the fields read back from the PBA hold them.
+        /// overlap in family and version), and the fields read back from the PBA hold them and the
+        /// configuration's region.
         /// </summary>
         [Fact]
         public void AConfigurationCompilesAndItsFieldsReadBack()
@@ -119,10 +120,12 @@ namespace Tests
 
             ops.CompileDocAndDeviceInfoToXpba(doc, deviceInfo, out PbaObject pba, false);
 
-            var values = ops.ExtractFieldsFromPBA(deviceInfo, pba, new List<string> { "RC_SIT", "RC_RADIOALIAS" });
+            var values = ops.ExtractFieldsFromPBA(deviceInfo, pba, new List<string> { "RC_SIT", "RC_RADIOALIAS", "RS_RGNID" });
             // The codeplug holds the site hang time in its steps of 10 ms.
             Assert.Equal("250", values["RC_SIT"]);
             Assert.Equal("Unit 7", values["RC_RADIOALIAS"]);
+            // The model block holds the region that a read builds its model entry from (NA is 1).
+            Assert.Equal("1", values["RS_RGNID"]);
         }
 
         /// <summary>

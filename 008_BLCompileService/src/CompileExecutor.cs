@@ -185,7 +185,8 @@ namespace BL.Compile.Service
 			Dictionary<CompileTypes.PartitionType, ByteBufferStream> partitions;
 			if (pba != null)
 			{
-				partitions = new CodeplugFormatConverter().Convert(pba.GetCodeplugInIshItemCollection());
+				// The image keys its partitions by number, which the family maps to a type (as Unpack does).
+				partitions = new CodeplugFormatConverter().Convert(pba.GetCodeplugInIshItemCollection()).ToDictionary(p => (CompileTypes.PartitionType)this.compileManager.GetPartitionNameByValue(this.compileContext.ProductFamily, (int)p.Key), p => p.Value);
 			}
 			else
 			{
