@@ -8,7 +8,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
 {
     /// <summary>
     /// A codeplug (BL) version such as "06.01.00", perhaps after a release letter ("R20.00.00").
-    /// The text is kept as given; comparisons use its numbers. An empty text stands for no version: DefaultVersion, an open bound of a range.
+    /// The text is kept as given; comparisons use its numbers. An empty text, or one that is only a tag, stands for no version: DefaultVersion, an open bound of a range.
     /// </summary>
     [Serializable]
     [DataContract]
@@ -38,7 +38,9 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         public BLVersion(string versionText)
         {
             this.text = versionText;
-            this.version = string.IsNullOrWhiteSpace(versionText) ? DefaultVersion : Version.Parse(new string(versionText.Trim().SkipWhile(char.IsLetter).ToArray()));
+            // A text that is only a tag ("IA") holds no numbers, so it is no version either.
+            string numbers = new string((versionText ?? string.Empty).Trim().SkipWhile(char.IsLetter).ToArray());
+            this.version = numbers.Length == 0 ? DefaultVersion : Version.Parse(numbers);
         }
 
         /// <summary>
