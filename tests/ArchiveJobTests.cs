@@ -47,7 +47,7 @@ namespace Tests
         public ArchiveJobTests()
         {
             DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
-            ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
+            PcrConfigurationTests.UseTheProgramsConstraints();
             RMCBLLFactory.SetCpsMode(true);
             RMCBLLFactory.Get_EditorOperations_SingleInstance().InitBLLCache(PACType.PCR);
             RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
