@@ -47,7 +47,7 @@ namespace Tests
         public ArchiveJobTests()
         {
             DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
-            PcrConfigurationTests.UseTheProgramsConstraints();
+            ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
             RMCBLLFactory.SetCpsMode(true);
             RMCBLLFactory.Get_EditorOperations_SingleInstance().InitBLLCache(PACType.PCR);
             RuntimeInfo.PACIdentifier = PACIdentifier.PCR;

@@ -27,7 +27,7 @@ namespace Tests
             RuntimeInfo.OperationMode = OperationMode.MainApp;
             RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
             DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
-            PcrConfigurationTests.UseTheProgramsConstraints();
+            BL.Core.ConstraintsBuilder.ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
             RMCBLLFactory.SetCpsMode(true);
             editor = RMCBLLFactory.Get_EditorOperations_SingleInstance();
             editor.InitBLLCache(PACType.PCR);

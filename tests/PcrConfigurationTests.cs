@@ -27,20 +27,9 @@ namespace Tests
         public PcrConfigurationTests()
         {
             DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
-            UseTheProgramsConstraints();
+            ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
             RMCBLLFactory.SetCpsMode(true);
             RMCBLLFactory.Get_EditorOperations_SingleInstance().InitBLLCache(PACType.PCR);
-        }
-
-        /// <summary>
-        /// The constraint maps come from the program's handler factory: tests that put their own
-        /// factory in place leave their maps cached per PAC type, so those are dropped.
-        /// </summary>
-        internal static void UseTheProgramsConstraints()
-        {
-            ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
-            var maps = typeof(ConstraintMapManager).GetField("maps", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            ((System.Collections.IDictionary)maps.GetValue(ConstraintMapManager.Instance)).Clear();
         }
 
         /// <summary>

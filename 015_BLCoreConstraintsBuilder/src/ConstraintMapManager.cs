@@ -51,9 +51,16 @@ namespace BL.Core.ConstraintsBuilder
 
         /// <summary>
         /// Gives the repository managers whose constraint assemblies the maps are read from; set
-        /// at start-up, before the first document is built.
+        /// at start-up, before the first document is built. The maps read from another factory are
+        /// dropped when it is set.
         /// </summary>
-        public IRFHandlerFactory RFHandlerFactory { get; set; }
+        public IRFHandlerFactory RFHandlerFactory
+        {
+            get { return rfHandlerFactory; }
+            set { rfHandlerFactory = value; maps.Clear(); }
+        }
+
+        private IRFHandlerFactory rfHandlerFactory;
 
         public IConstraintMap CurConstraingMap(PACType pacType)
         {
