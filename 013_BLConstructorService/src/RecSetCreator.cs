@@ -43,7 +43,7 @@ namespace BL.Constructor.Service
             // the document's product line is skipped entirely; the root set "Configs" is always
             // kept.
             if (string.IsNullOrEmpty(dbStruct.Name)
-                 || (currentSetDBNode != null && parentSet.Document.DocMode == DocMode.configurationMode && GetRecSetType(dbStruct.Name, currentSetDBNode) != SetType.weakType
+                 || (currentSetDBNode != null && parentSet.Document.DocMode == DocMode.configurationMode && GetRecSetType(dbStruct.Name, currentSetDBNode, parentSet) != SetType.weakType
                  && currentSetDBNode.Name != "Configs"
                  && (currentSetDBNode.ProductFamily & (int)parentSet.Document.ProductLine) == 0))
             {
@@ -75,7 +75,7 @@ namespace BL.Constructor.Service
             recSet.IsVirtual = currentSetDBNode.Nature == NatureType.Virtual.ToString();
             recSet.IsRadioSpecific = currentSetDBNode.Nature == NatureType.RadioSpecific.ToString();
 
-            recSet.RecSetType = GetRecSetType(dbStruct.Name, currentSetDBNode);
+            recSet.RecSetType = GetRecSetType(dbStruct.Name, currentSetDBNode, parentSet);
             recSet.RecSetNatureType = (NatureType)Enum.Parse(typeof(NatureType), currentSetDBNode.Nature);
 
             recSet.ResideProductFamily = (ProductFamily)currentSetDBNode.ProductFamily;
@@ -215,9 +215,9 @@ namespace BL.Constructor.Service
         }
 
         /// <summary>
-        /// get the set's type.
+        /// get the set's type: a normal set under the root or the configuration root is a top set.
         /// </summary>
-        private SetType GetRecSetType(string setName, DBNode structure)
+        private SetType GetRecSetType(string setName, DBNode structure, ISet parentSet)
         {
             if (setName == "Configs")
             {
@@ -227,7 +227,7 @@ namespace BL.Constructor.Service
             if (structure.RelationshipType == RelationShipType.DEPTH_ONE_ONEWAY
                 || structure.RelationshipType == RelationShipType.NONE)
             {
-                return SetType.normalType;
+                return parentSet.IsTheRootNode() || (parentSet as IRecSet ?? parentSet.Parent as IRecSet)?.RecSetType == SetType.root ? SetType.TopLevelSet : SetType.normalType;
             }
 
             return SetType.weakType;

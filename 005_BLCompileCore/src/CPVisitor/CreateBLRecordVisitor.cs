@@ -67,10 +67,10 @@ namespace BL.Compile.Core.CPVisitor
                 throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Obsoleted cp fields {0}", field?.FieldName));
             }
 
-            // The field's grandparent is the container that owns the mapped BL records, which
+            // The field's parent is the container that owns the mapped BL records, which
             // VisitRecord or VisitListEntry set earlier, so those must be visited before their
             // fields.
-            var parentRecord = (cpRecord as BL.Compile.Interface.ICPElement).Parent as BL.Compile.Interface.ICPFieldContainer;
+            var parentRecord = cpRecord as BL.Compile.Interface.ICPFieldContainer;
 
             foreach (var mappedRecord in parentRecord.MappedBLRecords)
             {
