@@ -33,8 +33,15 @@ namespace Pritatro.CommonCPS.CommonContract
             }
         }
 
+        /// <summary>
+        /// Nothing (a radio without options) gives no text, which readers take as nothing stored.
+        /// </summary>
         public static string Serialize_ToXMLZipString(object instance)
         {
+            if (instance == null)
+            {
+                return null;
+            }
             var serializer = new XmlSerializer(instance.GetType());
             using (var output = new MemoryStream())
             {
