@@ -1,0 +1,134 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows;
+using Autofac;
+using BL.Core.ConstraintsBuilder;
+using BL.Core.Interface;
+using BL.RFHooks;
+using CommonServiceLocator;
+using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.MefExtensions;
+using Pritatro.Common.Communication.CommonUtil;
+using Pritatro.Common.Communication.Component;
+using Pritatro.CommonCPS.RadioManagement;
+using Pritatro.CommonCPS.RadioManagement.CPSCore;
+using Pritatro.CommonCPS.RadioManagement.Events;
+using Pritatro.CommonCPS.RadioManagement.Global;
+using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
+using Pritatro.CommonCPS.RadioManagement.SharedServices;
+using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
+using Pritatro.CommonCPS.RadioManagement.UIModels;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+using RMCBLL;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The desktop program's radio jobs (Ctrl+R read, Ctrl+J write, Ctrl+F3 clone) from 082's
+    /// commands over the simulator's virtual radios (031 VirtualRadios), with the device container
+    /// that CpsBootstrapper.Launch builds. The shell's progress dialog, which the program shows
+    /// modally until the run completes, is a subscriber here that waits for the run.
+    /// </summary>
+    [Collection(nameof(PcrConfigurationTests))]
+    public class RadioJobTests
+    {
+        private sealed class Host : MefBootstrapper
+        {
+            protected override DependencyObject CreateShell() => null;
+        }
+
+        private static string _picked;
+        private static object _shown;
+
+        /// <summary>The program's start: one shell and one device container per run.</summary>
+        private static readonly Lazy<IEventAggregator> Program = new Lazy<IEventAggregator>(() =>
+        {
+            RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            new Host().Run();
+            SynchronizationContext.SetSynchronizationContext(context);
+            var events = ServiceLocator.Current.GetInstance<IEventAggregator>();
+            InteractionFactory.CreateInstance(events);
+            // The device dialog picks the radio the test names; the editor shows the read.
+            events.GetEvent<ShowSelectDeviceDialogRequestedEvent>().Subscribe(
+                dialog => dialog.Devices.Single(d => d.SerialNumber == _picked).IsSelected = true, keepSubscriberReferenceAlive: true);
+            events.GetEvent<ShowConfigurationEditorRequestedEvent>().Subscribe(item => _shown = item, keepSubscriberReferenceAlive: true);
+            // The progress dialog stays open until the run completes.
+            events.GetEvent<ShowCpsProgressViewRequestedEvent>().Subscribe(
+                progress => SpinWait.SpinUntil(() => progress.IsCompleted, 60000), keepSubscriberReferenceAlive: true);
+
+            var builder = new ContainerBuilder();
+            builder.Register(v => new EltazoHandlerProvider(false)).As<IEltazoHandlerProvider>().SingleInstance();
+            builder.RegisterModule<CommunicationServiceModule>();
+            builder.RegisterType<CommunicationService>().AsSelf().SingleInstance();
+            builder.RegisterModule<PcrCommunicationModule>();
+            builder.RegisterModule<VirtualCommunicationModule>();
+            builder.RegisterSource(new Autofac.Features.ResolveAnything.AnyConcreteTypeNotAlreadyRegisteredSource());
+            CommunicationClient.Service = builder.Build().Resolve<CommunicationService>();
+            SpinWait.SpinUntil(() => CommunicationClient.ListConnectedDevices().Count >= 2, 10000);
+            return events;
+        });
+
+        public RadioJobTests()
+        {
+            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
+            ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
+            RMCBLLFactory.SetCpsMode(true);
+            RMCBLLFactory.Get_EditorOperations_SingleInstance().InitBLLCache(PACType.PCR);
+            RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
+            RuntimeInfo.OperationMode = OperationMode.CpsMode;
+            CpsDbAccessClient.DBService = new CPSLicensingService.PcrDbAccessService();
+        }
+
+        /// <summary>
+        /// Runs a command as the shell's UI thread does, whose modal progress dialog takes the
+        /// workers' completions: here, off xunit's context, they run on the thread pool.
+        /// </summary>
+        private static object Run(Func<object> command)
+        {
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                return command();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
+        private static DeviceInfo Radio(string serial) => CommunicationClient.ListConnectedDevices().Single(d => d.SerialNumber == serial);
+
+        /// <summary>
+        /// Reads a radio through Ctrl+R's command, picking it in the device dialog; returns the
+        /// configuration the editor is shown.
+        /// </summary>
+        private static Configuration Read(string serial)
+        {
+            _ = Program.Value;
+            _picked = serial;
+            _shown = null;
+            Assert.Equal(true, Run(() => CommandHandlerFactory.GetCommandHandlerInstance().PrepareReadDeviceCommand.Execute()));
+            return CpsOperation.Instance.QueryArchiveInfo((Guid)_shown).UiConfiguration;
+        }
+
+        private static IRecord Settings(Configuration configuration) => configuration.BLDocument.Root.GetFirstRecordOfTopLevel("GeneralSettings");
+
+        /// <summary>
+        /// Read (Ctrl+R): the radio's codeplug opens as a configuration with the
+        /// virtual radio's values.
+        /// </summary>
+        [Fact]
+        public void AReadRadioOpensWithItsValues()
+        {
+            Configuration read = Read("VR00000001");
+
+            Assert.Equal("Unit 1", Settings(read).GetFieldNotNull<IStrField>("RC_RADIOALIAS").Value);
+            Assert.Equal(5000, Settings(read).GetFieldNotNull<IIntegerField>("RC_SIT").Value);
+        }
+    }
+}
