@@ -10,8 +10,11 @@ using CommonServiceLocator;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.MefExtensions;
 using Pritatro.Common.Communication.CommonUtil;
+using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.Communication.Component;
 using Pritatro.CommonCPS.RadioManagement;
+using Pritatro.CommonCPS.RadioManagement.Command;
+using Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceCommunications;
 using Pritatro.CommonCPS.RadioManagement.CPSCore;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.Global;
@@ -116,6 +119,22 @@ namespace Tests
             return CpsOperation.Instance.QueryArchiveInfo((Guid)_shown).UiConfiguration;
         }
 
+        /// <summary>Reads a radio and returns the read's archive with its configuration.</summary>
+        private static Guid ReadArchive(string serial)
+        {
+            Read(serial);
+            return (Guid)_shown;
+        }
+
+        private static void SetSiteHangTime(Configuration configuration, int value)
+        {
+            RMCBLLFactory.Get_EditorOperations_SingleInstance().BatchSetFieldsValueInOneOperation(configuration.BLDocument,
+                new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<IField, object>>
+                {
+                    new System.Collections.Generic.KeyValuePair<IField, object>(Settings(configuration).GetField("RC_SIT"), value),
+                });
+        }
+
         private static IRecord Settings(Configuration configuration) => configuration.BLDocument.Root.GetFirstRecordOfTopLevel("GeneralSettings");
 
         /// <summary>
@@ -129,6 +148,33 @@ namespace Tests
 
             Assert.Equal("Unit 1", Settings(read).GetFieldNotNull<IStrField>("RC_RADIOALIAS").Value);
             Assert.Equal(5000, Settings(read).GetFieldNotNull<IIntegerField>("RC_SIT").Value);
+        }
+    
+        /// <summary>
+        /// Write (Ctrl+J) and clone (Ctrl+F3, Ctrl+F4) run ProgramDeviceHandler's workers after
+        /// the handler's check of the configuration's invalid list (a WPF collection view, so the
+        /// handler is started here past it, connected as ValidateAndPrepare connects it). Their
+        /// ValidateWorker reads the radio again, checks the configuration's Wave on Cloud file and
+        /// then the licence and firmware check, which refuses a radio that reads with no feature
+        /// licences.
+        /// </summary>
+        [Fact]
+        public void TheWritesLicenceCheckRefusesARadioWithoutFeatureLicences()
+        {
+            Guid archive = ReadArchive("VR00000001");
+            Configuration opened = CpsOperation.Instance.QueryArchiveInfo(archive).UiConfiguration;
+            SetSiteHangTime(opened, 6000);
+            var handler = new WriteDeviceHandler(new CpsInternalInstances(), null, null, new EltazoHandlerProvider(false)) { Configuration = opened };
+            var radio = CpsOperation.Instance.QueryArchiveInfo(archive).Radio;
+            Assert.True(handler.ConnectHandler.FilterAndConnectDevice(CommunicationClient.ListConnectedDevices(),
+                new PCRDeviceInfo { SerialNumber = radio.SerialNumber, ModelNumber = radio.ModelNumber, Region = (byte)radio.RegionName.Value, CodeplugVersion = radio.WorkingCodeplug.CodeplugVersion.Replace(".", "") },
+                UserOperationType.WRITE, out DeviceInfo _));
+            handler.CommunicateReadCodeplugWorker.DoWork(null, null);
+
+            var refusal = Assert.Throws<Cps2Exception>(() => handler.ValidateWorker.DoWork(null, null));
+
+            Assert.Equal((int)Pritatro.Common.LegacyCustomException.CommonErrorCode.InvalidParameterValue, refusal.ErrorCode);
+            Assert.Contains("deviceLicenses", refusal.ToString());
         }
     }
 }
