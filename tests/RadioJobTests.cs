@@ -44,6 +44,7 @@ namespace Tests
 
         private static string _picked;
         private static object _shown;
+        private static System.Collections.Generic.List<string> _offered;
 
         /// <summary>The program's start: one shell and one device container per run.</summary>
         private static readonly Lazy<IEventAggregator> Program = new Lazy<IEventAggregator>(() =>
@@ -56,8 +57,19 @@ namespace Tests
             var events = ServiceLocator.Current.GetInstance<IEventAggregator>();
             InteractionFactory.CreateInstance(events);
             // The device dialog picks the radio the test names; the editor shows the read.
-            events.GetEvent<ShowSelectDeviceDialogRequestedEvent>().Subscribe(
-                dialog => dialog.Devices.Single(d => d.SerialNumber == _picked).IsSelected = true, keepSubscriberReferenceAlive: true);
+            events.GetEvent<ShowSelectDeviceDialogRequestedEvent>().Subscribe(dialog =>
+            {
+                _offered = dialog.Devices.Select(d => d.SerialNumber).ToList();
+                var picked = dialog.Devices.SingleOrDefault(d => d.SerialNumber == _picked);
+                if (picked != null)
+                {
+                    picked.IsSelected = true;
+                }
+                else
+                {
+                    dialog.IsCancelled = true;
+                }
+            }, keepSubscriberReferenceAlive: true);
             events.GetEvent<ShowConfigurationEditorRequestedEvent>().Subscribe(item => _shown = item, keepSubscriberReferenceAlive: true);
             // The progress dialog stays open until the run completes.
             events.GetEvent<ShowCpsProgressViewRequestedEvent>().Subscribe(
@@ -175,6 +187,22 @@ namespace Tests
 
             Assert.Equal((int)Pritatro.Common.LegacyCustomException.CommonErrorCode.InvalidParameterValue, refusal.ErrorCode);
             Assert.Contains("deviceLicenses", refusal.ToString());
+        }
+    
+        /// <summary>
+        /// Clone (Ctrl+F3): the device dialog offers the other connected radio of the read radio's
+        /// model, never the read radio itself; cancelled, the clone ends there.
+        /// </summary>
+        [Fact]
+        public void TheCloneOffersTheOtherRadioOfTheSameModel()
+        {
+            Guid archive = ReadArchive("VR00000001");
+            Configuration opened = CpsOperation.Instance.QueryArchiveInfo(archive).UiConfiguration;
+            _picked = null;
+
+            Assert.Null(Run(() => CommandHandlerFactory.GetCommandHandlerInstance().PrepareCloneDeviceCommand.Execute(new ProgramDeviceContext(opened, archive))));
+
+            Assert.Equal(new[] { "VR00000002" }, _offered);
         }
     }
 }
