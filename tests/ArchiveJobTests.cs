@@ -114,7 +114,7 @@ namespace Tests
 
             UiConfiguration opened = Open(RadioWith(doc));
 
-            Assert.Equal(new[] { "Root", "RadioInformation", "GeneralSettings", "PCRContacts", "DigitalRXGroupList" }, opened.TopSetCategories.Select(c => c.Name));
+            Assert.Equal(new[] { "Root", "RadioInformation", "GeneralSettings", "PCRContacts", "DigitalRXGroupList", "Security" }, opened.TopSetCategories.Select(c => c.Name));
             Assert.Single(opened.TopSetCategories.First(c => c.Name == "PCRContacts").Sets);
             Assert.Equal(5000, SiteHangTime(opened.BLDocument).Value);
         }

@@ -98,34 +98,42 @@ namespace Tests
         }
 
         /// <summary>
-        /// A configuration with edited values compiles to the line's codeplug partition (008
-        /// builds its converter table from the whole of 115, whose entries of one field must not
-        /// overlap in family and version), and the fields read back from the PBA hold them and the
-        /// configuration's region.
+        /// The desktop program's read and write of a radio: the radio's PBA (compiled from a
+        /// configuration that holds the model's radio) reads back into a document with its radio
+        /// record, model and region; a value edited there compiles through the archive save's
+        /// write path, and the written PBA holds it (hang times in the codeplug's 10 ms steps).
         /// </summary>
         [Fact]
-        public void AConfigurationCompilesAndItsFieldsReadBack()
+        public void ARadiosPbaReadsIntoADocumentWhoseEditsCompileAndReadBack()
         {
+            var editor = RMCBLLFactory.Get_EditorOperations_SingleInstance();
+            var ops = RMCBLLFactory.Get_FeatureOperations_SingleInstance();
             var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
-            IBLDocument doc = RMCBLLFactory.Get_EditorOperations_SingleInstance().CreateDefaultConfiguration(ProductFamily.PCR, mvo);
+            IBLDocument doc = editor.CreateDefaultConfiguration(ProductFamily.PCR, mvo);
+            var args = new SelectMVOArguments { CurrentProductFamily = ProductFamily.PCR, ProductIdentifier = "PORTABLE", ModelNumber = "PCRP01", Region = RegionName.NA, Version = "01.00.00" };
+            ops.LoadRadioIntoDocument(doc, ops.GenerateDefaultEMRadioByMVO(args, ProductFamily.PCR), null);
+            var deviceInfo = new Pritatro.Common.Communication.CommonUtil.PCRDeviceInfo { Family = Pritatro.Common.Communication.CommonUtil.ProductFamily.MOTOTRBO_1_SITE };
+            ops.CompileDocAndDeviceInfoToXpba(doc, deviceInfo, out PbaObject radioPba, false);
 
-            IRecord settings = doc.Root.GetFirstRecordOfTopLevel("GeneralSettings");
-            RMCBLLFactory.Get_EditorOperations_SingleInstance().BatchSetFieldsValueInOneOperation(doc, new List<KeyValuePair<IField, object>>
+            IBLDocument read = ops.ImportPBAWithDocument(radioPba, deviceInfo, new ImportParameter { IsPasswordRequired = false }).UnpackedDoc;
+            Assert.NotNull(read.CurRadio);
+            IRecord model = read.Root.GetFirstRecordOfTopLevel("VirtualRadioModel");
+            Assert.Equal("PCRP01", model.GetFieldNotNull<IStrField>("RS_MODELNUM").Value);
+            Assert.Equal("NA", model.GetFieldNotNull<IListField>("RS_RGNID").Value);
+
+            IRecord settings = read.Root.GetFirstRecordOfTopLevel("GeneralSettings");
+            editor.BatchSetFieldsValueInOneOperation(read, new List<KeyValuePair<IField, object>>
             {
                 new KeyValuePair<IField, object>(settings.GetField("RC_SIT"), 2500),
                 new KeyValuePair<IField, object>(settings.GetField("RC_RADIOALIAS"), "Unit 7"),
             });
-            var ops = RMCBLLFactory.Get_FeatureOperations_SingleInstance();
-            var deviceInfo = new Pritatro.Common.Communication.CommonUtil.PCRDeviceInfo { Family = Pritatro.Common.Communication.CommonUtil.ProductFamily.MOTOTRBO_1_SITE };
+            byte[] archive = ops.CompileDocToXpbaForCps(read);
 
-            ops.CompileDocAndDeviceInfoToXpba(doc, deviceInfo, out PbaObject pba, false);
-
-            var values = ops.ExtractFieldsFromPBA(deviceInfo, pba, new List<string> { "RC_SIT", "RC_RADIOALIAS", "RS_RGNID" });
-            // The codeplug holds the site hang time in its steps of 10 ms.
+            PbaObject written = PbaObject.DeserializeFromBytes(Pritatro.Common.CombineTools.CombineTool.Decode(archive)[0]);
+            var values = ops.ExtractFieldsFromPBA(deviceInfo, written, new List<string> { "RC_SIT", "RC_RADIOALIAS", "RS_MODELNUM" });
             Assert.Equal("250", values["RC_SIT"]);
             Assert.Equal("Unit 7", values["RC_RADIOALIAS"]);
-            // The model block holds the region that a read builds its model entry from (NA is 1).
-            Assert.Equal("1", values["RS_RGNID"]);
+            Assert.Equal("PCRP01", values["RS_MODELNUM"]);
         }
 
         /// <summary>
