@@ -1,16 +1,74 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text;
+using BL.Core.ConstraintsBuilder;
+using BL.RFHooks;
+using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.EntityModel.DataModelVersions;
+using RMCBLL;
 using TALVINOR.Upgrade.Operations;
 using Xunit;
 using ProductFamily = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily;
 
 namespace Tests
 {
+    [Collection(nameof(PcrConfigurationTests))]
     public class RadioUpgradeTests
     {
+        /// <summary>
+        /// The desktop program's update (082 UpdateDeviceCommand.Preserve) and recover
+        /// (RecoverDeviceCommand.Preserve) hand a PCR radio read from the device and the chosen
+        /// firmware and codeplug pair to the feature operations: through the PCR line's logic (109)
+        /// and the upgrade worker (119) they reach the firmware package, which the CSecure stand-in
+        /// cannot open.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void UpdateAndRecoverOfAPcrRadioReachTheFirmwarePackage(bool recover)
+        {
+            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
+            ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
+            RMCBLLFactory.SetCpsMode(true);
+            var editor = RMCBLLFactory.Get_EditorOperations_SingleInstance();
+            editor.InitBLLCache(PACType.PCR);
+            var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
+            var operations = RMCBLLFactory.Get_FeatureOperations_SingleInstance();
+            var device = new PCRDeviceInfo
+            {
+                Family = Pritatro.Common.Communication.CommonUtil.ProductFamily.MOTOTRBO_1_SITE,
+                ModelNumber = "PCRP01",
+                SerialNumber = "VR00000001",
+                CodeplugVersion = "01.00.00",
+                SoftwareVersion = "R01.00.00"
+            };
+            // The radio's codeplug as a read gives it.
+            operations.CompileDocAndDeviceInfoToXpba(editor.CreateDefaultConfiguration(ProductFamily.PCR, mvo), device, out PbaObject pba, false);
+            string package = Path.GetTempFileName();
+            try
+            {
+                var pair = new PCRFirmwareCodeplugPair
+                {
+                    PCRCodeplug = new PCRCodeplug { RMFile = new RMFile { Url = package } },
+                    PCRFirmware = new PCRFirmware()
+                };
+                var source = new KeyValuePair<DeviceInfo, PbaObject>(device, pba);
+
+                var error = Assert.Throws<NotSupportedException>(() =>
+                    recover ? operations.RecoverRadio(source, pair) : operations.UpgradeRadio(source, pair));
+                Assert.Contains("update packages cannot be read", error.Message);
+            }
+            finally
+            {
+                File.Delete(package);
+            }
+        }
+
         [Fact]
         public void PackageVersionsAreTheTargetBootloaderAndPsdtVersions()
         {

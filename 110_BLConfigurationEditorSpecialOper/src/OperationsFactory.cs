@@ -32,13 +32,11 @@ namespace BL.ConfigurationEditor.SpecialOperations
         }
 
         /// <summary>
-        /// PCR's weak type list rules: no file names a set type that a depending record rules out (the
-        /// types a set may take already follow its constraints, IRecSet.GetAvailableWeakTypes), so none
-        /// is given; its caller (WeakTypeListOperation) takes that as no invalid types.
+        /// PCR's weak type list rules: the channel types that a zone rules out for its items.
         /// </summary>
         public static IWeakTypeListOperations GetWeakTypeListOperationsInstance()
         {
-            return null;
+            return new ZoneWeakTypeListOperations();
         }
     }
 }

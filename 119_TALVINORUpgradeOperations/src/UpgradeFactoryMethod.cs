@@ -32,6 +32,8 @@ namespace TALVINOR.Upgrade.Operations
                     upgradePackageProcessor = new ParadiseRepeaterPackageProcessor();
                     break;
                 case ProductFamily.MatrixPlatform:
+                case ProductFamily.PCR:
+                case ProductFamily.MOTOTRBO:
                     upgradePackageProcessor = new MatrixPlatformPackageProcessor();
                     break;
                 // IPSiteCon is listed as upgrade-supported but has no case here, so it reaches
@@ -63,6 +65,8 @@ namespace TALVINOR.Upgrade.Operations
                     break;
                 case ProductFamily.Phoenix:
                 case ProductFamily.MatrixPlatform:
+                case ProductFamily.PCR:
+                case ProductFamily.MOTOTRBO:
                     dataProcessor = new SrecDataProcessor(IshUpgradeUtility.EndianType.NoConversion);
                     break;
                 case ProductFamily.ParadiseSmartNetRepeater:
