@@ -21,12 +21,13 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         }
 
         /// <summary>
-        /// Text-to-speech packs (.ttspack) in the installed text-to-speech folder.
+        /// Text-to-speech packs (.ttspack) in the installed text-to-speech folder and in the folder
+        /// that the voice announcement import copies them to.
         /// </summary>
         public static List<string> ListTtsFiles()
         {
-            string folder = ServiceContainer.Instance.PackageManagementService.GetTTSInstallationPath();
-            return ListFiles(folder).Where(LPVAUtitity.IsTTSExtension).ToList();
+            var service = ServiceContainer.Instance.PackageManagementService;
+            return ListFiles(service.GetTTSInstallationPath()).Concat(ListFiles(service.GetCpsVaImportPath())).Where(LPVAUtitity.IsTTSExtension).ToList();
         }
 
         /// <summary>
