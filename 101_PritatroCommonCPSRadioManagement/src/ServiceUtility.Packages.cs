@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using CommonUtility;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {
@@ -31,10 +32,15 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         }
 
         /// <summary>
-        /// The files of the installed language packs.
+        /// The files of the installed language packs; none while no language pack folder is
+        /// installed (whose analysis refuses a missing folder).
         /// </summary>
         public static List<string> ListLpkFiles()
         {
+            if (!Directory.Exists(RegistryAndSettingProxy.GetInstance().RegistryAndSetting.GetLanguagePacksInstallPath(PACType.PCR)))
+            {
+                return new List<string>();
+            }
             return ServiceContainer.Instance.PackageManagementService.GetLanguagePackInfos()
                 .Where(x => x.RMFile?.Url != null)
                 .Select(x => x.RMFile.Url)
