@@ -53,6 +53,7 @@ namespace Tests
             RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
             RuntimeInfo.OperationMode = OperationMode.CpsMode;
             CpsDbAccessClient.DBService = new CPSLicensingService.PcrDbAccessService();
+            new Host().Run();
         }
 
         private static RMCBLL.Interfaces.IEditorOperations Editor => RMCBLLFactory.Get_EditorOperations_SingleInstance();
@@ -77,13 +78,20 @@ namespace Tests
 
         /// <summary>
         /// The open's steps after the file is decrypted: the archive's radio is stored as the
-        /// parsed archive (ParseXctbWorker) and its last worker builds the editor's configuration.
+        /// parsed archive (ParseXctbWorker), then the .xctb open's workers run in their order
+        /// (password, device, configuration, the editor's refresh).
         /// </summary>
         private static UiConfiguration Open(MatrixRadio radio)
         {
-            Guid archive = CpsOperation.Instance.AddXpbaData("/archives/Unit7.xctb", radio);
-            new ArchiveHandler(CpsOperation.Instance, ConfigEditorServiceFactory.Instance).BuildConfigurationForArchive(archive, null);
-            return CpsOperation.Instance.QueryArchiveInfo(archive).UiConfiguration;
+            var open = (ArchiveOperation)new CpsInternalInstances().ArchiveOperationCreator.CreateArchiveOperation(
+                Cps2ArchiveTypes.XCtb, Pritatro.Common.LogUtility.PerformanceMeasurement.OperationType.ArchiveOpenArchive, UserOperationType.ArchiveOpen);
+            open.ArchiveGuid = CpsOperation.Instance.AddXpbaData("/archives/Unit7.xctb", radio);
+            foreach (var worker in new[] { open.ValidatePasswordWorker, open.ValidateArchiveWorker, open.OpenConfigurationWorker, open.RefreshUiWorker })
+            {
+                worker.DoWork(null, null);
+                worker.RunWorkerCompleted(null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, null, false));
+            }
+            return CpsOperation.Instance.QueryArchiveInfo(open.ArchiveGuid).UiConfiguration;
         }
 
         /// <summary>A radio with the configuration converted as the save converts it.</summary>
@@ -127,7 +135,6 @@ namespace Tests
         [Fact]
         public void AnEditedValueSavedAndOpenedAgainHoldsTheEdit()
         {
-            new Host().Run();
             var save = InstanceResolver.GetInstance.Resolve<PcrCommandHandler>().SaveArchiveCommand;
             UiConfiguration opened = Open(RadioWith(NewConfiguration()));
             Set(opened.BLDocument, SiteHangTime(opened.BLDocument), 6000);
@@ -148,7 +155,6 @@ namespace Tests
         [Fact]
         public void AProtectedArchiveRefusesAWrongPasswordAndTakesTheRightOne()
         {
-            new Host().Run();
             var handler = InstanceResolver.GetInstance.Resolve<PcrCommandHandler>();
             UserConfig.Settings.ArchiveProtectionFeatureFlagEnabled = true;
             Guid archive = CpsOperation.Instance.AddXpbaData("/archives/Unit7.xctb", RadioWith(NewConfiguration()));

@@ -203,6 +203,9 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 case PACIdentifier.XTN:
                     pacType = PACType.XTN500;
                     break;
+                case PACIdentifier.PCR:
+                    pacType = PACType.PCR;
+                    break;
             }
 
             OptionMismatchCheckArg args = new OptionMismatchCheckArg()

@@ -57,11 +57,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Archive
         {
             var archInfo = ParentHandler.CpsInternalInstances.CpsOperation.QueryArchiveInfo(archiveGuid);
             // When the archive holds no device info, a minimal one carrying only the radio serial
-            // number is built; that serial is null when there is no radio.
-            var device = archInfo.DeviceInfo ?? new Pritatro.Common.Communication.CommonUtil.DeviceInfo
-            {
-                SerialNumber = archInfo.Radio?.SerialNumber
-            };
+            // number is built (with its region for the radio type that carries one, as the program
+            // and clone commands build it); that serial is null when there is no radio.
+            var device = archInfo.DeviceInfo ?? (archInfo.Radio is Server.EntityModel.MatrixRadio matrixRadio
+                ? new Pritatro.Common.Communication.CommonUtil.PCRDeviceInfo { SerialNumber = matrixRadio.SerialNumber, Region = (byte)matrixRadio.RegionName.Value }
+                : new Pritatro.Common.Communication.CommonUtil.DeviceInfo { SerialNumber = archInfo.Radio?.SerialNumber });
 
             var passwordContext = new PasswordContext
             {
