@@ -14,6 +14,7 @@ using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
+using Pritatro.CommonCPS.Common.CommonUtility.ExcelFile;
 using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using CommonServiceLocator;
@@ -178,6 +179,38 @@ namespace Tests
             Assert.False(handler.ProtectArchiveCommand.CanExecute(dialog));
             dialog.CurrentPassword = new PasswordModel { PasswordValue = "Unit7-pass" };
             Assert.True(handler.ProtectArchiveCommand.CanExecute(dialog));
+        }
+
+        /// <summary>
+        /// Export and import the contact set (CSV and Excel): a file with the export command's
+        /// columns, written and read by the program's CSV and Excel files, parses back to the
+        /// contact's record, which the import matches to the set of that alias (the contact's name,
+        /// the set's preload alias field). The command's rows come from the editor's fields, which
+        /// Mono can't build (their factory names a WPF image type), so the row is the contact's.
+        /// </summary>
+        [Fact]
+        public void AContactSetWrittenToCsvAndExcelReadsBackToItsContact()
+        {
+            IBLDocument doc = NewConfiguration();
+            Set(doc, doc.Root.GetFirstRecordOfTopLevel("PCRContacts").GetFieldNotNull<IStrField>("ContactName"), "Alice");
+            var contact = Open(RadioWith(doc)).TopSetCategories.First(c => c.Name == "PCRContacts").Sets.Single();
+            var schema = ContactImportExportUtility.LoadCsvSchemaPCR();
+            var headers = ContactImportExportUtility.GetFieldNames(schema, true, "-");
+            var rows = new List<List<string>> { headers.Select(h => h == "ContactName" ? "Alice" : h == "DigitalCalls-DU_CALLALIAS" ? "Al" : "").ToList() };
+            var readable = new ExportContactSetToFileCommandBase().GetReadableHeaderNameList(headers).ToList();
+            string csv = Path.Combine(Path.GetTempPath(), "Unit7-contacts.csv"), excel = Path.ChangeExtension(csv, ".xlsx");
+            new CsvFile().ExportToCSV(csv, headers.ToList(), rows, readable, null, false);
+            new ExcelFile().ExportToExcel(excel, headers.ToList(), rows, readable);
+            var fromCsv = new CsvFile();
+            fromCsv.Populate(csv, true, true);
+
+            foreach (CsvFile file in new[] { fromCsv, new ExcelFile().Excel2Csv(excel, true, true) })
+            {
+                CsvData data = ContactImportExportUtility.ParseCsvDataBySchema(file, schema);
+                Assert.Empty(data.ValidateMessages);
+                Assert.Equal(ConfigEditorUtility.GetAliasName(contact.BLRecord), data.Single().GetPrimaryField().Value);
+                Assert.Equal("Al", data.Single().Fields.Single(f => f.Name == "DigitalCalls").Fields.Single(f => f.Name == "DU_CALLALIAS").Value);
+            }
         }
 
         /// <summary>

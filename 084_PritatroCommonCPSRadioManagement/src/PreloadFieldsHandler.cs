@@ -41,6 +41,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 if (RuntimeInfo.PACIdentifier == PACIdentifier.Capitala) setting = RMCBLLFactory.Get_EditorOperations_SingleInstance().GetPreloadFields(CommonDBConstants.PACType.Capitala);
                 else if (RuntimeInfo.PACIdentifier == PACIdentifier.Atria) setting = RMCBLLFactory.Get_EditorOperations_SingleInstance().GetPreloadFields(CommonDBConstants.PACType.Atria);
                 else if (RuntimeInfo.PACIdentifier == PACIdentifier.Astro2500) setting = RMCBLLFactory.Get_EditorOperations_SingleInstance().GetPreloadFields(CommonDBConstants.PACType.Astro2500);
+                else if (RuntimeInfo.PACIdentifier == PACIdentifier.PCR) setting = RMCBLLFactory.Get_EditorOperations_SingleInstance().GetPreloadFields(CommonDBConstants.PACType.PCR);
                 // Preload fields load before chain-refer fields, so a failure in the chain step
                 // still leaves the preload maps usable.
                 LoadPreloadFields(setting, _prePreloadFields, _prePreloadAliasFields, _prePreloadKeyFields);
