@@ -14,6 +14,7 @@ using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
+using Pritatro.CommonCPS.Common.CommonUtility.ExcelFile;
 using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using CommonServiceLocator;
@@ -53,6 +54,7 @@ namespace Tests
             RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
             RuntimeInfo.OperationMode = OperationMode.CpsMode;
             CpsDbAccessClient.DBService = new CPSLicensingService.PcrDbAccessService();
+            new Host().Run();
         }
 
         private static RMCBLL.Interfaces.IEditorOperations Editor => RMCBLLFactory.Get_EditorOperations_SingleInstance();
@@ -77,13 +79,20 @@ namespace Tests
 
         /// <summary>
         /// The open's steps after the file is decrypted: the archive's radio is stored as the
-        /// parsed archive (ParseXctbWorker) and its last worker builds the editor's configuration.
+        /// parsed archive (ParseXctbWorker), then the .xctb open's workers run in their order
+        /// (password, device, configuration, the editor's refresh).
         /// </summary>
         private static UiConfiguration Open(MatrixRadio radio)
         {
-            Guid archive = CpsOperation.Instance.AddXpbaData("/archives/Unit7.xctb", radio);
-            new ArchiveHandler(CpsOperation.Instance, ConfigEditorServiceFactory.Instance).BuildConfigurationForArchive(archive, null);
-            return CpsOperation.Instance.QueryArchiveInfo(archive).UiConfiguration;
+            var open = (ArchiveOperation)new CpsInternalInstances().ArchiveOperationCreator.CreateArchiveOperation(
+                Cps2ArchiveTypes.XCtb, Pritatro.Common.LogUtility.PerformanceMeasurement.OperationType.ArchiveOpenArchive, UserOperationType.ArchiveOpen);
+            open.ArchiveGuid = CpsOperation.Instance.AddXpbaData("/archives/Unit7.xctb", radio);
+            foreach (var worker in new[] { open.ValidatePasswordWorker, open.ValidateArchiveWorker, open.OpenConfigurationWorker, open.RefreshUiWorker })
+            {
+                worker.DoWork(null, null);
+                worker.RunWorkerCompleted(null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, null, false));
+            }
+            return CpsOperation.Instance.QueryArchiveInfo(open.ArchiveGuid).UiConfiguration;
         }
 
         /// <summary>A radio with the configuration converted as the save converts it.</summary>
@@ -127,7 +136,6 @@ namespace Tests
         [Fact]
         public void AnEditedValueSavedAndOpenedAgainHoldsTheEdit()
         {
-            new Host().Run();
             var save = InstanceResolver.GetInstance.Resolve<PcrCommandHandler>().SaveArchiveCommand;
             UiConfiguration opened = Open(RadioWith(NewConfiguration()));
             Set(opened.BLDocument, SiteHangTime(opened.BLDocument), 6000);
@@ -148,7 +156,6 @@ namespace Tests
         [Fact]
         public void AProtectedArchiveRefusesAWrongPasswordAndTakesTheRightOne()
         {
-            new Host().Run();
             var handler = InstanceResolver.GetInstance.Resolve<PcrCommandHandler>();
             UserConfig.Settings.ArchiveProtectionFeatureFlagEnabled = true;
             Guid archive = CpsOperation.Instance.AddXpbaData("/archives/Unit7.xctb", RadioWith(NewConfiguration()));
@@ -172,6 +179,38 @@ namespace Tests
             Assert.False(handler.ProtectArchiveCommand.CanExecute(dialog));
             dialog.CurrentPassword = new PasswordModel { PasswordValue = "Unit7-pass" };
             Assert.True(handler.ProtectArchiveCommand.CanExecute(dialog));
+        }
+
+        /// <summary>
+        /// Export and import the contact set (CSV and Excel): a file with the export command's
+        /// columns, written and read by the program's CSV and Excel files, parses back to the
+        /// contact's record, which the import matches to the set of that alias (the contact's name,
+        /// the set's preload alias field). The command's rows come from the editor's fields, which
+        /// Mono can't build (their factory names a WPF image type), so the row is the contact's.
+        /// </summary>
+        [Fact]
+        public void AContactSetWrittenToCsvAndExcelReadsBackToItsContact()
+        {
+            IBLDocument doc = NewConfiguration();
+            Set(doc, doc.Root.GetFirstRecordOfTopLevel("PCRContacts").GetFieldNotNull<IStrField>("ContactName"), "Alice");
+            var contact = Open(RadioWith(doc)).TopSetCategories.First(c => c.Name == "PCRContacts").Sets.Single();
+            var schema = ContactImportExportUtility.LoadCsvSchemaPCR();
+            var headers = ContactImportExportUtility.GetFieldNames(schema, true, "-");
+            var rows = new List<List<string>> { headers.Select(h => h == "ContactName" ? "Alice" : h == "DigitalCalls-DU_CALLALIAS" ? "Al" : "").ToList() };
+            var readable = new ExportContactSetToFileCommandBase().GetReadableHeaderNameList(headers).ToList();
+            string csv = Path.Combine(Path.GetTempPath(), "Unit7-contacts.csv"), excel = Path.ChangeExtension(csv, ".xlsx");
+            new CsvFile().ExportToCSV(csv, headers.ToList(), rows, readable, null, false);
+            new ExcelFile().ExportToExcel(excel, headers.ToList(), rows, readable);
+            var fromCsv = new CsvFile();
+            fromCsv.Populate(csv, true, true);
+
+            foreach (CsvFile file in new[] { fromCsv, new ExcelFile().Excel2Csv(excel, true, true) })
+            {
+                CsvData data = ContactImportExportUtility.ParseCsvDataBySchema(file, schema);
+                Assert.Empty(data.ValidateMessages);
+                Assert.Equal(ConfigEditorUtility.GetAliasName(contact.BLRecord), data.Single().GetPrimaryField().Value);
+                Assert.Equal("Al", data.Single().Fields.Single(f => f.Name == "DigitalCalls").Fields.Single(f => f.Name == "DU_CALLALIAS").Value);
+            }
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using CommonUtility;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {
@@ -21,19 +22,25 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         }
 
         /// <summary>
-        /// Text-to-speech packs (.ttspack) in the installed text-to-speech folder.
+        /// Text-to-speech packs (.ttspack) in the installed text-to-speech folder and in the folder
+        /// that the voice announcement import copies them to.
         /// </summary>
         public static List<string> ListTtsFiles()
         {
-            string folder = ServiceContainer.Instance.PackageManagementService.GetTTSInstallationPath();
-            return ListFiles(folder).Where(LPVAUtitity.IsTTSExtension).ToList();
+            var service = ServiceContainer.Instance.PackageManagementService;
+            return ListFiles(service.GetTTSInstallationPath()).Concat(ListFiles(service.GetCpsVaImportPath())).Where(LPVAUtitity.IsTTSExtension).ToList();
         }
 
         /// <summary>
-        /// The files of the installed language packs.
+        /// The files of the installed language packs; none while no language pack folder is
+        /// installed (whose analysis refuses a missing folder).
         /// </summary>
         public static List<string> ListLpkFiles()
         {
+            if (!Directory.Exists(RegistryAndSettingProxy.GetInstance().RegistryAndSetting.GetLanguagePacksInstallPath(PACType.PCR)))
+            {
+                return new List<string>();
+            }
             return ServiceContainer.Instance.PackageManagementService.GetLanguagePackInfos()
                 .Where(x => x.RMFile?.Url != null)
                 .Select(x => x.RMFile.Url)
