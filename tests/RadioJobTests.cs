@@ -127,7 +127,10 @@ namespace Tests
             _ = Program.Value;
             _picked = serial;
             _shown = null;
-            Assert.Equal(true, Run(() => CommandHandlerFactory.GetCommandHandlerInstance().PrepareReadDeviceCommand.Execute()));
+            // The run's result is what the editor is shown: the command's own flag is read as the
+            // dialog closes, which the stand-in dialog does at once, before the service sets it.
+            Run(() => CommandHandlerFactory.GetCommandHandlerInstance().PrepareReadDeviceCommand.Execute());
+            Assert.NotNull(_shown);
             return CpsOperation.Instance.QueryArchiveInfo((Guid)_shown).UiConfiguration;
         }
 
