@@ -12,7 +12,8 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
     /// ...), in the same order: no two families share a number, but such a family is no exact mask.
     /// 008 tests the families of a field's converters against each other with &amp;, so the
     /// families that 115's converters name beside each other on one field take the lowest free
-    /// numbers that share no bit with each other, nor with PCR or MOTOTRBO.
+    /// numbers that share no bit with each other, nor with PCR or MOTOTRBO; so do the families that
+    /// 115's compile logic names, which 008 matches to a document's family with &amp; too.
     /// PCR, the family of the PAC type of the same name that the desktop program runs, and
     /// MOTOTRBO, the family of that line's compile logic (115) and of its radios (038), carry that
     /// PAC type ([DefinedPACType]); no file shows which PAC the other families belong to.
@@ -202,7 +203,7 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         MTPx50 = 152,
         Telex = 153,
         MTPT50ex = 154,
-        Tetra = 155,
+        Tetra = 869,
         Mate = 156,
         CPEX_MAT_PAR = 157,
         MATRIX = 158,
@@ -236,7 +237,7 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         MBTR300PLUS_SITE = 186,
         SB100Plus_EU_SITE = 187,
         PM7500PLUS_SITE = 188,
-        Astro25 = 189,
+        Astro25 = 850,
         PM = 190,
         E2Family = 191,
         EmeraldLaa = 192,
@@ -645,14 +646,14 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         PCR_REPEATER = 597,
         PCR_BASE_RADIO = 598,
         IA = 599,
-        Solstice = 600,
-        PremiumRadioMenu = 601,
-        Unified = 602,
-        Diana = 603,
-        LTE = 604,
-        EVORYZ = 605,
-        EVOLUTION_XL = 606,
-        DSTAR = 607,
+        Solstice = 851,
+        PremiumRadioMenu = 854,
+        Unified = 853,
+        Diana = 867,
+        LTE = 870,
+        EVORYZ = 855,
+        EVOLUTION_XL = 871,
+        DSTAR = 880,
         EVODOT56 = 608,
         RDMR_PLUS = 609,
         DTRBO = 610,

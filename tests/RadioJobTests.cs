@@ -163,32 +163,107 @@ namespace Tests
         }
     
         /// <summary>
-        /// Write (Ctrl+J) and clone (Ctrl+F3, Ctrl+F4) run ProgramDeviceHandler's workers after
-        /// the handler's check of the configuration's invalid list (a WPF collection view, so the
-        /// handler is started here past it, connected as ValidateAndPrepare connects it). Their
-        /// ValidateWorker reads the radio again, checks the configuration's Wave on Cloud file and
-        /// then the licence and firmware check, which refuses a radio that reads with no feature
-        /// licences.
+        /// Connects a write or clone handler to a radio as ValidateAndPrepare connects it (past the
+        /// handler's check of the configuration's invalid list, a WPF collection view) and reads
+        /// the radio as the handler's first worker does.
+        /// </summary>
+        private static void ConnectAndRead(ProgramDeviceHandler handler, Guid archive, string serial)
+        {
+            var radio = CpsOperation.Instance.QueryArchiveInfo(archive).Radio;
+            Assert.True(handler.ConnectHandler.FilterAndConnectDevice(new[] { Radio(serial) },
+                new PCRDeviceInfo { SerialNumber = radio.SerialNumber, ModelNumber = radio.ModelNumber, Region = (byte)radio.RegionName.Value, CodeplugVersion = radio.WorkingCodeplug.CodeplugVersion.Replace(".", "") },
+                handler.UserOpType, out DeviceInfo _));
+            handler.CommunicateReadCodeplugWorker.DoWork(null, null);
+        }
+
+        /// <summary>
+        /// The workers that follow ValidateWorker in the handler's chain: merge, pack (the compile)
+        /// and the write to the device, each completed as the progress service completes it. The
+        /// pack gives no validation fields for the PCR family that the virtual radios' model carries
+        /// (109's special logic lists them for the line's radio families only), and the simulator's
+        /// write clears the written package's list: the write stops there.
+        /// </summary>
+        private static void WriteBehindValidation(ProgramDeviceHandler handler)
+        {
+            foreach (var worker in new[] { handler.MergeDataWorker, handler.PackDataWorker })
+            {
+                worker.DoWork(null, null);
+                worker.RunWorkerCompleted(null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, null, false));
+            }
+
+            Assert.Null(handler.PbaToProgram.ValidationFields);
+            var stop = Assert.Throws<Cps2Exception>(() => handler.CommunicateProgramWorker.DoWork(null, null));
+            Assert.Contains("VirtualAlveVioice.WriteDevice", stop.InnerException.StackTrace);
+        }
+
+        /// <summary>
+        /// The simulator keeps a write in memory only: the radio gets its shipped codeplug back.
+        /// </summary>
+        private static void Restore(ProgramDeviceHandler handler, string serial, Pritatro.Common.Communication.Pba.PbaObject shipped)
+        {
+            handler.ConnectHandler.OpenConnection(Radio(serial), RadioOperation.Program);
+            CommunicationClient.WriteDevice(Radio(serial), shipped);
+            handler.ConnectHandler.CloseConnection();
+        }
+
+        /// <summary>
+        /// Write (Ctrl+J): ProgramDeviceHandler's ValidateWorker reads the radio again, checks the
+        /// configuration's Wave on Cloud file and then the licence and firmware check, which
+        /// refuses a radio that reads with no feature licences. Behind that check, the merge and the
+        /// compile take the changed value; the write stops in the simulator (see
+        /// WriteBehindValidation).
         /// </summary>
         [Fact]
-        public void TheWritesLicenceCheckRefusesARadioWithoutFeatureLicences()
+        public void AWriteCompilesTheChangedValueUpToTheRadio()
         {
             Guid archive = ReadArchive("VR00000001");
             Configuration opened = CpsOperation.Instance.QueryArchiveInfo(archive).UiConfiguration;
             SetSiteHangTime(opened, 6000);
             var handler = new WriteDeviceHandler(new CpsInternalInstances(), null, null, new EltazoHandlerProvider(false)) { Configuration = opened };
-            var radio = CpsOperation.Instance.QueryArchiveInfo(archive).Radio;
-            Assert.True(handler.ConnectHandler.FilterAndConnectDevice(CommunicationClient.ListConnectedDevices(),
-                new PCRDeviceInfo { SerialNumber = radio.SerialNumber, ModelNumber = radio.ModelNumber, Region = (byte)radio.RegionName.Value, CodeplugVersion = radio.WorkingCodeplug.CodeplugVersion.Replace(".", "") },
-                UserOperationType.WRITE, out DeviceInfo _));
-            handler.CommunicateReadCodeplugWorker.DoWork(null, null);
+            ConnectAndRead(handler, archive, "VR00000001");
+            var shipped = handler.PbaFromRadio;
+            try
+            {
+                var refusal = Assert.Throws<Cps2Exception>(() => handler.ValidateWorker.DoWork(null, null));
+                Assert.Equal((int)Pritatro.Common.LegacyCustomException.CommonErrorCode.InvalidParameterValue, refusal.ErrorCode);
+                Assert.Contains("deviceLicenses", refusal.ToString());
 
-            var refusal = Assert.Throws<Cps2Exception>(() => handler.ValidateWorker.DoWork(null, null));
+                WriteBehindValidation(handler);
 
-            Assert.Equal((int)Pritatro.Common.LegacyCustomException.CommonErrorCode.InvalidParameterValue, refusal.ErrorCode);
-            Assert.Contains("deviceLicenses", refusal.ToString());
+                Assert.Equal(6000, Settings(handler.Configuration).GetFieldNotNull<IIntegerField>("RC_SIT").Value);
+            }
+            finally
+            {
+                Restore(handler, "VR00000001", shipped);
+            }
         }
-    
+
+        /// <summary>
+        /// Clone (Ctrl+F3): the clone handler programs a copy of the read configuration; behind the
+        /// licence check, the merge and the compile run for the second radio (the radio identity dialog,
+        /// shown before the workers, is left as it opens); the write stops in the simulator.
+        /// </summary>
+        [Fact]
+        public void ACloneCompilesTheSourceForTheSecondRadio()
+        {
+            Guid archive = ReadArchive("VR00000001");
+            Configuration source = CpsOperation.Instance.QueryArchiveInfo(archive).UiConfiguration;
+            var handler = new CloneDeviceHandler(new CpsInternalInstances(), null, null, new EltazoHandlerProvider(false));
+            handler.Configuration = handler.ConfigurationBackup.Backup(source);
+            ConnectAndRead(handler, archive, "VR00000002");
+            var shipped = handler.PbaFromRadio;
+            try
+            {
+                WriteBehindValidation(handler);
+
+                Assert.Equal(Settings(source).GetFieldNotNull<IStrField>("RC_RADIOALIAS").Value, Settings(handler.Configuration).GetFieldNotNull<IStrField>("RC_RADIOALIAS").Value);
+            }
+            finally
+            {
+                Restore(handler, "VR00000002", shipped);
+            }
+        }
+
         /// <summary>
         /// Clone (Ctrl+F3): the device dialog offers the other connected radio of the read radio's
         /// model, never the read radio itself; cancelled, the clone ends there.
