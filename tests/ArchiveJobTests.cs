@@ -39,22 +39,14 @@ namespace Tests
     [Collection(nameof(PcrConfigurationTests))]
     public class ArchiveJobTests
     {
-        private sealed class Host : MefBootstrapper
-        {
-            protected override DependencyObject CreateShell() => null;
-        }
-
         /// <summary>What the desktop program's start sets before an archive is opened.</summary>
         public ArchiveJobTests()
         {
-            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
-            ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
-            RMCBLLFactory.SetCpsMode(true);
-            RMCBLLFactory.Get_EditorOperations_SingleInstance().InitBLLCache(PACType.PCR);
+            ProgramStart.BusinessLogic();
             RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
             RuntimeInfo.OperationMode = OperationMode.CpsMode;
             CpsDbAccessClient.DBService = new CPSLicensingService.PcrDbAccessService();
-            new Host().Run();
+            new ProgramStart.Host().Run();
         }
 
         private static RMCBLL.Interfaces.IEditorOperations Editor => RMCBLLFactory.Get_EditorOperations_SingleInstance();

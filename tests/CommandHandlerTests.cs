@@ -16,14 +16,9 @@ namespace Tests
     /// </summary>
     public class CommandHandlerTests
     {
-        private sealed class Host : MefBootstrapper
-        {
-            protected override DependencyObject CreateShell() => null;
-        }
-
         private static ICommandHandler Handler()
         {
-            new Host().Run();
+            new ProgramStart.Host().Run();
             return InstanceResolver.GetInstance.Resolve<PcrCommandHandler>();
         }
 

@@ -20,11 +20,6 @@ namespace Tests
     {
         private const string Eid = "0123abcd-0123-4567-89ab-0123456789ab";
 
-        private sealed class Host : MefBootstrapper
-        {
-            protected override DependencyObject CreateShell() => null;
-        }
-
         /// <summary>What CpsBootstrapper sets before licensing starts.</summary>
         private static void StartAsTheDesktopProgram()
         {
@@ -47,7 +42,7 @@ namespace Tests
         {
             var context = new RegisterApplicationLicenseContext { EIDString = Eid };
             StartAsTheDesktopProgram();
-            new Host().Run();
+            new ProgramStart.Host().Run();
             var query = InstanceResolver.GetInstance.Resolve<PcrCommandHandler>().QueryCpsLiteApplicationLicenseEIDCommand;
 
             Exception refusal = Assert.ThrowsAny<Exception>(() => query.Execute(context));

@@ -24,20 +24,12 @@ namespace Tests
     [Collection(nameof(PcrConfigurationTests))]
     public class PackageImportTests
     {
-        private sealed class Host : MefBootstrapper
-        {
-            protected override DependencyObject CreateShell() => null;
-        }
-
         public PackageImportTests()
         {
-            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
-            ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
-            RMCBLLFactory.SetCpsMode(true);
-            RMCBLLFactory.Get_EditorOperations_SingleInstance().InitBLLCache(PACType.PCR);
+            ProgramStart.BusinessLogic();
             RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
             RuntimeInfo.OperationMode = OperationMode.MainApp;
-            new Host().Run();
+            new ProgramStart.Host().Run();
         }
 
         private static string TempFile(string name, byte[] content)

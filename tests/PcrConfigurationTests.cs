@@ -26,10 +26,7 @@ namespace Tests
         /// </summary>
         public PcrConfigurationTests()
         {
-            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
-            ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
-            RMCBLLFactory.SetCpsMode(true);
-            RMCBLLFactory.Get_EditorOperations_SingleInstance().InitBLLCache(PACType.PCR);
+            ProgramStart.BusinessLogic();
         }
 
         /// <summary>

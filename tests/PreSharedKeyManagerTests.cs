@@ -28,11 +28,6 @@ namespace Tests
     /// </summary>
     public class PreSharedKeyManagerTests
     {
-        private sealed class Host : MefBootstrapper
-        {
-            protected override DependencyObject CreateShell() => null;
-        }
-
         /// <summary>
         /// One start per test run, as the program has one: the local accessor keeps the event
         /// aggregator it first finds behind the service locator.
@@ -45,7 +40,7 @@ namespace Tests
             // subscribers run on the publisher's thread.
             var context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(null);
-            new Host().Run();
+            new ProgramStart.Host().Run();
             SynchronizationContext.SetSynchronizationContext(context);
             return ServiceLocator.Current.GetInstance<IEventAggregator>();
         });

@@ -37,11 +37,6 @@ namespace Tests
     [Collection(nameof(PcrConfigurationTests))]
     public class RadioJobTests
     {
-        private sealed class Host : MefBootstrapper
-        {
-            protected override DependencyObject CreateShell() => null;
-        }
-
         private static string _picked;
         private static object _shown;
         private static System.Collections.Generic.List<string> _offered;
@@ -52,7 +47,7 @@ namespace Tests
             RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
             var context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(null);
-            new Host().Run();
+            new ProgramStart.Host().Run();
             SynchronizationContext.SetSynchronizationContext(context);
             var events = ServiceLocator.Current.GetInstance<IEventAggregator>();
             InteractionFactory.CreateInstance(events);
@@ -89,10 +84,7 @@ namespace Tests
 
         public RadioJobTests()
         {
-            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
-            ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
-            RMCBLLFactory.SetCpsMode(true);
-            RMCBLLFactory.Get_EditorOperations_SingleInstance().InitBLLCache(PACType.PCR);
+            ProgramStart.BusinessLogic();
             RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
             RuntimeInfo.OperationMode = OperationMode.CpsMode;
             CpsDbAccessClient.DBService = new CPSLicensingService.PcrDbAccessService();

@@ -32,11 +32,8 @@ namespace Tests
         [InlineData(true)]
         public void UpdateAndRecoverOfAPcrRadioReachTheFirmwarePackage(bool recover)
         {
-            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
-            ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
-            RMCBLLFactory.SetCpsMode(true);
+            ProgramStart.BusinessLogic();
             var editor = RMCBLLFactory.Get_EditorOperations_SingleInstance();
-            editor.InitBLLCache(PACType.PCR);
             var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
             var operations = RMCBLLFactory.Get_FeatureOperations_SingleInstance();
             var device = new PCRDeviceInfo
