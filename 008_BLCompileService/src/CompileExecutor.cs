@@ -737,6 +737,15 @@ namespace BL.Compile.Service
 		}
 
 		/// <summary>
+		/// Whether the fields read from the partition sit behind the ISH indicator byte: only a V3
+		/// image writes it (005's block handlers, PartitionImageReader).
+		/// </summary>
+		private bool FieldsSkipIshIndicator(string partitionTypeName)
+		{
+			return this._cpLayoutStd == CPLayout_Standard.V3 && this.compileManager.ContainIshIndicatorByPartition(this.compileContext.ProductFamily, partitionTypeName);
+		}
+
+		/// <summary>
 		/// GetFieldValueFromPBAEx
 		/// </summary>
 		/// <param name="pba">The pba<see cref="PbaObject"/></param>
@@ -761,8 +770,7 @@ namespace BL.Compile.Service
 				return new List<ICPFieldData>();
 			}
 
-			// Only a V3 image writes the indicator byte (005's block handlers, PartitionImageReader).
-			var containISHIndicator = this._cpLayoutStd == CPLayout_Standard.V3 && this.compileManager.ContainIshIndicatorByPartition(this.compileContext.ProductFamily, partitionTypeName);
+			var containISHIndicator = this.FieldsSkipIshIndicator(partitionTypeName);
 
 			var containChecksum = this.compileManager.ChecksumValidation(this.compileContext.ProductFamily);
 
@@ -958,8 +966,7 @@ namespace BL.Compile.Service
 				throw new ArgumentNullException("validationInfo", "cannot find the partition type");
 			}
 
-			// Only a V3 image writes the indicator byte (005's block handlers, PartitionImageReader).
-			var containISHIndicator = this._cpLayoutStd == CPLayout_Standard.V3 && this.compileManager.ContainIshIndicatorByPartition(this.compileContext.ProductFamily, partitionTypeName);
+			var containISHIndicator = this.FieldsSkipIshIndicator(partitionTypeName);
 			List<ValidationField> returnValue;
 			if (validationInfo.isField)
 			{
@@ -1018,8 +1025,7 @@ namespace BL.Compile.Service
 			var fieldPair = CPLayoutManager.FindFieldLayoutByName(this.cpLayout, fieldName);
 			// Assumes the field exists; an unknown name fails when the block name is read.
 			var partitionTypeName = CPLayoutManager.FindPartitionTypeByBlockName(this.cpLayout, fieldPair.Key.Name);
-			// Only a V3 image writes the indicator byte (005's block handlers, PartitionImageReader).
-			var containISHIndicator = this._cpLayoutStd == CPLayout_Standard.V3 && this.compileManager.ContainIshIndicatorByPartition(this.compileContext.ProductFamily, partitionTypeName);
+			var containISHIndicator = this.FieldsSkipIshIndicator(partitionTypeName);
 
 			var fieldParameters = new FieldParameters()
 			{
