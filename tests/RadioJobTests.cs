@@ -172,23 +172,17 @@ namespace Tests
         }
 
         /// <summary>
-        /// The workers that follow ValidateWorker in the handler's chain: merge, pack (the compile)
-        /// and the write to the device, each completed as the progress service completes it. The
-        /// pack gives no validation fields for the PCR family that the virtual radios' model carries
-        /// (109's special logic lists them for the line's radio families only), and the simulator's
-        /// write clears the written package's list: the write stops there.
+        /// The workers that follow ValidateWorker in the handler's chain: merge, pack (the compile
+        /// and the validation fields the radio checks) and the write to the device, each completed
+        /// as the progress service completes it.
         /// </summary>
         private static void WriteBehindValidation(ProgramDeviceHandler handler)
         {
-            foreach (var worker in new[] { handler.MergeDataWorker, handler.PackDataWorker })
+            foreach (var worker in new[] { handler.MergeDataWorker, handler.PackDataWorker, handler.CommunicateProgramWorker })
             {
                 worker.DoWork(null, null);
                 worker.RunWorkerCompleted(null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, null, false));
             }
-
-            Assert.Null(handler.PbaToProgram.ValidationFields);
-            var stop = Assert.Throws<Cps2Exception>(() => handler.CommunicateProgramWorker.DoWork(null, null));
-            Assert.Contains("VirtualAlveVioice.WriteDevice", stop.InnerException.StackTrace);
         }
 
         /// <summary>
@@ -204,9 +198,8 @@ namespace Tests
         /// <summary>
         /// Write (Ctrl+J): ProgramDeviceHandler's ValidateWorker reads the radio again, checks the
         /// configuration's Wave on Cloud file and then the licence and firmware check, which
-        /// refuses a radio that reads with no feature licences. Behind that check, the merge and the
-        /// compile take the changed value; the write stops in the simulator (see
-        /// WriteBehindValidation).
+        /// refuses a radio that reads with no feature licences. Behind that check, the changed value
+        /// is written and reads back from the radio.
         /// </summary>
         [Fact]
         public void AWriteCompilesTheChangedValueUpToTheRadio()
@@ -224,8 +217,7 @@ namespace Tests
                 Assert.Contains("deviceLicenses", refusal.ToString());
 
                 WriteBehindValidation(handler);
-
-                Assert.Equal(6000, Settings(handler.Configuration).GetFieldNotNull<IIntegerField>("RC_SIT").Value);
+                Assert.Equal(6000, Settings(Read("VR00000001")).GetFieldNotNull<IIntegerField>("RC_SIT").Value);
             }
             finally
             {
@@ -235,8 +227,8 @@ namespace Tests
 
         /// <summary>
         /// Clone (Ctrl+F3): the clone handler programs a copy of the read configuration; behind the
-        /// licence check, the merge and the compile run for the second radio (the radio identity dialog,
-        /// shown before the workers, is left as it opens); the write stops in the simulator.
+        /// licence check, the second radio (the radio identity dialog, shown before the workers, is
+        /// left as it opens) takes it and reads back with the source's values.
         /// </summary>
         [Fact]
         public void ACloneCompilesTheSourceForTheSecondRadio()
@@ -251,7 +243,9 @@ namespace Tests
             {
                 WriteBehindValidation(handler);
 
-                Assert.Equal(Settings(source).GetFieldNotNull<IStrField>("RC_RADIOALIAS").Value, Settings(handler.Configuration).GetFieldNotNull<IStrField>("RC_RADIOALIAS").Value);
+                Configuration clone = Read("VR00000002");
+                Assert.Equal("Unit 1", Settings(clone).GetFieldNotNull<IStrField>("RC_RADIOALIAS").Value);
+                Assert.Equal(5000, Settings(clone).GetFieldNotNull<IIntegerField>("RC_SIT").Value);
             }
             finally
             {

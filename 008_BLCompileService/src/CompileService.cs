@@ -1082,6 +1082,7 @@ namespace BL.Compile.Service
 
                 var mvoEntry = GenerateMVOEntryFromPBA_Internal(Pba, productFamily, null, devInfo);
                 CompileContext cmpContext = new CompileContext(null, Pba, CompileActivity.Decompile, mvoEntry);
+                cmpContext.CPLayoutVersion = CompileUtility.GetPbaCPVersion(Pba);
                 cmpContext.ProductFamily = productFamily;
                 var executor = new CompileExecutor(cmpContext);
 

@@ -62,7 +62,8 @@ namespace TALVINOR.CMDBLL.SpecialLogic
             switch (productFamily)
             {
                 case ProductFamily.MATRIX:
-                    return PopulateValidationField_Matrix(pba, contextForWriteTarget, devInfo);
+                case ProductFamily.MOTOTRBO:
+                    return PopulateValidationField_Matrix(pba, contextForWriteTarget, productFamily, devInfo);
                 case ProductFamily.PARADISE:
                 case ProductFamily.PARADISELIGHT:
                 case ProductFamily.NILE:
@@ -512,7 +513,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
         }
 
 
-        private List<ValidationField> PopulateValidationField_Matrix(PbaObject pba, ContextForWriteTarget contextForWriteTarget, DeviceInfo devInfo)
+        private List<ValidationField> PopulateValidationField_Matrix(PbaObject pba, ContextForWriteTarget contextForWriteTarget, ProductFamily productFamily, DeviceInfo devInfo)
         {   
             var validationInfos = new List<ValidationInformation>
             {
@@ -534,7 +535,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 
                 validationInfos.AddRange(cfsValidationField);
             }
-            return _compileIntegration.PopulateValidationFields(validationInfos, ProductFamily.MATRIX, pba, devInfo).Where(vfi => vfi.validationFieldList != null).SelectMany(vfi => vfi.validationFieldList).ToList();
+            return _compileIntegration.PopulateValidationFields(validationInfos, productFamily, pba, devInfo).Where(vfi => vfi.validationFieldList != null).SelectMany(vfi => vfi.validationFieldList).ToList();
         }
         /// <summary>
         /// Keeps the original name when the map is null or has no entry for it.
@@ -1449,7 +1450,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
             ProductFamily productFamily = BL.Compile.Interface.Parameters.ContextForWriteTargetHelper.GetProductFamily(contextForWriteTarget);
             switch (productFamily)
             {
-                case ProductFamily.PCR:
+                case ProductFamily.MOTOTRBO:
                     // PCR identifies the licence by item name, while PARADISE uses a device file
                     // path.
                     fileItem = new FileItem(0, null, 0, null, null, "License");
