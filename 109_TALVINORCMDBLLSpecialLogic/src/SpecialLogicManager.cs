@@ -1450,7 +1450,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
             ProductFamily productFamily = BL.Compile.Interface.Parameters.ContextForWriteTargetHelper.GetProductFamily(contextForWriteTarget);
             switch (productFamily)
             {
-                case ProductFamily.MOTOTRBO:
+                case ProductFamily.PCR:
                     // PCR identifies the licence by item name, while PARADISE uses a device file
                     // path.
                     fileItem = new FileItem(0, null, 0, null, null, "License");
