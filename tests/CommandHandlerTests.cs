@@ -1,5 +1,3 @@
-using System.Windows;
-using Microsoft.Practices.Prism.MefExtensions;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.CommandHandlerDIModule;
 using Pritatro.CommonCPS.RadioManagement.UIModels;

@@ -1,6 +1,4 @@
 using System;
-using System.Windows;
-using Microsoft.Practices.Prism.MefExtensions;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.CommandHandlerDIModule;
 using Pritatro.CommonCPS.RadioManagement.Global;

@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Threading;
-using System.Windows;
-using BL.Core.ConstraintsBuilder;
-using BL.RFHooks;
-using Microsoft.Practices.Prism.MefExtensions;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
-using Pritatro.CommonCPS.Server.CommonDBConstants;
-using RMCBLL;
 using Xunit;
 
 namespace Tests

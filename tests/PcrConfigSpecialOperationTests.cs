@@ -26,11 +26,8 @@ namespace Tests
         {
             RuntimeInfo.OperationMode = OperationMode.MainApp;
             RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
-            DI.KernelImplementationRegistrator.KernelImplementationRegistrator.InitKernel(PACType.RM);
-            BL.Core.ConstraintsBuilder.ConstraintMapManager.Instance.RFHandlerFactory = RFHandlerFactory.Instance();
-            RMCBLLFactory.SetCpsMode(true);
+            ProgramStart.BusinessLogic();
             editor = RMCBLLFactory.Get_EditorOperations_SingleInstance();
-            editor.InitBLLCache(PACType.PCR);
             var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
             doc = editor.CreateDefaultConfiguration(ProductFamily.PCR, mvo);
         }

@@ -1,12 +1,10 @@
 using System;
 using System.Linq;
 using System.Threading;
-using System.Windows;
 using CommonServiceLocator;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
-using Microsoft.Practices.Prism.MefExtensions;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Common.CommonUtility;

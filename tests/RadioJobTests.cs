@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
 using System.Threading;
-using System.Windows;
 using Autofac;
-using BL.Core.ConstraintsBuilder;
 using BL.Core.Interface;
-using BL.RFHooks;
 using CommonServiceLocator;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.Prism.MefExtensions;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.Common.Communication.Component;
@@ -22,7 +18,6 @@ using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Pritatro.CommonCPS.RadioManagement.SharedServices.CPS;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
-using Pritatro.CommonCPS.Server.CommonDBConstants;
 using RMCBLL;
 using Xunit;
 
