@@ -6,8 +6,8 @@ namespace Bootstrapper
     {
         /// <summary>
         /// Runs the setup without UI. Run has already asked the engine to detect; the plan for the
-        /// command's action is queued behind it. OnPlanComplete then applies and, with no display at
-        /// all, OnApplyComplete quits the engine.
+        /// command's action is queued behind it. OnPlanComplete then applies and, with no display or a
+        /// passive one, OnApplyComplete quits the engine.
         /// </summary>
         private void RunSilentMode()
         {

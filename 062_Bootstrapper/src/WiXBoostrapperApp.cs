@@ -597,7 +597,7 @@ namespace Bootstrapper
         }
 
         /// <summary>
-        /// Works out the final exit code and, in silent mode, quits the engine. This callback is
+        /// Works out the final exit code and, in silent or passive mode, quits the engine. This callback is
         /// the silent path's end point. The code is set several times, and the last assignment
         /// wins.
         /// </summary>
@@ -633,8 +633,8 @@ namespace Bootstrapper
                 errorMessage,
                 args.Status);
 
-            // Silent mode has no UI to end the run, so the engine has to be quit here.
-            if (Command?.Display == Display.None)
+            // Silent and passive modes have no UI to end the run, so the engine has to be quit here.
+            if (Command?.Display == Display.None || Command?.Display == Display.Passive)
             {
                 if (success && this.IsRmInstaller)
                 {

@@ -24,6 +24,18 @@ public class SilentModeTests
         Assert.Equal(0, run.QuitCode);
     }
 
+    [Fact]
+    public void PassiveInstallAppliesThePlanAndEndsWithItsExitCode()
+    {
+        var run = SilentRun.Start(
+            [("VC_REDIST_X64", true), ("CPS", false)],
+            installed: [],
+            "/passive", "ISFeatureInstall=CPS");
+
+        Assert.Contains("CPS", run.Installed);
+        Assert.Equal(0, run.QuitCode);
+    }
+
     /// <summary>
     /// The program over an engine that queues each request and answers it once the program's
     /// thread is free, as the engine does: detection reports the installed packages, a plan offers
