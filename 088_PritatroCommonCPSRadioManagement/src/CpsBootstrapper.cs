@@ -31,6 +31,8 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
 			RuntimeInfo.PACIdentifier = pacIdentifier;
 			RuntimeInfo.IsNotSetup = false; 
 			RuntimeInfo.OperationMode = OperationMode.MainApp; // Set to Main APP by default. 
+			// The user's saved language, else the program's own (en), before any view is made.
+			AppLanguage.GetInstance(pacIdentifier).SetAppLanguage();
 			// Constructing a WPF Application sets Application.Current. Only one may exist per
 			// AppDomain, hence the check.
 			if (Application.Current == null)
