@@ -11,8 +11,9 @@ using Pritatro.CommonCPS.RadioManagement.CommandHandlerDIModule;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.Events;
 using Pritatro.CommonCPS.RadioManagement.Global;
+using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
+using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
-using Pritatro.CommonCPS.Common.CommonUtility.ExcelFile;
 using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using CommonServiceLocator;
@@ -113,7 +114,7 @@ namespace Tests
 
             UiConfiguration opened = Open(RadioWith(doc));
 
-            Assert.Equal(new[] { "Root", "RadioInformation", "GeneralSettings", "PCRContacts", "DigitalRXGroupList", "Security", "Network" }, opened.TopSetCategories.Select(c => c.Name));
+            Assert.Equal(new[] { "Root", "PCRRadioInformation", "GeneralSettings", "PCRContacts", "DigitalRXGroupList", "Security", "Network" }, opened.TopSetCategories.Select(c => c.Name));
             Assert.Single(opened.TopSetCategories.First(c => c.Name == "PCRContacts").Sets);
             Assert.Equal(5000, SiteHangTime(opened.BLDocument).Value);
         }
@@ -171,36 +172,62 @@ namespace Tests
             Assert.True(handler.ProtectArchiveCommand.CanExecute(dialog));
         }
 
+        /// <summary>The editor's contact import: the work its command runs on WPF's dispatcher (Mono's lacks the
+        /// Invoke form it calls), with the file the open dialog (WPF's) gives.</summary>
+        private sealed class ContactImport : ImportFileToContactSetCommandBase
+        {
+            public ContactImport(IEventAggregator events, string file) => ((InternalInstances)InternalInstances).Interaction = new FileChoice(events, file);
+
+            public object Run(SetCategory contacts) => ExecuteCmd(contacts);
+
+            private sealed class FileChoice : Interaction, IInteraction
+            {
+                private readonly string _file;
+
+                public FileChoice(IEventAggregator events, string file) : base(events) => _file = file;
+
+                string IInteraction.ShowOpenFileDialogForImportFromCSV(bool isEmbeddedSet) => _file;
+            }
+        }
+
+        private static IIntegerField CallId(IBLDocument doc, int contact) =>
+            doc.Root.GetRecSetOfTopLevel("PCRContacts")[contact].GetChildNotNull<IRecSet>("DigitalCalls")[0].GetFieldNotNull<IIntegerField>("DU_CALLLSTID");
+
         /// <summary>
-        /// Export and import the contact set (CSV and Excel): a file with the export command's
-        /// columns, written and read by the program's CSV and Excel files, parses back to the
-        /// contact's record, which the import matches to the set of that alias (the contact's name,
-        /// the set's preload alias field). The command's rows come from the editor's fields, which
-        /// Mono can't build (their factory names a WPF image type), so the row is the contact's.
+        /// Export and import the contact set (the editor's two commands): the contacts export to CSV
+        /// and to Excel from the editor's fields, and an import of each written file gives a contact
+        /// its exported call ID back; a file without the contacts' name column is refused with the
+        /// missing headings message.
         /// </summary>
         [Fact]
-        public void AContactSetWrittenToCsvAndExcelReadsBackToItsContact()
+        public void TheContactsExportToCsvAndExcelAndImportBack()
         {
             IBLDocument doc = NewConfiguration();
-            Set(doc, doc.Root.GetFirstRecordOfTopLevel("PCRContacts").GetFieldNotNull<IStrField>("ContactName"), "Alice");
-            var contact = Open(RadioWith(doc)).TopSetCategories.First(c => c.Name == "PCRContacts").Sets.Single();
-            var schema = ContactImportExportUtility.LoadCsvSchemaPCR();
-            var headers = ContactImportExportUtility.GetFieldNames(schema, true, "-");
-            var rows = new List<List<string>> { headers.Select(h => h == "ContactName" ? "Alice" : h == "DigitalCalls-DU_CALLALIAS" ? "Al" : "").ToList() };
-            var readable = new ExportContactSetToFileCommandBase().GetReadableHeaderNameList(headers).ToList();
-            string csv = Path.Combine(Path.GetTempPath(), "Unit7-contacts.csv"), excel = Path.ChangeExtension(csv, ".xlsx");
-            new CsvFile().ExportToCSV(csv, headers.ToList(), rows, readable, null, false);
-            new ExcelFile().ExportToExcel(excel, headers.ToList(), rows, readable);
-            var fromCsv = new CsvFile();
-            fromCsv.Populate(csv, true, true);
+            Editor.AddOneRecord(doc.Root.GetRecSetOfTopLevel("PCRContacts"));
+            Set(doc, doc.Root.GetRecSetOfTopLevel("PCRContacts")[1].GetFieldNotNull<IStrField>("ContactName"), "Bob");
+            Set(doc, CallId(doc, 1), 102);
+            UiConfiguration opened = Open(RadioWith(doc));
+            SetCategory contacts = opened.TopSetCategories.First(c => c.Name == "PCRContacts");
+            var events = ServiceLocator.Current.GetInstance<IEventAggregator>();
+            InteractionFactory.CreateInstance(events);
+            string file = null, shown = null;
+            events.GetEvent<ShowRMSaveFileDialogRequestedEvent>().Subscribe(d => (d.FileName, d.IsSuccess) = (file, true));
+            events.GetEvent<ShowNotificationDialogRequestedEvent>().Subscribe(n => shown = (string)n.Content);
 
-            foreach (CsvFile file in new[] { fromCsv, new ExcelFile().Excel2Csv(excel, true, true) })
+            foreach (string type in new[] { ".csv", ".xlsx" })
             {
-                CsvData data = ContactImportExportUtility.ParseCsvDataBySchema(file, schema);
-                Assert.Empty(data.ValidateMessages);
-                Assert.Equal(ConfigEditorUtility.GetAliasName(contact.BLRecord), data.Single().GetPrimaryField().Value);
-                Assert.Equal("Al", data.Single().Fields.Single(f => f.Name == "DigitalCalls").Fields.Single(f => f.Name == "DU_CALLALIAS").Value);
+                file = Path.Combine(Path.GetTempPath(), "Unit7-contacts" + type);
+                InstanceResolver.GetInstance.Resolve<PcrCommandHandler>().ExportContactSetToFileCommandBase.Execute(contacts);
+                Assert.Equal(Resources.Message_Export_successful, shown);
+                Set(opened.BLDocument, CallId(opened.BLDocument, 1), 999);
+
+                Assert.NotNull(new ContactImport(events, file).Run(contacts));
+                Assert.Equal(102, CallId(opened.BLDocument, 1).Value);
             }
+
+            File.WriteAllText(file = Path.ChangeExtension(file, ".csv"), "Rename,DigitalCalls-DU_CALLLSTID\r\nRename,Call ID\r\nBob,5\r\n");
+            Assert.Null(new ContactImport(events, file).Run(contacts));
+            Assert.Equal(Resources.RMC_ImportCsv_FileMissingHeadings + " ContactName" + Environment.NewLine, shown);
         }
 
         /// <summary>

@@ -153,6 +153,45 @@ namespace Tests
         }
     
         /// <summary>
+        /// Checks that each shown field of the category's sets, and of their embedded sets, that
+        /// stands for the set's own node has its label: the text of its resource (100's GUI info).
+        /// </summary>
+        private static void AssertLabelled(SetCategory category)
+        {
+            foreach (Set set in category.Sets)
+            {
+                foreach (FieldBase field in set.Fields.Where(f => f.IsDisplayAllowed && f.Node?.Name == f.Name))
+                {
+                    var info = Pritatro.CommonCPS.RadioManagement.ConfigManagement.RfGuiPathHandler.GetFieldInfor(set.SetType, field.Name);
+                    Assert.True(info != null, set.SetType + "/" + field.Name);
+                    Assert.Equal(RFResourceRepository.RFResources.ResourceManager.GetString(info.UiResourceID)
+                        ?? Pritatro.CommonCPS.ResourceRepository.Resources.ResourceManager.GetString(info.UiResourceID), info.UiLable);
+                    if (field is CollectionField embedded && embedded.SetCategory != null)
+                    {
+                        AssertLabelled(embedded.SetCategory);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Read (Ctrl+R): the editor builds the fields of each of the read configuration's sets with
+        /// their labels, and a value edited through its field reaches the document.
+        /// </summary>
+        [Fact]
+        public void AReadRadiosSetsShowTheirFieldsWithLabels()
+        {
+            Configuration read = Read("VR00000001");
+
+            foreach (SetCategory category in read.TopSetCategories)
+            {
+                AssertLabelled(category);
+            }
+            ((IntRangeField)read.TopSetCategories.Single(c => c.Name == "GeneralSettings").Sets.Single().Fields["RC_SIT"]).Value = 6000;
+            Assert.Equal(6000, Settings(read).GetFieldNotNull<IIntegerField>("RC_SIT").Value);
+        }
+
+        /// <summary>
         /// Connects a write or clone handler to a radio as ValidateAndPrepare connects it (past the
         /// handler's check of the configuration's invalid list, a WPF collection view) and reads
         /// the radio as the handler's first worker does.

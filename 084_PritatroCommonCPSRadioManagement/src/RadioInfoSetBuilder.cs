@@ -32,9 +32,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         public static RadioInfoSetBuilder Instance()
         {
-            // The PCR config editor gets its own builder subclass; every other runtime uses this
-            // base builder.
-            return RuntimeInfo.PACIdentifier == PACIdentifier.PcrConfigEditor ? new PcrRadioInfoSetBuilder() : new RadioInfoSetBuilder();
+            // The PCR config editor (the desktop program's PCR line) gets its own builder subclass;
+            // every other runtime uses this base builder.
+            return RuntimeInfo.PACIdentifier == PACIdentifier.PcrConfigEditor || RuntimeInfo.PACIdentifier == PACIdentifier.PCR ? new PcrRadioInfoSetBuilder() : new RadioInfoSetBuilder();
         }
 
         public Set BuildRadioInfoSet(Radio radio, Codeplug codeplug)
