@@ -39,5 +39,10 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         void ShowSettingsDialog(SettingsContext context);
 
         void ShowUpdateLogSettingRequestedEvent(LogSetting logSetting);
+
+        /// <summary>
+        /// Opens the reports window for the context's radio.
+        /// </summary>
+        void ShowCpsReportsWindow(CpsReportsContext context);
     }
 }

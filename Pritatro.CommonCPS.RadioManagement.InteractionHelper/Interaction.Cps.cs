@@ -91,5 +91,10 @@ namespace Pritatro.CommonCPS.RadioManagement.InteractionHelper
         {
             _eventAggregator.GetEvent<ShowUpdateLogSettingRequestedEvent>().Publish(logSetting);
         }
+
+        public void ShowCpsReportsWindow(CpsReportsContext context)
+        {
+            _eventAggregator.GetEvent<ShowCpsReportsWindowRequestedEvent>().Publish(context);
+        }
     }
 }

@@ -30,7 +30,7 @@ namespace Tests
     /// modally until the run completes, is a subscriber here that waits for the run.
     /// </summary>
     [Collection(nameof(PcrConfigurationTests))]
-    public class RadioJobTests
+    public partial class RadioJobTests
     {
         private static string _picked;
         private static object _shown;

@@ -50,6 +50,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         }
         protected override object ExecuteCmd(params object[] paras)
         {
+            Interaction.ShowCpsReportsWindow(new CpsReportsContext(((IList<RadioBase>)paras[0])[0]));
             return true;
         }
     }

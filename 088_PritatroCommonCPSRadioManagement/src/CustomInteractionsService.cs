@@ -13,7 +13,8 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
     /// <summary>
     /// Shows the shell's dialogs: each interaction request of the main view model, of the
     /// configuration editor's view model and of the pre-shared key manager's opens a modal window holding the view named after the
-    /// request's view model (PasswordViewModel shows PasswordView), or the notification's text when
+    /// request's view model (PasswordViewModel shows PasswordView), the reports request the reports
+    /// view of the reports view model, or the notification's text when
     /// the context is no view model or has no such view. A popup's close
     /// request closes its window, and the closing is published with the view's name. Confirmations
     /// asked through the interaction helper are answered with Yes or No.
@@ -23,12 +24,19 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
     {
         private readonly IEventAggregator _eventAggregator;
         private readonly List<Window> _windows = new List<Window>();
+        private readonly CpsMainViewModel _mainViewModel;
+        private readonly ConfigurationEditor.ReportsViewModel _reportsViewModel;
 
+        /// <param name="reportsViewModel">Made first, so that it subscribes to the reports request
+        /// before the main view model, whose modal window the request opens, and its radio's reports
+        /// are loaded when the window shows.</param>
         [ImportingConstructor]
-        public CustomInteractionsService(IEventAggregator eventAggregator, CpsMainViewModel mainViewModel,
-            ConfigurationEditor.ConfigEditorViewModel configEditorViewModel, PreSharedKey.MainViewModel preSharedKeyManager)
+        public CustomInteractionsService(ConfigurationEditor.ReportsViewModel reportsViewModel, IEventAggregator eventAggregator,
+            CpsMainViewModel mainViewModel, ConfigurationEditor.ConfigEditorViewModel configEditorViewModel, PreSharedKey.MainViewModel preSharedKeyManager)
         {
             _eventAggregator = eventAggregator;
+            _mainViewModel = mainViewModel;
+            _reportsViewModel = reportsViewModel;
             foreach (var viewModel in new object[] { mainViewModel, configEditorViewModel, preSharedKeyManager })
             foreach (var property in viewModel.GetType().GetProperties()
                 .Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(InteractionRequest<>)))
@@ -52,7 +60,9 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
             var window = new Window
             {
                 Title = notification.Title,
-                Content = viewType != null ? Activator.CreateInstance(viewType) : notification.Content,
+                Content = sender == _mainViewModel.ShowCpsReportsWindowRequest
+                    ? new ConfigurationEditor.ReportsView { DataContext = _reportsViewModel }
+                    : viewType != null ? Activator.CreateInstance(viewType) : notification.Content,
                 DataContext = notification,
                 SizeToContent = SizeToContent.WidthAndHeight,
                 WindowStartupLocation = WindowStartupLocation.CenterOwner,

@@ -487,6 +487,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
                 }
             }
             else if (productfamily == ProductFamily.PCR ||
+                    productfamily == ProductFamily.MOTOTRBO ||
                     productfamily == ProductFamily.M2 ||
                     productfamily == ProductFamily.DPM2000 ||
                     productfamily == ProductFamily.OEM_PCR ||
@@ -524,6 +525,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
                 subfolder = ASTRO;
             }
             else if (productfamily == ProductFamily.PCR ||
+                    productfamily == ProductFamily.MOTOTRBO ||
                     productfamily == ProductFamily.M2 ||
                     productfamily == ProductFamily.DPM2000 ||
                     productfamily == ProductFamily.OEM_PCR ||

@@ -1,6 +1,7 @@
 // Stand-in for CefSharp.Wpf: ChromiumWebBrowser and CefSettings. Plain: the control shows nothing,
-// loads no page and runs no script.
+// loads no page (its Address is only kept) and runs no script.
 using System;
+using System.Windows;
 using System.Windows.Controls;
 
 namespace CefSharp.Wpf
@@ -11,6 +12,15 @@ namespace CefSharp.Wpf
 
     public class ChromiumWebBrowser : ContentControl
     {
+        public static readonly DependencyProperty AddressProperty =
+            DependencyProperty.Register(nameof(Address), typeof(string), typeof(ChromiumWebBrowser));
+
+        public string Address
+        {
+            get { return (string)GetValue(AddressProperty); }
+            set { SetValue(AddressProperty, value); }
+        }
+
         public bool IsLoading { get; private set; }
 
         public event EventHandler<LoadingStateChangedEventArgs> LoadingStateChanged;
