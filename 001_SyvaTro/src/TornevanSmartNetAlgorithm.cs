@@ -95,7 +95,7 @@ namespace SyvaTro
                     do
                     {
                         c = (byte)(tornevanRng.NextSNetRandomValue);
-                    } while (c == (-TORNEVAN_TESCAPE) || c == TORNEVAN_TESCAPE || c == TORNEVAN_TEOF);
+                    } while (c == 229 || c == TORNEVAN_TESCAPE || c == TORNEVAN_TEOF);
                     tornevanRng.SNetRandomValue = key;
 
                 }
