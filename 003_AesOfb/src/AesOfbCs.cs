@@ -80,7 +80,7 @@ namespace AesOfb
             }
 
             byte[] input = configuration.Input;
-            byte[] IV = configuration.InitializationVector;
+            byte[] IV = (byte[])configuration.InitializationVector.Clone();
             byte[] key = configuration.Key;
 
             Array.Resize(ref input, Aes128KeyLengthInBytes * configuration.BlockNumber);
