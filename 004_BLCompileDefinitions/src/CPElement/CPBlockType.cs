@@ -173,12 +173,16 @@ namespace BL.Compile.Definitions.CPElement
         }
 
         /// <summary>
-        /// The index is the current count, so with three records the new one is Name[3]; after a
-        /// removal this can collide with an existing name and throw.
+        /// The index is the current count, so with three records the new one is Name[3]; if that
+        /// name is already taken, the index advances to the next free name.
         /// </summary>
         public ICPRecord AppendOneDefaultRecord()
         {
             int recordIdx = CpRecordsCount;
+            while (_dictCPField.ContainsKey(Name + "[" + recordIdx + "]"))
+            {
+                recordIdx++;
+            }
             string recordName = Name + "[" + recordIdx + "]";
             var newRec = new CPRecord(this, null, recordIdx)
             {
@@ -203,6 +207,10 @@ namespace BL.Compile.Definitions.CPElement
         public ICPRecord AppendOneRecord(ICPRecord cpRec)
         {
             int recordIdx = CpRecordsCount;
+            while (_dictCPField.ContainsKey(Name + "[" + recordIdx + "]"))
+            {
+                recordIdx++;
+            }
             string recordName = Name + "[" + recordIdx + "]";
             cpRec.Name = recordName;
             cpRec.FullName = recordName;
