@@ -99,9 +99,8 @@ namespace BL.Compile.Definitions.CPElement
                 stream.SetLength(0);
                 serializer.Serialize(stream, this);
                 stream.Flush();
-                // GetBuffer returns the whole internal buffer, which may extend past the written
-                // length; ASCII decoding also turns non-ASCII characters into question marks.
-                result = Encoding.ASCII.GetString(stream.GetBuffer());
+                // Only the written bytes are decoded, as UTF-8 to match the serializer output.
+                result = Encoding.UTF8.GetString(stream.ToArray());
             }
 
             return result;
@@ -226,12 +225,13 @@ namespace BL.Compile.Definitions.CPElement
 
         public void DelBlockType(string blockType)
         {
-            // Works on a copied list, so removing from it leaves the stored blocks unchanged.
+            // Finds the block in a copied list, then removes it from the stored blocks.
             var blockTypes = GetItems();
             var s = blockTypes.Find(a => a.Name == blockType);
             if (s != null)
             {
-                blockTypes.Remove(s);
+                var key = _dictCPField.First(kv => kv.Value == s).Key;
+                _dictCPField.Remove(key);
             }
         }
 
