@@ -170,7 +170,7 @@ namespace BL.Compile.Definitions.CPElement
             ICPField newField = Activator.CreateInstance(this.GetType()) as ICPField;
             newField.FieldName = this.Name;
             (newField as ICPElement).Layout = this.Layout;
-            newField.CPValue = this.CPValue;
+            newField.CPValue = this.valueIsEqualNull ? (object)BL.Compile.Interface.CPValue.CPValue.NullValue : this.CPValue;
 
             return newField;
         }
