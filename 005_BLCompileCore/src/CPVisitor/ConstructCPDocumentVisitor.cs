@@ -72,12 +72,12 @@ namespace BL.Compile.Core.CPVisitor
                 {
                     foreach (CompositeItem comp in childCp.Items.Composites)
                     {
-                        // A missing block type is only logged, so AppendCPRecord below is then
-                        // called on null.
+                        // A missing block type is logged and the composite is skipped.
                         ICPBlockType cpBlkType = cPDocument[comp.Layout.Name];
                         if (cpBlkType == null)
                         {
                             Loger.Debug("something$#(*)#$#)$ with " + comp.Layout.Name);
+                            continue;
                         }
 
                         Loger.Debug("composite: " + comp.Layout.Name);
@@ -116,6 +116,8 @@ namespace BL.Compile.Core.CPVisitor
                                 if (cpBlkType == null)
                                 {
                                     Loger.Debug("something$#(*)#$#)$ with " + lheadName);
+                                    cpRec = null;
+                                    continue;
                                 }
 
                                 cpRec = this.AppendCPRecord(cpBlkType, lheadItem);
@@ -143,6 +145,10 @@ namespace BL.Compile.Core.CPVisitor
                                 ListListletItem listletItem = lnode as ListListletItem;
                                 string lletName = listletItem.Layout.Name;
                                 Loger.Debug("list lets: " + lletName + " {" + listletItem.Count + "} ");
+                                if (cpRec == null)
+                                {
+                                    continue;
+                                }
 
                                 // For dynamic-size data, later listlets are merged into the first
                                 // entry's byte array rather than becoming new entries. A first
