@@ -40,7 +40,7 @@ namespace BL.Compile.Core.CPVisitor
             Codeplug codeplug = context as Codeplug;
             ICPDocument cpDoc = field.CPDocument;
 
-            // Every exception from the conversion is swallowed, so a field that fails keeps its
+            // Every exception from the conversion is logged and swallowed, so a field that fails keeps its
             // earlier value and visiting goes on with the next field.
             try
             {
@@ -70,8 +70,9 @@ namespace BL.Compile.Core.CPVisitor
                     field.CPValue = (byte)0;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Loger.Warn("Something wrong during converting field: " + ex, (field as ICPElement)?.FullName);
             }
 
             return context;
