@@ -159,7 +159,7 @@ namespace BL.Compile.Core.CPVisitor
                         // The index is truncated to int after reading; the size check below uses
                         // the untruncated value.
                         refValue.ReferenceIndex = (int)refIndexField.Value;
-                        bool needResolvePrependValue = false;
+                        bool needResolvePrependValue = ishItemName == IshItemName.Null;
 
                         if (ishItemName != IshItemName.Null)
                         {
