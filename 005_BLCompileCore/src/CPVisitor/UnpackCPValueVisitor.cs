@@ -24,8 +24,8 @@ namespace BL.Compile.Core.CPVisitor
             if((field as BL.Compile.Interface.ICPElement).Layout is ItemReferenceFieldLayout && 
                 ((field as BL.Compile.Interface.ICPElement).Layout as ItemReferenceFieldLayout).Relationship == ReferenceRelationship.AssumedLink)
             {
-                // This cast throws when CPValue is not an IshItemName, including when it is null.
-                if(((BL.Compile.Interface.IshItemName)field.CPValue).Type != 0)
+                // Values that are not an IshItemName, including null, are left as they are.
+                if(field.CPValue is BL.Compile.Interface.IshItemName && ((BL.Compile.Interface.IshItemName)field.CPValue).Type != 0)
                 {
                     field.CPValue = new BL.Compile.Interface.IshItemName(0); 
                 }
