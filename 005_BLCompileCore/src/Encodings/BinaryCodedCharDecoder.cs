@@ -76,13 +76,9 @@ namespace BL.Compile.Core.Encodings
             // byte supply one character only, taken from its low nibble.
             if (StartNibble == Nibble.Third)
             {
-                // This lone nibble is checked against BCD's 0-9 range even in BCH mode, so a
-                // leading A-F throws here but decodes in GetChars.
+                // This lone nibble is checked by the same rule as GetChars applies to it.
                 nibbleValue = GetNibble(bytes[byteIndex], Nibble.Third);
-                if (nibbleValue > 9)
-                {
-                    throw new EncoderFallbackException();
-                }
+                Validate(nibbleValue);
                 charCount++;
                 byteIndex++;
             }
