@@ -29,7 +29,7 @@ namespace BL.Compile.Core.Encodings
 
         /// <summary>
         /// Returns one byte per started pair of characters, so 5 characters give 3 bytes.
-        /// StartNibble is not considered. Every character is validated, so an invalid one throws
+        /// With a low StartNibble the first character takes a byte of its own. Every character is validated, so an invalid one throws
         /// here before any byte is written.
         /// </summary>
         public override int GetByteCount(
@@ -43,9 +43,9 @@ namespace BL.Compile.Core.Encodings
                 throw new ArgumentNullException(nameof(chars));
             }
 
-            // index must point inside chars, so an empty array always throws, even when count is
-            // zero.
-            if (index < 0 || index > chars.Length - 1)
+            // index may be at most chars.Length, so an empty array with count zero gives zero
+            // bytes.
+            if (index < 0 || index > chars.Length)
             {
                 throw new ArgumentOutOfRangeException(nameof(index));
             }
@@ -55,8 +55,8 @@ namespace BL.Compile.Core.Encodings
                 throw new ArgumentOutOfRangeException(nameof(count));
             }
 
-            int byteCount = 0;
-            bool isHighNibble = true;
+            int byteCount = this.StartNibble == Nibble.Low && count > 0 ? 1 : 0;
+            bool isHighNibble = this.StartNibble != Nibble.Low;
             for (int charPosition = index; charPosition < index + count; ++charPosition)
             {
                 this.Validate(chars[charPosition]);
@@ -84,7 +84,7 @@ namespace BL.Compile.Core.Encodings
                 throw new ArgumentNullException(nameof(chars));
             }
 
-            if (charIndex < 0 || charIndex > chars.Length - 1)
+            if (charIndex < 0 || charIndex > chars.Length)
             {
                 throw new ArgumentOutOfRangeException(nameof(charIndex));
             }
@@ -97,6 +97,12 @@ namespace BL.Compile.Core.Encodings
             if (bytes == null)
             {
                 throw new ArgumentNullException(nameof(chars));
+            }
+
+            // Nothing to encode, so an empty array gives zero bytes.
+            if (charCount == 0)
+            {
+                return 0;
             }
 
             if (byteIndex < 0 || byteIndex > bytes.Length - 1)
