@@ -85,8 +85,8 @@ namespace BL.Compile.Core.Encodings
                 throw new ArgumentOutOfRangeException(nameof(charCount));
             }
 
-            // Two characters per byte, rounded up: 7 characters need at most 4 bytes.
-            return (int)Math.Ceiling(charCount / 2.0);
+            // Two characters per byte, plus one for a start in the low nibble: 7 characters need at most 4 bytes.
+            return charCount / 2 + 1;
         }
 
         public override int GetMaxCharCount(int byteCount)
