@@ -172,9 +172,8 @@ namespace BL.Compile.Core.Ish.Collections
         }
 
         /// <summary>
-        /// A composite type that is missing returns null, but a header or listlet type that is
-        /// missing, and any other type, throws InvalidCastException; a null ishType also reaches
-        /// the throw.
+        /// A composite, header or listlet type that is missing returns null, but any other type
+        /// throws InvalidCastException; a null ishType also reaches the throw.
         /// </summary>
         public Layouts.StructureLayout Find(IshType ishType)
         {
@@ -185,8 +184,8 @@ namespace BL.Compile.Core.Ish.Collections
                 if (this.compositeLayouts.TryGetValue(ishType.Value, out compositeLayout)) { return compositeLayout; }
                 return null;
             }
-            if (ishType is ListHeaderType && this.headerListLayouts.TryGetValue(ishType.Value, out listLayout)) { return listLayout; }
-            if (ishType is ListListletType && this.listletListLayouts.TryGetValue(ishType.Value, out listLayout)) { return listLayout; }
+            if (ishType is ListHeaderType) { return this.headerListLayouts.TryGetValue(ishType.Value, out listLayout) ? listLayout : null; }
+            if (ishType is ListListletType) { return this.listletListLayouts.TryGetValue(ishType.Value, out listLayout) ? listLayout : null; }
             throw new InvalidCastException();
         }
 
@@ -263,6 +262,11 @@ namespace BL.Compile.Core.Ish.Collections
             // Mark all IshTypes as NOT in use.
             foreach (IshType type in item.IshTypes) { type.Partition = null; }
             return true;
+        }
+
+        Int32 ICollection<Layouts.CompositeLayout>.Count
+        {
+            get { return this.compositeLayouts.Count; }
         }
 
         IEnumerator<Layouts.CompositeLayout> IEnumerable<Layouts.CompositeLayout>.GetEnumerator()
@@ -349,6 +353,11 @@ namespace BL.Compile.Core.Ish.Collections
             if (item.ListletType != null) { this.listletListLayouts.Remove(item.ListletType.Value); }
             foreach (IshType type in item.IshTypes) { type.Partition = null; }
             return true;
+        }
+
+        Int32 ICollection<Layouts.ListLayout>.Count
+        {
+            get { return this.headerListLayouts.Count; }
         }
 
         IEnumerator<Layouts.ListLayout> IEnumerable<Layouts.ListLayout>.GetEnumerator()
