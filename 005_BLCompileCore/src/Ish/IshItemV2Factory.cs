@@ -88,7 +88,7 @@ namespace BL.Compile.Core.Ish
             var headerEntriesOffset = -1;
 
             // Read HeaderDataAreaStream
-            if (layout.HeaderDataAreaLayout != null && layout.HeaderDataAreaLayout.FieldLayouts != null && layout.HeaderDataAreaLayout.FieldLayouts.Any() && headerLength > 0)
+            if (headerLength > 0)
             {
                 this.ValidateOffset(headerLength, stream);
                 headerDataOffset = (int)position;
