@@ -115,7 +115,12 @@ namespace BL.Compile.Core.Ish
                 stream.InternalEmulateRead(headerEntriesLength);
             }
 
-            // Nothing after the entries is skipped, so the reader stops right after them.
+            // Any unused remainder of the item is skipped, so the reader stops at the item's end.
+            var usedLength = 18 + headerLength + headerEntriesLength;
+            if (length > usedLength)
+            {
+                stream.InternalEmulateRead(length - usedLength);
+            }
             return new ListHeaderItem(
               ishType,
               id,
