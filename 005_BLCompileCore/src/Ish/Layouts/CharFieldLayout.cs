@@ -217,23 +217,25 @@ namespace BL.Compile.Core.Ish.Layouts
                 Byte newValue;
                 if (layout.Nibble == Nibble.High)
                 {
-                    // The digit is shifted into the upper half and combined with the existing
-                    // byte, and the cast to Byte drops anything above 8 bits.
-                    newValue = (Byte)((dataBytes[0] << 4) | (currentValue & 0xFF));
+                    // The encoder already puts the digit in the upper half; it is combined with
+                    // the low half of the existing byte.
+                    newValue = (Byte)(dataBytes[0] | (currentValue & 0x0F));
                 }
                 else
                 {
-                    // With a 0xFF00 mask nothing of a single byte survives, so the low-nibble
-                    // result here carries only dataBytes[0].
-                    newValue = (Byte)(((currentValue & 0xFF00) | (dataBytes[0] & 0xFF)));
+                    // The 0xF0 mask keeps the existing high nibble, so the low-nibble result
+                    // combines it with dataBytes[0].
+                    newValue = (Byte)(((currentValue & 0xF0) | (dataBytes[0] & 0xFF)));
                 }
+
+                ioProvider.Writer.BaseStream.Position = dataAreaBaseOffset + layout.Offset;
 
                 logHelper.LogCharField(
                             ioProvider.Logger, layout.Name, ioProvider.Writer.BaseStream.Position, encoding.EncodingName,
                             (char)value, dataBytes[0], (layout.Nibble == Nibble.High));
 
-                // The read above advanced the stream by one byte, so this write lands at the
-                // position the stream has by then.
+                // The read above advanced the stream by one byte, so the position is set back to
+                // the field offset before this write.
                 ioProvider.Writer.BaseStream.WriteByte((Byte)newValue);
             }
             else
@@ -312,7 +314,7 @@ namespace BL.Compile.Core.Ish.Layouts
                 throw new InvalidDataException();
             }
 
-            return Convert.ToChar(data);
+            return Convert.ToChar('0' + data);
         }
 
         private char UnpackBchCharacter(ByteBufferStreamReader reader, CharFieldLayout layout, Int32 offset)
