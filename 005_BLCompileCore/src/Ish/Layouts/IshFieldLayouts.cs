@@ -162,12 +162,11 @@ namespace BL.Compile.Core.Ish.Layouts
                 size = (bitSize <= 24) ? 3 : 4;
             }
 
-            // For 64-bit fields the size is bitSize / 8 with integer division, so partial bytes
-            // are dropped. For example, bitSize 60 gives size 7, and a bitSize below 8 gives size
-            // 0.
+            // For 64-bit fields the size is bitSize / 8 rounded up, so partial bytes are kept.
+            // For example, bitSize 60 gives size 8, and a bitSize below 8 gives size 1.
             if (typeCode == TypeCode.Int64 || typeCode == TypeCode.UInt64)
             {
-                size = bitSize / 8;
+                size = (bitSize + 7) / 8;
             }
 
             // This replaces the null mask set by the delegated constructor, which marks the field
