@@ -522,7 +522,7 @@ namespace BL.Compile.Core.Ish.Loggers
                     data = BitConverter.GetBytes((bool)value);
                     break;
                 case TypeCode.Byte:
-                    data = BitConverter.GetBytes((byte)value); break;
+                    data = new byte[] { (byte)value }; break;
                 case TypeCode.SByte:
                     data = BitConverter.GetBytes((sbyte)value);
                     break;
