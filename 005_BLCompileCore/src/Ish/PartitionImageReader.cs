@@ -347,7 +347,7 @@ namespace BL.Compile.Core.Ish
         // used for tolerate case indictaed by case 277179
         private IshItem CreateItem()
         {
-            return new DummyItem(this.ItemType, this.ItemId);
+            return new DummyItem(this.itemName.Type, this.itemName.Id);
         }
 
         /// <summary>
