@@ -23,9 +23,9 @@ namespace BL.Compile.Interface.Converters
         /// <param name="dlField">field to process</param>
         public override void UnPack(IField dlField)
         {
-            // CPValue must be a boxed ulong here; a boxed value of another numeric type throws on
-            // this unboxing cast.
-            ulong cpValue = (ulong)dlField.CPValue;
+            // CPValue may be any boxed numeric type, such as the long that Pack stores; it is
+            // converted to ulong here.
+            ulong cpValue = Convert.ToUInt64(dlField.CPValue, CultureInfo.InvariantCulture);
             string cpValueAsString = cpValue.ToString(CultureInfo.InvariantCulture);
             // IPAddress.TryParse reads a bare decimal number as a 32-bit address, so 3232235776
             // (192*2^24 + 168*2^16 + 1*2^8) yields the bytes 192,168,1,0.
