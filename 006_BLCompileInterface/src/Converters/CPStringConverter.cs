@@ -31,8 +31,8 @@ namespace BL.Compile.Interface.Converters
         {
             var field = dlField.Cast<IStrField>();
             // A CPValue whose runtime type is named IshItemName is left as it is; only a trace
-            // line is written. A null CPValue throws here.
-            if (dlField.CPValue.GetType().Name == "IshItemName")
+            // line is written. A null CPValue goes on to the typed Unpack.
+            if (dlField.CPValue != null && dlField.CPValue.GetType().Name == "IshItemName")
             {
                 Trace.WriteLine("Converting IshItemName field for string: ", dlField.FullName);
                 return;
