@@ -53,8 +53,8 @@ namespace BL.Compile.Interface.Converters
         {
             IDecimalField field = dlField.Cast<IDecimalField>();
 
-            // CPValue must be a boxed long; a boxed int fails this unboxing cast.
-            long value = (long)field.CPValue;
+            // CPValue may hold a boxed int or long; it is converted to long here.
+            long value = Convert.ToInt64(field.CPValue);
 
             // This reverses Pack: 10^(20/10)/100 = 1, rounded to two decimals.
             double floatValue = Math.Round(Math.Pow(10.0, value * 1.0 / this._factor1) / this._factor2, 2);
