@@ -34,10 +34,14 @@ namespace BL.Compile.Interface.Converters
         public override void UnPack(IField dlField)
         {
             IIntegerField field = dlField.Cast<IIntegerField>();
-            // A CPValue that is not a string leaves cpValue at -1, which unpacks as -1 or as
+            // A CPValue that is neither a string nor an integer leaves cpValue at -1, which unpacks as -1 or as
             // -Step.
             int cpValue = -1;
-            if (field.CPValue is string)
+            if (field.CPValue is int)
+            {
+                cpValue = (int)field.CPValue;
+            }
+            else if (field.CPValue is string)
             {
                 string stringValue = (string)field.CPValue;
                 if (!int.TryParse(stringValue, out cpValue))
