@@ -630,9 +630,10 @@ namespace BL.Compile.Service
         {
             int totalSize = 0;
             bool isPreSingebitcheck = false;
+            int[] singebyte = new int[8];
             foreach (CPLField field in fields)
             {
-                CheckField(field, ref totalSize, ref isPreSingebitcheck);
+                CheckField(field, ref totalSize, ref isPreSingebitcheck, singebyte);
             }
 
             return totalSize;
@@ -640,9 +641,13 @@ namespace BL.Compile.Service
 
         internal static void CheckField(CPLField field, ref int totalSize, ref bool isPreSingebitcheck)
         {
-            // Bit occupancy of the current byte is tracked per field, so it restarts empty for
-            // every field. It never carries between fields that share a byte.
-            int[] singebyte = new int[8];
+            CheckField(field, ref totalSize, ref isPreSingebitcheck, new int[8]);
+        }
+
+        private static void CheckField(CPLField field, ref int totalSize, ref bool isPreSingebitcheck, int[] singebyte)
+        {
+            // Bit occupancy of the current byte is supplied by the caller, so it carries
+            // between fields that share a byte.
             int begin = 0;
             int size = 0;
             int bitOffset = 0;
