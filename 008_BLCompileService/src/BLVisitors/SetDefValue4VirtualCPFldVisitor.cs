@@ -35,9 +35,13 @@ namespace BL.Compile.Service.BLVisitors
                         }
 
                         var rec = field.Parent as IRecord;
-                        // Throws KeyNotFoundException if this record's RecNum has no entry. Each
-                        // per-record entry overwrites the value set by the one before it.
-                        VirtualCPNodeCreator.SetVirtualFieldValue(field, recIdDefValueMap[rec.RecNum]);
+                        // Lists with no entry for this record's RecNum are skipped; the first entry found is used.
+                        string defValue;
+                        if (recIdDefValueMap.TryGetValue(rec.RecNum, out defValue))
+                        {
+                            VirtualCPNodeCreator.SetVirtualFieldValue(field, defValue);
+                            break;
+                        }
                     }
                 }
                 else
