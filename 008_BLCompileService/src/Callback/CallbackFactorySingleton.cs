@@ -27,8 +27,10 @@ namespace BL.Compile.Service.Callback
         {
             ICallbackFactory ret = null;
 
-            // Double-checked lookup: the unlocked read skips the lock once a factory exists, and
+            // Every lookup is taken under the lock, since Dictionary reads are not safe during a write;
             // the recheck inside the lock stops two threads from building the same family.
+            lock (myLock)
+            {
             if (!_callbackFactoryByPAC.Keys.Contains(productFamily))
             {
                 lock (myLock)
@@ -48,6 +50,7 @@ namespace BL.Compile.Service.Callback
             else
             {
                 ret = _callbackFactoryByPAC[productFamily];
+            }
             }
             return ret;
         }
