@@ -47,7 +47,7 @@ namespace BL.Compile.Service.Callback
             var baselineVer = CompileServiceHelper.GetMinimalSupportedVersion(cbID.ProductFamily);
             //Check whether the target CP version falls into  baseline version range. If yes, it is a match
             if (!String.IsNullOrEmpty(CPVersion) &&
-                !VersionHelper.IsBaselineVersion(CPVersion, baselineVer) &&
+                !VersionHelper.IsBaselineVersion(cbID.CPVersion, baselineVer) &&
                 !VersionHelper.IsMatchedVersion(CPVersion, cbID.CPVersion)
                 )
                 return false;
