@@ -152,9 +152,9 @@ namespace BL.Compile.Service
                                 ishType, ishId, ishSize));
 
                         var data = new byte[ishSize];
-                        // The return value of Read is ignored; a short final item leaves zero
-                        // bytes at the end of data and the stream at its end.
-                        keyStream.Value.Read(data, 0, data.Length);
+                        // A short final item is reported as the end of the stream.
+                        if (keyStream.Value.Read(data, 0, data.Length) != data.Length)
+                            throw new IOException("End of stream reached");
 
                         IshHeader header = new IshHeader(
                             partitionNumber,
@@ -168,6 +168,7 @@ namespace BL.Compile.Service
                     catch (IOException exc)
                     {
                         Trace.WriteLine("Codeplug convert error : " + exc.Message);
+                        throw;
                     }
                 }
 
