@@ -358,14 +358,18 @@ namespace BL.Compile.Service
             }
 
             // When packing, the version comes from the source PBA, so sourcePBA must not be null
-            // here. It is set after ProductFamily, so the resolver maps keep the earlier version.
+            // here. It is set after ProductFamily, so the resolver maps are rebuilt with it.
             if (compileActivity == CompileActivity.PackCompile)
             {
                 CPLayoutVersion = sourcePBA.GetPbaCPVersion();
+                if (inputBLDoc != null || productFamily.HasValue)
+                {
+                    ProductFamily = ProductFamily;
+                }
             }
 
-            // The output CP document is created with the final family and version, which may
-            // differ from those used to build the resolver maps.
+            // The output CP document is created with the final family and version, the same
+            // ones used to build the resolver maps.
             this.CPDOC = new CPDocument(ProductFamily, CPLayoutVersion);
         }
     }
