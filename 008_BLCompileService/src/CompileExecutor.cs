@@ -1184,7 +1184,7 @@ namespace BL.Compile.Service
 							}
 						}
 
-						foreach (var field in block.CPLHeaderFieldList)
+						foreach (var field in block.CPLHeaderFieldList ?? Enumerable.Empty<CPLField>())
 						{
 							if ((field is CPLReferenceField) && (!retSyncList.Contains((field as CPLReferenceField).ReferencingIshName)) && ((field as CPLReferenceField).Relationship == ReferenceRelationship.Sync))
 							{
