@@ -756,7 +756,7 @@ namespace BL.Compile.Service
                     CPSMessage firstError = result.ResultItems?.FirstOrDefault(i => i.MessageLevel == MessageLevel.ERROR);
                     if (firstError != null)
                     {
-                        throw new LegacyCommonException(new CommonExceptionData((int)CommonErrorCode.SpellCheckFailed, CommonErrorCode.SpellCheckFailed.ToString(), firstError.Item.Name, ((int)firstError.MsgCode).ToString(NumberFormatInfo.InvariantInfo), firstError.MsgCode.ToString()));
+                        throw new LegacyCommonException(new CommonExceptionData((int)CommonErrorCode.SpellCheckFailed, CommonErrorCode.SpellCheckFailed.ToString(), firstError.Item?.Name, ((int)firstError.MsgCode).ToString(NumberFormatInfo.InvariantInfo), firstError.MsgCode.ToString()));
                     }
                     else
                     {
