@@ -166,16 +166,35 @@ namespace BL.Constructor.Attribute
 
                 foreach (var kvp in data.Value)
                 {
-                    // This is an ordinal-free, culture-aware string comparison, not a numeric one,
-                    // so "10.0" sorts before "9.0". A null OriginalReleaseVer sorts lowest and is
+                    // Dot-separated numeric parts are compared as numbers, other parts as
+                    // culture-aware text. A null OriginalReleaseVer sorts lowest and is
                     // always kept.
-                    if (string.Compare(kvp.Value.OriginalReleaseVer, _supportedMaxReleaseVer, StringComparison.CurrentCultureIgnoreCase) <= 0)
+                    if (CompareReleaseVer(kvp.Value.OriginalReleaseVer, _supportedMaxReleaseVer) <= 0)
                     {
                         returnData[data.Key].Add(new KeyValuePair<T, ChoiceDesc>(kvp.Key, kvp.Value));
                     }
                 }
             }
             return returnData;
+        }
+
+        private static int CompareReleaseVer(string left, string right)
+        {
+            if (left == null || right == null)
+                return string.Compare(left, right, StringComparison.CurrentCultureIgnoreCase);
+            var leftParts = left.Split('.');
+            var rightParts = right.Split('.');
+            for (var i = 0; i < leftParts.Length && i < rightParts.Length; i++)
+            {
+                int l, r;
+                // The release tag R before the major number is left out ("R10" is 10).
+                var result = int.TryParse(leftParts[i].TrimStart('R'), out l) && int.TryParse(rightParts[i].TrimStart('R'), out r)
+                    ? l.CompareTo(r)
+                    : string.Compare(leftParts[i], rightParts[i], StringComparison.CurrentCultureIgnoreCase);
+                if (result != 0)
+                    return result;
+            }
+            return leftParts.Length.CompareTo(rightParts.Length);
         }
 
     }
