@@ -446,17 +446,19 @@ namespace BL.Constructor.ModelTiering
 
         /// <summary>
         /// Post-order walk: children are visited before the recset's own Visible is set, so each
-        /// child recset's result is already in the map when the parent reads it. The flag is only
-        /// ever set to true during a walk, never back to false. Example: the first child recset has
-        /// only tiered-out fields (hidden), the second has one visible field. The flag turns true
-        /// there, and the parent and every recset finished after it in the same walk become
-        /// visible.
+        /// child recset's result is already in the map when the parent reads it. The flag is
+        /// cleared on entering each recset and restored on leaving it, so it reflects only that
+        /// recset's own fields. Example: the first child recset has only tiered-out fields
+        /// (hidden), the second has one visible field. The second and the parent become visible,
+        /// and the first stays hidden.
         /// </summary>
         private void ResetRecsetVisibility(INode node)
         {
             if (node is IRecSet)
             {
                 var recSet = node as IRecSet;
+                var outerChildNodeIsVisible = childNodeIsVisible;
+                childNodeIsVisible = false;
                 foreach (var child in ((IRecSetInternal)recSet).DefRecord.Children)
                 {
                     ResetRecsetVisibility(child);
@@ -477,6 +479,7 @@ namespace BL.Constructor.ModelTiering
                     recSet.Visible = childNodeIsVisible;
                     recsetVisibilityState.TryAdd(recSet.Name, childNodeIsVisible);
                 }
+                childNodeIsVisible = outerChildNodeIsVisible;
             }
             else if (!node.TieredOut && !node.Name.IsCommonField())
             {
