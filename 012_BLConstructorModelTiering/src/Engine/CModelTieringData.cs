@@ -1122,7 +1122,14 @@ namespace BL.Constructor.ModelTiering.Engine
                     }
                     if (embedded_values.Any())
                     {
-                        res.Add(embeddedRecordNumber, embedded_values);
+                        if (res.TryGetValue(embeddedRecordNumber, out List<string> existingValues))
+                        {
+                            existingValues.AddRange(embedded_values);
+                        }
+                        else
+                        {
+                            res.Add(embeddedRecordNumber, embedded_values);
+                        }
                     }
                 }
             }
