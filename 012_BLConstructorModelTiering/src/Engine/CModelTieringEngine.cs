@@ -950,9 +950,8 @@ namespace BL.Constructor.ModelTiering.Engine
                 }
             }
 
-            // Returns the unexpanded map keyed by original-case names; the expanded map is only
-            // used for evaluation here.
-            return aliasMaps;
+            // Returns the expanded map keyed by upper-cased names.
+            return expandedAliasMaps;
         }
 
         /// <summary>
