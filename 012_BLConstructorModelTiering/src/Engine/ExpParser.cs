@@ -170,7 +170,7 @@ namespace BL.Constructor.ModelTiering.Engine
                                 }
                                 this.OpStack.Pop();
                             }
-                            else if (this.OpStack.IsEmpty())
+                            else if (this.OpStack.IsEmpty() || Curr_op == "!")
                             {
                                 this.OpStack.Push(nd);
                             }
@@ -269,19 +269,33 @@ namespace BL.Constructor.ModelTiering.Engine
             Regex noNumberPattern = new Regex(@"\D");
             if (targetVersion.ToUpperInvariant().Contains("GE"))
             {
-                // The digit strings are compared character by character, not as numbers: "10"
-                // sorts before "9", so "GE9" is false for version "GP10".
-                return string.Compare(noNumberPattern.Replace(targetVersion, string.Empty), noNumberPattern.Replace(sourceVersion, string.Empty), StringComparison.Ordinal) <= 0;
+                // The digit strings are compared by numeric value, so "GE9" is true for version
+                // "GP10".
+                return CompareVersionNumbers(noNumberPattern.Replace(targetVersion, string.Empty), noNumberPattern.Replace(sourceVersion, string.Empty)) <= 0;
             }
             else if (targetVersion.ToUpperInvariant().Contains("G"))
             {
-                return string.Compare(noNumberPattern.Replace(targetVersion, string.Empty), noNumberPattern.Replace(sourceVersion, string.Empty), StringComparison.Ordinal) < 0;
+                return CompareVersionNumbers(noNumberPattern.Replace(targetVersion, string.Empty), noNumberPattern.Replace(sourceVersion, string.Empty)) < 0;
             }
             else if (targetVersion.ToUpperInvariant().Contains("E"))
             {
                 return string.Equals(noNumberPattern.Replace(targetVersion, string.Empty), noNumberPattern.Replace(sourceVersion, string.Empty), StringComparison.Ordinal);
             }
             return false;
+        }
+
+        /// <summary>
+        /// Compares two digit strings by numeric value.
+        /// </summary>
+        private static int CompareVersionNumbers(string left, string right)
+        {
+            left = left.TrimStart('0');
+            right = right.TrimStart('0');
+            if (left.Length != right.Length)
+            {
+                return left.Length.CompareTo(right.Length);
+            }
+            return string.Compare(left, right, StringComparison.Ordinal);
         }
 
         /// <summary>
