@@ -42,6 +42,11 @@ namespace BL.Constructor.ModelTiering
             // obj is cast with "as", so a non-AliasMap argument leaves other null.
             var other = obj as AliasMap;
 
+            if (other == null)
+            {
+                return false;
+            }
+
             if ((this.Alias != null) && other.Alias != null)
             {
                 // Lists of different length are never equal, whatever their contents.
