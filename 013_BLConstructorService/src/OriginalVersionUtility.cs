@@ -126,9 +126,9 @@ namespace BL.Constructor.Service
                     }
                     else
                     {
-                        // Versions are compared as ordinal strings, so "10.0" sorts before "9.0";
-                        // the lowest string wins.
-                        if (string.Compare(result, original, StringComparison.Ordinal) > 0)
+                        // Versions are compared as version numbers, so "9.0" sorts before "10.0";
+                        // the lowest version wins.
+                        if (!(new BLVersion(result).Trim() <= new BLVersion(original).Trim()))
                         {
                             result = original;
                         }
