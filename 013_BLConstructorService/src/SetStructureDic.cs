@@ -63,16 +63,20 @@ namespace BL.Constructor.Service
                         base.Add(key, temp);
                         return temp;
                     }
+
+                    // Existing entries are read under the lock.
+                    base.TryGetValue(key, out retValue);
                 }
 
-                // Existing entries are read outside the lock.
-                base.TryGetValue(key, out retValue);
                 return retValue;
             }
 
             set
             {
-                base[key] = value;
+                lock (lockObj)
+                {
+                    base[key] = value;
+                }
             }
         }
     }
