@@ -272,10 +272,10 @@ namespace BL.Constructor.Service
             // Only top sets are sorted; global sets keep their manifest order.
             setNameList.Sort();
 
-            sharedSets.Add(pacType, setNameList);
-
             // Global Sets Cache
             globalSharedSets.Add(pacType, globalSetNameList);
+
+            sharedSets.Add(pacType, setNameList);
         }
 
         /// <summary>
@@ -350,8 +350,8 @@ namespace BL.Constructor.Service
 
             if (setName.GetMetaDataType() != MetaDataType.Instance)
             {
-                // Instance data is never looked up in the PAC repository, so it always falls
-                // through to the common repository.
+                // Instance data is looked up in the common repository first, and in the PAC
+                // repository only when the common repository has no match.
                 path = RFHandlerFactory.Instance().GetRepositoryManager(pacType).GetManifest(setName.GetMetaDataType()).FirstOrDefault(t => t.Contains("." + setName + "."));
             }
 
@@ -359,7 +359,15 @@ namespace BL.Constructor.Service
             {
                 // When nothing matches, path is null and the resource lookup receives null.
                 path = RFHandlerFactory.Instance().GetCommonRepositoryManager().GetManifest(setName.GetMetaDataType()).FirstOrDefault(t => t.Contains("." + setName + "."));
-                tempNode = RFHandlerFactory.Instance().GetCommonRepositoryManager().GetResourceData<DBNode>(path);
+                if (string.IsNullOrEmpty(path) && setName.GetMetaDataType() == MetaDataType.Instance)
+                {
+                    path = RFHandlerFactory.Instance().GetRepositoryManager(pacType).GetManifest(MetaDataType.Instance).FirstOrDefault(t => t.Contains("." + setName + "."));
+                    tempNode = RFHandlerFactory.Instance().GetRepositoryManager(pacType).GetResourceData<DBNode>(path);
+                }
+                else
+                {
+                    tempNode = RFHandlerFactory.Instance().GetCommonRepositoryManager().GetResourceData<DBNode>(path);
+                }
             }
             else
             {
