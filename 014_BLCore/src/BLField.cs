@@ -2006,7 +2006,10 @@ namespace BL.Core
             // 1- in edit mode and RestrictedEditRule no
             // 2- value is not different call from pre-check
             // 3- pre-check always get respective validation
-            this.DoPrecheckUponResEditRule();
+            if (!this.DoPrecheckUponResEditRule())
+            {
+                return;
+            }
             // A set to the current stored value returns before locking. No undo command,
             // dependency trigger or constraint run is produced.
             if (!this.IsDifferentValue(value))
@@ -2325,8 +2328,8 @@ namespace BL.Core
         public virtual IField Make()
         {
             Type fieldType = this.GetType();
-            // CreateInstance is given the short type name, without the namespace.
-            return fieldType.Assembly.CreateInstance(fieldType.Name) as IField;
+            // A new instance of the runtime type is created with its parameterless constructor.
+            return Activator.CreateInstance(fieldType) as IField;
         }
 
         /// <summary>
