@@ -596,7 +596,7 @@ namespace BL.Core
                 {
                     topNode = RetrieveNodesFromTriggerDataForRecordParent(item);
                 }
-                else if (item.Set == RecSet.RecSet.Name)
+                else if (item.Set == RecSet.RecSet?.Name)
                 {
                     topNode = RetrieveNodesFromTriggerDataForRecordCurrrentTopSet(item);
                 }
@@ -651,7 +651,7 @@ namespace BL.Core
                 _documentBase.DocMode == DocMode.CPS3)
             {
                 IRecSet set = GetTopRecSetOfCurrentDocument(item.Set);
-                if (set.MaxNumOriginal == 1)
+                if (set != null && set.MaxNumOriginal == 1)
                 {
                     return set[0].GetNode(item.Field) as BLNode;
                 }
