@@ -135,7 +135,7 @@ namespace BL.Core
         public IEnumerator<BLNode> GetEnumerator()
         {
             // The hash set is preferred because, once it exists, it holds every node. When nothing
-            // was ever added, this returns null.
+            // was ever added, this returns an empty enumerator.
             if (_nodeHashList != null)
             {
                 return _nodeHashList.GetEnumerator();
@@ -144,7 +144,7 @@ namespace BL.Core
             {
                 return _nodeList.GetEnumerator();
             }
-            return null;
+            return new List<BLNode>().GetEnumerator();
         }
 
         /// <summary>
