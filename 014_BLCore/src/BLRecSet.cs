@@ -260,9 +260,9 @@ namespace BL.Core
             // Cloned records keep their RecNum, and sorting restores RecNum order in the copy.
             retSet.SortRecordsByRecNum();
 
-            _latNodeDic = null;
-            _latRecordByOrderDic = null;
-            _refFieldDic = null;
+            retSet._latNodeDic = null;
+            retSet._latRecordByOrderDic = null;
+            retSet._refFieldDic = null;
 
             return retSet;
         }
@@ -3940,6 +3940,10 @@ namespace BL.Core
             RemoveRecords(index, count);
 
             InsertRecords(index2, tempRecords);
+            foreach (BLRecord rec in tempRecords)
+            {
+                rec.Parent = this;
+            }
 
             // Renumbering starts at the lower of the two positions, because records before it did
             // not move. In the example it starts at 1, and the records now at indices 1 to 3 get
