@@ -157,6 +157,7 @@ namespace BL.Core
             // Ordinal comparison, so values differing only in letter case count as a change.
             if (!string.Equals(UUID, value, StringComparison.Ordinal))
             {
+                BlRecordCache.Remove(UUID.ToGuid());
                 UUID = value;
                 // The cache is refreshed only when the uuid actually changes; an unchanged value
                 // leaves both the cache and ValueChanged untouched.
