@@ -871,8 +871,9 @@ namespace BL.Core
 
                 if (string.IsNullOrEmpty(Value))
                 {
-                    // An empty value is normalised to the no-selection marker. _selRecord is left
-                    // as it was here.
+                    // An empty value is normalised to the no-selection marker. _selRecord is
+                    // cleared here.
+                    this._selRecord = null;
                     InternalValue = BlElementsConst.NoValidSelection.Key;
                     _curRefSetType = string.Empty;
                     return;
