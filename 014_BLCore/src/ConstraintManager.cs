@@ -229,17 +229,22 @@ namespace BL.Core
         }
 
         /// <summary>
-        /// A nested call returns silently rather than throwing. The flag is reset without a
-        /// finally, so if the state throws, isChecking stays true and later CheckConstraints calls
-        /// do nothing.
+        /// A nested call returns silently rather than throwing. The flag is reset in a finally,
+        /// so it is cleared even if the state throws.
         /// </summary>
         public void CheckConstraints()
         {
             if (this.isChecking)
                 return;
-            this.isChecking = true;
-            this.state.CheckConstraints();
-            this.isChecking = false;
+            try
+            {
+                this.isChecking = true;
+                this.state.CheckConstraints();
+            }
+            finally
+            {
+                this.isChecking = false;
+            }
         }
 
         public bool IsDisableDepReg
