@@ -93,6 +93,7 @@ namespace BL.Core
 			foreach (var k in listKeyDelete)
 			{
 				_dicSetData.Remove(k);
+				_curDocPoolData.Remove(k);
 			}
 		}
 
