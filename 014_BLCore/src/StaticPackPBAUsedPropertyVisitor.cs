@@ -31,6 +31,11 @@ namespace BL.Core
 
         public override void VisitRecord(IRecord set)
         {
+            if ((set.Parent as IRecSet)?.RecSetType == SetType.BLDeleteSet)
+            {
+                return;
+            }
+
             if (!(set as BLNode).IsPackPBAUsed)
             {
                 Result = false;
