@@ -3,6 +3,7 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.LegacyCustomException;
 using BL.Core.Interface;
+using BL.Constructor.Attribute;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -159,15 +160,15 @@ namespace BL.Core.ConstraintsBuilder
 			{
 				if (methodCons[i].Value.LstReleaseVersion != null)
 				{
-					// Versions are compared as plain strings, ignoring case, not as numbers. For
-					// example "10.0" sorts below "9.0", so "9.0" would be picked as the latest.
-					if (string.Compare(methodCons[i].Value.LstReleaseVersion.ReleaseVersion, curReleaseVersion, StringComparison.OrdinalIgnoreCase) <= 0)
+					// Versions are compared part by part on the dots, as numbers where a part is one
+					// (after the release tag R), so "R10.0" sorts above "R9.0".
+					if (ChoiceMapHelper<int>.CompareReleaseVer(methodCons[i].Value.LstReleaseVersion.ReleaseVersion, curReleaseVersion) <= 0)
 					{
 						if (text == null)
 						{
 							text = methodCons[i].Value.LstReleaseVersion.ReleaseVersion;
 						}
-						else if (string.Compare(methodCons[i].Value.LstReleaseVersion.ReleaseVersion, text, StringComparison.OrdinalIgnoreCase) > 0)
+						else if (ChoiceMapHelper<int>.CompareReleaseVer(methodCons[i].Value.LstReleaseVersion.ReleaseVersion, text) > 0)
 						{
 							text = methodCons[i].Value.LstReleaseVersion.ReleaseVersion;
 						}
