@@ -102,10 +102,10 @@ namespace BL.Core.Interface
         int IRecSet.MaxNum { get; set; }
         /// <summary>
         /// The explicit interface list also has its own backing field, separate from the public one
-        /// below. Through IRecSet it reads null until someone assigns it, while the public property
-        /// always returns the same empty list.
+        /// below. Through IRecSet it starts as its own empty list and can be reassigned, while the
+        /// public property always returns the same empty list.
         /// </summary>
-        List<string> IRecSet.ShareRecNumSetLst { get; set; }
+        List<string> IRecSet.ShareRecNumSetLst { get; set; } = new List<string>();
         public List<string> ShareRecNumSetLst { get; } = new List<string>();
 
         /// <summary>
@@ -521,13 +521,12 @@ namespace BL.Core.Interface
         }
 
         /// <summary>
-        /// The non-generic enumerator throws, while the generic one above returns nothing. Anything
-        /// that walks this object only as a plain IEnumerable gets NotSupportedException instead of
-        /// an empty sequence.
+        /// The non-generic enumerator uses the generic one above, so anything that walks this object
+        /// only as a plain IEnumerable gets an empty sequence.
         /// </summary>
         IEnumerator IEnumerable.GetEnumerator()
         {
-            throw new NotSupportedException();
+            return GetEnumerator();
         }
 
         T INodePath.GetField<T>(string path)
