@@ -362,8 +362,8 @@ namespace BL.Core.Interface
             }
 
             // The name is given only when the value comes from another set; a value held by the
-            // field itself yields null.
-            var setSource = field.IsValuePrepend ? null : field.CurReferSetType;
+            // field itself, or a tiered-out field, yields null.
+            var setSource = field.IsValuePrepend || field.TieredOut ? null : field.CurReferSetType;
             return setSource;
         }
 
