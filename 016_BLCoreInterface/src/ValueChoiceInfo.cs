@@ -16,8 +16,8 @@ namespace BL.Core.Interface
         public bool Visibility { get; set; }
 
         /// <summary>
-        /// Equal when name and visibility match, but the hash code is per instance, so equal
-        /// objects can land in different hash buckets.
+        /// Equal when name and visibility match, and the hash code is derived from those same
+        /// two values.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -27,7 +27,7 @@ namespace BL.Core.Interface
 
         public override int GetHashCode()
         { 
-            return base.GetHashCode();
+            return ((this.Name != null ? this.Name.GetHashCode() : 0) * 397) ^ this.Visibility.GetHashCode();
         }
     }
 }
