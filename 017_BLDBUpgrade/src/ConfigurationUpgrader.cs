@@ -39,7 +39,7 @@ namespace BL.DBUpgrade
             //handle special condition
             IPacSpecialHandlerForConfUpgrader packager = PacSpecialHandlerFactory.GetInstance().Create(pac);
             // Create may return null for a PAC type, so the special handler is optional here.
-            // attachForceLoadSet and detachForceLoadSet call it without this check.
+            // attachForceLoadSet and detachForceLoadSet also allow for a null handler.
             if (packager != null)
             { upgradeinfo = packager.HandelForceLoad(upgradeinfo); }
 
@@ -323,12 +323,12 @@ namespace BL.DBUpgrade
 
         private void attachForceLoadSet(Dictionary<string, Dictionary<Guid, DBNode>> dbNodeCollection)
         {
-            PacSpecialHandlerFactory.GetInstance().Create(pac).AttachForceLoadSet(dbNodeCollection);
+            PacSpecialHandlerFactory.GetInstance().Create(pac)?.AttachForceLoadSet(dbNodeCollection);
         }
 
         private void detachForceLoadSet(Dictionary<string, Dictionary<Guid, DBNode>> dbNodeCollection)
         {
-            PacSpecialHandlerFactory.GetInstance().Create(pac).DetachForceLoadSet(dbNodeCollection);
+            PacSpecialHandlerFactory.GetInstance().Create(pac)?.DetachForceLoadSet(dbNodeCollection);
         }
 
         /// <summary>
