@@ -78,12 +78,13 @@ namespace BL.DBUpgrade
             {
                 throw new LegacyCommonException(CommonErrorCode.ArgumentIllegal);
             }
-            // Index 0 goes through AddChild while the mirror inserts at position 0. The two lists
-            // only stay aligned if AddChild places the node first, which the shown code does not
-            // establish.
+            // Index 0 goes through AddChild, then the node is moved to position 0 so the two lists
+            // stay aligned with the mirror.
             if (index == 0)
             {
                 InnerNode.AddChild(treeNode.InnerNode);
+                InnerNode.ChildNodesList.Remove(treeNode.InnerNode);
+                InnerNode.ChildNodesList.Insert(0, treeNode.InnerNode);
             }
             else
             {
