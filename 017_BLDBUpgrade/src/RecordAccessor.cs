@@ -411,6 +411,7 @@ namespace BL.DBUpgrade
             // The change log must be taken before the value is written, because its constructor
             // snapshots the current value as the original.
             GetReferChangeLog(field).ReferSetName = refSetName;
+            field.ReferSetName = refSetName;
             UpdateFieldValue(field, value, isCreated);
         }
 
@@ -531,7 +532,7 @@ namespace BL.DBUpgrade
             var parent = this.Parent;
             if (parent != null)
             {
-                parent.hostTreeNode.Parent.RemoveChildRecord(this.Name, this.UUID);
+                parent.hostTreeNode.RemoveChildRecord(this.Name, this.UUID);
             }
             this.SetUpdate(UpdateType.Delete);
         }
