@@ -122,9 +122,9 @@ namespace BL.Operations
             try
             {
                 BeginConstructDocument(doc);
-                // This variant passes true for the spell-check flag, the opposite of Compile's
-                // default of false. Any change to the flag's meaning must be made in both places.
-                return BLOperationInternalUtility.Instance().Compile(doc, true);
+                // This variant passes false for the spell-check flag, the same as Compile's
+                // default. Any change to the flag's meaning must be made in both places.
+                return BLOperationInternalUtility.Instance().Compile(doc, false);
             }
             catch (Exception ex)
             {
@@ -1645,16 +1645,18 @@ namespace BL.Operations
         {
             try
             {
-                // The opened document is never disposed here. On success the config's DB node and
-                // extension are replaced with the regenerated ones.
-                IBLDocument doc = OperationFactory.Instance.OpenConfiguration(config);
-                DocChangedLog docChangedLog= DBUpgradeFactory.Instance(pacType).GenerateChangedLog(doc);
-                Configuration newConfig= CompileIntegration.SingleInstance.CreateConfigurationColumn(doc, docChangedLog, config.ProductFamily);
-
-                if(newConfig!=null)
+                // The opened document is disposed when this block ends. On success the config's DB
+                // node and extension are replaced with the regenerated ones.
+                using (IBLDocument doc = OperationFactory.Instance.OpenConfiguration(config))
                 {
-                    config.DBNode = newConfig.DBNode;
-                    config.ConfigurationExt = newConfig.ConfigurationExt;
+                    DocChangedLog docChangedLog= DBUpgradeFactory.Instance(pacType).GenerateChangedLog(doc);
+                    Configuration newConfig= CompileIntegration.SingleInstance.CreateConfigurationColumn(doc, docChangedLog, config.ProductFamily);
+
+                    if(newConfig!=null)
+                    {
+                        config.DBNode = newConfig.DBNode;
+                        config.ConfigurationExt = newConfig.ConfigurationExt;
+                    }
                 }
 
                 return config;
@@ -2936,9 +2938,11 @@ namespace BL.Operations
 
         public SyncData GetSyncDataFromConfiguration(Configuration config, DataUsage dataUsageOption)
         {
-            // The document opened here is not disposed after the sync data is read.
-            IBLDocument doc = OpenConfiguration(config, null);
-            return RadioDataOperation.RadioDataTransporter.CreateInstance(doc.ProductLine.Convert()).GetSyncDataFromConfiguration(doc, dataUsageOption);
+            // The document opened here is disposed after the sync data is read.
+            using (IBLDocument doc = OpenConfiguration(config, null))
+            {
+                return RadioDataOperation.RadioDataTransporter.CreateInstance(doc.ProductLine.Convert()).GetSyncDataFromConfiguration(doc, dataUsageOption);
+            }
         }
      
         public Configuration GetConfigColumn_SyncDataUpdated(IBLDocument doc, DataUsage dataUsageOption)
