@@ -59,8 +59,10 @@ namespace BL.Operations
         /// </summary>
         private KeyValuePair<Radio, Codeplug> _GenerateDefaultEMRadioByMVO(MVOEntry mvoEntry, ProductFamily productFamily)
         {
-            var document = this.CreateDefaultFullDocument(productFamily, mvoEntry);
-            return this.BLDocumentToEMRadio(document);
+            using (var document = this.CreateDefaultFullDocument(productFamily, mvoEntry))
+            {
+                return this.BLDocumentToEMRadio(document);
+            }
         }
 
         /// <summary>
@@ -292,7 +294,7 @@ namespace BL.Operations
 
                 CopyRadioDataIntoDocument(fullDoc, radioToLoad.EMRadio);
                 // Held before auto-correct because AutoCorrectFields takes the document by ref and
-                // may replace it; the document returned is always the one loaded here.
+                // may replace it; the document returned is the one left after auto-correct.
                 var loadedDoc = fullDoc;
                 // Whatever mode it came in, the document leaves in edit mode.
                 if (!fullDoc.IsEditMode)
@@ -302,7 +304,7 @@ namespace BL.Operations
                     DocumentFactorySingleTon.Factory.AutoCorrectFields(ref fullDoc);
                 }
 
-                return loadedDoc;
+                return fullDoc;
             }
             catch (Exception ex)
             {
