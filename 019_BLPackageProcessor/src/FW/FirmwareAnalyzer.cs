@@ -20,6 +20,8 @@ namespace BL.PackageProcessor.FW
 
         private XmlNode _root;
 
+        private string _originalContent;
+
         /// <summary>
         /// Initialize a firmware analygzer with in a pkg file or a xml node is ok
         /// If you never provide a xmlnode, just provide a FirmwareFileInfo which contains pkgfile
@@ -52,12 +54,16 @@ namespace BL.PackageProcessor.FW
         {
             var fwPkg = new FWPackage();
             // The root is cached after the first parse, so later calls reuse the same document,
-            // including the GUIDs written into it by an earlier run.
+            // with its original content restored before each run.
             if (_root == null)
             {
                 var document = UpgradePackageExtentions.ParsePackageFile(firmwareFileInfo.pkgFile);
                 _root = document.DocumentElement;
             }
+            if (_originalContent == null)
+                _originalContent = _root.InnerXml;
+            else
+                _root.InnerXml = _originalContent;
 
             //enumerate firmware section
             FillFirmwareInfoFromLmxFile(fwPkg, _root, needOutputSubData);
