@@ -1,4 +1,5 @@
 using BootstrapperApp.LocalizationManager;
+using System;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -24,8 +25,8 @@ namespace BootstrapperApp.CustomControls
 
         public string IsSelected
         {
-            get { return (string)GetValue(IsSelectedProperty); }
-            set { SetValue(IsSelectedProperty, value); }
+            get { return ((bool)GetValue(IsSelectedProperty)).ToString(); }
+            set { SetValue(IsSelectedProperty, Convert.ToBoolean(value)); }
         }
 
         /// <summary>
