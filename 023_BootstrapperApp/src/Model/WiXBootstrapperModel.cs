@@ -433,9 +433,10 @@ namespace BootstrapperApp.Model
                             component.Checked = true;
                         }
 
-                        if (component.PackageId.Equals("RM_ServerFeature") ||
+                        if (keysToSelect.Contains(component.PackageId) &&
+                         (component.PackageId.Equals("RM_ServerFeature") ||
                          component.PackageId.Equals("RM_Job_Processor") ||
-                          component.PackageId.Equals("RM_Device_Programmer"))
+                          component.PackageId.Equals("RM_Device_Programmer")))
                         {
                             var upgradeServiceToSelect = Components.FirstOrDefault(a => a.PackageId.Equals("RM_Upgrade_Service"));
                             if (upgradeServiceToSelect != null)
