@@ -10,6 +10,8 @@ namespace Pritatro.CommonCPS.UI.CellRangeFill
     using System.Windows;
     using Pritatro.CommonCPS.UI.CellRangeFill.UndoRedo;
     using System.Linq;
+    using Pritatro.Common.LogUtility;
+    using Pritatro.CommonCPS.RadioManagement.CommonBase;
     using Pritatro.CommonCPS.UI.CellRangeFill.Constraints;
     using Pritatro.Common.LogUtility.PerformanceMeasurement;
 
@@ -538,9 +540,11 @@ namespace Pritatro.CommonCPS.UI.CellRangeFill
                         }
                     }
                 }
-                catch
+                catch (Exception e)
                 {
-                    // Ignore
+                    // Logged, not raised: this runs in a grid event handler; the fill is still
+                    // cleaned up below.
+                    LogManager.GetLogger(LoggerName.RMCLoggerName).Error(e, "Undo or commit after a fill failed");
                 }
 
                 if (action == PostFillAction.Undo)
