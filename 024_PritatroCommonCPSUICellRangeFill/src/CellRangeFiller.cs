@@ -83,12 +83,12 @@ namespace Pritatro.CommonCPS.UI.CellRangeFill
                 return false;
             }
             // Rows are compared against the record count; for example, with 10 records EndRow 10
-            // passes here.
-            if (parameter.Range.EndRow > parameter.Records.Count)
+            // is refused here.
+            if (parameter.Range.EndRow >= parameter.Records.Count)
             {
                 return false;
             }
-            if (parameter.Range.EndColumn > parameter.Records.FieldLayout.Fields.Count)
+            if (parameter.Range.EndColumn >= parameter.Records.FieldLayout.Fields.Count)
             {
                 return false;
             }
