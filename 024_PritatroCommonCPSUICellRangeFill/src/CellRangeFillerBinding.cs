@@ -82,8 +82,8 @@ namespace Pritatro.CommonCPS.UI.CellRangeFill
             {
                 throw new ArgumentException("Duplicate item", "item");
             }
-            // Only a list new to the map is empty here, so this adds each column key exactly once.
-            if (!list.Any())
+            // Adds the column key only when it is not yet in the map, so each key is added exactly once.
+            if (!map.ContainsKey(item.ColumnName))
             {
                 map.Add(item.ColumnName, list);
             }
