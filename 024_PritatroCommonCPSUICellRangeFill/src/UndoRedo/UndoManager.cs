@@ -104,8 +104,14 @@ namespace Pritatro.CommonCPS.UI.CellRangeFill.UndoRedo
         public static void AddTask(UndoableTask task)
         {
             IsActive = false;
-            task.Do();
-            IsActive = true;
+            try
+            {
+                task.Do();
+            }
+            finally
+            {
+                IsActive = true;
+            }
             UndoStack.Push(task);
             RedoStack.Clear();
         }
