@@ -50,11 +50,11 @@ namespace Pritatro.CommonCPS.UI.CellRangeSelect
 
         private RectangleGeometry GetClipGeometry()
         {
-            // Expects at most one header record; SingleOrDefault throws if more are found.
-            var headers = (from n in VisualTreeHelperExtensions.FindChildren<DataRecordPresenter>(Grid) where n.IsHeaderRecord select n).SingleOrDefault();
+            // Uses the first header record found; with none, the clip starts at the top.
+            var headers = (from n in VisualTreeHelperExtensions.FindChildren<DataRecordPresenter>(Grid) where n.IsHeaderRecord select n).FirstOrDefault();
 
             // Get clip rect.
-            Point clipStart = new Point(0.0, headers.ActualHeight);
+            Point clipStart = new Point(0.0, headers == null ? 0.0 : headers.ActualHeight);
             var scroll =  VisualTreeHelperExtensions.FindFirstChild<ScrollContentPresenter, ItemsPresenter>(Grid);
             Point clipEnd = new Point(scroll.RenderSize.Width, scroll.RenderSize.Height);
             RectangleGeometry geometry = new RectangleGeometry(new Rect(clipStart, clipEnd));
