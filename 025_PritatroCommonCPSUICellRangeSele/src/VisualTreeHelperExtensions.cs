@@ -77,7 +77,7 @@ namespace Pritatro.CommonCPS.UI.CellRangeSelect
             {
                 foreach (T element in results)
                 {
-                    if (VisualTreeHelper.GetChild(element, 0) is U)
+                    if (VisualTreeHelper.GetChildrenCount(element) > 0 && VisualTreeHelper.GetChild(element, 0) is U)
                     {
                         return element;
                     }
