@@ -38,7 +38,7 @@ namespace Pritatro.Common.Communication
                 throw new CommonException(CommonErrorCode.FileNotExistError, _appFullName + " not exist");
             }
 
-            var stream = new FileStream(_appFullName, FileMode.Open);
+            var stream = new FileStream(_appFullName, FileMode.Open, FileAccess.Read, FileShare.Read);
 
             var content = new StreamContent(stream)
             {
