@@ -40,7 +40,7 @@ namespace Pritatro.Common.Communication
                 throw new CommonException(CommonErrorCode.FileNotExistError, _certFullName + " not exist");
             }
 
-            var stream = new FileStream(_certFullName, FileMode.Open);
+            var stream = new FileStream(_certFullName, FileMode.Open, FileAccess.Read);
 
             var content = new StreamContent(stream)
             {
