@@ -40,7 +40,7 @@ namespace Pritatro.Common.Communication
                 throw new CommonException(CommonErrorCode.FileNotExistError, _provisioningPackageFullName + " not exist");
             }
 
-            var stream = new FileStream(_provisioningPackageFullName, FileMode.Open);
+            var stream = new FileStream(_provisioningPackageFullName, FileMode.Open, FileAccess.Read, FileShare.Read);
 
             var content = new StreamContent(stream)
             {
