@@ -222,10 +222,10 @@ namespace Pritatro.Common.Communication
                     AstroFilePackInfo tLp = writePBA.LanguagePackData.LanguagePacks[0] as AstroFilePackInfo;                     
                     if(tLp != null && File.Exists(tLp.sourceFilePath))
                         WriteLanguagePacks(writePBA.LanguagePackData);
-                    else
+                    else if (tLp != null)
                     {
                         // tLp is null when the first entry is not an AstroFilePackInfo, and then
-                        // this line throws.
+                        // no warning can be put on it.
                         tLp.warningOTAPErrorCode = ((int)CommonCommunicationErrorCode.LANGUAGEPACK_NOT_EXISTS);
                         tLp.warningOTAPErrorId = CommonCommunicationErrorCode.LANGUAGEPACK_NOT_EXISTS.ToString();
                     }
