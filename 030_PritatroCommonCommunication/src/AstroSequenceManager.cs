@@ -599,7 +599,7 @@ namespace Pritatro.Common.Communication
             {
                 rp.OptBrdFlashImageType = recOptBrdFlashTypeHostVer.VersionInformation.TrimEnd(trimChars);
                 // New in R02.20.00 - it needs to be concatenated with what's in the OBHwHostVer
-                rp.OptBrdHwHostVersion = recOptBrdFlashImageVer.VersionInformation.TrimEnd(trimChars);
+                rp.OptBrdFlashImageVersion = recOptBrdFlashImageVer.VersionInformation.TrimEnd(trimChars);
             }
 
             if (recConBrdHwTypeVer.ReplyResult == RcmpReplyResult.Success)
