@@ -260,7 +260,7 @@ namespace Pritatro.Common.Communication
                     int len = kvp.Value.Data.Length;
                     if (len < 430)
                     {
-                        return;
+                        continue;
                     }
                     CalcuateCRC16(kvp.Value.Data, 1, len - 3);
                     adr = 396;
@@ -461,6 +461,8 @@ namespace Pritatro.Common.Communication
                     {
                         throw new GeneralException(GeneralErrorCode.INVALID_PARAMETER);
                     }
+                    Array.Clear(kvp.Value.Data, adrHead, CLEAR_PASSWORD_LEN);
+                    Array.Clear(kvp.Value.Data, adrTail, CLEAR_PASSWORD_LEN);
                     Array.Copy(bufferHead, 0, kvp.Value.Data, adrHead, bufferHead.Length);
                     Array.Copy(bufferTail, 0, kvp.Value.Data, adrTail, bufferTail.Length);
                     byte[] itemData = kvp.Value.Data;
