@@ -321,12 +321,17 @@ namespace Pritatro.Common.Communication
                         {
                             while (xr.Read())
                             {
+                                if (xr.Name == FlashportUpgradeFile.fileItem)
+                                {
+                                    break;
+                                }
                                 if (xr.Name == FlashportUpgradeFile.fileData)
                                 {
                                     fileDataString = (XNode.ReadFrom(xr) as XElement).Value.Trim();
                                     break;
                                 }
                             }
+                            break;
                         }
                     }
                 }
