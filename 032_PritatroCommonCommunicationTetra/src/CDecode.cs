@@ -113,7 +113,7 @@ namespace Pritatro.Common.Communication.TetraSecurity
                 bufferIn = new MemoryStream(byteInput);
 
                 bufferOut = new MemoryStream();
-                bufferOut.SetLength(bufferIn.Length);
+                bufferOut.Capacity = (int)bufferIn.Length;
 
                 cryptStream = new CryptoStream(bufferOut, cryptoService.CreateDecryptor(),
                         CryptoStreamMode.Write);
@@ -231,7 +231,7 @@ namespace Pritatro.Common.Communication.TetraSecurity
                 bufferIn = new MemoryStream(byteInput);
 
                 bufferOut = new MemoryStream();
-                bufferOut.SetLength(bufferIn.Length);
+                bufferOut.Capacity = (int)bufferIn.Length;
 
                 cryptStream = new CryptoStream(bufferOut, cryptoService.CreateDecryptor(),
                         CryptoStreamMode.Write);
