@@ -744,7 +744,7 @@ namespace Pritatro.Common.Communication.TetraSecurity
             readedBytesLength = firstBuffer.Length;
             nFilePlainLength = nIndicatedLen;
 
-            int nAdds = ((nIndicatedLen + HeaderBytesLen) / PlainTexBlockSize) * CryptMoreThanPlainSize;
+            int nAdds = ((nIndicatedLen + HeaderBytesLen - 1) / PlainTexBlockSize) * CryptMoreThanPlainSize;
 
             if (nIndicatedLen + HeaderBytesLen + nAdds < fileLength &&
                     nIndicatedLen + HeaderBytesLen + nAdds + CryptMoreThanPlainSize >= fileLength)
