@@ -19,8 +19,8 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
         {
 
-            // Blocks reentrant changes only while handlers run synchronously. Handlers queued to a
-            // dispatcher run later, outside this block.
+            // Blocks reentrant changes while handlers run, including handlers marshalled
+            // synchronously to a dispatcher.
             using (this.BlockReentrancy())
             {
 
@@ -38,7 +38,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
                             && !dispatcherObject.CheckAccess())
                         {
                             // Invoke handler in the target dispatcher's thread               
-                            dispatcherObject.Dispatcher.BeginInvoke(DispatcherPriority.SystemIdle, handler, this, e);
+                            dispatcherObject.Dispatcher.Invoke(DispatcherPriority.DataBind, handler, this, e);
                         }
                         else
                         {
