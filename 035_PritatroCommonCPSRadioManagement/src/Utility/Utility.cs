@@ -1710,9 +1710,9 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
 
             if (extension.Contains("|"))
             {
-                // For ".a|.b" the folder pattern becomes "*.a|*.b". Directory.GetFiles does not
-                // split on '|', so files found inside folders may not match, while separately
-                // dropped files are checked against each extension.
+                // For ".a|.b" the folder pattern becomes "*.a|*.b". Folders are searched once per
+                // part of that pattern, while separately dropped files are checked against each
+                // extension.
                 extensionFilter = extension.Replace(".", "*.");
                 extensionFilterList.AddRange(extension.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries));
             }
@@ -1733,7 +1733,10 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
                     {
                         if (Directory.Exists(path))
                         {                            
-                            filesTobeImported.AddRange(Directory.GetFiles(path, extensionFilter, SearchOption.AllDirectories));
+                            foreach (string pattern in extensionFilter.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+                            {
+                                filesTobeImported.AddRange(Directory.GetFiles(path, pattern, SearchOption.AllDirectories));
+                            }
                         }
                         else if (File.Exists(path))
                         {
@@ -1949,12 +1952,11 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
                         {
                             foreach (var item in line.Split(' '))
                             {
-                                // Matching uses Contains, so "versionName='x'" also contains
-                                // "name". The name check then takes Substring(5), which gives
-                                // "onName='x" with only the closing quote trimmed; only tokens
-                                // that start with the key parse cleanly. The order of the three
-                                // checks decides which value is kept last.
-                                if (item.Contains(nameCMD))
+                                // The name key must start the token. The version keys are matched
+                                // with Contains; only tokens that start with the key parse
+                                // cleanly. The order of the three checks decides which value is
+                                // kept last.
+                                if (item.StartsWith(nameCMD + "=", StringComparison.Ordinal))
                                 {
                                     name = item.Substring(nameCMD.Length + 1).Trim('\'');
                                 }
