@@ -468,6 +468,10 @@ namespace Pritatro.Common.Communication.CommonUtil
                                     }
                                 }
                             }
+                            catch (CommonCommunicationException)
+                            {
+                                throw;
+                            }
                             catch (Exception)
                             {
                             }
