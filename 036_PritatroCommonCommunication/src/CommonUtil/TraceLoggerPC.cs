@@ -83,6 +83,7 @@ namespace Pritatro.Common.Communication.CommonUtil
                 logFilePath = Environment.GetEnvironmentVariable("temp");
                 fileName = Path.Combine(logFilePath, fileName);
                 fileInfo = new FileInfo(fileName);
+                LogFileName = fileName;
 
                 Console.WriteLine("Redirect the log to {0}", fileName);
             }
@@ -93,6 +94,7 @@ namespace Pritatro.Common.Communication.CommonUtil
                 logFilePath = Environment.GetEnvironmentVariable("temp");
                 fileName = Path.Combine(logFilePath, fileName);
                 fileInfo = new FileInfo(fileName);
+                LogFileName = fileName;
             }
 
             PreCheckForLogContent();
@@ -169,6 +171,13 @@ namespace Pritatro.Common.Communication.CommonUtil
                     }
                     catch (Exception ex)
                     {
+                        if (listener != null)
+                        {
+                            listener = new TextWriterTraceListener(fileInfo.FullName);
+
+                            Trace.Listeners.Add(listener);
+                            Trace.AutoFlush = true;
+                        }
                         Console.WriteLine("Can't rename the log file from {0} to {1} : {2}",fileInfo.FullName,newFileName, ex.Message);
                     }
                 }
@@ -176,8 +185,10 @@ namespace Pritatro.Common.Communication.CommonUtil
             catch (Exception ex)
             {
                 // 'UnauthorizedAccessException', 'SecurityException' and 'FileNotFoundException' can be expected if there are no enough permissions
-                WriteLine("INTERNAL", ex.Message);
-                WriteLine("INTERNAL", ex.StackTrace);
+                Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},[{1}],INTERNAL,\"{2}\"",
+                    GetCurrentTimeString(), Thread.CurrentThread.ManagedThreadId, ex.Message));
+                Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},[{1}],INTERNAL,\"{2}\"",
+                    GetCurrentTimeString(), Thread.CurrentThread.ManagedThreadId, ex.StackTrace));
             }
         }
         /// <summary>
