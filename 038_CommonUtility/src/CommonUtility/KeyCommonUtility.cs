@@ -839,12 +839,14 @@ namespace CommonUtility {
                         this.SyncOTAPKeys(source, keyRecords);
                         break;
                     case "MatrixPrivacyKeys":
+                    case "MNISMatrixPrivacyKeys":
                         this.SyncPrivacyKeys(source, keyRecords);
                         break;
                     case "MatrixRASKeys":
                         this.SyncRASKeys(source, keyRecords);
                         break;
                     case "MatrixSymmetricKeys":
+                    case "MNISMatrixSymmetricKeys":
                         this.SyncSymmetricKeys(source, keyRecords);
                         break;
                     // Both pre-shared field IDs update from the same PreSharedKeys list.
@@ -1238,7 +1240,7 @@ namespace CommonUtility {
                     {
                         int id = 0;
                         string alias = null;
-                        string value = null;
+                        string value = string.Empty;
                         foreach (var keyColumn in keyColumns)
                         {
                             switch (keyColumn.FieldID)
@@ -1255,7 +1257,7 @@ namespace CommonUtility {
                                     // With default key values every value becomes the "∅" marker,
                                     // which the OTAP and privacy validators accept as a value;
                                     // this loses the stored value on purpose for that mode.
-                                    value = (keyData.AreDefaultKeyValues ? "∅" : (string)keyColumn.FieldValue);
+                                    value = (keyData.AreDefaultKeyValues ? "∅" : ((string)keyColumn.FieldValue ?? string.Empty));
                                     break;
                             }
                         }
@@ -1298,7 +1300,7 @@ namespace CommonUtility {
 
         /// <summary>
         /// value must not be null because it is trimmed before validation; GetDbNodeStrValue
-        /// returns empty instead of null, but sync data can pass null here.
+        /// and MergeData pass empty instead of null.
         /// </summary>
         public void MergeMatrixOTAPKey(List<MatrixOTAPKey> keys, int id, string alias, string value, bool shouldPackMaxOTAP = false)
         {
