@@ -58,14 +58,14 @@ namespace CommonUtility
         {
             var date = ConvertNumberToDateTime(smaNumber);
 
-            // Culture is used only in the empty-format path, which defaults to en-US. An explicit
-            // format always uses the invariant culture.
+            // The empty-format path defaults to en-US. An explicit format uses the given culture,
+            // or the invariant culture when none is given.
             if (String.IsNullOrWhiteSpace(dateFormat))
             {
                 return date.ToString("d", culture ?? new System.Globalization.CultureInfo("en-US"));
             }
 
-            return date.ToString(dateFormat, System.Globalization.CultureInfo.InvariantCulture);
+            return date.ToString(dateFormat, culture ?? System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public byte ConvertDateTimeStringToByte(string releaseDate, string dateFormat = "d", System.Globalization.CultureInfo culture = null)
