@@ -136,7 +136,7 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.CSV
 
                 // A header index beyond this record's field count returns null, since records can
                 // be shorter than the header row.
-                if (fieldIndex < record.Fields.Count)
+                if (fieldIndex >= 0 && fieldIndex < record.Fields.Count)
                 {
                     return record.Fields[fieldIndex];
                 }
@@ -246,7 +246,7 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.CSV
         /// <param name="trimColumns">If True</param>
         public void Populate(Stream stream, Encoding encoding, bool hasHeaderRow, bool hasHeaderAlias, bool trimColumns)
         {
-            using (CsvReader reader = new CsvReader(stream, encoding)) { reader.HasHeaderRow = hasHeaderRow; reader.HasHeaderAlias = hasHeaderAlias; reader.TrimColumns = trimColumns; PopulateCsvFile(reader); }
+            using (CsvReader reader = new CsvReader(stream, encoding)) { reader.HasHeaderRow = hasHeaderRow; reader.HasHeaderAlias = hasHeaderAlias; reader.HasHeaderRangeRow = HasHeaderRangeRow; reader.TrimColumns = trimColumns; PopulateCsvFile(reader); }
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.CSV
         /// <param name="trimColumns">True if fields should be trimmed</param>
         public void Populate(bool hasHeaderRow, bool hasHeaderAlias, string csvContent, Encoding encoding, bool trimColumns)
         {
-            using (CsvReader reader = new CsvReader(encoding, csvContent)) { reader.HasHeaderRow = hasHeaderRow; reader.HasHeaderAlias = hasHeaderAlias; reader.TrimColumns = trimColumns; PopulateCsvFile(reader); }
+            using (CsvReader reader = new CsvReader(encoding, csvContent)) { reader.HasHeaderRow = hasHeaderRow; reader.HasHeaderAlias = hasHeaderAlias; reader.HasHeaderRangeRow = HasHeaderRangeRow; reader.TrimColumns = trimColumns; PopulateCsvFile(reader); }
         }
 
         /// <summary>
@@ -329,6 +329,7 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.CSV
             // data.
             Headers.Clear();
             HeaderAlias.Clear();
+            HeaderValidation.Clear();
             Records.Clear();
             bool hasRead = false;
             bool hasReadAlias = false;
