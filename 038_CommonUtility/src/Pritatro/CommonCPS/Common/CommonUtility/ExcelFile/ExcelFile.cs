@@ -77,7 +77,14 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.ExcelFile
                     for (int i = 0; i < dataRecords.GetLength(0); i++)
                     {
                         IRow rowDataColumn = sheet.CreateRow(i + currentRow);
-                        ExcelFile.ApplyRowStyle(workbook, rowDataColumn);
+                        if (i < 2)
+                        {
+                            ExcelFile.ApplyRowStyle(workbook, rowDataColumn);
+                        }
+                        else
+                        {
+                            rowDataColumn.RowStyle = sheet.GetRow(i + currentRow - 2).RowStyle;
+                        }
 
                         for (int j = 0; j < dataRecords.GetLength(1); j++)
                         {
@@ -161,7 +168,14 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.ExcelFile
                     {
                         IRow currentDataRow = sheet.CreateRow(i + currentRow);
                         List<string> data = dataRecords[i];
-                        ExcelFile.ApplyRowStyle(workbook, currentDataRow);
+                        if (i < 2)
+                        {
+                            ExcelFile.ApplyRowStyle(workbook, currentDataRow);
+                        }
+                        else
+                        {
+                            currentDataRow.RowStyle = sheet.GetRow(i + currentRow - 2).RowStyle;
+                        }
 
                         for (int j = 0; j < data.Count; j++)
                         {
@@ -288,7 +302,7 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.ExcelFile
                 ISheet sheet = workbook.GetSheetAt(0);
                 int currentDataRow = 0;
 
-                // Header and alias rows are taken from the top in that order, each only when its
+                // Header, alias and range rows are taken from the top in that order, each only when its
                 // flag is set; whatever follows is data.
                 if (hasHeaderRow)
                 {
@@ -299,6 +313,12 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.ExcelFile
                 if (hasHeaderAlias)
                 {
                     FillSheetRow(headerAliasList, sheet, currentDataRow);
+                    currentDataRow++;
+                }
+
+                if (hasRangeRow)
+                {
+                    FillSheetRow(headerRangesList, sheet, currentDataRow);
                     currentDataRow++;
                 }
 
