@@ -82,8 +82,8 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
                 return false;
             }
 
-            // R firmware from major 8 up returns true for every language pack. This is the only
-            // path in this method that returns true.
+            // R firmware from major 8 up returns true for every language pack. Older firmware
+            // returns true unless a branch below rejects the pack.
             bool flag = hostVersion.StartsWith("R", StringComparison.Ordinal) && tempMajorVersion >= 8;
             if (flag)
             {
@@ -142,7 +142,7 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
                 SupportSpeicallanguages(languageName, IsPortable);
             }
 
-            return false;
+            return true;
         }
 
         /// <summary>
@@ -181,9 +181,9 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
                 ASTROLanguagePack outputLp = lps[0];
                 for (int inc = 1; inc < lps.Count; inc++)
                 {
-                    // Versions compare as ordinal strings, not numbers, so "10.0" sorts below
+                    // Dot-separated numeric parts compare as numbers, so "10.0" sorts above
                     // "9.0". On a tie the earlier pack is kept.
-                    if (string.Compare(latestVersion, lps[inc].PackageVersion, System.StringComparison.Ordinal) < 0)
+                    if (CompareVersionStrings(latestVersion, lps[inc].PackageVersion) < 0)
                     {
                         latestVersion = lps[inc].PackageVersion;
                         outputLp = lps[inc];
@@ -194,6 +194,30 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
             }
 
             return null;
+        }
+
+        private static int CompareVersionStrings(string left, string right)
+        {
+            if (left == null || right == null)
+            {
+                return string.Compare(left, right, StringComparison.Ordinal);
+            }
+
+            string[] leftParts = left.Split('.');
+            string[] rightParts = right.Split('.');
+            for (int i = 0; i < Math.Min(leftParts.Length, rightParts.Length); i++)
+            {
+                long leftNumber, rightNumber;
+                int result = (long.TryParse(leftParts[i], out leftNumber) && long.TryParse(rightParts[i], out rightNumber))
+                    ? leftNumber.CompareTo(rightNumber)
+                    : string.Compare(leftParts[i], rightParts[i], StringComparison.Ordinal);
+                if (result != 0)
+                {
+                    return result;
+                }
+            }
+
+            return leftParts.Length.CompareTo(rightParts.Length);
         }
 
         /// <summary>
