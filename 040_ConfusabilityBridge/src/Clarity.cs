@@ -63,7 +63,10 @@ namespace ConfusabilityBridge {
             TRANSCRIPTION key = transcribeString(a);
             TRANSCRIPTION cri = transcribeString(b);
 
-            ConfusabilityFunctions.getConfusability(mConfPtr, key.transcription, key.count, cri.transcription, cri.count, out confusability);
+            if (!mTranscriptions.ContainsKey(a) || !mTranscriptions.ContainsKey(b) ||
+                ConfusabilityFunctions.getConfusability(mConfPtr, key.transcription, key.count, cri.transcription, cri.count, out confusability) != 0) {
+                throw new InvalidOperationException("Confusability could not be computed for \"" + a + "\" and \"" + b + "\".");
+            }
 
             mInternalCache.addConfusor(a, b, confusability);
 
