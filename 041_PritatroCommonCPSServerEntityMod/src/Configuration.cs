@@ -138,6 +138,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
 
         public void Dispose()
         {
+            Dispose(disposing: true);
             GC.SuppressFinalize(this);
         }
     }
