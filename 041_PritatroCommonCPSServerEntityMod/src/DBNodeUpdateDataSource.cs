@@ -81,9 +81,9 @@ namespace Pritatro.CommonCPS.Server.EntityModel
                 using (SqlCommand cmd = new SqlCommand(SaveNewDBNodeUpdateDataSource, con))
                 {
                     cmd.Parameters.Add("@Uuid", System.Data.SqlDbType.UniqueIdentifier).Value = target.Uuid;
-                    // A null byte array here fails when the command runs; pass DBNull for an empty
-                    // payload.
-                    cmd.Parameters.Add("@ChangedDataBytes", System.Data.SqlDbType.Binary).Value = target.ChangedDataBytes;
+                    // A null byte array is passed as DBNull, so an empty payload is stored as
+                    // null.
+                    cmd.Parameters.Add("@ChangedDataBytes", System.Data.SqlDbType.Binary).Value = (object)target.ChangedDataBytes ?? DBNull.Value;
                     // Returns the rows affected, 1 on success; the caller owns and must open the
                     // connection.
                     return cmd.ExecuteNonQuery(); 
