@@ -117,9 +117,8 @@ namespace Pritatro.CommonCPS.Server.EntityModel
             {
                 T t1 = list1Sorted[i];
                 T t2 = list2Sorted[i];
-                // Elements match when they share a Uuid even if their fields differ, or when all
-                // compared fields are equal.
-                if (t1.Uuid != t2.Uuid && !t1.IsIdentical<T>(t2))
+                // Elements match when all compared fields are equal.
+                if (!t1.IsIdentical<T>(t2))
                     return false;
             }
             return true;
