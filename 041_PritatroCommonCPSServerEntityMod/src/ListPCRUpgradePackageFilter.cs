@@ -52,12 +52,29 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         }
 
         /// <summary>
-        /// Uses the reference hash, so two equal filters usually hash differently; hashed
-        /// collections will not treat them as equal keys.
+        /// Hashes the same values that Equals compares, using the current culture ignoring case
+        /// for the strings, so equal filters hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + HashString(this.CodeplugVersion);
+                hash = hash * 31 + HashString(this.FirmwareVersion);
+                hash = hash * 31 + HashString(this.SecondaryFirmwareVersion);
+                hash = hash * 31 + HashString(this.ModelNumber);
+                hash = hash * 31 + HashString(this.TanapaNumber);
+                hash = hash * 31 + this.Region;
+                hash = hash * 31 + (this.IncludeEqual ? 1 : 0);
+                hash = hash * 31 + (this.AllowFirmwareDowngrade ? 1 : 0);
+                return hash;
+            }
+        }
+
+        private static int HashString(string value)
+        {
+            return value == null ? 0 : StringComparer.CurrentCultureIgnoreCase.GetHashCode(value);
         }
     }
 
