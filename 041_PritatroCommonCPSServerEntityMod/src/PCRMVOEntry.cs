@@ -53,7 +53,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         {
             // True only for an exact match with the 32M flash size constant; any other or null
             // value counts as not 32M.
-            if (this.FlashSize.Equals(FlashSize_32M))
+            if (string.Equals(this.FlashSize, FlashSize_32M))
             {
                 return true;
             }
