@@ -120,11 +120,12 @@ namespace Pritatro.CommonCPS.Server.EntityModel
             }
 
             IRecordSummary record = obj as IRecordSummary;
+            Record other = obj as Record;
 
-            // Equality is decided by hash code and SetName, so two different UUIDs that hash alike
-            // in the same set compare equal.
+            // Equality is decided by hash code and SetName, and for another Record also by UUID.
             return record != null && record.GetHashCode() == this.GetHashCode() &&
-                   record.SetName == this.SetName;
+                   record.SetName == this.SetName &&
+                   (other == null || other.UUID == this.UUID);
         }
 
         /// <summary>
