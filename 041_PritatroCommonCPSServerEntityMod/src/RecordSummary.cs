@@ -7,7 +7,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
 {
     /// <summary>
     /// Equality comparer for summary sets and dictionaries. It passes equality to the instance's
-    /// own Equals and hashing to its GetHashCode, so a RecordSummary matches on UUID hash plus
+    /// own Equals and hashing to its GetHashCode, so a RecordSummary matches on UUID plus
     /// SetName.
     /// </summary>
     public sealed class RecordComparer : System.Collections.Generic.IEqualityComparer<IRecordSummary>
@@ -69,9 +69,10 @@ namespace Pritatro.CommonCPS.Server.EntityModel
             if (obj is IRecordSummary)
             {
                 IRecordSummary temp = obj as IRecordSummary;
-                // Compares hash codes, not the UUID strings, along with SetName. Two different
-                // UUIDs whose hashes collide and that share a SetName count as equal.
-                return temp != null && (temp.GetHashCode() == GetHashCode() && temp.SetName == SetName);
+                // Compares hash codes and SetName, then the UUID strings when the other side is a
+                // RecordSummary, so colliding hashes of different UUIDs do not count as equal.
+                return temp != null && (temp.GetHashCode() == GetHashCode() && temp.SetName == SetName)
+                    && (!(temp is RecordSummary) || ((RecordSummary)temp).UUID == UUID);
             }
             return false;
 
