@@ -206,12 +206,16 @@ namespace Pritatro.CommonCPS.Server.EntityModel
     [DataContract(IsReference = true)]
     public class SubmitLicenseRequest
     {
+        [DataMember]
         public Radio Radio { get; set; }
 
+        [DataMember]
         public List<RadioFeatureRequest> Requests { get; set; }
 
+        [DataMember]
         public byte[] TargetFlashCode { get; set; }
 
+        [DataMember]
         public byte[] CapacityResponse { get; set; }
     }
 
