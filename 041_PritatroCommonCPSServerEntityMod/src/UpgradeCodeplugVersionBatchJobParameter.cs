@@ -25,7 +25,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         public ResultOfUpgradeCPVersion ResultOfUpgradeCPVersion { get; set; }
 
         /// <summary>
-        /// validatSet is accepted but never assigned, so ValidateEntitySet stays null after
+        /// validatSet is stored in ValidateEntitySet during
         /// construction.
         /// </summary>
         public UpgradeCodeplugVersionBatchJobParameter(
@@ -38,6 +38,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
             BatchJobContainerUuid = batchJobContainerUuid;
             RadioUuid = radioUuid;
             ResultOfUpgradeCPVersion = _ResultOfUpgradeCPVersion;
+            ValidateEntitySet = validatSet;
             // The job type is fixed to UpgradeCodeplugVersion.
             JobType = JobType.UpgradeCodeplugVersion;
         }
