@@ -49,7 +49,7 @@ namespace SSLMangrComp.ConnectionLayer
                 return;
             lock (buff)
             {
-                if (maxlen + sp - ep < length)
+                if (maxlen - 1 - Length < length)
                     throw new System.ApplicationException("Message won't fit in buffer.");
                 // copy message part to end of buffer
                 System.Array.Copy(msgPart, 0, buff, ep, (maxlen - ep > length) ? length : (maxlen - ep));
