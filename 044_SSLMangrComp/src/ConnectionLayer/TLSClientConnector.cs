@@ -16,6 +16,7 @@ namespace SSLMangrComp.ConnectionLayer
     {
         static TcpClient client;
         SslStream sslStream;  
+        X509Chain caChain;
 
         ErrorReporter ER = ErrorReporter.Instance;
 
@@ -53,7 +54,8 @@ namespace SSLMangrComp.ConnectionLayer
 
                 sslStream.SetCipherList(CpiherSuite); 
                 // Start authentification of both sides via certificates, uses as protocol TLS
-                sslStream.AuthenticateAsClient(pnIPAddress.ToString(), verificationList, new X509Chain(caCert.PEM), SslProtocols.Tls, SslStrength.All, false);
+                caChain = new X509Chain(caCert.PEM);
+                sslStream.AuthenticateAsClient(pnIPAddress.ToString(), verificationList, caChain, SslProtocols.Tls, SslStrength.All, false);
 
                 // Abort, if there is no mutal trust between both sides.
                 if (!sslStream.IsMutuallyAuthenticated)
@@ -163,11 +165,11 @@ namespace SSLMangrComp.ConnectionLayer
                 case VerifyResult.X509_V_ERR_UNABLE_TO_GET_ISSUER_CERT_LOCALLY:
                 case VerifyResult.X509_V_ERR_UNABLE_TO_VERIFY_LEAF_SIGNATURE:
                 case VerifyResult.X509_V_ERR_CERT_UNTRUSTED:
-                    return CheckCert(cert, chain);
+                    return CheckCert(cert, caChain);
                 
                 case VerifyResult.X509_V_ERR_DEPTH_ZERO_SELF_SIGNED_CERT:
                     {
-                        bool ret = CheckCert(cert, chain);
+                        bool ret = CheckCert(cert, caChain);
                         if(ret)
                             return true;
                         else
@@ -221,10 +223,13 @@ namespace SSLMangrComp.ConnectionLayer
                         certificate = x509Certificate;
                         break; 
                     }
-                    else
-                        x509Certificate.Dispose(); 
                 }
                 name.Dispose(); 
+            }
+            foreach (X509Certificate x509Certificate in localCerts)
+            {
+                if (x509Certificate != certificate)
+                    x509Certificate.Dispose(); 
             }
             return certificate;
         }
