@@ -93,7 +93,32 @@ namespace SSLMangrComp.ConnectionLayer
 			byte[] arr;
 			DateTime startTime = DateTime.Now;
 
-			udp = new UdpClient(myPort);
+			try
+			{
+				udp = new UdpClient(myPort);
+			}
+			catch(ArgumentException)
+			{
+				report.ErrCat = (uint)ErrorCategory.LinkEstablishmentError;
+				report.ErrorID = (uint)ErrorID.UDPArgumentException;
+				if(this.ErrorReceived != null)
+				{
+					ErrorReceived(report);
+				}
+				stop = true;
+				return;
+			}
+			catch(System.Net.Sockets.SocketException)
+			{
+				report.ErrCat = (uint)ErrorCategory.LinkEstablishmentError;
+				report.ErrorID = (uint)ErrorID.UnableToOpenSocket;
+				if(this.ErrorReceived != null)
+				{
+					ErrorReceived(report);
+				}
+				stop = true;
+				return;
+			}
 			IPEndPoint localEndPoint = new IPEndPoint(IPAddress.Any,0);
 
 			while(!stop) 
