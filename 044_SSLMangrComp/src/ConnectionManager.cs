@@ -143,11 +143,12 @@ namespace SSLMangrComp
         //lint -e{715,818}
         private void ErrorReceived(ErrorReport errorReport)
         {
-            // Records the error and clears the pending marker but does not set signalPacket, so a
-            // waiting call then ends only by timeout.
+            // Records the error, clears the pending marker and sets signalPacket, so a waiting
+            // call wakes and copies the error out.
             nErrorCategory = (int)errorReport.ErrCat;
             nErrorId = (int)errorReport.ErrorID;
             RemoveHandles();
+            signalPacket.Set();
         }
         //lint -e{715}
         private void HandlePacket(PacketBase packet)
@@ -280,6 +281,9 @@ namespace SSLMangrComp
 
                     HandleError +=
                         new ErrorReceivedHandle(ErrorReceived);
+
+                    // Drop any signal left from an earlier exchange before the new request goes out.
+                    signalPacket.Reset();
 
                     // sends subscriptionrequest
                     m_linkManager.Subscribe(mExpire,mEntityType,mEntity,mEvents,mMode);
