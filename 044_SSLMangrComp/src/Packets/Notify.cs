@@ -66,6 +66,7 @@ namespace SSLMangrComp.Packets
                             int l = (int)data[i+1];
                             Entities = Encoding.Unicode.GetString(data, i + 2, l);
                             entityInserted = true; 
+                            i += (UInt16)(data[i + 1] + 2);
                         }
                         else 
                         {
