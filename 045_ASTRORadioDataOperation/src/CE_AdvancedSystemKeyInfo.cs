@@ -152,7 +152,7 @@ namespace ASTRO.RadioDataOperation
 
                     ASKProgrammingHistoryItem askProgrammItem = new ASKProgrammingHistoryItem();
                     System.DateTime result = new DateTime();
-                    if (DateTime.TryParse((((record.GetField("RadInfoAdvancedSystemKeyInfoAdvancedSystemKeyLastProgramDateCP_A7410")) as IStrField)).Value, out result) == true)
+                    if (DateTime.TryParse((((record.GetField("RadInfoAdvancedSystemKeyInfoAdvancedSystemKeyLastProgramDateCP_A7410")) as IStrField)).Value, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out result) == true)
                     {
                         string time = ((DateTime)result).ToUniversalTime().ToString("O", System.Globalization.CultureInfo.InvariantCulture);
                         askProgrammItem.LastProgramDateTime = time;
