@@ -194,7 +194,13 @@ namespace Pritatro.Common.Communication
 
         public TetraMsgOpResult SendAndReceiveMessage(bool bHaveCommand, byte[] sendMsgBuffer, bool bHaveReply, byte[] receiveMsgBuffer)
         {
-            return SendRequest(bHaveCommand, sendMsgBuffer, bHaveReply, out receiveMsgBuffer);
+            byte[] replyMessage;
+            TetraMsgOpResult result = SendRequest(bHaveCommand, sendMsgBuffer, bHaveReply, out replyMessage);
+            if (replyMessage != null && receiveMsgBuffer != null)
+            {
+                Array.Copy(replyMessage, receiveMsgBuffer, Math.Min(replyMessage.Length, receiveMsgBuffer.Length));
+            }
+            return result;
         }
 
         /// <summary>
@@ -372,7 +378,7 @@ namespace Pritatro.Common.Communication
                     {
                         result = TetraMsgOpResult.TETRA_TL_RECEIVE_FAILED;
                     }
-                    else if (nReturned < 0)
+                    else
                     {
                         result = TetraMsgOpResult.TETRA_TL_RECEIVE_ERROR;
                     }
@@ -418,7 +424,7 @@ namespace Pritatro.Common.Communication
                         result = TetraMsgOpResult.TETRA_TL_RECEIVE_FAILED;
                         bCanGo = false;
                     }
-                    else if (nReturned < 0)
+                    else
                     {
                         //when receive the unexcepted value
                         result = TetraMsgOpResult.TETRA_TL_RECEIVE_ERROR;
