@@ -50,7 +50,10 @@ namespace Pritatro.Common.Communication
             {
                 throw new CommonException(CommonErrorCode.TETRA_PARAMETER_BAD);
             }
-            sendBuffer = new byte[_myCommandBuffer.Length];
+            if (null == sendBuffer || sendBuffer.Length < _myCommandBuffer.Length)
+            {
+                sendBuffer = new byte[_myCommandBuffer.Length];
+            }
             Array.Copy(_myCommandBuffer, sendBuffer, _myCommandBuffer.Length);
             return _myCommandBuffer.Length;
         }
