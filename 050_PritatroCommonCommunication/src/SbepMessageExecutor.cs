@@ -86,7 +86,11 @@ namespace Pritatro.Common.Communication
 
         public TetraMsgOpResult SendAndReceiveMessage(bool bHaveCommand, byte[] sendMsgBuffer, bool bHaveReply, byte[] receiveMsgBuffer) 
         {
-            return SendRequest(bHaveCommand, sendMsgBuffer, bHaveReply, out receiveMsgBuffer);
+            byte[] reply;
+            TetraMsgOpResult result = SendRequest(bHaveCommand, sendMsgBuffer, bHaveReply, out reply);
+            if (reply != null && receiveMsgBuffer != null)
+                Array.Copy(reply, receiveMsgBuffer, Math.Min(reply.Length, receiveMsgBuffer.Length));
+            return result;
         }
 
         public TetraMsgOpResult SendRequest(bool bHaveCommand,
@@ -148,7 +152,8 @@ namespace Pritatro.Common.Communication
 
                 LogManager.GetLogger(TetraCommConstants.COMM_LOGGER_NAME).Error("!!!!!!Get SBEP Reply timeout, will try to close and re-open port");
 
-                LogCommand(msgBuffer);
+                if (msgBuffer != null)
+                    LogCommand(msgBuffer);
 
                 // The port is closed and reopened with 500 ms pauses on each side to give the
                 // device time to settle before the late reply is read again.
@@ -209,7 +214,7 @@ namespace Pritatro.Common.Communication
                     LogManager.GetLogger(TetraCommConstants.COMM_LOGGER_NAME).Error("!!!!!! Re-send last command to radio...");
                     TetraMsgOpResult nReSendLastCommandResult = TetraMsgOpResult.MSG_OPOK;
 
-                    nReSendLastCommandResult = SendMessage(msgBuffer, msgBuffer.Length);
+                    nReSendLastCommandResult = (msgBuffer != null) ? SendMessage(msgBuffer, msgBuffer.Length) : TetraMsgOpResult.MSG_OPNULLBUFFER;
 
                     if (nReSendLastCommandResult == TetraMsgOpResult.MSG_OPOK)
                     {
@@ -372,7 +377,7 @@ namespace Pritatro.Common.Communication
                     {
                         nOperationResult = TetraMsgOpResult.MSG_OPTIMEOUT;
                     }
-                    else if (nBytesRead < 0)
+                    else
                     {
                         nOperationResult = TetraMsgOpResult.MSG_OPREADERROR;
                     }
@@ -415,7 +420,7 @@ namespace Pritatro.Common.Communication
                         {
                             nOperationResult = TetraMsgOpResult.MSG_OPTIMEOUT;
                         }
-                        else if (nBytesRead < 0)
+                        else
                         {
                             nOperationResult = TetraMsgOpResult.MSG_OPREADERROR;
                         }
@@ -447,7 +452,7 @@ namespace Pritatro.Common.Communication
                 {
                     nOperationResult = TetraMsgOpResult.MSG_OPTIMEOUT;
                 }
-                else if (nBytesRead < 0)
+                else
                 {
                     nOperationResult = TetraMsgOpResult.MSG_OPREADERROR;
                 }
