@@ -9,10 +9,10 @@ namespace Pritatro.ExternalServices.OAuth
     public class OAuthTokenRequestParams : IOAuthTokenRequestParams
     {
         /// <summary>
-        /// Static, so all instances share one set of fields, and each new instance resets it to the
+        /// Per instance, so each object keeps its own set of fields, starting from the
         /// defaults.
         /// </summary>
-        static private Dictionary<string, string> tokenRequestParams;
+        private Dictionary<string, string> tokenRequestParams;
 
         public OAuthTokenRequestParams()
         {
