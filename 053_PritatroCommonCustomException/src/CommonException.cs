@@ -13,7 +13,9 @@ namespace Pritatro.Common.CustomException
     {
 		
 		// Serialization constructor
-		private CommonException(SerializationInfo info, StreamingContext context) : base(info, context) {			
+		protected CommonException(SerializationInfo info, StreamingContext context) : base(info, context) {			
+			this.ErrorCode = info.GetInt32("errorEnum1");
+			this.ErrorId = info.GetString("errorEnum2");
 		}
 		
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
