@@ -29,7 +29,7 @@ namespace ASTRO.Metadata
                 {
                     return ConstraintAssemblies;
                 }
-                ConstraintAssemblies = new List<Assembly>();
+                var constraintAssemblies = new List<Assembly>();
                 foreach (var constraintDllName in ConstraintAssemblyNames)
                 {
                     // Helper DLLs are looked up only in the folder this assembly was loaded from.
@@ -38,8 +38,9 @@ namespace ASTRO.Metadata
                     var constraintDllLocation = Path.Combine(MetadataBaseFolder, constraintDllName);
                     // LoadFrom loads into the load-from context of the main AppDomain. A missing
                     // file throws here and the exception reaches the caller.
-                    ConstraintAssemblies.Add(Assembly.LoadFrom(constraintDllLocation));
+                    constraintAssemblies.Add(Assembly.LoadFrom(constraintDllLocation));
                 }
+                ConstraintAssemblies = constraintAssemblies;
             }
             return ConstraintAssemblies;
         }
