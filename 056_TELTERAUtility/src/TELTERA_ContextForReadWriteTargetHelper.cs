@@ -979,13 +979,13 @@ namespace TELTERA.Utility
             dashboardpanelElm.appwidget[0] = appwidget;
 
             var shortcutsIoList = new List<ShortcutsIO>();
-            var cntY = simpleTouchAppsSet.Children.Count();
-            for (int y = 0; y < cntY; y++)
+            var rowsY = simpleTouchAppsSet.Children
+                    .Select(m => (((INodePath)m).GetField("Y") as IIntegerField).Value)
+                    .Distinct().OrderBy(v => v).ToList();
+            foreach (var y in rowsY)
             {
-                // Rows are grouped by the Y field and scanned for Y = 0 up to the number of
-                // shortcuts minus one. A shortcut whose Y is negative, or whose Y is not less than
-                // that count, is never exported. Example: with 3 shortcuts, only Y values 0, 1 and
-                // 2 are read.
+                // Rows are grouped by the Y field and read in ascending order of the Y values
+                // present, so every shortcut is exported whatever its row number.
                 var applinksListOrderByX = simpleTouchAppsSet.Children
                         .Where(m => (((INodePath)m).GetField("Y") as IIntegerField).Value == y)
                         .OrderBy(p => (((INodePath)p).GetField("X") as IIntegerField).Value).ToList();
