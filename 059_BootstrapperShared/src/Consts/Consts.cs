@@ -117,7 +117,7 @@ namespace Bootstrapper.Shared.Consts
         /// <summary>
         /// Per the Consts naming, this value is in GB, added only when auto update is requested.
         /// </summary>
-        public const double AutoUpdateAdditionalSpaceNeededGb = 2000;
+        public const double AutoUpdateAdditionalSpaceNeededGb = 2000 / 1024.0;
 
         public const string GreenTickImageUri = "../Assets/Images/tick_green.png";
 
