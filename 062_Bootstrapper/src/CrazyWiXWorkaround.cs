@@ -14,6 +14,8 @@ namespace Bootstrapper
     public const int CsUseDefault = unchecked((int) 2147483648);
     public delegate IntPtr WndProc(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);
 
+    private static readonly CrazyWiXWorkaround.WndProc defaultWndProc = DefWindowProc;
+
     [DllImport("user32.dll", EntryPoint="RegisterClassEx", SetLastError=true)]
     public static extern ushort RegisterClassEx([In] ref CrazyWiXWorkaround.Wndclassex lpWndClass);
 
@@ -33,7 +35,7 @@ namespace Bootstrapper
         cbSize = Marshal.SizeOf(typeof(CrazyWiXWorkaround.Wndclassex)),
         hInstance = Marshal.GetHINSTANCE(t.Module),
         lpszClassName = "DummyWindow",
-        lpfnWndProc = Marshal.GetFunctionPointerForDelegate<CrazyWiXWorkaround.WndProc>((CrazyWiXWorkaround.WndProc) DefWindowProc)
+        lpfnWndProc = Marshal.GetFunctionPointerForDelegate<CrazyWiXWorkaround.WndProc>(defaultWndProc)
       };
       ushort atom = RegisterClassEx(ref wndClassEx);
       // The atom is passed in place of a class name string, which CreateWindowEx accepts.
