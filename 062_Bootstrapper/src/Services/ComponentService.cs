@@ -193,8 +193,8 @@ public class ComponentService : IComponentService
             }
             else
             {
-                // 1602 is the user-cancelled result code
-                component.ApplyResult = hResult == 1602
+                // 1602 is the user-cancelled result code, reported wrapped as a Win32 HRESULT
+                component.ApplyResult = hResult == unchecked((int)(0x80070000 | 1602))
                     ? Result.Cancel
                     : Result.Error;
             }
