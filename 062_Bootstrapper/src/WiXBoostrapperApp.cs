@@ -385,11 +385,12 @@ namespace Bootstrapper
 
         /// <summary>
         /// Reads /InstallFolder=, /noreboot and ISFeatureInstall= from the raw command line. All
-        /// exceptions are caught and logged, so even the invalid-silent-command-line exception only
-        /// stops the parsing and does not stop the run.
+        /// exceptions are caught and logged. Other exceptions only stop the parsing, while the
+        /// invalid-silent-command-line exception is rethrown so that Run() ends the run.
         /// </summary>
         private void ParseCommandLine()
         {
+            bool invalidSilentCommandLine = false;
             try
             {
                 Engine.Log(LogLevel.Verbose, "Parsing command line...");
@@ -451,12 +452,17 @@ namespace Bootstrapper
                     MessageBox.Show("The setup command line is invalid. The setup cannot proceed.", BaManifest?.Bundle.Name, MessageBoxButton.OK, MessageBoxImage.Error);
                     string msg = "No components selected for installation.";
                     Console.WriteLine(msg);
+                    invalidSilentCommandLine = true;
                     throw new ArgumentException(msg);
                 }
             }
             catch (Exception ex)
             {
                 Engine.Log(LogLevel.Error, "Error parsing command line: " + ex.Message);
+                if (invalidSilentCommandLine)
+                {
+                    throw;
+                }
             }
         }
 
@@ -658,7 +664,7 @@ namespace Bootstrapper
                         SetFinalExitCode(Hresult.S_OK);
                     }
                 }
-                else
+                else if (this.ExitCode != 3010)
                 {
                     // For all other failures/non-RM, use the actual status
                     SetFinalExitCode(args.Status);
