@@ -122,6 +122,7 @@ namespace DevComponents.WpfEditors
             // marker picking still works but nothing is shown.
             _Image = GetTemplateChild("PART_Image") as Image;
             _Marker = GetTemplateChild("PART_Marker") as Border;
+            UpdateBitmap();
         }
 
         /// <summary>
