@@ -432,9 +432,9 @@ namespace DevComponents.WpfEditors
                 // Someone else is in charge of selection
                 e.Handled = true;
             }
-            // Runs for nested calls too, so each deselected cell sets SelectedColor to its own
-            // color before the newly selected one overwrites it.
-            OnSelectionChanged(container, isSelected);
+            // Runs for nested calls too; only a newly selected cell sets SelectedColor.
+            if (isSelected)
+                OnSelectionChanged(container, isSelected);
         }
 
         /// <summary>
