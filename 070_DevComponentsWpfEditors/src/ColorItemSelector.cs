@@ -61,7 +61,7 @@ namespace DevComponents.WpfEditors
             }
             else
             {
-                if (!SelectedColor.Equals(Colors.Transparent))
+                if (!_ClearingSelectedColorItem && !SelectedColor.Equals(Colors.Transparent))
                     SelectedColor = Colors.Transparent;
             }
         }
@@ -177,6 +177,7 @@ namespace DevComponents.WpfEditors
         #region Selection Support
 
         private SelectionManager _Selection = new SelectionManager();
+        private bool _ClearingSelectedColorItem;
         private SelectionManager Selection
         {
             get { return _Selection; }
@@ -270,6 +271,16 @@ namespace DevComponents.WpfEditors
 
         protected virtual void OnSelectionChanged(FrameworkElement selectedElement, bool isSelected)
         {
+            if (!isSelected)
+            {
+                if (SelectedColorItem == selectedElement)
+                {
+                    _ClearingSelectedColorItem = true;
+                    try { SelectedColorItem = null; }
+                    finally { _ClearingSelectedColorItem = false; }
+                }
+                return;
+            }
             if (selectedElement is ColorItem)
                 SelectedColorItem = (ColorItem)selectedElement;
             else
