@@ -153,7 +153,7 @@ namespace DevComponents.WpfEditors
           
             // Alpha is kept from the existing colour. Only a changed channel writes SelectedColor,
             // which keeps the box-to-colour round trip from looping.
-            if (input.Value != color.R)
+            if (input.Value != null && input.Value != color.R)
                 SelectedColor = Color.FromArgb(color.A, (byte)input.Value.Value, color.G, color.B);
         }
 
@@ -167,7 +167,7 @@ namespace DevComponents.WpfEditors
                 return;
             Color color = SelectedColor == null ? Color.FromArgb(255, (byte)(RedInput.Value ?? 255), (byte)(GreenInput.Value ?? 255), 255) : SelectedColor.Value;
 
-            if (input.Value != color.B)
+            if (input.Value != null && input.Value != color.B)
                 SelectedColor = Color.FromArgb(color.A, color.R, color.G, (byte)input.Value.Value);
         }
 
@@ -181,7 +181,7 @@ namespace DevComponents.WpfEditors
                 return;
             Color color = SelectedColor == null ? Color.FromArgb(255, (byte)(RedInput.Value ?? 255), 255, (byte)(BlueInput.Value ?? 255)) : SelectedColor.Value;
 
-            if (input.Value != color.G)
+            if (input.Value != null && input.Value != color.G)
                 SelectedColor = Color.FromArgb(color.A, color.R, (byte)input.Value.Value, color.B);
         }
     }
