@@ -89,7 +89,7 @@ namespace DevComponents.WpfEditors
         protected virtual void OnLockUpdateCheckedChanged(bool oldValue, bool newValue)
         {
             // Before the check box exists, only the property value changes. A box created later
-            // overwrites the property with its own default state.
+            // takes the property value as its initial state.
             if (_LockUpdate != null)
                 _LockUpdate.IsChecked = newValue;
         }
@@ -615,12 +615,9 @@ namespace DevComponents.WpfEditors
                     // buttons appended later at the end never land before it.
                     grp.Items.Insert(0, _LockUpdate);
 
-                    // A new check box starts in its own default state, and that state is pushed
-                    // into LockUpdateChecked here rather than the other way round. Setting the
-                    // property raises OnLockUpdateCheckedChanged, which writes the same value back
-                    // to the box, so the two stay equal.
-                    if (_LockUpdate.IsChecked != this.LockUpdateChecked)
-                        this.LockUpdateChecked = _LockUpdate.IsChecked.Value;
+                    // A new check box takes its initial state from LockUpdateChecked, so the
+                    // configured value is kept and the two stay equal.
+                    _LockUpdate.IsChecked = this.LockUpdateChecked;
 
                     // Handlers are attached only after the initial sync, so creating the box never
                     // raises LockUpdateChanged.
