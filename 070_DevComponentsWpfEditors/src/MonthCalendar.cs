@@ -318,6 +318,7 @@ namespace DevComponents.WpfEditors
         protected virtual void OnCalendarDimensionsChanged(Size oldValue, Size newValue)
         {
             this.UpdateCalendarDimension();
+            this.UpdateCalendarDisplay(false, false);
         }
 
         /// <summary>
@@ -1457,10 +1458,10 @@ namespace DevComponents.WpfEditors
                 if (SelectionStart != null) start = SelectionStart.Value;
 
                 DateTime end = start;
-                // The range passed here ends at the new start value, not at SelectionEnd, so
-                // setting a start on its own highlights one day. Start falls back to
+                // The range passed here ends at SelectionEnd, and collapses to the start day
+                // when there is no end. Start falls back to
                 // DateTime.MinValue only when the start was cleared.
-                if (newValue != null) end = newValue.Value;
+                if (SelectionEnd != null) end = SelectionEnd.Value;
                 
                 this.ApplyMultiSelect(start, end);
             }
@@ -1757,8 +1758,8 @@ namespace DevComponents.WpfEditors
                     if (_Grid.Children.Contains(mc))
                     {
                         _Grid.Children.Remove(mc);
-                        _Calendars.Remove(mc);
                     }
+                    _Calendars.Remove(mc);
                 }
             }
             if (calendarCount > _Calendars.Count)
