@@ -290,9 +290,9 @@ namespace DevComponents.WpfEditors.Primitives
                     SetValue(0, true);
                     return;
                 }
-                // The stack has passed ValidateNewInputStack, but it is parsed here with the
-                // thread culture, not with EditorsSettings' culture as TryParse uses.
-                SetValue(double.Parse(InputStack), true);
+                // The stack has passed ValidateNewInputStack, and it is parsed here with
+                // EditorsSettings' culture, as TryParse uses.
+                SetValue(double.Parse(InputStack, System.Globalization.NumberStyles.Number, EditorsSettings.GetActiveCulture()), true);
             }
             else if (AllowEmptyState)
             {
