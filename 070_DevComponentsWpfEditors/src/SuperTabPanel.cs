@@ -440,7 +440,7 @@ namespace DevComponents.WpfEditors
                     // Tracks the last index before which the selected tab could still be placed
                     // within the limit; the selected tab is inserted there.
                     if ((height + selectedTabSize.Height - tuck) <= maxHeight)
-                        insertedIndex = i;
+                        insertedIndex = visibleTabs.Count - 1;
                     height += child.DesiredSize.Height - tuck;
                     if (height > maxHeight)
                         oversized = true;
@@ -448,7 +448,7 @@ namespace DevComponents.WpfEditors
                 else
                 {
                     if ((width + selectedTabSize.Width - tuck) <= maxWidth)
-                        insertedIndex = i;
+                        insertedIndex = visibleTabs.Count - 1;
                     width += child.DesiredSize.Width - TabTuck;
                     if (width > maxWidth)
                         oversized = true;
