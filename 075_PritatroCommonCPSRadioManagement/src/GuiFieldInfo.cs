@@ -82,6 +82,16 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 scale = scale.Trim(',');
                 return scale;
             }
+            private set
+            {
+                if (value == null)
+                    return;
+
+                string[] parts = value.Split(',');
+                ShowHexEditor = Array.IndexOf(parts, "ShowHexEditor") >= 0;
+                ShowDecimalEditor = Array.IndexOf(parts, "ShowDecimalEditor") >= 0;
+                ShowOctEditor = Array.IndexOf(parts, "ShowOctEditor") >= 0;
+            }
         }
 
         /// <summary>
