@@ -22,18 +22,16 @@ namespace Pritatro.Common.Communication.Mnis.Internals
     };
 
         /// <summary>
-        /// Strips the completion and retry flags, then looks up what remains; an unknown
+        /// Strips the flags that do not denote a failure, then looks up what remains; an unknown
         /// combination yields a generic exception naming the full original state.
         /// </summary>
         public static Exception ToException(this TaskState state)
         {
             // States mentioned below are not real failures that need to be handled
-            TaskState normalizedState = state & ~(TaskState.Success
-                    | TaskState.Failure
-                    | TaskState.Timeouted
+            TaskState normalizedState = state & ~(TaskState.WaitingForResponse
+                    | TaskState.Success
                     | TaskState.RepeaterLoadBalancingIndication
-                    | TaskState.Cancelled
-                    | TaskState.RequiresRetry);
+                    | TaskState.Cancelled);
 
             return _taskStateToExceptionMap.TryGetValue(normalizedState, out var exception) ? exception : new Exception("Unhandled TaskState: " + state.ToString());
         }
