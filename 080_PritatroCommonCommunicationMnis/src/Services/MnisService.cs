@@ -89,6 +89,11 @@ namespace Pritatro.Common.Communication.Mnis.Services
                     Stop();
                     return;
                 }
+                if (_listenTask != null && !_listenTask.IsCompleted)
+                {
+                    _logger.Warn($"MnisService is already listening to {mnisAddress}:{mnisPort}.");
+                    return;
+                }
                 _listenTask = ListenAsync();
                 await InitializeConnectionAsync();
             }
