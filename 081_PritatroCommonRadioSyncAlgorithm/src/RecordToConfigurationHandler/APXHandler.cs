@@ -275,8 +275,8 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
                 foreach (SyncData_FieldItem allItemString in record.FieldItems)
                 {
                     ttsPhraseId = allItemString.FieldValue as string;
-                    // A null or non-string value makes ttsPhraseId null, and Contains then throws.
-                    if(!ttsPhraseId.Contains("_")) { ttsPhraseId = null; }
+                    // A null or non-string value makes ttsPhraseId null, which then stays null.
+                    if(ttsPhraseId == null || !ttsPhraseId.Contains("_")) { ttsPhraseId = null; }
                 }
             }
 
