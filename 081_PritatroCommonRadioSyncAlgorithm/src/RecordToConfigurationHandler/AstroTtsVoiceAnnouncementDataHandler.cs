@@ -41,12 +41,20 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 				}
 			}
 
-			// Each record replaces the entire AstroTTSAnncsData entry.
+			// Each record adds or replaces its own entry within AstroTTSAnncsData.
 			allData.Add(record.RecordUuid, currentData);
 
 			if (dataSource.ContainsKey(SyncDataTypes.AstroTTSAnncsData))
 			{
-				dataSource[SyncDataTypes.AstroTTSAnncsData] = allData;
+				var existingData = dataSource[SyncDataTypes.AstroTTSAnncsData] as Dictionary<Guid, List<string>>;
+				if (existingData != null)
+				{
+					existingData[record.RecordUuid] = currentData;
+				}
+				else
+				{
+					dataSource[SyncDataTypes.AstroTTSAnncsData] = allData;
+				}
 			}
 			else
 			{
