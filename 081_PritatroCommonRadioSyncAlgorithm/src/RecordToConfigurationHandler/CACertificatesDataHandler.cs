@@ -47,12 +47,20 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 				}
 			}
 
-			// Replaces any earlier CACertificatesData entry, keeping only this record's list.
+			// Keyed by this record's Uuid; merged into any earlier CACertificatesData entry.
 			allData.Add(record.RecordUuid, currentData);
 
 			if (dataSource.ContainsKey(SyncDataTypes.CACertificatesData))
 			{
-				dataSource[SyncDataTypes.CACertificatesData] = allData;
+				var existingData = dataSource[SyncDataTypes.CACertificatesData] as Dictionary<Guid, List<string>>;
+				if (existingData != null)
+				{
+					existingData[record.RecordUuid] = currentData;
+				}
+				else
+				{
+					dataSource[SyncDataTypes.CACertificatesData] = allData;
+				}
 			}
 			else
 			{
