@@ -19,8 +19,8 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 		{
 			// key =>  Guid(pcr.pcrbbshortcutID) 
 			Dictionary<Guid, List<TELTERAShortcutDesc>> allData = new Dictionary<Guid, List<TELTERAShortcutDesc>>();
-			// Each record replaces this data type's whole entry with a new dictionary holding only
-			// this record's list, so a second record of the same type discards the first.
+			// Each record adds its list to this data type's dictionary, keyed by the record's Guid,
+			// so records of the same type are kept together.
 			List<TELTERAShortcutDesc> currentTelteraAppShortCutData = new List<TELTERAShortcutDesc>();
 			if (record.FieldItems != null)
 			{
@@ -52,7 +52,15 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 
 			if (dataSource.ContainsKey(SyncDataTypes.TELTERAApplicationShortcutData))
 			{
-				dataSource[SyncDataTypes.TELTERAApplicationShortcutData] = allData;
+				var existingData = dataSource[SyncDataTypes.TELTERAApplicationShortcutData] as Dictionary<Guid, List<TELTERAShortcutDesc>>;
+				if (existingData != null)
+				{
+					existingData[record.RecordUuid] = currentTelteraAppShortCutData;
+				}
+				else
+				{
+					dataSource[SyncDataTypes.TELTERAApplicationShortcutData] = allData;
+				}
 			}
 			else
 			{
