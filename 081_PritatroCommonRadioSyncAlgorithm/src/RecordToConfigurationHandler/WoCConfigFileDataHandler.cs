@@ -36,12 +36,20 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 				}
 			}
 
-			// Replaces the entire WoCConfigFile entry with this record's list.
+			// Adds this record's list to the WoCConfigFile entry.
 			allData.Add(record.RecordUuid, currentData);
 
 			if (dataSource.ContainsKey(SyncDataTypes.WoCConfigFile))
 			{
-				dataSource[SyncDataTypes.WoCConfigFile] = allData;
+				var existingData = dataSource[SyncDataTypes.WoCConfigFile] as Dictionary<Guid, List<string>>;
+				if (existingData != null)
+				{
+					existingData[record.RecordUuid] = currentData;
+				}
+				else
+				{
+					dataSource[SyncDataTypes.WoCConfigFile] = allData;
+				}
 			}
 			else
 			{
