@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using System.Windows;
+using System.Windows.Threading;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.LogUtility;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
@@ -98,6 +99,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         {
             Exception innerException = null;
             AutoResetEvent resetEvent = new AutoResetEvent(false);
+            DispatcherFrame frame = new DispatcherFrame();
             ProgressContext progressContext = null;
 
             try
@@ -132,6 +134,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                             progressContext.Rate = 100;
                         }
                         resetEvent.Set();
+                        frame.Continue = false;
                     }
                 };
 
@@ -149,6 +152,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // it has signalled.
                 if (progressContext.Rate < 100)
                 {
+                    Dispatcher.PushFrame(frame);
                     resetEvent.WaitOne();
                 }
             }
