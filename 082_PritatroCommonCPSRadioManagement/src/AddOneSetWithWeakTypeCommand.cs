@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows;
+using System.Windows.Threading;
 using System.Linq;
 using Pritatro.CommonCPS.RadioManagement.Global;
 
@@ -136,7 +137,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // before disposing the event.
                 if (progressContext.Rate < 100)
                 {
-                    resetEvent.WaitOne();
+                    while (!resetEvent.WaitOne(50))
+                    {
+                        Dispatcher.CurrentDispatcher.Invoke(DispatcherPriority.Background, new Action(() => { }));
+                    }
                 }
             }
             finally
