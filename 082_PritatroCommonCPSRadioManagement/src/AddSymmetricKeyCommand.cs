@@ -58,17 +58,17 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 if (!validation.ValidateSymmetricKeyID(key.KeyID, out error))
                 {
                     throw new LegacyCommonException((CommonErrorCode)error.ErrorCode, FormattableString.Invariant(
-                        $"Wrong ID. Key ID: <{key.KeyID}>; Alias: <{key.Alias}>; Value: <{key.KeyValue}>"), error);
+                        $"Wrong ID. Key ID: <{key.KeyID}>; Alias: <{key.Alias}>"), error);
                 }
                 if (!validation.ValidateSymmetricKeyAlias(key.Alias, out error))
                 {
                     throw new LegacyCommonException((CommonErrorCode)error.ErrorCode, FormattableString.Invariant(
-                        $"Wrong Alias. Key ID: <{key.KeyID}>; Alias: <{key.Alias}>; Value: <{key.KeyValue}>"), error);
+                        $"Wrong Alias. Key ID: <{key.KeyID}>; Alias: <{key.Alias}>"), error);
                 }
                 if (!validation.ValidateSymmetricKeyValue(key.KeyValue, out error))
                 {
                     throw new LegacyCommonException((CommonErrorCode)error.ErrorCode, FormattableString.Invariant(
-                        $"Wrong Value. Key ID: <{key.KeyID}>; Alias: <{key.Alias}>; Value: <{key.KeyValue}>"), error);
+                        $"Wrong Value. Key ID: <{key.KeyID}>; Alias: <{key.Alias}>"), error);
                 }
             }
 
