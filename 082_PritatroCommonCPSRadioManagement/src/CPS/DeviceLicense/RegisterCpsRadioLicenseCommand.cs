@@ -23,8 +23,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense
         private CpsRegisterRadioLicenseContext _licenseContext;
         /// <summary>
         /// Results are collected here on the worker thread and only copied into the context's
-        /// RegDeviceStatus in WorkCompleted. The list is never cleared, so a second run on the same
-        /// instance reports earlier results again.
+        /// RegDeviceStatus in WorkCompleted. The list is cleared at the start of each run.
         /// </summary>
         private readonly List<CpsDeviceLicenseStatus> _statusList = new List<CpsDeviceLicenseStatus>();
 
@@ -101,6 +100,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense
                 return null;
             }
 
+            _statusList.Clear();
             var pagedWorker = new BackgroundWorker();
             _bgWorker = pagedWorker;
             // The BackgroundWorker is created here but is not started here. The progress bar
