@@ -19,7 +19,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Password
 
     /// <summary>
     /// Checks the device's signed identity, then asks for the password only when the handler says
-    /// it is required. At most one prompt is shown for each validator instance.
+    /// it is required. Once a password is accepted, no further prompt is shown for this validator instance.
     /// </summary>
     public class PasswordValidator : IPasswordValidator
     {
@@ -38,8 +38,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Password
 
         public bool ValidatePassword(PasswordContext passwordContext, IProgressBarService progressBarService = null)
         {
-            // Once a dialog has been shown, later calls return true with no new verification or
-            // prompt, whatever the earlier answer was.
+            // Once a valid password has been entered, later calls return true with no new
+            // verification or prompt.
             if (!HasValidatedPassword)
             {
                 // The signature check happens before the password decision, so a verification
@@ -51,9 +51,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.Password
                     progressBarService?.Pause();
 
                     _interaction.ShowPasswordDialog(passwordContext);
-                    // The flag is set before checking Valid, so a failed or cancelled entry still
-                    // counts as validated.
-                    HasValidatedPassword = true;
+                    // The flag follows Valid, so a failed or cancelled entry is asked again.
+                    HasValidatedPassword = passwordContext.Valid;
 
                     if (passwordContext.Valid)
                     {
