@@ -81,6 +81,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS
             // SingleOrDefault throws if more than one device is selected; none selected yields
             // null.
             var selectedDevice = viewModel.SelectedDevices?.SingleOrDefault() as DeviceUiModelIncludingApplicablePackages;
+            if (selectedDevice == null)
+            {
+                return null;
+            }
 
             // Support is checked before the agreement so an unsupported package is reported first.
             ValidateOperationSupported(selectedDevice);
