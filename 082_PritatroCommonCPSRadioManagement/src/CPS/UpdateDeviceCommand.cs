@@ -63,13 +63,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS
         }
 
         /// <summary>
-        /// Region 4 is treated as the AS region; a non-PCR DeviceInfo makes this cast throw.
+        /// Region 4 is treated as the AS region; a non-PCR DeviceInfo is never treated as AS.
         /// </summary>
-        private bool IsASRegion() => ((PCRDeviceInfo)DeviceInfo).Region == 4;
+        private bool IsASRegion() => (DeviceInfo as PCRDeviceInfo)?.Region == 4;
         /// <summary>
         /// A null ModelNumber throws NullReferenceException here.
         /// </summary>
-        private bool IsRajang() => ((PCRDeviceInfo)DeviceInfo).ModelNumber.StartsWith("H06");
+        private bool IsRajang() => (DeviceInfo as PCRDeviceInfo)?.ModelNumber.StartsWith("H06") == true;
 
         protected override RadioUpgradeResult Preserve(global::System.Collections.Generic.KeyValuePair<DeviceInfo, PbaObject> sourceCodeplug, Package package)
         {
