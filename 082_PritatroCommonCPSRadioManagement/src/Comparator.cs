@@ -143,6 +143,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 return;
             }
 
+            // Both sides hidden means nothing the user can see differs.
+            if (!source.IsVisible && !target.IsVisible)
+            {
+                return;
+            }
+
             // Checked before CollectionField so multi-selection lists are compared by value rather
             // than as embedded sets.
             if (source is MultiSelectionListEdit)
