@@ -89,14 +89,19 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                         default:
                             break;
                     }
-
-                    CompareInteraction.CompareFinished();
                 }
                 finally
                 {
-                    // Cleared even when a comparison throws, which skips CompareFinished, so later
-                    // requests are still accepted.
-                    IsRunning = false;
+                    // Raised and cleared even when a comparison throws, so listeners learn it ended
+                    // and later requests are still accepted.
+                    try
+                    {
+                        CompareInteraction.CompareFinished();
+                    }
+                    finally
+                    {
+                        IsRunning = false;
+                    }
                 }
             });
             _backgroundTask.Start();
