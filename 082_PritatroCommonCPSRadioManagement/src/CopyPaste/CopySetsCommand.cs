@@ -47,9 +47,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CopyPaste
             if (copyMode == "collection")
             {
                 // Only the first category in the map decides collection-mode availability; an
-                // empty map gives a null key and this line then throws.
+                // empty map or a non-collection parent disallows the copy.
                 var category = map.FirstOrDefault().Key;
-                var collField = category.Parent as CollectionField;
+                var collField = category?.Parent as CollectionField;
+                if (collField == null)
+                {
+                    return false;
+                }
                 var isEmbeddedSetAvailable = CopyPasteUtility.IsEmbeddedSetAvailableForCopyPaste(collField.Label);
                 if (!isEmbeddedSetAvailable)
                 {
@@ -70,7 +74,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CopyPaste
             if (selectedType == SelectedType.Set)   //非category部分，浅复制
             {
                 //all set or collection
-                return (map.FirstOrDefault().Value.Count > 0);
+                return (map.FirstOrDefault().Value?.Count > 0);
             }
             
             if (selectedType == SelectedType.Collection)//set/set&category/compare node，浅复制
