@@ -17,7 +17,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         public override bool CanExecute(params object[] paras)
         {
             // Enabled only when the parameter is a non-empty collection of queries.
-            IList<Query> queries = (paras[0] as ICollection).Cast<Query>().ToList();
+            ICollection collection = paras[0] as ICollection;
+            IList<Query> queries = collection == null ? null : collection.Cast<Query>().ToList();
             if (queries != null && queries.Any())
                 return true;
             return false;
