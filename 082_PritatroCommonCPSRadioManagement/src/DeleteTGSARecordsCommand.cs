@@ -30,9 +30,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         /// </returns>
         public override bool CanExecute(params object[] paras)
         {
-            // A null first parameter throws here rather than returning false, because the null
-            // check runs after Cast and ToList.
-            IList<PCRManageSystemTGSAInfo> tgsaList = (paras[0] as ICollection).Cast<PCRManageSystemTGSAInfo>().ToList();
+            // A null or non-collection first parameter yields a null list, which the check below
+            // turns into false.
+            IList<PCRManageSystemTGSAInfo> tgsaList = (paras[0] as ICollection)?.Cast<PCRManageSystemTGSAInfo>().ToList();
             // An empty selection disables delete.
             if (tgsaList == null || !tgsaList.Any())
             {
