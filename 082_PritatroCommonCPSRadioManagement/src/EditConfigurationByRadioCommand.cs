@@ -69,9 +69,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             IList selectedRadioIList = (IList)paras[0];
             RadioBase selectedRadio = (RadioBase)selectedRadioIList[0];
-            // The list is cast to IList of RadioBase here, so any other list type fails at this
-            // line.
-            LocalService.CheckAccessForConfigurationResources(((IList<RadioBase>)(selectedRadioIList as IList<RadioBase>)).Select(x => x.WorkingConfigurationUuid.ToString()).ToList(), "view");
+            // Each item of the list is cast to RadioBase here, so any list type is accepted.
+            LocalService.CheckAccessForConfigurationResources(selectedRadioIList.Cast<RadioBase>().Select(x => x.WorkingConfigurationUuid.ToString()).ToList(), "view");
 
             // A radio with only a working template passes CanExecute but stops here and returns
             // false.
