@@ -109,7 +109,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     // A server error sets isValid to false, so the callback skips publishing
                     // results. The error text is shown only in the result message, not in a
                     // dialog.
-                    Application.Current.Dispatcher.BeginInvoke(new Action(() => { context.QueryResultMsg = ResourcesWrapper.GetResourceValue(ex.ErrorId, null); }));
+                    Application.Current.Dispatcher.BeginInvoke(new Action(() => { context.QueryResultMsg = ResourcesWrapper.GetResourceValue(ex.ErrorId, null);
+                                                                                 context.IsProcessing = false; }));
                 }
             }
 
