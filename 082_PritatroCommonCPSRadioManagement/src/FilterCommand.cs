@@ -44,9 +44,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                         {
                             foreach (var data in dataContextCollection)
                             {
-                                // Each pass overwrites the list, so only the last DataSourceSet's
-                                // views get filtered.
-                                dataContextList = ((DataSourceSet)data).Setsdictionary.Values.ToList<ICollectionView>();
+                                // Each pass adds this DataSourceSet's views to the list, so every
+                                // set's views get filtered.
+                                dataContextList.AddRange(((DataSourceSet)data).Setsdictionary.Values.ToList<ICollectionView>());
                             }
                         }
                         else 
