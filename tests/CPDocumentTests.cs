@@ -50,6 +50,20 @@ namespace Tests
         }
 
         [Fact]
+        public void RecordAppendedAfterARemovalTakesAFreeName()
+        {
+            CPDocument doc = BuildZoneDocument();
+            ICPBlockType zone = doc["ZONE"];
+            zone.AppendDefaultRecords(3);
+            zone.DelCPRecord(0);
+
+            ICPRecord record = zone.AppendOneDefaultRecord();
+
+            Assert.Equal("ZONE[3]", record.Name);
+            Assert.Equal(3, zone.CpRecordsCount);
+        }
+
+        [Fact]
         public void BlockTypeIsFoundByAFieldOfItsDefaultListEntry()
         {
             CPDocument doc = BuildZoneDocument();

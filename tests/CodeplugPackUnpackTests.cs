@@ -123,6 +123,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ItemsOfABlockTypeTheDocumentLacksAreSkippedOnUnpack()
+        {
+            Codeplug codeplug = PackSample();
+            CPDocument doc = BuildDocument(codeplug);
+            doc.RemoveItem("ZONE");
+
+            ICPDocument unpacked = new Unpacker(doc, new NoContext(), CPLayout_Standard.V3, true, true, null)
+                .ExportCPDocument(codeplug);
+
+            Assert.Equal("R1", unpacked["RADIO"][0]["ALIAS"].CPValue);
+            Assert.Null(unpacked["ZONE"]);
+        }
+
+        [Fact]
         public void ItemWithAWrongChecksumIsRejected()
         {
             Codeplug codeplug = PackSample();
