@@ -41,7 +41,7 @@ namespace Tests
         /// sharing a byte, an ASCII and a BCD string) and list ZONE (2 entries in its header,
         /// 2 per listlet).
         /// </summary>
-        private static Codeplug BuildCodeplug()
+        private static Codeplug BuildCodeplug(CPLayout_Standard standard = CPLayout_Standard.V3, int zoneHeaderDataSize = 0)
         {
             var radio = new CompositeLayout("RADIO", new CompositeType("RADIO", 0x0101, true), 16);
             radio.DataAreaLayout.FieldLayouts.Add(new IntFieldLayout("CHANNEL_NUM", TypeCode.UInt16, 0));
@@ -51,13 +51,13 @@ namespace Tests
             radio.DataAreaLayout.FieldLayouts.Add(new StringFieldLayout("PIN", StringEncoding.BcdBigEndian, 11, FieldJustification.LsbJustified, 6, 'F'));
 
             var zone = new ListLayout("ZONE", new ListHeaderType("ZONE", 0x0105, true), new ListListletType("ZONE_LISTLET", 0x0106),
-                10, 2, 2, 0, 2, false, false);
+                10, 2, 2, zoneHeaderDataSize, 2, false, false);
             zone.ListEntryLayout.FieldLayouts.Add(new IntFieldLayout("CHANNEL_ID", TypeCode.UInt16, 0));
 
             var partition = new Partition(PartitionType.Codeplug, AccessRights.READWRITE, new ByteBufferStream(), true);
             partition.Layouts.Add(radio);
             partition.Layouts.Add(zone);
-            var codeplug = new Codeplug(CPLayout_Standard.V3);
+            var codeplug = new Codeplug(standard);
             codeplug.Partitions.Add(partition);
             return codeplug;
         }
@@ -79,9 +79,9 @@ namespace Tests
             return doc;
         }
 
-        private static Codeplug PackSample()
+        private static Codeplug PackSample(CPLayout_Standard standard = CPLayout_Standard.V3, int zoneHeaderDataSize = 0)
         {
-            Codeplug codeplug = BuildCodeplug();
+            Codeplug codeplug = BuildCodeplug(standard, zoneHeaderDataSize);
             CPDocument doc = BuildDocument(codeplug);
             ICPRecord radio = doc["RADIO"].AppendOneDefaultRecord();
             radio["CHANNEL_NUM"].CPValue = 513UL;
@@ -146,6 +146,66 @@ namespace Tests
 
             var error = Assert.Throws<PackUnpackException>(() => unpacker.ExportCPDocument(codeplug));
             Assert.Contains("Invalid CRC on type: 257", error.Message);
+        }
+
+        /// <summary>
+        /// Rebuilds the image item by item (big-endian type, id, length, data, CRC) through
+        /// change, which may alter an item's data or put items before it.
+        /// </summary>
+        private static void RebuildImage(Codeplug codeplug, Func<int, byte[], IEnumerable<(int Type, byte[] Data)>> change)
+        {
+            byte[] image = codeplug.Partitions[0].Image.ToArray();
+            var rebuilt = new List<byte>();
+            for (int pos = 0; pos < image.Length;)
+            {
+                int type = (image[pos] << 8) | image[pos + 1];
+                int length = (image[pos + 4] << 8) | image[pos + 5];
+                byte[] data = image.Skip(pos + 6).Take(length - 2).ToArray();
+                foreach (var item in change(type, data))
+                {
+                    short crc = new BL.Compile.Core.Crc16Generator().Compute(item.Data, 0, item.Data.Length);
+                    rebuilt.AddRange(new byte[] { (byte)(item.Type >> 8), (byte)item.Type, image[pos + 2], image[pos + 3], (byte)((item.Data.Length + 2) >> 8), (byte)(item.Data.Length + 2) });
+                    rebuilt.AddRange(item.Data);
+                    rebuilt.AddRange(new byte[] { (byte)(crc >> 8), (byte)crc });
+                }
+                pos += 6 + length;
+            }
+            codeplug.Partitions[0].Image = new ByteBufferStream(rebuilt.ToArray());
+        }
+
+        /// <summary>
+        /// An item of a type with no layout before RADIO, and spare bytes after the entries of
+        /// the ZONE list header, are both skipped: the items after them still unpack.
+        /// </summary>
+        [Fact]
+        public void UnknownItemAndSpareListHeaderBytesAreSkipped()
+        {
+            Codeplug codeplug = PackSample();
+            RebuildImage(codeplug, (type, data) =>
+                type == 0x0101 ? new[] { (0x0999, new byte[] { 0x00, 0x07 }), (type, data) }
+                : type == 0x0105 ? new[] { (type, data.Concat(new byte[4]).ToArray()) }
+                : new[] { (type, data) });
+
+            ICPDocument unpacked = new Unpacker(BuildDocument(codeplug), new NoContext(), CPLayout_Standard.V3, true, true, null)
+                .ExportCPDocument(codeplug);
+
+            Assert.Equal("123", unpacked["RADIO"][0]["PIN"].CPValue);
+            Assert.Equal(new ulong[] { 11, 12, 13, 14, 15 }, unpacked["ZONE"][0].CPListEntries.Select(e => (ulong)e["CHANNEL_ID"].CPValue));
+        }
+
+        /// <summary>
+        /// A 2.0 ZONE list header with a 4-byte data area that holds no fields: the area is
+        /// skipped, so the listlets after it still unpack.
+        /// </summary>
+        [Fact]
+        public void V2ListHeaderDataAreaWithoutFieldsIsSkipped()
+        {
+            Codeplug codeplug = PackSample(CPLayout_Standard.StandardV2, 4);
+
+            ICPDocument unpacked = new Unpacker(BuildDocument(codeplug), new NoContext(), CPLayout_Standard.StandardV2, true, true, null)
+                .ExportCPDocument(codeplug);
+
+            Assert.Equal(new ulong[] { 11, 12, 13, 14, 15 }, unpacked["ZONE"][0].CPListEntries.Select(e => (ulong)e["CHANNEL_ID"].CPValue));
         }
     }
 }
