@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using BL.Compile.Core.Interface;
 using BL.Compile.Core.Ish;
@@ -206,6 +207,17 @@ namespace Tests
                 .ExportCPDocument(codeplug);
 
             Assert.Equal(new ulong[] { 11, 12, 13, 14, 15 }, unpacked["ZONE"][0].CPListEntries.Select(e => (ulong)e["CHANNEL_ID"].CPValue));
+        }
+
+        [Fact]
+        public void APackedImageConvertsToItemsAndACutOneIsRejected()
+        {
+            byte[] image = PackSample().Partitions[0].Image.ToArray();
+            var converter = new BL.Compile.Service.CodeplugFormatConverter();
+
+            var items = converter.Convert(new Dictionary<int, MemoryStream> { { 1, new MemoryStream(image) } }, true);
+            Assert.Equal(4, items.Count);
+            Assert.Throws<IOException>(() => converter.Convert(new Dictionary<int, MemoryStream> { { 1, new MemoryStream(image, 0, image.Length - 1) } }, true));
         }
     }
 }

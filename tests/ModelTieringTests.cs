@@ -69,6 +69,16 @@ namespace Tests
 
             Assert.True(ExpEvaluator.Evaluate("!B && A", options, "1"));
             Assert.False(ExpEvaluator.Evaluate("A && (!A)", options, "1"));
+            Assert.False(ExpEvaluator.Evaluate("B && !B", options, "1"));
+        }
+
+        [Fact]
+        public void VersionConditionsCompareTheNumbers()
+        {
+            var options = new Dictionary<string, bool>();
+
+            Assert.True(ExpEvaluator.Evaluate("GE9", options, "10"));
+            Assert.False(ExpEvaluator.Evaluate("G10", options, "9"));
         }
     }
 }
