@@ -178,7 +178,7 @@ namespace BL.Constructor.Attribute
             return returnData;
         }
 
-        private static int CompareReleaseVer(string left, string right)
+        public static int CompareReleaseVer(string left, string right)
         {
             if (left == null || right == null)
                 return string.Compare(left, right, StringComparison.CurrentCultureIgnoreCase);

@@ -620,9 +620,9 @@ namespace BL.Constructor.ModelTiering
 
         /// <summary>
         /// Returns the highest release string across all families of this PAC, or empty when there
-        /// are none. Strings are compared ordinally, so "10" sorts below "9". Within a family, Max
-        /// uses the default string comparer, and for an empty family it yields null. Ordinal
-        /// comparison puts null below any string, so an empty family never replaces the result.
+        /// are none. Releases are compared by their numbers, so "9" sorts below "10". For an empty
+        /// family the highest is null, which sorts below any string, so an empty family never
+        /// replaces the result.
         /// </summary>
         public string GetMaxSupportedReleaseVersion()
         {
@@ -633,8 +633,8 @@ namespace BL.Constructor.ModelTiering
 
                 foreach (var family in families)
                 {
-                    var thisFamilyReleaseVersion = SelectMVOFactory.CreateInstance(_curPac).GetSupportedVersions(family).Select(t => t.release).ToList().Max();
-                    if (string.Compare(res, thisFamilyReleaseVersion, StringComparison.Ordinal) < 0)
+                    var thisFamilyReleaseVersion = SelectMVOFactory.CreateInstance(_curPac).GetSupportedVersions(family).Select(t => t.release).OrderBy(t => t, Comparer<string>.Create(BL.Constructor.Attribute.ChoiceMapHelper<int>.CompareReleaseVer)).LastOrDefault();
+                    if (BL.Constructor.Attribute.ChoiceMapHelper<int>.CompareReleaseVer(res, thisFamilyReleaseVersion) < 0)
                     {
                         res = thisFamilyReleaseVersion;
                     }
@@ -697,10 +697,10 @@ namespace BL.Constructor.ModelTiering
             else
             {
                 var thisFamilyReleaseVersion = SelectMVOFactory.CreateInstance(_curPac).GetSupportedVersions(family)
-                    .Select(t => t.release).ToList().Max();
+                    .Select(t => t.release).OrderBy(t => t, Comparer<string>.Create(BL.Constructor.Attribute.ChoiceMapHelper<int>.CompareReleaseVer)).LastOrDefault();
 
                 // if this product family has a greater release version, take it
-                if (string.Compare(res, thisFamilyReleaseVersion, StringComparison.Ordinal) < 0)
+                if (BL.Constructor.Attribute.ChoiceMapHelper<int>.CompareReleaseVer(res, thisFamilyReleaseVersion) < 0)
                 {
                     res = thisFamilyReleaseVersion;
                 }
