@@ -106,36 +106,24 @@ namespace BL.Constructor.Attribute
 
             Dictionary<string, List<KeyValuePair<T, ChoiceDesc>>> loVDic = null;
 
-            // Double-checked: the first test avoids the lock once the product line is cached, the
-            // second stops two threads from both adding it.
-            if (!_choiceCache.ContainsKey(curPac))
+            // The cache is read under the lock too, since a Dictionary read is not safe while
+            // another thread adds a product line; the lock stops two threads from both adding it.
+            lock (lockObj)
             {
-                lock (lockObj)
+                if (!_choiceCache.ContainsKey(curPac))
                 {
-                    if (!_choiceCache.ContainsKey(curPac))
+                    var pacSpecLovDictionary = FilterOutNotSupportedChoices(curPac, _rfHandlerFactory.GetConstManager(curPac).LoadLovDic<T>());
+                    var commonLovDictionary = FilterOutNotSupportedChoices(curPac, _rfHandlerFactory.GetCommonConstManager().LoadLovDic<T>());
+                    // Common lists are added only where the product dictionary has no list of
+                    // that name, so product-specific lists win.
+                    foreach (var dictionatyEntry in commonLovDictionary)
                     {
-                        var pacSpecLovDictionary = FilterOutNotSupportedChoices(curPac, _rfHandlerFactory.GetConstManager(curPac).LoadLovDic<T>());
-                        var commonLovDictionary = FilterOutNotSupportedChoices(curPac, _rfHandlerFactory.GetCommonConstManager().LoadLovDic<T>());
-                        // Common lists are added only where the product dictionary has no list of
-                        // that name, so product-specific lists win.
-                        foreach (var dictionatyEntry in commonLovDictionary)
-                        {
-                            if (!pacSpecLovDictionary.ContainsKey(dictionatyEntry.Key))
-                                pacSpecLovDictionary.Add(dictionatyEntry.Key, dictionatyEntry.Value);
-                        }
-                        _choiceCache.Add(curPac, pacSpecLovDictionary);
-
-                        loVDic = _choiceCache[curPac];
+                        if (!pacSpecLovDictionary.ContainsKey(dictionatyEntry.Key))
+                            pacSpecLovDictionary.Add(dictionatyEntry.Key, dictionatyEntry.Value);
                     }
-                    else
-                    {
-                        loVDic = _choiceCache[curPac];
-                    }
+                    _choiceCache.Add(curPac, pacSpecLovDictionary);
                 }
 
-            }
-            else
-            {
                 loVDic = _choiceCache[curPac];
             }
 
