@@ -63,8 +63,11 @@ namespace BL.Constructor.Service
         /// <returns>set list</returns>
         private static List<string> GetAllSharedSets(PACType pacType)
         {
-            LoadSharedSetList(pacType);
-            return sharedSets[pacType];
+            lock (lockObj)
+            {
+                LoadSharedSetList(pacType);
+                return sharedSets[pacType];
+            }
         }
 
         /// <summary>
@@ -109,8 +112,11 @@ namespace BL.Constructor.Service
         /// <returns>set list</returns>
         public static List<string> GetAllGlobalSets(PACType pacType)
         {
-            LoadSharedSetList(pacType);
-            return globalSharedSets[pacType];
+            lock (lockObj)
+            {
+                LoadSharedSetList(pacType);
+                return globalSharedSets[pacType];
+            }
         }
 
         /// <summary>
@@ -119,8 +125,8 @@ namespace BL.Constructor.Service
         /// <param name="pacType">PAC type</param>
         private static void LoadSharedSetList(PACType pacType)
         {
-            // Double-checked locking: the outer check skips the lock once the PAC is cached, and
-            // the inner check stops a second thread from initialising it again.
+            // Both callers hold the lock while they read the caches, since a Dictionary read is not
+            // safe while another thread adds a PAC; the check stops a second initialisation.
             if (!sharedSets.ContainsKey(pacType))
             {
                 lock (lockObj)
@@ -142,18 +148,15 @@ namespace BL.Constructor.Service
         {
             // Init fills both setsStructure and setFullPath together, so either dictionary's check
             // leads to the same initialisation.
-            if (!setFullPath.ContainsKey(pacType))
+            lock (lockObj)
             {
-                lock (lockObj)
+                if (!setFullPath.ContainsKey(pacType))
                 {
-                    if (!setFullPath.ContainsKey(pacType))
-                    {
-                        Init(pacType);
-                    }
+                    Init(pacType);
                 }
-            }
 
-            return setFullPath[pacType];
+                return setFullPath[pacType];
+            }
         }
 
         /// <summary>
@@ -163,18 +166,15 @@ namespace BL.Constructor.Service
         /// <returns>node</returns>
         public static SetStructureDic GetSetsStructureWithoutChildNode(PACType pacType)
         {
-            if (!setsStructure.ContainsKey(pacType))
+            lock (lockObj)
             {
-                lock (lockObj)
+                if (!setsStructure.ContainsKey(pacType))
                 {
-                    if (!setsStructure.ContainsKey(pacType))
-                    {
-                        Init(pacType);
-                    }
+                    Init(pacType);
                 }
-            }
 
-            return setsStructure[pacType];
+                return setsStructure[pacType];
+            }
         }
 
         /// <summary>
