@@ -24,20 +24,17 @@ namespace TALVINOR.ModelTiering.Special
             // The key joins family, model and alias with dots, e.g. "X.T3000A.ALIAS"; a dot inside
             // a part could make two different inputs share a key.
             string key = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}.{1}.{2}", productFamily, modelNumber, aliasName);
-            // The first ContainsKey runs without the lock; the second check under the lock stops
-            // two threads from both evaluating and adding the same key.
-            if (!ModelNumberInAliasMapCache.ContainsKey(key))
+            // The cache is read under the lock too, since a Dictionary read is not safe while
+            // another thread adds a key; the check stops two threads from both adding it.
+            lock (cacheLock)
             {
-                lock (cacheLock)
+                if (!ModelNumberInAliasMapCache.ContainsKey(key))
                 {
-                    if (!ModelNumberInAliasMapCache.ContainsKey(key))
-                    {
-                        UpdateAliasMapCache(key, productFamily, modelNumber, aliasName);
-                    }
+                    UpdateAliasMapCache(key, productFamily, modelNumber, aliasName);
                 }
-            }
 
-            return ModelNumberInAliasMapCache[key];
+                return ModelNumberInAliasMapCache[key];
+            }
         }
 
         /// <summary>
