@@ -124,6 +124,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ARecordWhoseUuidChangedIsFoundUnderTheNewUuidOnly()
+        {
+            var factory = new DocumentFactory();
+            NewChannelsDocument(factory, out var channels);
+            string oldUuid = System.Guid.NewGuid().ToString();
+            string newUuid = System.Guid.NewGuid().ToString();
+            channels[0].SetUuid(oldUuid);
+            Assert.Same(channels[0], channels.GetRecord(oldUuid));
+
+            channels[0].SetUuid(newUuid);
+
+            Assert.Null(channels.GetRecord(oldUuid));
+            Assert.Same(channels[0], channels.GetRecord(newUuid));
+        }
+
+        [Fact]
         public void ACloneOfADocumentKeepsItsValuesApartFromTheSource()
         {
             var factory = new DocumentFactory();
