@@ -117,6 +117,22 @@ namespace Tests
 
             Assert.Equal("R2.7.0", Assert.Single(kept).Value.LstReleaseVersion.ReleaseVersion);
         }
+
+        [Fact]
+        public void ReleaseVersionsAreComparedByTheirNumbers()
+        {
+            var method = typeof(TestZone_Internal).GetMethod(nameof(TestZone_Internal.ConZoneNameEditable));
+            var constraints = new[] { "R2.7.0", "R9.0.0", "R11.0.0" }.Select(release =>
+            {
+                var info = new ConsMethodInfo(ConstraintLevel.Internal, null, null, method, "TestZone_Internal", "TestZone");
+                info.AddReleaseVersionSection(new ReleaseVersionSection(release));
+                return new KeyValuePair<string, ConsMethodInfo>("Editable", info);
+            }).ToList();
+
+            var kept = new AttachDepUtility(PACType.Special, "R10.0.0").FilterCurrentReleaseVersionCons(constraints);
+
+            Assert.Equal("R9.0.0", Assert.Single(kept).Value.LstReleaseVersion.ReleaseVersion);
+        }
     }
 
     public class AttachDepUtilityTests
