@@ -25,6 +25,22 @@ namespace Tests
         }
     }
 
+    /// <summary>
+    /// A resolver of an older version that points a zone's channel reference at a record of
+    /// another set.
+    /// </summary>
+    [DBResolverSet(MasterSet = "TestZone", ToVersion = "02.10")]
+    public class TestZoneChannelResolver
+    {
+        public static readonly string ChannelUuid = Guid.NewGuid().ToString();
+
+        [DBResolver]
+        public static void PointAtChannel(IResolverConext context)
+        {
+            context.Master.UpdateFieldValue("ZoneChannel", new ReferRecordInfo { UUID = ChannelUuid, ReferSetName = "TestChannels" });
+        }
+    }
+
     public class DBUpgradeTests
     {
         private const PACType Pac = PACType.SLTE;
@@ -55,6 +71,22 @@ namespace Tests
 
             Assert.Equal(RecordModifier.MODIFY, Assert.Single(saved.DBNodeChange).recordModifier);
             Assert.Equal("Zone 2", ((DBField)record.ChildNodesList[0]).Value);
+        }
+
+        [Fact]
+        public void AResolverPointingAReferenceAtAnotherSetStoresThatSetOnTheField()
+        {
+            DBUpgrade upgrade = DBUpgradeFactory.Instance(Pac);
+            var record = new Record { Name = "TestZone", UUID = Guid.NewGuid().ToString() };
+            var channel = new DBRefField { Name = "ZoneChannel", Value = "None" };
+            record.AddChild(channel);
+            var master = new RefSet { Name = "TestZone" };
+            master.AddChild(record);
+
+            upgrade.ResolveDBSet(new DBUpgradeSet { MasterSet = master, ToVersion = "02.10".ToDataModelVersionInfo() });
+
+            Assert.Equal(TestZoneChannelResolver.ChannelUuid, channel.Value);
+            Assert.Equal("TestChannels", channel.ReferSetName);
         }
 
         [Fact]
