@@ -32,7 +32,7 @@ namespace Pritatro.Common.Communication
                 throw new CommonException(CommonErrorCode.FileNotExistError, _manifestFileName + " not exist");
             }
 
-            var stream = new FileStream(_manifestFileName, FileMode.Open);
+            var stream = new FileStream(_manifestFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
             var content = new StreamContent(stream)
             {
                 Headers = { ContentType = new MediaTypeHeaderValue("application/xml") }
