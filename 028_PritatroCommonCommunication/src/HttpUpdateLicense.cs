@@ -36,7 +36,7 @@ namespace Pritatro.Common.Communication
 
             // Opens the license file as a binary body; the stream is handed to the content and not
             // closed here.
-            var stream = new FileStream(_licFullName, FileMode.Open);
+            var stream = new FileStream(_licFullName, FileMode.Open, FileAccess.Read, FileShare.Read);
 
             var content = new StreamContent(stream)
             {
