@@ -304,8 +304,8 @@ namespace BL.PackageProcessor.FW
         }
 
         /// <summary>
-        /// Reads forward from the matching fileItem to the next fileData element, even one past the
-        /// item's end, and returns its trimmed text.
+        /// Reads the first matching fileItem's fileData element, within that item only, and returns
+        /// its trimmed text.
         /// </summary>
         internal string getCurrentFileData(string ComponentName)
         {
@@ -331,6 +331,10 @@ namespace BL.PackageProcessor.FW
                                     {
                                         while (xrReader.Read())
                                         {
+                                            if (xrReader.Name == fileItem)
+                                            {
+                                                break;
+                                            }
                                             if (xrReader.Name == fileData)
                                             {
                                                 // ReadFrom consumes the whole element, so the break
@@ -341,6 +345,7 @@ namespace BL.PackageProcessor.FW
                                                 break;
                                             }
                                         }
+                                        break;
                                     }
                                 }
                             }
