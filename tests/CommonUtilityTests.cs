@@ -35,6 +35,7 @@ namespace Tests
                 Assert.Equal("Zone, \"A\"", csv[0, "Name"]);
                 Assert.Equal(" 7", csv[0, 1]);
                 Assert.Equal("8", csv[1, "Id"]);
+                Assert.Null(csv[1, "Zone"]);
             }
             finally
             {
@@ -56,6 +57,33 @@ namespace Tests
 
                 Assert.Equal(new[] { "Name", "Id" }, csv.Headers);
                 Assert.Equal(new[] { "Zone 1", "7" }, csv.Records[0].Fields);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void ExcelExportOfManyRecordsToXlsReadsBack()
+        {
+            // More rows than the 4000 cell styles an .xls workbook can hold.
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            try
+            {
+                var records = new List<List<string>>();
+                for (int i = 0; i < 4100; i++)
+                {
+                    records.Add(new List<string> { "Zone " + i, i.ToString() });
+                }
+
+                var excel = new ExcelFile();
+                excel.ExportToExcel(path, new List<string> { "Name", "Id" }, records);
+
+                CsvFile csv = excel.Excel2Csv(path, true, false);
+
+                Assert.Equal(4100, csv.RecordCount);
+                Assert.Equal(new[] { "Zone 4099", "4099" }, csv.Records[4099].Fields);
             }
             finally
             {
