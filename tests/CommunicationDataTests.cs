@@ -87,5 +87,21 @@ namespace Tests
             Assert.NotEqual(source, mixed);
             Assert.Equal(source, unmixed);
         }
+
+        [Fact]
+        public void TetraMixedBufferOfWholeBlocksUnmixesToTheSource()
+        {
+            // With its 64-byte header the buffer fills one 512 KiB plain block exactly.
+            byte[] key = Enumerable.Range(1, 24).Select(i => (byte)i).ToArray();
+            byte[] iv = Enumerable.Range(40, 8).Select(i => (byte)i).ToArray();
+            byte[] source = Enumerable.Range(0, 524288 - 64).Select(i => (byte)(i % 251)).ToArray();
+            byte[] mixed = null;
+            byte[] unmixed = null;
+
+            Assert.True(CryptAndZip.CompressMixFile(source, ref mixed, false, key, iv));
+            CryptAndZip.UnmixDecompressFile(mixed, ref unmixed, false, key, iv);
+
+            Assert.Equal(source, unmixed);
+        }
     }
 }
