@@ -10,6 +10,9 @@ using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
 using Pritatro.CommonCPS.Common.CommonUtility.ExcelFile;
+using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels;
+using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
 using Xunit;
 
 namespace Tests
@@ -89,6 +92,38 @@ namespace Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void MnisPrivacyKeySyncRecordLoadsWithoutValueAndTakesTheNewKey()
+        {
+            var record = new List<SyncData_FieldItem>
+            {
+                new SyncData_FieldItem("Id", 3), new SyncData_FieldItem("Alias", "Old"), new SyncData_FieldItem("Value", null),
+            };
+            var keySet = new SyncData_FieldItem("MNISMatrixPrivacyKeys", new List<SyncData_FieldItem> { new SyncData_FieldItem("Key", record) });
+            var configuration = new ConfigurationExtention
+            {
+                SyncRecords = new Dictionary<Guid, SyncDataSourceOfRecord>
+                {
+                    [Guid.NewGuid()] = new SyncDataSourceOfRecord
+                    {
+                        BLLSyncData = new Dictionary<SyncDataTypes, List<SyncData_FieldItem>> { [SyncDataTypes.PCRKeySets] = new List<SyncData_FieldItem> { keySet } },
+                    },
+                },
+            };
+            var utility = new KeyCommonUtility();
+
+            PCRKeyData keys = utility.LoadDataFromSyncRecords(configuration);
+            MatrixPrivacyKey key = Assert.Single(keys.PrivacyKeys);
+            Assert.Null(key.Value);
+
+            key.Alias = "New";
+            key.Value = 0xABCDEF;
+            utility.Update(keys, configuration);
+
+            Assert.Equal("New", record[1].FieldValue);
+            Assert.Equal("ABCDEF", record[2].FieldValue);
         }
 
         [Fact]
