@@ -88,6 +88,11 @@ namespace Pritatro.Common.LegacyCustomException
 
         }
 
+        protected LegacyCommonException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         /// <summary>
         /// To determine if an object is error or not base on ErrorCode value
         /// If the ErrorId is not defined in CommonError, a False will be returned!
