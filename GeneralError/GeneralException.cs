@@ -28,5 +28,10 @@ namespace GeneralError
             : base((int)errorCode, errorCode.ToString(), message, ex)
         {
         }
+
+        protected GeneralException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
     }
 }
