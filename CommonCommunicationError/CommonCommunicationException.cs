@@ -23,5 +23,10 @@ namespace CommonCommunicationError
             : base((int)errorCode, errorCode.ToString(), innerException?.Message ?? errorCode.ToString(), innerException)
         {
         }
+
+        protected CommonCommunicationException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
     }
 }
