@@ -50,7 +50,7 @@ namespace SSLMangrComp.ConnectionLayer
                 return;
             lock (Buff)
             {
-                if (_maxlen + _sp - _ep < length)
+                if (_maxlen - 1 - Length < length)
                     throw new ApplicationException("Message won't fit in buffer.");
                 Array.Copy(msgPart, 0, Buff, _ep, ((_maxlen - _ep) > length) ? length : (_maxlen - _ep));
                 if (_maxlen - _ep < length)
