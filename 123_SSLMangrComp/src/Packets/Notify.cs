@@ -78,6 +78,7 @@ namespace SSLMangrComp.Packets
                                     int size1 = data[index + 1];
                                     Entities = Encoding.Unicode.GetString(data, index + 2, size1);
                                     entitesUpdated = true;
+                                    index += data[index + 1] + 2;//shift the index past this data
                                 }
                                 else
                                 {
