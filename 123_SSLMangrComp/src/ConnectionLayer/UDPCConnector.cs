@@ -104,7 +104,26 @@ namespace SSLMangrComp.ConnectionLayer
 			var startTime = DateTime.Now;
 			// The socket is created on the listener thread, so _udp stays null until that thread
 			// runs.
-			_udp = new UdpClient(_myPort);
+			try
+			{
+				_udp = new UdpClient(_myPort);
+			}
+			catch (ArgumentException)
+			{
+				errRpt.ErrCat = (uint)ErrorCategory.LinkEstablishmentError;
+				errRpt.ErrorID = SSLManagerErrorCode.SSLDebug_UDPConnector_ExceptionCreatingSocket;
+				ErrorReceived?.Invoke(errRpt);
+				_stop = true;
+				return;
+			}
+			catch (SocketException)
+			{
+				errRpt.ErrCat = (uint)ErrorCategory.LinkEstablishmentError;
+				errRpt.ErrorID = SSLManagerErrorCode.SSLDebug_UDPConnector_SocketConnectionError;
+				ErrorReceived?.Invoke(errRpt);
+				_stop = true;
+				return;
+			}
 			IPEndPoint remoteIpEndPoint = new IPEndPoint(IPAddress.Any, 0);
 
 			while (!_stop)
