@@ -57,11 +57,10 @@ namespace ASTRO.Metadata
                 // type initializes.
                 if (CompileLogicAssemblies == null)
                 {
-                    CompileLogicAssemblies = new List<Assembly>();                    
                     // ConverterAssemblyPath is built from MetadataBaseFolder in a static
                     // initializer. It is valid only because MetadataBaseFolder is declared above
                     // it in this class.
-                    CompileLogicAssemblies.Add(Assembly.LoadFrom(ConverterAssemblyPath));
+                    CompileLogicAssemblies = new List<Assembly> { Assembly.LoadFrom(ConverterAssemblyPath) };
                 }
             }
             return CompileLogicAssemblies;
@@ -77,10 +76,9 @@ namespace ASTRO.Metadata
             {
                 if (CMDBLLSpecialLogicAssemblies == null)
                 {
-                    CMDBLLSpecialLogicAssemblies = new List<Assembly>();
                     // CMDLogicAssemblyPath depends on the order of the static fields in the same
                     // way as the compile-logic path.
-                    CMDBLLSpecialLogicAssemblies.Add(Assembly.LoadFrom(CMDLogicAssemblyPath));
+                    CMDBLLSpecialLogicAssemblies = new List<Assembly> { Assembly.LoadFrom(CMDLogicAssemblyPath) };
                 }
             }
             return CMDBLLSpecialLogicAssemblies;
@@ -98,12 +96,13 @@ namespace ASTRO.Metadata
                 // and never loads anything.
                 if(DBUpgradeResolverAssemlies == null)
                 {
-                    DBUpgradeResolverAssemlies = new List<Assembly>();
+                    var dbUpgradeResolverAssemlies = new List<Assembly>();
                     foreach (var dbUpgradeName in DBUpgradeResolverAssemblyNames)
                     {
                         var dbUpgradeDllLocation = Path.Combine(MetadataBaseFolder, dbUpgradeName);
-                        DBUpgradeResolverAssemlies.Add(Assembly.LoadFrom(dbUpgradeDllLocation));
+                        dbUpgradeResolverAssemlies.Add(Assembly.LoadFrom(dbUpgradeDllLocation));
                     }
+                    DBUpgradeResolverAssemlies = dbUpgradeResolverAssemlies;
                 }
             }
                 
