@@ -61,17 +61,18 @@ namespace Converged.Metadata
          {
             if(ConstraintAssemblies == null)
             {
-               // The list is assigned to the shared field before it is filled. If LoadFrom throws
-               // for a missing or bad file, the field keeps a partial list, and later calls return
-               // it without retrying the load.
-               ConstraintAssemblies = new List<Assembly>();
+               // The list is assigned to the shared field only once it is filled. If LoadFrom
+               // throws for a missing or bad file, the field stays null, and a later call retries
+               // the load.
+               var constraintAssemblies = new List<Assembly>();
                foreach (string colorConstraintAssembly in ConstraintAssemblyNames)
                {
                   string path = Path.Combine(MetadataBaseFolder, colorConstraintAssembly);
                   // LoadFrom loads in the load-from context, so the plug-in's own dependencies can
                   // also be resolved from this folder.
-                  ConstraintAssemblies.Add(Assembly.LoadFrom(path));
+                  constraintAssemblies.Add(Assembly.LoadFrom(path));
                }
+               ConstraintAssemblies = constraintAssemblies;
             }
          }
          // The cached list itself is returned, not a copy. Anything a caller adds or removes
@@ -86,10 +87,9 @@ namespace Converged.Metadata
          {
             if(CompileLogicAssemblies == null)
             {
-               CompileLogicAssemblies = new List<Assembly>();
                // There is a single compile-logic library, so its path is precomputed in a static
                // field instead of being combined from a name array.
-               CompileLogicAssemblies.Add(Assembly.LoadFrom(ConverterAssemblyPath));
+               CompileLogicAssemblies = new List<Assembly> { Assembly.LoadFrom(ConverterAssemblyPath) };
             }
          }
          return CompileLogicAssemblies;
@@ -102,10 +102,8 @@ namespace Converged.Metadata
          {
             if (CMDBLLSpecialLogicAssemblies == null)
             {
-               CMDBLLSpecialLogicAssemblies = new List<Assembly>();
-               // A failed load here leaves an empty list cached, the same as in the constraint
-               // getter.
-               CMDBLLSpecialLogicAssemblies.Add(Assembly.LoadFrom(CMDLogicAssemblyPath));
+               // A failed load here caches nothing, the same as in the constraint getter.
+               CMDBLLSpecialLogicAssemblies = new List<Assembly> { Assembly.LoadFrom(CMDLogicAssemblyPath) };
             }
          }
          return CMDBLLSpecialLogicAssemblies;
@@ -120,12 +118,13 @@ namespace Converged.Metadata
             {
                // The order of DBUpgradeResolverAssemblyNames sets the order of this list. Adding a
                // name to the array is the only change needed to load another upgrade library.
-               DBUpgradeResolverAssemlies = new List<Assembly>();
+               var dbUpgradeResolverAssemlies = new List<Assembly>();
                foreach (string dbUpgradeResolverAssembly in DBUpgradeResolverAssemblyNames)
                {
                   string path = Path.Combine(MetadataBaseFolder, dbUpgradeResolverAssembly);
-                  DBUpgradeResolverAssemlies.Add(Assembly.LoadFrom(path));
+                  dbUpgradeResolverAssemlies.Add(Assembly.LoadFrom(path));
                }
+               DBUpgradeResolverAssemlies = dbUpgradeResolverAssemlies;
             }
          }
          return DBUpgradeResolverAssemlies;
