@@ -48,16 +48,17 @@ namespace TALVINOR.Metadata
                 // once and all get the same list.
                 if (ConstraintAssemblies == null)
                 {
-                    // The list is assigned before any load runs. If Assembly.LoadFrom throws, for
-                    // example because the file is missing, the field keeps an empty or partial
-                    // list, and later calls return it without trying again.
-                    ConstraintAssemblies = new List<Assembly>();
+                    // The list is assigned only after every load has run. If Assembly.LoadFrom
+                    // throws, for example because the file is missing, the field stays null, and
+                    // a later call tries again.
+                    var constraintAssemblies = new List<Assembly>();
 
                     foreach (string assemblyName in ConstraintAssemblyNames)
                     {
                         string fullpath = Path.Combine(MetadataBaseFolder, assemblyName);
-                        ConstraintAssemblies.Add(Assembly.LoadFrom(fullpath));
+                        constraintAssemblies.Add(Assembly.LoadFrom(fullpath));
                     }
+                    ConstraintAssemblies = constraintAssemblies;
                 }
             }
             // Every caller gets the same shared list instance, so a change made by one caller is
@@ -80,10 +81,9 @@ namespace TALVINOR.Metadata
             {
                 if (CompileLogicAssemblies == null)
                 {
-                    // The same rule applies here: the list exists before the load, so a failed
-                    // load leaves an empty list that is never reloaded.
-                    CompileLogicAssemblies = new List<Assembly>();
-                    CompileLogicAssemblies.Add(Assembly.LoadFrom(ConverterAssemblyPath));
+                    // The same rule applies here: the list is set only after the load, so a failed
+                    // load is tried again on the next call.
+                    CompileLogicAssemblies = new List<Assembly> { Assembly.LoadFrom(ConverterAssemblyPath) };
                 }
             }
             return CompileLogicAssemblies;
@@ -95,8 +95,7 @@ namespace TALVINOR.Metadata
             {
                 if (CMDBLLSpecialLogicAssemblies == null)
                 {
-                    CMDBLLSpecialLogicAssemblies = new List<Assembly>();
-                    CMDBLLSpecialLogicAssemblies.Add(Assembly.LoadFrom(CMDLogicAssemblyPath));
+                    CMDBLLSpecialLogicAssemblies = new List<Assembly> { Assembly.LoadFrom(CMDLogicAssemblyPath) };
                 }
             }
             return CMDBLLSpecialLogicAssemblies;
@@ -108,13 +107,14 @@ namespace TALVINOR.Metadata
             {
                 if (DBUpgradeResolverAssemlies == null)
                 {
-                    DBUpgradeResolverAssemlies = new List<Assembly>();
+                    var dbUpgradeResolverAssemlies = new List<Assembly>();
 
                     foreach (string assemblyName in DBUpgradeResolverAssemblyNames)
                     {
                         string fullpath = Path.Combine(MetadataBaseFolder, assemblyName);
-                        DBUpgradeResolverAssemlies.Add(Assembly.LoadFrom(fullpath));
+                        dbUpgradeResolverAssemlies.Add(Assembly.LoadFrom(fullpath));
                     }
+                    DBUpgradeResolverAssemlies = dbUpgradeResolverAssemlies;
                 }
             }
 
