@@ -104,11 +104,10 @@ namespace TELTERA.Metadata
         {
             // The special-logic library is loaded on the first call only, and later calls return
             // the same list. Assembly.LoadFrom throws if the file is missing, and then the list
-            // stays created but empty.
+            // stays null, so a later call tries again.
             if (CMDBLLSpecialLogicAssemblies == null)
             {
-                CMDBLLSpecialLogicAssemblies = new List<Assembly>();
-                CMDBLLSpecialLogicAssemblies.Add(Assembly.LoadFrom(CMDLogicAssemblyPath));
+                CMDBLLSpecialLogicAssemblies = new List<Assembly> { Assembly.LoadFrom(CMDLogicAssemblyPath) };
             }
 
             return CMDBLLSpecialLogicAssemblies;
