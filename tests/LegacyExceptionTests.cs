@@ -19,6 +19,21 @@ namespace Tests
         }
 
         [Fact]
+        public void LegacyExceptionKeepsItsErrorCodeAndIdThroughSerialization()
+        {
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            using (var stream = new System.IO.MemoryStream())
+            {
+                formatter.Serialize(stream, new LegacyCommonException(CommonErrorCode.FileNotExistError, "missing"));
+                stream.Position = 0;
+                var ex = (LegacyCommonException)formatter.Deserialize(stream);
+
+                Assert.Equal((int)CommonErrorCode.FileNotExistError, ex.ErrorCode);
+                Assert.Equal("FileNotExistError", ex.ErrorId);
+            }
+        }
+
+        [Fact]
         public void Cps2ExceptionMapsACommonCodeIntoTheCps2Range()
         {
             var common = new LegacyCommonException(CommonErrorCode.MOT_E_OPERATIONCANCELED);

@@ -144,5 +144,19 @@ namespace Tests
             Assert.Equal("0101020304050607", message.ControlHeadSN);
             Assert.Equal("00A0A0A0A0A0A0A0", message.ControlHeadDieID);
         }
+
+        [Fact]
+        public void RpReplyCutShortIsAReceiveError()
+        {
+            byte[] reply = new byte[45];
+            reply[2] = 42; // the header announces 42 bytes, but only 17 arrive
+            reply[3] = 0x07;
+            var pipe = new InMemoryRadioPipe(frame => reply.Take(20).ToArray());
+
+            var message = new RPCPUIDRequest(pipe);
+            message.ExecuteMessage();
+
+            Assert.Equal(TetraMsgOpResult.TETRA_TL_RECEIVE_ERROR, message.OperationResult);
+        }
     }
 }

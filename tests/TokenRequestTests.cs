@@ -36,6 +36,21 @@ namespace Tests
         }
 
         [Fact]
+        public async Task AnotherParamsObjectLeavesTheCredentialsOfTheFirst()
+        {
+            using (var server = new LocalServer(200, "{\"access_token\":\"tok-1\",\"token_type\":\"bearer\"}"))
+            {
+                var param = new OAuthTokenRequestParams();
+                param.UpdateRequestParamValue("client_id", "cps");
+                var requestor = new OAuthTokenRequestor(param, server.Url + "token", new Pritatro.ExternalServices.OAuth.HttpClientHandler());
+                var second = new OAuthTokenRequestParams(); // e.g. for another service
+
+                Assert.Equal("tok-1", await requestor.GetOAuthTokenAsync());
+                Assert.Contains("client_id=cps", server.Bodies[0]);
+            }
+        }
+
+        [Fact]
         public async Task OAuthRequestorReportsARefusedClient()
         {
             using (var server = new LocalServer(401, "{\"error\":\"invalid_client\",\"error_description\":\"The specified client is invalid\"}"))
