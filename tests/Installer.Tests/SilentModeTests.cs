@@ -36,6 +36,30 @@ public class SilentModeTests
         Assert.Equal(0, run.QuitCode);
     }
 
+    [Fact]
+    public void PassiveInstallThatNeedsARestartEndsWith3010()
+    {
+        var run = SilentRun.Start(
+            [("VC_REDIST_X64", true), ("CPS", false)],
+            installed: [], new Dictionary<string, string>(), ApplyRestart.RestartRequired,
+            "/passive", "ISFeatureInstall=CPS");
+
+        Assert.Contains("CPS", run.Installed);
+        Assert.Equal(3010, run.QuitCode);
+    }
+
+    [Fact]
+    public void QuietRmInstallNamingNoComponentsStopsBeforeApply()
+    {
+        var run = SilentRun.Start(
+            [("VC_REDIST_X64", true), ("RM_ServerFeature", false)],
+            installed: [], new Dictionary<string, string> { ["ApplicationType"] = "RadioManagementApplicationType" }, ApplyRestart.None,
+            "/quiet");
+
+        Assert.Empty(run.Installed);
+        Assert.NotEqual(0, run.QuitCode);
+    }
+
     /// <summary>
     /// The program over an engine that queues each request and answers it once the program's
     /// thread is free, as the engine does: detection reports the installed packages, a plan offers
@@ -49,15 +73,21 @@ public class SilentModeTests
         public HashSet<string> Installed { get; private set; }
         public Dictionary<string, RequestState> Planned { get; } = new();
         public int? QuitCode { get; private set; }
+        private ApplyRestart _restart;
 
-        public static SilentRun Start((string Id, bool Prereq)[] packages, string[] installed, params string[] args)
+        public static SilentRun Start((string Id, bool Prereq)[] packages, string[] installed, params string[] args) =>
+            Start(packages, installed, new Dictionary<string, string>(), ApplyRestart.None, args);
+
+        /// <summary>With the bundle's variables as the engine holds them, and the restart that Apply reports.</summary>
+        public static SilentRun Start((string Id, bool Prereq)[] packages, string[] installed, Dictionary<string, string> variables, ApplyRestart restart, params string[] args)
         {
             File.WriteAllText(Path.Combine(AppContext.BaseDirectory, BootstrapperApplicationData.DefaultFileName),
                 "<BootstrapperApplicationData xmlns=\"http://wixtoolset.org/schemas/v4/BootstrapperApplicationData\">" +
                 "<WixBundleProperties DisplayName=\"Test bundle\" />" +
                 string.Concat(packages.Select(p => $"<WixPackageProperties Package=\"{p.Id}\" DisplayName=\"{p.Id}\" InstalledSize=\"1048576\" Version=\"1.0\" PrereqPackage=\"{(p.Prereq ? "true" : "false")}\" />")) +
                 "</BootstrapperApplicationData>");
-            var run = new SilentRun { _packages = packages.Select(p => p.Id).ToArray(), Installed = [.. installed] };
+            var run = new SilentRun { _packages = packages.Select(p => p.Id).ToArray(), Installed = [.. installed], _restart = restart };
+            foreach (var variable in variables) run._variables[variable.Key] = variable.Value;
             run.engine = run;
             run.OnCreate(new CreateEventArgs(BootstrapperCommand.FromArgs(args)));
             run.Run();
@@ -100,7 +130,7 @@ public class SilentModeTests
                 if (state == RequestState.Absent) Installed.Remove(id); else Installed.Add(id);
                 OnExecutePackageComplete(new ExecutePackageCompleteEventArgs(id, 0, ApplyRestart.None));
             }
-            OnApplyComplete(new ApplyCompleteEventArgs(0, ApplyRestart.None));
+            OnApplyComplete(new ApplyCompleteEventArgs(0, _restart));
         });
 
         void IEngine.Quit(int exitCode) => QuitCode = exitCode;
