@@ -32,13 +32,21 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 				}
 			}
 
-			// Replaces the whole PrivateCallReceivedBtSensorData entry, so only the last record of
-			// this type survives.
+			// Adds this record's list to the PrivateCallReceivedBtSensorData entry, so every record
+			// of this type is kept.
 			allData.Add(record.RecordUuid, currentBtSensors);
 
 			if (dataSource.ContainsKey(SyncDataTypes.PrivateCallReceivedBtSensorData))
 			{
-				dataSource[SyncDataTypes.PrivateCallReceivedBtSensorData] = allData;
+				var existingData = dataSource[SyncDataTypes.PrivateCallReceivedBtSensorData] as Dictionary<Guid, List<string>>;
+				if (existingData != null)
+				{
+					existingData[record.RecordUuid] = currentBtSensors;
+				}
+				else
+				{
+					dataSource[SyncDataTypes.PrivateCallReceivedBtSensorData] = allData;
+				}
 			}
 			else
 			{
