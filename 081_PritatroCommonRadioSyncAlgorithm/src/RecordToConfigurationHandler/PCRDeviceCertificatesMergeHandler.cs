@@ -17,8 +17,8 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 		/// <param name="record">record</param>
 		internal override void Merger(Dictionary<SyncDataTypes, object> dataSource, SyncRecordShell record)
 		{
-			// The data type holds one dictionary per record: a later record replaces the whole
-			// entry instead of adding to it.
+			// The data type holds one dictionary keyed by record: a later record adds its entry to
+			// it.
 			Dictionary<Guid, List<PCRDeviceCertificate>> allData = new Dictionary<Guid, List<PCRDeviceCertificate>>();
 			List<PCRDeviceCertificate> currentData = new List<PCRDeviceCertificate>();
 			if (record.FieldItems != null)
@@ -61,7 +61,15 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 
 			if (dataSource.ContainsKey(SyncDataTypes.PrivateCallReceivedDeviceCertificateData))
 			{
-				dataSource[SyncDataTypes.PrivateCallReceivedDeviceCertificateData] = allData;
+				var existingData = dataSource[SyncDataTypes.PrivateCallReceivedDeviceCertificateData] as Dictionary<Guid, List<PCRDeviceCertificate>>;
+				if (existingData != null)
+				{
+					existingData[record.RecordUuid] = currentData;
+				}
+				else
+				{
+					dataSource[SyncDataTypes.PrivateCallReceivedDeviceCertificateData] = allData;
+				}
 			}
 			else
 			{
