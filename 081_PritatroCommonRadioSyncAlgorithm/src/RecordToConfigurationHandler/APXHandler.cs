@@ -102,8 +102,8 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
     internal class LanguagePackDataHandler : IMergeHandler
     {
         /// <summary>
-        /// Replaces the whole LanguagePackData entry with a container holding only this record, so
-        /// only the last LanguagePackData record merged remains.
+        /// Adds this record's entry to the LanguagePackData container, so every LanguagePackData
+        /// record merged remains.
         /// </summary>
         internal override void Merger(Dictionary<SyncDataTypes, object> dataSource, SyncRecordShell record)
         {
@@ -137,7 +137,15 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 
             if (dataSource.ContainsKey(SyncDataTypes.LanguagePackData))
             {
-                dataSource[SyncDataTypes.LanguagePackData] = container;
+                var existingData = dataSource[SyncDataTypes.LanguagePackData] as Dictionary<Guid, List<LanguageSettingDesc>>;
+                if (existingData != null)
+                {
+                    existingData[record.RecordUuid] = list;
+                }
+                else
+                {
+                    dataSource[SyncDataTypes.LanguagePackData] = container;
+                }
             }
             else
             {
@@ -246,7 +254,15 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 
             if (dataSource.ContainsKey(SyncDataTypes.AstroTtsVoiceAnnouncementData))
             {
-                dataSource[SyncDataTypes.AstroTtsVoiceAnnouncementData] = container;
+                var existingData = dataSource[SyncDataTypes.AstroTtsVoiceAnnouncementData] as Dictionary<Guid, List<string>>;
+                if (existingData != null)
+                {
+                    existingData[record.RecordUuid] = stringList;
+                }
+                else
+                {
+                    dataSource[SyncDataTypes.AstroTtsVoiceAnnouncementData] = container;
+                }
             }
             else
             {
@@ -307,8 +323,8 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
     internal class ApkApplicationDataHandler : IMergeHandler
     {
         /// <summary>
-        /// Same three-level shape and whole-entry replacement as LanguagePackDataHandler, so only
-        /// the last ApkApplicationData record remains.
+        /// Same three-level shape and per-record entry as LanguagePackDataHandler, so every
+        /// ApkApplicationData record remains.
         /// </summary>
         internal override void Merger(Dictionary<SyncDataTypes, object> dataSource, SyncRecordShell record)
         {
@@ -338,7 +354,15 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 
             if (dataSource.ContainsKey(SyncDataTypes.ApkApplicationData))
             {
-                dataSource[SyncDataTypes.ApkApplicationData] = container;
+                var existingData = dataSource[SyncDataTypes.ApkApplicationData] as Dictionary<Guid, List<ApkApplicationDesc>>;
+                if (existingData != null)
+                {
+                    existingData[record.RecordUuid] = list;
+                }
+                else
+                {
+                    dataSource[SyncDataTypes.ApkApplicationData] = container;
+                }
             }
             else
             {
