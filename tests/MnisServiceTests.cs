@@ -8,6 +8,7 @@ using Pritatro.Common.Communication.Mnis.Config;
 using Pritatro.Common.Communication.Mnis.Exceptions;
 using Pritatro.Common.Communication.Mnis.Interfaces;
 using Pritatro.Common.Communication.Mnis.Internals;
+using Pritatro.Common.Communication.Mnis.Responses;
 using Pritatro.Common.Communication.Mnis.Services;
 using Xunit;
 
@@ -81,11 +82,23 @@ namespace Tests
             await server;
         }
 
+        [Fact]
+        public async Task SendDataThatTheRadioRefusesThrowsTheReasonOfTheGateway()
+        {
+            var server = ServeAsync(14, nack: true);
+            var service = NewService();
+            await service.StartAsync("127.0.0.1", Port);
+
+            await Assert.ThrowsAsync<MessageNotRecievedByRadioException>(() => service.SendDataAsync(new byte[] { 1, 2, 3 }, _radio));
+            service.Stop();
+            await server;
+        }
+
         /// <summary>
         /// Answers the requests of one connection until it closes; returns the keep-alive interval
-        /// the client set.
+        /// the client set. With nack the gateway answers data for a radio with a NACK failure.
         /// </summary>
-        private async Task<uint> ServeAsync(ushort version)
+        private async Task<uint> ServeAsync(ushort version, bool nack = false)
         {
             uint keepAliveInterval = 0;
             using (var client = await _listener.AcceptTcpClientAsync())
@@ -112,6 +125,11 @@ namespace Tests
                             // flags (4), radio address (4) and port (2), payload length (2), payload
                             var radio = body.Skip(12).Take(6);
                             var payload = body.Skip(20).Reverse();
+                            if (nack)
+                            {
+                                await SendAsync(stream, OpCodeEnum.DataTXResponse, sequenceNumber, (byte)StatusType.Failure, (byte)StatusCode.NACK);
+                                break;
+                            }
                             await SendAsync(stream, OpCodeEnum.DataTXResponse, sequenceNumber, 0, 0);
                             await SendAsync(stream, OpCodeEnum.DataRXNotification, new byte[4],
                                 new byte[] { 0 }.Concat(radio).Concat(body.Skip(18).Take(2)).Concat(payload).ToArray());
