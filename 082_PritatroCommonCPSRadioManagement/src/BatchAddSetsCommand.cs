@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using System.Windows.Threading;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
@@ -93,6 +94,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         {
             Exception innerException = null;
             AutoResetEvent resetEvent = new AutoResetEvent(false);
+            DispatcherFrame frame = new DispatcherFrame();
             ProgressContext progressContext = null;
 
             try
@@ -128,6 +130,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                         }
                         // Signalled in every case so the wait below cannot block forever.
                         resetEvent.Set();
+                        frame.Continue = false;
                     }
                 };
 
@@ -147,6 +150,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // worker to finish before the event is disposed.
                 if (progressContext.Rate < 100)
                 {
+                    Dispatcher.PushFrame(frame);
                     resetEvent.WaitOne();
                 }
             }
