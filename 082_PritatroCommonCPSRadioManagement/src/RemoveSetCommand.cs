@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using System.Windows;
+using System.Windows.Threading;
 using BL.Core.Interface;
 using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
@@ -256,6 +257,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             Exception innerException = null;
             using (var resetEvent = new AutoResetEvent(false))
             {
+                DispatcherFrame frame = new DispatcherFrame();
                 ProgressContext progressContext = null;
                 try
                 {
@@ -292,6 +294,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                                     progressContext.Rate = 100;
                                 }
                                 resetEvent.Set();
+                                frame.Continue = false;
                             }
                         };
 
@@ -312,6 +315,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     // open.
                     if (progressContext.Rate < 100)
                     {
+                        Dispatcher.PushFrame(frame);
                         resetEvent.WaitOne();
                     }
                 }
