@@ -61,19 +61,19 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 if (!validation.ValidatePrivacyKeyID(key.KeyID, out error))
                 {
                     throw new LegacyCommonException((CommonErrorCode)error.ErrorCode, FormattableString.Invariant(
-                        $"Wrong ID. Key ID: <{key.KeyID}>; Alias: <{key.Alias}>; Value: <{key.KeyValue}>"), error);
+                        $"Wrong ID. Key ID: <{key.KeyID}>; Alias: <{key.Alias}>"), error);
                 }
                 if (!validation.ValidatePrivacyKeyAlias(key.Alias, out error))
                 {
                     throw new LegacyCommonException((CommonErrorCode)error.ErrorCode, FormattableString.Invariant(
-                        $"Wrong Alias. Key ID: <{key.KeyID}>; Alias: <{key.Alias}>; Value: <{key.KeyValue}>"), error);
+                        $"Wrong Alias. Key ID: <{key.KeyID}>; Alias: <{key.Alias}>"), error);
                 }
                 // The third argument is passed as false. Its meaning is set by the validation
                 // service.
                 if (!validation.ValidatePrivacyKeyValue(key.KeyValue, out error, false))
                 {
                     throw new LegacyCommonException((CommonErrorCode)error.ErrorCode, FormattableString.Invariant(
-                        $"Wrong Value. Key ID: <{key.KeyID}>; Alias: <{key.Alias}>; Value: <{key.KeyValue}>"), error);
+                        $"Wrong Value. Key ID: <{key.KeyID}>; Alias: <{key.Alias}>"), error);
                 }
             }
 
