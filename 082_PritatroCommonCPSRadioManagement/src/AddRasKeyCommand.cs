@@ -55,12 +55,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 if (!validation.ValidateRASKeyAlias(key.Alias, out error))
                 {
                     throw new LegacyCommonException((CommonErrorCode)error.ErrorCode, FormattableString.Invariant(
-                        $"Wrong Alias. Alias: <{key.Alias}>; Value: <{key.KeyValue}>"), error);
+                        $"Wrong Alias. Alias: <{key.Alias}>"), error);
                 }
                 if (!validation.ValidateRASKeyValue(key.KeyValue, out error))
                 {
                     throw new LegacyCommonException((CommonErrorCode)error.ErrorCode, FormattableString.Invariant(
-                        $"Wrong Value. Alias: <{key.Alias}>; Value: <{key.KeyValue}>"), error);
+                        $"Wrong Value. Alias: <{key.Alias}>"), error);
                 }
             }
 
