@@ -26,8 +26,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         /// </returns>
         public override bool CanExecute(params object[] paras)
         {
-            // A null first parameter throws before the emptiness check can run.
-            IList<PCRManageSystemSACInfo> sacList = (paras[0] as ICollection).Cast<PCRManageSystemSACInfo>().ToList();
+            // A null or non-collection first parameter yields a null list, which the check below
+            // turns into false.
+            IList<PCRManageSystemSACInfo> sacList = (paras[0] as ICollection)?.Cast<PCRManageSystemSACInfo>().ToList();
             if (sacList == null || !sacList.Any())
             {
                 return false;
