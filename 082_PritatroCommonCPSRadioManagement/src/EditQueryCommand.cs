@@ -16,7 +16,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     {
         public override bool CanExecute(params object[] paras)
         {
-            var queries = (paras[0] as ICollection).Cast<Query>().ToList();
+            var queries = (paras[0] as ICollection)?.Cast<Query>().ToList();
             // Enabled only when exactly one query is selected.
             if (queries != null && queries.Count == 1)
                 return true;
