@@ -33,8 +33,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             }
 
             // paras[0] must be an ICollection of RadioBase; a null or non-ICollection argument
-            // throws here rather than returning false.
-            var devices = (paras[0] as ICollection).Cast<RadioBase>().ToList();
+            // gives a null list and so returns false.
+            var devices = (paras[0] as ICollection)?.Cast<RadioBase>().ToList();
             if (devices != null && devices.Count == 1)
             {
                 var device = devices[0];
