@@ -16,9 +16,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
     {
         public override bool CanExecute(params object[] paras)
         {
-            // A null paras[0] throws here. ToList never returns null, so the null test never
-            // fails.
-            var queries = (paras[0] as ICollection).Cast<Query>().ToList();
+            // A null or non-collection paras[0] yields a null list, which the test below turns
+            // into false.
+            var queries = (paras[0] as ICollection)?.Cast<Query>().ToList();
             if (queries != null && queries.Count == 1)
             {
                 return true;
