@@ -44,5 +44,14 @@ namespace Tests
             Assert.Equal((!saved).ToString(), Settings.Default.UploadLogToServer);
             Assert.False(update.CanExecute(setting));
         }
+
+        [Fact]
+        public void DeletingIsOffWhileNothingIsSelected()
+        {
+            var handler = (CommandHandler)Handler();
+
+            Assert.False(handler.DeleteQueryCommand.CanExecute((object)null));
+            Assert.False(handler.DeleteTGSARecordsCommand.CanExecute((object)null));
+        }
     }
 }
