@@ -302,5 +302,31 @@ namespace Tests
 
             Assert.Equal(new[] { "VR00000002" }, _offered);
         }
+
+        /// <summary>
+        /// Read's password check for a radio with a user password: a cancelled password dialog
+        /// refuses the read, and the job's next check asks again rather than letting it through.
+        /// </summary>
+        [Fact]
+        public void ACancelledPasswordIsAskedForAgain()
+        {
+            var events = Program.Value;
+            int asked = 0;
+            Action<PasswordContext> cancel = dialog => asked++;
+            events.GetEvent<ShowPasswordDialogRequestedEvent>().Subscribe(cancel, keepSubscriberReferenceAlive: true);
+            try
+            {
+                var validator = new CpsInternalInstances().PasswordValidator;
+                var radio = new PCRDeviceInfo { SerialNumber = "VR00000001", PasswordStatus = new PasswordStatus { Policy = PasswordPolicy.User } };
+
+                Assert.False(validator.ValidatePassword(new PasswordContext { Operation = UserOperationType.Read, Device = radio }));
+                Assert.False(validator.ValidatePassword(new PasswordContext { Operation = UserOperationType.Read, Device = radio }));
+                Assert.Equal(2, asked);
+            }
+            finally
+            {
+                events.GetEvent<ShowPasswordDialogRequestedEvent>().Unsubscribe(cancel);
+            }
+        }
     }
 }
