@@ -58,6 +58,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense
             // The context is cleared on every exit path, so it is only usable for the duration of
             // this call.
             _activateDeviceContext = paras[0] as CpsActivateRadioLicenseContext;
+            _featureStatusList.Clear();
 
             var progressBarService = CpsInternalInstances.ProgressBarService;
             progressBarService.IsAutoClosed = true;
