@@ -10,6 +10,9 @@ using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.Common.CommonUtility;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
 using Pritatro.CommonCPS.Common.CommonUtility.ExcelFile;
+using Pritatro.CommonCPS.Server.EntityModel;
+using Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels;
+using Pritatro.CommonCPS.Server.EntityModel.GenericModel.DBNodeDataModels;
 using Xunit;
 
 namespace Tests
@@ -35,6 +38,7 @@ namespace Tests
                 Assert.Equal("Zone, \"A\"", csv[0, "Name"]);
                 Assert.Equal(" 7", csv[0, 1]);
                 Assert.Equal("8", csv[1, "Id"]);
+                Assert.Null(csv[1, "Zone"]);
             }
             finally
             {
@@ -61,6 +65,65 @@ namespace Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void ExcelExportOfManyRecordsToXlsReadsBack()
+        {
+            // More rows than the 4000 cell styles an .xls workbook can hold.
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            try
+            {
+                var records = new List<List<string>>();
+                for (int i = 0; i < 4100; i++)
+                {
+                    records.Add(new List<string> { "Zone " + i, i.ToString() });
+                }
+
+                var excel = new ExcelFile();
+                excel.ExportToExcel(path, new List<string> { "Name", "Id" }, records);
+
+                CsvFile csv = excel.Excel2Csv(path, true, false);
+
+                Assert.Equal(4100, csv.RecordCount);
+                Assert.Equal(new[] { "Zone 4099", "4099" }, csv.Records[4099].Fields);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void MnisPrivacyKeySyncRecordLoadsWithoutValueAndTakesTheNewKey()
+        {
+            var record = new List<SyncData_FieldItem>
+            {
+                new SyncData_FieldItem("Id", 3), new SyncData_FieldItem("Alias", "Old"), new SyncData_FieldItem("Value", null),
+            };
+            var keySet = new SyncData_FieldItem("MNISMatrixPrivacyKeys", new List<SyncData_FieldItem> { new SyncData_FieldItem("Key", record) });
+            var configuration = new ConfigurationExtention
+            {
+                SyncRecords = new Dictionary<Guid, SyncDataSourceOfRecord>
+                {
+                    [Guid.NewGuid()] = new SyncDataSourceOfRecord
+                    {
+                        BLLSyncData = new Dictionary<SyncDataTypes, List<SyncData_FieldItem>> { [SyncDataTypes.PCRKeySets] = new List<SyncData_FieldItem> { keySet } },
+                    },
+                },
+            };
+            var utility = new KeyCommonUtility();
+
+            PCRKeyData keys = utility.LoadDataFromSyncRecords(configuration);
+            MatrixPrivacyKey key = Assert.Single(keys.PrivacyKeys);
+            Assert.Null(key.Value);
+
+            key.Alias = "New";
+            key.Value = 0xABCDEF;
+            utility.Update(keys, configuration);
+
+            Assert.Equal("New", record[1].FieldValue);
+            Assert.Equal("ABCDEF", record[2].FieldValue);
         }
 
         [Fact]

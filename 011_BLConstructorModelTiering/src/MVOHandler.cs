@@ -446,17 +446,19 @@ namespace BL.Constructor.ModelTiering
 
         /// <summary>
         /// Post-order walk: children are visited before the recset's own Visible is set, so each
-        /// child recset's result is already in the map when the parent reads it. The flag is only
-        /// ever set to true during a walk, never back to false. Example: the first child recset has
-        /// only tiered-out fields (hidden), the second has one visible field. The flag turns true
-        /// there, and the parent and every recset finished after it in the same walk become
-        /// visible.
+        /// child recset's result is already in the map when the parent reads it. The flag is
+        /// cleared on entering each recset and restored on leaving it, so it reflects only that
+        /// recset's own fields. Example: the first child recset has only tiered-out fields
+        /// (hidden), the second has one visible field. The second and the parent become visible,
+        /// and the first stays hidden.
         /// </summary>
         private void ResetRecsetVisibility(INode node)
         {
             if (node is IRecSet)
             {
                 var recSet = node as IRecSet;
+                var outerChildNodeIsVisible = childNodeIsVisible;
+                childNodeIsVisible = false;
                 foreach (var child in ((IRecSetInternal)recSet).DefRecord.Children)
                 {
                     ResetRecsetVisibility(child);
@@ -477,6 +479,7 @@ namespace BL.Constructor.ModelTiering
                     recSet.Visible = childNodeIsVisible;
                     recsetVisibilityState.TryAdd(recSet.Name, childNodeIsVisible);
                 }
+                childNodeIsVisible = outerChildNodeIsVisible;
             }
             else if (!node.TieredOut && !node.Name.IsCommonField())
             {
@@ -617,9 +620,9 @@ namespace BL.Constructor.ModelTiering
 
         /// <summary>
         /// Returns the highest release string across all families of this PAC, or empty when there
-        /// are none. Strings are compared ordinally, so "10" sorts below "9". Within a family, Max
-        /// uses the default string comparer, and for an empty family it yields null. Ordinal
-        /// comparison puts null below any string, so an empty family never replaces the result.
+        /// are none. Releases are compared by their numbers, so "9" sorts below "10". For an empty
+        /// family the highest is null, which sorts below any string, so an empty family never
+        /// replaces the result.
         /// </summary>
         public string GetMaxSupportedReleaseVersion()
         {
@@ -630,8 +633,8 @@ namespace BL.Constructor.ModelTiering
 
                 foreach (var family in families)
                 {
-                    var thisFamilyReleaseVersion = SelectMVOFactory.CreateInstance(_curPac).GetSupportedVersions(family).Select(t => t.release).ToList().Max();
-                    if (string.Compare(res, thisFamilyReleaseVersion, StringComparison.Ordinal) < 0)
+                    var thisFamilyReleaseVersion = SelectMVOFactory.CreateInstance(_curPac).GetSupportedVersions(family).Select(t => t.release).OrderBy(t => t, Comparer<string>.Create(BL.Constructor.Attribute.ChoiceMapHelper<int>.CompareReleaseVer)).LastOrDefault();
+                    if (BL.Constructor.Attribute.ChoiceMapHelper<int>.CompareReleaseVer(res, thisFamilyReleaseVersion) < 0)
                     {
                         res = thisFamilyReleaseVersion;
                     }
@@ -694,10 +697,10 @@ namespace BL.Constructor.ModelTiering
             else
             {
                 var thisFamilyReleaseVersion = SelectMVOFactory.CreateInstance(_curPac).GetSupportedVersions(family)
-                    .Select(t => t.release).ToList().Max();
+                    .Select(t => t.release).OrderBy(t => t, Comparer<string>.Create(BL.Constructor.Attribute.ChoiceMapHelper<int>.CompareReleaseVer)).LastOrDefault();
 
                 // if this product family has a greater release version, take it
-                if (string.Compare(res, thisFamilyReleaseVersion, StringComparison.Ordinal) < 0)
+                if (BL.Constructor.Attribute.ChoiceMapHelper<int>.CompareReleaseVer(res, thisFamilyReleaseVersion) < 0)
                 {
                     res = thisFamilyReleaseVersion;
                 }

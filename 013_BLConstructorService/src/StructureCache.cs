@@ -63,8 +63,11 @@ namespace BL.Constructor.Service
         /// <returns>set list</returns>
         private static List<string> GetAllSharedSets(PACType pacType)
         {
-            LoadSharedSetList(pacType);
-            return sharedSets[pacType];
+            lock (lockObj)
+            {
+                LoadSharedSetList(pacType);
+                return sharedSets[pacType];
+            }
         }
 
         /// <summary>
@@ -109,8 +112,11 @@ namespace BL.Constructor.Service
         /// <returns>set list</returns>
         public static List<string> GetAllGlobalSets(PACType pacType)
         {
-            LoadSharedSetList(pacType);
-            return globalSharedSets[pacType];
+            lock (lockObj)
+            {
+                LoadSharedSetList(pacType);
+                return globalSharedSets[pacType];
+            }
         }
 
         /// <summary>
@@ -119,8 +125,8 @@ namespace BL.Constructor.Service
         /// <param name="pacType">PAC type</param>
         private static void LoadSharedSetList(PACType pacType)
         {
-            // Double-checked locking: the outer check skips the lock once the PAC is cached, and
-            // the inner check stops a second thread from initialising it again.
+            // Both callers hold the lock while they read the caches, since a Dictionary read is not
+            // safe while another thread adds a PAC; the check stops a second initialisation.
             if (!sharedSets.ContainsKey(pacType))
             {
                 lock (lockObj)
@@ -142,18 +148,15 @@ namespace BL.Constructor.Service
         {
             // Init fills both setsStructure and setFullPath together, so either dictionary's check
             // leads to the same initialisation.
-            if (!setFullPath.ContainsKey(pacType))
+            lock (lockObj)
             {
-                lock (lockObj)
+                if (!setFullPath.ContainsKey(pacType))
                 {
-                    if (!setFullPath.ContainsKey(pacType))
-                    {
-                        Init(pacType);
-                    }
+                    Init(pacType);
                 }
-            }
 
-            return setFullPath[pacType];
+                return setFullPath[pacType];
+            }
         }
 
         /// <summary>
@@ -163,18 +166,15 @@ namespace BL.Constructor.Service
         /// <returns>node</returns>
         public static SetStructureDic GetSetsStructureWithoutChildNode(PACType pacType)
         {
-            if (!setsStructure.ContainsKey(pacType))
+            lock (lockObj)
             {
-                lock (lockObj)
+                if (!setsStructure.ContainsKey(pacType))
                 {
-                    if (!setsStructure.ContainsKey(pacType))
-                    {
-                        Init(pacType);
-                    }
+                    Init(pacType);
                 }
-            }
 
-            return setsStructure[pacType];
+                return setsStructure[pacType];
+            }
         }
 
         /// <summary>
@@ -272,10 +272,10 @@ namespace BL.Constructor.Service
             // Only top sets are sorted; global sets keep their manifest order.
             setNameList.Sort();
 
-            sharedSets.Add(pacType, setNameList);
-
             // Global Sets Cache
             globalSharedSets.Add(pacType, globalSetNameList);
+
+            sharedSets.Add(pacType, setNameList);
         }
 
         /// <summary>
@@ -350,8 +350,8 @@ namespace BL.Constructor.Service
 
             if (setName.GetMetaDataType() != MetaDataType.Instance)
             {
-                // Instance data is never looked up in the PAC repository, so it always falls
-                // through to the common repository.
+                // Instance data is looked up in the common repository first, and in the PAC
+                // repository only when the common repository has no match.
                 path = RFHandlerFactory.Instance().GetRepositoryManager(pacType).GetManifest(setName.GetMetaDataType()).FirstOrDefault(t => t.Contains("." + setName + "."));
             }
 
@@ -359,7 +359,15 @@ namespace BL.Constructor.Service
             {
                 // When nothing matches, path is null and the resource lookup receives null.
                 path = RFHandlerFactory.Instance().GetCommonRepositoryManager().GetManifest(setName.GetMetaDataType()).FirstOrDefault(t => t.Contains("." + setName + "."));
-                tempNode = RFHandlerFactory.Instance().GetCommonRepositoryManager().GetResourceData<DBNode>(path);
+                if (string.IsNullOrEmpty(path) && setName.GetMetaDataType() == MetaDataType.Instance)
+                {
+                    path = RFHandlerFactory.Instance().GetRepositoryManager(pacType).GetManifest(MetaDataType.Instance).FirstOrDefault(t => t.Contains("." + setName + "."));
+                    tempNode = RFHandlerFactory.Instance().GetRepositoryManager(pacType).GetResourceData<DBNode>(path);
+                }
+                else
+                {
+                    tempNode = RFHandlerFactory.Instance().GetCommonRepositoryManager().GetResourceData<DBNode>(path);
+                }
             }
             else
             {

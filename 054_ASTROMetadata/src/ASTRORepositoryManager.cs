@@ -29,7 +29,7 @@ namespace ASTRO.Metadata
                 {
                     return ConstraintAssemblies;
                 }
-                ConstraintAssemblies = new List<Assembly>();
+                var constraintAssemblies = new List<Assembly>();
                 foreach (var constraintDllName in ConstraintAssemblyNames)
                 {
                     // Helper DLLs are looked up only in the folder this assembly was loaded from.
@@ -38,8 +38,9 @@ namespace ASTRO.Metadata
                     var constraintDllLocation = Path.Combine(MetadataBaseFolder, constraintDllName);
                     // LoadFrom loads into the load-from context of the main AppDomain. A missing
                     // file throws here and the exception reaches the caller.
-                    ConstraintAssemblies.Add(Assembly.LoadFrom(constraintDllLocation));
+                    constraintAssemblies.Add(Assembly.LoadFrom(constraintDllLocation));
                 }
+                ConstraintAssemblies = constraintAssemblies;
             }
             return ConstraintAssemblies;
         }
@@ -56,11 +57,10 @@ namespace ASTRO.Metadata
                 // type initializes.
                 if (CompileLogicAssemblies == null)
                 {
-                    CompileLogicAssemblies = new List<Assembly>();                    
                     // ConverterAssemblyPath is built from MetadataBaseFolder in a static
                     // initializer. It is valid only because MetadataBaseFolder is declared above
                     // it in this class.
-                    CompileLogicAssemblies.Add(Assembly.LoadFrom(ConverterAssemblyPath));
+                    CompileLogicAssemblies = new List<Assembly> { Assembly.LoadFrom(ConverterAssemblyPath) };
                 }
             }
             return CompileLogicAssemblies;
@@ -76,10 +76,9 @@ namespace ASTRO.Metadata
             {
                 if (CMDBLLSpecialLogicAssemblies == null)
                 {
-                    CMDBLLSpecialLogicAssemblies = new List<Assembly>();
                     // CMDLogicAssemblyPath depends on the order of the static fields in the same
                     // way as the compile-logic path.
-                    CMDBLLSpecialLogicAssemblies.Add(Assembly.LoadFrom(CMDLogicAssemblyPath));
+                    CMDBLLSpecialLogicAssemblies = new List<Assembly> { Assembly.LoadFrom(CMDLogicAssemblyPath) };
                 }
             }
             return CMDBLLSpecialLogicAssemblies;
@@ -97,12 +96,13 @@ namespace ASTRO.Metadata
                 // and never loads anything.
                 if(DBUpgradeResolverAssemlies == null)
                 {
-                    DBUpgradeResolverAssemlies = new List<Assembly>();
+                    var dbUpgradeResolverAssemlies = new List<Assembly>();
                     foreach (var dbUpgradeName in DBUpgradeResolverAssemblyNames)
                     {
                         var dbUpgradeDllLocation = Path.Combine(MetadataBaseFolder, dbUpgradeName);
-                        DBUpgradeResolverAssemlies.Add(Assembly.LoadFrom(dbUpgradeDllLocation));
+                        dbUpgradeResolverAssemlies.Add(Assembly.LoadFrom(dbUpgradeDllLocation));
                     }
+                    DBUpgradeResolverAssemlies = dbUpgradeResolverAssemlies;
                 }
             }
                 
