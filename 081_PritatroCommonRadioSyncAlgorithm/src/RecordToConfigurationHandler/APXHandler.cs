@@ -135,22 +135,7 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
             // A record with null FieldItems still stores an empty list under its UUID.
             container.Add(record.RecordUuid, list);
 
-            if (dataSource.ContainsKey(SyncDataTypes.LanguagePackData))
-            {
-                var existingData = dataSource[SyncDataTypes.LanguagePackData] as Dictionary<Guid, List<LanguageSettingDesc>>;
-                if (existingData != null)
-                {
-                    existingData[record.RecordUuid] = list;
-                }
-                else
-                {
-                    dataSource[SyncDataTypes.LanguagePackData] = container;
-                }
-            }
-            else
-            {
-                dataSource.Add(SyncDataTypes.LanguagePackData, container);
-            }
+            MergeRecordEntries(dataSource, SyncDataTypes.LanguagePackData, container);
         }
     }
 
@@ -252,22 +237,7 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 
             container.Add(record.RecordUuid, stringList);
 
-            if (dataSource.ContainsKey(SyncDataTypes.AstroTtsVoiceAnnouncementData))
-            {
-                var existingData = dataSource[SyncDataTypes.AstroTtsVoiceAnnouncementData] as Dictionary<Guid, List<string>>;
-                if (existingData != null)
-                {
-                    existingData[record.RecordUuid] = stringList;
-                }
-                else
-                {
-                    dataSource[SyncDataTypes.AstroTtsVoiceAnnouncementData] = container;
-                }
-            }
-            else
-            {
-                dataSource.Add(SyncDataTypes.AstroTtsVoiceAnnouncementData, container);
-            }
+            MergeRecordEntries(dataSource, SyncDataTypes.AstroTtsVoiceAnnouncementData, container);
         }
 
     }
@@ -352,22 +322,7 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
             // Null FieldItems still stores an empty list under the record's UUID.
             container.Add(record.RecordUuid, list);
 
-            if (dataSource.ContainsKey(SyncDataTypes.ApkApplicationData))
-            {
-                var existingData = dataSource[SyncDataTypes.ApkApplicationData] as Dictionary<Guid, List<ApkApplicationDesc>>;
-                if (existingData != null)
-                {
-                    existingData[record.RecordUuid] = list;
-                }
-                else
-                {
-                    dataSource[SyncDataTypes.ApkApplicationData] = container;
-                }
-            }
-            else
-            {
-                dataSource.Add(SyncDataTypes.ApkApplicationData, container);
-            }
+            MergeRecordEntries(dataSource, SyncDataTypes.ApkApplicationData, container);
         }
     }
 

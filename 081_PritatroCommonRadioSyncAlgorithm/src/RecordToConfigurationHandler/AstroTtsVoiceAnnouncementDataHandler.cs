@@ -44,22 +44,7 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 			// Each record adds or replaces its own entry within AstroTTSAnncsData.
 			allData.Add(record.RecordUuid, currentData);
 
-			if (dataSource.ContainsKey(SyncDataTypes.AstroTTSAnncsData))
-			{
-				var existingData = dataSource[SyncDataTypes.AstroTTSAnncsData] as Dictionary<Guid, List<string>>;
-				if (existingData != null)
-				{
-					existingData[record.RecordUuid] = currentData;
-				}
-				else
-				{
-					dataSource[SyncDataTypes.AstroTTSAnncsData] = allData;
-				}
-			}
-			else
-			{
-				dataSource.Add(SyncDataTypes.AstroTTSAnncsData, allData);
-			}
+			MergeRecordEntries(dataSource, SyncDataTypes.AstroTTSAnncsData, allData);
 		}
 	}
 }

@@ -50,22 +50,7 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 			// Keyed by this record's Uuid; merged into any earlier CACertificatesData entry.
 			allData.Add(record.RecordUuid, currentData);
 
-			if (dataSource.ContainsKey(SyncDataTypes.CACertificatesData))
-			{
-				var existingData = dataSource[SyncDataTypes.CACertificatesData] as Dictionary<Guid, List<string>>;
-				if (existingData != null)
-				{
-					existingData[record.RecordUuid] = currentData;
-				}
-				else
-				{
-					dataSource[SyncDataTypes.CACertificatesData] = allData;
-				}
-			}
-			else
-			{
-				dataSource.Add(SyncDataTypes.CACertificatesData, allData);
-			}
+			MergeRecordEntries(dataSource, SyncDataTypes.CACertificatesData, allData);
 		}
 	}
 }

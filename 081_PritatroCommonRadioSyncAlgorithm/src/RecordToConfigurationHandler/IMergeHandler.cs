@@ -46,5 +46,26 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
         internal virtual void MergerWithParent(Dictionary<SyncDataTypes, Object> dataSource, SyncRecordShell record, Guid parentUuid)
         {
         }
+
+        /// <summary>
+        /// Adds a record's entries, keyed by its Uuid, to the dictionary the data type already
+        /// holds, so earlier records of the type stay; where it holds none yet, recordData takes
+        /// its place.
+        /// </summary>
+        protected static void MergeRecordEntries<T>(Dictionary<SyncDataTypes, Object> dataSource, SyncDataTypes type, Dictionary<Guid, T> recordData)
+        {
+            Object stored;
+            var existingData = dataSource.TryGetValue(type, out stored) ? stored as Dictionary<Guid, T> : null;
+            if (existingData == null)
+            {
+                dataSource[type] = recordData;
+                return;
+            }
+
+            foreach (var entry in recordData)
+            {
+                existingData[entry.Key] = entry.Value;
+            }
+        }
     }
 }

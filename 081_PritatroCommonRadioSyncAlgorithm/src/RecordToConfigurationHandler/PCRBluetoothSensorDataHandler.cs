@@ -36,22 +36,7 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 			// of this type is kept.
 			allData.Add(record.RecordUuid, currentBtSensors);
 
-			if (dataSource.ContainsKey(SyncDataTypes.PrivateCallReceivedBtSensorData))
-			{
-				var existingData = dataSource[SyncDataTypes.PrivateCallReceivedBtSensorData] as Dictionary<Guid, List<string>>;
-				if (existingData != null)
-				{
-					existingData[record.RecordUuid] = currentBtSensors;
-				}
-				else
-				{
-					dataSource[SyncDataTypes.PrivateCallReceivedBtSensorData] = allData;
-				}
-			}
-			else
-			{
-				dataSource.Add(SyncDataTypes.PrivateCallReceivedBtSensorData, allData);
-			}
+			MergeRecordEntries(dataSource, SyncDataTypes.PrivateCallReceivedBtSensorData, allData);
 		}
 
 		private static void AddFields(List<SyncData_FieldItem> subNode, List<string> bsSettings)

@@ -59,22 +59,7 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 
 			allData.Add(record.RecordUuid, currentData);
 
-			if (dataSource.ContainsKey(SyncDataTypes.PrivateCallReceivedDeviceCertificateData))
-			{
-				var existingData = dataSource[SyncDataTypes.PrivateCallReceivedDeviceCertificateData] as Dictionary<Guid, List<PCRDeviceCertificate>>;
-				if (existingData != null)
-				{
-					existingData[record.RecordUuid] = currentData;
-				}
-				else
-				{
-					dataSource[SyncDataTypes.PrivateCallReceivedDeviceCertificateData] = allData;
-				}
-			}
-			else
-			{
-				dataSource.Add(SyncDataTypes.PrivateCallReceivedDeviceCertificateData, allData);
-			}
+			MergeRecordEntries(dataSource, SyncDataTypes.PrivateCallReceivedDeviceCertificateData, allData);
 		}
 	}
 }

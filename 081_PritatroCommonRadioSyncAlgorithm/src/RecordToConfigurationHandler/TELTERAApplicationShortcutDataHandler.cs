@@ -50,22 +50,7 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 			// possibly empty list.
 			allData.Add(record.RecordUuid, currentTelteraAppShortCutData);
 
-			if (dataSource.ContainsKey(SyncDataTypes.TELTERAApplicationShortcutData))
-			{
-				var existingData = dataSource[SyncDataTypes.TELTERAApplicationShortcutData] as Dictionary<Guid, List<TELTERAShortcutDesc>>;
-				if (existingData != null)
-				{
-					existingData[record.RecordUuid] = currentTelteraAppShortCutData;
-				}
-				else
-				{
-					dataSource[SyncDataTypes.TELTERAApplicationShortcutData] = allData;
-				}
-			}
-			else
-			{
-				dataSource.Add(SyncDataTypes.TELTERAApplicationShortcutData, allData);
-			}
+			MergeRecordEntries(dataSource, SyncDataTypes.TELTERAApplicationShortcutData, allData);
 		}
 	}
 }

@@ -39,22 +39,7 @@ namespace Pritatro.Common.RadioSyncAlgorithm.RecordToConfigurationHandler
 			// Adds this record's list to the WoCConfigFile entry.
 			allData.Add(record.RecordUuid, currentData);
 
-			if (dataSource.ContainsKey(SyncDataTypes.WoCConfigFile))
-			{
-				var existingData = dataSource[SyncDataTypes.WoCConfigFile] as Dictionary<Guid, List<string>>;
-				if (existingData != null)
-				{
-					existingData[record.RecordUuid] = currentData;
-				}
-				else
-				{
-					dataSource[SyncDataTypes.WoCConfigFile] = allData;
-				}
-			}
-			else
-			{
-				dataSource.Add(SyncDataTypes.WoCConfigFile, allData);
-			}
+			MergeRecordEntries(dataSource, SyncDataTypes.WoCConfigFile, allData);
 		}
 
 		private static void AddFields(List<SyncData_FieldItem> subNode, List<string> bsSettings)
