@@ -293,9 +293,8 @@ namespace BL.Operations
                     DocumentFactorySingleTon.Factory.BeginConstructDocument(fullDoc);
 
                 CopyRadioDataIntoDocument(fullDoc, radioToLoad.EMRadio);
-                // Held before auto-correct because AutoCorrectFields takes the document by ref and
-                // may replace it; the document returned is the one left after auto-correct.
-                var loadedDoc = fullDoc;
+                // AutoCorrectFields takes the document by ref and may replace it; the document
+                // returned is the one left after auto-correct.
                 // Whatever mode it came in, the document leaves in edit mode.
                 if (!fullDoc.IsEditMode)
                     DocumentFactorySingleTon.Factory.BeginEditDocument(fullDoc);

@@ -28,29 +28,19 @@ namespace BL.Compile.Service.Callback
             ICallbackFactory ret = null;
 
             // Every lookup is taken under the lock, since Dictionary reads are not safe during a write;
-            // the recheck inside the lock stops two threads from building the same family.
+            // the lock also stops two threads from building the same family.
             lock (myLock)
             {
-            if (!_callbackFactoryByPAC.Keys.Contains(productFamily))
-            {
-                lock (myLock)
+                if (!_callbackFactoryByPAC.Keys.Contains(productFamily))
                 {
-                    if (!_callbackFactoryByPAC.Keys.Contains(productFamily))
-                    {
-                        // The cpVersion of the first caller is kept for the family; later calls
-                        // with another version get that same factory.
-                        ret = AddCallbackFactory(productFamily, CPVersion);
-                    }
-                    else
-                    {
-                        ret = _callbackFactoryByPAC[productFamily];
-                    }
+                    // The cpVersion of the first caller is kept for the family; later calls
+                    // with another version get that same factory.
+                    ret = AddCallbackFactory(productFamily, CPVersion);
                 }
-            }
-            else
-            {
-                ret = _callbackFactoryByPAC[productFamily];
-            }
+                else
+                {
+                    ret = _callbackFactoryByPAC[productFamily];
+                }
             }
             return ret;
         }
