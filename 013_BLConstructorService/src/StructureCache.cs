@@ -129,13 +129,7 @@ namespace BL.Constructor.Service
             // safe while another thread adds a PAC; the check stops a second initialisation.
             if (!sharedSets.ContainsKey(pacType))
             {
-                lock (lockObj)
-                {
-                    if (!sharedSets.ContainsKey(pacType))
-                    {
-                        InitSharedSetList(pacType);
-                    }
-                }
+                InitSharedSetList(pacType);
             }
         }
 
