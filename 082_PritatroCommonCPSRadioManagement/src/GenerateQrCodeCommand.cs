@@ -132,11 +132,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             var json3 = json2.Insert(json2.IndexOf("},", System.StringComparison.Ordinal), "}");
             // Opens an object before the last property, turning locale and timezone into separate
             // elements.
-            var json4 = json3.Insert(json3.LastIndexOf(',')+1, "{");
+            var json4 = json3.Insert(json3.IndexOf(",\"timezone\":", System.StringComparison.Ordinal)+1, "{");
             // These index-based inserts assume wifi is serialized first and that locale and
-            // timezone are both present; a missing key or a comma inside a value shifts the
+            // timezone are both present; a missing key or a "}," inside a wifi value shifts the
             // positions and breaks the JSON.
-            return json4.Insert(json4.LastIndexOf(','), "}");
+            return json4.Insert(json4.IndexOf(",{\"timezone\":", System.StringComparison.Ordinal), "}");
         }
 
         public class QrConfig
