@@ -412,10 +412,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             foreach (CsvField item in csvData)
             {
-                // Assumes each record has a primary field; one without it throws here.
-                string setName = item.GetPrimaryField().Value;
+                // A record without a primary field is skipped here.
+                string setName = item.GetPrimaryField()?.Value;
                 UIModels.Set existingSet = existingSetCategory.Sets.FirstOrDefault(s => s.Alias == setName);
-                if (existingSet == null)
+                if (setName == null || existingSet == null)
                 {
                     continue;
                 }
