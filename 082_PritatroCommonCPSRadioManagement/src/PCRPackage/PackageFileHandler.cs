@@ -206,9 +206,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.PCRPackage
                 try
                 {
                     // Firmware versions package built from CentOS uses "bp" instead of "_bp" prefix
-                    return fileNameWithoutExtension.StartsWith(PrefixBPOnly)
-                        ? fileNameWithoutExtension.Replace(PrefixBPOnly, string.Empty)
-                        : fileNameWithoutExtension.Split(new[] { PrefixBP }, StringSplitOptions.None).Last();
+                    return fileNameWithoutExtension.Contains(PrefixBP)
+                        ? fileNameWithoutExtension.Split(new[] { PrefixBP }, StringSplitOptions.None).Last()
+                        : fileNameWithoutExtension.Split(new[] { PrefixBPOnly }, StringSplitOptions.None).Last();
                 }
                 catch (System.Exception)
                 {
