@@ -24,9 +24,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         {
             Configuration configuration = ((AddConfigurationContext)paras[0]).Configuration;
 
-            // Only the product family is taken from the dialog's configuration.
+            // Only the product family and name are taken from the dialog's configuration.
             Configuration newConfig = ConfigEditorService.CreateDefaultConfiguration(configuration.ProductFamily);
             newConfig.ProductFamily = configuration.ProductFamily;
+            newConfig.Name = configuration.Name;
+            ((IStringEdit)ConfigManagement.ConfigEditorUtility.GetRootSet(newConfig).Fields[ConfigManagement.ConfigEditorConst.SetName]).Text = configuration.Name;
             ConfigEditorService.SaveNewConfig(newConfig);
 
             InteractionFactory.GetInstance().ShowConfigurationEditor(newConfig);
