@@ -180,12 +180,15 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // Need to wait until the thread return
                 if (this.progressContext.Rate < 100)
                 {
+                    // The dialog closed before the clone finished: the user cancelled it.
+                    this.progressContext.IsCancelled = true;
                     resetEvent.WaitOne();
                 }
             }
 
-            // A failed clone leaves cloneDoc null, and the check does not start.
-            if (cloneDoc == null)
+            // A failed clone leaves cloneDoc null, and a cancelled one is marked above; either
+            // way the check does not start.
+            if (cloneDoc == null || this.progressContext.IsCancelled)
             {
                 return false;
             }
