@@ -50,6 +50,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
                 _setsToDelete = _setImportArgs.SetCategory.RecSet.Select(x => x.UUID).ToList();
             }
 
+            _bw.RunWorkerCompleted -= Bw_RunWorkerCompleted;
+            _bw.DoWork -= Bw_DoWork;
             _bw.RunWorkerCompleted += Bw_RunWorkerCompleted;
             _bw.DoWork += Bw_DoWork;
             _bw.WorkerSupportsCancellation = true;
@@ -220,7 +222,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
 
             // Old records are deleted only after the new rows are in. This works because
             // _setsToDelete holds only the UUIDs captured before the import.
-            if (_deleteExistRecords)
+            if (_deleteExistRecords && _progressContext.Rate >= 100.0)
             {
                 ClearSets(_setsToDelete);
             }
