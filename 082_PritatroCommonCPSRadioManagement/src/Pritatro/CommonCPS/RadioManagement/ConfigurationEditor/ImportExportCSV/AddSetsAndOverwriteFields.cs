@@ -71,8 +71,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.ImportExportCSV
                     continue;
                 }
 
-                // Notifications are suppressed on every iteration except the last, so the category
-                // raises its change events only once, on the final row.
+                // Notifications are suppressed on every iteration except the last, and released for
+                // every category after the loop, so no category stays suppressed after the import.
                 setCategory.SuppressNotification = IsSupressNotification(i, setsCount);
 
                 if (ExecutePreImportOneSetCommand(setCategory, weakTypeValue))
@@ -89,6 +89,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.ImportExportCSV
                 }
 
                 ((IProgressReportingGuiCommand)ImportFileToSetCommand).ReportProgressFinishCurrentStep(ProgressRateInfo);
+            }
+            foreach (var category in SetsToAdd.Select(s => s.Item1).Where(c => c != null).Distinct())
+            {
+                category.SuppressNotification = false;
             }
             // Clears the shared queue, including rows after an early break, so a later call does
             // not repeat them.
