@@ -144,13 +144,12 @@ namespace Pritatro.CommonCPS.RadioManagement.PCRSystem
             var dataValues = ConvertAllRecordsForExport(dataRecords, indexes);
             if (_removeValidationHeader)
             {
-                // Each readable header and its validation text are paired by position, so
-                // realNameColumnList must have no more entries than there are matched columns, or
-                // validationHeaderList[index] throws.
+                // Each readable header and its validation text are paired by position; readable
+                // headers past the last matched column get an empty validation text.
                 for (int index = 0; index < readableHeaderList.Length; index++)
                 {
                     // For example "Power" with "1-5" becomes the two-line header "Power\n1-5".
-                    readableHeaderList[index] = string.Format(CultureInfo.InvariantCulture, "{0}\n{1}", readableHeaderList[index], validationHeaderList[index]);
+                    readableHeaderList[index] = string.Format(CultureInfo.InvariantCulture, "{0}\n{1}", readableHeaderList[index], index < validationHeaderList.Length ? validationHeaderList[index] : string.Empty);
                 }
                 validationHeaderList = null;
             }
@@ -196,9 +195,9 @@ namespace Pritatro.CommonCPS.RadioManagement.PCRSystem
 
         private string[] GetHeaderList(IEnumerable<Set> dataRecords, Dictionary<string, int> indexes)
         {
-            // Sized by the number of matched fields, so a position past that count would throw;
-            // columnList should hold only names that exist as fields.
-            var headerList = new string[indexes.Count];
+            // Sized to hold the highest matched position; names in columnList that are not fields
+            // leave empty columns.
+            var headerList = new string[GetColumnCount(indexes)];
             foreach (var field in dataRecords.First().Fields)
             {
                 if (indexes.TryGetValue(field.Name, out int index))
@@ -207,6 +206,11 @@ namespace Pritatro.CommonCPS.RadioManagement.PCRSystem
                 }
             }
             return headerList;
+        }
+
+        private static int GetColumnCount(Dictionary<string, int> indexes)
+        {
+            return indexes.Count == 0 ? 0 : indexes.Values.Max() + 1;
         }
 
         private string[] GetReadableHeaderList(IEnumerable<string> realNameColumnList)
@@ -227,7 +231,7 @@ namespace Pritatro.CommonCPS.RadioManagement.PCRSystem
         private string[] GetValidationHeaderList(IEnumerable<Set> dataRecords, Dictionary<string, int> indexes)
         {
 
-            var headerList = new string[indexes.Count];
+            var headerList = new string[GetColumnCount(indexes)];
             foreach (var field in dataRecords.First().Fields)
             {
 
@@ -291,7 +295,7 @@ namespace Pritatro.CommonCPS.RadioManagement.PCRSystem
         /// </summary>
         private object[,] ConvertAllRecordsForExport(IEnumerable<Set> dataRecords, Dictionary<string, int> indexes)
         {
-            var ret = new object[dataRecords.Count(), indexes.Count];
+            var ret = new object[dataRecords.Count(), GetColumnCount(indexes)];
             int index = 0;
             foreach (var record in dataRecords)
             {
