@@ -143,8 +143,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         void QuearyEIDWithWaitingIndicator(RegisterRadioLicenseContext lisenceContext, int featureType)
         {
             List<EIDDetail> quearyDetailList = null;
-            // Only CommonException is caught here; any other exception leaves the list null, and
-            // the callback reports it as an unknown ID.
+            // Any exception is kept as the command error, and the callback reports it.
             Task.Run(() =>
             {
                 try
@@ -162,6 +161,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 {
                     Interaction.HideWaitingIndicator();
                     this._cmdError = ce;
+                }
+                catch (Exception ex)
+                {
+                    Interaction.HideWaitingIndicator();
+                    this._cmdError = new LegacyCommonException(ex.Message);
                 }
             }).GetAwaiter().OnCompleted(() =>
             {
