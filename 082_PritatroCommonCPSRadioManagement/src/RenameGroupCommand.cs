@@ -18,6 +18,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 return false;
             }
             string name = paras[1] as string;
+            string oldName = group.Name;
 
             try
             {
@@ -40,6 +41,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             }
             catch
             {
+                group.Name = oldName;
                 return false;
             }
         }
