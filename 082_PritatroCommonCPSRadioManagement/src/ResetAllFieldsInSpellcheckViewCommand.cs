@@ -84,7 +84,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             // An out-of-date result set aborts before the confirmation dialog, and the user is
             // notified.
-            if (CheckIsOutOfDate(allAvailableResultItemsInCurSN))
+            if (allAvailableResultItemsInCurSN.Any() && CheckIsOutOfDate(allAvailableResultItemsInCurSN))
             {
                 if (InteractionFactory.GetInstance().ShowConfirmationDialog(Resources.RMC_SpellCheck_ResetAllConfirmation, Resources.RMC_Confirmation))
                 {
