@@ -166,6 +166,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     resetEvent.WaitOne();
                 }
 
+                if (newConfigurationID == Guid.Empty)
+                {
+                    context.IsConfigurationValidToApply = false;
+                    return string.IsNullOrEmpty(context.ExceptionMessage);
+                }
+
                 // apply Configuration to selected radios if any
                 Configuration newConfiguration = Pritatro.CommonCPS.RadioManagement.LocalService.ModelConverter.ToUiModel(Pritatro.CommonCPS.RadioManagement.SharedServices.ServerAccessor.GetInstance().GetConfigurationSummaryById(newConfigurationID));
                 
