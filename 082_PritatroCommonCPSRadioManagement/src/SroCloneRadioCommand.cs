@@ -117,6 +117,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // missed.
                 LocalServiceProxy.GetInstance().LocalService.RegisterSROJobEvent(LocalService_SRO_CloneJobChanged);
 
+                // Only the handler for this run may start the clone step.
+                ReadJobCompleted = null;
+
                 // The handler is attached inside DoWork and runs from the job event callback once
                 // the read job reports Succeed. The clone is then started on whichever thread
                 // raised that event, not on the worker.
@@ -155,6 +158,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             });
             bw.RunWorkerCompleted += ((sender, e) =>
             {
+                if (e.Error != null)
+                {
+                    cloneDeviceProgressContext.Rate = 100;
+
+                    var exception = new LegacyCommonException(CommonErrorCode.OtherError);
+                    SroUtility.Instance.HandleSingleRadioOperationException(exception);
+                }
                 bw.Dispose();
             });
             bw.RunWorkerAsync();
