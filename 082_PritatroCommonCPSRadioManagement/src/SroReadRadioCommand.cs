@@ -113,6 +113,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             };
             bw.RunWorkerCompleted += (sender, e) =>
             {
+                if (e.Error != null)
+                {
+                    readDeviceProgressContext.Rate = 100;
+                    LegacyCommonException ex = new LegacyCommonException(Pritatro.Common.LegacyCustomException.CommonErrorCode.SroReadWriteFailed);
+                    SroUtility.Instance.HandleSingleRadioOperationException(ex);
+                }
                 bw.Dispose();
             };
             bw.RunWorkerAsync();
