@@ -97,6 +97,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             });
             bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler((sender, e) =>
             {
+                if (e.Error != null)
+                {
+                    selectRadioContext.WriteRadioContext.ProgressContext.Rate = 100;
+                    selectRadioContext.WriteRadioContext.ProgressContext.ProgressDescription = Resources
+                            .RMC_SRO_Error_FailedToReadRadioIDs;
+                }
                 bw.Dispose();
             });
             bw.RunWorkerAsync();
