@@ -180,6 +180,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             };
             bw.RunWorkerCompleted += (sender, e) =>
             {
+                if (e.Error != null)
+                {
+                    selectRadioContext.WriteRadioContext.ProgressContext.Rate = 100;
+                    selectRadioContext.WriteRadioContext.ProgressContext.ProgressDescription = Resources.RMC_SRO_Error_FailedToWriteDevice;
+                }
                 bw.Dispose();
             };
             bw.RunWorkerAsync();
