@@ -124,10 +124,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 return null;
             }
 
-            // Execution filters by quantity greater than zero, not by the ticked flag that
-            // CanExecute checks. An unticked item with a quantity is submitted, and a ticked item
-            // with zero quantity is not.
-            List<EIDDetail> selected = context.EIDDetails.Where(ed => ed.RegistrationQuantity > 0).ToList();
+            // Execution takes only the ticked items that CanExecute checks, and of those only the
+            // ones with a quantity greater than zero. A ticked item with zero quantity is not
+            // submitted.
+            List<EIDDetail> selected = context.EIDDetails.Where(ed => ed.IsSelected && ed.RegistrationQuantity > 0).ToList();
 
             // single registration features can only be registered once per radio
             List<string> duplicateRegistration = new List<string>();
