@@ -13,6 +13,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
     [Export]
     public class ArchiveProtectionToolViewModel : PopoupViewModelBase
     {
+        [ImportingConstructor]
         public ArchiveProtectionToolViewModel(
             IEventAggregator eventAggregator,
             ICommandHandler commandHandler,
