@@ -301,10 +301,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
         private void PrepareTemplateSelection()
         {
             List<MigrationTemplateInfo> templateList = _pcrLocalService.ListMigrationTemplateList();
-            // With no templates the method returns without changing any Display flag, so the
-            // current panel stays visible.
+            // With no templates the selection step is skipped and template migration starts at once.
             if (templateList == null || !templateList.Any())
             {
+                this.MigrateTemplate();
                 return;
             }
             foreach (MigrationTemplateInfo templateInfo in templateList)
