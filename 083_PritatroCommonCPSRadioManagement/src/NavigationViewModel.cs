@@ -503,7 +503,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
                 ActiveMainModule = moduleName[ 0 ];
                 // The setter kept the old value, so a subscriber vetoed the change. The breadcrumb
                 // is left untouched.
-                if ( ActiveMainModule != moduleName[ 0 ] )
+                if ( ActiveMainModule != moduleName[ 0 ] &&
+                    !( moduleName[ 0 ] == ModuleNames.HomeScreen && string.IsNullOrEmpty( ActiveMainModule ) ) )
                 {
                     param.Add( "Canceled" );
                     return;
