@@ -85,9 +85,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
                 {
                     foreach (var item in TemplateConversionContext.Templates)
                     {
-                        // Adds without checking for duplicates, so ticking "all" while some
-                        // templates are already selected can add them twice.
-                        TemplateConversionContext.SelectedTemplates.Add(item);
+                        // Templates that are already selected are not added again.
+                        if (!TemplateConversionContext.SelectedTemplates.Contains(item))
+                        {
+                            TemplateConversionContext.SelectedTemplates.Add(item);
+                        }
                     }
                 }
                 else
@@ -103,8 +105,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
                 {
                     foreach (var item in AllItems)
                     {
-                        // Items that are not TemplateBase are added as null.
-                        TemplateConversionContext.SelectedTemplates.Add(item as TemplateBase);
+                        TemplateBase tmpl = item as TemplateBase;
+                        // Items that are not TemplateBase, or are already selected, are skipped.
+                        if (tmpl != null && !TemplateConversionContext.SelectedTemplates.Contains(tmpl))
+                        {
+                            TemplateConversionContext.SelectedTemplates.Add(tmpl);
+                        }
                     }
                 }
                 else
