@@ -60,6 +60,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
                 }
                 
                 selectedResults.Reset(dgrResult.SelectedItems.GetDataItemsFromSelectedCellsOrRecords<SpellCheckResultItem>());
+                viewModel.SelectedSpellCheckResults = selectedResults;
             }
             else
             {
