@@ -43,16 +43,31 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 watch.Start();
 
                 var returnList = new List<Set>();
-                // Each set type is queried with the same startIndex and length, so one page can
-                // hold up to length items per type.
+                // Each set type covers its own slice of the combined index range, in list order.
+                int offset = startIndex;
+                int remaining = length;
                 foreach (var item in setTypeList)
                 {
+                    if (remaining <= 0)
+                    {
+                        break;
+                    }
+                    int typeCount = GetTypeCount(item);
+                    if (offset >= typeCount)
+                    {
+                        offset -= typeCount;
+                        continue;
+                    }
+                    int typeStart = offset;
+                    int typeLength = Math.Min(remaining, typeCount - offset);
+                    offset = 0;
+                    remaining -= typeLength;
                     List<KeyValuePair<string, bool>> preloadFieldList = PreloadFieldsHandler.GetPreloadFields(item);
                     // Here a null or empty preload list both fall back to plain summaries.
                     if (preloadFieldList == null || !preloadFieldList.Any())
                     {
                         var summaryList = ServerAccessor.GetInstance(true).GetSetSummaries(parentId,
-                            new List<string>() { item }, startIndex, length);
+                            new List<string>() { item }, typeStart, typeLength);
                         foreach (var i in summaryList)
                         {
                             // A caller-supplied builder takes precedence over the default
@@ -64,7 +79,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     else
                     {
                         var preloadFieldName = new List<KeyValuePair<string, List<KeyValuePair<string, bool>>>>() { new KeyValuePair<string, List<KeyValuePair<string, bool>>>(item, preloadFieldList) };
-                        var dbRecordList = ServerAccessor.GetInstance(true).ListDBRecordFields(parentId, preloadFieldName, startIndex, length);
+                        var dbRecordList = ServerAccessor.GetInstance(true).ListDBRecordFields(parentId, preloadFieldName, typeStart, typeLength);
                         foreach (var i in dbRecordList)
                         {
                             Set model = setBuilder != null ? setBuilder(i.Key) : i.Key.ToUiModel();
@@ -103,6 +118,15 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     countValue += item.Value;
                 }
                 return countValue;
+            }
+
+            private int GetTypeCount(string setType)
+            {
+                var typeList = new List<string>() { setType };
+                IDictionary<string, int> countResult = parentId == null
+                    ? ServerAccessor.GetInstance(true).GetSetCount(typeList)
+                    : ServerAccessor.GetInstance(true).GetSetCount(typeList, (Guid)parentId);
+                return countResult.Sum(c => c.Value);
             }
 
             public void SetValidator(Set item)
