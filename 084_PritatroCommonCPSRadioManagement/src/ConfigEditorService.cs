@@ -199,8 +199,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
             IList<string> versions = ((IConfigOperation)RadioFeatureOperationFactory.GetInstance()).GetAvailableVersions(uiConfig.ProductFamily);
 
-            // Max compares the version strings as text. For example, "9" sorts above "10".
-            emConfig.OrginalCPVersion = versions.Max();
+            // The versions are compared by their numbers, so "R10.00.00" sorts above "R9.00.00".
+            emConfig.OrginalCPVersion = versions.OrderBy(v => new BLVersion(v)).LastOrDefault();
 
             KeyValuePair<Server.EntityModel.Configuration, IList<RecordSummary>> result = ServerAccessor.GetInstance().AddConfiguration(emConfig, saveData);
 
@@ -1767,8 +1767,12 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     curTopSet.BLRecord.Document.SetModifyFlag();
                 }
 
-                // BLRecord is dereferenced here even when the null check above skipped the flag.
-                RMCBLL.RMCBLLFactory.Get_EditorOperations_SingleInstance().BatchSetFieldsValueInOneOperation(curTopSet.BLRecord.RecSet.Document, fields);
+                // Without a BL record the batch runs in the fields' own document.
+                IBLDocument batchDoc = curTopSet.BLRecord != null ? curTopSet.BLRecord.RecSet.Document : fields.Select(f => f.Key.Document).FirstOrDefault();
+                if (batchDoc != null)
+                {
+                    RMCBLL.RMCBLLFactory.Get_EditorOperations_SingleInstance().BatchSetFieldsValueInOneOperation(batchDoc, fields);
+                }
 
                 foreach (IField field in dframeFields)
                 {
@@ -2969,10 +2973,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
                     if (parentInternal != null && allSets != null)
                     {
-                        // targetSet can be null when no set matches; null is then added once.
+                        // targetSet can be null when no set matches; null is then not added.
                         Set targetSet = allSets.Where(s => s.BLRecord.UUID == parentInternal.TopRecord.UUID).FirstOrDefault();
 
-                        if (!sets.Contains(targetSet))
+                        if (targetSet != null && !sets.Contains(targetSet))
                         {
                             sets.Add(targetSet);
                         }
