@@ -2613,11 +2613,16 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                             matchRecord = ConfigEditorUtility.FindBLRecordByAliasName(record as IRecord, matchRecType, matchAliasName);
                             if (matchRecord != null)
                             {
-                                // This break ends only the inner loop; later record sets can still
-                                // overwrite a match found here.
+                                // This break ends the inner loop; the check below ends the outer
+                                // loop so later record sets cannot overwrite a match found here.
                                 break;
                             }
                         }
+                    }
+
+                    if (matchRecord != null)
+                    {
+                        break;
                     }
                 }
             }
