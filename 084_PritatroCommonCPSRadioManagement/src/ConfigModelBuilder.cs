@@ -157,7 +157,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     }
 
                     // An empty name list means nothing is requested from the server.
-                    if (preloadfieldNameList.Any())
+                    if (preloadfieldNameList != null && preloadfieldNameList.Any())
                     {
                         try
                         {
