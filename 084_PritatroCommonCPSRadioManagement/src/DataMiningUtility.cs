@@ -427,7 +427,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     IListField listNode = bindingField.Node as IListField;
                     // Select is deferred, so AllChoices is only enumerated inside the null check
                     // below; a null AllChoices leaves ValueChoiceMap null.
-                    IEnumerable<string> allChoices = listNode.AllChoices.Select(item => item.Name);
+                    IEnumerable<string> allChoices = listNode.AllChoices != null ? listNode.AllChoices.Select(item => item.Name) : null;
                     if (listNode.AllChoices != null)
                     {
                         queryCondition.ValueChoiceMap = new Dictionary<string, string>();
@@ -1111,8 +1111,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
                     INumericField setting = bindingField.Node as INumericField;
                     // For a custom range, a matching display text is first swapped for its key.
-                    // The parse below then runs on valueUI, not on that key, so its result
-                    // replaces the key.
+                    // The parse below then runs on that key as a plain number.
                     if (setting.IsCustomRange)
                     {
                         bool ifContain = seletcedNodeToUpdate.ValueChoiceMap.ContainsValue(valueUI);
@@ -1120,6 +1119,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                         {
                             KeyValuePair<string, string> valueItem = seletcedNodeToUpdate.ValueChoiceMap.First(item => item.Value == valueUI);
                             resultDBValue = valueItem.Key;
+                            valueUI = valueItem.Key;
+                            fieldNumScaleString = null;
                         }
                     }
 
