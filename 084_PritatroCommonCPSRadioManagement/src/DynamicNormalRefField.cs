@@ -237,9 +237,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             bool validFlag = !BlApplicable || RefField.ValidateAvailableRecord(record);
             string szValue = BuildSetValueStr(record);
             item.IsValid = validFlag;
-            // Both the name and the stored value are set to the display text, so after this the
-            // item's value is no longer a UUID.
-            item.Name = item.BLStrValue = szValue;
+            // The name is set to the display text and the stored value stays the record UUID.
+            item.Name = szValue;
+            item.BLStrValue = record.UUID;
         }
 
     }
