@@ -71,10 +71,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 var embSets = GetEmbeddedSets(item.ParentSet);
                 // A parent with no embedded sets any more counts as a category change.
                 if (!embSets.Any()) { return false; }
-                if (originalSet == embSets[0])
-                {
-                    return true;
-                }
+                return originalSet == embSets[0];
             }
             return false;
         }
@@ -153,6 +150,12 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             while (flatCollection.Count > startFlatIdx + count && flatCollection[startFlatIdx + count].ParentSet.ID == set.ID)
             {
                 count++;
+            }
+
+            // A forward target counts the run itself, which MoveRange takes out before inserting.
+            if (newStartFlatIdx > startFlatIdx)
+            {
+                newStartFlatIdx -= count;
             }
 
             flatCollection.MoveRange(startFlatIdx, newStartFlatIdx, count);
@@ -380,6 +383,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     {
                         parentIdx++;
                         preParentSet = flatCollection[startIdx].ParentSet;
+                        if (parentIdx == newSetIndex)
+                        {
+                            break;
+                        }
                     }
 
                     startIdx++;
@@ -461,8 +468,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                         guid = flatCollection[idx].ParentSet.ID;
                         setMoveOffset--;
 
-                        // the new start index is found
-                        if (setMoveOffset == 0)
+                        // the end of the target run is found
+                        if (setMoveOffset < 0)
                         {
                             return idx;
                         }
