@@ -865,14 +865,14 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             // (Add All), the collection is never changed while it is being enumerated.
             foreach (ListFieldItem item in targetItmes)
             {
+                if (remainNumOfAdd <= 0)
+                {
+                    break;
+                }
                 if (this.CanMoveItemToSelectedList(item))
                 {
                     itemsAfterFilter.Add(item);
                     remainNumOfAdd--;
-                }
-                if (remainNumOfAdd == 0)
-                {
-                    break;
                 }
             }
 
