@@ -94,17 +94,18 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             {
                 if (_memberReferredRecordCandidates is null)
                 {
-                    // The cache is static and keyed only by the master field name, so two controls
-                    // with the same master field but different slave fields share the first
-                    // instance created.
-                    if (MemberReferredRecordCandidatesCache.TryGetValue(_masterRefFieldName, out IMemberReferredRecordCandidates memberReferredRecordCandidates))
+                    // The cache is static and keyed by both the master and the slave field names,
+                    // so only controls with the same pair of fields share the first instance
+                    // created.
+                    string cacheKey = GenerateCombinedUUID(_masterRefFieldName, _slaveRefFieldName);
+                    if (MemberReferredRecordCandidatesCache.TryGetValue(cacheKey, out IMemberReferredRecordCandidates memberReferredRecordCandidates))
                     {
                         _memberReferredRecordCandidates = memberReferredRecordCandidates;
                     }
                     else
                     {
                         _memberReferredRecordCandidates = new MemberReferredRecordCandidates(_masterRefFieldName, _slaveRefFieldName);
-                        MemberReferredRecordCandidatesCache.TryAdd(_masterRefFieldName, _memberReferredRecordCandidates);
+                        MemberReferredRecordCandidatesCache.TryAdd(cacheKey, _memberReferredRecordCandidates);
                     }
                 }
 
