@@ -169,9 +169,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
                 if (currentRefField.Value.IsUnqiueRecordIdentifier())
                 {
-                    // Only the first allowed set type is searched in the config. A UUID that is
+                    // The field's current set type is searched in the config. A UUID that is
                     // not found there is treated as a teleport reference.
-                    var refRecord = ConfigModelBuilder.GetRecordByUuidInConfig(RecSet.Document, RefSetNames[0], currentRefField.Value);
+                    var refRecord = ConfigModelBuilder.GetRecordByUuidInConfig(RecSet.Document, refSetType, currentRefField.Value);
                     if (refRecord == null)
                     {
                         // It is teleport reference.
