@@ -118,7 +118,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             else
             {
                 bool blAppl = BlApplicable;
-                foreach (var item in items)
+                foreach (var item in items.ToList())
                 {
                     var temp = item.BLStrValue;
                     // The selected item keeps its validity flag so the current value is not
