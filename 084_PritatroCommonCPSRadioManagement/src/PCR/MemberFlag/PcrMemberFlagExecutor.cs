@@ -314,9 +314,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.PCR.MemberFlag
         public string UpdateValueForCompare(string original)
         {
             string updated = original;
-            // The handler return values are ignored and the string is immutable, so this always
-            // returns the original unchanged.
-            _handlers.Items.ForEach(h => h.UpdateValueForCompare(updated));
+            // Each handler receives the value returned by the previous one.
+            _handlers.Items.ForEach(h => updated = h.UpdateValueForCompare(updated));
             return updated;
         }
 
@@ -421,15 +420,15 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.PCR.MemberFlag
             str.AppendLine(FormattableString.Invariant($"[{nameof(Priority1MemberName)}]: {Priority1MemberName}"));
             // The second line of each pair prints the handler's stored value next to the
             // summary-derived value above it.
-            str.AppendLine(FormattableString.Invariant($"[{nameof(Priority1MemberName)}]: {(_handlers[MemberFlagTypes.Priority1] as SingleFieldHandler).ActiveMemberName}"));
+            str.AppendLine(FormattableString.Invariant($"[{nameof(Priority1MemberName)}]: {(_handlers[MemberFlagTypes.Priority1] as SingleFieldHandler)?.ActiveMemberName}"));
             str.AppendLine(FormattableString.Invariant($"[{nameof(Priority2MemberName)}]: {Priority2MemberName}"));
-            str.AppendLine(FormattableString.Invariant($"[{nameof(Priority2MemberName)}]: {(_handlers[MemberFlagTypes.Priority2] as SingleFieldHandler).ActiveMemberName}"));
+            str.AppendLine(FormattableString.Invariant($"[{nameof(Priority2MemberName)}]: {(_handlers[MemberFlagTypes.Priority2] as SingleFieldHandler)?.ActiveMemberName}"));
             str.AppendLine(FormattableString.Invariant($"[{nameof(IsShowAffiliation)}]: {IsShowAffiliation}"));
-            str.AppendLine(FormattableString.Invariant($"[{nameof(AffiliationMemberNames)}]: {string.Join(", ", AffiliationMemberNames)}"));
-            str.AppendLine(FormattableString.Invariant($"[{nameof(AffiliationMemberNames)}]: {string.Join(", ", (_handlers[MemberFlagTypes.Affiliation] as MultipleFieldsHandler).ActiveMemberNames)}"));
+            str.AppendLine(FormattableString.Invariant($"[{nameof(AffiliationMemberNames)}]: {string.Join(", ", AffiliationMemberNames ?? Enumerable.Empty<string>())}"));
+            str.AppendLine(FormattableString.Invariant($"[{nameof(AffiliationMemberNames)}]: {string.Join(", ", (_handlers[MemberFlagTypes.Affiliation] as MultipleFieldsHandler)?.ActiveMemberNames ?? Enumerable.Empty<string>())}"));
             str.AppendLine(FormattableString.Invariant($"[{nameof(IsShowPermanent)}]: {IsShowPermanent}"));
-            str.AppendLine(FormattableString.Invariant($"[{nameof(PermanentMemberNames)}]: {string.Join(", ", PermanentMemberNames)}"));
-            str.AppendLine(FormattableString.Invariant($"[{nameof(PermanentMemberNames)}]: {string.Join(", ", (_handlers[MemberFlagTypes.Permanent] as MultipleFieldsHandler).ActiveMemberNames)}"));
+            str.AppendLine(FormattableString.Invariant($"[{nameof(PermanentMemberNames)}]: {string.Join(", ", PermanentMemberNames ?? Enumerable.Empty<string>())}"));
+            str.AppendLine(FormattableString.Invariant($"[{nameof(PermanentMemberNames)}]: {string.Join(", ", (_handlers[MemberFlagTypes.Permanent] as MultipleFieldsHandler)?.ActiveMemberNames ?? Enumerable.Empty<string>())}"));
             str.AppendLine(FormattableString.Invariant($"[{nameof(MemberFlagSummary)}]: {this.MemberFlagSummary}"));
             return str.ToString();
         }
