@@ -58,9 +58,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
                 string text;
 
-                // Two-tone shows only code A; any other format shows "A-B", each code translated
+                // Long tone shows only code A; any other format shows "A-B", each code translated
                 // through the resources.
-                if (fieldValueType == global::TALVINOR.RadioFeatures.Consts.QU_CALLFORMAT_Lov.TWO_TONE.Key)
+                if (fieldValueType == global::TALVINOR.RadioFeatures.Consts.QU_CALLFORMAT_Lov.LONG_TONE.Key)
                 {
                     text = RFResourceRepository.RFResources.ResourceManager.GetString(fieldValueA);
                 }
@@ -316,7 +316,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             {
                 get
                 {
-                    if (_typeField.Value == global::TALVINOR.RadioFeatures.Consts.QU_CALLFORMAT_Lov.TWO_TONE.Key)
+                    if (_typeField.Value == global::TALVINOR.RadioFeatures.Consts.QU_CALLFORMAT_Lov.LONG_TONE.Key)
                     {
                         return RFResourceRepository.RFResources.ResourceManager.GetString(_codeAField.Value);
                     }
