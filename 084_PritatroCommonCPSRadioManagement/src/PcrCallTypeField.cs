@@ -51,8 +51,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     break;
 
                 case "DigitalCalls":
-                    // DU_CALLTYPE is not in the provider's fetch list for DigitalCalls, so First()
-                    // throws unless that field is fetched.
+                    // DU_CALLTYPE is in the provider's fetch list for DigitalCalls, like the
+                    // call-type fields of the other call sets.
                     string duUcCallType = fieldList.Where(rc => rc.Name == "DU_CALLTYPE").Select(rc => rc.Value).First();
                     fieldValue = fieldValue + "-" +
                         RFResourceRepository.RFResources.ResourceManager.GetString(
