@@ -18,6 +18,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// </summary>
         private readonly List<KeyValuePair<string, bool>> _fieldNameList;
         private string _lastRefFieldValue;
+        private bool _fieldsBuilt;
         private readonly List<string> _nextRefFieldNameList;
 
         public PeudoFieldsBag(bool isTelePort,bool isLockConfig, IRefField refField, List<KeyValuePair<string, bool>> fieldNameList)
@@ -37,9 +38,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         protected override void BuildFieldsIfNeeded()
         {
             // Fields are rebuilt only when the referenced value changes; the first call always
-            // builds because the cache starts as null.
-            if (_lastRefFieldValue != RefField.Value)
+            // builds because nothing has been built yet.
+            if (!_fieldsBuilt || _lastRefFieldValue != RefField.Value)
             {
+                _fieldsBuilt = true;
                 _lastRefFieldValue = RefField.Value;
                 IRefField nextReferField = null;
                 if (_nextRefFieldNameList != null)
