@@ -242,12 +242,16 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             _mainThreadDelegator.Invoke(() =>
             {
                 RebuildItems();
-                // When a different key was edited, the lists are rebuilt but the selection is not
-                // changed.
+                // When a different key was edited, the lists are rebuilt and the selection is moved
+                // to the rebuilt item with the same alias, without counting.
                 if (key.Uuid == Uuid)
                 {
                     key = _keyList.First(k => k.Uuid == Uuid);
                     SelectedItem = _items.First(i => i.BLStrValue == key.Alias);
+                }
+                else
+                {
+                    _selectItem = _items.FirstOrDefault(i => i.BLStrValue == _selectItem.BLStrValue);
                 }
             });
             // This runs after Invoke returns, so the flag covers the rebuild only if Invoke runs
@@ -269,13 +273,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             RebuildKeys();
             T         key  = _keyList.First(k => k.Uuid == Uuid);
             ListFieldItem item = CreateListFieldItemFromKey(key);
-            // An item with this alias already exists, so the event is treated as an edit and the
-            // items are not rebuilt.
-            if (null != Items.FirstOrDefault(i => i.BLStrValue == item.BLStrValue))
-            {
-                // Just edited
-                return;
-            }
+            // An item with this alias may already exist when the key was only edited; the items
+            // are rebuilt either way so that they stay in step with the key list.
             _mainThreadDelegator.Invoke(() =>
             {
                 RebuildFieldItems();
