@@ -208,7 +208,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                                 (fieldBase as LabelField).Name);
                         }
                         else
-                            return;
+                            continue;
 
                         // This mirrors SearchNormalField. A value is only compared when it is
                         // shown, and in SearchBoth a value match adds the entry without also
@@ -276,9 +276,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                         || fieldInfo.FieldName == ConfigEditorConst.SetComment
                         || fieldInfo.FieldName == ConfigEditorConst.SetLastModifiedDate)
                     {
-                        // The return ends the scan of every remaining entry in this set type.
+                        // The continue skips only this entry; the remaining entries are still scanned.
                         if (!isDisplaySetName)
-                            return;
+                            continue;
                     }
 
                     // Matching uses the UI label only. The path shown for the result is built from
