@@ -262,7 +262,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
 #region Add multiple Sets
             // For performance issue on selection change
-            if (context.UpdateActiveSet)
+            if (context == null || context.UpdateActiveSet)
             {
                 try
                 {
