@@ -186,7 +186,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 // innerException and addSetsNumber are final before they are read.
                 if (this.progressContext.Rate < 100)
                 {
-                    resetEvent.WaitOne();
+                    while (!resetEvent.WaitOne(50))
+                    {
+                        Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new Action(() => { }));
+                    }
                 }
             }
 
