@@ -143,9 +143,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 // The dialog call is expected to block until the progress finishes. The wait then
                 // keeps numAdded from being read before the worker is done.
                 InteractionFactory.GetInstance().ShowProgressDialog(this.progressContext);
-                if (this.progressContext.Rate < 100)
+                while (!resetEvent.WaitOne(50))
                 {
-                    resetEvent.WaitOne();
+                    Application.Current.Dispatcher.Invoke(DispatcherPriority.Background, new Action(() => { }));
                 }
             }
 
