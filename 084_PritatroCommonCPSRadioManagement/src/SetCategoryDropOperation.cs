@@ -83,7 +83,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             using (new FieldConverterCache())
             {
                 var allSets = setCategory.Sets
-                    .OrderBy(s => s.Fields[weakTypeFieldName].ToString())
+                    .OrderBy(s => GetSetWeakType(s))
                     .ThenBy(s => s.Position).ToList();
 
                 string currentSetType = "";
@@ -102,7 +102,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                         currentSetType = weakType;
                     }
 
-                    var desSet = allSets.FirstOrDefault(s => s.Fields[weakTypeFieldName].ToString() == weakType);
+                    var desSet = allSets.FirstOrDefault(s => GetSetWeakType(s) == weakType);
 
                     if (desSet == null)
                     {
@@ -131,6 +131,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                         if (bResult)
                         {
                             ConfigEditorService.RemoveSet(setCategory, removeCandidate);
+                            foreach (var removedSet in removeCandidate.ToList())
+                            {
+                                allSets.Remove(removedSet);
+                            }
                         }
 
                         currentSetType = weakType;
@@ -139,5 +143,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
         }
         #endregion
+
+        private string GetSetWeakType(Set s)
+        {
+            return string.IsNullOrEmpty(weakTypeFieldName) ? string.Empty : s.Fields[weakTypeFieldName].ToString();
+        }
     }
 }
