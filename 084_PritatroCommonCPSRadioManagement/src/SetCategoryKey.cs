@@ -240,7 +240,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         protected override List<PrivacyKey> GetKeyList(int count)
         {
-            var localKeys = ServerAccessor.GetInstance().ListMatrixKeysPartial(Server.CommonDBConstants.MatrixKeyType.ENHANCED_PRIVACY_KEY, 0, count);
+            var localKeys = ServerAccessor.GetInstance().ListMatrixKeys(Server.CommonDBConstants.MatrixKeyType.ENHANCED_PRIVACY_KEY, 0, count, false);
 
             return localKeys.Select(rc => (PrivacyKey)ModelConverter.ToUiModel(rc)).ToList();
         }
