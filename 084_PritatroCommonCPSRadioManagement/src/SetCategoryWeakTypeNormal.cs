@@ -143,7 +143,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                         {
                             // The value stored is the type key, not the display name, looked up
                             // from the selected display name.
-                            RMCBLLFactory.Get_EditorOperations_SingleInstance().AddOneRecordWithInputData(this.RecSet, new List<KeyValuePair<string, object>>() { new KeyValuePair<string, object>(context.SetKey, context.DisplayNameToKeyMapList[context.SelectedSetType]) });
+                            RMCBLLFactory.Get_EditorOperations_SingleInstance().AddOneRecordWithInputData(this.RecSet, context.DisplayNameToKeyMapList == null ? new List<KeyValuePair<string, object>>() : new List<KeyValuePair<string, object>>() { new KeyValuePair<string, object>(context.SetKey, context.DisplayNameToKeyMapList[context.SelectedSetType]) });
                             ret++;
                         }
                         catch
@@ -195,6 +195,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             {
                 LogManager.GetLogger(LoggerName.RMCLoggerName).Debug("SetCategoryWeakTypeNormal:AddSet -> SetKey '{0}' missed in contextWithType.DisplayNameToKeyMapList.", contextWithType.SetKey);
                 LogManager.GetLogger(LoggerName.RMCLoggerName).Debug("SetCategoryWeakTypeNormal:AddSet -> SelectedSetType '{0}' missed in contextWithType.DisplayNameToKeyMapList.", contextWithType.SelectedSetType);
+                if (contextWithType.DisplayNameToKeyMapList != null)
                 foreach (var key in contextWithType.DisplayNameToKeyMapList.Keys)
                 {
                     LogManager.GetLogger(LoggerName.RMCLoggerName).Debug("SetCategoryWeakTypeNormal:AddSet", string.Format(CultureInfo.InvariantCulture, "key '{0}' value '{1}' in contextWithType.DisplayNameToKeyMapList.", key, contextWithType.DisplayNameToKeyMapList[key]));
@@ -206,7 +207,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     this.RecSet.Document.SetModifyFlag();
                     // Each record gets the key mapped from the selected display name; a selection
                     // missing from the map throws.
-                    RMCBLLFactory.Get_EditorOperations_SingleInstance().AddOneRecordWithInputData(this.RecSet, new List<KeyValuePair<string, object>>() { new KeyValuePair<string, object>(contextWithType.SetKey, contextWithType.DisplayNameToKeyMapList[contextWithType.SelectedSetType]) });
+                    RMCBLLFactory.Get_EditorOperations_SingleInstance().AddOneRecordWithInputData(this.RecSet, contextWithType.DisplayNameToKeyMapList == null ? new List<KeyValuePair<string, object>>() : new List<KeyValuePair<string, object>>() { new KeyValuePair<string, object>(contextWithType.SetKey, contextWithType.DisplayNameToKeyMapList[contextWithType.SelectedSetType]) });
                 }
             }
         }
