@@ -22,8 +22,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             if (isWeakType)
             {
                 KeyValuePair<string, IList<string>> typesOfSet = RMCBLLFactory.Get_EditorOperations_SingleInstance().GetTypesOfTopSetInSetMode(this.Name, ConfigEditorUtility.CurPacType);
-                // A single type gives no choice, so no list is built and no type is preset.
-                if (typesOfSet.Value != null && typesOfSet.Value.Count > 1)
+                // A single type gives no choice, so that type is preset.
+                if (typesOfSet.Value != null && typesOfSet.Value.Count > 0)
                 {
                     IList<string> setTypes = new List<string>();
                     IDictionary<string, string> mapList = new Dictionary<string, string>();
@@ -43,9 +43,13 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
                     result.SetKey = typesOfSet.Key;
                     result.SetTypes = setTypes;
-                    // No type is preselected here; the caller must fill SelectedSetType before
-                    // AddOneSet.
+                    // With more than one type none is preselected here; the caller must fill
+                    // SelectedSetType before AddOneSet.
                     result.DisplayNameToKeyMapList = mapList;
+                    if (setTypes.Count == 1)
+                    {
+                        result.SelectedSetType = setTypes[0];
+                    }
                 }
             }
 
@@ -54,12 +58,17 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         public override void AddOneSet(AddSetsContext context = null)
         {
-            // Requires a weak type context with the set key, map and selection filled, otherwise
-            // the lookup below fails.
+            // A weak type context with the set key, map and selection filled passes the chosen
+            // type; otherwise no input is passed.
             AddSetWithWeakTypeContext contextWithType = context as AddSetWithWeakTypeContext;
+            var input = new List<KeyValuePair<string, object>>();
+            if (contextWithType != null && contextWithType.SetKey != null && contextWithType.DisplayNameToKeyMapList != null && contextWithType.SelectedSetType != null)
+            {
+                input.Add(new KeyValuePair<string, object>(contextWithType.SetKey, contextWithType.DisplayNameToKeyMapList[contextWithType.SelectedSetType]));
+            }
             // A new top record creates its own document, which is flagged modified before the set
             // is built from it.
-            IBLDocument blDoc = RMCBLLFactory.Get_EditorOperations_SingleInstance().NewOneTopRecordInSetModeWithInput(this.Name, ConfigEditorUtility.CurPacType, new List<KeyValuePair<string, object>>() { new KeyValuePair<string, object>(contextWithType.SetKey, contextWithType.DisplayNameToKeyMapList[contextWithType.SelectedSetType]) });
+            IBLDocument blDoc = RMCBLLFactory.Get_EditorOperations_SingleInstance().NewOneTopRecordInSetModeWithInput(this.Name, ConfigEditorUtility.CurPacType, input);
             blDoc.SetModifyFlag();
             Set set = ConfigModelBuilder.BuildTelePortSet(blDoc);
 
