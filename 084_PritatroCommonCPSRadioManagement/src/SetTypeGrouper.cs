@@ -36,7 +36,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
             var workingXElement = GetGroupDefinition();
 
-            var nodeList = BuildGroup(workingXElement, undefinedList);
+            var nodeList = workingXElement != null
+                ? BuildGroup(workingXElement, undefinedList)
+                : new List<TreeViewNode>();
 
             SetCategory genericCategory = null;
             for (int i = 0; i < undefinedList.Count; i++)
