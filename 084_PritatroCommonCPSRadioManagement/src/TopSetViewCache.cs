@@ -26,9 +26,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
 
             /// <summary>
-            /// The same startIndex and length are applied to every type in setTypeList, so with
-            /// several types a page can hold up to length items per type rather than length in
-            /// total.
+            /// The types in setTypeList are paged as one list in order, so startIndex and length
+            /// apply to the summed records and a page holds at most length items in total.
             /// </summary>
             public IList<Pritatro.CommonCPS.RadioManagement.UIModels.Set> FetchRange(int startIndex, int length, out int milliseconds)
             {
@@ -37,14 +36,33 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 sw.Start();
 
                 List<Pritatro.CommonCPS.RadioManagement.UIModels.Set> rlt = new List<Pritatro.CommonCPS.RadioManagement.UIModels.Set>();
+                IDictionary<string, int> setCount = ServerAccessor.GetInstance().GetSetCount(this.setTypeList);
+                int skip = startIndex;
                 foreach (string type in setTypeList)
                 {
+                    int typeCount;
+                    setCount.TryGetValue(type, out typeCount);
+                    int remaining = length - rlt.Count;
+                    if (remaining <= 0)
+                    {
+                        break;
+                    }
+
+                    if (skip >= typeCount)
+                    {
+                        skip -= typeCount;
+                        continue;
+                    }
+
+                    int typeStart = skip;
+                    int typeLength = Math.Min(remaining, typeCount - skip);
+                    skip = 0;
                     // A null preload list means the type has no preload fields, so only summaries
                     // are fetched; otherwise the fields come back with each record in one call.
                     List<KeyValuePair<string, bool>> pas = PreloadFieldsHandler.GetPreloadFields(type);
                     if (null == pas)
                     {
-                        IList<RecordSummary> records = ServerAccessor.GetInstance().GetSetSummaries(null, new List<string>() { type }, startIndex, length);
+                        IList<RecordSummary> records = ServerAccessor.GetInstance().GetSetSummaries(null, new List<string>() { type }, typeStart, typeLength);
                         foreach (RecordSummary record in records)
                         {
                             Pritatro.CommonCPS.RadioManagement.UIModels.Set uiset = InitSet(record);
@@ -54,7 +72,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     else
                     {
                         List<KeyValuePair<string, List<KeyValuePair<string, bool>>>> typeMap = new List<KeyValuePair<string, List<KeyValuePair<string, bool>>>> { new KeyValuePair<string, List<KeyValuePair<string, bool>>>(type, pas) };
-                        List<KeyValuePair<RecordSummary, List<Field>>> set = ServerAccessor.GetInstance().ListDBRecordFields(null, typeMap, startIndex, length);
+                        List<KeyValuePair<RecordSummary, List<Field>>> set = ServerAccessor.GetInstance().ListDBRecordFields(null, typeMap, typeStart, typeLength);
                         foreach (KeyValuePair<RecordSummary, List<Field>> item in set)
                         {
                             Pritatro.CommonCPS.RadioManagement.UIModels.Set uiset = InitSet(item.Key, item.Value);
