@@ -127,9 +127,17 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     // (ElementAt(2)). The invalid item added for an unknown package sits after all
                     // server entries, so it has no matching package here.
                     int index = _items.IndexOf(_selectItem);
-                    var wocFile = wocConfigFiles.ElementAt(index - 1);
-                    pkgNameField.Value = wocFile.PackageName;
-                    pkgVersionField.Value = wocFile.Version;
+                    var wocFile = wocConfigFiles.ElementAtOrDefault(index - 1);
+                    if (wocFile != null)
+                    {
+                        pkgNameField.Value = wocFile.PackageName;
+                        pkgVersionField.Value = wocFile.Version;
+                    }
+                    else
+                    {
+                        pkgNameField.Value = value.BLStrValue;
+                        pkgVersionField.Value = value.Name.Substring(value.BLStrValue.Length + " - ".Length);
+                    }
                 }
             }
             if (!IsLoading)
