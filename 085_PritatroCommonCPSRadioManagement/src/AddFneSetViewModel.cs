@@ -56,6 +56,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             {
                 using (new WaitCursor())
                 {
+                    this.CommandHandler.AddOneSet.Execute(this.AddSetContext);
                     // The category is restored from OriginalSetCategory before refreshing, so the
                     // refresh and active-set selection run on that category.
                     this.AddSetContext.SetCategory = this.AddSetContext.OriginalSetCategory;
