@@ -86,14 +86,16 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             {
                 return;
             }
-            // When the editor is dirty and the new set is null nothing is done; the method also
-            // ends here in every other case, so it never cancels the change.
+            // When the editor is dirty and the new set is null nothing is done; otherwise the
+            // user is asked whether to abandon the changes.
             if (this.IsInEditor && this.IsDirty(_configuration.ActiveSetCategory))
             {
                 if (e.NewSet == null)
                 {
                     return;
                 }
+                e.IsCancelled = this.IsLeavingSetCancelled();
+                this.EventAggregator.GetEvent<CancelNextSelectedNodesCollectionChangedEvent>().Publish(true);
             }
         }
 
@@ -252,11 +254,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
         //Delete the field's voice data from the dictionary,if the dictionary contains it
         public static void RemoveTtsFieldInfoFromPhraseDictionary(BL.Utility.TtsVaAppEventArgs e)
         {
-            // Entries are added under TtsPhrase but removed by FieldInternalValue, so only an
-            // entry whose key equals that value is removed.
-            if(_ttsVaFieldInfo.ContainsKey(e.FieldInternalValue))
+            // Entries are added and removed under TtsPhrase.
+            if(_ttsVaFieldInfo.ContainsKey(e.TtsPhrase))
             {
-                _ttsVaFieldInfo.Remove(e.FieldInternalValue);
+                _ttsVaFieldInfo.Remove(e.TtsPhrase);
             }
         }
 
