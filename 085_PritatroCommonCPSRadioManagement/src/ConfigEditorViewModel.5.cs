@@ -103,7 +103,15 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             {
                 if(_configuration.ActiveSetCategory.IsShareable)
                 {
-                    ServiceProxy.LocalService.CheckRMClientUserAccessPermission();
+                    try
+                    {
+                        ServiceProxy.LocalService.CheckRMClientUserAccessPermission();
+                    }
+                    catch (Exception ex)
+                    {
+                        ExceptionHandler.Receive(ex);
+                        return;
+                    }
                 }
 
                 // Only unsaved changes in a top set prompt the user; cancelling the prompt keeps
