@@ -519,7 +519,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 // The flag stores whether the user cancelled the leave prompt for the dirty top
                 // set.
                 isChangingActiveMainModuleCancelledContainer[0] = IsLeavingSetCancelled(true);
-                if (isChangingActiveMainModuleCancelledContainer[0])
+                if (!isChangingActiveMainModuleCancelledContainer[0])
                     RequestConfigEditorCleanup();
             }
         }
