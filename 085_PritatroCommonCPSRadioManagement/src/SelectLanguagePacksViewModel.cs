@@ -97,9 +97,11 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 {
                     foreach (var item in this.AddLPContext.LPCollection)
                     {
-                        // Adds without checking for duplicates, so packs already selected can
-                        // appear twice.
-                        this.AddLPContext.SelectedLPs.Add(item);
+                        // Packs already selected are skipped so none appears twice.
+                        if (!this.AddLPContext.SelectedLPs.Contains(item))
+                        {
+                            this.AddLPContext.SelectedLPs.Add(item);
+                        }
                     }
                 }
                 else
