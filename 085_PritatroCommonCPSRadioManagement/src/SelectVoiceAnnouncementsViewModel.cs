@@ -103,7 +103,11 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 {
                     foreach (VoiceAnnouncement item in AddVAContext.VACollection)
                     {
-                        AddVAContext.SelectedVAs.Add(item);
+                        // Rows already selected are skipped, so none appears twice.
+                        if (!AddVAContext.SelectedVAs.Contains(item))
+                        {
+                            AddVAContext.SelectedVAs.Add(item);
+                        }
                     }
                 }
                 else
@@ -122,9 +126,12 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 {
                     foreach (UIModelBase item in models)
                     {
-                        // Items are added without checking for existing entries, so selecting all
-                        // while some rows are already selected gives duplicates.
-                        AddVAContext.SelectedVAs.Add(item as VoiceAnnouncement);
+                        // Items already in the selection are skipped, so selecting all while some
+                        // rows are already selected gives no duplicates.
+                        if (!AddVAContext.SelectedVAs.Contains(item as VoiceAnnouncement))
+                        {
+                            AddVAContext.SelectedVAs.Add(item as VoiceAnnouncement);
+                        }
                     }
                 }
                 else
