@@ -21,9 +21,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             int selectedRecords = (values[5] as DataPresenterBase.SelectedItemHolder).GetDataItemsFromSelectedCellsOrRecords<UIModelBase>().Count();
             int columns = (int)values[3];
             int selectedColumns = (int)values[4];
-            // A negative selected-column count falls back to the row count, and a negative column
-            // count falls back to the selected-record count.
-            return (string.Format(CultureInfo.CurrentCulture, Resources.RMC_RMDatagrid_StatusBarText, selectedColumns >= 0 ? selectedColumns : rows, columns >= 0 ? columns : selectedRecords));
+            // A negative selected-column count falls back to the selected-record count, and a negative column
+            // count falls back to the row count.
+            return (string.Format(CultureInfo.CurrentCulture, Resources.RMC_RMDatagrid_StatusBarText, selectedColumns >= 0 ? selectedColumns : selectedRecords, columns >= 0 ? columns : rows));
         }
  
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
