@@ -72,6 +72,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
 			base.OnClosed(e);
 			// Removing the hook on close stops the process-wide mouse interception from outliving
 			// the preview.
+			Helpers.InterceptMouse.MouseLeftButtonUp -= InterceptMouse_MouseLeftButtonUp;
+			timer.Stop();
 			Helpers.InterceptMouse.UninstallMouseHook();
 		}
 
