@@ -40,13 +40,16 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             // The attached property is meant for XamMenuItem only, and this cast throws on any
             // other element.
             XamMenuItem menuItem = (XamMenuItem)dependencyObject;
-            // A new behavior is built on every Command change. A parameter set before the command
+            // A behavior is built on the first Command change and reused on later ones. A parameter set before the command
             // is read here; a later one is pushed through OnSetCommandParameterProperty.
-            MenuItemClickCommandBehavior behavior = new MenuItemClickCommandBehavior(menuItem)
+            MenuItemClickCommandBehavior behavior = menuItem.GetValue(MenuItemClickCommandBehaviorProperty) as MenuItemClickCommandBehavior;
+            if (behavior == null)
             {
-                Command = e.NewValue as ICommand,
-                CommandParameter = menuItem.GetValue(CommandParameterProperty),
-            };
+                behavior = new MenuItemClickCommandBehavior(menuItem);
+            }
+
+            behavior.Command = e.NewValue as ICommand;
+            behavior.CommandParameter = menuItem.GetValue(CommandParameterProperty);
 
             // Storing the behavior on the item keeps it alive as long as the item and lets
             // parameter changes find it.
@@ -98,7 +101,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         /// <param name="command">@param name="command"></param>
         public static void SetCommand(XamMenuItem menuItem, ICommand command)
         {
-            // Setting the command triggers OnSetCommandCallback, which creates a new behavior for
+            // Setting the command triggers OnSetCommandCallback, which creates or updates the behavior for
             // the item.
             menuItem.SetValue(CommandProperty, command);
         }
@@ -120,34 +123,15 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
     public class MenuItemClickCommandBehavior : Microsoft.Practices.Prism.Commands.CommandBehaviorBase<XamMenuItem>
     {
         /// <summary>
-        /// processedMenuItems to track if menu is already called
-        /// </summary>
-        private static List<XamMenuItem> processedMenuItems;
-
-        /// <summary>
         /// Initializes a new instance of the <see cref="MenuItemClickCommandBehavior"/> class.
         /// </summary>
         /// <param name="menuItem">@param name="XamMenuItem"></param>
         public MenuItemClickCommandBehavior(XamMenuItem menuItem)
             : base(menuItem)
         {
-            // The list is static and shared by all behaviors. It is created on first use.
-            if (processedMenuItems == null)
-            {
-                processedMenuItems = new List<XamMenuItem>();
-            }
-
-            // Click is hooked only by the first behavior built for an item. Later behaviors for
-            // that item return here without subscribing.
-            if (processedMenuItems.Contains(menuItem))
-            {
-                return;
-            }
-
+            // One behavior is built per item and reused on later Command changes, so Click is
+            // hooked once. Nothing static holds the item, so it is freed with its view.
             menuItem.Click += menuItem_Click;
-            // Entries are never removed. The list only records which items already carry a Click
-            // handler.
-            processedMenuItems.Add(menuItem);
         }
 
         /// <summary>
