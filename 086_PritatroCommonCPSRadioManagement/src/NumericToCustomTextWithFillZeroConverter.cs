@@ -76,9 +76,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
                 return values[1];
             }
             var coreStr = values[1].ToString();
+            if (coreStr.StartsWith(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, StringComparison.Ordinal))
+            {
+                coreStr = "0" + coreStr;
+            }
             var fillZeroLength = Int32.Parse(tempArray[2].TrimEnd('}'), CultureInfo.CurrentCulture);
             // Splits the text on the current culture's decimal separator.
-            var tempStrArray = coreStr.Split(new string[] { NumberFormatInfo.CurrentInfo.NumberDecimalSeparator }, StringSplitOptions.RemoveEmptyEntries);
+            var tempStrArray = coreStr.Split(new string[] { NumberFormatInfo.CurrentInfo.NumberDecimalSeparator }, StringSplitOptions.None);
             if (tempStrArray.Length == 1)//only integer part
             {
                 // The integer part is regrouped with "n" formatting, keeping only what precedes
