@@ -421,8 +421,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
                 }
             }
             EmbeddedSetCategory.SelectedSets.Clear();
-            // This adds another handler on every selection change, so ExportCommandButtonEnability
-            // runs once per accumulated subscription.
+            // Removing before adding keeps exactly one handler however often selection changes.
+            EmbeddedSetCategory.Sets.CollectionChanged -= Sets_CollectionChanged1;
             EmbeddedSetCategory.Sets.CollectionChanged += Sets_CollectionChanged1;
             EmbeddedSetCategory.SelectedSets.AddRange(dgrSets.SelectedItems.GetDataItemsFromSelectedRecords<Set>());
             // With no record selected, the active cell's row counts as the selection, but only if
