@@ -165,9 +165,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             gridRow1.SetValue(RowDefinition.HeightProperty, GridLength.Auto);
 
             FrameworkElementFactory gridRow2 = new(typeof(RowDefinition));
-            // A zero-star row takes whatever space is left after the auto row, so the field list
+            // A star row takes whatever space is left after the auto row, so the field list
             // sits under the delete button.
-            gridRow2.SetValue(RowDefinition.HeightProperty, new GridLength(0, GridUnitType.Star));
+            gridRow2.SetValue(RowDefinition.HeightProperty, new GridLength(1, GridUnitType.Star));
 
             grid.AppendChild(gridRow1);
             grid.AppendChild(gridRow2);
@@ -364,8 +364,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             // Throws when no set in the category has the given ID; IDs are compared as strings.
             Set ownerSet = EmbeddedSetCategory.Sets.First(s => s.ID.ToString() == activeSetID);
             // Gives null when the set's container has not been generated yet, for example under
-            // virtualization; the next line dereferences it.
+            // virtualization; nothing is focused then.
             FrameworkElement container = iclSets.ItemContainerGenerator.ContainerFromItem(ownerSet) as FrameworkElement;
+            if (container == null)
+            {
+                return;
+            }
 
             if (container.IsLoaded)
             {
