@@ -27,11 +27,19 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         private const string PeudoCallIdFieldName = "PeudoCallId";
 
         /// <summary>
+        /// Editing settings of both grids as loaded, restored for categories that are not in TelePortMode.
+        /// </summary>
+        private EditingType contactsAllowEditing;
+        private EditingType contactNamesAllowEditing;
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="RMPCRContactList"/> class.
         /// </summary>
         public RMPCRContactList()
         {
             InitializeComponent();
+            contactsAllowEditing = grdContacts.EditingSettings.AllowEditing;
+            contactNamesAllowEditing = grdContactNames.EditingSettings.AllowEditing;
             // Ctrl plus wheel anywhere over the grids area reaches this handler, because it is
             // attached to the enclosing Grid and not to either XamGrid.
             gridSets.PreviewMouseWheel += ScrollViewer_PreviewMouseWheel;
@@ -221,6 +229,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             {
                 grdContacts.EditingSettings.AllowEditing = EditingType.None;  // After binds to the source, change the edit setting
                 grdContactNames.EditingSettings.AllowEditing = EditingType.None;  // After binds to the source, change the edit setting
+            }
+            else
+            {
+                grdContacts.EditingSettings.AllowEditing = contactsAllowEditing;
+                grdContactNames.EditingSettings.AllowEditing = contactNamesAllowEditing;
             }
 
             // Always ends in the by-type view, so every rebind resets grouping and the visible
