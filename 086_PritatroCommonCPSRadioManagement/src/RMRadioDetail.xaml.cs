@@ -40,6 +40,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         public RMRadioDetail()
         {
             InitializeComponent();
+            SetCurrentValue(SelectedJobsProperty, new ObservableCollection<HistoricalJob>());
             Loaded += RMRadioDetail_Loaded;
             DataContextChanged += RMRadioDetail_DataContextChanged;
             // Mirror the grid's record selection into SelectedJobs on every change.
