@@ -87,12 +87,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
                 }
 
                 SetValue(TimerDelayProperty, valueToSet);
-                if (IsSearchTimerEnabled)
-                {
-                    // When the search timer is disabled the interval is left alone, so a delay set
-                    // before enabling does not reach the timer.
-                    _typingDelaytimer.Interval = valueToSet;
-                }
+                // The interval is kept current even while the search timer is disabled, so a delay
+                // set before enabling reaches the timer.
+                _typingDelaytimer.Interval = valueToSet;
             }
         }
 
@@ -214,8 +211,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         {
             if (IsSearchTimerEnabled)
             {
-                // Elapsed is hooked only if the timer was enabled at load; enabling it later never
-                // attaches the handler.
+                // Elapsed is hooked here if the timer was enabled at load; enabling it later
+                // attaches the handler as well.
+                _typingDelaytimer.Elapsed -= Timer_Elapsed;
                 _typingDelaytimer.Elapsed += Timer_Elapsed;
             }
 
@@ -347,6 +345,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             if (searchBox != null)
             {
                 searchBox.IsSearchTimerEnabled = (bool)e.NewValue;
+                if ((bool)e.NewValue)
+                {
+                    searchBox._typingDelaytimer.Elapsed -= searchBox.Timer_Elapsed;
+                    searchBox._typingDelaytimer.Elapsed += searchBox.Timer_Elapsed;
+                }
             }
         }
 
