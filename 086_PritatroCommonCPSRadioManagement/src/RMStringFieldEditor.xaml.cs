@@ -477,11 +477,15 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
 
         private void SetProperFocus()
         {
-            // The DataContext is expected to be a FieldBase. Editable fields focus msiText.
-            // Otherwise the editor itself takes focus.
+            // The DataContext is expected to be a FieldBase. Editable fields focus txbText when
+            // there is no mask and msiText when there is one. Otherwise the editor itself takes focus.
             FieldBase fb = DataContext as FieldBase;
             
-            if (fb.IsEditable)
+            if (fb.IsEditable && string.IsNullOrEmpty(Mask))
+            {
+                txbText.Focus();
+            }
+            else if (fb.IsEditable)
             {
                 msiText.Focus();
             }
