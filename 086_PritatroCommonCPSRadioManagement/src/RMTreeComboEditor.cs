@@ -65,6 +65,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(RMTreeComboEditor), new FrameworkPropertyMetadata(typeof(RMTreeComboEditor)));
         }
 
+        public RMTreeComboEditor()
+        {
+            SetCurrentValue(NodeLayoutsProperty, new NodeLayoutCollection());
+        }
+
         #endregion
 
         #region Event Handlers
@@ -84,8 +89,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
                 // A read-only editor never enters edit mode, so its drop-down cannot open.
                 args.Cancel = true;
             }
-
-            base.OnEditModeStarting(args);
         }
 
 
