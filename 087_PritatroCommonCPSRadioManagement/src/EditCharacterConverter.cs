@@ -47,10 +47,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
                     }
             }
 
-            // The pattern is rebuilt on every call; a null value throws on the next line.
+            // The pattern is rebuilt on every call; a null value gets no mark.
             Regex reg = new Regex(regExp); 
             // A match returns "*" as the edit mark, and no match returns an empty string.
-            if (reg.IsMatch(value.ToString()))
+            if (value != null && reg.IsMatch(value.ToString()))
             {
                 return "*";
             }
