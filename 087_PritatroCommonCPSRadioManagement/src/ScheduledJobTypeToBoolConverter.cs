@@ -25,8 +25,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
 
-            // Unlike the other option converters, a false value is not checked, so whichever
-            // button fires writes its own type back.
+            // A false value writes nothing back, so only the checked button writes its type.
+            if (value is bool isChecked && !isChecked)
+                return Binding.DoNothing;
             switch ((string)parameter)
             {
                 case "Read":
