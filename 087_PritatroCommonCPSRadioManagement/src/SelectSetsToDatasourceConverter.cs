@@ -26,6 +26,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
                 || values[0]== DependencyProperty.UnsetValue || values[1] == DependencyProperty.UnsetValue
                 ||values[1]==null) return null;
             var ObservableCollectionSets = values[0] as ObservableCollection<Set>;
+            if (ObservableCollectionSets == null) return null;
             var pivot = values[1] as ListField;
             // With a single preload category no split is needed, and the flat collection's view is
             // returned as is.
