@@ -14,7 +14,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
 
         public object Convert(object[] values, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            if (values.Length < 5 || values[0] == null)
+            if (values.Length < 5 || values[0] == null || values[0] == System.Windows.DependencyProperty.UnsetValue)
             {
                 return null;
             }
