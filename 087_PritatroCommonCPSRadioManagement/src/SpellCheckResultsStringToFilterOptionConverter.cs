@@ -15,9 +15,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
         /// </summary> 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Compares the value's text with the parameter, so the parameter must match the
-            // option's ToString text; a null value throws here.
-            return value.ToString() == (string)parameter;
+            // Compares the value's text with the option that the parameter label names, or with the
+            // parameter itself when it names no option; a null value throws here.
+            object option = ConvertBack(true, targetType, parameter, culture);
+            return value.ToString() == (option != null ? option.ToString() : (string)parameter);
         }
 
         /// <summary>
