@@ -83,6 +83,11 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
 				delegate(object sender, RunWorkerCompletedEventArgs e)
 				{
 					bw.Dispose();
+					// A failed DB or BLL cache setup is logged and shown to the user.
+					if (e.Error != null)
+					{
+						ExceptionHandler.Receive(e.Error, true);
+					}
 				}
 			);
 
