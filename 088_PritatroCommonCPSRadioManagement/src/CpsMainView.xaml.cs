@@ -381,6 +381,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
                     {
                         // The format flag is set right after Load is called.
                         // OnHelpViewLoadingStateChanged reads it once loading finishes.
+                        isHelpFirstTimeLoaded = true;
                         helpView.Load(filePath);
                         ((CpsMainViewModel)DataContext).ActiveFieldUrl = filePath;
 
@@ -465,8 +466,8 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
                 ";
 
                 helpView.ExecuteScriptAsync(script);
-                // Cleared after the first run and never set again in this class. The clean-up
-                // script therefore runs for only one new-format load during the view's lifetime.
+                // Cleared after the run and set again when the next help page is loaded. The
+                // clean-up script therefore runs once for each new-format load.
                 isHelpFirstTimeLoaded = false;
             }
             #endregion
