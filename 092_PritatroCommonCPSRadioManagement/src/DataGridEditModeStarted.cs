@@ -24,14 +24,17 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         }
 
         /// <summary>
-        /// Each time Command is set a new behavior subscribes, so earlier ones stay subscribed and
-        /// also fire.
+        /// One behavior is created per grid and reused, so setting Command again replaces its command.
         /// </summary>
         private static void OnSetCommandCallback(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             var grid = dependencyObject as XamDataGrid;
-            var behavior = new DataGridEditModeStartedCommandBehavior(grid);
-            grid.SetValue(EditModeStartedCommandBehaviorProperty, behavior);
+            var behavior = grid.GetValue(EditModeStartedCommandBehaviorProperty) as DataGridEditModeStartedCommandBehavior;
+            if (behavior == null)
+            {
+                behavior = new DataGridEditModeStartedCommandBehavior(grid);
+                grid.SetValue(EditModeStartedCommandBehaviorProperty, behavior);
+            }
             behavior.Command = e.NewValue as ICommand;
         }
 
