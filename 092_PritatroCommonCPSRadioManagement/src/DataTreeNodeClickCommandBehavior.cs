@@ -280,9 +280,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
                         return;
                     }
                     targetNode.Focus();
-                    // Unlike the arrow and click handlers, the order here is {new node, previous
+                    // As in the arrow and click handlers, the order here is {previous node, new
                     // node}.
-                    CommandParameter = new List<TreeViewNode> { currentSelectedSet, fromSelectedSet };
+                    CommandParameter = new List<TreeViewNode> { fromSelectedSet, currentSelectedSet };
                     ExecuteCommand();
                 }
             }
