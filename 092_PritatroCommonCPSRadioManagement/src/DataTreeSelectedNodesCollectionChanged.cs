@@ -41,16 +41,19 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
 
 
         /// <summary>
-        /// Only the first command set is hooked; a later value returns early, so the first command
-        /// is kept.
+        /// Only the first command set is hooked; a later value replaces the command on the existing
+        /// behavior.
         /// </summary>
         static void OnSetCommandCallback(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             var dataTree = dependencyObject as RMDataTree;
             // The behavior is stored on the tree so that a second assignment finds it and does not
             // subscribe twice.
-            if (dataTree.GetValue(DataTreeSelectedNodesCollectionChangedCommandBehaviorProperty) is DataTreeSelectedNodesCollectionChangedCommandBehavior)
+            if (dataTree.GetValue(DataTreeSelectedNodesCollectionChangedCommandBehaviorProperty) is DataTreeSelectedNodesCollectionChangedCommandBehavior existing)
+            {
+                existing.Command = e.NewValue as ICommand;
                 return;
+            }
 
             var behavior = new DataTreeSelectedNodesCollectionChangedCommandBehavior(dataTree);
             behavior.Command = e.NewValue as ICommand;
