@@ -27,8 +27,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
             }
             // Nodes whose data is not a TreeViewNode drop out as nulls, so the command always gets
             // an array, which may be empty.
-            CommandParameter = e.CurrentSelectedNodes.Select(node => node.Data)
-                .Cast<TreeViewNode>().Where(node => null != node).ToArray();
+            CommandParameter = e.CurrentSelectedNodes.Select(node => node.Data as TreeViewNode)
+                .Where(node => null != node).ToArray();
 
             ExecuteCommand();
         }
