@@ -15,9 +15,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
             }
             set
             {
-                // Compared with Equals on the new value, so assigning null throws when T is a
-                // reference type.
-                if (!value.Equals(this.item))
+                // Compared with the static object.Equals, so null values on either side are
+                // handled.
+                if (!object.Equals(value, this.item))
                 {
                     this.item = value;
                     RaisePropertyChanged("Item");
