@@ -46,16 +46,20 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         #region Methods
 
         /// <summary>
-        /// Each change of Command adds another behavior and another Sorting handler; the earlier
-        /// one stays subscribed.
+        /// The first set of Command adds the behavior and its Sorting handler; later changes
+        /// reuse that behavior and only replace its command.
         /// </summary>
         private static void OnSetCommandCallback(DependencyObject dependencyObject,
             DependencyPropertyChangedEventArgs e)
         {
-            // With the "as" cast, a non-grid target gives null, and the constructor then throws.
+            // With the "as" cast, a non-grid target gives null, and the lookup below then throws.
             XamDataGrid grid = dependencyObject as XamDataGrid;
-            var behavior = new GridSortByColumnBehavior(grid);
-            grid.SetValue(GridSortByColumnBehaviorrProperty, behavior);
+            var behavior = grid.GetValue(GridSortByColumnBehaviorrProperty) as GridSortByColumnBehavior;
+            if (behavior == null)
+            {
+                behavior = new GridSortByColumnBehavior(grid);
+                grid.SetValue(GridSortByColumnBehaviorrProperty, behavior);
+            }
             behavior.Command = e.NewValue as ICommand;
         }
 
