@@ -103,10 +103,15 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
 
         /// <summary>
         /// Adds one parameter built from GetNavigationParameterName and the selected item's ID,
-        /// e.g. "RadioId=12"; assumes an item is selected.
+        /// e.g. "RadioId=12"; does nothing when no item is selected.
         /// </summary>
         protected override void LoadData()
         {
+            if (this.selectedNavigationItem == null)
+            {
+                return;
+            }
+
             string viewName = GetMainViewName();
             List<string> parameters = new List<string> { string.Format(CultureInfo.CurrentCulture, @"{0}={1}", GetNavigationParameterName(), this.selectedNavigationItem.ID) };
             NavigationHelper.Go(viewName, parameters);
