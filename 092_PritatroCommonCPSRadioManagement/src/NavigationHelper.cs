@@ -64,7 +64,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
                     sb.Append(p);
                 }
                 // Skips the first character, the leading '&' added in the loop.
-                sParameters = "?" + sb.ToString(1, sb.Length - 1);
+                sParameters = "?" + (sb.Length > 0 ? sb.ToString(1, sb.Length - 1) : string.Empty);
             }
 
             // The main module is focused before navigating; a module switch is published before
