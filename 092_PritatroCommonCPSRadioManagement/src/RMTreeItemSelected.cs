@@ -19,14 +19,20 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         private static readonly DependencyProperty FieldSelectedChangedCommandBehaviorProperty = DependencyProperty.RegisterAttached("FieldSelectedChangedCommandBehavior", typeof(RMTreeComboCommandBehavior), typeof(RMTreeItemSelected), null);
 
         /// <summary>
-        /// Every change of Command adds another behavior and subscription; the stored one is just
-        /// replaced.
+        /// The first Command value creates the behavior and subscription; later changes update the
+        /// stored behavior's command.
         /// </summary>
         private static void OnSelectCommandCallback(
             DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             // The hard cast throws for any other control type.
             RMTreeComboEditor comboBox = (RMTreeComboEditor)dependencyObject;
+            RMTreeComboCommandBehavior existing = comboBox.GetValue(FieldSelectedChangedCommandBehaviorProperty) as RMTreeComboCommandBehavior;
+            if (existing != null)
+            {
+                existing.Command = e.NewValue as ICommand;
+                return;
+            }
             RMTreeComboCommandBehavior behavior = new RMTreeComboCommandBehavior(comboBox)
             {
                 Command = e.NewValue as ICommand
