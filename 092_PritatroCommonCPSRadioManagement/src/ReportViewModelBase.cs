@@ -175,10 +175,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
                 {
                     this.htmlSource = value;
                     RaisePropertyChanged("HtmlSource");
-                    // Refresh is not notified here, so its enabled state may lag behind
+                    // Refresh is notified here as well, so its enabled state follows
                     // HtmlSource.
                     this.PrintReportCommand.RaiseCanExecuteChanged();
                     this.SaveReportCommand.RaiseCanExecuteChanged();
+                    this.RefreshCommand.RaiseCanExecuteChanged();
                 }
             }
         }
@@ -373,12 +374,20 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
 
                 Logger.WriteEventEntry("Reports: Load report types", LoggingLevel.Medium);
                 List<ReportType> reportTypes = null;
+                Exception reportTypesError = null;
                 // Report types are built on a second thread while BuildConfigReportDocument runs
                 // on this one. Both only read radioDetails. An exception thrown on this thread is
-                // not caught by the handlers below.
+                // kept and rethrown after Join, so the handlers below receive it.
                 Thread rptTypesThread = new Thread(delegate ()
                 {
-                    reportTypes = this.GetReportTypes(radioDetails);
+                    try
+                    {
+                        reportTypes = this.GetReportTypes(radioDetails);
+                    }
+                    catch (Exception threadEx)
+                    {
+                        reportTypesError = threadEx;
+                    }
                 });
 
                 rptTypesThread.Start();
@@ -389,9 +398,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
                 // Join must come before reportTypes is used. Without it, the list could still be
                 // null or half-filled.
                 rptTypesThread.Join();
+                if (reportTypesError != null)
+                {
+                    throw reportTypesError;
+                }
 
-                // Selections are shown sorted by display name. If the worker thread failed,
-                // reportTypes is null, and this line throws into the generic catch.
+                // Selections are shown sorted by display name.
                 this.ReportTypeSelections = new CollectionView(reportTypes.OrderBy(o => o.Name).ToList());
                 Logger.WriteEventEntry("Reports: Configuration created", LoggingLevel.Medium);
             }
