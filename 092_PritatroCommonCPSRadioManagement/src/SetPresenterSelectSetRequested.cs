@@ -18,8 +18,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         private static readonly DependencyProperty SetPresenterSelectSetRequestedCommandBehaviorProperty = DependencyProperty.RegisterAttached("SetPresenterSelectSetRequestedCommandBehavior", typeof(SetPresenterSelectSetRequestedCommandBehavior), typeof(SetPresenterSelectSetRequested), null);
 
         /// <summary>
-        /// Every change of Command adds another behavior and subscription; the stored one is just
-        /// replaced.
+        /// The behavior and its subscription are created once per presenter; later changes of
+        /// Command update the stored one.
         /// </summary>
         private static void OnSetCommandCallback(
             DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
@@ -27,11 +27,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
             // The hard cast throws if the property is attached to anything other than an
             // RMSetPresenter.
             RMSetPresenter setPresenter = (RMSetPresenter)dependencyObject;
-            SetPresenterSelectSetRequestedCommandBehavior behavior = new SetPresenterSelectSetRequestedCommandBehavior(setPresenter)
+            SetPresenterSelectSetRequestedCommandBehavior behavior = setPresenter.GetValue(SetPresenterSelectSetRequestedCommandBehaviorProperty) as SetPresenterSelectSetRequestedCommandBehavior;
+            if (behavior == null)
             {
-                Command = e.NewValue as ICommand
-            };
-            setPresenter.SetValue(SetPresenterSelectSetRequestedCommandBehaviorProperty, behavior);
+                behavior = new SetPresenterSelectSetRequestedCommandBehavior(setPresenter);
+                setPresenter.SetValue(SetPresenterSelectSetRequestedCommandBehaviorProperty, behavior);
+            }
+            behavior.Command = e.NewValue as ICommand;
         }
 
 
