@@ -29,18 +29,20 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         }
 
         /// <summary>
-        /// Each change of Command adds a behavior and another EditModeEnding handler; the older one
-        /// keeps running.
+        /// The first Command set adds a behavior and its EditModeEnding handler; later changes update
+        /// that behavior's command.
         /// </summary>
         private static void OnSetCommandCallback(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             // The hard cast throws for any other control type.
             RMTemplateList templateList = (RMTemplateList)dependencyObject;
-            var behavior = new TemplateGridEditModeEndingCommandBehavior(templateList)
+            var behavior = templateList.GetValue(TemplateGridEditModeEndingCommandBehaviorProperty) as TemplateGridEditModeEndingCommandBehavior;
+            if (behavior == null)
             {
-                Command = e.NewValue as ICommand
-            };
-            templateList.SetValue(TemplateGridEditModeEndingCommandBehaviorProperty, behavior);
+                behavior = new TemplateGridEditModeEndingCommandBehavior(templateList);
+                templateList.SetValue(TemplateGridEditModeEndingCommandBehaviorProperty, behavior);
+            }
+            behavior.Command = e.NewValue as ICommand;
         }
     }
 }
