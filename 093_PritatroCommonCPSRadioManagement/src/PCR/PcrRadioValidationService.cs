@@ -391,7 +391,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.PCR
                 bool isBlankValueValid = new BLVersion(radio.WorkingCodeplug?.CodeplugVersion) >= new BLVersion("23.00.00") &&
                     (_serviceContainer.RadioService as IPcrRadioService).ValidatePrivacyTypeNoneOrBasic(radio);
                 ValidatePrivacyKey(keys.PrivacyKeys, keyValidationService, isBlankValueValid);
-                ValidateRASKey(keys.RASKeys, keyValidationService, (ProductFamily)pcrRadio.ProductFamily.Value, repeaterRasAuthenticationDisabled, isDigitalCfsActive);
+                ValidateRASKey(keys.RASKeys, keyValidationService, pcrRadio.ProductFamily.HasValue ? (ProductFamily)pcrRadio.ProductFamily.Value : ProductFamily.All, repeaterRasAuthenticationDisabled, isDigitalCfsActive);
                 ValidateSymmetricKey(keys.SymmetricKeys, keyValidationService);
 
                 FillPCRKeysIdAndValue(fieldsShallBeUpdated, keys);
