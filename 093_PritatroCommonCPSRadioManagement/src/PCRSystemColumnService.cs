@@ -110,11 +110,11 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             PCRSystem tempSys = new PCRSystem() { productFamily = sys.productFamily };
             tempSys.CopyFrom(sys);
 
-            // A null value clears RedundancyGroupId, not DeviceID, on the copy and skips
-            // ValidRadio.
+            // A null value clears DeviceID on the copy and still runs ValidRadio.
             if (null == value)
             {
-                tempSys.RedundancyGroupId = null;
+                tempSys.DeviceID = null;
+                ValidRadio(tempSys);
             }
             else
             {
