@@ -267,8 +267,17 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar
                 return;
             }
 
-            _progressContextManager.CompleteCurrentWorker();
-            RunNextWorker();
+            lock (_lockObj)
+            {
+                // While paused, Resume completes this step and starts the next item.
+                if (ProgressStatuses.Paused == _status)
+                {
+                    return;
+                }
+
+                _progressContextManager.CompleteCurrentWorker();
+                RunNextWorker();
+            }
         }
     }
 }
