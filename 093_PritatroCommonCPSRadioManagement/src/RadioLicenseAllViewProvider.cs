@@ -26,8 +26,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             Stopwatch stopWatch = new Stopwatch();
             stopWatch.Start();
 
-            // featureType narrows the page, but GetTotalCount ignores it, so the count and the
-            // pages can differ.
+            // featureType narrows the page; GetTotalCount applies the same filter.
             var temp = ServerAccessor.GetInstance().GetRadioFeatures(groupID, startIndex, length, featureType);
 
             var retResult = new List<RadioLicenseBase>();
@@ -47,7 +46,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
 
         public int GetTotalCount()
         {
-            return ServerAccessor.GetInstance().GetRadioFeatureCount(groupID);
+            return ServerAccessor.GetInstance().GetRadioFeatureCount(groupID, featureType);
         }
 
         public void SetValidator(RadioLicenseBase item)
