@@ -23,9 +23,9 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
         public RadioLicenseRadioSubViewProvider(Guid radioUuid, int fType = 0)
         {
             radioID = radioUuid;
-            // Feature type 0 is always used here, so the count covers every feature of the radio,
-            // whatever fType was given.
-            result = ServerAccessor.GetInstance(true, false).GetRadioFeatureDetailsByRadio(radioID, 0);
+            // The chosen feature type is used here, so the count covers the same features the page
+            // returns.
+            result = ServerAccessor.GetInstance(true, false).GetRadioFeatureDetailsByRadio(radioID, fType);
             featureType = fType;
         }
 
@@ -43,8 +43,8 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                 var stopwatch = new Stopwatch();
                 stopwatch.Start();
 
-                // Fetched again with the chosen feature type, so this list can be shorter than the
-                // total count.
+                // Fetched again with the chosen feature type, the same type used for the total
+                // count.
                 var subResult = ServerAccessor.GetInstance(true, false).GetRadioFeatureDetailsByRadio(radioID, featureType);
 
                 var radiosView = new List<RadioLicenseBase>();
