@@ -24,13 +24,17 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             if (e.PropertyName == "EndBeforeDate" || e.PropertyName == "EndBeforeTime" || e.PropertyName == "StartAfterDate" || e.PropertyName == "StartAfterTime" || e.PropertyName == "SelectedTimeZoneInfo")
             {
                 // All context errors are cleared before rechecking, so messages from an earlier
-                // edit do not linger.
+                // edit do not linger. The deferral count's error is kept, since its text is
+                // unchanged (and a restore job never sets it).
+                var userDefersAllowedError = context.UserDefersAllowedError;
                 context.CleanErrors();
                 ValidateDateTimeInputs(context);
+                context.UserDefersAllowedError = userDefersAllowedError;
             }
             else if (e.PropertyName == "UIUserDefersAllowed")
             {
                 context.CleanErrors();
+                ValidateDateTimeInputs(context);
                 ValidateDefermentNumberInput(context);
             }
         }
