@@ -10,6 +10,8 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.Validation.Radio.PCR {
 		public override void Validate() {
 			// The working codeplug must carry a pairing UUID, since Value throws when it has none.
 			PCRFirmwareCodeplugPair pcrFirmwareCodeplugPair = _serverAccessor.GetPackage(_radioWorkingCodeplug.FirmwareCodeplugPairUuid.Value) as PCRFirmwareCodeplugPair;
+			if (pcrFirmwareCodeplugPair == null)
+				throw new LegacyCommonException(CommonErrorCode.PCRFirmwareCodeplugMisMatched);
 			PCRPackage pcrFirmware = _serverAccessor.GetPackage(pcrFirmwareCodeplugPair.FirmwareUuid.Value) as PCRPackage;
 			PCRPackage pcrCodeplug = _serverAccessor.GetPackage(pcrFirmwareCodeplugPair.CodeplugUuid.Value) as PCRPackage;
 			// Missing packages, or ones that are not a PCRPackage, come back null through 'as',
