@@ -59,9 +59,9 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                         }
                     }
                     string templateName = newValue as string;
-                    // string.IsNullOrEmpty combined with a non-null check only matches "", which
+                    // string.IsNullOrEmpty matches a cleared (null) name as well as "", which
                     // is what a whitespace-only name becomes after the trim above.
-                    if (string.IsNullOrEmpty(templateName) && templateName != null && (templateName.Trim() == string.Empty))
+                    if (string.IsNullOrEmpty(templateName))
                     {
                         throw new LegacyCommonException(LegacyServerCommonError.TemplateNameEmpty);
                     }
