@@ -26,7 +26,7 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
 
         private void CpsRegisterRadioLicenseContext_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName.Equals("ExceptionMessasge"))
+            if (e.PropertyName.Equals("ExceptionMessage"))
             {
                 CpsRegisterRadioLicenseContext radioContext = sender as CpsRegisterRadioLicenseContext;
                 if (radioContext != null)
