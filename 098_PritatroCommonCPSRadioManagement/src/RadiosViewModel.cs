@@ -32,8 +32,8 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
             ShowDetailsCommand = new DelegateCommand<RadioLicenseRadioViewBase>(ShowDetails);
 
             // The feature type arrives by event rather than by navigation, so it can change while
-            // this view is open; the handler stores it and re-evaluates column visibility, but
-            // does not reload the list.
+            // this view is open; the handler stores it, re-evaluates column visibility and
+            // reloads the list once a group has been navigated to.
             eventAggregator.GetEvent<FeatureTypeRequestedEvent>().Subscribe(OnFeatureTypeRequested);
         }
         #endregion
@@ -108,6 +108,11 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
         {
             featureType = ftype;
             SetVisibility();
+
+            if (groupID != null)
+            {
+                LoadRadios();
+            }
         }
 
         private bool CanPrepareRegisterRadioLicense()
