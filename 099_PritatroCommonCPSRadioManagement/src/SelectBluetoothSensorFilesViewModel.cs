@@ -140,9 +140,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Set
                 {
                     foreach (var certificates in this.AddBSContext.BSCollection)
                     {
-                        // Add does not skip items that are already selected, so a row that was
-                        // checked before can end up in SelectedBSs twice.
-                        this.AddBSContext.SelectedBSs.Add(certificates);
+                        // Rows that are already selected are skipped, so a row that was checked
+                        // before does not end up in SelectedBSs twice.
+                        if (!this.AddBSContext.SelectedBSs.Contains(certificates))
+                        {
+                            this.AddBSContext.SelectedBSs.Add(certificates);
+                        }
                     }
                 }
                 else
@@ -159,8 +162,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Set
                     foreach (var model in models)
                     {
                         // Items that are not BluetoothSensorFile are added as null, and a null
-                        // list throws here.
-                        this.AddBSContext.SelectedBSs.Add(model as BluetoothSensorFile);
+                        // list throws here. Rows already selected are skipped.
+                        if (!this.AddBSContext.SelectedBSs.Contains(model as BluetoothSensorFile))
+                        {
+                            this.AddBSContext.SelectedBSs.Add(model as BluetoothSensorFile);
+                        }
                     }
                 }
                 else
