@@ -141,9 +141,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Set
                 {
                     foreach (var certificates in this.AddCACertificatesContext.CACertificatesCollection)
                     {
-                        // No duplicate check is made, so certificates already selected are added
-                        // again.
-                        this.AddCACertificatesContext.SelectedCACertificates.Add(certificates);
+                        // Certificates already selected are skipped so they are not added again.
+                        if (!this.AddCACertificatesContext.SelectedCACertificates.Contains(certificates))
+                        {
+                            this.AddCACertificatesContext.SelectedCACertificates.Add(certificates);
+                        }
                     }
                 }
                 else
@@ -160,8 +162,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Set
                     foreach (var model in models)
                     {
                         // A model of another type is added as null, and a null models list throws
-                        // a NullReferenceException.
-                        this.AddCACertificatesContext.SelectedCACertificates.Add(model as CACertificates);
+                        // a NullReferenceException. Certificates already selected are skipped.
+                        if (!this.AddCACertificatesContext.SelectedCACertificates.Contains(model as CACertificates))
+                        {
+                            this.AddCACertificatesContext.SelectedCACertificates.Add(model as CACertificates);
+                        }
                     }
                 }
                 else
