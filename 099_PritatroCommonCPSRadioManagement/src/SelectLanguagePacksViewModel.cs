@@ -105,11 +105,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Set
                 bool? selectAll = (bool?)parameters;
                 if (selectAll.GetValueOrDefault())
                 {
-                    // Adds every item without clearing first, so items already selected are added
-                    // again.
+                    // Adds every item without clearing first; items already selected are skipped.
                     foreach (AddLPContext.LanguagePackItems language in AddLPContext.LPCollection)
                     {
-                        AddLPContext.SelectedLPs.Add(language);
+                        if (!AddLPContext.SelectedLPs.Contains(language))
+                            AddLPContext.SelectedLPs.Add(language);
                     }
                 }
                 else
@@ -128,8 +128,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Set
                 {
                     foreach (UIModelBase record in filterRecords)
                     {
-                        // A row that is not a LanguagePackItems is added as null.
-                        AddLPContext.SelectedLPs.Add(record as AddLPContext.LanguagePackItems);
+                        // A row that is not a LanguagePackItems, or is already selected, is skipped.
+                        var language = record as AddLPContext.LanguagePackItems;
+                        if (language != null && !AddLPContext.SelectedLPs.Contains(language))
+                            AddLPContext.SelectedLPs.Add(language);
                     }
                 }
                 else
