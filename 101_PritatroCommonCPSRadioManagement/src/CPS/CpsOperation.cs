@@ -140,7 +140,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices.CPS
             // its command line.
             string filePath = tempArchiveIo.Write(archiveInfo, tmpFileNamePrefix);
             // Launch new CPS application with the file path as parameter.
-            ProcessStartInfo processTemp = new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName, filePath);
+            ProcessStartInfo processTemp = new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName, "\"" + filePath + "\"");
             // Starts a second copy of the current executable. This call does not wait for it to
             // finish.
             Process.Start(processTemp);
