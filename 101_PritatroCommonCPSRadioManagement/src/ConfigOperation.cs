@@ -1191,7 +1191,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                     if (apxCodeplug == null || apxCodeplug.APXRadioSystems == null ||
                         !apxCodeplug.APXRadioSystems.Any())
                     {
-                        if (string.IsNullOrEmpty(apxRadio.ForeignIP))
+                        if (apxRadio != null && string.IsNullOrEmpty(apxRadio.ForeignIP))
                         {
                             throw new LegacyCommonException(CommonErrorCode.ForeignIPIncorrectForRadioSystemTable);
                         }
