@@ -533,11 +533,12 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 if (item.Split(new char[] { '-' })[0] == 4.ToString(CultureInfo.InvariantCulture))
                 {
-                    result.Add(item.Split(new char[] { '-' })[1]);
+                    string[] parts = item.Split(new char[] { '-' });
+                    result.Add(string.Join("-", parts, 1, parts.Length - 3));
                     if (count == 0)
                     {
-                        systemId = item.Split(new char[] { '-' })[2];
-                        homeWacnId = item.Split(new char[] { '-' })[3];
+                        systemId = parts[parts.Length - 2];
+                        homeWacnId = parts[parts.Length - 1];
                     }
                     count = count + 1;
                 }
