@@ -518,10 +518,10 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             // check active job
             if (radio.LastJob != null)
             {
-                // A device whose last job has one of these four statuses is rejected with the
+                // A device whose last job has none of these four statuses is rejected with the
                 // "active job" message; a device with no last job passes.
-                if (radio.LastJob.JobStatus == JobStatus.Finished || radio.LastJob.JobStatus == JobStatus.Archived ||
-                    radio.LastJob.JobStatus == JobStatus.Canceled || radio.LastJob.JobStatus == JobStatus.Failed)
+                if (!(radio.LastJob.JobStatus == JobStatus.Finished || radio.LastJob.JobStatus == JobStatus.Archived ||
+                    radio.LastJob.JobStatus == JobStatus.Canceled || radio.LastJob.JobStatus == JobStatus.Failed))
                 {
                     throw new LegacyCommonException(string.Format(CultureInfo.CurrentCulture, Resources.Licenses_Submit_SelectedRadioHasActiveJob, radio.SerialNumber));
                 }
