@@ -230,6 +230,10 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                     cfsvalidated =
                         ValidateCFS(sourceTemplate, targetRadio.WorkingCodeplug as MatrixCodeplug);
                 }
+                else
+                {
+                    cfsvalidated = true;
+                }
 
                 if (!cfsvalidated)
                 {
