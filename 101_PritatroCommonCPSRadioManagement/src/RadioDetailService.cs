@@ -237,12 +237,10 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                     error = Resources.RMC_GeneralFaultException;
                     return false;
                 }
-                // The radio may be restored only while its own status is one of these five. Any
+                // The radio may be restored only while its own status is one of these three. Any
                 // other status means it is busy with a job.
-                if (currentJobStatus != UIJobStatus.Requested
-                    && currentJobStatus != UIJobStatus.OK
+                if (currentJobStatus != UIJobStatus.OK
                     && currentJobStatus != UIJobStatus.JobDetailsAvailable
-                    && currentJobStatus != UIJobStatus.InProgress
                     && currentJobStatus != UIJobStatus.Error)
                 {
                     error = Resources.Radio_With_Job_Running_Can_Not_Be_Restored;
