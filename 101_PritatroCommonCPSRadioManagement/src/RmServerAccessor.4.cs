@@ -484,8 +484,9 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             }
             catch (Exception ex)
             {
+                Logger.Log("Method:GetReferencedRadiosCount", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                return 0;
+                throw new LegacyCommonException(CommonErrorCode.SystemCallException, this.genericErrorMessage, ex);
             }
         }
 
@@ -501,8 +502,9 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             }
             catch (Exception ex)
             {
+                Logger.Log("Method:GetReferencedRadiosbyTemplateList", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                return null;
+                throw new LegacyCommonException(CommonErrorCode.SystemCallException, this.genericErrorMessage, ex);
             }
         }
 
