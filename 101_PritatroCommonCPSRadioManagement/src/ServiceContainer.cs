@@ -20,8 +20,8 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 {
       /// <summary>
-      /// The PAC identifier is checked once per container. Only the Pcr case builds the lazy
-      /// holder, and all service getters below read through it.
+      /// The PAC identifier is checked once per container. The Pcr case builds a Pcr lazy
+      /// holder, any other case an Astro one, and all service getters below read through it.
       /// </summary>
       public class ServiceContainer : IServiceContainer
       {
@@ -38,6 +38,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                         return;
                   }
 
+                  _serviceLazy = new Lazy<ServiceContainerBase>(() => new AstroServiceContainer());
             }
 
             /// <summary>
