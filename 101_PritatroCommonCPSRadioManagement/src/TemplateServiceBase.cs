@@ -385,6 +385,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             }
             catch (Pritatro.Common.CustomException.CommonException ex)
             {
+                result = false;
                 // These two codes carry a message meant for display, so it is shown as is; other
                 // codes are mapped to text through their resource id.
                 if (ex.ErrorCode == (long)Pritatro.Common.LegacyCustomException.CommonErrorCode.CPSPasswordNotSet
