@@ -47,7 +47,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 if (value != this.isKeyViewPasswordValid)
                 {
                     this.isKeyViewPasswordValid = value;
-                    this.RaisePropertyChanged("isKeyViewPasswordValid");
+                    this.RaisePropertyChanged("IsKeyViewPasswordValid");
                 }
             }
         }
