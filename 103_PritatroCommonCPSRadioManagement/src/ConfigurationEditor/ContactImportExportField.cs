@@ -15,7 +15,11 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor
         [XmlElement(ElementName = "Field")]
         public List<ContactImportExportField> Children
         {
-            get => _children;
+            get
+            {
+                _children?.ForEach(c => c.Parent = this);
+                return _children;
+            }
             set
             {
                 _children = value;
@@ -94,11 +98,11 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor
 
         /// <summary>
         /// Gives the same prefixed name GetFieldNames builds, but it reads Parent, so it only works
-        /// once the Children setter has linked this field.
+        /// once the parent's Children property has linked this field.
         /// </summary>
         public string GetNameWithCallTypeHeader(string fieldNameJoinDelimiter = "-")
         {
-            if (Parent == null || TypeIdentifier == ContactImportExportTypeIdentifier.Delete)
+            if (Parent == null || TypeIdentifier == ContactImportExportTypeIdentifier.Delete || Parent.TypeIdentifier != ContactImportExportTypeIdentifier.CallType)
             {
                 return Name;
             }
