@@ -913,9 +913,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 int leftJobCount = 0;
                 foreach (var container in JobContainers)
                 {
-                    // Both counts must have values: Value throws on a null count for any tracked
-                    // container.
-                    leftJobCount += container.TotalCount.Value - container.ItemsCompleted.Value;
+                    // A count that is not yet known counts as zero for any tracked container.
+                    leftJobCount += (container.TotalCount ?? 0) - (container.ItemsCompleted ?? 0);
                 }
                 LeftJobCount = leftJobCount;
             }
