@@ -10,7 +10,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
     public class GeneralPackage : PackageBase
     {
         public GeneralPackage()
-           : base(new PackageSummary())
+           : base(new GeneralPackageSummary())
         {
         }
 
