@@ -123,7 +123,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             {
                 // The cached text keeps what the user typed, in upper case, even when the entity
                 // is not updated below.
-                _keyValueStr = keyValue.ToUpper();
+                _keyValueStr = keyValue == null ? null : keyValue.ToUpper();
             }
 
             if (string.IsNullOrWhiteSpace(keyValue))
