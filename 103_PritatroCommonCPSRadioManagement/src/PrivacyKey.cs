@@ -140,6 +140,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             else
             {
                 //Don't update the key value with the invalid input, revert it to original value
+                _keyValueStr = null;
                 RaisePropertyChanged("KeyValue");
             }
         }
