@@ -204,7 +204,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                             return Error;
                         }
                         break;
-                    case "LinkType":// used to show the error on UI
+                    case "LinkType":
+                    case "LinkTypes":// used to show the error on UI
                         if (!Validate(this.LinkTypesError))
                         {
                             return Error;
