@@ -23,9 +23,10 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             IsCancelled = true;
             Description = description;
             OperationMode = operationMode;
-            // The field is set directly, so the device filter is not applied at construction; it
-            // is only applied when IsRecover later changes.
+            // The field is set directly, so the device filter is applied here at construction; it
+            // is applied again whenever IsRecover later changes.
             this.isRecover = operationMode == SROOperationMode.Recover;
+            RefreshSupportedDevicesList();
         }
 
         public ObservableCollectionFast<SRODeviceItem> Devices
