@@ -26,6 +26,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         public SelectSetContext()
         {
             this.sets = new ObservableCollection<Set>();
+            this.sets.CollectionChanged += this.SetsCollectionChanged;
         }
 
         /// <summary>
@@ -145,6 +146,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                     // Subscribing after the swap means that assigning null throws here, after the
                     // field has already been replaced.
                     this.sets.CollectionChanged += this.SetsCollectionChanged;
+                    this.RaisePropertyChanged("SetsCount");
                 }
             }
         }
