@@ -580,7 +580,10 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
                         this.sets = value;
 
-                        this.sets.CollectionChanged += sets_CollectionChanged;
+                        if (this.sets != null)
+                        {
+                            this.sets.CollectionChanged += sets_CollectionChanged;
+                        }
                     }
                     else
                     {
