@@ -297,7 +297,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
             // A change to an error property also refreshes the matching value property, so
             // "NameError" raises "Name" and the bound cell re-reads its error state.
-            if (e.PropertyName.EndsWith("Error", StringComparison.Ordinal))
+            if (e.PropertyName != null && e.PropertyName.EndsWith("Error", StringComparison.Ordinal))
             {
                 this.RaisePropertyChanged(e.PropertyName.Substring(0, e.PropertyName.Length - "Error".Length));
             }
