@@ -247,10 +247,10 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                     // Reads the backing field, so AllSystemKeys must be set before a key type is
                     // chosen or the filter throws on a null source.
                     this.SystemKeysByType = this.GetKeysbyTpye(this.allSystemKeys, this.selectedkeyType);
-                    // Indexing [0] throws when no key of this type exists; for NoneKeyType the
+                    // The selection is null when no key of this type exists; for NoneKeyType the
                     // single element may itself be null when no matching key is found, which the
                     // SelectSystemKeyData setter treats as no selection.
-                    this.SelectSystemKeyData = this.SystemKeysByType[0];
+                    this.SelectSystemKeyData = this.SystemKeysByType.FirstOrDefault();
                     // These assignments run after SelectSystemKeyData and override the options it
                     // set, so for a type change the key type alone decides: ASK allows update,
                     // every other type disables it, and write protect stays disabled.
