@@ -108,8 +108,14 @@ namespace Pritatro.Data.SQLite {
 	
 			set
 			{
-    			// Uses the provider's interface setter, which accepts any IDbConnection rather
-    			// than only a wrapper.
+    			// A wrapper goes through the typed setter; any other IDbConnection uses the
+    			// provider's interface setter.
+    			var wrapperConnection = value as SQLiteConnection;
+    			if (wrapperConnection != null)
+    			{
+    				Connection = wrapperConnection;
+    				return;
+    			}
     			SQLiteDllLoader.PropagateSQLiteException(() => ((System.Data.IDbCommand)wrapped).Connection = value);
 			}
 		}
