@@ -36,12 +36,12 @@ namespace Pritatro.Data.SQLite
         }
 
         /// <summary>
-        /// Leaves wrapped null, so every forwarding member throws until wrapped is assigned, as the
-        /// implicit conversion does.
+        /// Starts with a default provider exception, which the implicit conversion replaces by
+        /// assigning wrapped.
         /// </summary>
         public SQLiteException()
         {
-            
+            this.wrapped = new System.Data.SQLite.SQLiteException();
         }
 
         public SQLiteException(string message)
