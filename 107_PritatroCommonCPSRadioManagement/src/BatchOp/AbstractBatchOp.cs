@@ -45,10 +45,18 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
         protected readonly IValidationServiceFactory ValidationServiceFactory;
         protected readonly IConfigEditorService ConfigEditorService;
         protected readonly IViewCacheNotifier ViewCacheNotifier;
+        private readonly bool _testCancellationPending;
         /// <summary>
-        /// Readonly and set once in the constructor. It is not tied to later calls to CancelAsync.
+        /// True once CancelAsync has asked the running worker to stop, or when the test params set it.
         /// </summary>
-        protected readonly bool CancellationPending;
+        protected bool CancellationPending
+        {
+            get
+            {
+                return _testCancellationPending
+                    || (BackGroundWorkerInternal != null && BackGroundWorkerInternal.CancellationPending);
+            }
+        }
 
         public event ProgressChangedEventHandler ProgressChanged;
 
@@ -157,11 +165,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
             ValidationServiceFactory =
                 abstractBatchOpParams?.ValidationServiceFactory ?? Pritatro.CommonCPS.RadioManagement.LocalService.ValidationServiceFactory.Instance;
 
-            // With no test params this evaluates while _bk is still null, so it is always false in
-            // production.
-            CancellationPending = abstractBatchOpParams != null ?
-                abstractBatchOpParams.CancellationPending
-                : BackGroundWorkerInternal != null && BackGroundWorkerInternal.CancellationPending;
+            _testCancellationPending = abstractBatchOpParams != null && abstractBatchOpParams.CancellationPending;
         }
 
         public event RunWorkerCompletedEventHandler RunWorkerCompleted;
