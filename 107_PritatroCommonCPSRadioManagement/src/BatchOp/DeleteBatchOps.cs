@@ -144,11 +144,15 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                 }
                 catch (LegacyCommonException ex)
                 {
-                    // Only permission failures become a failed job entry; any other
-                    // LegacyCommonException is swallowed and the key is silently skipped.
+                    // Permission failures become a failed job entry under the access control
+                    // title; any other LegacyCommonException becomes one under the job name.
                     if (ExceptionService.IsInsufficientPermissionsException(ex))
                     {
                         CreateFailJob(ex, Resources.SERVER_ACCESS_CONTROL_DIALOG_BOX_TITLE);
+                    }
+                    else
+                    {
+                        CreateFailJob(ex, JobName);
                     }
                 }
 
