@@ -225,9 +225,14 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
             {
                 if (pair.PCRFirmwareCodeplugPairGroup.RDate != null)
                 {
-                    // Byte.Parse throws on text outside 0 to 255; that exception is not a
-                    // CommonException, so it is not logged as a job entry here.
-                    pair.PCRFirmware.RDate = Byte.Parse(pair.PCRFirmwareCodeplugPairGroup.RDate);
+                    // Text outside 0 to 255 throws a CommonException, so the group is logged
+                    // as a failed job entry.
+                    byte rDate;
+                    if (!Byte.TryParse(pair.PCRFirmwareCodeplugPairGroup.RDate, out rDate))
+                    {
+                        throw new LegacyCommonException(CommonErrorCode.InputInCorrectType, "RDate");
+                    }
+                    pair.PCRFirmware.RDate = rDate;
                 }
                 forceToOverride |= ImportPair(pair, packageGroup.Region, alreadyUploadedCodeplugs);
             }
