@@ -177,7 +177,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 
         private static void ValidatePermissionField(string permission)
         {
-            if (!allowedPermissions.Contains(permission.ToLower()))
+            if (!allowedPermissions.Contains(permission.ToLowerInvariant()))
             {
                 throw new LegacyCommonException(CommonExceptionDataFactory.Create(CommonErrorCode.ImportCSVDuplicatedRows,
                     new[] { string.Format(Resources.RMC_ImportCsv_InvalidPermission, permission) }));
