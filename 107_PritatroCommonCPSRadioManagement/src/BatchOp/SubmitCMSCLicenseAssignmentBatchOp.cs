@@ -81,11 +81,13 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                 {
                     return;
                 }
+                bool assigned = false;
                 try
                 {
                     CFSUpdateResult cfsRr = null;
                     // Successes add no job entry here.
                     cfsRr = ConfigModeWork(rd);
+                    assigned = true;
 
                     ViewCacheNotifier.CFSNotifyViewCacheLicenseChanged(cfsRr, true);
                 }
@@ -130,11 +132,14 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                 }
                 finally
                 {
-                    // AvailableCount of every selected EID goes up by one after each radio,
-                    // whatever the outcome. With 3 radios, each count rises by 3.
-                    foreach (var edr in SelectedEidDetail)
+                    // AvailableCount of every selected EID goes down by one after each radio
+                    // whose assignment succeeded.
+                    if (assigned)
                     {
-                        edr.AvailableCount++;
+                        foreach (var edr in SelectedEidDetail)
+                        {
+                            edr.AvailableCount--;
+                        }
                     }
                 }
                 // Progress advances for every radio, including failed ones.
