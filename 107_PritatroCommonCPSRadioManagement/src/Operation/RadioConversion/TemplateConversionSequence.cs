@@ -68,7 +68,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion
 
             // With no radio or codeplug, conversionConfig stays null and the job carries no
             // configuration.
-            if (radio != null && radio.WorkingCodeplug != null)
+            if (radio != null && radio.WorkingCodeplug != null && radio.WorkingCodeplug.Configuration != null)
             {
                 conversionConfig = radio.WorkingCodeplug.Configuration;
                 conversionConfig.ConfigurationBaseName = conversionConfigName;
