@@ -124,9 +124,9 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 		}
 
 		/// <summary>
-		/// Builds model information once per context and caches it for later calls; the lock
-		/// serialises access because the dictionary is not thread-safe. Entries are never removed,
-		/// so each context stays referenced for the lifetime of this instance.
+		/// Builds model information for a context and caches it for later calls; the lock
+		/// serialises access because the dictionary is not thread-safe. Only the most recent
+		/// context is kept, so earlier contexts are released when a new one is cached.
 		/// </summary>
 		private PCRMVOInfo GetPCRModelInfo(ContextForWriteTarget context, DeviceInfo devInfo)
 		{
@@ -157,6 +157,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 						iBLDocument = _mvoProvider.ApplyMVO(iBLDocument, args);
 						value = new PCRMVOInfo(iBLDocument);
 					}
+					DicOfPCRModelInfo.Clear();
 					DicOfPCRModelInfo[context] = value;
 				}
 				return DicOfPCRModelInfo[context];
