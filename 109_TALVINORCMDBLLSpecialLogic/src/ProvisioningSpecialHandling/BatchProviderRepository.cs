@@ -37,7 +37,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic.ProvisioningSpecialHandling
             }
 
             int i;
-            for (i = 0; i < this.repository[customAttri.TableName].Count; i += 2)
+            for (i = 0; i < this.repository[customAttri.TableName].Count; i++)
             {
                 // Versioned providers are inserted ahead of any DEFAULT entry, which keeps the
                 // fallback at the end.
