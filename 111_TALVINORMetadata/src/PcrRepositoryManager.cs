@@ -74,12 +74,13 @@ namespace TALVINOR.Metadata
             {
                 if (ConstraintAssemblies == null)
                 {
-                    ConstraintAssemblies = new List<Assembly>();
+                    var constraintAssemblies = new List<Assembly>();
                     foreach (var constraintAssemblyName in ConstraintAssemblyNames)
                     {
                         var assemblyPath = Path.Combine(MetadataBaseFolder, constraintAssemblyName);
-                        ConstraintAssemblies.Add(Assembly.Load(assemblyPath));
+                        constraintAssemblies.Add(Assembly.LoadFrom(assemblyPath));
                     }
+                    ConstraintAssemblies = constraintAssemblies;
                 }
             }
             // Every caller gets the same cached list instance.
@@ -92,7 +93,7 @@ namespace TALVINOR.Metadata
             {
                 // Only the single compile logic assembly goes in this list.
                 if (CompileLogicAssemblies == null)
-                    CompileLogicAssemblies = new List<Assembly> { Assembly.Load(ConverterAssemblyPath) };
+                    CompileLogicAssemblies = new List<Assembly> { Assembly.LoadFrom(ConverterAssemblyPath) };
             }
             return CompileLogicAssemblies;
         }
@@ -102,7 +103,7 @@ namespace TALVINOR.Metadata
             lock (cmdBllSpecialLogicAssembliesLock)
             {
                 if (CMDBLLSpecialLogicAssemblies == null)
-                    CMDBLLSpecialLogicAssemblies = new List<Assembly> { Assembly.Load(CMDLogicAssemblyPath) };
+                    CMDBLLSpecialLogicAssemblies = new List<Assembly> { Assembly.LoadFrom(CMDLogicAssemblyPath) };
             }
             return CMDBLLSpecialLogicAssemblies;
         }
@@ -113,12 +114,13 @@ namespace TALVINOR.Metadata
             {
                 if (DBUpgradeResolverAssemlies == null)
                 {
-                    DBUpgradeResolverAssemlies = new List<Assembly>();
+                    var resolverAssemblies = new List<Assembly>();
                     foreach (var dbUpgradeResolverAssemblyName in DBUpgradeResolverAssemblyNames)
                     {
                         var assemblyPath = Path.Combine(MetadataBaseFolder, dbUpgradeResolverAssemblyName);
-                        DBUpgradeResolverAssemlies.Add(Assembly.Load(assemblyPath));
+                        resolverAssemblies.Add(Assembly.LoadFrom(assemblyPath));
                     }
+                    DBUpgradeResolverAssemlies = resolverAssemblies;
                 }
             }
             return DBUpgradeResolverAssemlies;
