@@ -51,8 +51,8 @@ namespace TALVINOR.ModelTiering.Special
             FillMVOFromVirtualModel();
             FillMVOForCFS();
             FillMVOForFD();
-            // The band steps add to Options without a null check, so they depend on an earlier
-            // step having created the list.
+            // The band steps create the Options list when no earlier step has created it, then
+            // add to it.
             FillMVOForBanditBandit();
             FillMVOForAndrosBand();
             FillMVOForCypherFlashSize();
@@ -256,6 +256,8 @@ namespace TALVINOR.ModelTiering.Special
                 if (radioRecords != null
                     && radioRecords.TotalNum > 0)
                 {
+                    if (mvoEntry.Options == null)
+                        mvoEntry.Options = new List<HOption>();
                     var obj = new BanditBandSpecificFields();
                     var hOption = obj.CalculateFrequencyFromDocument(radioRecords[0]);
                     mvoEntry.Options.Add(hOption);
@@ -274,6 +276,8 @@ namespace TALVINOR.ModelTiering.Special
                 if (radioRecords != null
                     && radioRecords.TotalNum > 0)
                 {
+                    if (mvoEntry.Options == null)
+                        mvoEntry.Options = new List<HOption>();
                     var obj = new AndrosBandSpecificFields();
                     var hOption = obj.CalculateFrequencyFromDocument(radioRecords[0]);
                     mvoEntry.Options.Add(hOption);
