@@ -503,14 +503,13 @@ MainDependencyInjectionContainer.GetInstance<IRFHandlerFactory>();
             }
 
             // Only Cypher radios get a flash-size feature. Any value other than the 32M key,
-            // including an empty one, falls back to the 8M feature. A null FlashSize throws in
-            // Equals.
+            // including an empty or null one, falls back to the 8M feature.
             if (pcrmvo.Productfamily.Equals(ProductFamily.PCR_Cypher))
             {
                 KeyValuePair<string, int?> flashSize = RadioFeatures.Consts.CS_FLASH_SIZE_Lov.FlashSize_32M;
 
                 string ss = pcrmvo.FlashSize;
-                if (ss.Equals(flashSize.Key))
+                if (string.Equals(ss, flashSize.Key))
                 {
                     flashSize = RadioFeatures.Consts.CS_FLASH_SIZE_Lov.FlashSize_32M;
                     this.SetFeature(flashSize.Key.ToUpperInvariant(), true);
