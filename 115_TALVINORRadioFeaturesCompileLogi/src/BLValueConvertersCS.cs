@@ -398,7 +398,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             //Currently we don't support set/change/clear cpps password from Apex and Supernova.
             //The field was set as readonly field, so its value will always be default "All-F".
             if ((dlField as INode).Document.ProductLine == CommonProductLineDatabase.SUPERNOVA ||
-                (dlField as INode).Document.ProductLine == CommonProductLineDatabase.ASTROPMR_IsTAC)
+                (dlField as INode).Document.ProductLine == CommonProductLineDatabase.ASTROPMR_IsTAC ||
+                (dlField as INode).Document.ProductLine == CommonProductLineDatabase.APEX)
             {
                 CPPassword = String.Empty;
             }
