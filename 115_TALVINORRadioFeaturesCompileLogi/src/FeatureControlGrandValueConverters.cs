@@ -228,8 +228,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
                         zoneRecord = FieldValueRelatedUtil.GetReferPerosnalityOfZoneItem(itemRecord);
                     }
 
-                    // If itemRecord is null, zoneRecord is null too and this line throws.
-                    zoneDigital = ((zoneRecord.GetField("CP_PERSTYPE") as IListField).Value == CP_PERSTYPE_Lov.DGTLCONV6PT25.Key);
+                    // If itemRecord is null, zoneRecord is null too and zoneDigital stays false.
+                    zoneDigital = zoneRecord != null && ((zoneRecord.GetField("CP_PERSTYPE") as IListField).Value == CP_PERSTYPE_Lov.DGTLCONV6PT25.Key);
                 }
 
                 bool capplusEmergency = false;
