@@ -21,9 +21,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         public override void UnPack(IField dlField)
         {
             var intField = dlField.Cast<IIntegerField>();
-            // Packs a byte array but reads a MemoryStream back; any other device value throws at
-            // ToArray, not at the null check.
-            var data = (intField.CPValue as System.IO.MemoryStream).ToArray();
+            // Reads back a byte array, as packed, or a MemoryStream; any other device value
+            // is caught by the null check.
+            var data = intField.CPValue as byte[] ?? (intField.CPValue as System.IO.MemoryStream)?.ToArray();
             if (data != null)
             {
                 intField.Value = (data[0] << 16) + (data[1] << 8) + data[2];
