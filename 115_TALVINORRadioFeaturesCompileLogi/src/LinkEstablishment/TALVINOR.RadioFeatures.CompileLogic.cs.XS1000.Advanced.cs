@@ -864,7 +864,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.GeneralSettings 
     /// Writes the day part of RC_VIRTUALMANUALUTCDATE during Pack. UnPack is empty, and
     /// BcdToDateStringConverter rebuilds the date.
     /// </summary>
-    [BLValueConverter("GeneralSettings", "RC_MANUALTIMEDAY", ProductFamily.MTP950, "21.10.00")]
+    [BLValueConverter("GeneralSettings", "RC_MANUALTIMEDAY", ProductFamily.MTP850Ex, "21.10.00")]
     class DateStringToBCDDayConverter : AbstractBLValueConverter
     {
         public override void Pack(IField dlField)
