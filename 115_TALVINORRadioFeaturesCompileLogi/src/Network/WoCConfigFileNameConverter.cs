@@ -19,9 +19,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
                 var wocConfigFileCps = (dlField.GetFirstRecordOfTopLevel("Network") as IRecord).GetFieldNotNull<IStrField>("WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE_CPS");
                 if (!string.IsNullOrEmpty(wocConfigFileCps.Value))
                 {
-                    // Takes the text before the first " - ". Because empty entries are removed, a
-                    // value that starts with " - " yields the version instead.
-                    wocConfigFileFullName = ((string)wocConfigFileCps.Value).Split(new string[] { " - " }, System.StringSplitOptions.RemoveEmptyEntries).FirstOrDefault();
+                    // Takes the text before the first " - ". Empty entries are kept, so a
+                    // value that starts with " - " yields an empty name.
+                    wocConfigFileFullName = ((string)wocConfigFileCps.Value).Split(new string[] { " - " }, System.StringSplitOptions.None).FirstOrDefault();
                 }
                 else
                 {
@@ -74,7 +74,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
                 {
                     // Takes the last " - " part. A combined value with no separator gives the
                     // whole string, so the name and the version come out equal.
-                    wocConfigFileFullName = ((string)wocConfigFileCps.Value).Split(new string[] { " - " }, System.StringSplitOptions.RemoveEmptyEntries).LastOrDefault();
+                    wocConfigFileFullName = ((string)wocConfigFileCps.Value).Split(new string[] { " - " }, System.StringSplitOptions.None).LastOrDefault();
                 }
                 else
                 {
