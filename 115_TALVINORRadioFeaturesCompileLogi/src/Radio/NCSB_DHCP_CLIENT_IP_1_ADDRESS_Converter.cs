@@ -427,4 +427,20 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
             : base("NCSB_DHCP_SUBNET_MASK", '.', 1)
         { }
     }
+
+    [BLValueConverter("Radios", "NCSB_DHCP_SUBNET_MASK2", ProductFamily.PRO5150)]
+    public class NCSB_DHCP_SUBNET_MASK2_Converter : ConcatWith_PackOnlyConverter<IIntegerField>
+    {
+        public NCSB_DHCP_SUBNET_MASK2_Converter()
+            : base("NCSB_DHCP_SUBNET_MASK", '.', 2)
+        { }
+    }
+
+    [BLValueConverter("Radios", "NCSB_DHCP_SUBNET_MASK3", ProductFamily.PRO5150)]
+    public class NCSB_DHCP_SUBNET_MASK3_Converter : ConcatWith_PackOnlyConverter<IIntegerField>
+    {
+        public NCSB_DHCP_SUBNET_MASK3_Converter()
+            : base("NCSB_DHCP_SUBNET_MASK", '.', 3)
+        { }
+    }
 }
