@@ -272,7 +272,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Security
             index2Value.Add(242, 59632);
             index2Value.Add(243, 63472);
             index2Value.Add(244, 12019);
-            index2Value.Add(245, 127872);
+            index2Value.Add(245, 12787);
             index2Value.Add(246, 52723);
             index2Value.Add(247, 54003);
             index2Value.Add(248, 16885);
