@@ -116,9 +116,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CPS.DeviceLicense
                 catch (CommonException ce)
                 {
 
-                    // Only CommonException is captured; any other exception surfaces through the
-                    // completed event's Error, which this handler does not read.
+                    // A CommonException is kept as it is; any other exception becomes a generic
+                    // error below, so AfterQuearyEid reports both.
                     _cmdError = ce;
+                }
+                catch (Exception ex)
+                {
+                    _cmdError = new LegacyCommonException(ex.Message);
                 }
 
             };
