@@ -332,7 +332,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             bw.RunWorkerCompleted += (sender, e) =>
             {
-               
+                if (e.Error != null)
+                {
+                    upgradeDeviceProgressContext.Rate = 100;
+                    HandleError();
+                }
                 bw.Dispose();
                 return;
             };
