@@ -238,6 +238,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             };
             bw.RunWorkerCompleted += delegate (object sender, RunWorkerCompletedEventArgs e)
             {
+                if ( e.Error != null )
+                {
+                    LicenseDeviceProgressContext.Rate = 100;
+                    LegacyCommonException ex = new LegacyCommonException(CommonErrorCode.LicenseRadioFailed);
+                    SroUtility.Instance.HandleSingleRadioOperationException(ex);
+                }
                 bw.Dispose();
             };
             bw.RunWorkerAsync();
