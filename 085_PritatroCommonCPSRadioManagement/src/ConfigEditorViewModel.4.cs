@@ -740,23 +740,23 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
         #region AddEmbeddedSet
 
         /// <summary>
-        /// The access check runs before the try block, so an access failure leaves this method and
-        /// skips the error handler and the flag reset.
+        /// The access check runs inside the try block, so an access failure goes to the error
+        /// handler and the flag is still reset.
         /// </summary>
         private void AddEmbeddedSet(SetCategory setCategory)
         {
-            // Check access permission to the Resource.
-            if (_configuration.ActiveSetCategory.IsShareable)
-            {
-                ServiceProxy.LocalService.CheckRMClientUserAccessPermission();
-            }
-            else
-            {
-                ServiceProxy.LocalService.CheckAccessForConfigurationResource(_configuration.ID.ToString(), "modify");
-            }
-
             try
             {
+                // Check access permission to the Resource.
+                if (_configuration.ActiveSetCategory.IsShareable)
+                {
+                    ServiceProxy.LocalService.CheckRMClientUserAccessPermission();
+                }
+                else
+                {
+                    ServiceProxy.LocalService.CheckAccessForConfigurationResource(_configuration.ID.ToString(), "modify");
+                }
+
                 // Only the three key set names give a key type; any other set is added as a plain
                 // set.
                 Server.CommonDBConstants.MatrixKeyType? e = GetAddableMatrixKeyTypeFromSetName(setCategory.Name);
