@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
+using Pritatro.CommonCPS.RadioManagement.ConfigurationEditor;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.RadioManagement.UIModels.ConfigurationEditor;
 using Pritatro.CommonCPS.RadioManagement.UIModels.CopyPaste;
@@ -115,6 +118,25 @@ namespace Tests
             identity.CombineRadioIpField(read);
 
             Assert.Equal("10.0.0.5", Assert.Single(read).Value);
+        }
+
+        [Fact]
+        public void TickingAllVoiceAnnouncementsAfterOneRowListsEachOnce()
+        {
+            var first = new VoiceAnnouncement();
+            var second = new VoiceAnnouncement();
+            var context = new AddVAContext
+            {
+                VACollection = new ObservableCollection<VoiceAnnouncement> { first, second },
+                SelectedVAs = new ObservableCollection<VoiceAnnouncement>(),
+            };
+            var dialog = new SelectVoiceAnnouncementsViewModel(new EventAggregator(), null, context);
+
+            // The row's box was unticked before, then the header box sends its IsChecked.
+            dialog.FieldCheckChangedCommand.Execute(new object[] { first, false });
+            dialog.SelectedAllCheckChangedCommand.Execute(true);
+
+            Assert.Equal(new[] { first, second }, context.SelectedVAs);
         }
     }
 }
