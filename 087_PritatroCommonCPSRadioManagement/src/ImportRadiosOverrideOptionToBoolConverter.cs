@@ -31,8 +31,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
 
-            // A false value is not checked, so clearing a button still writes back that button's
-            // option.
+            // A false value writes nothing back, so only the checked button writes its option.
+            if (value is bool isChecked && !isChecked)
+                return Binding.DoNothing;
             switch ((string)parameter)
             {
                 case "Overwrite_Always":
