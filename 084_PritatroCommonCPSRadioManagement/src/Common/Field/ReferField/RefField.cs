@@ -128,7 +128,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.Common.Field.Refer
             var isValid = !this.BlApplicable || GetCacheOfValidateAvailableRecord(record);
             string value = GetCacheOfSetValueStr(record);
             item.IsValid = isValid;
-            item.Name = item.BLStrValue = value;
+            item.Name = value;
+            item.BLStrValue = record.UUID;
         }
 
         private bool GetCacheOfValidateAvailableRecord(IRecord record)
