@@ -30,7 +30,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement.PCR.ItemMover
                 bool isProxySet;
                 if (refField.Value.IsUnqiueRecordIdentifier())
                 {
-                    IRecord refredRecord = ConfigModelBuilder.GetRecordByUuidInConfig(this.RecSet.Document, referredRecSetTypes[0], refField.Value);
+                    IRecord refredRecord = ConfigModelBuilder.GetRecordByUuidInConfig(this.RecSet.Document, curReferSetType, refField.Value);
                     if (refredRecord == null)
                     {
                         UIModels.Set refredSet = this.ConfigEditorService.LoadTeleportSetWithoutFieldsBuilding(refField.Value);
