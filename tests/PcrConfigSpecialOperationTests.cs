@@ -56,6 +56,26 @@ namespace Tests
         }
 
         /// <summary>
+        /// Resetting the invalid fields of a top set that has no BL record still puts each field
+        /// back to its default.
+        /// </summary>
+        [Fact]
+        public void ResetInvalidFieldsOfASetWithoutABLRecord()
+        {
+            IRecord contact = editor.AddOneRecord(doc.Root.GetRecSetOfTopLevel("PCRContacts"));
+            var callType = contact.GetChildNotNull<IRecSet>("DigitalCalls")[0].GetFieldNotNull<IListField>("DU_CALLTYPE");
+            string defaultValue = callType.StrValue();
+            editor.BatchSetFieldsValueInOneOperation(doc, new List<KeyValuePair<IField, object>> { new KeyValuePair<IField, object>(callType, "GRPCALL") });
+            Assert.NotEqual(defaultValue, callType.StrValue());
+
+            var set = new Set(null) { SetType = "PCRContacts" };
+            bool changed = new ConfigEditorService().BatchResetInvaildFields(new List<InvalidResultItem> { new InvalidResultItem(callType) }, set, out _);
+
+            Assert.True(changed);
+            Assert.Equal(defaultValue, callType.StrValue());
+        }
+
+        /// <summary>
         /// The editor's category adds a contact and hands it to the special operations' post-add step.
         /// </summary>
         [Fact]
