@@ -83,6 +83,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         private readonly Dictionary<string, List<KeyValuePair<string, bool>>> _fieldNameDic;
         private readonly List<string> _newFieldNameList;
         private string _lastRefFieldValue;
+        private bool _fieldsBuilt;
 
         public MultiTypeTargetPeudoFieldsBag(bool isTelePort,bool isLockConfig, IRefField refField,
                                              Dictionary<string, List<KeyValuePair<string, bool>>> fieldNameDic,
@@ -95,8 +96,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         protected override void BuildFieldsIfNeeded()
         {
-            if (_lastRefFieldValue != RefField.Value)
+            if (!_fieldsBuilt || _lastRefFieldValue != RefField.Value)
             {
+                _fieldsBuilt = true;
                 _lastRefFieldValue = RefField.Value;                
                 List < KeyValuePair<string, bool>> keys1 = new List<KeyValuePair<string, bool>>();
                 // An empty or unknown set type builds with no type-specific fields, but the new
