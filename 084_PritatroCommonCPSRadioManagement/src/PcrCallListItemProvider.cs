@@ -43,7 +43,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                         new List<KeyValuePair<string, bool>>
                             {
                                 // int field don't add "FlagIsListField" information.
-                                new KeyValuePair<string, bool>("DU_CALLLSTID", false)
+                                new KeyValuePair<string, bool>("DU_CALLLSTID", false),
+                                new KeyValuePair<string, bool>("DU_CALLTYPE", false)
                             }),
                     new KeyValuePair<string, List<KeyValuePair<string, bool>>>("CapacityPlusCalls",
                         new List<KeyValuePair<string, bool>>
