@@ -2,8 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using BL.Core.Interface;
 using BL.RFHooks;
+using CommonServiceLocator;
+using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.Global;
+using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
@@ -84,6 +87,40 @@ namespace Tests
             IRecSet contacts = doc.Root.GetRecSetOfTopLevel("PCRContacts");
             int count = contacts.TotalNum;
             new SetCategorNormal(contacts).AddOneSet(new AddSetsContext { UpdateActiveSet = false });
+            Assert.Equal(count + 1, contacts.TotalNum);
+        }
+
+        /// <summary>
+        /// Adding a set without a context, the method's default, adds the contact and makes the new
+        /// set the active one.
+        /// </summary>
+        [Fact]
+        public void TheEditorAddsAContactWithoutAContext()
+        {
+            IRecSet contacts = doc.Root.GetRecSetOfTopLevel("PCRContacts");
+            int count = contacts.TotalNum;
+            // The program's aggregator where a test started the program, else one of its own.
+            InteractionFactory.CreateInstance(ServiceLocator.IsLocationProviderSet ? ServiceLocator.Current.GetInstance<IEventAggregator>() : new EventAggregator());
+            var category = new SetCategorNormal(contacts);
+            category.AddOneSet();
+            Assert.Equal(count + 1, contacts.TotalNum);
+            Assert.Same(category.Sets.Last(), category.ActiveSet);
+        }
+
+        /// <summary>
+        /// A weak type category whose record set has no type field adds the set it prepared.
+        /// </summary>
+        [Fact]
+        public void AWeakTypeCategoryWithoutATypeFieldAddsASet()
+        {
+            IRecSet contacts = doc.Root.GetRecSetOfTopLevel("PCRContacts");
+            Assert.True(string.IsNullOrEmpty(contacts.WeakTypeFieldName));
+            int count = contacts.TotalNum;
+            var category = new SetCategoryWeakTypeNormal(contacts);
+            var context = (AddSetWithWeakTypeContext)category.PreAddOneSet();
+            context.SetCount = 1;
+            context.UpdateActiveSet = false;
+            category.AddOneSet(context);
             Assert.Equal(count + 1, contacts.TotalNum);
         }
     }
