@@ -309,9 +309,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
                 }
             }
             // SelectedSets is rebuilt from the grid each time instead of patched, so it always
-            // mirrors the grid selection exactly. The Sets handler is added here on every
-            // selection change without a matching removal, so it can be attached more than once.
+            // mirrors the grid selection exactly. Removing the Sets handler before adding it keeps
+            // exactly one attached however often the selection changes.
             EmbeddedSetCategory.SelectedSets.Clear();
+            EmbeddedSetCategory.Sets.CollectionChanged -= Sets_CollectionChanged1;
             EmbeddedSetCategory.Sets.CollectionChanged += Sets_CollectionChanged1;
             EmbeddedSetCategory.SelectedSets.AddRange(dgrSets.SelectedItems.GetDataItemsFromSelectedCellsOrRecords<Set>());
 
