@@ -65,7 +65,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             var p = (RMPCRSACSiteSelectList)sender;
             if (siteSelection == null || !siteSelection.ID.HasValue)
             {
-                foreach (Record r in p.dgrSelectedSiteSelection.SelectedItems.Records)
+                foreach (Record r in p.dgrSelectedSiteSelection.SelectedItems.Records.ToList())
                     r.IsSelected = false;
             }
             else
