@@ -187,6 +187,16 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         /// </summary>
         private void dgrSelectedSiteSelection_SelectedItemsChanged(object sender, SelectedItemsChangedEventArgs e)
         {
+            if (dgrSelectedSiteSelection.SelectedItems.Records.Count > 0)
+            {
+                var dataRecord = dgrSelectedSiteSelection.SelectedItems.Records[0] as DataRecord;
+                if (dataRecord != null)
+                {
+                    SelectedSiteSelection = (PCRTGSASiteSelection)dataRecord.DataItem;
+                    return;
+                }
+            }
+
             if (dgrSelectedSiteSelection.SelectedItems.Cells.Count == 0)
                 return;
 
