@@ -65,6 +65,12 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
         private void OnFeatureTypeRequested(int ftype)
         {
             this.featureType = ftype;
+
+            // A type that arrives after a group has been navigated to reloads the list.
+            if (this.groupID != null)
+            {
+                this.LoadLicenses();
+            }
         }
 
         private bool CanPrepareRegisterRadioLicense()
