@@ -36,9 +36,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Set
                 return;
             }
             IEnumerable<object> rows = paras == null ? (IEnumerable<object>)this.AddKeyContext.KeyCollection : paras[1] as List<UIModelBase>;
+            // Keys already selected are skipped so none appears twice.
             foreach (var row in rows)
             {
-                this.AddKeyContext.SelectedKeys.Add(row as T);
+                if (!this.AddKeyContext.SelectedKeys.Contains(row as T))
+                {
+                    this.AddKeyContext.SelectedKeys.Add(row as T);
+                }
             }
         }
     }
