@@ -138,5 +138,24 @@ namespace Tests
 
             Assert.Equal(new[] { first, second }, context.SelectedVAs);
         }
+
+        [Fact]
+        public void SelectAllAfterCheckingOneSensorFileSelectsEachFileOnce()
+        {
+            var first = new BluetoothSensorFile();
+            var second = new BluetoothSensorFile();
+            var context = new AddBSContext
+            {
+                SelectedBSs = new ObservableCollection<BluetoothSensorFile>(),
+                BSCollection = new ObservableCollection<BluetoothSensorFile> { first, second },
+            };
+            var dialog = new Pritatro.CommonCPS.RadioManagement.Set.SelectBluetoothSensorFilesViewModel(new EventAggregator(), null, context);
+
+            dialog.FieldCheckChangedCommand.Execute(new object[] { first, false });
+            dialog.SelectedAllCheckChangedCommand.Execute(true);
+
+            // Each selected file becomes one record when the sets are added.
+            Assert.Equal(new[] { first, second }, context.SelectedBSs);
+        }
     }
 }
