@@ -27,7 +27,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             Stopwatch stopWatch = new Stopwatch();
             stopWatch.Start();
 
-            // The group may be null; featureType narrows the page but not the total count below.
+            // The group may be null; featureType narrows the page and the total count below.
             var temp = ServerAccessor.GetInstance().GetCMSCFeatures(groupID, startIndex, length, featureType);
 
             var retResult = new List<RadioLicenseBase>();
@@ -54,7 +54,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
 
         public int GetTotalCount()
         {
-            return ServerAccessor.GetInstance().GetCMSCRadioFeatureCount(groupID);
+            return ServerAccessor.GetInstance().GetCMSCRadioFeatureCount(groupID, featureType);
         }
 
         public void SetValidator(RadioLicenseBase item)
