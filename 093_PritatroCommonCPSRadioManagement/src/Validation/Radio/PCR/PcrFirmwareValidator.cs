@@ -22,12 +22,16 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.Validation.Radio.PCR
         }
 
         /// <summary>
-        /// Throws a data-missing error when the firmware or codeplug package is absent or has the
-        /// wrong type, and a file-missing error when their files are not on the server.
+        /// Throws a data-missing error when the pairing, firmware or codeplug package is absent or
+        /// has the wrong type, and a file-missing error when their files are not on the server.
         /// </summary>
         public override void Validate()
         {
             var pcrFirmwareCodeplugPair = _serverAccessor.GetPackage(_radioWorkingCodeplug.FirmwareCodeplugPairUuid.Value) as PCRFirmwareCodeplugPair;
+            if (pcrFirmwareCodeplugPair == null)
+            {
+                throw new Pritatro.Common.LegacyCustomException.LegacyCommonException(SELECTED_CODEPLUG_FW_DATA_MISSED);
+            }
             var pcrFwPackage = _serverAccessor.GetPackage(pcrFirmwareCodeplugPair.FirmwareUuid.Value) as PCRPackage;
             var pcrCpPackage = _serverAccessor.GetPackage(pcrFirmwareCodeplugPair.CodeplugUuid.Value) as PCRPackage;
 
