@@ -19,8 +19,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         private static readonly DependencyProperty FieldSelectedChangedCommandBehaviorProperty = DependencyProperty.RegisterAttached("FieldSelectedChangedCommandBehavior", typeof (FieldSelectedChangedCommandBehavior), typeof (FieldSelectedChanged), null);
 
         /// <summary>
-        /// Every change of Command creates a new behavior and event subscriptions; an earlier
-        /// behavior keeps its handlers and is only replaced in the storage property.
+        /// The first Command value creates the behavior and its event subscriptions; later changes
+        /// update the stored behavior's command.
         /// </summary>
         private static void OnSelectCommandCallback(
             DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
@@ -28,11 +28,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
             // The hard cast throws if the property is attached to anything other than a
             // XamComboEditor.
             XamComboEditor comboBox = (XamComboEditor)dependencyObject;
-            FieldSelectedChangedCommandBehavior behavior = new FieldSelectedChangedCommandBehavior(comboBox)
-                {
-                    Command = e.NewValue as ICommand
-                };
-            comboBox.SetValue(FieldSelectedChangedCommandBehaviorProperty, behavior);
+            FieldSelectedChangedCommandBehavior behavior = comboBox.GetValue(FieldSelectedChangedCommandBehaviorProperty) as FieldSelectedChangedCommandBehavior;
+            if (behavior == null)
+            {
+                behavior = new FieldSelectedChangedCommandBehavior(comboBox);
+                comboBox.SetValue(FieldSelectedChangedCommandBehaviorProperty, behavior);
+            }
+            behavior.Command = e.NewValue as ICommand;
         }
 
 
