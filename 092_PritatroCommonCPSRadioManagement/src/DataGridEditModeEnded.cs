@@ -24,15 +24,18 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         }
 
         /// <summary>
-        /// A new behavior is made each time Command is set; the old one stays subscribed to
-        /// EditModeEnded.
+        /// One behavior is created per grid and reused, so setting Command again replaces its command.
         /// </summary>
         private static void OnSetCommandCallback(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             var grid = dependencyObject as XamDataGrid;
-            var behavior = new DataGridEditModeEndedCommandBehavior(grid);
-            // The behavior is stored on the grid so it lives as long as the grid does.
-            grid.SetValue(EditModeEndedCommandBehaviorProperty, behavior);
+            var behavior = grid.GetValue(EditModeEndedCommandBehaviorProperty) as DataGridEditModeEndedCommandBehavior;
+            if (behavior == null)
+            {
+                behavior = new DataGridEditModeEndedCommandBehavior(grid);
+                // The behavior is stored on the grid so it lives as long as the grid does.
+                grid.SetValue(EditModeEndedCommandBehaviorProperty, behavior);
+            }
             behavior.Command = e.NewValue as ICommand;
         }
 
