@@ -23,18 +23,20 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
           typeof(DataGridEditModeEndingCommandBehavior), typeof(DataGridEditModeEnding));
 
         /// <summary>
-        /// Every change of Command adds another behavior and EditModeEnding handler; earlier ones
-        /// keep firing.
+        /// The first Command set adds a behavior and its EditModeEnding handler; later changes update
+        /// that behavior's command.
         /// </summary>
         private static void OnSetCommandCallback(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             // The hard cast throws for any target that is not a XamDataGrid.
             XamDataGrid dataGrid = (XamDataGrid)dependencyObject;
-            var behavior = new DataGridEditModeEndingCommandBehavior(dataGrid)
+            var behavior = dataGrid.GetValue(DataGridEditModeEndingCommandBehaviorProperty) as DataGridEditModeEndingCommandBehavior;
+            if (behavior == null)
             {
-                Command = e.NewValue as ICommand
-            };
-            dataGrid.SetValue(DataGridEditModeEndingCommandBehaviorProperty, behavior);
+                behavior = new DataGridEditModeEndingCommandBehavior(dataGrid);
+                dataGrid.SetValue(DataGridEditModeEndingCommandBehaviorProperty, behavior);
+            }
+            behavior.Command = e.NewValue as ICommand;
         }
 
         #region Attached Properties
