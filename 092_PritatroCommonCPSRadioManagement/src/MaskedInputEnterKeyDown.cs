@@ -18,19 +18,21 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         private static readonly DependencyProperty MaskedInputEnterKeyDownCommandBehaviorProperty = DependencyProperty.RegisterAttached("MaskedInputEnterKeyDownCommandBehavior", typeof(MaskedInputEnterKeyDownCommandBehavior), typeof(MaskedInputEnterKeyDown), null);
 
         /// <summary>
-        /// Every change of Command creates another behavior; the stored one is just replaced, and
-        /// earlier ones are not detached here.
+        /// The first Command value creates the behavior; later changes update the stored behavior's
+        /// command.
         /// </summary>
         private static void OnSetCommandCallback(
             DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             // The hard cast throws for any other control type.
             RMMaskedInput maskedInput = (RMMaskedInput)dependencyObject;
-            MaskedInputEnterKeyDownCommandBehavior behavior = new MaskedInputEnterKeyDownCommandBehavior(maskedInput)
+            MaskedInputEnterKeyDownCommandBehavior behavior = maskedInput.GetValue(MaskedInputEnterKeyDownCommandBehaviorProperty) as MaskedInputEnterKeyDownCommandBehavior;
+            if (behavior == null)
             {
-                Command = e.NewValue as ICommand
-            };
-            maskedInput.SetValue(MaskedInputEnterKeyDownCommandBehaviorProperty, behavior);
+                behavior = new MaskedInputEnterKeyDownCommandBehavior(maskedInput);
+                maskedInput.SetValue(MaskedInputEnterKeyDownCommandBehaviorProperty, behavior);
+            }
+            behavior.Command = e.NewValue as ICommand;
         }
 
 
