@@ -37,17 +37,21 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
 
 
         /// <summary>
-        /// Unlike the tree hooks, there is no check for an existing behavior: each assignment adds
-        /// another handler, and older commands still fire.
+        /// As in the tree hooks, an existing behavior is reused: a later assignment only replaces its
+        /// command.
         /// </summary>
         static void OnSelectCommandCallback(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             var comboBox = dependencyObject as ComboBox;
 
             // The behavior is kept on the combo box, so it lives as long as the control does.
-            var behavior = new ComboBoxSelectionChangedCommandBehavior(comboBox);
+            var behavior = comboBox.GetValue(ComboBoxSelectionChangedCommandBehaviorProperty) as ComboBoxSelectionChangedCommandBehavior;
+            if (behavior == null)
+            {
+                behavior = new ComboBoxSelectionChangedCommandBehavior(comboBox);
+                comboBox.SetValue(ComboBoxSelectionChangedCommandBehaviorProperty, behavior);
+            }
             behavior.Command = e.NewValue as ICommand;
-            comboBox.SetValue(ComboBoxSelectionChangedCommandBehaviorProperty, behavior);
         }
     }
 }
