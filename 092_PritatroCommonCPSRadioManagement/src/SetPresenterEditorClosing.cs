@@ -17,18 +17,21 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         private static readonly DependencyProperty SetPresenterEditorClosingCommandBehaviorProperty = DependencyProperty.RegisterAttached("SetPresenterEditorClosingCommandBehavior", typeof(SetPresenterEditorClosingCommandBehavior), typeof(SetPresenterEditorClosing), null);
 
         /// <summary>
-        /// Every change of Command adds a behavior and a handler; the old one stays subscribed.
+        /// The behavior and its handler are created once per presenter; later changes of Command
+        /// update the stored one.
         /// </summary>
         private static void OnSetCommandCallback(
             DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             // The hard cast throws for any other control type.
             RMSetPresenter setPresenter = (RMSetPresenter)dependencyObject;
-            SetPresenterEditorClosingCommandBehavior behavior = new SetPresenterEditorClosingCommandBehavior(setPresenter)
+            SetPresenterEditorClosingCommandBehavior behavior = setPresenter.GetValue(SetPresenterEditorClosingCommandBehaviorProperty) as SetPresenterEditorClosingCommandBehavior;
+            if (behavior == null)
             {
-                Command = e.NewValue as ICommand
-            };
-            setPresenter.SetValue(SetPresenterEditorClosingCommandBehaviorProperty, behavior);
+                behavior = new SetPresenterEditorClosingCommandBehavior(setPresenter);
+                setPresenter.SetValue(SetPresenterEditorClosingCommandBehaviorProperty, behavior);
+            }
+            behavior.Command = e.NewValue as ICommand;
         }
 
 
