@@ -19,19 +19,21 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         private static readonly DependencyProperty ListBoxSelectionChangedCommandBehavior = DependencyProperty.RegisterAttached("FieldCheckedCommandBehavior", typeof(ListBoxSelectionChangedCommandBehavior), typeof(ListBoxSelectionChanged), null);
 
         /// <summary>
-        /// Each change of Command creates a new behavior and a new subscription; the storage
-        /// property keeps only the latest one.
+        /// The first Command value creates the behavior and its subscription; later changes update
+        /// the stored behavior's command.
         /// </summary>
         private static void OnCheckChangedCommandCallback(
             DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             // The hard cast throws for anything other than a ListBox.
             ListBox listBox = (ListBox)dependencyObject;
-            ListBoxSelectionChangedCommandBehavior behavior = new ListBoxSelectionChangedCommandBehavior(listBox)
+            ListBoxSelectionChangedCommandBehavior behavior = listBox.GetValue(ListBoxSelectionChangedCommandBehavior) as ListBoxSelectionChangedCommandBehavior;
+            if (behavior == null)
             {
-                Command = e.NewValue as ICommand
-            };
-            listBox.SetValue(ListBoxSelectionChangedCommandBehavior, behavior);
+                behavior = new ListBoxSelectionChangedCommandBehavior(listBox);
+                listBox.SetValue(ListBoxSelectionChangedCommandBehavior, behavior);
+            }
+            behavior.Command = e.NewValue as ICommand;
         }
 
 
