@@ -35,15 +35,19 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         #endregion
 
         /// <summary>
-        /// Each assignment builds a new behavior, and handlers from earlier ones stay attached.
+        /// The first assignment builds the behavior; later ones only replace its command.
         /// </summary>
         static void OnSelectCommandCallback(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             var xamComboEditor = dependencyObject as XamComboEditor;
 
-            var behavior = new ComboBoxSelectSetRequestedCommandBehavior(xamComboEditor);
+            var behavior = xamComboEditor.GetValue(ComboBoxSelectSetRequestedCommandBehaviorProperty) as ComboBoxSelectSetRequestedCommandBehavior;
+            if (behavior == null)
+            {
+                behavior = new ComboBoxSelectSetRequestedCommandBehavior(xamComboEditor);
+                xamComboEditor.SetValue(ComboBoxSelectSetRequestedCommandBehaviorProperty, behavior);
+            }
             behavior.Command = e.NewValue as ICommand;
-            xamComboEditor.SetValue(ComboBoxSelectSetRequestedCommandBehaviorProperty, behavior);
         }
     }
 }
