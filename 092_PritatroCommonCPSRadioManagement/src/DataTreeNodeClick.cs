@@ -38,14 +38,17 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
 
 
         /// <summary>
-        /// Only the first command is hooked, because the stored behavior makes later values return
-        /// early.
+        /// Only the first command set is hooked; a later value replaces the command on the stored
+        /// behavior.
         /// </summary>
         static void OnSetCommandCallback(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             var dataTree = dependencyObject as RMDataTree;
-            if (dataTree.GetValue(DataTreeNodeClickCommandBehaviorProperty) is DataTreeNodeClickCommandBehavior)
+            if (dataTree.GetValue(DataTreeNodeClickCommandBehaviorProperty) is DataTreeNodeClickCommandBehavior existing)
+            {
+                existing.Command = e.NewValue as ICommand;
                 return;
+            }
 
             var behavior = new DataTreeNodeClickCommandBehavior(dataTree);
             behavior.Command = e.NewValue as ICommand;
