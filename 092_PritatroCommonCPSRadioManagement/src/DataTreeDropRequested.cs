@@ -41,14 +41,17 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
 
 
         /// <summary>
-        /// Only the first command is hooked; after that the stored behavior makes the callback
-        /// return early.
+        /// Only the first command set is hooked; a later value replaces the command on the stored
+        /// behavior.
         /// </summary>
         static void OnSetCommandCallback(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             var dataTree = dependencyObject as RMDataTree;
-            if (dataTree.GetValue(DataTreeDropRequestedCommandBehaviorProperty) is DataTreeDropRequestedCommandBehavior)
+            if (dataTree.GetValue(DataTreeDropRequestedCommandBehaviorProperty) is DataTreeDropRequestedCommandBehavior existing)
+            {
+                existing.Command = e.NewValue as ICommand;
                 return;
+            }
 
             // The behavior keeps the command, and its CanExecute also decides whether a drop is
             // accepted.
