@@ -37,14 +37,17 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
 
 
         /// <summary>
-        /// Only the first command is hooked; later values are ignored because the behavior is
-        /// already stored.
+        /// Only the first command set is hooked; a later value replaces the command on the stored
+        /// behavior.
         /// </summary>
         static void OnSetCommandCallback(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             var dataTree = dependencyObject as RMDataTree;
-            if (dataTree.GetValue(DataTreeActiveNodeChangingCommandBehaviorProperty) is DataTreeActiveNodeChangingCommandBehavior)
+            if (dataTree.GetValue(DataTreeActiveNodeChangingCommandBehaviorProperty) is DataTreeActiveNodeChangingCommandBehavior existing)
+            {
+                existing.Command = e.NewValue as ICommand;
                 return;
+            }
 
             var behavior = new DataTreeActiveNodeChangingCommandBehavior(dataTree);
             behavior.Command = e.NewValue as ICommand;
