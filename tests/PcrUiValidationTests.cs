@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Globalization;
 using Pritatro.Common.LegacyCustomException;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
@@ -119,6 +121,44 @@ namespace Tests
             Assert.Null(localService.EditRadioColumn(radio, new string('A', 17), nameof(RadioBase.RadioAlias), false, out error));
             Assert.Equal(Resources.Error_InvalidRadioAlias, error);
             RuntimeInfo.ActiveDataContext = null;
+        }
+
+        /// <summary>
+        /// Clearing the name cell of a template: the cleared (null) name is refused as an empty
+        /// name and never passed on as the template's new name.
+        /// </summary>
+        [Fact]
+        public void ClearingATemplateNameIsRefusedAsAnEmptyName()
+        {
+            var service = PcruiValidaionService.GetInstance(null);
+
+            var refused = Assert.Throws<LegacyCommonException>(() =>
+                service.ValidateWhenEditTemplateColumn(new PCRTemplate(), null, "Name", out _, out _));
+
+            Assert.Equal((int)CommonErrorCode.TemplateNameEmpty, refused.ErrorCode);
+        }
+
+        /// <summary>
+        /// The schedule job dialog: a deferral count that is not a number stays refused when the
+        /// start and end are typed afterwards, so the job cannot be scheduled with it.
+        /// </summary>
+        [Fact]
+        public void AnInvalidDeferralCountStaysRefusedWhenTheDatesAreTypedAfterIt()
+        {
+            var start = DateTime.Now.AddDays(1);
+            var end = DateTime.Now.AddDays(2);
+            var context = new ScheduleJobContext { SelectedTimeZoneInfo = TimeZoneInfo.Local, Validator = new ScheduleJobContextValidator() };
+
+            context.UIUserDefersAllowed = "three";
+            context.StartAfterTime = start.ToString("HH:mm", CultureInfo.CurrentCulture);
+            context.StartAfterDate = start.ToString("d", CultureInfo.CurrentCulture);
+            context.EndBeforeTime = end.ToString("HH:mm", CultureInfo.CurrentCulture);
+            context.EndBeforeDate = end.ToString("d", CultureInfo.CurrentCulture);
+
+            Assert.Null(context.StartAfterDateError);
+            Assert.Null(context.EndBeforeDateError);
+            Assert.Equal(Resources.RM_Invalid_Deferment_Number + Environment.NewLine + Resources.RM_Deferment_Number_Hint, context.UserDefersAllowedError);
+            Assert.True(context.HasError());
         }
     }
 }
