@@ -356,8 +356,8 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 
         public void ValidateForeignIP(Pritatro.CommonCPS.Server.EntityModel.Radio radio, TransportPreference transport)
         {
-            // The cast yields null for radios other than APXRadio; the ForeignIP read is reached
-            // only for imported radios over IP or IP_UDP transport.
+            // The cast yields null for radios other than APXRadio; the ForeignIP check applies
+            // only to APX radios imported over IP or IP_UDP transport.
             APXRadio autoDiscoveryRadio = radio as APXRadio;
             if (radio.RadioStatus == RadioRecordStatus.RadioImported)
             {
@@ -365,7 +365,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 {
                     // An imported radio reached over IP needs a foreign IP address, so an empty or
                     // null one is rejected here.
-                    if (string.IsNullOrEmpty(autoDiscoveryRadio.ForeignIP))
+                    if (autoDiscoveryRadio != null && string.IsNullOrEmpty(autoDiscoveryRadio.ForeignIP))
                     {
                         throw new LegacyCommonException(CommonErrorCode.CPS_ParseArchiveToDiscoveredRadio_EmptyForeignIP);
 
