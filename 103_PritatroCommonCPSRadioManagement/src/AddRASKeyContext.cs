@@ -38,10 +38,13 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 {
                     this._activeSetCategory = value;
 
-                    // The change is raised under the name "SetCategory", not "ActiveSetCategory",
-                    // so listeners must use that name.
+                    // The change is raised under both "ActiveSetCategory" and "SetCategory",
+                    // so listeners may use either name.
                     if (!this.IsLoading)
+                    {
+                        RaisePropertyChanged(() => ActiveSetCategory);
                         RaisePropertyChanged("SetCategory");
+                    }
                 }
             }
         }
