@@ -121,8 +121,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             if (_keyValueStr != keyValue)
             {
-                // The cached text keeps what the user typed, in upper case, even when the entity
-                // is not updated below.
+                // The cached text keeps what the user typed, in upper case; invalid text is dropped
+                // again below, so the stored value shows.
                 _keyValueStr = keyValue == null ? null : keyValue.ToUpper();
             }
 
@@ -148,6 +148,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             else
             {
                 //Don't update the key value with the invalid input, revert it to original value
+                _keyValueStr = null;
                 RaisePropertyChanged("KeyValue");
             }
         }
