@@ -116,7 +116,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             if (_keyValueStr != keyValue)
             {
-                _keyValueStr = keyValue.ToUpper();
+                _keyValueStr = keyValue == null ? null : keyValue.ToUpper();
             }
 
             if (string.IsNullOrWhiteSpace(keyValue))
