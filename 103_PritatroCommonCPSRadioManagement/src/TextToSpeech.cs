@@ -9,7 +9,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
     public class TextToSpeech : PackageBase
     {
         public TextToSpeech()
-           : base(new PackageSummary())
+           : base(new PCRTextToSpeechSummary())
         {
         }
 
