@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using Pritatro.Common.LegacyCustomException;
+using Pritatro.CommonCPS.RadioManagement.CommonBase.Enums;
 using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.LocalService;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
@@ -159,6 +160,23 @@ namespace Tests
             Assert.Null(context.EndBeforeDateError);
             Assert.Equal(Resources.RM_Invalid_Deferment_Number + Environment.NewLine + Resources.RM_Deferment_Number_Hint, context.UserDefersAllowedError);
             Assert.True(context.HasError());
+        }
+
+        /// <summary>
+        /// The apply job's precheck: a radio that already works with the template refuses it
+        /// again, so the job records the radio as failed instead of applying.
+        /// </summary>
+        [Fact]
+        public void ATemplateIsNotAppliedToARadioThatAlreadyWorksWithIt()
+        {
+            var template = new MatrixTemplate { Uuid = Guid.NewGuid() };
+            var radio = new MatrixRadio { RadioStatus = 1, Timestamp = new byte[] { 1 }, WorkingCodeplug = new MatrixCodeplug { TemplateUuid = template.Uuid, Timestamp = new byte[] { 2 } } };
+            var listed = new PCRRadio { RadioTimestamp = new byte[] { 1 }, CodeplugTimestamp = new byte[] { 2 } };
+
+            bool goesAhead = new PcrTemplateService(null, null).PrecheckForApplyTemplate(template, radio, CommandType.ApplyTemplate, template.Uuid, listed, out string error);
+
+            Assert.False(goesAhead);
+            Assert.NotEmpty(error);
         }
     }
 }

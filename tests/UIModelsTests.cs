@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using ASK.Interface;
 using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.Common.CommonUtility.CSV;
 using Pritatro.CommonCPS.RadioManagement.ConfigurationEditor;
@@ -156,6 +157,17 @@ namespace Tests
 
             // Each selected file becomes one record when the sets are added.
             Assert.Equal(new[] { first, second }, context.SelectedBSs);
+        }
+
+        [Fact]
+        public void ChoosingAKeyTypeThatHasNoSystemKeyLeavesNoKeySelected()
+        {
+            var context = new UpdateRadioContext { AllSystemKeys = new ObservableCollection<ISystemKeyData>() };
+
+            context.SelectedkeyType = KeyType.OTARKeyType;
+
+            Assert.Empty(context.SystemKeysByType);
+            Assert.Null(context.SelectSystemKeyData);
         }
     }
 }
