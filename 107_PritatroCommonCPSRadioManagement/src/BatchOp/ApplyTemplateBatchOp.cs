@@ -70,8 +70,6 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                 int count = 0;
                 foreach (RadioBase radioItem in this.TargetDevices)
                 {
-                // CancellationPending is captured in the base constructor, before any worker
-                // exists. A cancel requested while this loop runs is not seen here.
                 if (CancellationPending)
                 {
                     return;
