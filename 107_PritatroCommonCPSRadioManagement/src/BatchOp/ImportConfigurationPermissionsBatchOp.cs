@@ -199,7 +199,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
         {
             // The permission is compared in lower case, so "View" and "view" both pass. The stored
             // value keeps the casing from the file.
-            if (!AllowedPermissions.Contains(permission.ToLower()))
+            if (!AllowedPermissions.Contains(permission.ToLowerInvariant()))
             {
                 throw new LegacyCommonException(CommonExceptionDataFactory.Create(CommonErrorCode.ImportCSVDuplicatedRows,
                     new[] { string.Format(Resources.RMC_ImportCsv_InvalidPermission, permission) }));
