@@ -54,5 +54,18 @@ namespace Tests
                 Assert.Throws<SQLiteException>(() => command.ExecuteNonQuery());
             }
         }
+
+        [Fact]
+        public void ACommandTakesItsConnectionThroughTheDataInterface()
+        {
+            using (var connection = new SQLiteConnection("Data Source=:memory:"))
+            {
+                connection.Open();
+                System.Data.IDbCommand command = new SQLiteCommand("SELECT 7");
+                command.Connection = connection;
+
+                Assert.Equal(7L, command.ExecuteScalar());
+            }
+        }
     }
 }
