@@ -2,8 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using BL.Core.Interface;
 using BL.RFHooks;
+using CommonServiceLocator;
+using Microsoft.Practices.Prism.Events;
 using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
 using Pritatro.CommonCPS.RadioManagement.Global;
+using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
@@ -56,6 +59,26 @@ namespace Tests
         }
 
         /// <summary>
+        /// Resetting the invalid fields of a top set that has no BL record still puts each field
+        /// back to its default.
+        /// </summary>
+        [Fact]
+        public void ResetInvalidFieldsOfASetWithoutABLRecord()
+        {
+            IRecord contact = editor.AddOneRecord(doc.Root.GetRecSetOfTopLevel("PCRContacts"));
+            var callType = contact.GetChildNotNull<IRecSet>("DigitalCalls")[0].GetFieldNotNull<IListField>("DU_CALLTYPE");
+            string defaultValue = callType.StrValue();
+            editor.BatchSetFieldsValueInOneOperation(doc, new List<KeyValuePair<IField, object>> { new KeyValuePair<IField, object>(callType, "GRPCALL") });
+            Assert.NotEqual(defaultValue, callType.StrValue());
+
+            var set = new Set(null) { SetType = "PCRContacts" };
+            bool changed = new ConfigEditorService().BatchResetInvaildFields(new List<InvalidResultItem> { new InvalidResultItem(callType) }, set, out _);
+
+            Assert.True(changed);
+            Assert.Equal(defaultValue, callType.StrValue());
+        }
+
+        /// <summary>
         /// The editor's category adds a contact and hands it to the special operations' post-add step.
         /// </summary>
         [Fact]
@@ -64,6 +87,40 @@ namespace Tests
             IRecSet contacts = doc.Root.GetRecSetOfTopLevel("PCRContacts");
             int count = contacts.TotalNum;
             new SetCategorNormal(contacts).AddOneSet(new AddSetsContext { UpdateActiveSet = false });
+            Assert.Equal(count + 1, contacts.TotalNum);
+        }
+
+        /// <summary>
+        /// Adding a set without a context, the method's default, adds the contact and makes the new
+        /// set the active one.
+        /// </summary>
+        [Fact]
+        public void TheEditorAddsAContactWithoutAContext()
+        {
+            IRecSet contacts = doc.Root.GetRecSetOfTopLevel("PCRContacts");
+            int count = contacts.TotalNum;
+            // The program's aggregator where a test started the program, else one of its own.
+            InteractionFactory.CreateInstance(ServiceLocator.IsLocationProviderSet ? ServiceLocator.Current.GetInstance<IEventAggregator>() : new EventAggregator());
+            var category = new SetCategorNormal(contacts);
+            category.AddOneSet();
+            Assert.Equal(count + 1, contacts.TotalNum);
+            Assert.Same(category.Sets.Last(), category.ActiveSet);
+        }
+
+        /// <summary>
+        /// A weak type category whose record set has no type field adds the set it prepared.
+        /// </summary>
+        [Fact]
+        public void AWeakTypeCategoryWithoutATypeFieldAddsASet()
+        {
+            IRecSet contacts = doc.Root.GetRecSetOfTopLevel("PCRContacts");
+            Assert.True(string.IsNullOrEmpty(contacts.WeakTypeFieldName));
+            int count = contacts.TotalNum;
+            var category = new SetCategoryWeakTypeNormal(contacts);
+            var context = (AddSetWithWeakTypeContext)category.PreAddOneSet();
+            context.SetCount = 1;
+            context.UpdateActiveSet = false;
+            category.AddOneSet(context);
             Assert.Equal(count + 1, contacts.TotalNum);
         }
     }

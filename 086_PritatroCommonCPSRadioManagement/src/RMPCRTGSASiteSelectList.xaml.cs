@@ -65,7 +65,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             var p = (RMPCRTGSASiteSelectList)sender;
             if (siteSelection == null || !siteSelection.ID.HasValue)
             {
-                foreach (Record r in p.dgrSelectedSiteSelection.SelectedItems.Records)
+                foreach (Record r in p.dgrSelectedSiteSelection.SelectedItems.Records.ToList())
                     r.IsSelected = false;
             }
             else
@@ -187,6 +187,16 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         /// </summary>
         private void dgrSelectedSiteSelection_SelectedItemsChanged(object sender, SelectedItemsChangedEventArgs e)
         {
+            if (dgrSelectedSiteSelection.SelectedItems.Records.Count > 0)
+            {
+                var dataRecord = dgrSelectedSiteSelection.SelectedItems.Records[0] as DataRecord;
+                if (dataRecord != null)
+                {
+                    SelectedSiteSelection = (PCRTGSASiteSelection)dataRecord.DataItem;
+                    return;
+                }
+            }
+
             if (dgrSelectedSiteSelection.SelectedItems.Cells.Count == 0)
                 return;
 

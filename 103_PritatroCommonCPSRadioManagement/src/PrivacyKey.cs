@@ -116,7 +116,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             if (_keyValueStr != keyValue)
             {
-                _keyValueStr = keyValue.ToUpper();
+                _keyValueStr = keyValue == null ? null : keyValue.ToUpper();
             }
 
             if (string.IsNullOrWhiteSpace(keyValue))
@@ -140,6 +140,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             else
             {
                 //Don't update the key value with the invalid input, revert it to original value
+                _keyValueStr = null;
                 RaisePropertyChanged("KeyValue");
             }
         }
