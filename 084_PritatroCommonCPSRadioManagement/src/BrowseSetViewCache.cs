@@ -23,6 +23,35 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         {
         }
 
+        /// <summary>
+        /// Pages the set types as one list in order: gives each type with its start and length
+        /// inside the range of length items from startIndex, skipping the types before it.
+        /// </summary>
+        internal static IEnumerable<Tuple<string, int, int>> PageByType(IEnumerable<string> setTypes,
+            IDictionary<string, int> counts, int startIndex, int length)
+        {
+            int offset = startIndex;
+            int remaining = length;
+            foreach (var setType in setTypes)
+            {
+                if (remaining <= 0)
+                {
+                    yield break;
+                }
+                int typeCount;
+                counts.TryGetValue(setType, out typeCount);
+                if (offset >= typeCount)
+                {
+                    offset -= typeCount;
+                    continue;
+                }
+                int typeLength = Math.Min(remaining, typeCount - offset);
+                yield return Tuple.Create(setType, offset, typeLength);
+                offset = 0;
+                remaining -= typeLength;
+            }
+        }
+
         internal class SetViewProvider : IItemsProvider<Set>
         {
             private readonly List<string> setTypeList;
@@ -44,24 +73,11 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
                 var returnList = new List<Set>();
                 // Each set type covers its own slice of the combined index range, in list order.
-                int offset = startIndex;
-                int remaining = length;
-                foreach (var item in setTypeList)
+                foreach (var page in PageByType(setTypeList, GetSetCounts(), startIndex, length))
                 {
-                    if (remaining <= 0)
-                    {
-                        break;
-                    }
-                    int typeCount = GetTypeCount(item);
-                    if (offset >= typeCount)
-                    {
-                        offset -= typeCount;
-                        continue;
-                    }
-                    int typeStart = offset;
-                    int typeLength = Math.Min(remaining, typeCount - offset);
-                    offset = 0;
-                    remaining -= typeLength;
+                    string item = page.Item1;
+                    int typeStart = page.Item2;
+                    int typeLength = page.Item3;
                     List<KeyValuePair<string, bool>> preloadFieldList = PreloadFieldsHandler.GetPreloadFields(item);
                     // Here a null or empty preload list both fall back to plain summaries.
                     if (preloadFieldList == null || !preloadFieldList.Any())
@@ -102,31 +118,24 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             public int GetTotalCount()
             {
                 int countValue = 0;
-                IDictionary<string, int> countResult = null;
-                // Without a parent the count covers all sets of these types; with one it is
-                // restricted to that parent.
-                if (parentId == null)
-                {
-                    countResult = ServerAccessor.GetInstance(true).GetSetCount(setTypeList);
-                }
-                else
-                {
-                    countResult = ServerAccessor.GetInstance(true).GetSetCount(setTypeList, (Guid)parentId);
-                }
-                foreach (var item in countResult)
+                foreach (var item in GetSetCounts())
                 {
                     countValue += item.Value;
                 }
                 return countValue;
             }
 
-            private int GetTypeCount(string setType)
+            /// <summary>
+            /// The count of each set type. Without a parent the count covers all sets of these
+            /// types; with one it is restricted to that parent.
+            /// </summary>
+            private IDictionary<string, int> GetSetCounts()
             {
-                var typeList = new List<string>() { setType };
-                IDictionary<string, int> countResult = parentId == null
-                    ? ServerAccessor.GetInstance(true).GetSetCount(typeList)
-                    : ServerAccessor.GetInstance(true).GetSetCount(typeList, (Guid)parentId);
-                return countResult.Sum(c => c.Value);
+                if (parentId == null)
+                {
+                    return ServerAccessor.GetInstance(true).GetSetCount(setTypeList);
+                }
+                return ServerAccessor.GetInstance(true).GetSetCount(setTypeList, (Guid)parentId);
             }
 
             public void SetValidator(Set item)

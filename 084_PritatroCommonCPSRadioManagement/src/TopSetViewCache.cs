@@ -37,26 +37,11 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
                 List<Pritatro.CommonCPS.RadioManagement.UIModels.Set> rlt = new List<Pritatro.CommonCPS.RadioManagement.UIModels.Set>();
                 IDictionary<string, int> setCount = ServerAccessor.GetInstance().GetSetCount(this.setTypeList);
-                int skip = startIndex;
-                foreach (string type in setTypeList)
+                foreach (var page in BrowseSetViewCache.PageByType(setTypeList, setCount, startIndex, length))
                 {
-                    int typeCount;
-                    setCount.TryGetValue(type, out typeCount);
-                    int remaining = length - rlt.Count;
-                    if (remaining <= 0)
-                    {
-                        break;
-                    }
-
-                    if (skip >= typeCount)
-                    {
-                        skip -= typeCount;
-                        continue;
-                    }
-
-                    int typeStart = skip;
-                    int typeLength = Math.Min(remaining, typeCount - skip);
-                    skip = 0;
+                    string type = page.Item1;
+                    int typeStart = page.Item2;
+                    int typeLength = page.Item3;
                     // A null preload list means the type has no preload fields, so only summaries
                     // are fetched; otherwise the fields come back with each record in one call.
                     List<KeyValuePair<string, bool>> pas = PreloadFieldsHandler.GetPreloadFields(type);
