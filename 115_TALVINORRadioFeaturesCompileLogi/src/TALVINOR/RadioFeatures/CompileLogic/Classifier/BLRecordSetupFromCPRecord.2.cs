@@ -73,20 +73,23 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
         void IBLRecordSetupFromCPRecord.BLRelationshipSetupForCPRecord_CnvPer(BL.Compile.Interface.ICPRecord cpRecord, List<BL.Core.Interface.IRecord> blRecords)
         {
             //flexible channel plan
-            if (cpRecord["DMR3SYS_DMR3_FLEXIBLE_CHANNEL_PLAN_ISH_ITEM"].CPValue.Equals(new IshItemName(0, 0)))
-                blRecords.FirstOrDefault(rec => "DMR3ChannelPlanList" == rec.Parent.Name)["FLXCHANPLANLISTDLH_LIST_ALIAS"].CPValue = "ChannelPlan1";
+            IRecord cpListRec = blRecords.FirstOrDefault(rec => "DMR3ChannelPlanList" == rec.Parent.Name);
+            if (cpListRec != null && cpRecord["DMR3SYS_DMR3_FLEXIBLE_CHANNEL_PLAN_ISH_ITEM"].CPValue.Equals(new IshItemName(0, 0)))
+                cpListRec["FLXCHANPLANLISTDLH_LIST_ALIAS"].CPValue = "ChannelPlan1";
 
             IRecord vcallAlliasRec = blRecords.FirstOrDefault(rec => "DMR3SiteSelectionItems" == rec.Parent.Name);
             if (vcallAlliasRec != null)
             {
-                // This assumes a "DMR3Systems" record exists whenever a site selection record
-                // does, because its UUID is read without a null check.
+                // A "DMR3Systems" record may be missing even when a site selection record
+                // exists; the system reference is then left unset.
                 IRecord systRec = blRecords.FirstOrDefault(rec => "DMR3Systems" == rec.Parent.Name);
 
                 // The site selection entry takes the system alias as its name and refers to the
                 // system record by UUID.
                 vcallAlliasRec["SS_SYSTEMNAME"].CPValue = cpRecord["DMR3SYS_SYSTEM_ALIAS"].CPValue;
-                (vcallAlliasRec["SS_SYSTEM"] as IRefField).Value = systRec.UUID;
+                IRefField sysRef = vcallAlliasRec["SS_SYSTEM"] as IRefField;
+                if (systRec != null && sysRef != null)
+                    sysRef.Value = systRec.UUID;
             }
         }
 
