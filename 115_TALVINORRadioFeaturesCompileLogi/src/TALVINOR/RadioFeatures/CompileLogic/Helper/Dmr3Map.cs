@@ -55,23 +55,25 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Helper
                 BLL.IRecSet sites = sys.GetRecSetFromSelf("DMR3Sites");
 
                 // The channel plan is taken from the first packed site only; if no site needs
-                // packing, FirstOrDefault yields null and this line throws.
-                var chPlanRec = sites.FirstOrDefault(a => NeedPacking(a)).GetFieldNotNull<BLL.IRefField>("DMR3_CHAN_PLAN_LIST").SelRecord;
+                // packing, the system gets no channel plan and no flexible channels.
+                var chPlanRec = sites.FirstOrDefault(a => NeedPacking(a))?.GetFieldNotNull<BLL.IRefField>("DMR3_CHAN_PLAN_LIST").SelRecord;
 
-                BLL.IRecSet recFlexiList = chPlanRec.GetRecSetFromSelf("DMR3FlexibleChannelPlanList");
+                BLL.IRecSet recFlexiList = chPlanRec?.GetRecSetFromSelf("DMR3FlexibleChannelPlanList");
 
-                dmr3Sys.flexibleRecFlag = recFlexiList.Any();
-                dmr3Sys.channelPlanUUID = chPlanRec.UUID;
+                dmr3Sys.flexibleRecFlag = recFlexiList != null && recFlexiList.Any();
+                if (chPlanRec != null)
+                    dmr3Sys.channelPlanUUID = chPlanRec.UUID;
 
                 // RecFlexIndx advances only for systems that have flexible channels, so two
                 // systems with and without flexible channels share no slot; a system without any
                 // keeps the previous value.
-                if (recFlexiList.Any())
+                if (recFlexiList != null && recFlexiList.Any())
                 {
                     // System block may have zero or more recFlexiList blocks
                     arguments.RecFlexIndx++;
                 }
 
+                if (recFlexiList != null)
                 foreach (var chan in recFlexiList) 
                 {
                     arguments.AddGlobalFLMap(
