@@ -552,7 +552,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Locators
                 DMR3ChannelObject channelObject = DMR3ChannelObjectlist.FirstOrDefault(a => a.uuid == channelUUID && a.uuid != "00000000000000000000000000000000");
                 if (channelObject != null)
                 {
-                    retBLRecordDsp = channelObject.record;
+                    retBLRecordDsp = new List<BLRecordDescriptor>(channelObject.record ?? retBLRecordDsp);
                 }
                 else if (channelUUID != "00000000000000000000000000000000") // Just save Uuid so that its not recrossed 
                 {
