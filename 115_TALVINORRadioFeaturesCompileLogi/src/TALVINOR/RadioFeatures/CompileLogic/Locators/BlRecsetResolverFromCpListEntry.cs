@@ -235,10 +235,14 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Locators
                 // Entries whose uuid is the zero UUID text are never matched, so channels without
                 // a real UUID always get a fresh lookup instead of sharing one cached result.
                 dmr3ChannelObject = objects.FirstOrDefault(a => a.uuid == channelUUID && a.uuid != NonVRefUUIDs.zeroUuidText);
-                if (dmr3ChannelObject != null)
+                if (dmr3ChannelObject != null && dmr3ChannelObject.record != null)
                 {
                     records = dmr3ChannelObject.record;
                     searchedByName = true;
+                }
+                else if (dmr3ChannelObject != null)
+                {
+                    objects.Remove(dmr3ChannelObject);
                 }
             }
             else // non-DMR3.0 channels
@@ -417,11 +421,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Locators
                 // When the UUID is already cached, its records are reused; the plan search below
                 // still runs and appends to that same list.
                 Dmr3ChannelObject dmr = objects.FirstOrDefault(a => a.uuid == channelUUID && a.uuid != NonVRefUUIDs.zeroUuidText);
-                if (dmr != null)
+                if (dmr != null && dmr.record != null)
                 {
                     records = dmr.record;
                 }
-                else if (channelUUID != NonVRefUUIDs.zeroUuidText)
+                else if (dmr == null && channelUUID != NonVRefUUIDs.zeroUuidText)
                 {
                     objects.Add(new Dmr3ChannelObject(channelUUID, null));
                 }
