@@ -551,6 +551,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic
             else
             {
                 strippedVersion = version.Substring(1);
+                if (!strippedVersion.Contains("."))
+                    strippedVersion = Convert2CommonVersion(strippedVersion);
             }
 
             //PCR only has 2 parts in CP version
