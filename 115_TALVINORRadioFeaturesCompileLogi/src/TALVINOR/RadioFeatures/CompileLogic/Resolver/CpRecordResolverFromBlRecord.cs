@@ -69,7 +69,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
             return
             (
                 ((cpDoc as ICPElement).Tag as List<Dmr3ChannelObject>)
-                .FirstOrDefault(a => a.uuid == blRec.GetFieldNotNull<IRefField>("DSS_SITE").Value)?.obj
+                ?.FirstOrDefault(a => a.uuid == blRec.GetFieldNotNull<IRefField>("DSS_SITE").Value)?.obj
             ) as List<CPRecordDescriptor>;
         }
 
