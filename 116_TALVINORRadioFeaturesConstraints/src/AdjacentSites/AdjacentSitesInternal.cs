@@ -332,13 +332,13 @@ namespace TALVINOR.RadioFeatures.Constraints.AdjacentSites
         /// <returns>If has the field empty GUID or not.</returns>
         private static bool HasTheFieldEmptyGuid(INode trigger)
         {
-            // The text "NULL" is excluded first, because Guid.Parse would throw on it; any other
-            // non-GUID value still throws.
+            // The text "NULL" is excluded first; any other value that is null or not a GUID is
+            // treated like the empty GUID, so the trigger is ignored.
             var refFieldTriger = trigger as IRefField;
             return trigger != null &&
                 refFieldTriger != null 
                 && refFieldTriger.Value != "NULL"
-                && Guid.Parse(refFieldTriger.Value) == Guid.Empty;
+                && (!Guid.TryParse(refFieldTriger.Value, out var parsedGuid) || parsedGuid == Guid.Empty);
         }
         #endregion
     }
