@@ -67,7 +67,7 @@ namespace TALVINOR.RadioFeatures.Constraints.AdjacentSites
                         }
 
                         //If there is empty site and not duplicate
-                        if (firstInvalidAdjacentSiteIndex != 0 && !siteUUIDs.Contains(refSiteUUID))
+                        if (firstInvalidAdjacentSiteIndex != 0 && !siteUUIDs.Contains(siteUUID))
                         {
                             // First throws if the triggering site's UUID is not in the site list;
                             // the mirrored value is that site's UUID.
@@ -86,7 +86,7 @@ namespace TALVINOR.RadioFeatures.Constraints.AdjacentSites
 
                     // dic holds only records whose ADJACENT_REFSITE parses as a Guid, so any other
                     // reference value throws KeyNotFoundException here.
-                    if (dic[siteUUID].Contains(refSiteUUID) && item != trigger)
+                    if (dic[siteUUID].Contains(refSiteUUID) && item != trigger && item.SelRecord != null && item.SelRecord.UUID == refSiteUUID)
                         item.Value = ADJACENT_SITE_Lov.NONE.Key;
                 }
             }
