@@ -201,6 +201,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                     }
                 }
             }
+            else
+                return false;
 
             return true;
         }
@@ -229,6 +231,9 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                     }
                 }
             }
+            else
+                return false;
+
             return true;
         }
 
