@@ -549,13 +549,16 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 		{
 			//If the channel is already used in zone, show error.
 			var referRecords = (self.Parent as IRecord).ListAllReferFieldsInSet("ZoneItems");
-			// Checks only when the channel is referred to by exactly one zone item. Unreferenced
-			// channels, or channels referred to by several items, pass without the zone check.
-			if (referRecords.Count == 1 && FieldValueRelatedUtil.MatrixParadiseNoCapacityPlusDataVoiceCheck(
-				((IRefField)referRecords[0]).GetIntraTopSetRecord("Zone"), chckType).Contains(value))
+			// Checks the zone of every zone item that refers to the channel. Unreferenced
+			// channels pass without the zone check.
+			for (int i = 0; i < referRecords.Count; i++)
 			{
-				self.SendInvalidError(CPSErrorCodes.CHANNELTYPE_NOT_SUPPORT_IN_ZONE);
-				return false;
+				if (FieldValueRelatedUtil.MatrixParadiseNoCapacityPlusDataVoiceCheck(
+					((IRefField)referRecords[i]).GetIntraTopSetRecord("Zone"), chckType).Contains(value))
+				{
+					self.SendInvalidError(CPSErrorCodes.CHANNELTYPE_NOT_SUPPORT_IN_ZONE);
+					return false;
+				}
 			}
 			return true;
 		}
