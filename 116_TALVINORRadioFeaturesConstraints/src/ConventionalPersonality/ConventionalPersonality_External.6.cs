@@ -157,7 +157,13 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                     return available;
                 }
 
-                IRecord vOptionsRecord = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioOptions")[0];
+                IRecSet vOptionsSet = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioOptions");
+                if (vOptionsSet == null || vOptionsSet.TotalNum == 0)
+                {
+                    available.Remove("RoamList");
+                    return available;
+                }
+                IRecord vOptionsRecord = vOptionsSet[0];
                 IField optionField = ((INodePath)vOptionsRecord).GetField("OPTIONS_CFS_IPSITECON");
                 IBoolField roamsupportfield = optionField as IBoolField;
                 // RoamList is also dropped when the IP site connect option is missing or off.
