@@ -555,11 +555,11 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ReferSet("VirtualRadioOptions")]
         public static bool Privacy_Par_Valid(INode self)
         {
-            // Voice privacy is rejected when the AES reference applies but IsValuePrepend is
-            // false; voice privacy off always passes.
+            // Voice privacy is rejected when the AES reference applies and IsValuePrepend is
+            // true; voice privacy off always passes.
             var aes = self.GetSibling("CP_AESPRVCYIT") as IRefField;
             var voice = self as IBoolField;
-            if (aes.MVOApplicable && !aes.IsValuePrepend && voice.Value)
+            if (aes.MVOApplicable && aes.IsValuePrepend && voice.Value)
             {
                 self.SendInvalidError(CPSErrorCodes.AESPolicyIsNone);
                 return false;
