@@ -377,9 +377,9 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             if (channelType == CP_PERSTYPE_Lov.ANLGCONV.Key)
             {
                 // On analog channels the profile is locked when the Quick Call II system reference
-                // is a prepended value (for example "Radio Default") or points into the
+                // is not a prepended value (for example "Radio Default") and points into the
                 // QuikCallIISystems set. The set-name string must match exactly.
-                if (cpTxsigsyst.IsValuePrepend || FieldValueRelatedUtil.GetRefSetNameOfRefField(cpTxsigsyst) == "QuikCallIISystems")
+                if (!cpTxsigsyst.IsValuePrepend && FieldValueRelatedUtil.GetRefSetNameOfRefField(cpTxsigsyst) == "QuikCallIISystems")
                 {
                     return false;
                 }
