@@ -218,8 +218,9 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         public static bool EmergencyAlarmIndication_Precheck(INode self, bool value)
         {
             // Runs before a value is set and posts a volatile message instead of an invalid error.
-            // The test reads the field's current value, not the incoming value argument.
-            if (self.OptionBoardTrunkingInDigitalChannelWithSelfTrue())
+            // The test reads the incoming value argument, not the field's current value.
+            if (self.IsBoolFieldEnabled("CP_OBTRUNKMODE")
+                && self.Cast<IField>().IsInDigitalChannel() && value)
             {
                 self.PostVolatileMessage(MessageLevel.Error, CPSErrorCodes.EmergencyIndicationConstraintPrecheck);
                 return false;
