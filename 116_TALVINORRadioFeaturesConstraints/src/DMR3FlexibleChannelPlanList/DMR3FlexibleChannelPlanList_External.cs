@@ -102,6 +102,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3FlexibleChannelPlanList
             // always passes. For a site, the test limits the range to the plan that site actually
             // uses.
             if (refDmr3SitesField != null
+                && refDmr3SitesField.SelRecord != null
                 && actchanplan.UUID == refDmr3SitesField.SelRecord.UUID
                 && DMR3Sites_External.ChannelPlanBand_Valid(refDmr3SitesField))
             {
