@@ -112,7 +112,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionSites
 
                 // All() is true for an empty site set, so a system with no sites also raises this
                 // warning.
-                if (dmr3sites.All(a => a.ListAllReferFieldsInSet("DMR3SiteSelectionSites").Any()))
+                if (dmr3sites.All(a => !a.ListAllReferFieldsInSet("DMR3SiteSelectionSites").Any()))
                 {
                     self.RegisterConcreteMessage(MessageLevel.Warning, CPSErrorCodes.DMR3_SITE_NO_SITE_FROM_SYSTEM_IN_SITE_SELECTION);
                 } else
