@@ -133,7 +133,8 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionSites
             {
                 var dmr3SitesCollection = x.Cast<IRecord>();
                 return siteSelectionChannelPlanIds.Any(ssCp => ssCp == dmr3SitesCollection["SLIST_SITEID"].Cast<IIntegerField>().Value);
-            }).Select(x => ExtractChannelPlanName(x)).Distinct();
+            }).Where(x => x.Cast<IRecord>()["DMR3_CHAN_PLAN_LIST"].Cast<IRefField>().SelRecord != null)
+              .Select(x => ExtractChannelPlanName(x)).Distinct();
         }
 
         private static string ExtractChannelPlanName(IRecord x)
