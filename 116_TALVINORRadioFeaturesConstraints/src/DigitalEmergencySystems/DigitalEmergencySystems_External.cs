@@ -288,10 +288,9 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 				{
 					foreach (IRecord zoneItem in (IRecSet)((INode)zoneRecord).GetChild(RefByNames.ZoneItems))
 					{
-						// These validators call SendInvalidError for every item that fails.
-						// Scanning the zone items can therefore post errors for candidates that
-						// fail, even when NONE ends up accepted.
-						if (RevertChannel_ValidRecord(self, zoneItem) && RevertChannel_OptionalTrunk_ValidRecord(self, zoneItem))
+						// Candidates are checked without posting errors, so only the NONE error
+						// can be reported here.
+						if (IsValidRevertCandidate(zoneItem))
 						{
 							self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_FOR_NONE);
 							result = false;
@@ -306,6 +305,29 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 			}
 
 			return result;
+		}
+
+		private static bool IsValidRevertCandidate (IRecord zoneItem)
+		{
+			if (FieldValueRelatedUtil.GetRefSetNameOfRefField ((IRefField)(zoneItem.GetField (ZPPERSITRef.Name))) != RefByNames.ConventionalPersonality)
+				return false;
+			IRecord cpPersonality = FieldValueRelatedUtil.GetReferPerosnalityOfZoneItem (zoneItem);
+			if (cpPersonality == null)
+				return true;
+			if ((((IListField)cpPersonality.GetField (CP_PERSTYPE.Name)).Value != CP_PERSTYPE_Lov.DGTLCONV6PT25.Key) || ((IBoolField)cpPersonality.GetField (CP_RXONLYEN.Name)).Value)
+				return false;
+			IRefField cpUkpPers = (IRefField)cpPersonality.GetField (CP_UKPPERS.Name);
+			if (cpUkpPers.IsValuePrepend)
+				return false;
+			IRecord ukp = cpUkpPers.SelRecord;
+			if (ukp != null)
+			{
+				INode digitalCall = FieldValueRelatedUtil.GetCallFromGlobalContact (ukp, RefByNames.DigitalCalls);
+				if ((digitalCall != null) && ((IListField)digitalCall.GetField (DU_CALLTYPE.Name)).Value != DU_CALLTYPE_Lov.GRPCALL.Key)
+					return false;
+			}
+			IBoolField obTrunkMode = (IBoolField)cpPersonality.GetField (CP_OBTRUNKMODE.Name);
+			return !((obTrunkMode.MVOApplicable) && (obTrunkMode.Value == true));
 		}
 
 		[HostNode ("Valid", "DESS_ALIAS")]
