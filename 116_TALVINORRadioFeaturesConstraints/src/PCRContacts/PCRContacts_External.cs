@@ -71,7 +71,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PCRContacts
                 var digitalCallsRecset = siblings.GetChild("DigitalCalls") as IRecSet;
                 var capacityPlusCallsRecset = siblings.GetChild("CapacityPlusCalls") as IRecSet;
                 var fiveToneCallsRecset = siblings.GetChild("FiveToneCalls") as IRecSet;
-                var options = self.GetRadioIdentityModelOptionRecord(ReferSets.VirtualRadioOptions).GetField("OPTIONS_CFS_CAPPLUS") as IBoolField;
+                var options = self.GetRadioIdentityModelOptionRecord(ReferSets.VirtualRadioOptions)?.GetField("OPTIONS_CFS_CAPPLUS") as IBoolField;
                 // Any non-empty MDC, digital or five-tone call list cuts the name limit to 4. A
                 // Capacity Plus list counts only when the Capacity Plus option is set, so with no
                 // such calls the limit is 12.
