@@ -17,9 +17,9 @@ namespace TALVINOR.RadioFeatures.Constraints.PCRLanguageList
             IRecord record = node.Cast<IRecord>();
             string languageId = record.GetFieldNotNull<IStrField>("LanguageID").Value;
             IRecord virtualRadioModelSet = DeviceRelatedUtil.GetVirtualRadioModelSet(node);
-            // Support is checked against a different product constant than the one this method is
-            // registered for, and uses the virtual radio model set.
-            if (!FieldValueRelatedUtil.IsLanguagePackSupport(languageId, PCProductCP.DP4800eOr4600eOrPRO7X50With3_4, virtualRadioModelSet))
+            // Support is checked against the product constant this method is registered for,
+            // and uses the virtual radio model set.
+            if (!FieldValueRelatedUtil.IsLanguagePackSupport(languageId, PCProductCP.P25ConOrP25TrunkedPH2With3_4, virtualRadioModelSet))
             {
                 // An unsupported language pack makes the record invalid; the same error code is
                 // used by the internal variant.
