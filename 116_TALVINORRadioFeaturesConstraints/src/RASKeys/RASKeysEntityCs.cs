@@ -112,6 +112,12 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
                 return false;
             }
 
+            if (self.Cast<IRecSet>().Count() <= 1)
+            {
+                self.SendInvalidError(CPSErrorCodes.ERR_RASKEY_NO_RAS_KEY);
+                return false;
+            }
+
             return true;
         }
 
