@@ -83,8 +83,8 @@ namespace TALVINOR.RadioFeatures.Constraints.SiteAnnouncement
             var siteID = node.GetFieldNotNull<IRefField>("SA_SITEID").Value;
             foreach (var record in recSet)
             {
-                // Compares each announcing record's own UUID with the site ID.
-                if (record.UUID != siteID)
+                // Compares each announcing record's referenced site with the site ID.
+                if (record.GetFieldNotNull<IRefField>("AS_ANN_SITE").Value != siteID)
                 {
                     continue;
                 }
