@@ -107,9 +107,9 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
                         {
                             configeChannel = channelRecord.GetReferPerosnalityOfZoneItem();
                         }
-                        // configeChannel stays null when no record is selected, so this line
-                        // relies on a record being present whenever the value is not prepended.
-                        isDigitalConfigeChannelItem = ((IListField)configeChannel.GetField(Consts.ConventionalPersonality.FD_CP_PERSTYPE)).Value == CP_PERSTYPE_Lov.DGTLCONV6PT25.Key;
+                        // configeChannel stays null when no record is selected or no personality
+                        // is found, and the channel then counts as not digital.
+                        isDigitalConfigeChannelItem = configeChannel != null && ((IListField)configeChannel.GetField(Consts.ConventionalPersonality.FD_CP_PERSTYPE)).Value == CP_PERSTYPE_Lov.DGTLCONV6PT25.Key;
                     }
 
                     var isTelItem = false;
