@@ -42,6 +42,7 @@ namespace TALVINOR.RadioFeatures.Constraints.VoiceAnnouncement
         }
 
         [ReferSet("Radios")]
+        [ReferSet("Network")]
         [ProductCPVersionAttribute(Product = ProductFamily.IMPRES, Version = "-12.00.00")]
         [HostNode("Editable", "VA_BLUETOOTHCONNECT")]
         [HostNode("Visible", "VA_BLUETOOTHCONNECT")]
@@ -67,6 +68,8 @@ namespace TALVINOR.RadioFeatures.Constraints.VoiceAnnouncement
         }
 
         [ReferSet("Radios")]
+        [ReferSet("Network")]
+        [ReferSet("VirtualRadioOptions")]
         [ProductCPVersionAttribute(Product = ProductFamily.IMPRES, Version = "12.00.00")]
         [HostNode("Editable", "VA_BLUETOOTHCONNECT")]
         [HostNode("Visible", "VA_BLUETOOTHCONNECT")]
