@@ -196,11 +196,11 @@ namespace TALVINOR.RadioFeatures.Constraints.VoiceAnnouncement
                 }
             }
             // The list items set is referenced as optional, so it may not be resolved; the count
-            // below assumes it was.
+            // below treats that as no items.
             IRecSet ListItemsRecs = self.GetSibling("VoiceAnnouncementListItems") as IRecSet;
             // Entries become editable only once at least one voice announcement list item exists;
             // an empty list keeps them locked.
-            return ListItemsRecs.Count() > 0;
+            return ListItemsRecs != null && ListItemsRecs.Count() > 0;
         }
 
         #region TTS
