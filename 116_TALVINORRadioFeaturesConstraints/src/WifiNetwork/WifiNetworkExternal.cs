@@ -34,7 +34,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WifiNetwork
             {
                 var ips = wifiStaticIp.Split('.');
                 var security = radioSecurityIp.Split('.');
-                if (ips[0] == security[0] && ips[1] == security[1] && ips[2] == security[2])
+                if (ips.Length > 2 && security.Length > 2 && ips[0] == security[0] && ips[1] == security[1] && ips[2] == security[2])
                 {
                     ((INodeInteraction) self).SendInvalidError(CPSErrorCodes.StaticIpCannotEqualToRadioIp);
                     return false;
@@ -56,7 +56,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WifiNetwork
                 var security = radioIp.Split('.');
                 // Same first-three-octet comparison as the RM rule, with the radio IP from the
                 // network fields.
-                if (ips[0] == security[0] && ips[1] == security[1] && ips[2] == security[2])
+                if (ips.Length > 2 && security.Length > 2 && ips[0] == security[0] && ips[1] == security[1] && ips[2] == security[2])
                 {
                     ((INodeInteraction) self).SendInvalidError(CPSErrorCodes.StaticIpCannotEqualToRadioIp);
                     return false;
