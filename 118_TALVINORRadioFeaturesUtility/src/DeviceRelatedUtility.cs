@@ -979,7 +979,7 @@ namespace TALVINOR.RadioFeatures.Utility
                 editableChannelCapacity -= CbChannelPoolCapacity;
             }
 
-            return (zoneMaxNum, editableChannelCapacity);
+            return (editableZoneCapacity, editableChannelCapacity);
         }
 
         /// <summary>
