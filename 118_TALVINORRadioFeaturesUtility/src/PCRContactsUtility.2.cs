@@ -257,8 +257,9 @@ namespace TALVINOR.RadioFeatures.Utility {
                         conPersonality = FieldValueRelatedUtil.GetReferPerosnalityOfZoneItem(zoneItemSelRecord);
                     }
                     // If the zone item's selected record is null, conPersonality stays null and
-                    // this dereference throws; the caller wraps that in its own exception.
-                    isDig6p25CallConv = ((IListField)conPersonality.GetField("CP_PERSTYPE")).Value ==
+                    // the item is not treated as digital conventional 6.25.
+                    isDig6p25CallConv = conPersonality != null &&
+                                        ((IListField)conPersonality.GetField("CP_PERSTYPE")).Value ==
                                         CP_PERSTYPE_Lov.DGTLCONV6PT25.Key;
                 }
 
