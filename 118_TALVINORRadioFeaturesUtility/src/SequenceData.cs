@@ -349,6 +349,8 @@ namespace TALVINOR.RadioFeatures.Utility
             }
 
             string sequence = this.Sequence;
+            this.Variables.Clear();
+            this.Constants.Clear();
             // Must run before extraction so the U pattern reflects AvailRadioID.
             this.RefreshVariablePattern();
             //Result depending on extraction of characters in the Sequence delimited by parenthesis ()
