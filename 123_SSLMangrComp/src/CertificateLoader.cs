@@ -92,8 +92,13 @@ namespace SSLMangrComp
             Pkcs12Store store = new Pkcs12Store(certFileStream, pf);
 
             var enumerator = store.Aliases.GetEnumerator();
-            enumerator.MoveNext();
-            string alias = enumerator.Current as string;
+            string alias = null;
+            while (enumerator.MoveNext())
+            {
+                alias = enumerator.Current as string;
+                if (store.IsKeyEntry(alias))
+                    break;
+            }
             serverCertificate = new Certificate(new X509CertificateStructure[] { store.GetCertificate(alias).Certificate.CertificateStructure });
 
             //get private key
