@@ -22,11 +22,15 @@ namespace SSLMangrComp
             {
                 throw new SSLManagerException(SSLManagerErrorCode.PN_CERTIFICATE_EXPIRED);
             }
-            if (sslPolicyErrors == SslPolicyErrors.RemoteCertificateNotAvailable)
+            if ((sslPolicyErrors & SslPolicyErrors.RemoteCertificateNotAvailable) != 0)
             {
                 throw new SSLManagerException(SSLManagerErrorCode.PN_CERTIFICATE_NOT_AVAILABLE);
             }
-            else if (sslPolicyErrors == SslPolicyErrors.RemoteCertificateChainErrors)
+            else if ((sslPolicyErrors & SslPolicyErrors.RemoteCertificateNameMismatch) != 0)
+            {
+                return false;
+            }
+            else if ((sslPolicyErrors & SslPolicyErrors.RemoteCertificateChainErrors) != 0)
             {
                 return CheckCert(clientCertificate, chain);
             }
@@ -34,13 +38,20 @@ namespace SSLMangrComp
         }
 
         /// <summary>
-        /// Checks that the certificate is one of the elements of the chain
+        /// Checks that the chain has no errors and the certificate is one of the elements of the chain
         /// </summary>
-        /// <returns>true if the certificate is found in the chain</returns>
+        /// <returns>true if the chain has no errors and the certificate is found in the chain</returns>
         static bool CheckCert(X509Certificate2 cert, X509Chain chain)
         {
             if (cert != null && chain != null && chain.ChainElements.Count > 0)
             {
+                foreach (X509ChainStatus status in chain.ChainStatus)
+                {
+                    if (status.Status != X509ChainStatusFlags.NoError)
+                    {
+                        return false;
+                    }
+                }
                 X509ChainElementEnumerator t = chain.ChainElements.GetEnumerator();
                 while (t.MoveNext())
                 {
