@@ -138,7 +138,7 @@ namespace SSLMangrComp.ConnectionLayer
                                         var packet = PacketFactory.GetPacket(message, 2);
                                         packet.IsPacketRecived = true;
                                         PacketRecived(packet);
-                                        return;
+                                        continue;
                                     }
                                 }
                                 else
