@@ -19,6 +19,7 @@ namespace SSLMangrComp.ConnectionLayer
         private readonly SecureRandom _secureRandom = new SecureRandom();
         private readonly object _startStopLock = new object();
         private bool _shuttingDown;
+        private volatile TcpClient _activeClient;
         private int _assignedPortNumber;
         private SecureServerConfiguration _serverConfiguration;
         private SubscriptionType _lMode;
@@ -81,6 +82,7 @@ namespace SSLMangrComp.ConnectionLayer
                     //Wait for a connection
                     using (TcpClient client = _listener.AcceptTcpClient())
                     {
+                        _activeClient = client;
                         //Plain net stream
                         stream = new OpenSslCompatibleNetworkStream(client.GetStream(), false);
                         if (_lMode == SubscriptionType.Secure)
@@ -205,6 +207,7 @@ namespace SSLMangrComp.ConnectionLayer
                 _shuttingDown = true;
                 _assignedPortNumber = 0;
                 _listener.Stop();
+                _activeClient?.Close();
                 if (_lsnrThread != Thread.CurrentThread)
                     _lsnrThread.Join();
             }
