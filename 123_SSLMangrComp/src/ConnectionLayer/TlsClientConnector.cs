@@ -11,7 +11,7 @@ namespace SSLMangrComp.ConnectionLayer
 {
     public class TlsClientConnector : IClientConnector
     {
-        private static TcpClient _client;
+        private TcpClient _client;
         private SslStream _sslStream;
 
         public void Connect(IPAddress pnIpAddress, int portNumber)
