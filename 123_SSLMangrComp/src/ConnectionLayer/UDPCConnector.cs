@@ -26,8 +26,8 @@ namespace SSLMangrComp.ConnectionLayer
 		private TimeSpan _timeOutSpan;
 
 		/// <summary>
-		/// Whole seconds only; the listener compares elapsed time since it started against this
-		/// span, so an unset value is zero and every received packet counts as timed out.
+		/// Whole seconds only; the connection manager waits this long and then stops the listener,
+		/// so the listener itself keeps no timeout.
 		/// </summary>
 		public void SetTimeOutVal(int secsTime)
 		{
@@ -43,6 +43,7 @@ namespace SSLMangrComp.ConnectionLayer
 			if (_udp != null)
 			{
 				_udp.Close();
+				_udp = null;
 			}
 			_lsnrThread = null;
 		}
@@ -100,8 +101,6 @@ namespace SSLMangrComp.ConnectionLayer
 		private void Listen()
 		{
 			ErrorReport errRpt = new ErrorReport();
-			var temp = GetType() + ":Listen";
-			var startTime = DateTime.Now;
 			// The socket is created on the listener thread, so _udp stays null until that thread
 			// runs.
 			try
@@ -134,14 +133,6 @@ namespace SSLMangrComp.ConnectionLayer
 					// the wait with an exception.
 					var receiveBytes = _udp.Receive(ref remoteIpEndPoint);
 					HandlePackage(receiveBytes);
-					if ((DateTime.Now.Subtract(startTime)) >= _timeOutSpan)
-					{
-						throw new SSLManagerException(SSLManagerErrorCode.SSLDebug_TCPWkr_SocketReadTimeOut)
-						{
-							Source = temp
-						};
-					}
-					ShutdownServer();
 				}
 				catch(SSLManagerException rex)
 				{
@@ -151,15 +142,12 @@ namespace SSLMangrComp.ConnectionLayer
 				}
 				catch (Exception ee)
 				{
+					// ShutdownServer closed the socket: a stop, not an error.
+					if (_stop)
+						break;
 					errRpt.ErrCat = (uint)ErrorCategory.ProtocolError;
 					errRpt.ErrorID = SSLManagerErrorCode.SSLError_InternalError_UnknownLibraryException;
 					ErrorReceived?.Invoke(errRpt);
-				}
-				finally
-				{
-					// Runs after every pass, whether it succeeded or failed, setting _stop and
-					// closing the socket, so the loop handles at most one datagram.
-					ShutdownServer();
 				}
 			}
 		}
