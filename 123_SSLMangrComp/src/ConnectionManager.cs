@@ -64,7 +64,7 @@ namespace SSLMangrComp
 		public ConnectionConfig ConnConfig { get; set; }
 		public SecureClientConfiguration SecureClientConfig { get; set; }
 		public SecureServerConfiguration SecureServerConfig { get; set; }
-        private static AutoResetEvent _signalPacket = new AutoResetEvent(false);
+        private AutoResetEvent _signalPacket = new AutoResetEvent(false);
         private void ErrorReceived(ErrorReport errorReport)
 		{
 	        NErrorCategory = (int) errorReport.ErrCat;
@@ -179,6 +179,10 @@ namespace SSLMangrComp
                 {
 					throw new SSLManagerException(SSLManagerErrorCode.PN_ERR_STATE_WITHOUT_CALLBACK, ex);
                 }
+                else
+                {
+                    throw new SSLManagerException(_mEr.ReportId, ex);
+                }
             }
 
             return retVal;
@@ -242,6 +246,7 @@ namespace SSLMangrComp
             if (retVal == -7)
             {
                 _linkManager.ShutDownListen(Mode);
+                RemoveHandles();
             }
 
             return retVal;
