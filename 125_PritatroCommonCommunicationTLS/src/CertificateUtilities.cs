@@ -41,9 +41,9 @@ namespace Pritatro.Common.Communication.TLS
             var pfx = new Pkcs12Store(certFileStream, password.GetPassword());
 
             IEnumerator enumerator = pfx.Aliases.GetEnumerator();
-            enumerator.MoveNext();
-            // NOTE: we expect only one alias representing one pair of certificates.
-            var alias = enumerator.Current as string;
+            string alias = null;
+            // NOTE: we use the first alias that holds a private key.
+            while (enumerator.MoveNext() && !pfx.IsKeyEntry(alias = enumerator.Current as string)) { }
             serverCertificate = new Certificate(new[] {pfx.GetCertificate(alias).Certificate.CertificateStructure});
             asymmetricKeyParameter = pfx.GetKey(alias).Key;
         }
@@ -92,7 +92,9 @@ namespace Pritatro.Common.Communication.TLS
         private static AsymmetricKeyParameter LoadPrivateKey(Stream stream, IPasswordFinder password)
         {
             var reader = new PemReader(new StreamReader(stream), password);
-            return reader.ReadObject() as AsymmetricKeyParameter;
+            var keyObject = reader.ReadObject();
+            var keyPair = keyObject as AsymmetricCipherKeyPair;
+            return keyPair != null ? keyPair.Private : keyObject as AsymmetricKeyParameter;
         }
 
         public static System.Security.Cryptography.X509Certificates.X509Certificate ToX509Certificate(this Certificate certificate)
