@@ -266,7 +266,7 @@ namespace Pritatro.Common.Communication.TLS.TlsPskForAstro
                 // bytes.
                 do
                 {
-                    int bytesLeftToRead = length - index;
+                    int bytesLeftToRead = length - (index - start);
                     var read = _tlsProtocol.Stream.Read(buffer, index, bytesLeftToRead);
                     if (read > 0)
                     {
@@ -280,10 +280,10 @@ namespace Pritatro.Common.Communication.TLS.TlsPskForAstro
                         throw new CommonCommunicationError.CommonCommunicationException(CommonCommunicationError.CommonCommunicationErrorCode.COMMUNICATION_RESOURCE_TEMPORARILY_UNAVAILABLE);
                     }
 
-                } while (index < length);
+                } while (index - start < length);
 
-                TraceLogger.Instance.WriteInfo("Data received. Length: {0}", index);
-                return index;
+                TraceLogger.Instance.WriteInfo("Data received. Length: {0}", index - start);
+                return index - start;
 
             }
             catch (System.IO.IOException ex)
