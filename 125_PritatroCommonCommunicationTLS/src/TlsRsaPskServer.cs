@@ -39,7 +39,9 @@ namespace Pritatro.Common.Communication.TLS
                 return null;
 
             byte[] certificateTypes = new byte[] { ClientCertificateType.rsa_sign };
-            IList supportedSignatureAlgs = TlsUtilities.GetDefaultSupportedSignatureAlgorithms();
+            IList supportedSignatureAlgs = TlsUtilities.IsSignatureAlgorithmsExtensionAllowed(mServerVersion)
+                ? TlsUtilities.GetDefaultSupportedSignatureAlgorithms()
+                : null;
             IList certificateAuthorities = new ArrayList
             {
                 _certificate.GetCertificateAt(0).Subject
