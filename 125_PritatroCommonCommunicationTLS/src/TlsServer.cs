@@ -47,7 +47,7 @@ namespace Pritatro.Common.Communication.TLS
                 return null;
 
             byte[] certificateTypes = new byte[] { ClientCertificateType.rsa_sign };
-            IList supportedSignatureAlgs = TlsUtilities.GetDefaultSupportedSignatureAlgorithms();
+            IList supportedSignatureAlgs = TlsUtilities.IsTlsV12(mContext) ? TlsUtilities.GetDefaultSupportedSignatureAlgorithms() : null;
             IList certificateAuthorities = new ArrayList
             {
                 _certificate.GetCertificateAt(0).Subject
