@@ -39,8 +39,14 @@ namespace TTSBridge
 
         public void writePCMChunk(short[] buffer, int offset, int size)
         {
-            // Each call encodes the buffer as one frame. The byte count comes from the encoder.
-            AMREncoder.Packet packet = mAMREncoder.writeSample(buffer);
+            // Each call encodes the given part of the buffer as one frame. The byte count comes from the encoder.
+            short[] samples = buffer;
+            if (offset != 0 || size != buffer.Length) {
+                // The encoder reads a whole 160-sample AMR-NB frame, so a short chunk is padded with silence.
+                samples = new short[Math.Max(size, 160)];
+                Array.Copy(buffer, offset, samples, 0, size);
+            }
+            AMREncoder.Packet packet = mAMREncoder.writeSample(samples);
             mStream.Write(packet.buffer, 0, packet.length);
         }
 
