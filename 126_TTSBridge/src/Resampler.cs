@@ -49,6 +49,7 @@ namespace TTSBridge
             }
             else {
                 Marshal.Copy(shortSamplePtr, mResampledBuffer, 0, (int)samples);
+                outSamples = samples;
             }
             // The returned array is shared and overwritten by the next call.
             return new ResampledBuffer { buffer = mResampledBuffer, size = outSamples };
