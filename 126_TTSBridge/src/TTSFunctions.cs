@@ -15,11 +15,31 @@ namespace TTSBridge {
 		private const int VE_MAX_STRING_LENGTH = 128;
 
 		/* Main API */
+		[DllImport("speech\\components\\x64\\VeWrapper.dll", EntryPoint = "printDebug")]
+		private static extern void vw64_printDebug();
+
 		[DllImport("speech\\components\\x86\\VeWrapper.dll", EntryPoint = "printDebug", CallingConvention = CallingConvention.Cdecl)]
-		public static extern void printDebug();
+		private static extern void vw32_printDebug();
+
+		[DllImport("speech\\components\\x64\\VeWrapper.dll", EntryPoint = "getCallbackPtr")]
+		private static extern IntPtr vw64_getCallbackPtr();
 
 		[DllImport("speech\\components\\x86\\VeWrapper.dll", EntryPoint = "getCallbackPtr", CallingConvention = CallingConvention.Cdecl)]
-		public static extern IntPtr getCallbackPtr();
+		private static extern IntPtr vw32_getCallbackPtr();
+
+		public static void printDebug() {
+			if (IntPtr.Size == 8) {
+				vw64_printDebug();
+			} else {
+				vw32_printDebug();
+			}
+		}
+
+		public static IntPtr getCallbackPtr() {
+			return (IntPtr.Size == 8) ?
+				vw64_getCallbackPtr() :
+				vw32_getCallbackPtr();
+		}
 
 		/* Main APIs */
 		[DllImport("speech\\components\\x64\\vplatform.dll", EntryPoint = "vplatform_GetInterfaces")]
