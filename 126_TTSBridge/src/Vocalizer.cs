@@ -191,14 +191,16 @@ namespace TTSBridge {
 			// Fixed file name, so each call overwrites the same file in the temporary directory.
 			String tempFile = Path.Combine(mTempDirectory.FullName, "tmp.wav");
 
-			saveToFile(synthesize, tempFile);
+			try {
+				saveToFile(synthesize, tempFile);
+			} finally {
+				// Restore what was previously set
+				mFormat = prevFormat;
+			}
 
 			SoundPlayer player = new SoundPlayer(tempFile);
 
 			player.Play();
-
-			// Restore what was previously set
-			mFormat = prevFormat;
 		}
 
 		/// <summary>
@@ -235,10 +237,15 @@ namespace TTSBridge {
 			inText.eTextFormat = TTSFunctions.VE_TEXTFORMAT.VE_NORM_TEXT;
 			// Length is in bytes of UTF-16, two per char, so "hello" gives 10.
 			inText.cntTextLength = new UIntPtr((UInt32) (synthesize.Length * 2));
-			TTSFunctions.ve_ttsProcessText2Speech(ttsInstance, ref inText);
+			UInt32 err = TTSFunctions.ve_ttsProcessText2Speech(ttsInstance, ref inText);
 			// Freed right after the call, so the engine must not keep the text pointer past
 			// processing.
 			Marshal.FreeCoTaskMem(inText.szInText);
+
+			if (err != 0) {
+				outputFile.finish();
+				throw new VocalizerException("Failed to synthesize text", err);
+			}
 		}
 
 		/// <summary>
