@@ -83,8 +83,8 @@ namespace TTSBridge
             byte[] converted = new byte[size * 2];
 
             this.bufferSize += (uint)size * 2;
-            Buffer.BlockCopy(buffer, offset, converted, 0, converted.Length - offset * 2);
-            this.stream.Write(converted, offset, converted.Length - offset * 2);
+            Buffer.BlockCopy(buffer, offset * 2, converted, 0, converted.Length);
+            this.stream.Write(converted, 0, converted.Length);
         }
 
         /// <summary>
