@@ -220,7 +220,12 @@ namespace Pritatro.CommonCPS.RadioManagement.ViewCache{
         }
 
         public bool PeerContainsItem(Guid id)
-            => _dicRecords.ContainsKey(id);
+        {
+            lock (_dicRecords)
+            {
+                return _dicRecords.ContainsKey(id);
+            }
+        }
 
         public void Close()
         {
@@ -530,6 +535,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ViewCache{
         private void Refresh()
         {
             StopDownloading();
+            _backgroundDownloadingTask?.Wait();
             // The queues are replaced rather than drained, so items still pending from the stopped
             // download are discarded.
             _loadingQueue = new ConcurrentBag<T>();
@@ -733,6 +739,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ViewCache{
 
         private void UpdateCache(CancellationTokenInt ct)
         {
+            bool resetPending = false;
             while (true)
             {
                 if (ct.IsCancellationRequested)
@@ -742,6 +749,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ViewCache{
                 UpdateCacheTask task = _updateTasks.TakeNextTask();
                 if (task == null)
                 {
+                    if (resetPending)
+                        OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
                     break;
                 }
 
@@ -753,8 +762,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ViewCache{
                             Remove(task.IdList, false);
                             // A single Reset is raised only after the last queued task, because
                             // the removals themselves are silent.
-                            if (_updateTasks.IsEmpty)
-                                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+                            resetPending = true;
                             break;
                         case TaskType.Add:
                             AddItemsToQueue(task.ItemList);
@@ -800,8 +808,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ViewCache{
             }
             else if (currentTimeCost > maxMillSecondsPerPage)
             {
-                // Example: Speed 50 rows/s gives 10000 / 50 = 200 rows.
-                _pageSize = maxMillSecondsPerPage / Speed;
+                // Example: Speed 50 rows/s gives 50 * 10000 / 1000 = 500 rows.
+                _pageSize = Speed * maxMillSecondsPerPage / 1000;
                 if (_pageSize < 100)
                     _pageSize = 100;
             }
