@@ -60,7 +60,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
       {
         IRecord multipleSetField =
             blRecords.FirstOrDefault<IRecord>(rec => rec.Parent.Name == "DMR3ChannelPlanList");
-        multipleSetField["FLXCHANPLANLISTDLH_LIST_ALIAS"].CPValue = "ChannelPlan1";
+        if (multipleSetField != null)
+          multipleSetField["FLXCHANPLANLISTDLH_LIST_ALIAS"].CPValue = "ChannelPlan1";
       }
 
       //EMS populate for site selection item list      
@@ -72,7 +73,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
       {
         IRecord dmrSrec = blRecords.FirstOrDefault<IRecord>(rec => rec.Parent.Name == "DMR3Systems");
         smsRec["SS_SYSTEMNAME"].CPValue = cpRecord["DMR3SYS_SYSTEM_ALIAS"].CPValue;
-        smsRec["SS_SYSTEM"].Cast<IRefField>().Value = dmrSrec.UUID;
+        if (dmrSrec != null)
+          smsRec["SS_SYSTEM"].Cast<IRefField>().Value = dmrSrec.UUID;
       }
     }
 
