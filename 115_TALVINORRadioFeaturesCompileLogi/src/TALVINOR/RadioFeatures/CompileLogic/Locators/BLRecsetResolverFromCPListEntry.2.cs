@@ -372,10 +372,14 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Locators
                 // descriptors, so channels that share a UUID map to the same target record. The
                 // all-zero UUID is excluded from matching and always gets a fresh mapping.
                 channelObject = DMR3ChannelObjectlist.FirstOrDefault(a => a.uuid == channelUUID && a.uuid != "00000000000000000000000000000000");
-                if (channelObject != null)
+                if (channelObject != null && channelObject.record != null)
                 {
                     retBLRecordDsp = channelObject.record;
                     continueChannelEstablishment = true;
+                }
+                else if (channelObject != null)
+                {
+                    DMR3ChannelObjectlist.Remove(channelObject);
                 }
             }
             else
