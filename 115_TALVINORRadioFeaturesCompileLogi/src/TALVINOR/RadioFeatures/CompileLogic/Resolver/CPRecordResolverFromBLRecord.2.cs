@@ -123,9 +123,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
         public static List<CPRecordDescriptor> FindMappedCPStructureForBLRecord_DMR3SiteSelectionSites(IRecord blRec, ICPDocument cpDoc)
         {
             // Relies on the site resolver having already stored this site's descriptors in the
-            // document tag; the tag must be set, or this call throws. An unknown site returns null
-            // rather than an empty list.
-            var ss = (cpDoc.Tag as List<DMR3ChannelObject>).FirstOrDefault(a => a.uuid == (blRec.GetField("DSS_SITE") as IRefField).Value);
+            // document tag; a missing tag or an unknown site returns null rather than an empty
+            // list.
+            var ss = (cpDoc.Tag as List<DMR3ChannelObject>)?.FirstOrDefault(a => a.uuid == (blRec.GetField("DSS_SITE") as IRefField).Value);
             return ss == null ? null : ss.obj as List<CPRecordDescriptor>;
         }
 
