@@ -429,6 +429,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic
             else
             {
                 ver = version.Substring(1);
+                if (!ver.Contains("."))
+                    ver = Convert2CommonVersion(ver);
             }
 
             //convert to x.xx.xx
