@@ -58,6 +58,39 @@ namespace Tests
             Assert.Null(doc.DocumentElement.SelectSingleNode("Map"));
         }
 
+        private sealed class VersionRecordingService : ICallbackService
+        {
+            public string Version;
+
+            public bool IsSupportedCPVersion(ProductFamily productFamily, string cpV)
+            {
+                Version = cpV;
+                return true;
+            }
+
+            public List<ICPFieldData> ExtractFieldValueFromPBA(ProductFamily productFamily, PbaObject pba, string fieldName, Pritatro.Common.Communication.CommonUtil.DeviceInfo devInfo) => null;
+            public List<Pritatro.CommonCPS.Server.EntityModel.HOption> GetFPSEnabledOptions(ProductFamily productFamily, Pritatro.CommonCPS.Server.EntityModel.MVOEntry mvoEntry, PbaObject pba, string securePartVer, Pritatro.Common.Communication.CommonUtil.DeviceInfo devInfo) => null;
+            public List<Pritatro.CommonCPS.Server.EntityModel.HOption> GetAvailableFeatureList(Pritatro.CommonCPS.Server.EntityModel.MVOEntry mvoEntry, Pritatro.Common.Communication.CommonUtil.DeviceInfo devInfo) => null;
+            public int? GetDerivedOptionValue(ProductFamily productFamily, string optionTag, int masterFieldValue) => null;
+            public Dictionary<string, string> GetDerivedOptionsMap(ProductFamily productFamily) => null;
+        }
+
+        /// <summary>
+        /// A codeplug version in the 7-character form, a letter and six digits with no dots, is
+        /// checked against the supported versions in the common two-part form.
+        /// </summary>
+        [Fact]
+        public void APrefixedCodeplugVersionIsCheckedInCommonForm()
+        {
+            var container = new ContainerBuilder();
+            container.RegisterInstance(new CompileIntegration(null, null)).As<ICompileIntegration>();
+            MainDependencyInjectionContainer.Container = container.Build();
+            var service = new VersionRecordingService();
+
+            Assert.True(new PCRCompileManager(null).IsSupportedCPVersionForCompile(ProductFamily.CMSM, "R012345", service));
+            Assert.Equal("01.23.00", service.Version);
+        }
+
         /// <summary>
         /// A voice announcement file's duration follows from its size: a WAV of half a second of
         /// 8 kHz 16-bit mono samples lasts 500 ms; a file no longer than its header lasts 0.
