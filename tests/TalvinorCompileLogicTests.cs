@@ -1,12 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using BL.Compile.Definitions.CPElement;
 using BL.Compile.Interface;
 using BL.Compile.Service.Callback;
 using BL.Core;
 using BL.Core.Interface;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using TALVINOR.RadioFeatures.CompileLogic.BLValueConverters;
+using TALVINOR.RadioFeatures.CompileLogic.Classifier;
+using TALVINOR.RadioFeatures.CompileLogic.Resolver;
 using Xunit;
 
 namespace Tests
@@ -44,6 +48,49 @@ namespace Tests
             converter.Pack(field);
 
             Assert.Equal(30, Convert.ToInt32(field.CPValue));
+        }
+
+        private class BlockLayout : ILayout
+        {
+            public string Name { get; set; }
+
+            public int Size => 0;
+        }
+
+        /// <summary>
+        /// A DMR3 system with no flexible channel plan chosen, compiled before any channel plan
+        /// list record exists, sets up its records without failing.
+        /// </summary>
+        [Fact]
+        public void Dmr3SystemWithoutChannelPlanListRecordIsSetUp()
+        {
+            var doc = new CPDocument(ProductFamily.DMR, "01.02.03");
+            var systems = new CPBlockType(new BlockLayout { Name = "DMR3_SYS_CMP_TYPE" }, 1) { Name = "DMR3_SYS_CMP_TYPE", FullName = "DMR3_SYS_CMP_TYPE" };
+            doc["DMR3_SYS_CMP_TYPE"] = systems;
+            systems.DefaultRecord["DMR3SYS_DMR3_FLEXIBLE_CHANNEL_PLAN_ISH_ITEM"] = new CPObjectField { FieldName = "DMR3SYS_DMR3_FLEXIBLE_CHANNEL_PLAN_ISH_ITEM" };
+            ICPRecord system = systems.AppendOneDefaultRecord();
+            system["DMR3SYS_DMR3_FLEXIBLE_CHANNEL_PLAN_ISH_ITEM"].CPValue = new IshItemName(0, 0);
+
+            Assert.Null(Record.Exception(() => BLRecordSetupFromCPRecord.BLRelationshipSetupForCPRecord_CnvPer(system, new List<IRecord>())));
+        }
+
+        /// <summary>
+        /// A site selection site resolved while no DMR3 site has been mapped into the codeplug
+        /// document maps to nothing.
+        /// </summary>
+        [Fact]
+        public void SiteSelectionSiteBeforeAnySiteIsMappedMapsToNothing()
+        {
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.DMR);
+            doc.IsTestMode = true;
+            factory.BeginConstructDocument(doc);
+            var sites = new BLRecSet("DMR3SiteSelectionSites", 0, 1) { ResideProductFamily = ProductFamily.DMR };
+            doc.Root.AddChild(sites);
+            sites.AddChild(new BLRefField { Name = "DSS_SITE", ResideProductFamily = ProductFamily.DMR });
+            sites.AppendRecordsWoChildSet(1);
+
+            Assert.Null(CpRecordResolverFromBlRecord.FindMappedCPStructureForBLRecord_DMR3SiteSelectionSites(sites[0], new CPDocument(ProductFamily.DMR, "01.02.03")));
         }
     }
 }
