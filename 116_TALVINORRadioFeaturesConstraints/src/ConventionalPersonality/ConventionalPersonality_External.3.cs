@@ -259,6 +259,9 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                     }
                 }
             }
+            else
+                return false;
+
             return true;
         }
 
