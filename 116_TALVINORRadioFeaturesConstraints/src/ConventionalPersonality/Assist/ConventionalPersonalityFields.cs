@@ -38,11 +38,11 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Assist
         public bool ValidateChannelTypeInZone(string value, string zoneType)
         {
             var selectedRecords = _self.Parent.Cast<IRecord>().ListAllReferFieldsInSet("ZoneItems");
-            // The check runs only when exactly one zone item references this record. With zero or
-            // several references, any value is accepted.
-            if (selectedRecords.Count == 1)
+            // The check runs for every zone item that references this record. With no references,
+            // any value is accepted.
+            for (int i = 0; i < selectedRecords.Count; i++)
             {
-                var capacityMaxAnalog = selectedRecords[0].GetIntraTopSetRecord("Zone")
+                var capacityMaxAnalog = selectedRecords[i].GetIntraTopSetRecord("Zone")
                     .MatrixParadiseNoCapacityPlusDataVoiceCheck(zoneType);
 
                 // Values that the zone's Capacity Max check returns for this zone type are
