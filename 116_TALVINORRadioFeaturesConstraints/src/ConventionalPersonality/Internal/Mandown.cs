@@ -47,9 +47,9 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
                 // GetSiblingNotNull requires the signaling-system sibling to exist on analog
                 // channels.
                 var signalingSys = self.GetSiblingNotNull<IRefField>(NodeNames.CP_TXSIGSYSIT);
-                // A prepended (no real reference) signaling system locks the profile, just as
-                // QuikCall II does.
-                if(signalingSys.IsValuePrepend || signalingSys.GetRefSetNameOfRefField() == nameof(RFConstants.SignalingType.QuikCallIISystems))
+                // Only a real QuikCall II system locks the profile; a prepended value (for example
+                // "Radio Default") leaves it editable.
+                if(!signalingSys.IsValuePrepend && signalingSys.GetRefSetNameOfRefField() == nameof(RFConstants.SignalingType.QuikCallIISystems))
                     return false;
             }
             else if (field.IsInChannel(ChannelTypes.DigitalConv | ChannelTypes.Select5))
