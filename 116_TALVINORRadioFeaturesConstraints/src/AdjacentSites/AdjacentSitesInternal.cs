@@ -231,7 +231,7 @@ namespace TALVINOR.RadioFeatures.Constraints.AdjacentSites
                 }
                 var refSiteUUID = trigger.Parent.Cast<IRecord>().GetFieldNotNull<IRefField>("ADJACENT_REFSITE").Value;
                 //1 Avoid updating unnecessary.
-                if (dic[siteUUID].Contains(refSiteUUID) && !ReferenceEquals(item, trigger))
+                if (dic[siteUUID].Contains(refSiteUUID) && !ReferenceEquals(item, trigger) && item.Value == refSiteUUID)
                 {
                     var recordSelect = item.Parent.Parent.GetRecSetFromSelf("AdjacentsSites")
                        .FirstOrDefault(x => x.GetFieldNotNull<IRefField>("ADJSITE").Value == item.Value);
