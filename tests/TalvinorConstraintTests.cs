@@ -6,6 +6,8 @@ using BL.Core.Interface;
 using BL.RFHooksInterfaces;
 using BL.Utility;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using TALVINOR.RadioFeatures.Constraints.ConventionalPersonality;
+using TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal;
 using Xunit;
 
 namespace Tests
@@ -81,6 +83,58 @@ namespace Tests
             // Two AESKeys constraint classes check the alias (AESKeys/AESKeysInternal.cs and
             // RASKeys/AESRASKeys_Internal.cs); either one's alias error refuses it.
             Assert.Contains(keys[0]["AESPRI_PKEYALIAS"].InvalidError.MsgCode, new[] { CPSErrorCodes.KeyAliasShouldBeSpecified, CPSErrorCodes.CP_AESKEYS_ALIAS_INVALID });
+        }
+
+        /// <summary>
+        /// Clearing an emergency indication on a digital channel with option board trunking on
+        /// passes the precheck.
+        /// </summary>
+        [Fact]
+        public void ClearingAnEmergencyIndicationUnderTrunkingPassesThePrecheck()
+        {
+            var record = ConventionalPersonalityRecord(
+                new BLListField { Name = "CP_PERSTYPE", Default = "DGTLCONV6PT25" },
+                new BLBoolField { Name = "CP_OBTRUNKMODE", Default = true },
+                new BLBoolField { Name = "CP_EMALRMINDEN", Default = true });
+            var indication = record["CP_EMALRMINDEN"];
+
+            Assert.True(OptionBoardTrunking.EmergencyAlarmIndication_Precheck(indication, false));
+        }
+
+        /// <summary>
+        /// On an analog channel whose Quick Call II system is left at its prepended value, the man
+        /// down profile stays editable.
+        /// </summary>
+        [Fact]
+        public void ManDownProfileIsEditableWithTheSignalingSystemLeftAtItsPrependedValue()
+        {
+            var record = ConventionalPersonalityRecord(
+                new BLListField { Name = "CP_PERSTYPE", Default = "ANLGCONV" },
+                new BLBoolField { Name = "CP_RXONLYEN" },
+                new BLRefField { Name = "CP_TXSIGSYSIT", Default = "NULL" },
+                new BLRefField { Name = "CP_EMSYSIT", Default = "NULL" },
+                new BLRefField { Name = "CP_MANDOWNPROFILEITEM" });
+
+            Assert.True(ConventionalPersonality_Internal.MandownProfile_Editable(record["CP_MANDOWNPROFILEITEM"]));
+            Assert.True(Mandown.MandownProfile_Editable(record["CP_MANDOWNPROFILEITEM"]));
+        }
+
+        private static IRecord ConventionalPersonalityRecord(params BLNode[] fields)
+        {
+            ConstraintMapManager.Instance.RFHandlerFactory = new TalvinorRFHandlerFactory();
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
+            factory.BeginConstructDocument(doc);
+            var set = new BLRecSet("ConventionalPersonality", 0, 8) { ResideProductFamily = ProductFamily.PCR };
+            doc.Root.AddChild(set);
+            foreach (var field in fields)
+            {
+                field.ResideProductFamily = ProductFamily.PCR;
+                set.AddChild(field);
+            }
+            set.AppendRecordsWoChildSet(1);
+            factory.BeginEditDocument(doc);
+            return set[0];
         }
     }
 }
