@@ -125,7 +125,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3FlexibleChannelPlanList {
 			decimal[][] isrx;
 			// All four checks must hold. The UUID check matters on the repeater path, where the
 			// selected site may reference a different plan.
-			if (isFixedFreqUsed && (selectedChannelPlan != null) && (selfchannelplan.UUID == selectedChannelPlan.SelRecord.UUID) && (Dmr3SitesExternal.ChannelPlanBand_Valid(selectedChannelPlan))) {
+			if (isFixedFreqUsed && (selectedChannelPlan != null) && (selectedChannelPlan.SelRecord != null) && (selfchannelplan.UUID == selectedChannelPlan.SelRecord.UUID) && (Dmr3SitesExternal.ChannelPlanBand_Valid(selectedChannelPlan))) {
 				isrx = FrequencyMhzFreqChannelPlan(self, isRx, radioOption, radioModel);
 			}
 			else {
