@@ -144,6 +144,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionSites
 
             return dmr3Sites
                 .Where(x => siteSelectionChannelPlanIds.Any(ssCp => ssCp == (x["SLIST_SITEID"] as IIntegerField).Value))
+                .Where(x => (x["DMR3_CHAN_PLAN_LIST"] as IRefField).SelRecord != null)
                 .Select(x => ExtractChannelPlanName(x)).Distinct();
         }
 
