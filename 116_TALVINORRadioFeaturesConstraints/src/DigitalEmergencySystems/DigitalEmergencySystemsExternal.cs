@@ -393,17 +393,15 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
         }
 
         /// <summary>
-        /// A zone item that passes both record rules is a usable revert channel. The record rules
-        /// may send their own errors for items that fail, and those are sent as side effects of
-        /// this check.
+        /// A zone item that passes both record rules is a usable revert channel. The items are
+        /// checked without sending errors, so only the NONE error can be reported here.
         /// </summary>
         private static bool RevertChannel_ValidPrepend_Zone(INode self, IRecSet ZoneItems)
         {
             var bvalid = true;
             foreach (var zoneitem in ZoneItems)
             {
-                if (RevertChannel_ValidRecord(self, zoneitem) &&
-                    RevertChannel_OptionalTrunk_ValidRecord(self, zoneitem))
+                if (IsValidRevertCandidate(zoneitem))
                 {
                     self.SendInvalidError(CPSErrorCodes.ERR202500107_CannotSelectDirectVoiceWithRevertChannel);
                     bvalid = false;
@@ -411,6 +409,44 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
                 }
             }
             return bvalid;
+        }
+
+        /// <summary>
+        /// The checks of RevertChannel_ValidRecord and RevertChannel_OptionalTrunk_ValidRecord,
+        /// without sending errors.
+        /// </summary>
+        private static bool IsValidRevertCandidate(IRecord zoneitem)
+        {
+            if (zoneitem.GetFieldNotNull<IRefField>("ZP_PERSIT").GetRefSetNameOfRefField() != "ConventionalPersonality")
+            {
+                return false;
+            }
+
+            var conventional = Utility.FieldValueRelatedUtil.GetReferPerosnalityOfZoneItem(zoneitem);
+            if (conventional == null)
+            {
+                return true;
+            }
+            if (!conventional.IsDigitalChannel() || conventional.GetFieldNotNull<IBoolField>("CP_RXONLYEN").Value)
+            {
+                return false;
+            }
+
+            var receiveCallList = conventional.GetFieldNotNull<IRefField>("CP_UKPPERS");
+            if (receiveCallList.IsValuePrepend)
+            {
+                return false;
+            }
+            if (receiveCallList.SelRecord != null)
+            {
+                var call = Utility.FieldValueRelatedUtil.GetCallFromGlobalContact(receiveCallList.SelRecord, "DigitalCalls") as IRecord;
+                if ((call != null) && !call.IsDigitalGroupCall())
+                {
+                    return false;
+                }
+            }
+
+            return !conventional.GetFieldNotNull<IBoolField>("CP_OBTRUNKMODE").IsBoolFieldEnabled();
         }
 
         [HostNode(ConditionGroupConst.Valid, "DESS_ALIAS")]
