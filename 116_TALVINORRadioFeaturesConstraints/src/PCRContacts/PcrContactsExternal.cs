@@ -72,7 +72,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PCRContacts
                 var fiveToneCalls = contactParent.GetChildNotNull<IRecSet>("FiveToneCalls");
                 // check optionRecord on condition
                 var optionsCfsCapplus = self.GetRadioIdentityModelOptionRecord("VirtualRadioOptions")
-                    .GetFieldNotNull<IBoolField>("OPTIONS_CFS_CAPPLUS");
+                    ?.GetFieldNotNull<IBoolField>("OPTIONS_CFS_CAPPLUS");
                 // On these models a contact name is limited to 4 characters once any MDC, digital
                 // or five-tone call exists. The same applies to a Capacity Plus call, but only
                 // when that option is enabled. Otherwise the limit is 12.
