@@ -53,6 +53,11 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
             // Deleting a record is blocked while RAS mode is disabled and allowed in any other
             // mode.
             var modeField = self.GetSibling("BR_RASMODE") as IListField;
+            if (modeField.Value != BR_RASMODE_Lov.STR_DISABLED.Key && (self as IRecSet).Count() <= 1)
+            {
+                self.SendInvalidError(CPSErrorCodes.CP_RASDATA_RASKEY_VALID_RECORDSET_INVALID);
+                return false;
+            }
             return modeField.Value != BR_RASMODE_Lov.STR_DISABLED.Key;
         }
 
