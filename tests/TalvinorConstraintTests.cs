@@ -136,5 +136,33 @@ namespace Tests
             factory.BeginEditDocument(doc);
             return set[0];
         }
+
+        /// <summary>
+        /// With RAS mode enabled the last RAS key may not be deleted, while one of two may.
+        /// </summary>
+        [Fact]
+        public void TheLastRasKeyIsNotDeletedWhileRasModeIsEnabled()
+        {
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
+            doc.IsTestMode = true;
+            factory.BeginConstructDocument(doc);
+            var security = new BLRecSet("Security", 0, 1) { ResideProductFamily = ProductFamily.PCR };
+            doc.Root.AddChild(security);
+            var mode = new BLListField { Name = "BR_RASMODE", ResideProductFamily = ProductFamily.PCR, PackUsedProductFamily = ProductFamily.PCR };
+            security.AddChild(mode);
+            mode.Default = "STR_ENABLED";
+            var keys = new BLRecSet("RASKeys", 0, 8) { ResideProductFamily = ProductFamily.PCR };
+            security.AddChild(keys);
+            keys.AddChild(new BLStringField { Name = "RASDATA_RASALIAS", ResideProductFamily = ProductFamily.PCR, PackUsedProductFamily = ProductFamily.PCR });
+            security.AppendRecordsWiChildSet(1);
+            var rasKeys = (BLRecSet)security[0].GetChild("RASKeys");
+            rasKeys.AppendRecordsWoChildSet(2);
+            factory.BeginEditDocument(doc);
+
+            Assert.True(TALVINOR.RadioFeatures.Constraints.RASKeys.RasKeysInternal.RASKeys_DelPrecheck(rasKeys, rasKeys[0]));
+            rasKeys.DelRecords(new List<IRecord> { rasKeys[0] });
+            Assert.False(TALVINOR.RadioFeatures.Constraints.RASKeys.RasKeysInternal.RASKeys_DelPrecheck(rasKeys, rasKeys[0]));
+        }
     }
 }
