@@ -116,14 +116,14 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
             if (!channelField.IsValuePrepend)
             {
                 IRecord selRecord = channelField.SelRecord;
-                // If the selection is null, record stays null and IsDigitalChannel is called on
-                // it.
+                // If the selection is null or resolves to no personality, record stays null and
+                // the channel counts as not digital.
                 IRecord record = null;
                 if (selRecord != null)
                 {
                     record = FieldValueRelatedUtil.GetReferPerosnalityOfZoneItem(selRecord);
                 }
-                isDigital = record.IsDigitalChannel();
+                isDigital = record != null && record.IsDigitalChannel();
             }
             bool isTelemetryButton = false;
             if (headerField.Value == TEL_HEADER_Lov.TLMTRYBUTTON1.Key
