@@ -69,6 +69,7 @@ namespace TALVINOR.RadioFeatures.Constraints.VoiceAnnouncement
 				(virtualFields.OptionsDataServicesviaBluetoothEnabled || virtualFields.OptionsBluetoothAudioAndRadioProgrammingEnabled);
 		}
 		[ReferSet(NodeNameConstant.Set.RADIOS)]
+		[ReferSet(NodeNameConstant.Set.NETWORK)]
 		[HostNode(NodeInteraction.Editable, "VA_BLUETOOTHCONNECT")]
 		[HostNode(NodeInteraction.Visible, "VA_BLUETOOTHCONNECT")]
 		[HostNode(NodeInteraction.Applicable, "VA_BLUETOOTHCONNECT")]
