@@ -210,8 +210,8 @@ namespace TALVINOR.RadioFeatures.Constraints.VoiceAnnouncement
             }
 
             // With any other type, an item can only be assigned once the announcement list holds
-            // at least one entry; an empty list keeps every field read-only.
-            return self.GetSiblingNotNull<IRecSet>("VoiceAnnouncementListItems").Any();
+            // at least one entry; an empty or unresolved list keeps every field read-only.
+            return self.GetSibling<IRecSet>("VoiceAnnouncementListItems")?.Any() == true;
         }
 
         /// <summary>
