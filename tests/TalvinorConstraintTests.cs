@@ -164,5 +164,31 @@ namespace Tests
             rasKeys.DelRecords(new List<IRecord> { rasKeys[0] });
             Assert.False(TALVINOR.RadioFeatures.Constraints.RASKeys.RasKeysInternal.RASKeys_DelPrecheck(rasKeys, rasKeys[0]));
         }
+
+        /// <summary>
+        /// A site announcement whose announcing list names the announced site itself is refused.
+        /// </summary>
+        [Fact]
+        public void ASiteAnnouncementAnnouncedByItsOwnSiteIsRefused()
+        {
+            const string site = "6f1c2a3e-0d4b-4c5a-9e7f-1a2b3c4d5e6f";
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
+            doc.IsTestMode = true;
+            factory.BeginConstructDocument(doc);
+            var announcements = new BLRecSet("SiteAnnouncement", 0, 8) { ResideProductFamily = ProductFamily.PCR };
+            doc.Root.AddChild(announcements);
+            var siteId = new BLRefField { Name = "SA_SITEID", ResideProductFamily = ProductFamily.PCR, PackUsedProductFamily = ProductFamily.PCR };
+            announcements.AddChild(siteId);
+            var announcing = new BLRecSet("AnnouncingSites", 0, 8) { ResideProductFamily = ProductFamily.PCR, DefaultNum = 1 };
+            announcements.AddChild(announcing);
+            var announcingSite = new BLRefField { Name = "AS_ANN_SITE", ResideProductFamily = ProductFamily.PCR, PackUsedProductFamily = ProductFamily.PCR };
+            announcing.AddChild(announcingSite);
+            announcements.AppendRecordsWiChildSet(1);
+            ((BLRefField)announcements[0]["SA_SITEID"]).SetFieldInternalValue(site);
+            ((BLRefField)((BLRecSet)announcements[0].GetChild("AnnouncingSites"))[0]["AS_ANN_SITE"]).SetFieldInternalValue(site);
+
+            Assert.False(TALVINOR.RadioFeatures.Constraints.SiteAnnouncement.SiteAnnouncementInternal.AnnouncementSites_Valid(announcements[0]));
+        }
     }
 }
