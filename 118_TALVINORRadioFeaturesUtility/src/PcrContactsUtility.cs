@@ -308,11 +308,13 @@ namespace TALVINOR.RadioFeatures.Utility
                     channelTypeComparison = new ChannelTypeComparison();
                 }
 
-                // Reached with a null personality when no record is selected; the result then
-                // depends on how GetChannelType handles null.
-                var channelType = channelTypeComparison.GetChannelType(channelTypeReferedPersonality);
+                // With no selected record or personality the channel is not treated as digital.
+                if (channelTypeReferedPersonality != null)
+                {
+                    var channelType = channelTypeComparison.GetChannelType(channelTypeReferedPersonality);
 
-                result = channelTypeComparison.IsDigitalChannel(channelType);
+                    result = channelTypeComparison.IsDigitalChannel(channelType);
+                }
             }
 
             return result;
