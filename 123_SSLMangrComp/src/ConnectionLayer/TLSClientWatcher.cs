@@ -15,9 +15,9 @@ namespace SSLMangrComp.ConnectionLayer
 	internal class TLSClientWatcher : IClientWatcher
 	{
 		/// <summary>
-		/// Static, so every instance shares one TCP client.
+		/// One TCP client per instance, so one instance's shutdown leaves another's link open.
 		/// </summary>
-		private static TcpClient _client;
+		private TcpClient _client;
 		private SslStream _sslStream;
 		private SecureClientConfiguration _clientConfig;
 
