@@ -185,6 +185,49 @@ namespace Tests
         }
 
         [Fact]
+        public void ShutdownEndsWhileAClientIsConnectedButSilent()
+        {
+            var listener = new TLSServerListener();
+            listener.StartListner(IPAddress.Loopback, OwnTlsConfiguration(), SubscriptionType.Secure);
+            using (new TcpClient("127.0.0.1", listener.getPortNumber()))
+            {
+                Thread.Sleep(500);
+                Assert.True(Task.Run(() => listener.ShutdownServer()).Wait(TimeSpan.FromSeconds(5)));
+            }
+        }
+
+        [Fact]
+        public void TheUdpListenerTakesEveryNotification()
+        {
+            int port;
+            using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            var connector = new UDPCConnector();
+            var dialogs = new System.Collections.Concurrent.ConcurrentQueue<int>();
+            connector.RegisterIncomingPacketHandler(packet => dialogs.Enqueue(packet.DialogID));
+            connector.SetTimeOutVal(10);
+            connector.StartListner(port);
+            try
+            {
+                using (var pn = new UdpClient())
+                {
+                    foreach (ushort dialog in new ushort[] { 1, 2 })
+                    {
+                        var notify = Notify(dialog, "127.0.0.5", false);
+                        pn.Send(notify, notify.Length, "127.0.0.1", port);
+                    }
+                }
+                SpinWait.SpinUntil(() => dialogs.Count == 2, TimeSpan.FromSeconds(5));
+            }
+            finally
+            {
+                connector.ShutdownServer();
+            }
+
+            Assert.Equal(new[] { 1, 2 }, dialogs.ToArray());
+        }
+
+        [Fact]
         public async Task SubscriptionGivesThePresenceTheServerNotifies()
         {
             using (var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
@@ -222,6 +265,43 @@ namespace Tests
         public void CertificateValidationOfUnreadableDataGivesTheInvalidValue()
         {
             Assert.Equal(-50000, new SSLMngrCompFromPatriarch().GetCertificateValidation("bm90IGEgY2VydGlmaWNhdGU=", null, null, null, false));
+        }
+
+        [Fact]
+        public void APfxThatAlsoHoldsTheCaCertificateGivesItsKeyAndCertificate()
+        {
+            var store = new Pkcs12StoreBuilder().Build();
+            store.SetCertificateEntry("root", new X509CertificateEntry(Pki.CaCert));
+            store.SetKeyEntry("client", new AsymmetricKeyEntry(Pki.OwnKey.Private), new[] { new X509CertificateEntry(Pki.OwnCert) });
+            byte[] pfx;
+            using (var ms = new MemoryStream())
+            {
+                store.Save(ms, TestPki.Password.ToCharArray(), new SecureRandom());
+                pfx = ms.ToArray();
+            }
+
+            CertificateLoader.LoadPfxCertificate(pfx, CertificateLoader.ToPasswordFinder(TestPki.Password), out var cert, out var key);
+
+            Assert.Equal(Pki.OwnKey.Private, key);
+            Assert.Equal(Pki.OwnCert.CertificateStructure, cert.GetCertificateAt(0));
+        }
+
+        [Fact]
+        public void ARemoteCertificateForAnotherNameIsRefused()
+        {
+            Assert.False(CertificateValidator.ValidateRemoteCertificate(
+                new X509Certificate2(Pki.PnCert.GetEncoded()), null, SslPolicyErrors.RemoteCertificateNameMismatch));
+        }
+
+        [Fact]
+        public void ARemoteCertificateWithChainErrorsIsRefused()
+        {
+            var cert = new X509Certificate2(Pki.PnCert.GetEncoded());
+            var chain = new X509Chain();
+            chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+            Assert.False(chain.Build(cert));
+
+            Assert.False(CertificateValidator.ValidateRemoteCertificate(cert, chain, SslPolicyErrors.RemoteCertificateChainErrors));
         }
 
         [Fact]
