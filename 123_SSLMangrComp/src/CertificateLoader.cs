@@ -147,7 +147,7 @@ namespace SSLMangrComp
         {
             var pemReader = new PemReader(new StreamReader(stream), password);
             var key = pemReader.ReadObject();
-            return key as AsymmetricKeyParameter;
+            return (key as AsymmetricCipherKeyPair)?.Private ?? key as AsymmetricKeyParameter;
         }
 
         #endregion Private Methods
