@@ -8,6 +8,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using CommonCommunicationError;
 using Org.BouncyCastle.Crypto.Tls;
+using Org.BouncyCastle.OpenSsl;
+using Org.BouncyCastle.Pkcs;
 using Org.BouncyCastle.Security;
 using Pritatro.Common.Communication.CommunicationPipe;
 using Pritatro.Common.Communication.TLS;
@@ -57,8 +59,10 @@ namespace Tests
             Assert.Equal((int)CommonCommunicationErrorCode.PSK_MISSING, error.ErrorCode);
         }
 
-        [Fact]
-        public void AstroTlsHandlerSendsAndReceivesLengthFramedPackets()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(3)]
+        public void AstroTlsHandlerSendsAndReceivesLengthFramedPackets(int start)
         {
             var (client, radio) = MemoryPipe.Pair(clientHasStream: true);
             var server = Task.Run(() => EchoReversed(radio, "astro", framed: true));
@@ -67,11 +71,137 @@ namespace Tests
             handler.Connect();
             handler.SendData(Encoding.ASCII.GetBytes("hello"), 0, 5);
             var reply = new byte[10];
-            int length = handler.ReceiveData(reply, 0, 5000);
+            int length = handler.ReceiveData(reply, start, 5000);
 
-            Assert.Equal("olleh", Encoding.ASCII.GetString(reply, 0, length));
+            Assert.Equal("olleh", Encoding.ASCII.GetString(reply, start, length));
             handler.Uninitialize();
             server.Wait();
+        }
+
+        [Fact]
+        public void CertificateServerAsksATls10ClientForItsCertificate()
+        {
+            string clientSubject = null;
+            var pfx = Convert.FromBase64String(TestPki.Instance.Pfx(TestPki.Instance.OwnCert, TestPki.Instance.OwnKey.Private));
+
+            HandshakeWithCertificateServer(pfx, TlsProtocolVersion.TLSv1, cert => clientSubject = cert.Subject,
+                client => new Org.BouncyCastle.Crypto.Tls.TlsClientProtocol(client, new SecureRandom()).Connect(new PlainCertificateClient(ProtocolVersion.TLSv10)));
+
+            Assert.Equal("CN=Test PN", clientSubject);
+        }
+
+        [Fact]
+        public void CertificateServerTakesTheKeyEntryOfAPfxThatAlsoHoldsCaCertificates()
+        {
+            var pki = TestPki.Instance;
+            var store = new Pkcs12StoreBuilder().Build();
+            store.SetCertificateEntry("ca", new X509CertificateEntry(pki.CaCert));
+            store.SetCertificateEntry("root", new X509CertificateEntry(pki.CaCert));
+            store.SetKeyEntry("server", new AsymmetricKeyEntry(pki.OwnKey.Private), new[] { new X509CertificateEntry(pki.OwnCert) });
+            var pfx = new MemoryStream();
+            store.Save(pfx, TestPki.Password.ToCharArray(), new SecureRandom());
+            var plainClient = new PlainCertificateClient(ProtocolVersion.TLSv12);
+
+            HandshakeWithCertificateServer(pfx.ToArray(), TlsProtocolVersion.TLSv12, null,
+                client => new Org.BouncyCastle.Crypto.Tls.TlsClientProtocol(client, new SecureRandom()).Connect(plainClient));
+
+            Assert.Equal("CN=127.0.0.1", plainClient.ServerSubject);
+        }
+
+        [Fact]
+        public void CertificateClientSignsWithAKeyInTraditionalRsaPemFormat()
+        {
+            var pki = TestPki.Instance;
+            string clientSubject = null;
+            var certPath = Path.GetTempFileName();
+            var keyPath = Path.GetTempFileName();
+            WritePem(certPath, pki.PnCert);
+            WritePem(keyPath, pki.PnKey.Private);
+
+            HandshakeWithCertificateServer(Convert.FromBase64String(pki.Pfx(pki.OwnCert, pki.OwnKey.Private)), TlsProtocolVersion.TLSv12,
+                cert => clientSubject = cert.Subject,
+                client =>
+                {
+                    var tls = TransportLayerSecurityFactory.Create(client);
+                    tls.SetProtocolVersion(TlsProtocolVersion.TLSv12);
+                    tls.Initialize(new List<AuthenticationMaterials> { new AuthenticationMaterials(SecurityEndpointMode.CLIENT, AuthenticationType.CERTIFICATE, default(StreamType), certPath, keyPath, "") });
+                    tls.Connect((int)SecurityCipherMode.SEC_MODE_CER_AES256_CBC_SHA);
+                });
+
+            Assert.Equal("CN=Test PN", clientSubject);
+            File.Delete(certPath);
+            File.Delete(keyPath);
+        }
+
+        private static void WritePem(string path, object item)
+        {
+            using (var writer = new StreamWriter(path))
+            {
+                new PemWriter(writer).WriteObject(item);
+            }
+        }
+
+        /// <summary>
+        /// Runs the part's certificate server (versions from minVersion to TLS 1.2) on the given pfx
+        /// over an in-memory pipe, and the client on the pipe's other end.
+        /// </summary>
+        private static void HandshakeWithCertificateServer(byte[] pfx, TlsProtocolVersion minVersion,
+            Action<System.Security.Cryptography.X509Certificates.X509Certificate> validateClientCertificate, Action<MemoryPipe> runClient)
+        {
+            var (client, radio) = MemoryPipe.Pair(clientHasStream: true);
+            var pfxPath = Path.GetTempFileName();
+            File.WriteAllBytes(pfxPath, pfx);
+            var server = Task.Run(() =>
+            {
+                try
+                {
+                    var tls = TransportLayerSecurityFactory.Create(radio);
+                    tls.SetProtocolVersion(minVersion, TlsProtocolVersion.TLSv12);
+                    tls.Initialize(new List<AuthenticationMaterials> { new AuthenticationMaterials(SecurityEndpointMode.SERVER, AuthenticationType.CERTIFICATE, pfxPath, TestPki.Password) });
+                    tls.Accept((int)SecurityCipherMode.SEC_MODE_CER_AES256_CBC_SHA, validateClientCertificate);
+                }
+                finally
+                {
+                    radio.ClosePort();
+                }
+            });
+
+            try
+            {
+                runClient(client);
+            }
+            finally
+            {
+                client.ClosePort();
+                try { server.Wait(); } finally { File.Delete(pfxPath); }
+            }
+        }
+
+        /// <summary>A client of one TLS version that offers RSA key exchange and signs with the test PKI's PN key.</summary>
+        private sealed class PlainCertificateClient : DefaultTlsClient, TlsAuthentication
+        {
+            private readonly ProtocolVersion _version;
+
+            public PlainCertificateClient(ProtocolVersion version)
+            {
+                _version = version;
+            }
+
+            public string ServerSubject { get; private set; }
+
+            public override ProtocolVersion ClientVersion => _version;
+
+            public override ProtocolVersion MinimumVersion => _version;
+
+            public override int[] GetCipherSuites() => new[] { CipherSuite.TLS_RSA_WITH_AES_128_CBC_SHA };
+
+            public override TlsAuthentication GetAuthentication() => this;
+
+            public void NotifyServerCertificate(Certificate serverCertificate) => ServerSubject = serverCertificate.GetCertificateAt(0).Subject.ToString();
+
+            public TlsCredentials GetClientCredentials(CertificateRequest certificateRequest) =>
+                new DefaultTlsSignerCredentials(mContext, new Certificate(new[] { TestPki.Instance.PnCert.CertificateStructure }), TestPki.Instance.PnKey.Private,
+                    TlsUtilities.IsTlsV12(mContext) ? new SignatureAndHashAlgorithm(HashAlgorithm.sha256, SignatureAlgorithm.rsa) : null);
         }
 
         /// <summary>
