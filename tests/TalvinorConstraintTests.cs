@@ -6,6 +6,8 @@ using BL.Core.Interface;
 using BL.RFHooksInterfaces;
 using BL.Utility;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
+using TALVINOR.RadioFeatures.Constraints.ConventionalPersonality;
+using TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal;
 using Xunit;
 
 namespace Tests
@@ -81,6 +83,112 @@ namespace Tests
             // Two AESKeys constraint classes check the alias (AESKeys/AESKeysInternal.cs and
             // RASKeys/AESRASKeys_Internal.cs); either one's alias error refuses it.
             Assert.Contains(keys[0]["AESPRI_PKEYALIAS"].InvalidError.MsgCode, new[] { CPSErrorCodes.KeyAliasShouldBeSpecified, CPSErrorCodes.CP_AESKEYS_ALIAS_INVALID });
+        }
+
+        /// <summary>
+        /// Clearing an emergency indication on a digital channel with option board trunking on
+        /// passes the precheck.
+        /// </summary>
+        [Fact]
+        public void ClearingAnEmergencyIndicationUnderTrunkingPassesThePrecheck()
+        {
+            var record = ConventionalPersonalityRecord(
+                new BLListField { Name = "CP_PERSTYPE", Default = "DGTLCONV6PT25" },
+                new BLBoolField { Name = "CP_OBTRUNKMODE", Default = true },
+                new BLBoolField { Name = "CP_EMALRMINDEN", Default = true });
+            var indication = record["CP_EMALRMINDEN"];
+
+            Assert.True(OptionBoardTrunking.EmergencyAlarmIndication_Precheck(indication, false));
+        }
+
+        /// <summary>
+        /// On an analog channel whose Quick Call II system is left at its prepended value, the man
+        /// down profile stays editable.
+        /// </summary>
+        [Fact]
+        public void ManDownProfileIsEditableWithTheSignalingSystemLeftAtItsPrependedValue()
+        {
+            var record = ConventionalPersonalityRecord(
+                new BLListField { Name = "CP_PERSTYPE", Default = "ANLGCONV" },
+                new BLBoolField { Name = "CP_RXONLYEN" },
+                new BLRefField { Name = "CP_TXSIGSYSIT", Default = "NULL" },
+                new BLRefField { Name = "CP_EMSYSIT", Default = "NULL" },
+                new BLRefField { Name = "CP_MANDOWNPROFILEITEM" });
+
+            Assert.True(ConventionalPersonality_Internal.MandownProfile_Editable(record["CP_MANDOWNPROFILEITEM"]));
+            Assert.True(Mandown.MandownProfile_Editable(record["CP_MANDOWNPROFILEITEM"]));
+        }
+
+        private static IRecord ConventionalPersonalityRecord(params BLNode[] fields)
+        {
+            ConstraintMapManager.Instance.RFHandlerFactory = new TalvinorRFHandlerFactory();
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
+            factory.BeginConstructDocument(doc);
+            var set = new BLRecSet("ConventionalPersonality", 0, 8) { ResideProductFamily = ProductFamily.PCR };
+            doc.Root.AddChild(set);
+            foreach (var field in fields)
+            {
+                field.ResideProductFamily = ProductFamily.PCR;
+                set.AddChild(field);
+            }
+            set.AppendRecordsWoChildSet(1);
+            factory.BeginEditDocument(doc);
+            return set[0];
+        }
+
+        /// <summary>
+        /// With RAS mode enabled the last RAS key may not be deleted, while one of two may.
+        /// </summary>
+        [Fact]
+        public void TheLastRasKeyIsNotDeletedWhileRasModeIsEnabled()
+        {
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
+            doc.IsTestMode = true;
+            factory.BeginConstructDocument(doc);
+            var security = new BLRecSet("Security", 0, 1) { ResideProductFamily = ProductFamily.PCR };
+            doc.Root.AddChild(security);
+            var mode = new BLListField { Name = "BR_RASMODE", ResideProductFamily = ProductFamily.PCR, PackUsedProductFamily = ProductFamily.PCR };
+            security.AddChild(mode);
+            mode.Default = "STR_ENABLED";
+            var keys = new BLRecSet("RASKeys", 0, 8) { ResideProductFamily = ProductFamily.PCR };
+            security.AddChild(keys);
+            keys.AddChild(new BLStringField { Name = "RASDATA_RASALIAS", ResideProductFamily = ProductFamily.PCR, PackUsedProductFamily = ProductFamily.PCR });
+            security.AppendRecordsWiChildSet(1);
+            var rasKeys = (BLRecSet)security[0].GetChild("RASKeys");
+            rasKeys.AppendRecordsWoChildSet(2);
+            factory.BeginEditDocument(doc);
+
+            Assert.True(TALVINOR.RadioFeatures.Constraints.RASKeys.RasKeysInternal.RASKeys_DelPrecheck(rasKeys, rasKeys[0]));
+            rasKeys.DelRecords(new List<IRecord> { rasKeys[0] });
+            Assert.False(TALVINOR.RadioFeatures.Constraints.RASKeys.RasKeysInternal.RASKeys_DelPrecheck(rasKeys, rasKeys[0]));
+        }
+
+        /// <summary>
+        /// A site announcement whose announcing list names the announced site itself is refused.
+        /// </summary>
+        [Fact]
+        public void ASiteAnnouncementAnnouncedByItsOwnSiteIsRefused()
+        {
+            const string site = "6f1c2a3e-0d4b-4c5a-9e7f-1a2b3c4d5e6f";
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
+            doc.IsTestMode = true;
+            factory.BeginConstructDocument(doc);
+            var announcements = new BLRecSet("SiteAnnouncement", 0, 8) { ResideProductFamily = ProductFamily.PCR };
+            doc.Root.AddChild(announcements);
+            var siteId = new BLRefField { Name = "SA_SITEID", ResideProductFamily = ProductFamily.PCR, PackUsedProductFamily = ProductFamily.PCR };
+            announcements.AddChild(siteId);
+            var announcing = new BLRecSet("AnnouncingSites", 0, 8) { ResideProductFamily = ProductFamily.PCR, DefaultNum = 1 };
+            announcements.AddChild(announcing);
+            var announcingSite = new BLRefField { Name = "AS_ANN_SITE", ResideProductFamily = ProductFamily.PCR, PackUsedProductFamily = ProductFamily.PCR };
+            announcing.AddChild(announcingSite);
+            announcements.AppendRecordsWiChildSet(1);
+            ((BLRefField)announcements[0]["SA_SITEID"]).SetFieldInternalValue(site);
+            ((BLRefField)((BLRecSet)announcements[0].GetChild("AnnouncingSites"))[0]["AS_ANN_SITE"]).SetFieldInternalValue(site);
+
+            Assert.False(TALVINOR.RadioFeatures.Constraints.SiteAnnouncement.SiteAnnouncementInternal.AnnouncementSites_Valid(announcements[0]));
         }
     }
 }
