@@ -13,7 +13,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
     /// <summary>
     /// Validation rules for the digital emergency revert channel, the emergency group call and the
     /// system alias. Each public rule reports a failure through SendInvalidError on the host node
-    /// and returns false.
+    /// and returns false; the revert channel rules given a null node only return the result.
     /// </summary>
     [ConstraintSettingClass(nameof(Constraints.DigitalEmergencySystems), ConstraintLevel.L3)]
     public static class DigitalEmergencySystemsExternal
@@ -40,7 +40,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 
             if (strReferRecord != "ConventionalPersonality")
             {
-                self.SendInvalidError(CPSErrorCodes.ERR202500101_RevertChannelRequiresConventionalChannel);
+                self?.SendInvalidError(CPSErrorCodes.ERR202500101_RevertChannelRequiresConventionalChannel);
                 return false;
             }
 
@@ -81,14 +81,14 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             }
             if (!conventional.IsDigitalChannel())
             {
-                self.SendInvalidError(CPSErrorCodes.ERR202500102_RevertChannelRequiresDigitalConventionalChannel);
+                self?.SendInvalidError(CPSErrorCodes.ERR202500102_RevertChannelRequiresDigitalConventionalChannel);
                 return false;
             }
             // A receive-only channel cannot be a revert channel, since the emergency has to
             // transmit on it.
             if (conventional.GetFieldNotNull<IBoolField>("CP_RXONLYEN").Value)
             {
-                self.SendInvalidError(CPSErrorCodes.ERR202500103_CannotDirectVoiceAndApplyRxOnlyTogether);
+                self?.SendInvalidError(CPSErrorCodes.ERR202500103_CannotDirectVoiceAndApplyRxOnlyTogether);
                 return false;
             }
             return bvalid;
@@ -130,7 +130,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 
             if (conventional.GetFieldNotNull<IBoolField>("CP_OBTRUNKMODE").IsBoolFieldEnabled())
             {
-                self.SendInvalidError(CPSErrorCodes.ERR202500104_CannotDirectVoiceAndApplyOptionalTrunkTogether);
+                self?.SendInvalidError(CPSErrorCodes.ERR202500104_CannotDirectVoiceAndApplyOptionalTrunkTogether);
                 return false;
             }
             return bvalid;
@@ -180,7 +180,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             // is rejected outright and the selected record is not checked.
             if (receiveCallList.IsValuePrepend)
             {
-                self.SendInvalidError(CPSErrorCodes.ERR202500105_RevertChannelRequiresSelectionFromPresentLists);
+                self?.SendInvalidError(CPSErrorCodes.ERR202500105_RevertChannelRequiresSelectionFromPresentLists);
                 return false;
             }
             return RevertChannel_ValidRecord_CallLists(self, receiveCallList);
@@ -201,7 +201,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
             var call = Utility.FieldValueRelatedUtil.GetCallFromGlobalContact(selectedCall, "DigitalCalls") as IRecord;
             if ((call != null) && !call.IsDigitalGroupCall())
             {
-                self.SendInvalidError(CPSErrorCodes.ERR202500106_CannotSelectPinAsCcToDigitalRevertChannel);
+                self?.SendInvalidError(CPSErrorCodes.ERR202500106_CannotSelectPinAsCcToDigitalRevertChannel);
                 return false;
             }
             return true;
@@ -393,15 +393,16 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
         }
 
         /// <summary>
-        /// A zone item that passes both record rules is a usable revert channel. The items are
-        /// checked without sending errors, so only the NONE error can be reported here.
+        /// A zone item that passes both record rules is a usable revert channel. The rules run with
+        /// no node to report on, so only the NONE error can be reported here.
         /// </summary>
         private static bool RevertChannel_ValidPrepend_Zone(INode self, IRecSet ZoneItems)
         {
             var bvalid = true;
             foreach (var zoneitem in ZoneItems)
             {
-                if (IsValidRevertCandidate(zoneitem))
+                if (RevertChannel_ValidRecord(null, zoneitem) &&
+                    RevertChannel_OptionalTrunk_ValidRecord(null, zoneitem))
                 {
                     self.SendInvalidError(CPSErrorCodes.ERR202500107_CannotSelectDirectVoiceWithRevertChannel);
                     bvalid = false;
@@ -409,44 +410,6 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
                 }
             }
             return bvalid;
-        }
-
-        /// <summary>
-        /// The checks of RevertChannel_ValidRecord and RevertChannel_OptionalTrunk_ValidRecord,
-        /// without sending errors.
-        /// </summary>
-        private static bool IsValidRevertCandidate(IRecord zoneitem)
-        {
-            if (zoneitem.GetFieldNotNull<IRefField>("ZP_PERSIT").GetRefSetNameOfRefField() != "ConventionalPersonality")
-            {
-                return false;
-            }
-
-            var conventional = Utility.FieldValueRelatedUtil.GetReferPerosnalityOfZoneItem(zoneitem);
-            if (conventional == null)
-            {
-                return true;
-            }
-            if (!conventional.IsDigitalChannel() || conventional.GetFieldNotNull<IBoolField>("CP_RXONLYEN").Value)
-            {
-                return false;
-            }
-
-            var receiveCallList = conventional.GetFieldNotNull<IRefField>("CP_UKPPERS");
-            if (receiveCallList.IsValuePrepend)
-            {
-                return false;
-            }
-            if (receiveCallList.SelRecord != null)
-            {
-                var call = Utility.FieldValueRelatedUtil.GetCallFromGlobalContact(receiveCallList.SelRecord, "DigitalCalls") as IRecord;
-                if ((call != null) && !call.IsDigitalGroupCall())
-                {
-                    return false;
-                }
-            }
-
-            return !conventional.GetFieldNotNull<IBoolField>("CP_OBTRUNKMODE").IsBoolFieldEnabled();
         }
 
         [HostNode(ConditionGroupConst.Valid, "DESS_ALIAS")]

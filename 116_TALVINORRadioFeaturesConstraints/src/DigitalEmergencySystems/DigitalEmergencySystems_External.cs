@@ -27,7 +27,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 			// other set is rejected.
 			if (FieldValueRelatedUtil.GetRefSetNameOfRefField ((IRefField)(record.GetField (ZPPERSITRef.Name))) != RefByNames.ConventionalPersonality)
 			{
-				self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR);
+				self?.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR);
 				return false;
 			}
 			return true;
@@ -57,13 +57,13 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 					IListField cpType = (IListField)cpPersonality.GetField (CP_PERSTYPE.Name);
 					if (cpType.Value != CP_PERSTYPE_Lov.DGTLCONV6PT25.Key)
 					{
-						self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_CNVTYPE);
+						self?.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_CNVTYPE);
 						return false;
 					}
 					IBoolField rxOnly = (IBoolField)cpPersonality.GetField (CP_RXONLYEN.Name);
 					if (rxOnly.Value)
 					{
-						self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_RXONLY);
+						self?.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_RXONLY);
 						return false;
 					}
 				}
@@ -95,7 +95,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 					// radio (MVOApplicable) and is switched on.
 					if ((obTrunkMode.MVOApplicable) && (obTrunkMode.Value == true))
 					{
-						self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_OPTIONALTRUNK);
+						self?.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_OPTIONALTRUNK);
 						return false;
 					}
 				}
@@ -131,7 +131,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 					// allowed on a revert channel.
 					if (cpUkpPers.IsValuePrepend)
 					{
-						self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_UKPPERS_PREPEND_NOT_ALLOWED);
+						self?.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_UKPPERS_PREPEND_NOT_ALLOWED);
 						return false;
 					}
 					IRecord ukp = cpUkpPers.SelRecord;
@@ -142,7 +142,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 						// call that is not a group call fails.
 						if ((digitalCall != null) && ((IListField)digitalCall.GetField (DU_CALLTYPE.Name)).Value != DU_CALLTYPE_Lov.GRPCALL.Key)
 						{
-							self.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_UKPPERS_CALLTYPE);
+							self?.SendInvalidError (BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_UKPPERS_CALLTYPE);
 							return false;
 						}
 					}
@@ -288,9 +288,9 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 				{
 					foreach (IRecord zoneItem in (IRecSet)((INode)zoneRecord).GetChild(RefByNames.ZoneItems))
 					{
-						// Candidates are checked without posting errors, so only the NONE error
+						// The record rules run with no node to report on, so only the NONE error
 						// can be reported here.
-						if (IsValidRevertCandidate(zoneItem))
+						if (RevertChannel_ValidRecord (null, zoneItem) && RevertChannel_OptionalTrunk_ValidRecord (null, zoneItem))
 						{
 							self.SendInvalidError(BL.Core.Interface.CPSErrorCodes.CONSTRAINT_DESS_RVRT_CHAN_ERROR_FOR_NONE);
 							result = false;
@@ -305,29 +305,6 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 			}
 
 			return result;
-		}
-
-		private static bool IsValidRevertCandidate (IRecord zoneItem)
-		{
-			if (FieldValueRelatedUtil.GetRefSetNameOfRefField ((IRefField)(zoneItem.GetField (ZPPERSITRef.Name))) != RefByNames.ConventionalPersonality)
-				return false;
-			IRecord cpPersonality = FieldValueRelatedUtil.GetReferPerosnalityOfZoneItem (zoneItem);
-			if (cpPersonality == null)
-				return true;
-			if ((((IListField)cpPersonality.GetField (CP_PERSTYPE.Name)).Value != CP_PERSTYPE_Lov.DGTLCONV6PT25.Key) || ((IBoolField)cpPersonality.GetField (CP_RXONLYEN.Name)).Value)
-				return false;
-			IRefField cpUkpPers = (IRefField)cpPersonality.GetField (CP_UKPPERS.Name);
-			if (cpUkpPers.IsValuePrepend)
-				return false;
-			IRecord ukp = cpUkpPers.SelRecord;
-			if (ukp != null)
-			{
-				INode digitalCall = FieldValueRelatedUtil.GetCallFromGlobalContact (ukp, RefByNames.DigitalCalls);
-				if ((digitalCall != null) && ((IListField)digitalCall.GetField (DU_CALLTYPE.Name)).Value != DU_CALLTYPE_Lov.GRPCALL.Key)
-					return false;
-			}
-			IBoolField obTrunkMode = (IBoolField)cpPersonality.GetField (CP_OBTRUNKMODE.Name);
-			return !((obTrunkMode.MVOApplicable) && (obTrunkMode.Value == true));
 		}
 
 		[HostNode ("Valid", "DESS_ALIAS")]
