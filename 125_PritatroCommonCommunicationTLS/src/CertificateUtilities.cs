@@ -43,7 +43,12 @@ namespace Pritatro.Common.Communication.TLS
             IEnumerator enumerator = pfx.Aliases.GetEnumerator();
             string alias = null;
             // NOTE: we use the first alias that holds a private key.
-            while (enumerator.MoveNext() && !pfx.IsKeyEntry(alias = enumerator.Current as string)) { }
+            while (enumerator.MoveNext())
+            {
+                alias = enumerator.Current as string;
+                if (pfx.IsKeyEntry(alias))
+                    break;
+            }
             serverCertificate = new Certificate(new[] {pfx.GetCertificate(alias).Certificate.CertificateStructure});
             asymmetricKeyParameter = pfx.GetKey(alias).Key;
         }

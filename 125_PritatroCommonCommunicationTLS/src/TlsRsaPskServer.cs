@@ -39,9 +39,7 @@ namespace Pritatro.Common.Communication.TLS
                 return null;
 
             byte[] certificateTypes = new byte[] { ClientCertificateType.rsa_sign };
-            IList supportedSignatureAlgs = TlsUtilities.IsSignatureAlgorithmsExtensionAllowed(mServerVersion)
-                ? TlsUtilities.GetDefaultSupportedSignatureAlgorithms()
-                : null;
+            IList supportedSignatureAlgs = TlsUtilities.IsTlsV12(mContext) ? TlsUtilities.GetDefaultSupportedSignatureAlgorithms() : null;
             IList certificateAuthorities = new ArrayList
             {
                 _certificate.GetCertificateAt(0).Subject
