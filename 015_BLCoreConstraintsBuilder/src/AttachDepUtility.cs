@@ -50,22 +50,22 @@ namespace BL.Core.ConstraintsBuilder
 			{
 				// ASK-protected fields also get the shared constraints registered under the
 				// "IsASKProtected"/"Field" key. These must exist, or the call throws.
-				IList<KeyValuePair<string, ConsMethodInfo>> list2 = ConstraintMapManager.Instance.CurConstraingMap(curPac).RetreiveFieldConstraintMethods("IsASKProtected", "Field");
-				if (list2 == null)
+				IList<KeyValuePair<string, ConsMethodInfo>> askConstraints = ConstraintMapManager.Instance.CurConstraingMap(curPac).RetreiveFieldConstraintMethods("IsASKProtected", "Field");
+				if (askConstraints == null)
 				{
 					throw new LegacyCommonException(CommonErrorCode.CommonObjectIsNull, "lstAskConMethods");
 				}
 				if (list == null)
 				{
-					list = list2;
+					list = askConstraints;
 				}
 				else
 				{
 					// The merge is done on a copy, so the list stored in the constraint map is not
 					// extended.
-					List<KeyValuePair<string, ConsMethodInfo>> list3 = list.ToList();
-					list3.AddRange(list2);
-					list = list3;
+					List<KeyValuePair<string, ConsMethodInfo>> mergedConstraints = list.ToList();
+					mergedConstraints.AddRange(askConstraints);
+					list = mergedConstraints;
 				}
 			}
 			// The version filter runs after the ASK merge, so the shared constraints are filtered
@@ -87,8 +87,8 @@ namespace BL.Core.ConstraintsBuilder
 			// The first flag marks entries at or below ConsGroup.State; the second marks entries
 			// above it. Each group is filtered separately, so a key may keep one version per
 			// group.
-			bool flag = false;
-			bool flag2 = false;
+			bool hasSetLevelCons = false;
+			bool hasOtherLevelCons = false;
 			IList<string> list = new List<string>();
 			foreach (KeyValuePair<string, ConsMethodInfo> constrain in constrains)
 			{
@@ -97,7 +97,7 @@ namespace BL.Core.ConstraintsBuilder
 				{
 					if (constrain.Value.ConstraintLevel <= ConsGroup.State)
 					{
-						flag = true;
+						hasSetLevelCons = true;
 						if (!list.Contains(constrain.Key))
 						{
 							list.Add(constrain.Key);
@@ -105,7 +105,7 @@ namespace BL.Core.ConstraintsBuilder
 					}
 					else
 					{
-						flag2 = true;
+						hasOtherLevelCons = true;
 						if (!list.Contains(constrain.Key))
 						{
 							list.Add(constrain.Key);
@@ -113,11 +113,11 @@ namespace BL.Core.ConstraintsBuilder
 					}
 				}
 			}
-			if (flag)
+			if (hasSetLevelCons)
 			{
 				constrains = FilterReleaseVersionCons(constrains, list, setLevel: true);
 			}
-			if (flag2)
+			if (hasOtherLevelCons)
 			{
 				constrains = FilterReleaseVersionCons(constrains, list, setLevel: false);
 			}
@@ -139,14 +139,14 @@ namespace BL.Core.ConstraintsBuilder
 				// current one. In that case every entry with a release version is removed, but
 				// entries without one stay because their null version equals the null text.
 				string text = FindMethodConsLatestReleaseVersion(list);
-				foreach (KeyValuePair<string, ConsMethodInfo> item2 in list)
+				foreach (KeyValuePair<string, ConsMethodInfo> entry in list)
 				{
-					if (!string.Equals(item2.Value.LstReleaseVersion?.ReleaseVersion, text))
+					if (!string.Equals(entry.Value.LstReleaseVersion?.ReleaseVersion, text))
 					{
 						// This removes from the caller's list in place. AttachField passes a
 						// copied list when ASK constraints are merged, but otherwise it passes the
 						// list the constraint map returned.
-						constrains.Remove(item2);
+						constrains.Remove(entry);
 					}
 				}
 			}
@@ -321,8 +321,8 @@ namespace BL.Core.ConstraintsBuilder
 			IList<KeyValuePair<string, ConsMethodInfo>> list = ConstraintMapManager.Instance.CurConstraingMap(curPac).RetreiveFieldConstraintMethods(set.Name, "RecSet");
 			// Set constraints must use the "RecSet" key. A registration keyed by the set's own
 			// name is rejected rather than ignored.
-			IList<KeyValuePair<string, ConsMethodInfo>> list2 = ConstraintMapManager.Instance.CurConstraingMap(curPac).RetreiveFieldConstraintMethods(set.Name, set.Name);
-			if (list2 != null && list2.Any())
+			IList<KeyValuePair<string, ConsMethodInfo>> setNameConstraints = ConstraintMapManager.Instance.CurConstraingMap(curPac).RetreiveFieldConstraintMethods(set.Name, set.Name);
+			if (setNameConstraints != null && setNameConstraints.Any())
 			{
 				throw new LegacyCommonException(CommonErrorCode.CommonInvalidData, "RecSet constraints shall use Attr.RecSet");
 			}
