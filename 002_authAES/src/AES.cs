@@ -198,14 +198,14 @@ namespace authAES
 
         public static string HEXString(byte[] bytes)
         {
-            string tmp = string.Empty;
+            string hex = string.Empty;
             foreach (byte b in bytes)
             {
-                string t1 = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:X}", (b & 0xF0) >> 4);
-                string t2 = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:X}", (b & 0x0F));
-                tmp = tmp + t1 + t2;
+                string highNibble = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:X}", (b & 0xF0) >> 4);
+                string lowNibble = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:X}", (b & 0x0F));
+                hex = hex + highNibble + lowNibble;
             }
-            return tmp;
+            return hex;
         }
 
         public static byte[] HexString2Bytes(string hexString)
