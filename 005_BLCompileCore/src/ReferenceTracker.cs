@@ -157,14 +157,14 @@ namespace BL.Compile.Core
             // name with the container type and the record's number is made up.
             if (!string.IsNullOrEmpty(blkName))
             {
-                int ishType2 = GetIshTypeByBlockName(blkName, cpDoc);
-                if (ishType2 > 0)
+                int containerIshType = GetIshTypeByBlockName(blkName, cpDoc);
+                if (containerIshType > 0)
                 {
-                    ishItemNames = result.Find(s => s.Type == ishType2);
+                    ishItemNames = result.Find(s => s.Type == containerIshType);
                     if (ishItemNames.IsNull)
                     {
                         Loger.Debug("Refer target empty: " + blkName);
-                        ishItemNames = new IshItemName(ishType2, rec.RecNum);
+                        ishItemNames = new IshItemName(containerIshType, rec.RecNum);
                     }
                 }
             }
