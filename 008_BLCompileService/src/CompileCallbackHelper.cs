@@ -146,21 +146,21 @@ namespace BL.Compile.Service
 
                 if (RSLst.Any())
                 {
-                    IRecSet rs1 = RSLst[0];
+                    IRecSet mappedRecSet = RSLst[0];
                     IRecSet rs = null;
                     // If its BusinessLogic is TopSingleInstance means the record set on first level
-                    if (BLPathHelper.IsTopRecSet(rs1))
+                    if (BLPathHelper.IsTopRecSet(mappedRecSet))
                     {
-                        rs = rs1.GetRecSetOfTopLevel(rs1.Name);
+                        rs = mappedRecSet.GetRecSetOfTopLevel(mappedRecSet.Name);
                     }
                     // If not, record set should be child of top recordset
                     else
                     {
                         // A non-top recordset is accepted only when its grandparent (record, then
                         // recordset) is a top recordset, meaning exactly the second level.
-                        if (BLPathHelper.IsTopRecSet(rs1.Parent.Parent as IRecSet))
+                        if (BLPathHelper.IsTopRecSet(mappedRecSet.Parent.Parent as IRecSet))
                         {
-                            rs = rs1.GetRecSetOfTopLevel(rs1.Parent.Parent.Name);
+                            rs = mappedRecSet.GetRecSetOfTopLevel(mappedRecSet.Parent.Parent.Name);
 
                             // Exception if top record is not TopSingleInstance
                             if (!BLPathHelper.IsTopSingleInstanceRecSet(rs))
@@ -188,7 +188,7 @@ namespace BL.Compile.Service
                             }
 
                             // Find again for record set
-                            rs = rec.GetRecSetFromSelf(rs1.Name);
+                            rs = rec.GetRecSetFromSelf(mappedRecSet.Name);
                         }
 
                         // Exception if record set isn't the second level
@@ -197,7 +197,7 @@ namespace BL.Compile.Service
                             throw new System.ArgumentOutOfRangeException(
                                 "fieldName",
                                 string.Format(CultureInfo.InvariantCulture,
-                                    "CP Record only can be put on the second level on data model!!! {0}. Field {1}", rs1?.Name, fieldName));
+                                    "CP Record only can be put on the second level on data model!!! {0}. Field {1}", mappedRecSet?.Name, fieldName));
                         }
                     }
 
@@ -231,27 +231,27 @@ namespace BL.Compile.Service
                     throw new System.ArgumentNullException("fieldName", "Compile Internal Error!");
                 }
 
-                foreach (IRecSet rs1 in RSLst)
+                foreach (IRecSet mappedRecSet in RSLst)
                 {
                     IRecSet rs = null;
                     // If its BusinessLogic is TopSingleInstance means the record set on first level
-                    if (BLPathHelper.IsTopRecSet(rs1))
+                    if (BLPathHelper.IsTopRecSet(mappedRecSet))
                     {
-                        rs = rs1.GetRecSetOfTopLevel(rs1.Name);
+                        rs = mappedRecSet.GetRecSetOfTopLevel(mappedRecSet.Name);
                     }
                     // If not, record set should be child of top recordset
                     else
                     {
                         // The full name is split into index-free segments that are walked from the
                         // root one level at a time.
-                        var blWoIdxLst = CompileUtility.BreakBLPathForDefRecset(rs1.FullName);
+                        var blWoIdxLst = CompileUtility.BreakBLPathForDefRecset(mappedRecSet.FullName);
                         while (blWoIdxLst.Any())
                         {
                             var blWoIdx = blWoIdxLst.Dequeue();
                             if (rs == null)
                             {
                                 // The first segment is resolved from the document root.
-                                rs = rs1.Document.Root.GetRecSetByAbsOrRelPath(blWoIdx);
+                                rs = mappedRecSet.Document.Root.GetRecSetByAbsOrRelPath(blWoIdx);
                             }
                             else if (rs.TotalNum > 0)
                             {

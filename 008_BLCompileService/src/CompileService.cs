@@ -1108,7 +1108,7 @@ namespace BL.Compile.Service
                     }
                     catch (Exception ie)
                     {
-                        Exception ie1 = ie.InnerException;
+                        Exception innerException = ie.InnerException;
                         throw;
                     }
                 }
