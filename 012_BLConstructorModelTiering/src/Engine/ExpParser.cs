@@ -241,14 +241,14 @@ namespace BL.Constructor.ModelTiering.Engine
             }
 
             // The root is read without popping, so the node stack keeps it until Clear is called.
-            ExpTreeNode val1 = this.NodeStack.Top;
+            ExpTreeNode root = this.NodeStack.Top;
             // Only adds when an entry for this expression already exists; nothing here creates the
             // inner dictionary.
             if (TreeNodeMap.TryGetValue(exp, out treeNodeById))
             {
-                treeNodeById.TryAdd(version, val1);
+                treeNodeById.TryAdd(version, root);
             }
-            return val1;
+            return root;
         }
 
         /// <summary>
