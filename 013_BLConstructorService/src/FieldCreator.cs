@@ -497,12 +497,12 @@ namespace BL.Constructor.Service
                 throw new NoNullAllowedException();
             }
 
-            DBRefField refField2 = field as DBRefField;
-            if (refField2 != null)
+            DBRefField dbRefField = field as DBRefField;
+            if (dbRefField != null)
             {
 
                 //Exclude setname from AvaiRefSetTypeLst_Original which can not be supported in current release.
-                string[] orginalRefFields = refField2.ReferSetName.Split(new char[] { ';' });
+                string[] orginalRefFields = dbRefField.ReferSetName.Split(new char[] { ';' });
                 var excludedRefSets = ExculdeNotSupporttedVersionSet(parentSet, orginalRefFields);
                 refField.AvaiRefSetTypeLstOriginal = excludedRefSets;
             }
