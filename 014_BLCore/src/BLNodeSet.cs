@@ -91,7 +91,7 @@ namespace BL.Core {
         {
             get
             {
-                INode[] children2 = null;
+                INode[] children = null;
 
                 // After Dispose the map is null; an empty array is returned instead of throwing.
                 if (childrenMap == null)
@@ -101,18 +101,18 @@ namespace BL.Core {
                 
                 // Snapshot in dictionary enumeration order; later changes to the map do not affect
                 // it.
-                children2 = new INode[childrenMap.Count];
+                children = new INode[childrenMap.Count];
                 int index = 0;
                 IEnumerator itor = childrenMap.GetEnumerator();
 
                 while (itor.MoveNext())
                 {
 					var k = (KeyValuePair<string, BLNode>)itor.Current;
-					children2[index] = k.Value;
+					children[index] = k.Value;
                     index++;
                 }
 
-                return children2;
+                return children;
             }
         }
 

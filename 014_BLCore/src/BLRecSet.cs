@@ -3925,10 +3925,10 @@ namespace BL.Core
                 return;
             }
 
-            // index2 is where the block starts after the move. It must leave room for all count
+            // newIndex is where the block starts after the move. It must leave room for all count
             // records, otherwise the call returns without moving anything.
-            int index2 = index + offset;
-            if (index2 < 0 || index2 + count > recArray.Count)
+            int newIndex = index + offset;
+            if (newIndex < 0 || newIndex + count > recArray.Count)
             {
                 return;
             }
@@ -3939,7 +3939,7 @@ namespace BL.Core
 
             RemoveRecords(index, count);
 
-            InsertRecords(index2, tempRecords);
+            InsertRecords(newIndex, tempRecords);
             foreach (BLRecord rec in tempRecords)
             {
                 rec.Parent = this;
@@ -3948,7 +3948,7 @@ namespace BL.Core
             // Renumbering starts at the lower of the two positions, because records before it did
             // not move. In the example it starts at 1, and the records now at indices 1 to 3 get
             // new RecNums.
-            UpdateRecNum(Math.Min(index, index2));
+            UpdateRecNum(Math.Min(index, newIndex));
         }
 
         public bool IsRecordOrderChangedDuringEdit(IRecord spRecord)
