@@ -272,8 +272,8 @@ namespace BL.DBUpgrade
             if (request.Relationship != null)
             {
                 set.RelatedSets = new List<DBUpgradeRelatedSets>();
-                Dictionary<Guid, DBNode> dic1 = new Dictionary<Guid, DBNode>();
-                Dictionary<Guid, DBNode> dic2 = new Dictionary<Guid, DBNode>();
+                Dictionary<Guid, DBNode> sameConfigSets = new Dictionary<Guid, DBNode>();
+                Dictionary<Guid, DBNode> staticSets = new Dictionary<Guid, DBNode>();
                 foreach (DBResolverRelationship item in request.Relationship)
                 {
                     if (item.RelationshipType == SetRelationshipType.SameConfig)
@@ -282,9 +282,9 @@ namespace BL.DBUpgrade
                         {
                             // The first node for a UUID wins, so the same record reached through
                             // two relationships appears only once.
-                            if (!dic1.ContainsKey(dbNodeItem.Key))
+                            if (!sameConfigSets.ContainsKey(dbNodeItem.Key))
                             {
-                                dic1[dbNodeItem.Key] = dbNodeItem.Value;
+                                sameConfigSets[dbNodeItem.Key] = dbNodeItem.Value;
                             }
                         }
                     }
@@ -294,26 +294,26 @@ namespace BL.DBUpgrade
                         // never added.
                         foreach (KeyValuePair<Guid, DBNode> dbNodeItem in getRefRR())
                         {
-                            if (!dic2.ContainsKey(dbNodeItem.Key))
+                            if (!staticSets.ContainsKey(dbNodeItem.Key))
                             {
-                                dic2[dbNodeItem.Key] = dbNodeItem.Value;
+                                staticSets[dbNodeItem.Key] = dbNodeItem.Value;
                             }
                         }
                     }
                 }
-                if (dic1.Any())
+                if (sameConfigSets.Any())
                 {
                     set.RelatedSets.Add(new DBUpgradeRelatedSets()
                     {
-                        RelatedSets = new List<DBNode>(dic1.Values),
+                        RelatedSets = new List<DBNode>(sameConfigSets.Values),
                         RelatedType = SetRelationshipType.SameConfig
                     });
                 }
-                if (dic2.Any())
+                if (staticSets.Any())
                 {
                     set.RelatedSets.Add(new DBUpgradeRelatedSets()
                     {
-                        RelatedSets = new List<DBNode>(dic2.Values),
+                        RelatedSets = new List<DBNode>(staticSets.Values),
                         RelatedType = SetRelationshipType.Static
                     });
                 }
