@@ -1065,15 +1065,15 @@ namespace BL.Operations
                                     if (field.Parent.RecSet.RecSetType == SetType.Duplicative || targetRecordCurrent.RecSet.RecSetType == SetType.Additive)
                                     {
                                         blField = findFieldVistor.BLFields[0];
-                                        KeyValuePair<IField, IRecord> kv1 = new KeyValuePair<IField, IRecord>(blField, copiedRecord);
-                                        orgRecordUuidToRefField_TargetRecord.Add(new KeyValuePair<string, KeyValuePair<IField, IRecord>>(orgRecord.UUID, kv1));
+                                        KeyValuePair<IField, IRecord> refFieldTarget = new KeyValuePair<IField, IRecord>(blField, copiedRecord);
+                                        orgRecordUuidToRefField_TargetRecord.Add(new KeyValuePair<string, KeyValuePair<IField, IRecord>>(orgRecord.UUID, refFieldTarget));
                                     }
                                     else
                                     {
                                         int recordIndex = (field.Parent as IRecord).RecNum;
                                         blField = findFieldVistor.BLFields[recordIndex];
-                                        KeyValuePair<IField, IRecord> kv2 = new KeyValuePair<IField, IRecord>(blField, copiedRecord);
-                                        orgRecordUuidToRefField_TargetRecord.Add(new KeyValuePair<string, KeyValuePair<IField, IRecord>>(orgRecord.UUID, kv2));
+                                        KeyValuePair<IField, IRecord> refFieldTarget = new KeyValuePair<IField, IRecord>(blField, copiedRecord);
+                                        orgRecordUuidToRefField_TargetRecord.Add(new KeyValuePair<string, KeyValuePair<IField, IRecord>>(orgRecord.UUID, refFieldTarget));
                                     }
                                 }
                             }
