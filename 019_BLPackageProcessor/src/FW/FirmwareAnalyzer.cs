@@ -235,13 +235,13 @@ namespace BL.PackageProcessor.FW
         {
             var input = UpgradePackageExtentions.ConvertTextByEncoding(fileData, encoding);
             var secure = new CSecure();
-            var fileData1 = secure.DecryptBuffer(input, compressed, CSecure.EncryptType.DEVICEUPDATE);
+            var decryptedData = secure.DecryptBuffer(input, compressed, CSecure.EncryptType.DEVICEUPDATE);
             // A bad signature throws, so a single tampered section fails the whole package.
-            if (CSecure.VerifySignature(CSecure.SignatureType.PREDEFINEDS, ref fileData1) != CSecure.VerificationStatus.PASSED)
+            if (CSecure.VerifySignature(CSecure.SignatureType.PREDEFINEDS, ref decryptedData) != CSecure.VerificationStatus.PASSED)
             {
                 throw new LegacyCommonException(CommonErrorCode.InvalidSubFirmware);
             }
-            return fileData1;
+            return decryptedData;
         }
     }
 }

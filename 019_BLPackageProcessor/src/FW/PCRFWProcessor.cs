@@ -295,8 +295,8 @@ namespace BL.PackageProcessor.FW
         {
             // Only the part before the first underscore is kept. For example, "Name_X" with
             // version "1.0" becomes "Name_1.0".
-            string str1 = productionName.Split(new char[] { '_' })[0];
-            return str1 + "_" + packageVersion;
+            string productPrefix = productionName.Split(new char[] { '_' })[0];
+            return productPrefix + "_" + packageVersion;
         }
 
         private string isBahama(string productName)
