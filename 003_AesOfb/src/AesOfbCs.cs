@@ -88,7 +88,7 @@ namespace AesOfb
             int k = 0, txtpos = 0, pendpos = 0, pc = 0, T = Aes128KeyLengthInBytes, P = 0, L = Aes128KeyLengthInBytes;
             byte[] output = new byte[input.Length];
             int LFSR_size = 8;
-            byte[] tmp = new byte[Aes128KeyLengthInBytes];
+            byte[] keystream = new byte[Aes128KeyLengthInBytes];
 
             // Start encrypting
             do
@@ -96,14 +96,14 @@ namespace AesOfb
                 if (k == 0)
                 {
                     pendpos = P;
-                    IV.CopyTo(tmp, 0);
+                    IV.CopyTo(keystream, 0);
                     IV = LinearFeedbackShiftRegister(IV, LFSR_size);
-                    IV.CopyTo(tmp, LFSR_size);
-                    tmp = ComputeAES(tmp, key);
+                    IV.CopyTo(keystream, LFSR_size);
+                    keystream = ComputeAES(keystream, key);
                 }
                 if (pendpos == P)
                 {
-                    tmp = ComputeAES(tmp, key);
+                    keystream = ComputeAES(keystream, key);
                     pendpos = T;
                 }
                 pc = Math.Min(input.Length - txtpos, pendpos);
@@ -111,7 +111,7 @@ namespace AesOfb
                 {
                     if (T - pendpos >= 0 && T - pendpos < L)
                     {
-                        output[txtpos] = (byte)(input[txtpos] ^ tmp[T - pendpos]);
+                        output[txtpos] = (byte)(input[txtpos] ^ keystream[T - pendpos]);
                     }
                     else
                     {
