@@ -21,13 +21,13 @@ namespace BL.Compile.Definitions
             {
                 foreach (string item in strProductFamily.Split(',').TrimSpaceForStringArray())
                 {
-                    ProductFamily tmp;
-                    if (!Enum.TryParse(item, out tmp))
+                    ProductFamily family;
+                    if (!Enum.TryParse(item, out family))
                     {
                         // One bad name fails the whole string rather than being skipped.
                         throw new InvalidCastException(string.Format(CultureInfo.InvariantCulture, "invalid format for ProductFamily {0}", item));
                     }
-                    pf |= tmp;
+                    pf |= family;
                 }
             }
 
