@@ -68,8 +68,8 @@ namespace BL.Compile.Interface
         {
             // Expects one index, at the end: "A/B[3]" gives 3. With no index the remainder is
             // empty and Convert.ToInt32 throws FormatException.
-            string temp = RemoveIndex(path);
-            return Convert.ToInt32(path.Replace(temp, "").Replace("[", "").Replace("]", "")
+            string pathWithoutIndex = RemoveIndex(path);
+            return Convert.ToInt32(path.Replace(pathWithoutIndex, "").Replace("[", "").Replace("]", "")
                 , CultureInfo.InvariantCulture);
         }
 
