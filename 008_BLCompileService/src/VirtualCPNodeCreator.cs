@@ -131,12 +131,12 @@ namespace BL.Compile.Service
                 return;
             }
 
-            IDecimalField tmp = blF as IDecimalField;
-            if( tmp != null )
+            IDecimalField dec = blF as IDecimalField;
+            if( dec != null )
             {
                 decimal tmpValue = Convert.ToDecimal( strValue, CultureInfo.InvariantCulture );
 
-                tmp.Default = tmpValue;
+                dec.Default = tmpValue;
 
                 return;
             }
@@ -176,12 +176,12 @@ namespace BL.Compile.Service
                 return;
             }
 
-            IDecimalField tmp = blF as IDecimalField;
-            if( tmp != null )
+            IDecimalField dec = blF as IDecimalField;
+            if( dec != null )
             {
                 decimal tmpValue = Convert.ToDecimal( strValue, CultureInfo.InvariantCulture );
 
-                tmp.SetFieldValue( tmpValue );
+                dec.SetFieldValue( tmpValue );
 
                 return;
             }

@@ -23,11 +23,11 @@ namespace BL.Compile.Service.Callback
             List<Delegate> logicList = new List<Delegate>();
 
             //get delegate and add it in the list
-            var tmp = GetCallback(name);
-            if (tmp != null)
+            var callbacks = GetCallback(name);
+            if (callbacks != null)
             {
                 //get delegate and add it in the list
-                tmp.ForEach(
+                callbacks.ForEach(
                     s =>
                 {
                     Delegate optype = s.GetCallback(cbID);
