@@ -73,11 +73,11 @@ namespace BL.Constructor.Service
         /// <returns>The result instance.</returns>
         public override object VisitRecord(DBNode node, object context)
         {
-            var temp = context as IRecSet;
+            var recSet = context as IRecSet;
 
             // Returning null once the definition record has children stops it being built again
             // for later records of the same set.
-            if (temp != null && (temp as IRecSetInternal).DefRecord.Children.Length != 0)
+            if (recSet != null && (recSet as IRecSetInternal).DefRecord.Children.Length != 0)
             {
                 return null;
             }

@@ -77,8 +77,8 @@ namespace BL.Constructor.Service
 
             // The per-family search loads the full structure with child nodes; nested record sets
             // are walked through the recursion below.
-            DBNode temp = StructureCache.GetStructureWithChildNode(recsetName, curPac);
-            var childNodes = temp.ChildNodesList[0].ChildNodesList;
+            DBNode recsetStructure = StructureCache.GetStructureWithChildNode(recsetName, curPac);
+            var childNodes = recsetStructure.ChildNodesList[0].ChildNodesList;
             foreach (var childNode in childNodes)
             {
                 string original = string.Empty;
@@ -153,8 +153,8 @@ namespace BL.Constructor.Service
             foreach (KeyValuePair<ProductFamily, string> item in recsetOriginalVer)
             {
                 BLVersion maxSupporttedVersion = SupporttedVersionCache.GetMaxSupporttedVer(item.Key).Trim();
-                BLVersion temp = new BLVersion(item.Value).Trim();
-                if (temp <= maxSupporttedVersion)
+                BLVersion originalVersion = new BLVersion(item.Value).Trim();
+                if (originalVersion <= maxSupporttedVersion)
                 {
                     return true;
                 }

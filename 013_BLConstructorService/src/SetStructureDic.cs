@@ -58,10 +58,10 @@ namespace BL.Constructor.Service
                     // stored, so later reads of the same key return the cached node.
                     if (!this.ContainsKey(key))
                     {
-                        DBNode temp = StructureCache.GetStructureFromEmbeddedResource(curPac, key);
-                        StructureCache.AppendCommonProperty(temp);
-                        base.Add(key, temp);
-                        return temp;
+                        DBNode structure = StructureCache.GetStructureFromEmbeddedResource(curPac, key);
+                        StructureCache.AppendCommonProperty(structure);
+                        base.Add(key, structure);
+                        return structure;
                     }
 
                     // Existing entries are read under the lock.

@@ -74,12 +74,12 @@ namespace BL.Constructor.Service
         /// Filter out the sets which don't meet the minimum supporting requirement
         /// </summary>
         /// <param name="pacType">current PAC</param>
-        /// <param name="temp">Temp set</param>
+        /// <param name="setNames">Set names</param>
         /// <returns>sets after filtering</returns>
-        private static List<string> FilterNotSupporttedSet(PACType pacType, List<string> temp)
+        private static List<string> FilterNotSupporttedSet(PACType pacType, List<string> setNames)
         {
             var result = new List<string>();
-            foreach (string setName in temp)
+            foreach (string setName in setNames)
             {
                 // Sets already in the structure cache are read directly; otherwise the two-key
                 // indexer loads and caches them.
@@ -212,11 +212,11 @@ namespace BL.Constructor.Service
             // Step1 Populate configuration
             List<string> configNames = RFHandlerFactory.Instance().GetRepositoryManager(pacType).GetManifest(MetaDataType.Config);
             // Only the first manifest entry for configuration data is used as the "Configs" root.
-            DBNode temp = RFHandlerFactory.Instance().GetRepositoryManager(pacType).GetResourceData<DBNode>(configNames[0]);
-            AppendCommonProperty(temp);
+            DBNode configsNode = RFHandlerFactory.Instance().GetRepositoryManager(pacType).GetResourceData<DBNode>(configNames[0]);
+            AppendCommonProperty(configsNode);
             var tempStructure = new SetStructureDic()
             {
-                { "Configs", temp }
+                { "Configs", configsNode }
             };
 
             // Step2 Populate setFullPath
@@ -245,21 +245,21 @@ namespace BL.Constructor.Service
 
             foreach (var item in commonSetNameList)
             {
-                DBNode temp = RFHandlerFactory.Instance().GetRepositoryManager(pacType).GetResourceData<DBNode>(item);
-                AddTopSet(setNameList, pacType, temp);
-                AddGlobalSet(globalSetNameList, pacType, temp);
+                DBNode setNode = RFHandlerFactory.Instance().GetRepositoryManager(pacType).GetResourceData<DBNode>(item);
+                AddTopSet(setNameList, pacType, setNode);
+                AddGlobalSet(globalSetNameList, pacType, setNode);
             }
 
             foreach (var item in commonSetNameListNew)
             {
-                DBNode temp = RFHandlerFactory.Instance().GetCommonRepositoryManager().GetResourceData<DBNode>(item);
+                DBNode setNode = RFHandlerFactory.Instance().GetCommonRepositoryManager().GetResourceData<DBNode>(item);
 
                 // Sets from the common repository are kept only when their product family bits
                 // overlap this PAC's families.
-                if ((temp.ProductFamily & (int)pacType.GetProductFamiliesEnum()) != 0)
+                if ((setNode.ProductFamily & (int)pacType.GetProductFamiliesEnum()) != 0)
                 {
-                    AddTopSet(setNameList, pacType, temp);
-                    AddGlobalSet(globalSetNameList, pacType, temp);
+                    AddTopSet(setNameList, pacType, setNode);
+                    AddGlobalSet(globalSetNameList, pacType, setNode);
                 }
             }
 
@@ -277,20 +277,20 @@ namespace BL.Constructor.Service
         /// </summary>
         /// <param name="setNameList">Set Name List</param>
         /// <param name="pacType">PAC type</param>
-        /// <param name="temp">Node</param>
-        private static void AddTopSet(List<string> setNameList, PACType pacType, DBNode temp)
+        /// <param name="setNode">Node</param>
+        private static void AddTopSet(List<string> setNameList, PACType pacType, DBNode setNode)
         {
             // Top sets must be Normal or ExtensionType, visible, not a global or lookup nature,
             // and pass the UI visibility check.
-            if (temp.RelationshipType == RelationShipType.Normal || temp.RelationshipType == RelationShipType.ExtensionType)
+            if (setNode.RelationshipType == RelationShipType.Normal || setNode.RelationshipType == RelationShipType.ExtensionType)
             {
-                if (temp.Nature != NatureType.GlobalRef.ToString()
-                    && temp.Nature != NatureType.GlobalDisconnect.ToString() &&
-                    temp.Nature != NatureType.Lookup.ToString() && temp.IsVisible)
+                if (setNode.Nature != NatureType.GlobalRef.ToString()
+                    && setNode.Nature != NatureType.GlobalDisconnect.ToString() &&
+                    setNode.Nature != NatureType.Lookup.ToString() && setNode.IsVisible)
                 {
-                    if (PhoenixTempRemove.IsTopSetUIVisbile(pacType, temp))
+                    if (PhoenixTempRemove.IsTopSetUIVisbile(pacType, setNode))
                     {
-                        setNameList.Add(temp.Name);
+                        setNameList.Add(setNode.Name);
                     }
                 }
             }
@@ -301,12 +301,12 @@ namespace BL.Constructor.Service
         /// </summary>
         /// <param name="globalSetNameList">Global Set Name List</param>
         /// <param name="pacType">PAC type</param>
-        /// <param name="temp">Node</param>
-        private static void AddGlobalSet(List<string> globalSetNameList, PACType pacType, DBNode temp)
+        /// <param name="setNode">Node</param>
+        private static void AddGlobalSet(List<string> globalSetNameList, PACType pacType, DBNode setNode)
         {
-            if (temp.Nature == NatureType.GlobalShared.ToString() || temp.Nature == NatureType.GlobalDisconnectShared.ToString())
+            if (setNode.Nature == NatureType.GlobalShared.ToString() || setNode.Nature == NatureType.GlobalDisconnectShared.ToString())
             {
-                globalSetNameList.Add(temp.Name);
+                globalSetNameList.Add(setNode.Name);
             }
         }
 
