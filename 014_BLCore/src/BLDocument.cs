@@ -321,10 +321,10 @@ namespace BL.Core
             {
                 foreach (var obj in CurConfiguration.Children)
                 {
-                    var temp = obj as IRecSet;
-                    if (temp != null)
+                    var recSet = obj as IRecSet;
+                    if (recSet != null)
                     {
-                        retList.Add(temp);
+                        retList.Add(recSet);
                     }
                 }
             }

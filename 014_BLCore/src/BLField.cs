@@ -164,11 +164,11 @@ namespace BL.Core
         {
             get
             {
-                T tmp = this._blFieldInternal.DefaultValue;
+                T defaultValue = this._blFieldInternal.DefaultValue;
 
-                tmp = this.ProcessDefaultValuePerRecord(tmp);
+                defaultValue = this.ProcessDefaultValuePerRecord(defaultValue);
 
-                return tmp;
+                return defaultValue;
             }
         }
 

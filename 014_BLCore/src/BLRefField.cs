@@ -1206,13 +1206,13 @@ namespace BL.Core
 
                 foreach (var masterField in this.MasterFieldPath)
                 {
-                    var temp = lastRecord.GetNode(masterField) as IRefField;
-                    if (temp == null)
+                    var masterRefField = lastRecord.GetNode(masterField) as IRefField;
+                    if (masterRefField == null)
                     {
                         return false;
                     }
 
-                    lastRecord = (temp as BLRefField).GetSelRecord();
+                    lastRecord = (masterRefField as BLRefField).GetSelRecord();
                     if (lastRecord == null)
                     {
                         return false;
@@ -1289,8 +1289,8 @@ namespace BL.Core
 
             foreach (var masterField in this.MasterFieldPath)
             {
-                var temp = lastRecord.GetNode(masterField) as IRefField;
-                lastRecord = (temp as BLRefField).GetSelRecord();
+                var masterRefField = lastRecord.GetNode(masterField) as IRefField;
+                lastRecord = (masterRefField as BLRefField).GetSelRecord();
             }
 
             return lastRecord;
