@@ -28,9 +28,9 @@ namespace BL.Core.Interface
         }
 
         #region implicit operator
-        public static implicit operator BinaryData(byte[] temp)
+        public static implicit operator BinaryData(byte[] data)
         {
-            return new BinaryData(temp);
+            return new BinaryData(data);
         }
 
         public static implicit operator byte[](BinaryData c)
@@ -54,12 +54,12 @@ namespace BL.Core.Interface
         /// <param name="obj">The object to compare with the current instance.</param>
         public int CompareTo(BinaryData obj)
         {
-            var temp = (byte[])obj;
+            var otherValue = (byte[])obj;
 
             var val = (byte[])this;
             // A default instance holds null and sorts before every non-null value; two nulls
             // compare equal.
-            if (val == null && temp == null)
+            if (val == null && otherValue == null)
             {
                 return 0;
             }
@@ -67,17 +67,17 @@ namespace BL.Core.Interface
             {
                 return -1;
             }
-            if (temp == null)
+            if (otherValue == null)
             {
                 return 1;
             }
             // Length is compared first, so a shorter array sorts first whatever its bytes: {0xFF}
             // precedes {0x00, 0x00}.
-            if (val.Length < temp.Length)
+            if (val.Length < otherValue.Length)
             {
                 return -1;
             }
-            if (val.Length > temp.Length)
+            if (val.Length > otherValue.Length)
             {
                 return 1;
             }
@@ -85,7 +85,7 @@ namespace BL.Core.Interface
             for (int i = 0; i < val.Length; i++)
             {
                 // Bytes compare as unsigned values, so 0x80 sorts after 0x7F.
-                var result = val[i].CompareTo(temp[i]);
+                var result = val[i].CompareTo(otherValue[i]);
                 if (result != 0) { return result; }
             }
             return 0;
