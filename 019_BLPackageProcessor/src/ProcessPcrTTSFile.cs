@@ -205,15 +205,15 @@ namespace BL.PackageProcessor
         private static int processHeaderInt(ref byte[] data, ref int offset)
         {
             int length = 4;
-            byte[] temp = new byte[length];
-            Buffer.BlockCopy(data, offset, temp, 0, length);
+            byte[] fieldBytes = new byte[length];
+            Buffer.BlockCopy(data, offset, fieldBytes, 0, length);
 
-            int t;
-            LCvtByteArrayToInt(ref temp, out t);
+            int value;
+            LCvtByteArrayToInt(ref fieldBytes, out value);
 
             offset = offset + length;
 
-            return t;
+            return value;
         }
 
         /// <summary>
@@ -233,12 +233,12 @@ namespace BL.PackageProcessor
         /// </summary>
         private static string processHeaderString(ref byte[] data, ref int offset, int length)
         {
-            byte[] temp = new byte[length];
-            Buffer.BlockCopy(data, offset, temp, 0, length);
+            byte[] fieldBytes = new byte[length];
+            Buffer.BlockCopy(data, offset, fieldBytes, 0, length);
 
             offset = offset + length;
 
-            return LCvtByteArray2UnicodeString(temp);
+            return LCvtByteArray2UnicodeString(fieldBytes);
         }
 
         /// <summary>
