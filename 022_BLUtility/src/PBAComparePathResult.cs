@@ -227,10 +227,10 @@ namespace BL.Utility
             if ((this.Mask > 0) && (this.Mask < 0xFF))
             {
                 byte offset = 0;
-                byte tmp = this.Mask;
-                while ((tmp & 1) == 0)
+                byte shiftedMask = this.Mask;
+                while ((shiftedMask & 1) == 0)
                 {
-                    tmp = (byte)(tmp >> 1);
+                    shiftedMask = (byte)(shiftedMask >> 1);
                     offset++;
                 }
 

@@ -66,11 +66,11 @@ namespace BL.Utility
         /// Only PritatroRadioMode hides nodes: a node is hidden when its families share no flag with
         /// the mode's families once Phoenix is removed. Every other mode is always visible.
         /// </summary>
-        public static bool IsTopSetUIVisbile(PACType pacType,DBNode temp)
+        public static bool IsTopSetUIVisbile(PACType pacType,DBNode setNode)
         {
             if (pacType == PACType.PritatroRadioMode)
             {
-                int productFamily = temp.ProductFamily;
+                int productFamily = setNode.ProductFamily;
                 ProductFamily productFamilyResult = pacType.GetProductFamiliesEnum() & (~ProductFamily.Phoenix);
 
                 if ((productFamily & (int)productFamilyResult) == 0)
