@@ -75,8 +75,7 @@ namespace BL.Constructor.ModelTiering
         /// </summary>
         public bool Exists(string name)
         {
-            bool retVal = this._lookupRecordsetMap.ContainsKey(name);
-            return retVal;
+            return this._lookupRecordsetMap.ContainsKey(name);
         }
 
         public Recordset Get(string name)

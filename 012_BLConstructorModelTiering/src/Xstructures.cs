@@ -301,8 +301,7 @@ namespace BL.Constructor.ModelTiering
         /// </summary>
         public bool Exists(string name)
         {
-            bool retVal = this._lookupFieldMap.ContainsKey(name);
-            return retVal;
+            return this._lookupFieldMap.ContainsKey(name);
         }
 
         public Field Get(string name)
