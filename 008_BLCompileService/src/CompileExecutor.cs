@@ -1038,8 +1038,7 @@ namespace BL.Compile.Service
 				BlkID = 0
 			};
 
-			var returnvalue = PBAParser.ReadField(block, Blockoffset, fieldParameters);
-			return returnvalue;
+			return PBAParser.ReadField(block, Blockoffset, fieldParameters);
 		}
 
 		/// <summary>
