@@ -96,7 +96,7 @@ namespace Pritatro.Common.Communication.TetraSecurity
             MemoryStream ms = null;
 
             //Output stream
-            MemoryStream ms1 = null;
+            MemoryStream outputStream = null;
 
             try
             {
@@ -120,12 +120,12 @@ namespace Pritatro.Common.Communication.TetraSecurity
                 ms = new MemoryStream(bufferInputput);
 
                 //Output buffer
-                ms1 = new MemoryStream();
+                outputStream = new MemoryStream();
 
-                ms1.SetLength(bufferInputput.Length);
+                outputStream.SetLength(bufferInputput.Length);
 
                 //Get encrypted stream
-                cryptoStream = new CryptoStream(ms1, cryptoService.CreateEncryptor(), CryptoStreamMode.Write);
+                cryptoStream = new CryptoStream(outputStream, cryptoService.CreateEncryptor(), CryptoStreamMode.Write);
 
                 //While we have data
                 while (rdlen < totalLen)
@@ -142,7 +142,7 @@ namespace Pritatro.Common.Communication.TetraSecurity
                 cryptoStream.FlushFinalBlock();
 
                 //Fill output buffer
-                bufferOutput = ms1.ToArray();
+                bufferOutput = outputStream.ToArray();
             }
             catch (CSecureException)
             {
@@ -166,9 +166,9 @@ namespace Pritatro.Common.Communication.TetraSecurity
                 }
 
                 //Close output stream
-                if (ms1 != null)
+                if (outputStream != null)
                 {
-                    ms1.Close();
+                    outputStream.Close();
                 }
             }
         }//end of EncryptFile
@@ -188,7 +188,7 @@ namespace Pritatro.Common.Communication.TetraSecurity
             MemoryStream ms = null;
 
             //Output stream
-            MemoryStream ms1 = null;
+            MemoryStream outputStream = null;
 
             try
             {
@@ -222,12 +222,12 @@ namespace Pritatro.Common.Communication.TetraSecurity
                 ms = new MemoryStream(byteIn);
 
                 //Output buffer
-                ms1 = new MemoryStream();
+                outputStream = new MemoryStream();
 
-                ms1.SetLength(byteIn.Length);
+                outputStream.SetLength(byteIn.Length);
 
                 //Get encrypted stream
-                cryptoStream = new CryptoStream(ms1, cryptoService.CreateEncryptor(), CryptoStreamMode.Write);
+                cryptoStream = new CryptoStream(outputStream, cryptoService.CreateEncryptor(), CryptoStreamMode.Write);
 
                 //While we have data
                 while (rdlen < totalLen)
@@ -244,7 +244,7 @@ namespace Pritatro.Common.Communication.TetraSecurity
                 cryptoStream.FlushFinalBlock();
 
                 //Fill output buffer
-                bufferOutput = ms1.ToArray();
+                bufferOutput = outputStream.ToArray();
             }
             catch (CSecureException)
             {
@@ -268,9 +268,9 @@ namespace Pritatro.Common.Communication.TetraSecurity
                 }
 
                 //Close output stream
-                if (ms1 != null)
+                if (outputStream != null)
                 {
-                    ms1.Close();
+                    outputStream.Close();
                 }
             }
         }//end of EncryptFile_Old
