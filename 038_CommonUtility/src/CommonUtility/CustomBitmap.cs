@@ -108,102 +108,102 @@ namespace CommonUtility
         /// <returns></returns>
         public bool ProcessBMP(ref BitmapStruct sbmp, byte[] bytesFile)
         {
-            byte[] temp2 = new byte[2];
-            byte[] temp4 = new byte[4];
+            byte[] twoBytes = new byte[2];
+            byte[] fourBytes = new byte[4];
             if (bytesFile.Length < 54)
             {
                 return false;
             }
         //***********Header Information*******************
             // 0-1:BMP file identifier:2bytes
-            temp2[0] = bytesFile[0];
-            temp2[1] = bytesFile[1];
-            sbmp.Header.Identifier = FromBytesToString(temp2);
+            twoBytes[0] = bytesFile[0];
+            twoBytes[1] = bytesFile[1];
+            sbmp.Header.Identifier = FromBytesToString(twoBytes);
             if (!sbmp.Header.Identifier.Equals("BM"))
             {
                 return false;
             }
             // 2-5:Total file size:4bytes
-            temp4[0] = bytesFile[2];
-            temp4[1] = bytesFile[3];
-            temp4[2] = bytesFile[4];
-            temp4[3] = bytesFile[5];
-            sbmp.Header.FileSize = FromBytesToInt32(temp4);
+            fourBytes[0] = bytesFile[2];
+            fourBytes[1] = bytesFile[3];
+            fourBytes[2] = bytesFile[4];
+            fourBytes[3] = bytesFile[5];
+            sbmp.Header.FileSize = FromBytesToInt32(fourBytes);
  
             // 10-13:Bitmap data block offset:4bytes
-            temp4[0] = bytesFile[10];
-            temp4[1] = bytesFile[11];
-            temp4[2] = bytesFile[12];
-            temp4[3] = bytesFile[13];
-            sbmp.Header.BitMapDataOffset = FromBytesToInt32(temp4);
+            fourBytes[0] = bytesFile[10];
+            fourBytes[1] = bytesFile[11];
+            fourBytes[2] = bytesFile[12];
+            fourBytes[3] = bytesFile[13];
+            sbmp.Header.BitMapDataOffset = FromBytesToInt32(fourBytes);
  
             // 14-17:Bitmap header size:4bytes
-            temp4[0] = bytesFile[14];
-            temp4[1] = bytesFile[15];
-            temp4[2] = bytesFile[16];
-            temp4[3] = bytesFile[17];
-            sbmp.Header.BitMapHeaderSize = FromBytesToInt32(temp4);
+            fourBytes[0] = bytesFile[14];
+            fourBytes[1] = bytesFile[15];
+            fourBytes[2] = bytesFile[16];
+            fourBytes[3] = bytesFile[17];
+            sbmp.Header.BitMapHeaderSize = FromBytesToInt32(fourBytes);
  
             // 18-21:Width of the bitmap:4bytes
-            temp4[0] = bytesFile[18];
-            temp4[1] = bytesFile[19];
-            temp4[2] = bytesFile[20];
-            temp4[3] = bytesFile[21];
-            sbmp.Header.Width = FromBytesToInt32(temp4);
+            fourBytes[0] = bytesFile[18];
+            fourBytes[1] = bytesFile[19];
+            fourBytes[2] = bytesFile[20];
+            fourBytes[3] = bytesFile[21];
+            sbmp.Header.Width = FromBytesToInt32(fourBytes);
             
             // 22-25:Height of the bitmap:4bytes
-            temp4[0] = bytesFile[22];
-            temp4[1] = bytesFile[23];
-            temp4[2] = bytesFile[24];
-            temp4[3] = bytesFile[25];
-            sbmp.Header.Height = FromBytesToInt32(temp4);
+            fourBytes[0] = bytesFile[22];
+            fourBytes[1] = bytesFile[23];
+            fourBytes[2] = bytesFile[24];
+            fourBytes[3] = bytesFile[25];
+            sbmp.Header.Height = FromBytesToInt32(fourBytes);
             
             // 26-27:Number of color planes: 2bytes
-            temp2[0] = bytesFile[26];
-            temp2[1] = bytesFile[27];
-            sbmp.Header.Planes = (short)FromBytesToInt32(temp2);
+            twoBytes[0] = bytesFile[26];
+            twoBytes[1] = bytesFile[27];
+            sbmp.Header.Planes = (short)FromBytesToInt32(twoBytes);
             
             // 28-29:Bits per pixels: 2bytes
-            temp2[0] = bytesFile[28];
-            temp2[1] = bytesFile[29];
-            sbmp.Header.BitsPerPixel = (short)FromBytesToInt32(temp2);
+            twoBytes[0] = bytesFile[28];
+            twoBytes[1] = bytesFile[29];
+            sbmp.Header.BitsPerPixel = (short)FromBytesToInt32(twoBytes);
             
             // 30-33:Compression:4bytes
-            temp4[0] = bytesFile[30];
-            temp4[1] = bytesFile[31];
-            temp4[2] = bytesFile[32];
-            temp4[3] = bytesFile[33];
-            sbmp.Header.Compression = FromBytesToInt32(temp4);
+            fourBytes[0] = bytesFile[30];
+            fourBytes[1] = bytesFile[31];
+            fourBytes[2] = bytesFile[32];
+            fourBytes[3] = bytesFile[33];
+            sbmp.Header.Compression = FromBytesToInt32(fourBytes);
             //34-37:Bytes in the image itself
-            temp4[0] = bytesFile[34];
-            temp4[1] = bytesFile[35];
-            temp4[2] = bytesFile[36];
-            temp4[3] = bytesFile[37];
-            sbmp.Header.BitMapDataSize = FromBytesToInt32(temp4);
+            fourBytes[0] = bytesFile[34];
+            fourBytes[1] = bytesFile[35];
+            fourBytes[2] = bytesFile[36];
+            fourBytes[3] = bytesFile[37];
+            sbmp.Header.BitMapDataSize = FromBytesToInt32(fourBytes);
             //38-41: Horizontal resolution in pixel per meter
-            temp4[0] = bytesFile[38];
-            temp4[1] = bytesFile[39];
-            temp4[2] = bytesFile[40];
-            temp4[3] = bytesFile[41];
-            sbmp.Header.HResolution = FromBytesToInt32(temp4);
+            fourBytes[0] = bytesFile[38];
+            fourBytes[1] = bytesFile[39];
+            fourBytes[2] = bytesFile[40];
+            fourBytes[3] = bytesFile[41];
+            sbmp.Header.HResolution = FromBytesToInt32(fourBytes);
             //42-45: Vertical resolution in pixel per meter
-            temp4[0] = bytesFile[42];
-            temp4[1] = bytesFile[43];
-            temp4[2] = bytesFile[44];
-            temp4[3] = bytesFile[45];
-            sbmp.Header.VResolution = FromBytesToInt32(temp4);
+            fourBytes[0] = bytesFile[42];
+            fourBytes[1] = bytesFile[43];
+            fourBytes[2] = bytesFile[44];
+            fourBytes[3] = bytesFile[45];
+            sbmp.Header.VResolution = FromBytesToInt32(fourBytes);
             //46-49: Number of colors
-            temp4[0] = bytesFile[46];
-            temp4[1] = bytesFile[47];
-            temp4[2] = bytesFile[48];
-            temp4[3] = bytesFile[49];
-            sbmp.Header.Colors = FromBytesToInt32(temp4);
+            fourBytes[0] = bytesFile[46];
+            fourBytes[1] = bytesFile[47];
+            fourBytes[2] = bytesFile[48];
+            fourBytes[3] = bytesFile[49];
+            sbmp.Header.Colors = FromBytesToInt32(fourBytes);
             //50-53: Number of important colors
-            temp4[0] = bytesFile[50];
-            temp4[1] = bytesFile[51];
-            temp4[2] = bytesFile[52];
-            temp4[3] = bytesFile[53];
-            sbmp.Header.ImportantColors = FromBytesToInt32(temp4);
+            fourBytes[0] = bytesFile[50];
+            fourBytes[1] = bytesFile[51];
+            fourBytes[2] = bytesFile[52];
+            fourBytes[3] = bytesFile[53];
+            sbmp.Header.ImportantColors = FromBytesToInt32(fourBytes);
 
             //***********************Get Palette*************************
             if (sbmp.Header.BitMapDataOffset < 54 || sbmp.Header.BitMapDataOffset > bytesFile.Length)

@@ -29,8 +29,8 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
 
             var sourceVersion = ParseFirmwareVersion(sourceFW);
             var targetVersion = ParseFirmwareVersion(targetFW);
-            var p1 = ParseFirmwareVersion(_secureTargetFirmwareVersion);
-            var p2 = ParseFirmwareVersion(_upperLimitFirmwareVersion);
+            var secureTargetVersion = ParseFirmwareVersion(_secureTargetFirmwareVersion);
+            var upperLimitVersion = ParseFirmwareVersion(_upperLimitFirmwareVersion);
             // Equal versions and downgrades are never checked.
             if (sourceVersion >= targetVersion)
             {
@@ -38,15 +38,15 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
             }
             // A source exactly at the secured version falls into neither branch. A source at or
             // above the upper limit is not checked either.
-            if (sourceVersion < p1)
+            if (sourceVersion < secureTargetVersion)
             {
-                if (!psdtPair.RxTxLayoutMatched() && !targetVersion.Equals(p1))
+                if (!psdtPair.RxTxLayoutMatched() && !targetVersion.Equals(secureTargetVersion))
                 {
                     throw new LegacyCommonException((CommonErrorCode)110185, string.Format("Error: #{0}, PSDT Data: {1}", 110185, psdtPair.ToString()));
                 }
             }
-            else if (sourceVersion > p1
-                && sourceVersion < p2)
+            else if (sourceVersion > secureTargetVersion
+                && sourceVersion < upperLimitVersion)
             {
                 if (!psdtPair.RxTxVersionMatched())
                 {
@@ -67,10 +67,10 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
                 return;
             }
             var sourceVersion = ParseFirmwareVersion(sourceFW);
-            var p1 = ParseFirmwareVersion(_secureTargetFirmwareVersion);
-            var p2 = ParseFirmwareVersion(_upperLimitFirmwareVersion);
-            if (sourceVersion > p1
-                && sourceVersion < p2)
+            var secureTargetVersion = ParseFirmwareVersion(_secureTargetFirmwareVersion);
+            var upperLimitVersion = ParseFirmwareVersion(_upperLimitFirmwareVersion);
+            if (sourceVersion > secureTargetVersion
+                && sourceVersion < upperLimitVersion)
             {
                 if (!psdtPair.RxTxVersionMatched())
                 {
