@@ -137,26 +137,26 @@ namespace Pritatro.CommonCPS.Server.EntityModel
                 {
                     if (property.GetCustomAttribute<CompareIgnoreAttribute>() == null)
                     {
-                        var tmp = this.GetType().GetProperty(property.Name).GetValue(this);
-                        var tmpl = objToCompare.GetType().GetProperty(property.Name).GetValue(objToCompare);
+                        var thisValue = this.GetType().GetProperty(property.Name).GetValue(this);
+                        var otherValue = objToCompare.GetType().GetProperty(property.Name).GetValue(objToCompare);
                         // Handle Array
-                        if (tmp is Array One && tmpl is Array Two)
+                        if (thisValue is Array thisArray && otherValue is Array otherArray)
                         {
                             // Arrays such as byte arrays are compared element by element, because
                             // array Equals only checks the reference.
-                            if (One.Cast<object>().SequenceEqual(Two.Cast<object>()))
+                            if (thisArray.Cast<object>().SequenceEqual(otherArray.Cast<object>()))
                                 continue;
                             else
                                 return false;
                         }
                         // List and SubEntity: don't compare, this is just a followup data, doesn't impact Identical.
-                        if (tmp is System.Collections.ICollection || tmpl is System.Collections.ICollection
-                            || tmp is IEntity || tmpl is IEntity)
+                        if (thisValue is System.Collections.ICollection || otherValue is System.Collections.ICollection
+                            || thisValue is IEntity || otherValue is IEntity)
                             continue;
                         // Exactly one side null means different; both null falls through as equal.
-                        if (tmp == null ^ tmpl == null)
+                        if (thisValue == null ^ otherValue == null)
                             return false;
-                        if (tmp != null && !tmp.Equals(tmpl))
+                        if (thisValue != null && !thisValue.Equals(otherValue))
                             return false;
                     }
                 }

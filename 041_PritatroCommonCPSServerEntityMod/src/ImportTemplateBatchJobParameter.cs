@@ -17,11 +17,11 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         /// <summary>
         /// The template is stored as given, with no null check.
         /// </summary>
-        public ImportTemplateBatchJobParameter(Guid batchJobContainerUuid, Template temp)
+        public ImportTemplateBatchJobParameter(Guid batchJobContainerUuid, Template template)
             : base(ProductFamily.None)
         {
             BatchJobContainerUuid = batchJobContainerUuid;
-            Template = temp;
+            Template = template;
             // The job type is the generic Import value.
             JobType = JobType.Import;
         }

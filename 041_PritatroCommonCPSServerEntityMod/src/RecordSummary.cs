@@ -68,11 +68,11 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         {
             if (obj is IRecordSummary)
             {
-                IRecordSummary temp = obj as IRecordSummary;
+                IRecordSummary other = obj as IRecordSummary;
                 // Compares hash codes and SetName, then the UUID strings when the other side is a
                 // RecordSummary, so colliding hashes of different UUIDs do not count as equal.
-                return temp != null && (temp.GetHashCode() == GetHashCode() && temp.SetName == SetName)
-                    && (!(temp is RecordSummary) || ((RecordSummary)temp).UUID == UUID);
+                return other != null && (other.GetHashCode() == GetHashCode() && other.SetName == SetName)
+                    && (!(other is RecordSummary) || ((RecordSummary)other).UUID == UUID);
             }
             return false;
 
