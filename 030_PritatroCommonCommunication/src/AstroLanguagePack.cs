@@ -65,11 +65,11 @@ namespace Pritatro.Common.Communication
                 // Every entry is cast to AstroFilePackInfo inside the predicate, so a list holding
                 // any other LanguagePackBase type throws here; only the first LPFile entry is
                 // used.
-                AstroFilePackInfo tLp = (AstroFilePackInfo)this._lpData.LanguagePacks.Find(delegate(LanguagePackBase lp) { return ((AstroFilePackInfo)lp).fileType == AstroFilePackInfo.LanguagePackType.LanguagePack; });
-                if (tLp != null && !string.IsNullOrEmpty(tLp.encFileName) && File.Exists(tLp.encFileName))
+                AstroFilePackInfo languagePackEntry = (AstroFilePackInfo)this._lpData.LanguagePacks.Find(delegate(LanguagePackBase lp) { return ((AstroFilePackInfo)lp).fileType == AstroFilePackInfo.LanguagePackType.LanguagePack; });
+                if (languagePackEntry != null && !string.IsNullOrEmpty(languagePackEntry.encFileName) && File.Exists(languagePackEntry.encFileName))
                 {
                     TornevanXMLEncryptDecrypt xmlEncrypt = new TornevanXMLEncryptDecrypt();
-                    this.langPackDoc = xmlEncrypt.DecryptXMLFile(tLp.encFileName);
+                    this.langPackDoc = xmlEncrypt.DecryptXMLFile(languagePackEntry.encFileName);
                 }
                 else
                 {
@@ -98,11 +98,11 @@ namespace Pritatro.Common.Communication
 
                 // Takes the first ManifestFile entry; it is read whole and decrypted into memory
                 // once at construction and reused by GetDataForLp.
-                AstroFilePackInfo tLp = (AstroFilePackInfo)this._lpData.LanguagePacks.Find(delegate(LanguagePackBase lp) { return ((AstroFilePackInfo)lp).fileType == AstroFilePackInfo.LanguagePackType.Manifest; });
+                AstroFilePackInfo manifestEntry = (AstroFilePackInfo)this._lpData.LanguagePacks.Find(delegate(LanguagePackBase lp) { return ((AstroFilePackInfo)lp).fileType == AstroFilePackInfo.LanguagePackType.Manifest; });
 
-                if (tLp != null && !string.IsNullOrEmpty(tLp.encFileName) && File.Exists(tLp.encFileName))
+                if (manifestEntry != null && !string.IsNullOrEmpty(manifestEntry.encFileName) && File.Exists(manifestEntry.encFileName))
                 {
-                    this.ReadFile(out this.manifest, tLp.encFileName, true);
+                    this.ReadFile(out this.manifest, manifestEntry.encFileName, true);
                 }
                 else
                 {

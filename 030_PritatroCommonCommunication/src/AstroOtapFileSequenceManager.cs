@@ -219,15 +219,15 @@ namespace Pritatro.Common.Communication
                     || this.ExtendedDeviceInfo.ConnectionInfo.ConnectionType == ConnectionType.DirectUSB)
                 {
                     //Process Language Pack File                
-                    AstroFilePackInfo tLp = writePBA.LanguagePackData.LanguagePacks[0] as AstroFilePackInfo;                     
-                    if(tLp != null && File.Exists(tLp.sourceFilePath))
+                    AstroFilePackInfo firstLanguagePack = writePBA.LanguagePackData.LanguagePacks[0] as AstroFilePackInfo;                     
+                    if(firstLanguagePack != null && File.Exists(firstLanguagePack.sourceFilePath))
                         WriteLanguagePacks(writePBA.LanguagePackData);
-                    else if (tLp != null)
+                    else if (firstLanguagePack != null)
                     {
-                        // tLp is null when the first entry is not an AstroFilePackInfo, and then
+                        // firstLanguagePack is null when the first entry is not an AstroFilePackInfo, and then
                         // no warning can be put on it.
-                        tLp.warningOTAPErrorCode = ((int)CommonCommunicationErrorCode.LANGUAGEPACK_NOT_EXISTS);
-                        tLp.warningOTAPErrorId = CommonCommunicationErrorCode.LANGUAGEPACK_NOT_EXISTS.ToString();
+                        firstLanguagePack.warningOTAPErrorCode = ((int)CommonCommunicationErrorCode.LANGUAGEPACK_NOT_EXISTS);
+                        firstLanguagePack.warningOTAPErrorId = CommonCommunicationErrorCode.LANGUAGEPACK_NOT_EXISTS.ToString();
                     }
                 }
                 else

@@ -237,12 +237,12 @@ namespace Pritatro.Common.Communication
                     }
 
                     //this code block is for deciding deleteType.. it should delete the lang.mnf file only
-                    AstroFilePackInfo temp = (AstroFilePackInfo)DeleteLPData.LanguagePacks.Find(lp => ((AstroFilePackInfo)lp).radioFilePath == langPackInfo.ManifestFile);
-                    if (temp != null)
+                    AstroFilePackInfo manifestEntry = (AstroFilePackInfo)DeleteLPData.LanguagePacks.Find(lp => ((AstroFilePackInfo)lp).radioFilePath == langPackInfo.ManifestFile);
+                    if (manifestEntry != null)
                     {
                         // The manifest entry is typed as Manifest so that the delete step can
                         // treat it apart from the pack files.
-                        temp.fileType = AstroFilePackInfo.LanguagePackType.Manifest;
+                        manifestEntry.fileType = AstroFilePackInfo.LanguagePackType.Manifest;
                     }
 
                     return (LPUpdateType.DeleteAllLP);
@@ -340,10 +340,10 @@ namespace Pritatro.Common.Communication
                     }
 
                     //this code block is for deciding deleteType.. it should delete the lang.mnf file only
-                    AstroFilePackInfo temp = (AstroFilePackInfo)DeleteLPData.LanguagePacks.Find(lp => ((AstroFilePackInfo)lp).radioFilePath == langPackInfo.ManifestFile);
-                    if (temp != null)
+                    AstroFilePackInfo manifestEntry = (AstroFilePackInfo)DeleteLPData.LanguagePacks.Find(lp => ((AstroFilePackInfo)lp).radioFilePath == langPackInfo.ManifestFile);
+                    if (manifestEntry != null)
                     {
-                        temp.fileType = AstroFilePackInfo.LanguagePackType.Manifest;
+                        manifestEntry.fileType = AstroFilePackInfo.LanguagePackType.Manifest;
                     }
 
                     return (LPUpdateType.DeleteAllLP);
