@@ -551,13 +551,13 @@ namespace Pritatro.Common.Communication.CommonUtil
             int sSize,
             LanguagePackData LPData)
         {
-            AstroFilePackInfo voc = new AstroFilePackInfo();
-            voc.fileType = LPType;
-            voc.sourceFilePath = sLPFileName;
-            voc.radioFileSize = sSize;
-            voc.encFileName = sEncFileName;
-            voc.sourceFileId = sLpFileId;
-            LPData.LanguagePacks.Add(voc);
+            AstroFilePackInfo info = new AstroFilePackInfo();
+            info.fileType = LPType;
+            info.sourceFilePath = sLPFileName;
+            info.radioFileSize = sSize;
+            info.encFileName = sEncFileName;
+            info.sourceFileId = sLpFileId;
+            LPData.LanguagePacks.Add(info);
         }
 
         /// <summary>
@@ -567,20 +567,20 @@ namespace Pritatro.Common.Communication.CommonUtil
         private void PopulateManifestData(AstroFilePackInfo.LanguagePackType LPType,
             string sLPFileName, string sEncFileName, int sSize, LanguagePackData LPData, LPUpdateType updateType)
         {
-            AstroFilePackInfo voc = new AstroFilePackInfo();
-            voc.fileType = LPType;
+            AstroFilePackInfo info = new AstroFilePackInfo();
+            info.fileType = LPType;
             if (updateType == LPUpdateType.WriteThenDeletLP)
             {
-                voc.radioFilePath = sLPFileName;
+                info.radioFilePath = sLPFileName;
             }
             else if ((updateType == LPUpdateType.DeleteThenWriteLP) ||
                 (updateType == LPUpdateType.OnlyWriteNoDeleteLP))
             {
-                voc.sourceFilePath = sLPFileName;
+                info.sourceFilePath = sLPFileName;
             }
-            voc.radioFileSize = sSize;
-            voc.encFileName = sEncFileName;
-            LPData.LanguagePacks.Add(voc);
+            info.radioFileSize = sSize;
+            info.encFileName = sEncFileName;
+            LPData.LanguagePacks.Add(info);
         }
 
         /// <summary>
