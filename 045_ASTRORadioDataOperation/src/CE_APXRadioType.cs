@@ -32,12 +32,12 @@ namespace ASTRO.RadioDataOperation
         /// </summary>
         private static APXRadioType GetRadioType(List<BL.Core.Interface.INode> blNodes)
         {
-            IBoolField f1 = blNodes[0] as IBoolField;
-            IBoolField f2 = blNodes[1] as IBoolField;
+            IBoolField mobileFlag = blNodes[0] as IBoolField;
+            IBoolField noDisplayFlag = blNodes[1] as IBoolField;
             APXRadioType radioType = APXRadioType.Portable;
-            if (f1.Value)
+            if (mobileFlag.Value)
                 radioType = APXRadioType.Mobile;
-            else if (f2.Value)
+            else if (noDisplayFlag.Value)
                 radioType = APXRadioType.PortableNoDisplay;
             return radioType;
         }
