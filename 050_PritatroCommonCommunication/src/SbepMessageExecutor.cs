@@ -226,15 +226,15 @@ namespace Pritatro.Common.Communication
 
                         if (nReSendLastCommandResult == TetraMsgOpResult.MSG_OPOK)
                         {
-                            StringBuilder s1 = new StringBuilder();
-                            s1.Append("!!!!!! Read reply after re-send last command Successful: ");
+                            StringBuilder replyText = new StringBuilder();
+                            replyText.Append("!!!!!! Read reply after re-send last command Successful: ");
 
                             foreach (byte readback in replyAfterReSend)
                             {
-                                s1.Append(" ");
-                                s1.Append(readback.ToString("X2"));
+                                replyText.Append(" ");
+                                replyText.Append(readback.ToString("X2"));
                             }
-                            LogManager.GetLogger(TetraCommConstants.COMM_LOGGER_NAME).Error(s1.ToString());
+                            LogManager.GetLogger(TetraCommConstants.COMM_LOGGER_NAME).Error(replyText.ToString());
                             LogManager.GetLogger(TetraCommConstants.COMM_LOGGER_NAME).Error("!!!!!! Set the command reply to data gotten after re-send last command...");
                             replyMessage = replyAfterReSend;
                             nOperationResult = TetraMsgOpResult.MSG_OPOK;
