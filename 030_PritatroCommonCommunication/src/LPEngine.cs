@@ -609,11 +609,11 @@ namespace Pritatro.Common.Communication
 
                     eachWriteLpFile = ((LanguagePackBase)item).sourceFilePath;
 
-                    foreach (AstroFilePackInfo item1 in newDelLPList)
+                    foreach (AstroFilePackInfo deleteItem in newDelLPList)
                     {
                         //Delete package file name
 
-                        deviceLpFile = item1.radioFilePath;
+                        deviceLpFile = deleteItem.radioFilePath;
 
                         try
                         {
@@ -658,7 +658,7 @@ namespace Pritatro.Common.Communication
                                                 // An older package file is not written, and the
                                                 // newer radio file is not deleted.
                                                 WriteLPData.LanguagePacks.Remove(item);
-                                                DeleteLPData.LanguagePacks.Remove(item1);
+                                                DeleteLPData.LanguagePacks.Remove(deleteItem);
                                             }
                                             else
                                             {
