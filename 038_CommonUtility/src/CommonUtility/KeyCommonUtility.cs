@@ -1353,8 +1353,8 @@ namespace CommonUtility {
 
                 // Privacy values are checked with isBlankValueValid false, so an empty or "∅"
                 // value becomes null rather than being rejected along with the key.
-                var value2 = value.Trim().ToUpperInvariant();
-                if (!this.IsPrivacyKeyValueValid(value2))
+                var normalizedValue = value.Trim().ToUpperInvariant();
+                if (!this.IsPrivacyKeyValueValid(normalizedValue))
                 {
                     key.Value = null;
                 }
@@ -1364,7 +1364,7 @@ namespace CommonUtility {
                     {
                         // The "∅" marker cannot reach here because IsPrivacyKeyValueValid with
                         // default arguments rejects it; the catch still guards the conversion.
-                        key.Value = Convert.ToInt64(value2, 16);
+                        key.Value = Convert.ToInt64(normalizedValue, 16);
                     }
                     catch
                     {
@@ -1419,14 +1419,14 @@ namespace CommonUtility {
 
                 // Upper-casing normalises symmetric values, so "ab12" and "AB12" load as the same
                 // value.
-                var value2 = value.Trim().ToUpperInvariant();
-                if (!this.IsSymmetricKeyValueValid(value2))
+                var normalizedValue = value.Trim().ToUpperInvariant();
+                if (!this.IsSymmetricKeyValueValid(normalizedValue))
                 {
                     key.Value = null;
                 }
                 else
                 {
-                    key.Value = value2;
+                    key.Value = normalizedValue;
                 }
 
                 if (this.IsSymmetricKeyIDValid(key.Id))
@@ -1444,14 +1444,14 @@ namespace CommonUtility {
                     Alias = alias
                 };
 
-                var value2 = value.Trim().ToUpperInvariant();
+                var normalizedValue = value.Trim().ToUpperInvariant();
                 // Pre-shared keys are kept whenever the alias is non-empty; their values are not
                 // validated here, so any trimmed, upper-cased text is stored.
                 if (!string.IsNullOrEmpty(alias))
                 {
                     try
                     {
-                        key.Value = value2;
+                        key.Value = normalizedValue;
                     }
                     catch
                     {
