@@ -79,8 +79,8 @@ namespace SSLMangrComp.Packets
                         }
                         break;
                     case 0x02:
-                        int j2 = (int)data[i+1];
-                        Event = Encoding.Unicode.GetString(data, i+2, j2);
+                        int eventLength = (int)data[i+1];
+                        Event = Encoding.Unicode.GetString(data, i+2, eventLength);
                         i += (UInt16)(data[i + 1] + 2);
                         break;
                     default:
