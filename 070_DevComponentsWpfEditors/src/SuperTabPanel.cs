@@ -890,8 +890,8 @@ namespace DevComponents.WpfEditors
                 int brakePoint = index - 1;
                 // The last header before the row's break is moved to the start of that row; stops
                 // if the row would overflow.
-                int i3 = solution[brakePoint];
-                double size = headerWidth[i3];
+                int headerIndex = solution[brakePoint];
+                double size = headerWidth[headerIndex];
                 rowWidth[index] += size;
                 if (rowWidth[index] > rowWidthLimit)
                 {
