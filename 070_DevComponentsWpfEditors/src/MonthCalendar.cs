@@ -1600,7 +1600,7 @@ namespace DevComponents.WpfEditors
         [System.ComponentModel.Localizable(true)]
         public object TodayButtonContent
         {
-            get { return (object)GetValue(TodayButtonContentProperty); }
+            get { return GetValue(TodayButtonContentProperty); }
             set { SetValue(TodayButtonContentProperty, value); }
         }
         #endregion
@@ -1618,7 +1618,7 @@ namespace DevComponents.WpfEditors
         [System.ComponentModel.Localizable(true)]
         public object ClearButtonContent
         {
-            get { return (object)GetValue(ClearButtonContentProperty); }
+            get { return GetValue(ClearButtonContentProperty); }
             set { SetValue(ClearButtonContentProperty, value); }
         }
         #endregion

@@ -85,7 +85,7 @@ namespace DevComponents.WpfEditors.Primitives
         /// </summary>
         public static readonly DependencyProperty IsTodayProperty =
             DependencyProperty.Register("IsToday", typeof(bool), typeof(MonthCalendarDayLabel),
-                new FrameworkPropertyMetadata((bool)false));
+                new FrameworkPropertyMetadata(false));
 
         /// <summary>
         /// Gets or sets whether cell represent date in one of the trailing months.
@@ -101,7 +101,7 @@ namespace DevComponents.WpfEditors.Primitives
         /// </summary>
         private static readonly DependencyPropertyKey IsTrailingPropertyKey =
             DependencyProperty.RegisterReadOnly("IsTrailing", typeof(bool), typeof(MonthCalendarDayLabel),
-                new UIPropertyMetadata((bool)false));
+                new UIPropertyMetadata(false));
         /// <summary>
         /// Identifies the <see cref="IsTrailing"/> dependency property.
         /// </summary>
