@@ -48,8 +48,7 @@ namespace Pritatro.Common.Communication
         protected sealed override HttpContent CreateRequestContent()
         {
             // The password is sent as plain UTF-8 text in the body.
-            var content = new StringContent(_password, Encoding.UTF8);
-            return content;
+            return new StringContent(_password, Encoding.UTF8);
         }
     }
 }

@@ -33,8 +33,7 @@ namespace ASTRO.RadioDataOperation
             }
             
             // The formatted string is also returned under the first child item name.
-            Dictionary<string, object> childDic = new Dictionary<string, object> { { this.ThisMapOfSyncItem.ChildItemNames[0], strDisplay } };
-            return childDic;
+            return new Dictionary<string, object> { { this.ThisMapOfSyncItem.ChildItemNames[0], strDisplay } };
         }
 
         public override object ConvertFromBL2EM(List<BL.Core.Interface.INode> blNodes)

@@ -127,8 +127,7 @@ namespace ASTRO.Metadata
         {
             // GetType() gives the runtime type, not this class. A subclass defined in another
             // assembly would read resources from that assembly instead.
-            var resourceStream = EmbeddedResourceManager.GetStreamReader(this.GetType().Assembly, resourceName);
-            return resourceStream;
+            return EmbeddedResourceManager.GetStreamReader(this.GetType().Assembly, resourceName);
         }
 
         /// <summary>

@@ -105,8 +105,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels
                             // A graph that reads but is not a T fails here as well.
                             if (obj is T)
                             {
-                                var rntObj = (T)obj;
-                                return rntObj;
+                                return (T)obj;
                             }
                             throw new SerializationException(string.Format(CultureInfo.InvariantCulture, "The object deserialized was not compatible with {0}", typeof(T)));
                         }
@@ -131,8 +130,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels
                                 // falls through to the throw below.
                                 if (objTmp is T)
                                 {
-                                    var rntObj = (T)objTmp;
-                                    return rntObj;
+                                    return (T)objTmp;
                                 }
                             }
                         }
