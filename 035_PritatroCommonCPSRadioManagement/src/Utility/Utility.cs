@@ -601,7 +601,6 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
             // already appears among the referenced addresses of the same classful network.
             // Otherwise updateIP is returned unchanged.
             int ipClass = -1;
-            var temp = new List<string>();
             IList<string> ipSameWebset = new List<string>();
 
             if (!String.IsNullOrEmpty(updateIP))
