@@ -390,9 +390,9 @@ namespace Pritatro.Common.Communication
                 return false;
             }
 
-            foreach (char tmp in pwd)
+            foreach (char passwordChar in pwd)
             {
-                if (tmp > '~' || tmp < ' ')
+                if (passwordChar > '~' || passwordChar < ' ')
                 {
                     return false;
                 }
