@@ -411,14 +411,14 @@ namespace Pritatro.Common.Communication.TetraSecurity
         /// <returns>Success(true),Failed(false).</returns>
         private static bool MixBlock(byte[] bufferIn, ref byte[] bufferOut, byte[] key, byte[] IV)
         {
-            using (MemoryStream tmpMs = new MemoryStream(bufferIn))
+            using (MemoryStream inputStream = new MemoryStream(bufferIn))
             {
                 using (CEncodeDecode core = new CEncodeDecode())
                 {
                     // get data into byte array
-                    byte[] bufferConvert = new byte[tmpMs.Length];
-                    tmpMs.Seek(0, SeekOrigin.Begin);
-                    tmpMs.Read(bufferConvert, 0, bufferConvert.Length);
+                    byte[] bufferConvert = new byte[inputStream.Length];
+                    inputStream.Seek(0, SeekOrigin.Begin);
+                    inputStream.Read(bufferConvert, 0, bufferConvert.Length);
 
                     // mix file into memory stream
                     core.EncryptFile(bufferConvert, ref bufferOut, key, IV);
