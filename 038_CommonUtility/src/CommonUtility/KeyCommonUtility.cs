@@ -413,11 +413,11 @@ namespace CommonUtility {
                 return false;
             }
 
-            var tempVal = psKeyValue.Trim();
+            var trimmedValue = psKeyValue.Trim();
 
             // The all-F check ignores case but the all-zero check is exact; both compare the
             // trimmed value while the pattern below tests the original string.
-            if (tempVal.ToUpperInvariant().Equals("FFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFF") || tempVal.Equals("00000000000000000000000000000000"))
+            if (trimmedValue.ToUpperInvariant().Equals("FFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFF") || trimmedValue.Equals("00000000000000000000000000000000"))
             {
                 return false;
             }

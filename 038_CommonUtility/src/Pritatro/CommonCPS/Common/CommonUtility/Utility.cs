@@ -69,13 +69,13 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
         /// <returns>true/false</returns>
         public static bool IsFirmwareLPCompatible(string hostVersion, ref string stat, string languageName, bool IsPortable)
         {
-            short tempMajorVersion = 0;
+            short majorVersion = 0;
             try
             {
                 // The two characters after the one-letter prefix are read as a decimal major
                 // version, so "R08.01.00" gives 8. A string shorter than three characters, or with
                 // non-digits there, returns false.
-                tempMajorVersion = Convert.ToInt16(hostVersion.Substring(1, 2), 10);
+                majorVersion = Convert.ToInt16(hostVersion.Substring(1, 2), 10);
             }
             catch
             {
@@ -84,7 +84,7 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
 
             // R firmware from major 8 up returns true for every language pack. Older firmware
             // returns true unless a branch below rejects the pack.
-            bool flag = hostVersion.StartsWith("R", StringComparison.Ordinal) && tempMajorVersion >= 8;
+            bool flag = hostVersion.StartsWith("R", StringComparison.Ordinal) && majorVersion >= 8;
             if (flag)
             {
                 return true;
@@ -92,8 +92,8 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
 
             // D and B firmware sit one major version behind R in every branch, so R05 and D04
             // share a branch.
-            if ((hostVersion.StartsWith("R", StringComparison.Ordinal) && tempMajorVersion < 5) ||
-                ((hostVersion.StartsWith("D", StringComparison.Ordinal) || hostVersion.StartsWith("B", StringComparison.Ordinal)) && tempMajorVersion < 4))
+            if ((hostVersion.StartsWith("R", StringComparison.Ordinal) && majorVersion < 5) ||
+                ((hostVersion.StartsWith("D", StringComparison.Ordinal) || hostVersion.StartsWith("B", StringComparison.Ordinal)) && majorVersion < 4))
             {
                 if (!string.IsNullOrEmpty(languageName))
                 {
@@ -115,8 +115,8 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
                     }
                 }
             }
-            else if ((hostVersion.StartsWith("R", StringComparison.Ordinal) && tempMajorVersion == 5) ||
-                     ((hostVersion.StartsWith("D", StringComparison.Ordinal) || hostVersion.StartsWith("B", StringComparison.Ordinal)) && tempMajorVersion == 4))
+            else if ((hostVersion.StartsWith("R", StringComparison.Ordinal) && majorVersion == 5) ||
+                     ((hostVersion.StartsWith("D", StringComparison.Ordinal) || hostVersion.StartsWith("B", StringComparison.Ordinal)) && majorVersion == 4))
             {
                 if (string.IsNullOrEmpty(languageName) || languageName == LP_French || languageName == LP_Spanish || languageName == LP_Portuguese || languageName == LP_Hebrew)
                 {
@@ -126,8 +126,8 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
                     }
                 }
             }
-            else if ((hostVersion.StartsWith("R", StringComparison.Ordinal) && tempMajorVersion == 6) ||
-                     ((hostVersion.StartsWith("D", StringComparison.Ordinal) || hostVersion.StartsWith("B", StringComparison.Ordinal)) && tempMajorVersion == 5))
+            else if ((hostVersion.StartsWith("R", StringComparison.Ordinal) && majorVersion == 6) ||
+                     ((hostVersion.StartsWith("D", StringComparison.Ordinal) || hostVersion.StartsWith("B", StringComparison.Ordinal)) && majorVersion == 5))
             {
                 if ((string.IsNullOrEmpty(languageName) || languageName == LP_French
                      || languageName == LP_Spanish || languageName == LP_Portuguese ||
@@ -136,8 +136,8 @@ namespace Pritatro.CommonCPS.Common.CommonUtility
                     return false;
                 }
             }
-            else if ((hostVersion.StartsWith("R", StringComparison.Ordinal) && tempMajorVersion == 7) ||
-                     ((hostVersion.StartsWith("D", StringComparison.Ordinal) || hostVersion.StartsWith("B", StringComparison.Ordinal)) && tempMajorVersion == 6))
+            else if ((hostVersion.StartsWith("R", StringComparison.Ordinal) && majorVersion == 7) ||
+                     ((hostVersion.StartsWith("D", StringComparison.Ordinal) || hostVersion.StartsWith("B", StringComparison.Ordinal)) && majorVersion == 6))
             {
                 SupportSpeicallanguages(languageName, IsPortable);
             }
