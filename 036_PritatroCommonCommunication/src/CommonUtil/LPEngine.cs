@@ -436,18 +436,16 @@ namespace Pritatro.Common.Communication.CommonUtil
                                         Match delLang_match = pattern.Match(delLang);
                                         if (delLang_match.Success)
                                         {
-                                            // Despite the names, delVersion holds the package
-                                            // version and currVersion holds the radio version.
-                                            Version delVersion = new Version(lang_match.Value);
-                                            Version currVersion = new Version(delLang_match.Value);
+                                            Version packageVersion = new Version(lang_match.Value);
+                                            Version radioVersion = new Version(delLang_match.Value);
 
                                             // A newer package version keeps both files, so the new
                                             // one is written and the old one deleted.
-                                            if (delVersion.CompareTo(currVersion) > 0)
+                                            if (packageVersion.CompareTo(radioVersion) > 0)
                                             {
                                                 break;
                                             }
-                                            else if (delVersion.CompareTo(currVersion) == 0)
+                                            else if (packageVersion.CompareTo(radioVersion) == 0)
                                             {
                                                 // Equal versions move on to the next radio file
                                                 // without removing either.
