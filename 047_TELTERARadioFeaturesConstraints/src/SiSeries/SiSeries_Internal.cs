@@ -182,10 +182,10 @@ namespace TELTERA.RadioFeatures.Constraints.SiSeries
         [HostNode("Editable", "UserEnabledVideoPreBuffering")]
         public static bool ConUserEnabledVideoPreBuffering(INode self)
         {
-            var listF = self.GetSibling("PreBuffering") as IListField;
+            var preBuffering = self.GetSibling("PreBuffering") as IListField;
             // Zero pre-buffering locks the user toggle, and the matching setter below forces it to
             // false.
-            if (listF.Value == PreBuffering_Lov.ID_0.Key)
+            if (preBuffering.Value == PreBuffering_Lov.ID_0.Key)
             {
                 return false;
             }
@@ -195,8 +195,8 @@ namespace TELTERA.RadioFeatures.Constraints.SiSeries
         [HostNode("PassiveValueSetter", "UserEnabledVideoPreBuffering")]
         public static void ConSetUserEnabledVideoPreBuffering(INode self)
         {
-            var listF = self.GetSibling("PreBuffering") as IListField;
-            if (listF.Value == PreBuffering_Lov.ID_0.Key)
+            var preBuffering = self.GetSibling("PreBuffering") as IListField;
+            if (preBuffering.Value == PreBuffering_Lov.ID_0.Key)
             {
                 (self as IBoolField).Value = false;
             }
@@ -205,11 +205,11 @@ namespace TELTERA.RadioFeatures.Constraints.SiSeries
         [HostNode("Editable", "UserEnabledVideoPreBufferingDefault")]
         public static bool ConUserEnabledVideoPreBufferingDefault(INode self)
         {
-            var listF = self.GetSibling("PreBuffering") as IListField;
+            var preBuffering = self.GetSibling("PreBuffering") as IListField;
             var userPreBuffering = self.GetSibling("UserEnabledVideoPreBuffering") as IBoolField;
             // The default can be edited only when pre-buffering is non-zero and the user toggle is
             // on.
-            if (listF.Value == PreBuffering_Lov.ID_0.Key || !userPreBuffering.Value)
+            if (preBuffering.Value == PreBuffering_Lov.ID_0.Key || !userPreBuffering.Value)
             {
                 return false;
             }
@@ -219,10 +219,10 @@ namespace TELTERA.RadioFeatures.Constraints.SiSeries
         [HostNode("PassiveValueSetter", "UserEnabledVideoPreBufferingDefault")]
         public static void ConSetUserEnabledVideoPreBufferingDefault(INode self)
         {
-            var listF = self.GetSibling("PreBuffering") as IListField;
+            var preBuffering = self.GetSibling("PreBuffering") as IListField;
             var userPreBuffering = self.GetSibling("UserEnabledVideoPreBuffering") as IBoolField;
             // Keeps the default in step with the same condition: ON when both hold, otherwise OFF.
-            if (listF.Value != PreBuffering_Lov.ID_0.Key && userPreBuffering.Value)
+            if (preBuffering.Value != PreBuffering_Lov.ID_0.Key && userPreBuffering.Value)
             {
                 (self as IListField).Value = UserEnabledVideoPreBufferingDefault_Lov.ID_ON.Key;
             }
