@@ -93,10 +93,10 @@ namespace Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels
                             var knowTypes = new List<Type>();
                             foreach (var attr in clsType.GetCustomAttributes(typeof(KnownTypeAttribute), true))
                             {
-                                var knowT = attr as KnownTypeAttribute;
-                                if (knowT != null)
+                                var knownTypeAttribute = attr as KnownTypeAttribute;
+                                if (knownTypeAttribute != null)
                                 {
-                                    knowTypes.Add(knowT.Type);
+                                    knowTypes.Add(knownTypeAttribute.Type);
                                 }
                             }
 
