@@ -58,10 +58,10 @@ namespace BootstrapperApp.ViewModel
                 return;
 
             // Item1 tells whether any blocking process runs; Item2 lists the processes.
-            var result2 = await IsSomeApplicationRunningThatDeniesStartInstallation();
+            var blockingCheck = await IsSomeApplicationRunningThatDeniesStartInstallation();
             
-            if (!result2.Item1) _bootstrapperService.ApplyAction();
-            else if (new CloseAppsWindow.CloseAppsWindow(result2.Item2).ShowDialog() is true)
+            if (!blockingCheck.Item1) _bootstrapperService.ApplyAction();
+            else if (new CloseAppsWindow.CloseAppsWindow(blockingCheck.Item2).ShowDialog() is true)
             { 
                 // Re-runs the whole check after the dialog, so installation starts only once no
                 // listed process remains.
