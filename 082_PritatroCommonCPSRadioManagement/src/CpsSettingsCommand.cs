@@ -19,32 +19,32 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         {
             // Builds the settings dialog context from the stored user settings each time it opens,
             // so the dialog starts from the persisted values.
-            CpsSettingsContext ch = new CpsSettingsContext();
-            ch.DealerInfo.Left = UserConfig.Settings.DealerInfoLeft;
-            ch.DealerInfo.Center = UserConfig.Settings.DealerInfoMiddle;
-            ch.DealerInfo.Right = UserConfig.Settings.DealerInfoRight;
+            CpsSettingsContext settingsContext = new CpsSettingsContext();
+            settingsContext.DealerInfo.Left = UserConfig.Settings.DealerInfoLeft;
+            settingsContext.DealerInfo.Center = UserConfig.Settings.DealerInfoMiddle;
+            settingsContext.DealerInfo.Right = UserConfig.Settings.DealerInfoRight;
             bool uploadLog = false;
             // A missing or malformed value leaves uploadLog false, so log upload defaults to off.
             bool.TryParse(UserConfig.Settings.UploadLogToServer, out uploadLog);
-            ch.LogSetting.UploadToServer = uploadLog;
+            settingsContext.LogSetting.UploadToServer = uploadLog;
             // The restart option is always reset to ask next time and is never read from settings.
-            ch.LogSetting.RestartOption = RestartOptions.AskMeNextTimeRestart;
-            ch.SecureKeySettings.UseSecureKeyVisibility = UserConfig.Settings.UseSecureKeyVisibility;
-            ch.SecureKeySettings.RemindToUseArchivePassword = UserConfig.Settings.RemindToUseArchivePassword;
-            ch.SecureKeySettings.ArchiveProtectionFeatureFlagEnabled = UserConfig.Settings.ArchiveProtectionFeatureFlagEnabled;
-            ch.HiddenMessage.HiddenCapMaxRegisterWarningMessage = UserConfig.Settings.HiddenWarningMessageCapacityMaxFeatureRegister;
+            settingsContext.LogSetting.RestartOption = RestartOptions.AskMeNextTimeRestart;
+            settingsContext.SecureKeySettings.UseSecureKeyVisibility = UserConfig.Settings.UseSecureKeyVisibility;
+            settingsContext.SecureKeySettings.RemindToUseArchivePassword = UserConfig.Settings.RemindToUseArchivePassword;
+            settingsContext.SecureKeySettings.ArchiveProtectionFeatureFlagEnabled = UserConfig.Settings.ArchiveProtectionFeatureFlagEnabled;
+            settingsContext.HiddenMessage.HiddenCapMaxRegisterWarningMessage = UserConfig.Settings.HiddenWarningMessageCapacityMaxFeatureRegister;
 
             var dialogSetting = DialogVisibility.GetDialogVisibilitiesSetting().ToList();
             // Sorted by Operation so the dialog list has a stable order regardless of storage
             // order.
             dialogSetting.Sort((a, b) => a.Operation.CompareTo(b.Operation));
-            ch.Dialogs = new BindingList<DialogVisibility>(dialogSetting);
+            settingsContext.Dialogs = new BindingList<DialogVisibility>(dialogSetting);
 
             // Both flags are cleared before the dialog is shown so that a save or cancel from a
             // previous session is not seen again.
-            ch.IsSaved = false;
+            settingsContext.IsSaved = false;
             RuntimeInfo.IsCancelled = false;
-            CpsInternalInstances.Interaction.ShowCpsSettingsDialog(ch);
+            CpsInternalInstances.Interaction.ShowCpsSettingsDialog(settingsContext);
             return true;
         }
     }
