@@ -140,10 +140,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                     {
                         // Only the radios ticked in the dialog are combined with the no-confirm
                         // radios; cancelling the dialog discards nothing.
-                        var tmp = new List<RadioBase>(context.SelectedRadioPairs.Select(pair => pair.Radio));
-                        tmp.AddRange(radiosNoConfirmNeeded);
+                        var radiosToDiscard = new List<RadioBase>(context.SelectedRadioPairs.Select(pair => pair.Radio));
+                        radiosToDiscard.AddRange(radiosNoConfirmNeeded);
 
-                        DiscardCodeplugBatchOp op = new DiscardCodeplugBatchOp(tmp);
+                        DiscardCodeplugBatchOp op = new DiscardCodeplugBatchOp(radiosToDiscard);
                         ExecuteBatchOp(op);
                         return true;
                     }
