@@ -54,13 +54,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             string selectedRadioSerialNumber = selectRadioContext.SelectedDevices[0].SerialNumber;
 
             ObservableCollection<RadioBase> tempUIReadRadios = new ObservableCollection<RadioBase>();
-            RadioBase temp = null;
+            RadioBase tempRadio = null;
             try
             {
                 // A temporary radio built for firmware-upgrade mode supplies the firmware
                 // compatibility data. A CommonException shows its own resource message; any other
                 // failure is reported as device not found.
-                temp = this.LocalService.GenerateTempRadioForSROOperation(selectRadioContext.SelectedDevices[0], SROOperationMode.FirmwareUpgrade);
+                tempRadio = this.LocalService.GenerateTempRadioForSROOperation(selectRadioContext.SelectedDevices[0], SROOperationMode.FirmwareUpgrade);
             }
             catch (CommonException ex)
             {
@@ -73,7 +73,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 Interaction.ShowNotificationDialog(Resources.RMC_DEVICE_NOT_FOUND, Resources.Validator_MessageBox_Caption);
                 return null;
             }
-            tempUIReadRadios.Add(temp);
+            tempUIReadRadios.Add(tempRadio);
             tempUIReadRadios.Select(d => d.Clone() as RadioBase).ToList();
 
             SelectFirmwareContext selectFirmware = GenerateSelectFirmwareContext(tempUIReadRadios);
