@@ -137,7 +137,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             return EidList;
         }
 
-        private static bool InitializeEIDsRemoteHost(List<string> temp)
+        private static bool InitializeEIDsRemoteHost(List<string> eidList)
         {
             List<KeyValuePair<string, string>> serviceActSender = new List<KeyValuePair<string, string>>
             {
@@ -155,7 +155,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             foreach (var entitlement in entitlementCollection.Docs)
             {
-                temp.Add(entitlement.Id);
+                eidList.Add(entitlement.Id);
             }
 
             return false;
