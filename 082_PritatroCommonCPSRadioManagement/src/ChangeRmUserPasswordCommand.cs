@@ -48,9 +48,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             // throws in that case.
             bool flag = userPassword.SecureOldPassword.Length != 0 && userPassword.SecureNewPassword.Length != 0 && userPassword.SecureConfirmedPassword.Length != 0;
             // Only user-name authentication with a live connection can change a password here.
-            bool flag2 = (RuntimeInfo.WorkingAuthenticationMethodType.Equals("UserName") && RuntimeInfo.IsConnected);
+            bool isUserNameConnected = (RuntimeInfo.WorkingAuthenticationMethodType.Equals("UserName") && RuntimeInfo.IsConnected);
 
-            return flag && flag2;
+            return flag && isUserNameConnected;
         }
 
         protected override object ExecuteCmd(params object[] paras)
