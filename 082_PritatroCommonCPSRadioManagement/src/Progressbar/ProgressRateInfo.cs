@@ -89,14 +89,14 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.Progressbar
                 // Convert.ToInt32 rounds j*factor. Taking the max with from stops a group from
                 // ending before it starts when factor is small.
                 int to = Math.Max(from, Math.Min(TotalItemsCount, Convert.ToInt32(j * factor)));
-                double pro = increment[j] - increment[j - 1];
+                double rateIncrease = increment[j] - increment[j - 1];
                 double rate = _rates[left - 1];
-                double target = Math.Min(_maxRate, rate + pro);
+                double target = Math.Min(_maxRate, rate + rateIncrease);
                 _rates[to] = target;
 
                 // When to equals from, this divides by zero and gives infinity. The loop below
                 // does not run then, so only _rates[to] is set for that group.
-                double step = pro / (to - from);
+                double step = rateIncrease / (to - from);
                 for (; left < to; left++)
                 {
                     _rates[left] = Math.Min(target, _rates[left - 1] + step);
