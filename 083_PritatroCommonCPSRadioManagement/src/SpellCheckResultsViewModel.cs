@@ -125,11 +125,11 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
                 // text.
                 var view = SpellCheckSummarysContext.SpellCheckResults;
 
-                var pra = new object[2];
-                pra[0] = null;
-                pra[1] = view;
+                var searchArgs = new object[2];
+                searchArgs[0] = null;
+                searchArgs[1] = view;
 
-                this.Search(pra);
+                this.Search(searchArgs);
             }
             catch (Exception ex)
             {
