@@ -163,7 +163,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // is always printed as ***.
                 var exception = new LegacyCommonException(
                     (CommonErrorCode)svrException.ErrorCode,
-                    FormattableString.Invariant($"Key Type: <{((object)newKey).GetType()}>; Field: <{string.Concat(editedFieldNames.Select(x => $"{x} "))}>; Value: <***>; UUID: <{((IEntity)ModelConverter.ToServerModel(keyContext.OldKey)).Uuid}>"),
+                    FormattableString.Invariant($"Key Type: <{newKey.GetType()}>; Field: <{string.Concat(editedFieldNames.Select(x => $"{x} "))}>; Value: <***>; UUID: <{((IEntity)ModelConverter.ToServerModel(keyContext.OldKey)).Uuid}>"),
                     svrException);
 
                 throw exception;

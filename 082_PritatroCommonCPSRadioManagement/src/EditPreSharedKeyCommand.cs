@@ -119,7 +119,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             {
                 throw new LegacyCommonException(
                     (CommonErrorCode)svrException.ErrorCode,
-                    FormattableString.Invariant($"Key Type: <{((object)newKey).GetType()}>; Fields: <{string.Concat(editedFieldNames.Select(x => $"{x} "))}>; Value: <***>; UUID: <{((IEntity)oldServerKey).Uuid}>"),
+                    FormattableString.Invariant($"Key Type: <{newKey.GetType()}>; Fields: <{string.Concat(editedFieldNames.Select(x => $"{x} "))}>; Value: <***>; UUID: <{((IEntity)oldServerKey).Uuid}>"),
                     svrException);
             }
 

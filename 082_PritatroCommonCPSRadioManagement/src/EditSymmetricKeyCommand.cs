@@ -169,7 +169,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // stored key, keeping the original as the inner exception.
                 var exception = new LegacyCommonException(
                     (CommonErrorCode)svrException.ErrorCode,
-                    FormattableString.Invariant($"Key Type: <{((object)newKey).GetType()}>; Fields: <{string.Concat(editedFieldNames.Select(x => $"{x} "))}>; Value: <***>; UUID: <{((IEntity)ModelConverter.ToServerModel(keyContext.OldKey)).Uuid}>"),
+                    FormattableString.Invariant($"Key Type: <{newKey.GetType()}>; Fields: <{string.Concat(editedFieldNames.Select(x => $"{x} "))}>; Value: <***>; UUID: <{((IEntity)ModelConverter.ToServerModel(keyContext.OldKey)).Uuid}>"),
                     svrException);
 
                 throw exception;

@@ -60,12 +60,12 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                             // matches everything.
                             if (string.IsNullOrWhiteSpace(searchString))
                             {
-                                ((object)e as ListCollectionView).CommitEdit();
+                                (e as ListCollectionView).CommitEdit();
                                 e.Filter = null;
                             }
                             else
                             {
-                                ((object)e as ListCollectionView).CommitEdit();
+                                (e as ListCollectionView).CommitEdit();
                                 // The lambda keeps searchString and viewInfo, so the view
                                 // re-filters with these values on each refresh.
                                 e.Filter = o => Filters.Filter(o, searchString, viewInfo);
