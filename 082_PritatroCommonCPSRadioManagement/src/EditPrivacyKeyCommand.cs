@@ -171,8 +171,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             if (error != null)
             {
-                Exception ex = error;
-                throw ex;
+                throw error;
             }
 
             return privacyKey;

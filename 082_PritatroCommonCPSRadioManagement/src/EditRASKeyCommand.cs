@@ -128,8 +128,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
             if (error != null)
             {
-                Exception ex = error;
-                throw ex;
+                throw error;
             }
 
             return editedKey;

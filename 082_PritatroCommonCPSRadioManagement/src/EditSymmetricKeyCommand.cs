@@ -178,8 +178,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             if (error != null)
             {
                 // Any other error type is rethrown as is, without added context.
-                Exception ex = error;
-                throw ex;
+                throw error;
             }
 
             return symmetricKey;

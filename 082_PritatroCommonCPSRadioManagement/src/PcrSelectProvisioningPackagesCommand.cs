@@ -43,8 +43,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             // -1 means no row is selected; a warning is raised instead of starting the batch.
             if (context.SelectedPackageIndex == -1)
             {
-                CommonException exception = new LegacyCommonException(Resources.RMC_PM_SelectFilesWarning);
-                throw exception;
+                throw new LegacyCommonException(Resources.RMC_PM_SelectFilesWarning);
             }
             SelectGeneralProvisioningPackagesBatchOp batchOp = new SelectGeneralProvisioningPackagesBatchOp(context.Devices.ToList(), context.SelectedPackage);
             ExecuteBatchOp(batchOp);

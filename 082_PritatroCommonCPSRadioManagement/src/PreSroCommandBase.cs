@@ -93,8 +93,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
         protected virtual List<SRODeviceItem> ListConnectedDevices()
         {
             // Derived commands override this to filter the list by connection mode.
-            var devices = ServiceContainer.Instance.SingleRadioOperationService.ListConnectedDevicesForSRO(5u);
-            return devices;
+            return ServiceContainer.Instance.SingleRadioOperationService.ListConnectedDevicesForSRO(5u);
         }
     }
 }

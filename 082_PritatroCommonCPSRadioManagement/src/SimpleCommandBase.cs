@@ -23,8 +23,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             // A refused check is reported as out-of-date local data, so ExecuteCmd never runs.
             if (!this.CanExecute(paras))
             {
-                var localException = CommonExceptionHelper.CreateCommonException(CommonErrorCode.CPS_Local_Data_Outof_Date, Resources.RMC_Local_Data_Outof_Date, null);
-                throw localException;
+                throw CommonExceptionHelper.CreateCommonException(CommonErrorCode.CPS_Local_Data_Outof_Date, Resources.RMC_Local_Data_Outof_Date, null);
             }
             else
             {
@@ -50,8 +49,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
 
                     // Reached only if the helper did not throw; any remaining exception is wrapped
                     // with the original as inner exception.
-                    var exceptionToThrow = new LegacyCommonException(CommonErrorCode.UNEXPECTED_EXCEPTION, ex);
-                    throw exceptionToThrow;
+                    throw new LegacyCommonException(CommonErrorCode.UNEXPECTED_EXCEPTION, ex);
                 }
             }
         }
