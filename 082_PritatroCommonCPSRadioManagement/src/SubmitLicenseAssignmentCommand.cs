@@ -49,11 +49,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             {
                 return null;
             }
-            object object0 = paras[0];
             // The second parameter must be a boxed int; any other type throws an invalid cast
             // before the context is checked.
             int softPoolRemoveType = (int)paras[1];
-            RegisterRadioLicenseContext lisenceContext = object0 as RegisterRadioLicenseContext;
+            RegisterRadioLicenseContext lisenceContext = paras[0] as RegisterRadioLicenseContext;
             if (lisenceContext == null)
             {
                 return null;
