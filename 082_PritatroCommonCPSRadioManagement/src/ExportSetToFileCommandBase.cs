@@ -263,9 +263,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 {
                     foreach (var set in setCategory.Sets)
                     {
-                        foreach (var field1 in set.Fields)
+                        foreach (var childField in set.Fields)
                         {
-                            ConvertFieldToCSVField(flatFieldLists, headerList, ref singleRowRecord, field1,
+                            ConvertFieldToCSVField(flatFieldLists, headerList, ref singleRowRecord, childField,
                                 set.SetType);
                         }
                     }
