@@ -73,16 +73,16 @@ namespace Pritatro.CommonCPS.RadioManagement.Command.CopyPaste
             // one.
             NeedOverwrite = true;
             bool isFirstTime = false;
-            object[] paras2 = new object[5];
+            object[] baseParas = new object[5];
             for (int i = 0; i < paras.Length; ++i)
             {
-                paras2[i] = paras[i];
+                baseParas[i] = paras[i];
             }
             // Slot 4 always carries false, marking this as not the first-time add for the base
             // command; unused slots stay null.
-            paras2[4] = isFirstTime;
+            baseParas[4] = isFirstTime;
 
-            return base.ExecuteCmd(paras2);
+            return base.ExecuteCmd(baseParas);
         }
 
         /// <summary>
