@@ -31,19 +31,19 @@ namespace Pritatro.CommonCPS.RadioManagement.Common
 
                 // Column headers are bound here because the fields are not part of the visual tree
                 // and cannot inherit the DataContext.
-                System.Windows.Data.Binding bindingLabel = new System.Windows.Data.Binding();
-                bindingLabel.Source = viewModel.CompareResultSummariesContext;
-                bindingLabel.Path = new System.Windows.PropertyPath("SourceDataAlias");
+                System.Windows.Data.Binding sourceLabelBinding = new System.Windows.Data.Binding();
+                sourceLabelBinding.Source = viewModel.CompareResultSummariesContext;
+                sourceLabelBinding.Path = new System.Windows.PropertyPath("SourceDataAlias");
                 System.Windows.Data.BindingOperations.SetBinding(this.SourceValueField,
                                  Infragistics.Windows.DataPresenter.Field.LabelProperty,
-                                 bindingLabel);
+                                 sourceLabelBinding);
 
-                System.Windows.Data.Binding bindingLabel2 = new System.Windows.Data.Binding();
-                bindingLabel2.Source = viewModel.CompareResultSummariesContext;
-                bindingLabel2.Path = new System.Windows.PropertyPath("TargetDataAlias");
+                System.Windows.Data.Binding targetLabelBinding = new System.Windows.Data.Binding();
+                targetLabelBinding.Source = viewModel.CompareResultSummariesContext;
+                targetLabelBinding.Path = new System.Windows.PropertyPath("TargetDataAlias");
                 System.Windows.Data.BindingOperations.SetBinding(this.TargetValueField,
                                  Infragistics.Windows.DataPresenter.Field.LabelProperty,
-                                 bindingLabel2);
+                                 targetLabelBinding);
             }
            
            
