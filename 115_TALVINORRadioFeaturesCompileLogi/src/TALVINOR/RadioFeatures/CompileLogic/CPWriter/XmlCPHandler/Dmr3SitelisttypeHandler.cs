@@ -74,12 +74,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
         /// </summary>
         protected override string GetRecordAlias(ICPRecord cpRec)
         {
-            var str1 = string.Empty;
+            var alias = string.Empty;
             if (cpRec != null)
             {
-                str1 = (cpRec.First().BLField.Parent as IRecord).Alias;
+                alias = (cpRec.First().BLField.Parent as IRecord).Alias;
             }
-            return str1;
+            return alias;
         }
 
         private XmlNode GetTemplate(XmlNode ctx)

@@ -24,21 +24,21 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
         public override object Handle(ICPRecord record, object ctx)
         {
             var ele = ctx as XmlNode;
-            var ele1 = CreateElement(ele, EMRSITELIST);
-            CreateAttribute(ele1, NAME, GetCPValue(record[RepeatableFieldNames.MNISSITELST_NAME]).ToString());
+            var siteList = CreateElement(ele, EMRSITELIST);
+            CreateAttribute(siteList, NAME, GetCPValue(record[RepeatableFieldNames.MNISSITELST_NAME]).ToString());
             foreach(var item in record.CPListEntries)
             {
                 // Each entry's site field is a reference; id, latitude and longitude are read from
                 // the record it selects, not from the entry.
                 var oSelectRef = item[RepeatableFieldNames.MNISSITE_SITE].BLField.Cast<IRefField>();
-                var ele2 = CreateElement(ele1, EMR_SITE);
-                CreateAttribute(ele2, ID, oSelectRef.SelRecord["SLIST_SITEID"].CPValue.ToString());
+                var site = CreateElement(siteList, EMR_SITE);
+                CreateAttribute(site, ID, oSelectRef.SelRecord["SLIST_SITEID"].CPValue.ToString());
                 
                 // The gps_coordinates_flag attribute name comes from the entry field's default
                 // element name.
-                CreateAttribute(ele2, GetXmlElementName(item[RepeatableFieldNames.MNISSITE_GPS_COORDINATES_FLAG]), GetCPValue(item[RepeatableFieldNames.MNISSITE_GPS_COORDINATES_FLAG]).ToString());
-                CreateAttribute(ele2, LATITUDE, oSelectRef.SelRecord["SLIST_GPSLATITUDE"].CPValue.ToString());
-                CreateAttribute(ele2, LONGITUDE, oSelectRef.SelRecord["SLIST_GPSLONGITUDE"].CPValue.ToString());
+                CreateAttribute(site, GetXmlElementName(item[RepeatableFieldNames.MNISSITE_GPS_COORDINATES_FLAG]), GetCPValue(item[RepeatableFieldNames.MNISSITE_GPS_COORDINATES_FLAG]).ToString());
+                CreateAttribute(site, LATITUDE, oSelectRef.SelRecord["SLIST_GPSLATITUDE"].CPValue.ToString());
+                CreateAttribute(site, LONGITUDE, oSelectRef.SelRecord["SLIST_GPSLONGITUDE"].CPValue.ToString());
             }
                 return ctx;
         }

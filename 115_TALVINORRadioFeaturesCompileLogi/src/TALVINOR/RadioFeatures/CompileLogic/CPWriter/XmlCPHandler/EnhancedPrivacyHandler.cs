@@ -24,21 +24,21 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
         public override object Handle(ICPRecord record, object ctx)
         {
             var ele = ctx as XmlNode;
-            var tmp = CreateElement(ele, PRIVACY_PARAMS);
-            CreateAttribute(tmp, NAME, GetCPValue(record[RepeatableFieldNames.MNISENHPRI_PKEYALIAS]).ToString());
-            var tmp1 = CreateElement(tmp, PRIVACYTYPE);
-            CreateAttribute(tmp1, VALUE, ENHANCED);
-            tmp1 = CreateElement(tmp, KEYID);
-            CreateAttribute(tmp1, VALUE, GetCPValue(record[RepeatableFieldNames.MNISENHPRI_PKEYID]).ToString());
+            var privacyParams = CreateElement(ele, PRIVACY_PARAMS);
+            CreateAttribute(privacyParams, NAME, GetCPValue(record[RepeatableFieldNames.MNISENHPRI_PKEYALIAS]).ToString());
+            var paramElement = CreateElement(privacyParams, PRIVACYTYPE);
+            CreateAttribute(paramElement, VALUE, ENHANCED);
+            paramElement = CreateElement(privacyParams, KEYID);
+            CreateAttribute(paramElement, VALUE, GetCPValue(record[RepeatableFieldNames.MNISENHPRI_PKEYID]).ToString());
 
             // The "//" search covers the whole document, so all keys collect under the first
             // enhanced_privacy found, wherever it sits.
-            var ele1 = ele.SelectSingleNode(string.Format(CultureInfo.InvariantCulture, "//{0}", EnhancedPrivacyHandler.ENHANCEDPRIVACY)) ?? CreateElement(ele, EnhancedPrivacyHandler.ENHANCEDPRIVACY);
-            var gst_privacy_key1 = CreateElement(ele1, KEY);
+            var enhancedPrivacy = ele.SelectSingleNode(string.Format(CultureInfo.InvariantCulture, "//{0}", EnhancedPrivacyHandler.ENHANCEDPRIVACY)) ?? CreateElement(ele, EnhancedPrivacyHandler.ENHANCEDPRIVACY);
+            var privacyKey = CreateElement(enhancedPrivacy, KEY);
             // The key id appears both here and in privacy_params, linking the parameter set to its
             // key.
-            CreateAttribute(gst_privacy_key1, ID, GetCPValue(record[RepeatableFieldNames.MNISENHPRI_PKEYID]).ToString());
-            gst_privacy_key1.InnerText = GetCPValue(record[RepeatableFieldNames.MNISENHPRI_PKEY]).ToString();
+            CreateAttribute(privacyKey, ID, GetCPValue(record[RepeatableFieldNames.MNISENHPRI_PKEYID]).ToString());
+            privacyKey.InnerText = GetCPValue(record[RepeatableFieldNames.MNISENHPRI_PKEY]).ToString();
             return ctx;
         }
     }

@@ -32,8 +32,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
             {
                 // Each field becomes its own element, with the value held in one attribute named
                 // by GetXmlAttributeName.
-                var tmp = CreateElement(ele, GetXmlElementName(item));
-                CreateAttribute(tmp, GetXmlAttributeName(item), GetCPValue(item) .ToString());
+                var fieldElement = CreateElement(ele, GetXmlElementName(item));
+                CreateAttribute(fieldElement, GetXmlAttributeName(item), GetCPValue(item) .ToString());
             }
             var gmle = CreateElement(ele, MOBILITYMODE);
             CreateAttribute(gmle, VALUE, "1");
@@ -41,12 +41,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
             // the key id inside privacy_params.
             if (record.Any(f => f.FieldName.Equals(RepeatableFieldNames.MNISSEC_BASIC_PRIVACY_KEY)))
             {
-                var tmp = CreateElement(ele, PRIVACY_PARAMS);
-                CreateAttribute(tmp, NAME, ALIAS);
-                var tmp1 = CreateElement(tmp, PRIVACYTYPE);
-                CreateAttribute(tmp1, VALUE, BASIC);
-                tmp1 = CreateElement(tmp, BASICKEYID);
-                CreateAttribute(tmp1, VALUE, GetCPValue(record[RepeatableFieldNames.MNISSEC_BASIC_PRIVACY_KEY]).ToString());
+                var privacyParams = CreateElement(ele, PRIVACY_PARAMS);
+                CreateAttribute(privacyParams, NAME, ALIAS);
+                var paramElement = CreateElement(privacyParams, PRIVACYTYPE);
+                CreateAttribute(paramElement, VALUE, BASIC);
+                paramElement = CreateElement(privacyParams, BASICKEYID);
+                CreateAttribute(paramElement, VALUE, GetCPValue(record[RepeatableFieldNames.MNISSEC_BASIC_PRIVACY_KEY]).ToString());
             }
             return ctx;
         }

@@ -20,19 +20,19 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
         public override object Handle(ICPRecord record, object ctx)
         {
             var node = ctx as XmlNode;
-            var node1 = node.SelectSingleNode(string.Format(CultureInfo.InvariantCulture, "//{0}", PortForwardingHandler.PORTFORWARDING)) ?? CreateElement(node, PortForwardingHandler.PORTFORWARDING);
-            var node2 = CreateElement(node1, PORT_FORWARDING_RULE);
+            var portForwarding = node.SelectSingleNode(string.Format(CultureInfo.InvariantCulture, "//{0}", PortForwardingHandler.PORTFORWARDING)) ?? CreateElement(node, PortForwardingHandler.PORTFORWARDING);
+            var rule = CreateElement(portForwarding, PORT_FORWARDING_RULE);
             foreach (var field in record)
             {
                 // A single UDP port becomes a one-port range, e.g. 4001 gives begin 4001 and end
                 // 4001.
                 if (field.FieldName == RepeatableFieldNames.MNISFWDR_UDP_PORT)
                 {
-                    CreateAttribute(node2, BEGIN, GetCPValue(field).ToString());
-                    CreateAttribute(node2, END, GetCPValue(field).ToString());
+                    CreateAttribute(rule, BEGIN, GetCPValue(field).ToString());
+                    CreateAttribute(rule, END, GetCPValue(field).ToString());
                     continue;
                 }
-                CreateAttribute(node2, GetXmlAttributeName(field), GetCPValue(field).ToString());
+                CreateAttribute(rule, GetXmlAttributeName(field), GetCPValue(field).ToString());
             }
             return ctx;
         }

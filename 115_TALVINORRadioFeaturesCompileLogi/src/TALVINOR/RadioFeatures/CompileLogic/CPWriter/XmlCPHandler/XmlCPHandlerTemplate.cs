@@ -166,13 +166,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
             // atia_config is always written, whatever fields the record holds.
             emr_site_list = this.CreateElement(le, ATIA_CONFIG);
             CreateAttribute(emr_site_list, ATIA_CONFIG_LIST, "atia list 1");
-            var temp = record.Document["EMR_SITE_LIST"];
-            if (temp != null)
+            var siteListBlock = record.Document["EMR_SITE_LIST"];
+            if (siteListBlock != null)
             {
                 // Uses the first site list's name, or "Site List1" when the block has no records;
                 // if the block is absent, no emr_site_list attribute is set.
-                string str_site_list = (temp.CPRecords?.Any() ?? false)
-                    ? temp.CPRecords[0]["MNISSITELST_NAME"].CPValue.ToString() : "Site List1";
+                string str_site_list = (siteListBlock.CPRecords?.Any() ?? false)
+                    ? siteListBlock.CPRecords[0]["MNISSITELST_NAME"].CPValue.ToString() : "Site List1";
 
                 this.CreateAttribute(channel, EMR_SITE_LIST, str_site_list);
             }
