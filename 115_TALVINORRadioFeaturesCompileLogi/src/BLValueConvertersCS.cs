@@ -810,19 +810,19 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         public override void UnPack(IField dlField)
         {
             IDecimalField blField = base.ConvertTo<IDecimalField>(dlField);
-            int tmpint = Convert.ToInt32(blField.CPValue, NumberFormatInfo.InvariantInfo);
+            int packedValue = Convert.ToInt32(blField.CPValue, NumberFormatInfo.InvariantInfo);
             // A raw value above Max * 100 is read as the negative half of the 16-bit range, so
             // 64302 unpacks to (64302 - 65536) / 100 = -12.34. A value from 0 to Max * 100 is read
             // as is, so 1234 gives 12.34.
-            if (tmpint >= 0 && tmpint <= blField.Max * (decimal)(100))
+            if (packedValue >= 0 && packedValue <= blField.Max * (decimal)(100))
             {
                 //positive or zero
-                blField.Value = Convert.ToDecimal(tmpint / 100.0);
+                blField.Value = Convert.ToDecimal(packedValue / 100.0);
             }
             else
             {
                 //negative
-                blField.Value = Convert.ToDecimal((tmpint - 65536) / 100.0);
+                blField.Value = Convert.ToDecimal((packedValue - 65536) / 100.0);
             }
         }
         #endregion

@@ -18,17 +18,17 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         protected bool IsUsedInOTC(IField dlField)
         {
             // list all fields that refer to the owning record
-            var tempRecSet = ((dlField.Parent.Parent as IRecSet).Parent as IRecord).ListAllReferFields();
-            if (tempRecSet != null && tempRecSet.Count > 0)
+            var referringFields = ((dlField.Parent.Parent as IRecSet).Parent as IRecord).ListAllReferFields();
+            if (referringFields != null && referringFields.Count > 0)
             {
-                foreach (var tempMember in tempRecSet)
+                foreach (var referringField in referringFields)
                 {
-                    var tempRec = tempMember.Parent as IRecord;
+                    var referringRecord = referringField.Parent as IRecord;
                     // Only references from the OneTouchAccessItems record set count. References
                     // from other sets are ignored.
-                    if ((tempRec.Parent as IRecSet).Name.Equals("OneTouchAccessItems")
-                        && (((tempRec as INodePath).GetField("OTC_CALLTYPE") as IListField).Value == OTC_CALLTYPE_Lov.CALLALRT.Key ||
-                        ((tempRec as INodePath).GetField("OTC_CALLTYPE") as IListField).Value == OTC_CALLTYPE_Lov.PRICALL.Key))
+                    if ((referringRecord.Parent as IRecSet).Name.Equals("OneTouchAccessItems")
+                        && (((referringRecord as INodePath).GetField("OTC_CALLTYPE") as IListField).Value == OTC_CALLTYPE_Lov.CALLALRT.Key ||
+                        ((referringRecord as INodePath).GetField("OTC_CALLTYPE") as IListField).Value == OTC_CALLTYPE_Lov.PRICALL.Key))
                     {
                         return true;
                     }
@@ -40,23 +40,23 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
 
         public override void Pack(IField dlField)
         {
-            var tempDlField = ConvertTo<IIntegerField>(dlField);
+            var integerField = ConvertTo<IIntegerField>(dlField);
 
             // The flag is always derived from OTC usage, and the stored Value is ignored on pack.
             if (IsUsedInOTC(dlField))
             {
-                tempDlField.CPValue = 1;
+                integerField.CPValue = 1;
             }
             else
             {
-                tempDlField.CPValue = 0;
+                integerField.CPValue = 0;
             }
         }
 
         public override void UnPack(IField dlField)
         {
-            var tempDlField = ConvertTo<IIntegerField>(dlField);
-            tempDlField.Value = Convert.ToInt32(tempDlField.CPValue, NumberFormatInfo.InvariantInfo);
+            var integerField = ConvertTo<IIntegerField>(dlField);
+            integerField.Value = Convert.ToInt32(integerField.CPValue, NumberFormatInfo.InvariantInfo);
         }
     }
 }

@@ -28,13 +28,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
             {
                 var siteRouteGateWayIP = sites.GetFieldNotNull<IStrField>(BlElementsConst.DMR3Site.SLIST_ROUTEGATEWAYIP);
 
-                var tmps = siteRouteGateWayIP.Value.Split('.');
+                var octets = siteRouteGateWayIP.Value.Split('.');
 
                 try
                 {
                     // A missing octet, as in "10", or a non-numeric one, as in "a.b", throws. The
                     // catch turns that into a conversion error that names the source value.
-                    dlField.CPValue = Convert.ToInt32(tmps[0], NumberFormatInfo.InvariantInfo);
+                    dlField.CPValue = Convert.ToInt32(octets[0], NumberFormatInfo.InvariantInfo);
                 }
                 catch (Exception e)
                 {

@@ -28,13 +28,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
             {
                 var siteRouteGateWayIP = sites.GetFieldNotNull<IStrField>(BlElementsConst.DMR3Site.SLIST_ROUTEGATEWAYIP);
 
-                var tmps = siteRouteGateWayIP.Value.Split('.');
+                var octets = siteRouteGateWayIP.Value.Split('.');
 
                 try
                 {
                     // A string with fewer than two parts, or a non-numeric second part, throws.
                     // The catch turns that into a conversion error that names the source value.
-                    dlField.CPValue = Convert.ToInt32(tmps[1], NumberFormatInfo.InvariantInfo);
+                    dlField.CPValue = Convert.ToInt32(octets[1], NumberFormatInfo.InvariantInfo);
                 }
                 catch (Exception e)
                 {

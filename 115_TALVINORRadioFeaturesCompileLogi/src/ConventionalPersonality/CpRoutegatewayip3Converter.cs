@@ -28,13 +28,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
             {
                 var siteRouteGateWayIP = sites.GetFieldNotNull<IStrField>(BlElementsConst.DMR3Site.SLIST_ROUTEGATEWAYIP);
 
-                var tmps = siteRouteGateWayIP.Value.Split('.');
+                var octets = siteRouteGateWayIP.Value.Split('.');
 
                 try
                 {
                     // A string with fewer than four parts, or a non-numeric fourth part, throws.
                     // The catch turns that into a conversion error that names the source value.
-                    dlField.CPValue = Convert.ToInt32(tmps[3], NumberFormatInfo.InvariantInfo);
+                    dlField.CPValue = Convert.ToInt32(octets[3], NumberFormatInfo.InvariantInfo);
                 }
                 catch (Exception e)
                 {

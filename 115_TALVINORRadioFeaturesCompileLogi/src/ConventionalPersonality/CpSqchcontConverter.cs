@@ -44,16 +44,16 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void UnPack(IField dlField)
         {
             IIntegerField to = dlField.Cast<IIntegerField>();
-            int tmp = Convert.ToInt32(to.CPValue, NumberFormatInfo.InvariantInfo);
+            int packedValue = Convert.ToInt32(to.CPValue, NumberFormatInfo.InvariantInfo);
             // Any packed value above 7 is read as negative. For example, 11 unpacks as -(11 & 7) =
             // -3.
-            if (tmp > 7)
+            if (packedValue > 7)
             {
-                to.Value = -(tmp & 0x7);
+                to.Value = -(packedValue & 0x7);
             }
             else
             {
-                to.Value = tmp;
+                to.Value = packedValue;
             }
         }
     }

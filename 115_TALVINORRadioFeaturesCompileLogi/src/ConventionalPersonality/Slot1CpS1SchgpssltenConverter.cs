@@ -25,10 +25,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
 
             if (dmr3Channel != null)
             {
-                string temp = dmr3Channel.GetFieldNotNull<IListField>("DMR3CHAN_TYPE").Value;
+                string channelType = dmr3Channel.GetFieldNotNull<IListField>("DMR3CHAN_TYPE").Value;
                 // Only VOICE_CHAN turns the flag off. Any other channel type, including an
                 // unrecognised one, packs true.
-                if (temp == DMR3CHANTYPE_Lov.VOICE_CHAN.Key)
+                if (channelType == DMR3CHANTYPE_Lov.VOICE_CHAN.Key)
                 {
                     dlField.CPValue = false;
                 }

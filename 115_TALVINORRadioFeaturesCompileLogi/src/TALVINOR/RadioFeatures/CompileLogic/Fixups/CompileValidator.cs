@@ -756,12 +756,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Fixups
             // Parsing the ID uses invariant culture, so the result does not depend on the machine
             // locale. A non-numeric or out-of-range ID throws here, and the exception reaches the
             // caller.
-            int tmpnum = Convert.ToInt32(radioID, NumberFormatInfo.InvariantInfo);
+            int radioIdValue = Convert.ToInt32(radioID, NumberFormatInfo.InvariantInfo);
             for (int i = 0; i < 4; i++)
             {
-                int tmpan = tmpnum & 0xFF;
-                ipAddr = string.Format(CultureInfo.InvariantCulture, "{0}.{1}", tmpan, ipAddr);
-                tmpnum >>= 8;
+                int octet = radioIdValue & 0xFF;
+                ipAddr = string.Format(CultureInfo.InvariantCulture, "{0}.{1}", octet, ipAddr);
+                radioIdValue >>= 8;
             }
             // Every pass appends a dot after the octet, including the first pass, which ends on
             // the initial empty string. This removes the one trailing dot left from that first
