@@ -139,19 +139,19 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         {
             var strField = dlField.Cast<IStrField>();
             var strBuilder = new StringBuilder();
-            T str;
+            T child;
 
-            var tempCounter = 0;
+            var firstChild = 0;
             // With referSet, the first name is the top-level set, not a field, so joining starts
             // at the second name.
-            if (ReferSet) { tempCounter = 1; }
-            for (var i = tempCounter; i < Children.Length; i++)
+            if (ReferSet) { firstChild = 1; }
+            for (var i = firstChild; i < Children.Length; i++)
             {
                 if (ReferSet)
                 {
                     // Only the first record of that set is read.
-                    str = (T)dlField.GetFirstRecordOfTopLevel(Children[0]).GetChild(Children[i]);
-                    if (str == null)
+                    child = (T)dlField.GetFirstRecordOfTopLevel(Children[0]).GetChild(Children[i]);
+                    if (child == null)
                     {
                         throw new ArgumentOutOfRangeException("dlField",
                             string.Format(CultureInfo.InvariantCulture, "Unpack Error: Field [{0}] is not contained in set [{1}]: ", dlField.FullName, Children[0]));
@@ -160,24 +160,24 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
                 else
                 {
                     // A missing sibling gives null here and throws when its value is read below.
-                    str = (T)dlField.GetSibling(Children[i]);
+                    child = (T)dlField.GetSibling(Children[i]);
                 }
                 
                 // Numbers are written with the invariant culture so decimals always use '.', which
                 // the pack side parses back the same way.
                 if (typeof(T) == typeof(IIntegerField))
                 {
-                    var tempVal = Convert.ToInt32(str.CPValue, CultureInfo.InvariantCulture.NumberFormat);
-                    strBuilder.Append(tempVal.ToString(CultureInfo.InvariantCulture.NumberFormat));
+                    var number = Convert.ToInt32(child.CPValue, CultureInfo.InvariantCulture.NumberFormat);
+                    strBuilder.Append(number.ToString(CultureInfo.InvariantCulture.NumberFormat));
                 }
                 else if (typeof(T) == typeof(IDecimalField))
                 {
-                    var tempVal = Convert.ToDecimal(str.CPValue, CultureInfo.InvariantCulture.NumberFormat);
-                    strBuilder.Append(tempVal.ToString(CultureInfo.InvariantCulture.NumberFormat));
+                    var number = Convert.ToDecimal(child.CPValue, CultureInfo.InvariantCulture.NumberFormat);
+                    strBuilder.Append(number.ToString(CultureInfo.InvariantCulture.NumberFormat));
                 }
                 else
                 {
-                    strBuilder.Append(str.CPValue);
+                    strBuilder.Append(child.CPValue);
                 }
 
                 // No separator after the last field, so "1", "2", "3" with ':' give "1:2:3".

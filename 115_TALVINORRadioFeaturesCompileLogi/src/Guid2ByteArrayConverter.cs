@@ -23,8 +23,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             // hyphens go in.
             base.UnPack(dlField);
             var strField = dlField.Cast<IStrField>();
-            var tempStr = strField.Value.Length < 32 ? strField.Value.Insert(0, new string('0', 32 - strField.Value.Length)) : strField.Value;
-            strField.Value = AddHyphensToUUID(tempStr);
+            var paddedUuid = strField.Value.Length < 32 ? strField.Value.Insert(0, new string('0', 32 - strField.Value.Length)) : strField.Value;
+            strField.Value = AddHyphensToUUID(paddedUuid);
         }
 
         protected string GenerateUUIDString(string guid = null)

@@ -56,11 +56,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
             var myField = dlField.Cast<IIntegerField>();
             var bpsToSFIDDurationField = myField.GetSiblingNotNull<IIntegerField>("BR_SFRECABEACONDUR");
 
-            int tempIntVal = 0;
+            int packedValue = 0;
             // The CP value is parsed as a decimal integer with the invariant culture before
             // scaling.
-            tempIntVal = Convert.ToInt32(bpsToSFIDDurationField.CPValue, System.Globalization.NumberFormatInfo.InvariantInfo); // packed Ms value is decimal
-            myField.Value = tempIntVal * bpsToSFIDDurationField.Step;
+            packedValue = Convert.ToInt32(bpsToSFIDDurationField.CPValue, System.Globalization.NumberFormatInfo.InvariantInfo); // packed Ms value is decimal
+            myField.Value = packedValue * bpsToSFIDDurationField.Step;
         }
     }
 }

@@ -57,8 +57,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
             var bpsToSFIDPeriodField = myField.GetSiblingNotNull<IIntegerField>("BR_SFRECABEACONINTER");
 
             // The CP value is parsed as a decimal integer using the invariant culture.
-            int tempIntVal = Convert.ToInt32(bpsToSFIDPeriodField.CPValue, System.Globalization.NumberFormatInfo.InvariantInfo); // packed Ms value is decimal
-            myField.Value = tempIntVal * bpsToSFIDPeriodField.Step;
+            int packedValue = Convert.ToInt32(bpsToSFIDPeriodField.CPValue, System.Globalization.NumberFormatInfo.InvariantInfo); // packed Ms value is decimal
+            myField.Value = packedValue * bpsToSFIDPeriodField.Step;
         }
     }
 }

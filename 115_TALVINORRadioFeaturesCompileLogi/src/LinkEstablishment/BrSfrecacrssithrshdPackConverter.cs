@@ -56,8 +56,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
             var bpsToDbField = myField.GetSiblingNotNull<IIntegerField>("BR_SFRECACRSSITHRSHD");
             // The CP value is parsed as a decimal integer with the invariant culture before the
             // offset is removed.
-            int tempIntVal = Convert.ToInt32(bpsToDbField.CPValue, System.Globalization.NumberFormatInfo.InvariantInfo); // packed Ms value is decimal
-            myField.Value = tempIntVal - BrSfrecacrssithrshdPackConverter.CodeplugToGUITranslation;   // convert from packed codeplug value to db value
+            int packedValue = Convert.ToInt32(bpsToDbField.CPValue, System.Globalization.NumberFormatInfo.InvariantInfo); // packed Ms value is decimal
+            myField.Value = packedValue - BrSfrecacrssithrshdPackConverter.CodeplugToGUITranslation;   // convert from packed codeplug value to db value
         }
     }
 }

@@ -63,32 +63,32 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
             bool mtstMtstitrmdryen = Convert.ToBoolean(dlField.GetSiblingNotNull<IBoolField>("MTST_MTSTITRMDRYEN").CPValue, System.Globalization.NumberFormatInfo.InvariantInfo);
 
             // all removed fields auto get packed with default value OFF.
-            int tempintRepeaterType = 0;
+            int repeaterType = 0;
             // Decoding table: STKEN false gives 0; STKEN true with ITRMDRYEN false gives 1; both
             // true gives 2. ITRMDRYEN is ignored when STKEN is false.
             if (mtstMtststken == false)
             {
                 // GUI value = Single Site Link (otherwise known as MOTOTRBO_LINK_AFFILIATION)
-                tempintRepeaterType = 0;    // SSFALLBACK/SSSIMULCAST/SSWMI/SSNOWMI
+                repeaterType = 0;    // SSFALLBACK/SSSIMULCAST/SSWMI/SSNOWMI
             }
             else
             {
                 if (mtstMtstitrmdryen) 
                 {
                     // GUI value = Multi-Site w/ Direct (otherwise known as MULTISITE_DIRECT)
-                    tempintRepeaterType = 2;    // MULTISITE_DIRECT/MULTISITE_ETHERNET
+                    repeaterType = 2;    // MULTISITE_DIRECT/MULTISITE_ETHERNET
                 }
                 else
                 {
                     // GUI value = Multi-Site w/o Direct  (otherwise known as MULTISITE)
-                    tempintRepeaterType = 1;    // MSCONTROLLER/MULTISITE
+                    repeaterType = 1;    // MSCONTROLLER/MULTISITE
                 }
             }
 
-            IListField dlField1 = dlField.Cast<IListField>();
+            IListField listField = dlField.Cast<IListField>();
             // The 0, 1 or 2 code is mapped back to a string through the list's choice map, so the
             // map must define CP values 0 to 2.
-            dlField1.Value = dlField1.ValueChoiceMap.FindStringValueByCPValue(tempintRepeaterType);
+            listField.Value = listField.ValueChoiceMap.FindStringValueByCPValue(repeaterType);
         }
     }
 }

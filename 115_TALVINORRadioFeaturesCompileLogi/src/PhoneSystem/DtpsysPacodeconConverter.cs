@@ -18,9 +18,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.PhoneSystem
 
         public override void UnPack(IField dlField)
         {
-            var tmpField = dlField.Cast<IBoolField>();
+            var boolField = dlField.Cast<IBoolField>();
             // Unpacking copies the stored flag straight back, without checking the code field.
-            tmpField.Value = (bool)tmpField.CPValue;
+            boolField.Value = (bool)boolField.CPValue;
         }
     }
 }

@@ -19,9 +19,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.PhoneSystem
 
         public override void UnPack(IField dlField)
         {
-            var tmpField = dlField.Cast<IBoolField>();
+            var boolField = dlField.Cast<IBoolField>();
             // Unpacking takes the stored flag as is.
-            tmpField.Value = (bool)tmpField.CPValue;
+            boolField.Value = (bool)boolField.CPValue;
         }
     }
 }

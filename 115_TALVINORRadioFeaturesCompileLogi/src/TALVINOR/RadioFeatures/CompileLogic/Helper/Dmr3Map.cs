@@ -238,10 +238,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Helper
         
         private bool IsPerferSite(BLL.IRecord dmr3site)
         {
-            var obj = GetSSSite(dmr3site);
-            if (obj != null)
+            var siteReference = GetSSSite(dmr3site);
+            if (siteReference != null)
             {
-                var level = obj.GetSiblingNotNull<BLL.IListField>("DSS_PREFEREDLEVEL").Value;
+                var level = siteReference.GetSiblingNotNull<BLL.IListField>("DSS_PREFEREDLEVEL").Value;
 
                 // Any preference level other than NONE makes the site preferred.
                 return level != PREFERSITELISTDLL_PREFERENCELEVEL_Lov.NONE.Key;

@@ -141,27 +141,27 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
             // The site list tag is filled when the map is initialized, so systems must be resolved
             // before sites.
             if (blType.Tag == null) throw new Exception("sites are empty at current system");
-            var obj = Dmr3Map.RetreiveDmr3Map<DMR3GlobalSiteObject>(Dmr3Types.Dmr3Site, blRec);
-            if (obj != null)
+            var site = Dmr3Map.RetreiveDmr3Map<DMR3GlobalSiteObject>(Dmr3Types.Dmr3Site, blRec);
+            if (site != null)
             {
                 var siteDesc = new CPRecordDescriptor
                 {
                     BlockType = blType,
                     IsListEntry = true,
-                    RecIndex = obj.sysCPIndex,
-                    EntryIndex = obj.CPIndex
+                    RecIndex = site.sysCPIndex,
+                    EntryIndex = site.CPIndex
                 };
                 ret.Add(siteDesc);
                 // A site marked as preferred also fills an entry in the preferred-site list.
-                if (obj.PreferEntryFlag)
+                if (site.PreferEntryFlag)
                 {
                     var preferCPBlockType = cpDoc[CPBlockTypeConstant.DMR3_PERFERRED_SITE_LIST_TYPE];
                     var preferCPRecordDesc = new CPRecordDescriptor
                     {
                         BlockType = preferCPBlockType,
                         IsListEntry = true,
-                        RecIndex = obj.preferRecCpIndex,
-                        EntryIndex = obj.preferEntryCpIndex
+                        RecIndex = site.preferRecCpIndex,
+                        EntryIndex = site.preferEntryCpIndex
                     };
                     ret.Add(preferCPRecordDesc);
                 }
@@ -194,14 +194,14 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
             // The first system resolved in a document builds the shared map; later systems reuse
             // it.
             if (cpSysBlocks.Tag == null) Dmr3Map.Initialize(blRec, cpDoc);
-            var obj = Dmr3Map.RetreiveDmr3Map<DMR3GlobalSystemObject>(Dmr3Types.Dmr3System, blRec);
-            if (obj != null)
+            var system = Dmr3Map.RetreiveDmr3Map<DMR3GlobalSystemObject>(Dmr3Types.Dmr3System, blRec);
+            if (system != null)
             {
                 var item = new CPRecordDescriptor
                 {
                     BlockType = cpSysBlocks,
                     IsListEntry = false,
-                    RecIndex = obj.CPIndex,
+                    RecIndex = system.CPIndex,
                     EntryIndex = -1
                 };
                 blocks.Add(item);
@@ -261,8 +261,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
         public static List<CPRecordDescriptor> FindMappedCPStructureForBLRecord_DMR3FlexibleChannelPlanList(IRecord blRec, ICPDocument cpDoc)
         {
             var blocks = new List<CPRecordDescriptor>();
-            var obj = Dmr3Map.RetreiveDmr3Map<DMR3GlobalFLEObject>(Dmr3Types.FlexibleChannel, blRec);
-            if (obj != null)
+            var flexibleChannel = Dmr3Map.RetreiveDmr3Map<DMR3GlobalFLEObject>(Dmr3Types.FlexibleChannel, blRec);
+            if (flexibleChannel != null)
             {
                 var name = CPBlockTypeConstant.DMR3_FLEXIBLE_CHANNEL_LIST_TYPE;
                 var blType = cpDoc[name];
@@ -270,7 +270,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
                 {
                     BlockType = blType,
                     IsListEntry = true,
-                    RecIndex = obj.recIndex,
+                    RecIndex = flexibleChannel.recIndex,
                     EntryIndex = blRec.RecNum
                 };
                 blocks.Add(flexibleChannelBlock);

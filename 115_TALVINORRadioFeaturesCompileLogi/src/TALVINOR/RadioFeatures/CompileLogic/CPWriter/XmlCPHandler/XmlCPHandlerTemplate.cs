@@ -442,36 +442,36 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
         {
             ctx = this.Fill(record, ctx, maps);
             // Blocks that are absent or have null records are skipped entirely.
-            foreach (string tmpDependence in dependence.Where(x => record.Document[x]?.CPRecords != null))
+            foreach (string blockName in dependence.Where(x => record.Document[x]?.CPRecords != null))
             {
-                if (record.Document[tmpDependence].CPRecords.Any())
+                if (record.Document[blockName].CPRecords.Any())
                 {
                     // ATIA and LE use only the first record; site lists and alternate intermediary
                     // data get all records.
-                    if (tmpDependence.Equals("ATIA_CFG_LIST", StringComparison.Ordinal))
+                    if (blockName.Equals("ATIA_CFG_LIST", StringComparison.Ordinal))
                     {
                         ATIACFGLISTHandler handler = new ATIACFGLISTHandler();
-                        handler.Handle(record.Document[tmpDependence].CPRecords[0], ctx);
+                        handler.Handle(record.Document[blockName].CPRecords[0], ctx);
                     }
-                    else if (tmpDependence.Equals("DMR3_SITE_LIST_TYPE", StringComparison.Ordinal))
+                    else if (blockName.Equals("DMR3_SITE_LIST_TYPE", StringComparison.Ordinal))
                     {
                         DMR3SITELISTTYPEHandler handler = new DMR3SITELISTTYPEHandler();
-                        handler.Handle(record.Document[tmpDependence].CPRecords, ctx);
+                        handler.Handle(record.Document[blockName].CPRecords, ctx);
                     }
-                    else if (tmpDependence.Equals("LE_PARAMETERS_EMERALD", StringComparison.Ordinal))
+                    else if (blockName.Equals("LE_PARAMETERS_EMERALD", StringComparison.Ordinal))
                     {
                         // The CmbSysSetConfig tag keeps the hard-coded path out, so only template
                         // filling runs here.
                         LEParametersHandler handler = new LEParametersHandler(FileTag.CmbSysSetConfig);
-                        handler.HandlebyTemplate(record.Document[tmpDependence].CPRecords[0], ctx);
+                        handler.HandlebyTemplate(record.Document[blockName].CPRecords[0], ctx);
                     }
-                    else if (tmpDependence.Equals("Alt_Intermediary_Data", StringComparison.Ordinal))
+                    else if (blockName.Equals("Alt_Intermediary_Data", StringComparison.Ordinal))
                     {
                         BackupTCAddrTemplateHandler handler = new BackupTCAddrTemplateHandler();
-                        handler.Handle(record.Document[tmpDependence].CPRecords, ctx);
+                        handler.Handle(record.Document[blockName].CPRecords, ctx);
                     }
                 }
-                else if (tmpDependence.Equals("Alt_Intermediary_Data", StringComparison.Ordinal))
+                else if (blockName.Equals("Alt_Intermediary_Data", StringComparison.Ordinal))
                 {
                     BackupTCAddrTemplateHandler handler = new BackupTCAddrTemplateHandler();
                     handler.RemoveBackUpController(ctx as XmlNode);
@@ -490,8 +490,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
             // empty string.
             if (field.FieldName.Equals("DMR3SYS_INDIVADULEVOICECALLTYPE", StringComparison.Ordinal))
             {
-                int tempVal = Convert.ToInt32(field.CPValue);
-                cpValue = ElementValueExtensions.FindStringValueByCPValue((field.BLField as IListField).ValueChoiceMap, tempVal);
+                int packedValue = Convert.ToInt32(field.CPValue);
+                cpValue = ElementValueExtensions.FindStringValueByCPValue((field.BLField as IListField).ValueChoiceMap, packedValue);
                 // If the key is missing from maps, TryGetValue sets cpValue to null.
                 this.maps.TryGetValue(cpValue, out cpValue);
             }
