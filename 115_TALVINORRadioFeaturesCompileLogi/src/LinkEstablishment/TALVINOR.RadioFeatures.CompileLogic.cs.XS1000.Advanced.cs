@@ -24,12 +24,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
         public override void Pack(IField dlField)
         {
             IIntegerField netIntField = dlField.Cast<IIntegerField>();
-            IIntegerField algiKPChanToDataChanTransTimeOutExtendValField = netIntField.GetSibling<IIntegerField>("RC_BEACONDUR");
-            if ((algiKPChanToDataChanTransTimeOutExtendValField != null))
+            IIntegerField beaconDurationField = netIntField.GetSibling<IIntegerField>("RC_BEACONDUR");
+            if ((beaconDurationField != null))
             {
                 // 360 is never divided by Step. It is written as 0, and UnPack turns 0 back into
                 // 360.
-                if ((algiKPChanToDataChanTransTimeOutExtendValField.Value == 360))
+                if ((beaconDurationField.Value == 360))
                 {
                     netIntField.CPValue = 0;
                 }
@@ -37,7 +37,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
                 {
                     // Integer division drops any remainder. With Step 30, a Value of 120 is stored
                     // as 4, but 125 is also stored as 4 and reads back as 120.
-                    netIntField.CPValue = (algiKPChanToDataChanTransTimeOutExtendValField.Value / algiKPChanToDataChanTransTimeOutExtendValField.Step);
+                    netIntField.CPValue = (beaconDurationField.Value / beaconDurationField.Step);
                 }
             }
         }
@@ -50,8 +50,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
             IIntegerField netIntField = dlField.Cast<IIntegerField>();
             int value = 0;
             // Unlike Pack, the sibling is required here through GetSiblingNotNull.
-            IIntegerField algiKPChanToDataChanTransTimeOutExtendValField = netIntField.GetSiblingNotNull<IIntegerField>("RC_BEACONDUR");
-            value = Convert.ToInt32(algiKPChanToDataChanTransTimeOutExtendValField.CPValue, NumberFormatInfo.InvariantInfo);
+            IIntegerField beaconDurationField = netIntField.GetSiblingNotNull<IIntegerField>("RC_BEACONDUR");
+            value = Convert.ToInt32(beaconDurationField.CPValue, NumberFormatInfo.InvariantInfo);
             if ((value == 0))
             {
                 netIntField.Value = 360;
@@ -60,7 +60,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
             {
                 // With Step 30, a stored value of 4 becomes 120. The result is exact only when
                 // Pack's division had no remainder.
-                netIntField.Value = (value * algiKPChanToDataChanTransTimeOutExtendValField.Step);
+                netIntField.Value = (value * beaconDurationField.Step);
             }
         }
     }
@@ -371,20 +371,20 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.JobTicketsTempla
         
         public override void Pack(IField dlField)
         {
-            IIntegerField algiKPChanToDataChanTransTimeOutExtendValField = dlField.Cast<IIntegerField>();
+            IIntegerField textLengthField = dlField.Cast<IIntegerField>();
             // A length of 300 is stored here as 300 & 255 = 44.
-            algiKPChanToDataChanTransTimeOutExtendValField.CPValue = (algiKPChanToDataChanTransTimeOutExtendValField.Value & 255);
+            textLengthField.CPValue = (textLengthField.Value & 255);
         }
         
         public override void UnPack(IField dlField)
         {
-            IIntegerField algiKPChanToDataChanTransTimeOutValField = dlField.Cast<IIntegerField>();
-            IIntegerField algiKPChanToDataChanTransTimeOutExtendValField = algiKPChanToDataChanTransTimeOutValField.GetSiblingNotNull<IIntegerField>("JTTDLL_ITEMLENGTHFORTEXT");
-            IIntegerField algiKPChanToDataChanTransTimeOutExtendValField2 = algiKPChanToDataChanTransTimeOutValField.GetSiblingNotNull<IIntegerField>("JTTDLL_ITEMLENGTHFORTEXTHIGH");
+            IIntegerField textLengthField = dlField.Cast<IIntegerField>();
+            IIntegerField lowByteField = textLengthField.GetSiblingNotNull<IIntegerField>("JTTDLL_ITEMLENGTHFORTEXT");
+            IIntegerField highByteField = textLengthField.GetSiblingNotNull<IIntegerField>("JTTDLL_ITEMLENGTHFORTEXTHIGH");
             // The high byte is shifted back up and the low byte added, so 1 << 8 + 44 gives 300
             // again.
-            algiKPChanToDataChanTransTimeOutValField.Value = ((((int)((ulong)(algiKPChanToDataChanTransTimeOutExtendValField2.CPValue))) << 8) 
-                        + ((int)((ulong)(algiKPChanToDataChanTransTimeOutExtendValField.CPValue))));
+            textLengthField.Value = ((((int)((ulong)(highByteField.CPValue))) << 8) 
+                        + ((int)((ulong)(lowByteField.CPValue))));
         }
     }
 }
@@ -412,10 +412,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.JobTicketsTempla
         
         public override void Pack(IField dlField)
         {
-            IIntegerField algiTimerValField = dlField.Cast<IIntegerField>();
-            IIntegerField algiTimerMsValField = algiTimerValField.GetSiblingNotNull<IIntegerField>("JTTDLL_ITEMLENGTHFORTEXT");
+            IIntegerField highByteField = dlField.Cast<IIntegerField>();
+            IIntegerField textLengthField = highByteField.GetSiblingNotNull<IIntegerField>("JTTDLL_ITEMLENGTHFORTEXT");
             // For a length of 300, (300 >> 8) & 255 = 1. Bits above 16 are dropped.
-            algiTimerValField.CPValue = ((algiTimerMsValField.Value >> 8) 
+            highByteField.CPValue = ((textLengthField.Value >> 8) 
                         & 255);
         }
     }

@@ -27,10 +27,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
             IRecSet mnisSetOfTopLevel = dlField.GetRecSetOfTopLevel("MNISSystem");
 
             // Get the first record, which supposes to be the only one record
-            IRecord mnisSys1 = mnisSetOfTopLevel[0];
+            IRecord mnisSystem = mnisSetOfTopLevel[0];
             // Only the first MNISSystem record is consulted, so its enable flag decides packing
             // for this field even if more records exist.
-            IBoolField dmr3sysMnisenableBoolField = mnisSys1.GetFieldNotNull<IBoolField>("DMR3SYS_MNISENABLE");
+            IBoolField dmr3sysMnisenableBoolField = mnisSystem.GetFieldNotNull<IBoolField>("DMR3SYS_MNISENABLE");
 
             // Nothing to do
             if (dmr3sysMnisenableBoolField.Value == false)

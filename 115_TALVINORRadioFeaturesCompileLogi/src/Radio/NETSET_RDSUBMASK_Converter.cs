@@ -24,7 +24,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
         public override void Pack(IField dlField)
         {
             // The display value is a string, so the mask is parsed from it before it is stored.
-            IStrField dsaaFriendlyField1 = ConvertTo<IStrField>(dlField);
+            IStrField dsaaFriendlyField = ConvertTo<IStrField>(dlField);
 
             // For PHONENIX DT P30, value format is different between DataStore and CPS in terms of subnet mask
             //   DataStore
@@ -32,7 +32,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
             //   CPS
             //       20 22 15 07 
             // What we do here is to process subnet mask only.
-            uint subnetMaskInDataStore = TALVINOR.RadioFeatures.Utility.IpAddressRelatedUtil.IP2Value(0, dsaaFriendlyField1.Value);
+            uint subnetMaskInDataStore = TALVINOR.RadioFeatures.Utility.IpAddressRelatedUtil.IP2Value(0, dsaaFriendlyField.Value);
 
             // CPValue receives a uint here, and UnPack reads it back as a uint.
             dlField.CPValue = subnetMaskInDataStore;
