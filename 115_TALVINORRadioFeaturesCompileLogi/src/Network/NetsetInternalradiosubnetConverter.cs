@@ -40,7 +40,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
                             numArray[i] = 0U;
                     }
                     // Example: "10.11.12" gives 167772160+720896+3072 = 168496128.
-                    dlString.CPValue = (object)((numArray[0] << 24) + (numArray[1] << 16) + (numArray[2] << 8));
+                    dlString.CPValue = (numArray[0] << 24) + (numArray[1] << 16) + (numArray[2] << 8);
                 }
             }
         }
