@@ -298,8 +298,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Helper
             var globalMap = (cpDoc[blockName].Tag as List<T>);
             // Several records may share a block, so the match is by UUID; an unmapped record gives
             // the default value of T.
-            var item = globalMap.FirstOrDefault(a => a.Uuid == record.UUID);
-            return item;
+            return globalMap.FirstOrDefault(a => a.Uuid == record.UUID);
         }
     }
 }

@@ -102,8 +102,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Helper
         string IRuleSet.GenerateRulesetString()
         {
             // Header and data sections are separated by a blank line.
-            var ruleset = GenerateHeaderString() + "\r\n" + GenerateDataString();
-            return ruleset;
+            return GenerateHeaderString() + "\r\n" + GenerateDataString();
         }
 
         /// <summary>
