@@ -128,7 +128,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Helper
 
                 // increase the cp index for each site
                 siteCPIndex++;
-                var g = new Dmr3GlobalSiteObject(site.UUID, site.RecNum, siteCPIndex, arguments.SysCPIndex);
+                var siteObject = new Dmr3GlobalSiteObject(site.UUID, site.RecNum, siteCPIndex, arguments.SysCPIndex);
 
                 if (IsPerferSite(site))
                 {
@@ -136,12 +136,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Helper
                     // this system, in addition to their site position.
                     preferCPIndex++;
 
-                    g.preferRecCpIndex = arguments.PreferSiteRecIndx;
-                    g.PreferEntryFlag = true;
-                    g.preferEntryCpIndex = preferCPIndex;
+                    siteObject.preferRecCpIndex = arguments.PreferSiteRecIndx;
+                    siteObject.PreferEntryFlag = true;
+                    siteObject.preferEntryCpIndex = preferCPIndex;
                 }
 
-                arguments.AddGlobalSiteMap(g);
+                arguments.AddGlobalSiteMap(siteObject);
 
                 BLL.IRecSet channels = site.GetRecSetFromSelf("DMR3Channels");
 
@@ -152,7 +152,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Helper
 
                 // Channels do not have a prefer list, so consider increment the 'recCCIndex' of Site as needed.
                 arguments.RecCCIndx++;
-                g.recCCIndex = arguments.RecCCIndx;
+                siteObject.recCCIndex = arguments.RecCCIndx;
 
                 // Revert block numbering only advances for sites that have revert channels;
                 // otherwise recREIndex keeps its default.
@@ -160,7 +160,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Helper
                 {
                     // Site block may have zero or more recRevert blocks
                     arguments.RecREIndx++;
-                    g.recREIndex = arguments.RecREIndx;
+                    siteObject.recREIndex = arguments.RecREIndx;
                 }
 
                 EnumerateChannels(arguments, siteCPIndex, site, channels, ref ccIndex, ref reIndex);

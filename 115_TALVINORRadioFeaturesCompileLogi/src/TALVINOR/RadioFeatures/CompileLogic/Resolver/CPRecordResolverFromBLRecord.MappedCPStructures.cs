@@ -341,9 +341,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
             {
                 var name = CPBlockTypeConstant.DMR3_FLEXIBLE_CHANNEL_LIST_TYPE;
                 var cpFlexibleBLockType = cpDoc[name];
-                var f = blRec.GetField("DMR3CHAN_CHANNELID") as IIntegerField;
+                var channelIdField = blRec.GetField("DMR3CHAN_CHANNELID") as IIntegerField;
                 var map = (cpFlexibleBLockType.Tag as List<DMR3GlobalFLEObject>)
-                                .Where(a => a.sysCPIndex == sysIndex && a.channelId == f.Value).ToList();
+                                .Where(a => a.sysCPIndex == sysIndex && a.channelId == channelIdField.Value).ToList();
                 // Exactly one flexible entry must match this system and channel ID; zero or
                 // several matches abort compilation.
                 if (map.Count() == 0 || map.Count() > 1)

@@ -35,8 +35,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
                 var fieldElement = CreateElement(ele, GetXmlElementName(item));
                 CreateAttribute(fieldElement, GetXmlAttributeName(item), GetCPValue(item) .ToString());
             }
-            var gmle = CreateElement(ele, MOBILITYMODE);
-            CreateAttribute(gmle, VALUE, "1");
+            var mobilityMode = CreateElement(ele, MOBILITYMODE);
+            CreateAttribute(mobilityMode, VALUE, "1");
             // The basic key field is written twice when present: as its own element above and as
             // the key id inside privacy_params.
             if (record.Any(f => f.FieldName.Equals(RepeatableFieldNames.MNISSEC_BASIC_PRIVACY_KEY)))

@@ -78,16 +78,16 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
                     }
                     else if (docType.Equals("Alt_Intermediary_Data", StringComparison.Ordinal))
                     {
-                        var HandleAltIntermediaryData = new BackupTcAddrTemplateHandler();
-                        HandleAltIntermediaryData.Handle(cpRecord, ctx);
+                        var backupTcHandler = new BackupTcAddrTemplateHandler();
+                        backupTcHandler.Handle(cpRecord, ctx);
                     }
                 }
                 else if (docType.Equals("Alt_Intermediary_Data", StringComparison.Ordinal))
                 {
                     //not conig backup tc
                     //remove backup tc node
-                    var HandleAltIntermediaryData = new BackupTcAddrTemplateHandler();
-                    HandleAltIntermediaryData.RemoveBackUpController(ctx as XmlNode);
+                    var backupTcHandler = new BackupTcAddrTemplateHandler();
+                    backupTcHandler.RemoveBackUpController(ctx as XmlNode);
                 }
             }
 
@@ -116,13 +116,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
         protected override string GetRecordAlias(ICPRecord cpRec)
         {
             // A null record gives an empty alias; First() throws if the record has no fields.
-            var get = cpRec != null ? cpRec.First().BLField.GetIntraTopSetRecord("DMR3Systems").Alias : null;
-            if (get == null)
+            var alias = cpRec != null ? cpRec.First().BLField.GetIntraTopSetRecord("DMR3Systems").Alias : null;
+            if (alias == null)
             {
-                get = string.Empty;
+                alias = string.Empty;
             }
 
-            return get;
+            return alias;
         }
     }
 }

@@ -26,13 +26,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
         {
             XmlCpHandlerRepository.Instance = new XmlCpHandlerRepository() { repository = new Dictionary<string, List<KeyValuePair<string, IRecordHandler>>>() };
 
-            var ass = Assembly.GetExecutingAssembly();
+            var assembly = Assembly.GetExecutingAssembly();
             var recordHandlerTypeInterface = typeof(IRecordHandler);
             // Abstract types and types without a public parameterless constructor are skipped,
             // since CreateInstance needs one.
-            foreach (var elem in ass.GetTypes().Where(type => recordHandlerTypeInterface.IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null && !type.IsAbstract))
+            foreach (var elem in assembly.GetTypes().Where(type => recordHandlerTypeInterface.IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null && !type.IsAbstract))
             {
-                var handler = (IRecordHandler)ass.CreateInstance(elem.FullName);
+                var handler = (IRecordHandler)assembly.CreateInstance(elem.FullName);
                 foreach (var attr in elem.GetCustomAttributes<XmlCpHandlerAttribute>())
                 {
                     if (!XmlCpHandlerRepository.Instance.repository.ContainsKey(attr.BlockName))
