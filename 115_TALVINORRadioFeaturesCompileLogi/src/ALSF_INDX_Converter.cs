@@ -10,10 +10,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
     {
         public override void Pack(IField dlField)
         {
-            var tempIntegerField = ConvertTo<IIntegerField>(dlField);
+            var integerField = ConvertTo<IIntegerField>(dlField);
             // Unlike the other index converters, this writes the zero-based record number
             // unchanged.
-            tempIntegerField.CPValue = (tempIntegerField.Parent as IRecord).RecNum;
+            integerField.CPValue = (integerField.Parent as IRecord).RecNum;
         }
     }
 }

@@ -10,9 +10,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
     {
         public override void Pack(IField dlField)
         {
-            var tempIntegerField = ConvertTo<IIntegerField>(dlField);
+            var integerField = ConvertTo<IIntegerField>(dlField);
             // Site ids are one-based. The record at RecNum 0 is written as 1.
-            tempIntegerField.CPValue = (tempIntegerField.Parent as IRecord).RecNum + 1;
+            integerField.CPValue = (integerField.Parent as IRecord).RecNum + 1;
         }
     }
 }

@@ -17,9 +17,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
 			double decimalValue = Convert.ToDouble(endingDecimalField.Value);
 			// Radio value is 1280 * log10(milliwatts). Example: 2 W gives 1280 * 3.301 = 4225.3,
 			// which becomes 4225. Zero watts gives negative infinity, with no guard.
-			double tempCpValue = 1280 * Math.Log10(1000 * decimalValue);
+			double cpValue = 1280 * Math.Log10(1000 * decimalValue);
 			// Adding 0.5 and truncating rounds half up for positive results.
-			endingDecimalField.CPValue = (int)(tempCpValue + 0.5);
+			endingDecimalField.CPValue = (int)(cpValue + 0.5);
 		}
 
 		public override void UnPack(IField dlField)

@@ -11,10 +11,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         public override void Pack(IField dlField)
         {
             // RCD record id converter, record id starts from 1 and is nonzero number
-            var tempIntegerField = ConvertTo<IIntegerField>(dlField);
+            var integerField = ConvertTo<IIntegerField>(dlField);
             // The radio needs nonzero record ids, so the zero-based RecNum is written plus one.
             // The first record is 1.
-            tempIntegerField.CPValue = (tempIntegerField.Parent as IRecord).RecNum + 1;
+            integerField.CPValue = (integerField.Parent as IRecord).RecNum + 1;
         }
     }
 }

@@ -11,10 +11,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
     {
         public override void Pack(IField dlField)
         {
-            var tempIntegerField = ConvertTo<IStrField>(dlField);
+            var strField = ConvertTo<IStrField>(dlField);
             // The alias is built from the one-based position. The first record becomes "Tel1".
             // Invariant formatting keeps the digits culture-independent.
-            tempIntegerField.CPValue = "Tel" + ((tempIntegerField.Parent as IRecord).RecNum + 1).ToString(NumberFormatInfo.InvariantInfo);
+            strField.CPValue = "Tel" + ((strField.Parent as IRecord).RecNum + 1).ToString(NumberFormatInfo.InvariantInfo);
         }
     }
 }

@@ -29,12 +29,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             IRecord cpRec = dlField.Parent as IRecord;
-            IListField myListField = dlField.GetSibling("CP_PERSTYPE") as IListField;
+            IListField personalityType = dlField.GetSibling("CP_PERSTYPE") as IListField;
             IRecord selRec = null;
             // The channel is consulted only for digital trunking personalities. For any other
             // personality type selRec stays null, so the default packing runs even if a channel
             // reference is set.
-            if (myListField.Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
+            if (personalityType.Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
             {
                 var selslot = cpRec.GetField("CP_DMR3Channels") as IRefField;
                 selRec = selslot.SelRecord;
@@ -73,9 +73,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             IRecord cpRec = dlField.Parent as IRecord;
-            IListField myListField = dlField.GetSibling("CP_PERSTYPE") as IListField;
+            IListField personalityType = dlField.GetSibling("CP_PERSTYPE") as IListField;
             IRecord selRec = null;
-            if (myListField.Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
+            if (personalityType.Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
             {
                 var selslot = cpRec.GetField("CP_DMR3Channels") as IRefField;
                 selRec = selslot.SelRecord;
@@ -103,9 +103,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             IRecord cpRec = dlField.Parent as IRecord;
-            IListField myListField = dlField.GetSibling("CP_PERSTYPE") as IListField;
+            IListField personalityType = dlField.GetSibling("CP_PERSTYPE") as IListField;
             IRecord selRec = null;
-            if (myListField.Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
+            if (personalityType.Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
             {
                 var selslot = cpRec.GetField("CP_DMR3Channels") as IRefField;
                 selRec = selslot.SelRecord;
@@ -133,9 +133,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             IRecord cpRec = dlField.Parent as IRecord;
-            IListField myListField = dlField.GetSibling("CP_PERSTYPE") as IListField;
+            IListField personalityType = dlField.GetSibling("CP_PERSTYPE") as IListField;
             IRecord selRec = null;
-            if (myListField.Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
+            if (personalityType.Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
             {
                 var selslot = cpRec.GetField("CP_DMR3Channels") as IRefField;
                 selRec = selslot.SelRecord;
@@ -162,9 +162,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             IRecord cpRec = dlField.Parent as IRecord;
-            IListField myListField = dlField.GetSibling("CP_PERSTYPE") as IListField;
+            IListField personalityType = dlField.GetSibling("CP_PERSTYPE") as IListField;
             IRecord selRec = null;
-            if (myListField.Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
+            if (personalityType.Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
             {
                 var selslot = cpRec.GetField("CP_DMR3Channels") as IRefField;
                 selRec = selslot.SelRecord;
@@ -190,9 +190,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             IRecord cpRec = dlField.Parent as IRecord;
-            IListField myListField = dlField.GetSibling("CP_PERSTYPE") as IListField;
+            IListField personalityType = dlField.GetSibling("CP_PERSTYPE") as IListField;
             IRecord selRec = null;
-            if (myListField.Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
+            if (personalityType.Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key)
             {
                 var selslot = cpRec.GetField("CP_DMR3Channels") as IRefField;
                 selRec = selslot.SelRecord;

@@ -850,15 +850,15 @@ namespace TALVINOR.RadioFeatures.CompileLogic
                     if (!associateblk.Contains(map.Key))
                     {
                         bool isFound = false;
-                        foreach (XmlNode xN in asscTypeList)
+                        foreach (XmlNode asscTypeNode in asscTypeList)
                         {
-                            if (map.Key == Convert.ToInt32(xN.Attributes["Type"].Value, CultureInfo.InvariantCulture))
+                            if (map.Key == Convert.ToInt32(asscTypeNode.Attributes["Type"].Value, CultureInfo.InvariantCulture))
                             {
                                 // The partner type named by AsscType has to be in
                                 // typeCompositeList, or taking element [0] throws. The partner is
                                 // then recorded as handled, so it does not get a size entry of its
                                 // own later.
-                                var singleton = typeCompositeList.Where(a => a.Key == Convert.ToInt32(xN.Attributes["AsscType"].Value, CultureInfo.InvariantCulture)).ToList()[0];
+                                var singleton = typeCompositeList.Where(a => a.Key == Convert.ToInt32(asscTypeNode.Attributes["AsscType"].Value, CultureInfo.InvariantCulture)).ToList()[0];
                                 typeSizeList.Add(new KeyValuePair<int, int>(map.Key, singleton.Value.Key * singleton.Value.Value));
                                 associateblk.Add(singleton.Key);
                                 associeType.Add(map.Key);

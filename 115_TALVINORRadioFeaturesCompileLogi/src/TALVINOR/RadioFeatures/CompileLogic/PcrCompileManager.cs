@@ -721,11 +721,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic
         private static bool GetDynamicSizeEnumerateAsscType(List<KeyValuePair<int, KeyValuePair<int, int>>> dynamicBlockSizeListBase, List<int> removeList, List<int> asscBlock, List<KeyValuePair<int, int>> dynamicBlockSizeList, XmlNodeList asscTypeList, KeyValuePair<int, KeyValuePair<int, int>> item)
         {
             bool isFound = false;
-            foreach (XmlNode xN in asscTypeList)
+            foreach (XmlNode asscTypeNode in asscTypeList)
             {
-                if (item.Key == Convert.ToInt32(xN.Attributes["Type"].Value, NumberFormatInfo.InvariantInfo))
+                if (item.Key == Convert.ToInt32(asscTypeNode.Attributes["Type"].Value, NumberFormatInfo.InvariantInfo))
                 {
-                    var filtered = dynamicBlockSizeListBase.Where(a => a.Key == Convert.ToInt32(xN.Attributes["AsscType"].Value, NumberFormatInfo.InvariantInfo)).ToList();
+                    var filtered = dynamicBlockSizeListBase.Where(a => a.Key == Convert.ToInt32(asscTypeNode.Attributes["AsscType"].Value, NumberFormatInfo.InvariantInfo)).ToList();
 
                     // The size stored for the owning type is the associated type's Key times its
                     // Value, for example 4 * 10 = 40. That value is later multiplied by 8 and
