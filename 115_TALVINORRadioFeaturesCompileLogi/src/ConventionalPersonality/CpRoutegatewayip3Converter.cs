@@ -23,10 +23,10 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         {
             // When the record references a DMR3 site, octet 3 comes from that site's route gateway
             // IP. Otherwise it comes from CP_EMERALDROUTEGATEWAYIP.
-            var sites = (dlField.GetSibling<IRefField>(BlElementsConst.DMR3_SITE.ElementName))?.SelRecord;
-            if (sites != null)
+            var site = (dlField.GetSibling<IRefField>(BlElementsConst.DMR3_SITE.ElementName))?.SelRecord;
+            if (site != null)
             {
-                var siteRouteGateWayIP = sites.GetFieldNotNull<IStrField>(BlElementsConst.DMR3Site.SLIST_ROUTEGATEWAYIP);
+                var siteRouteGateWayIP = site.GetFieldNotNull<IStrField>(BlElementsConst.DMR3Site.SLIST_ROUTEGATEWAYIP);
 
                 var octets = siteRouteGateWayIP.Value.Split('.');
 

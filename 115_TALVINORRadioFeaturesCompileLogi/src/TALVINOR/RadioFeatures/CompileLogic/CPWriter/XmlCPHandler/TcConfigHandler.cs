@@ -56,30 +56,30 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
             // Block types missing from the document are skipped entirely.
             foreach (var docType in this.dependence.Where(x => ((ICPRepeatableItem<ICPBlockType>)record.Document)[x] != null))
             {
-                var cpRecord = ((ICPRepeatableItem<ICPBlockType>)record.Document)[docType].GetCpRecords();
-                if (cpRecord.Any())
+                var cpRecords = ((ICPRepeatableItem<ICPBlockType>)record.Document)[docType].GetCpRecords();
+                if (cpRecords.Any())
                 {
                     if (docType.Equals("ATIA_CFG_LIST", StringComparison.Ordinal))
                     {
                         AtiacfglistHandler atiaService = new AtiacfglistHandler();
                         // Only the first ATIA record is used; the site list and backup controller
                         // handlers receive all records.
-                        atiaService.Handle(cpRecord.First(), ctx);
+                        atiaService.Handle(cpRecords.First(), ctx);
                     }
                     else if (docType.Equals("DMR3_SITE_LIST_TYPE", StringComparison.Ordinal))
                     {
                         Dmr3SitelisttypeHandler sitListHanlder = new Dmr3SitelisttypeHandler();
-                        sitListHanlder.Handle(cpRecord, ctx);
+                        sitListHanlder.Handle(cpRecords, ctx);
                     }
                     else if (docType.Equals("LE_PARAMETERS_EMERALD", StringComparison.Ordinal))
                     {
                         LeParametersHandler leParamsHanlder = new LeParametersHandler(FileTag.CmbSysSetConfig);
-                        leParamsHanlder.HandlebyTemplate(cpRecord.First(), ctx);
+                        leParamsHanlder.HandlebyTemplate(cpRecords.First(), ctx);
                     }
                     else if (docType.Equals("Alt_Intermediary_Data", StringComparison.Ordinal))
                     {
                         var backupTcHandler = new BackupTcAddrTemplateHandler();
-                        backupTcHandler.Handle(cpRecord, ctx);
+                        backupTcHandler.Handle(cpRecords, ctx);
                     }
                 }
                 else if (docType.Equals("Alt_Intermediary_Data", StringComparison.Ordinal))
