@@ -20,8 +20,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
     {
         public override void UnPack(IField dlField)
         {
-            var tmp = dlField.GetSibling("PGK_UCLITEM");
-            var itemName = ((tmp as IRefField).CPValue as ReferenceValue).IshItemName;
+            var uclItem = dlField.GetSibling("PGK_UCLITEM");
+            var itemName = ((uclItem as IRefField).CPValue as ReferenceValue).IshItemName;
             (dlField as IIntegerField).Value = (ushort)itemName.Type << 16 | (ushort)itemName.Id;
         }
     }

@@ -483,13 +483,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
                 // Any other field type throws.
                 if(dlField is IIntegerField)
                 {
-                    IIntegerField tmpField = ConvertTo<IIntegerField>(dlField);
-                    dlField.CPValue = (tmpField.Value * 1000);
+                    IIntegerField numberField = ConvertTo<IIntegerField>(dlField);
+                    dlField.CPValue = (numberField.Value * 1000);
                 }
                 else if(dlField is IDecimalField)
                 {
-                    IDecimalField tmpField = ConvertTo<IDecimalField>(dlField);
-                    tmpField.CPValue = (tmpField.Value * 1000);
+                    IDecimalField numberField = ConvertTo<IDecimalField>(dlField);
+                    numberField.CPValue = (numberField.Value * 1000);
                 }
                 else
                 {
@@ -511,22 +511,22 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         {
             public override void Pack(IField dlField)
             {
-                IListField tmpField = dlField as IListField;
-                if (tmpField != null)
+                IListField delayField = dlField as IListField;
+                if (delayField != null)
                 {
                     // The list keys map to device codes 60 -> 0, 90 -> 1, 150 -> 2. Any other key
                     // leaves the CP value as it was.
-                    if (tmpField.Value == DMR3SYS_INTER_REPEATERMESSAGINGDELAY_Lov.STR_60.Key)
+                    if (delayField.Value == DMR3SYS_INTER_REPEATERMESSAGINGDELAY_Lov.STR_60.Key)
                     {
-                        tmpField.CPValue = 0;
+                        delayField.CPValue = 0;
                     }
-                    else if (tmpField.Value == DMR3SYS_INTER_REPEATERMESSAGINGDELAY_Lov.STR_90.Key)
+                    else if (delayField.Value == DMR3SYS_INTER_REPEATERMESSAGINGDELAY_Lov.STR_90.Key)
                     {
-                        tmpField.CPValue = 1;
+                        delayField.CPValue = 1;
                     }
-                    else if (tmpField.Value == DMR3SYS_INTER_REPEATERMESSAGINGDELAY_Lov.STR_150.Key)
+                    else if (delayField.Value == DMR3SYS_INTER_REPEATERMESSAGINGDELAY_Lov.STR_150.Key)
                     {
-                        tmpField.CPValue = 2;
+                        delayField.CPValue = 2;
                     }
                 }
                 else
@@ -537,22 +537,22 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
 
             public override void UnPack(IField dlField)
             {
-                IListField tmpField = dlField as IListField;
-                if (tmpField != null)
+                IListField delayField = dlField as IListField;
+                if (delayField != null)
                 {
                     // The reverse of Pack. A code other than 0, 1 or 2 leaves Value as it was.
-                    int value = Convert.ToInt32(tmpField.CPValue, NumberFormatInfo.InvariantInfo);
+                    int value = Convert.ToInt32(delayField.CPValue, NumberFormatInfo.InvariantInfo);
                     if (value == 0)
                     {
-                        tmpField.Value = DMR3SYS_INTER_REPEATERMESSAGINGDELAY_Lov.STR_60.Key;
+                        delayField.Value = DMR3SYS_INTER_REPEATERMESSAGINGDELAY_Lov.STR_60.Key;
                     }
                     else if (value == 1)
                     {
-                        tmpField.Value = DMR3SYS_INTER_REPEATERMESSAGINGDELAY_Lov.STR_90.Key;
+                        delayField.Value = DMR3SYS_INTER_REPEATERMESSAGINGDELAY_Lov.STR_90.Key;
                     }
                     else if (value == 2)
                     {
-                        tmpField.Value = DMR3SYS_INTER_REPEATERMESSAGINGDELAY_Lov.STR_150.Key;
+                        delayField.Value = DMR3SYS_INTER_REPEATERMESSAGINGDELAY_Lov.STR_150.Key;
                     }
                 }
                 else

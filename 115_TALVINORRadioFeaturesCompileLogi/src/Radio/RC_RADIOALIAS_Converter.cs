@@ -23,15 +23,15 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
             {
                 // The cast to INodePath and the index [0] assume that at least one GeneralSettings
                 // record exists.
-                var tmpCpdlField = ((INodePath)dlField).GetRecSetOfTopLevel("GeneralSettings")[0].GetChild(
+                var cpsAliasField = ((INodePath)dlField).GetRecSetOfTopLevel("GeneralSettings")[0].GetChild(
                     "RC_RADIOALIAS_CPS") as IStrField;
-                var tmpField = dlField as IStrField;
+                var aliasField = dlField as IStrField;
 
                 // If either field is missing or is not a string field, the write fails with an
                 // exception rather than storing nothing.
-                if (tmpCpdlField != null && tmpField != null)
+                if (cpsAliasField != null && aliasField != null)
                 {
-                    tmpField.CPValue = tmpCpdlField.Value;
+                    aliasField.CPValue = cpsAliasField.Value;
                 }
                 else
                 {

@@ -82,8 +82,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
                 }
                 // Only the first GeneralSettings record is read, so at least one must exist for
                 // the lookup to succeed.
-                var tempField =((dlField as INodePath).GetRecSetOfTopLevel("GeneralSettings")[0].GetChild(cpsFieldName)) as IField;
-                field.CPValue = PackField(tempField);
+                var cpsField =((dlField as INodePath).GetRecSetOfTopLevel("GeneralSettings")[0].GetChild(cpsFieldName)) as IField;
+                field.CPValue = PackField(cpsField);
             }
             else
             {

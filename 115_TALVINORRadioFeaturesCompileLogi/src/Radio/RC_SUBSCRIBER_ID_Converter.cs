@@ -16,13 +16,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
         {   if(BLLContext.DefaultContext.IsCpsMode())
             {
                 // The source is the RC_SUBSCRIBERID_CPS field of the first GeneralSettings record.
-                var tempField = ((dlField as INodePath).GetRecSetOfTopLevel("GeneralSettings")[0].GetChild("RC_SUBSCRIBERID_CPS")) as IField;
+                var cpsField = ((dlField as INodePath).GetRecSetOfTopLevel("GeneralSettings")[0].GetChild("RC_SUBSCRIBERID_CPS")) as IField;
                 var field = dlField as IIntegerField;
                 // A missing source field, or a target that is not an integer field, throws instead
                 // of leaving the device value unset.
-                if (tempField != null && field != null)
+                if (cpsField != null && field != null)
                 {
-                    field.CPValue = base.PackField(tempField);
+                    field.CPValue = base.PackField(cpsField);
                 }
                 else
                 {

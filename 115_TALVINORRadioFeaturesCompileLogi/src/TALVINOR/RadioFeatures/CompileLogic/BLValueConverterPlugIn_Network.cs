@@ -386,12 +386,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic
                 // The radio ID is built from the server address in reverse octet order. Octet 3 is
                 // the lowest byte, octet 2 the next, and octet 1 the top byte. Octet 0 is not
                 // used.
-                IIntegerField mProperty0 = ((INode)dlField).GetSibling("NETSET_ARSSVRIPADDR3") as IIntegerField;
-                IIntegerField mProperty1 = ((INode)dlField).GetSibling("NETSET_ARSSVRIPADDR2") as IIntegerField;
+                IIntegerField octet3Field = ((INode)dlField).GetSibling("NETSET_ARSSVRIPADDR3") as IIntegerField;
+                IIntegerField octet2Field = ((INode)dlField).GetSibling("NETSET_ARSSVRIPADDR2") as IIntegerField;
                 // With octets 1 = 1, 2 = 2 and 3 = 3 the ID is 3 + 2*256 + 1*65536 = 66051. The
                 // result never exceeds 24 bits while each octet stays within 0 to 255.
-                IIntegerField mProperty2 = ((INode)dlField).GetSibling("NETSET_ARSSVRIPADDR1") as IIntegerField;
-                (dlField as IIntegerField).Value = (Convert.ToInt32(mProperty0.CPValue, NumberFormatInfo.InvariantInfo)) + (Convert.ToInt32(mProperty1.CPValue, NumberFormatInfo.InvariantInfo) << 8) + (Convert.ToInt32(mProperty2.CPValue, NumberFormatInfo.InvariantInfo) << 16);
+                IIntegerField octet1Field = ((INode)dlField).GetSibling("NETSET_ARSSVRIPADDR1") as IIntegerField;
+                (dlField as IIntegerField).Value = (Convert.ToInt32(octet3Field.CPValue, NumberFormatInfo.InvariantInfo)) + (Convert.ToInt32(octet2Field.CPValue, NumberFormatInfo.InvariantInfo) << 8) + (Convert.ToInt32(octet1Field.CPValue, NumberFormatInfo.InvariantInfo) << 16);
             }
         }
 
@@ -453,12 +453,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic
             {
                 // This uses the same layout as the server radio ID. Gateway octet 3 is the low
                 // byte, octet 2 the middle byte and octet 1 the top byte, and octet 0 is left out.
-                IIntegerField mProperty0 = ((INode)dlField).GetSibling("NETSET_TMSGWIPADDR3") as IIntegerField;
-                IIntegerField mProperty1 = ((INode)dlField).GetSibling("NETSET_TMSGWIPADDR2") as IIntegerField;
+                IIntegerField octet3Field = ((INode)dlField).GetSibling("NETSET_TMSGWIPADDR3") as IIntegerField;
+                IIntegerField octet2Field = ((INode)dlField).GetSibling("NETSET_TMSGWIPADDR2") as IIntegerField;
                 // Swapping the order of these three lookups would change which octet lands in
                 // which byte of the ID.
-                IIntegerField mProperty2 = ((INode)dlField).GetSibling("NETSET_TMSGWIPADDR1") as IIntegerField;
-                (dlField as IIntegerField).Value = (Convert.ToInt32(mProperty0.CPValue, NumberFormatInfo.InvariantInfo)) + (Convert.ToInt32(mProperty1.CPValue, NumberFormatInfo.InvariantInfo) << 8) + (Convert.ToInt32(mProperty2.CPValue, NumberFormatInfo.InvariantInfo) << 16);
+                IIntegerField octet1Field = ((INode)dlField).GetSibling("NETSET_TMSGWIPADDR1") as IIntegerField;
+                (dlField as IIntegerField).Value = (Convert.ToInt32(octet3Field.CPValue, NumberFormatInfo.InvariantInfo)) + (Convert.ToInt32(octet2Field.CPValue, NumberFormatInfo.InvariantInfo) << 8) + (Convert.ToInt32(octet1Field.CPValue, NumberFormatInfo.InvariantInfo) << 16);
             }
         }
 
@@ -524,13 +524,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic
             {
                 // Only octets 3, 2 and 1 are used, with octet 3 as the lowest byte. Octet 0 does
                 // not affect the radio ID.
-                IIntegerField mProperty0 = ((INode)dlField).GetSibling("NETSET_BTDTRTIPADDR3") as IIntegerField;
+                IIntegerField octet3Field = ((INode)dlField).GetSibling("NETSET_BTDTRTIPADDR3") as IIntegerField;
                 // Octet 2 becomes the middle byte, so it is shifted left by 8 in the sum below.
-                IIntegerField mProperty1 = ((INode)dlField).GetSibling("NETSET_BTDTRTIPADDR2") as IIntegerField;
+                IIntegerField octet2Field = ((INode)dlField).GetSibling("NETSET_BTDTRTIPADDR2") as IIntegerField;
                 // Octet 1 becomes the top byte, so it is shifted left by 16. For octets 1 = 30, 2
                 // = 20 and 3 = 10 the ID is 10 + 20*256 + 30*65536 = 1971210.
-                IIntegerField mProperty2 = ((INode)dlField).GetSibling("NETSET_BTDTRTIPADDR1") as IIntegerField;
-                (dlField as IIntegerField).Value = (Convert.ToInt32(mProperty0.CPValue, NumberFormatInfo.InvariantInfo)) + (Convert.ToInt32(mProperty1.CPValue, NumberFormatInfo.InvariantInfo) << 8) + (Convert.ToInt32(mProperty2.CPValue, NumberFormatInfo.InvariantInfo) << 16);
+                IIntegerField octet1Field = ((INode)dlField).GetSibling("NETSET_BTDTRTIPADDR1") as IIntegerField;
+                (dlField as IIntegerField).Value = (Convert.ToInt32(octet3Field.CPValue, NumberFormatInfo.InvariantInfo)) + (Convert.ToInt32(octet2Field.CPValue, NumberFormatInfo.InvariantInfo) << 8) + (Convert.ToInt32(octet1Field.CPValue, NumberFormatInfo.InvariantInfo) << 16);
             }
         }
 
