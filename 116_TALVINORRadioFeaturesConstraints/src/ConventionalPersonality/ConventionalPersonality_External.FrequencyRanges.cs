@@ -199,16 +199,16 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 		}
 
 		/// <summary>
-		/// p1 must not be empty; Min and Max throw on an empty sequence.
+		/// values must not be empty; Min and Max throw on an empty sequence.
 		/// </summary>
-		private static decimal GetMinValue(params decimal[] p1)
+		private static decimal GetMinValue(params decimal[] values)
 		{
-			return p1.Min();
+			return values.Min();
 		}
 
-		private static decimal GetMaxValue(params decimal[] p1)
+		private static decimal GetMaxValue(params decimal[] values)
 		{
-			return p1.Max();
+			return values.Max();
 		}
 
 		/// <summary>

@@ -204,18 +204,18 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Systems
                 self.SendInvalidError(CPSErrorCodes.ERR_210700701);
                 return false;
             }
-            int tmp;
+            int octet;
             int zero = 0;
             for (int i = 0; i < ips.Length; i++ )
             {
                 // int.TryParse allows signs and surrounding spaces. Octet ranges are left to
                 // Utility.IsIPValid.
-                if(!int.TryParse(ips[i], out tmp))
+                if(!int.TryParse(ips[i], out octet))
                 {
                     self.SendInvalidError(CPSErrorCodes.ERR_210700701);
                     return false;
                 }
-                if (tmp == 0)
+                if (octet == 0)
                 {
                     zero++;
                 }                

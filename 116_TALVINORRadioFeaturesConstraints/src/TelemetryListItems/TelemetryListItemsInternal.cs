@@ -15,22 +15,22 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
     {
         #region TEL_IOCONFIG
         /// <summary>
-        /// Header keys TLMTRYBUTTON1 to TLMTRYBUTTON3 accept only the list1 actions. Every other
-        /// header accepts list2 instead, which adds the CPBLE* and ANNC* actions but drops
+        /// Header keys TLMTRYBUTTON1 to TLMTRYBUTTON3 accept only the buttonActions. Every other
+        /// header accepts otherHeaderActions instead, which adds the CPBLE* and ANNC* actions but drops
         /// QUERYSTATUS.
         /// </summary>
         [HostNode("Valid_ItemValue", "TEL_IOCONFIG")]
         public static bool Action_ValidItemValue(INode self, string itemValue)
         {
-            IListField parent = self.GetSiblingNotNull<IListField>(TEL_HEADER.Name);
-            var list1 = new List<string>() { TEL_IOCONFIG_Lov.NOCONFIG.Key,
+            IListField header = self.GetSiblingNotNull<IListField>(TEL_HEADER.Name);
+            var buttonActions = new List<string>() { TEL_IOCONFIG_Lov.NOCONFIG.Key,
                                             TEL_IOCONFIG_Lov.PULSE.Key,
                                             TEL_IOCONFIG_Lov.QUERYSTATUS.Key,
                                             TEL_IOCONFIG_Lov.PINVOLTHIGH.Key,
                                             TEL_IOCONFIG_Lov.PINVOLTLOW.Key,
                                             TEL_IOCONFIG_Lov.TGLVOLTLVL.Key
                                             };
-            var list2 = new List<string>() { TEL_IOCONFIG_Lov.NOCONFIG.Key,
+            var otherHeaderActions = new List<string>() { TEL_IOCONFIG_Lov.NOCONFIG.Key,
                                             TEL_IOCONFIG_Lov.CPBLEMAKEPULSE.Key,
                                             TEL_IOCONFIG_Lov.CPBLETGLPINVLT.Key,
                                             TEL_IOCONFIG_Lov.CPBLESETPINVLT.Key,
@@ -42,12 +42,12 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
                                             TEL_IOCONFIG_Lov.TGLVOLTLVL.Key,
                                             };
             // Any header that is not one of the three buttons takes the else branch, so a newly
-            // added header key is validated against list2.
-            if (parent.Value == TEL_HEADER_Lov.TLMTRYBUTTON1.Key || parent.Value == TEL_HEADER_Lov.TLMTRYBUTTON2.Key || parent.Value == TEL_HEADER_Lov.TLMTRYBUTTON3.Key)
+            // added header key is validated against otherHeaderActions.
+            if (header.Value == TEL_HEADER_Lov.TLMTRYBUTTON1.Key || header.Value == TEL_HEADER_Lov.TLMTRYBUTTON2.Key || header.Value == TEL_HEADER_Lov.TLMTRYBUTTON3.Key)
             {
                 // The two branches send different error codes, so the user sees which header group
                 // rejected the value.
-                if (!list1.Contains(itemValue))
+                if (!buttonActions.Contains(itemValue))
                 {
                     self.SendInvalidError(CPSErrorCodes.ERR_VALID_TELEMETRYLISTITEM_ACTION);
                     return false;
@@ -55,7 +55,7 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
             }
             else
             {
-                if (!list2.Contains(itemValue))
+                if (!otherHeaderActions.Contains(itemValue))
                 {
                     self.SendInvalidError(CPSErrorCodes.ERR_VALID_TELEMETRYLISTITEM_ACTION_FOR_BUTTON4);
                     return false;
@@ -70,16 +70,16 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
 
         /// <summary>
         /// Pulse time is editable only for CPBLEMAKEPULSE on a header other than the three buttons.
-        /// That action is never in list1, so the button headers cannot reach it anyway.
+        /// That action is never in buttonActions, so the button headers cannot reach it anyway.
         /// </summary>
         [HostNode("Editable", "TEL_PULWIDTH")]
         public static bool PulseTime_ms_Editable(INode self)
         {
-            IListField parent = self.GetSiblingNotNull<IListField>(TEL_HEADER.Name);
+            IListField header = self.GetSiblingNotNull<IListField>(TEL_HEADER.Name);
             var ioConfig = self.GetSiblingNotNull<IListField>(TEL_IOCONFIG.Name);
             if (ioConfig.Value == TEL_IOCONFIG_Lov.CPBLEMAKEPULSE.Key)
             {
-                if (parent.Value != TEL_HEADER_Lov.TLMTRYBUTTON1.Key && parent.Value != TEL_HEADER_Lov.TLMTRYBUTTON2.Key && parent.Value != TEL_HEADER_Lov.TLMTRYBUTTON3.Key)
+                if (header.Value != TEL_HEADER_Lov.TLMTRYBUTTON1.Key && header.Value != TEL_HEADER_Lov.TLMTRYBUTTON2.Key && header.Value != TEL_HEADER_Lov.TLMTRYBUTTON3.Key)
                 {
                     return true;
                 }
@@ -167,10 +167,10 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
 
         private static bool ChannelEditable(INode self)
         {
-            IListField parent = self.GetSiblingNotNull<IListField>(TEL_HEADER.Name);
+            IListField header = self.GetSiblingNotNull<IListField>(TEL_HEADER.Name);
             IListField mode = self.GetSiblingNotNull<IListField>(TEL_MODETYPE.Name);
 
-            if (parent.Value == TEL_HEADER_Lov.TLMTRYBUTTON1.Key || parent.Value == TEL_HEADER_Lov.TLMTRYBUTTON2.Key || parent.Value == TEL_HEADER_Lov.TLMTRYBUTTON3.Key)
+            if (header.Value == TEL_HEADER_Lov.TLMTRYBUTTON1.Key || header.Value == TEL_HEADER_Lov.TLMTRYBUTTON2.Key || header.Value == TEL_HEADER_Lov.TLMTRYBUTTON3.Key)
             {
                 if (mode.Value == TEL_MODETYPE_Lov.DGTLCONV6PT25.Key || mode.Value == TEL_MODETYPE_Lov.DGTLCONVCAPPLUS.Key)
                 {
@@ -243,13 +243,13 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
         /// </summary>
         private static bool TargetVIOEditable(INode self)
         {
-            IListField parent = self.GetSiblingNotNull<IListField>(TEL_HEADER.Name);
+            IListField header = self.GetSiblingNotNull<IListField>(TEL_HEADER.Name);
             IListField ioConfig = self.GetSiblingNotNull<IListField>(TEL_IOCONFIG.Name);
             if (ioConfig.Value == TEL_IOCONFIG_Lov.NOCONFIG.Key)
             {
                 return false;
             }
-            if (parent.Value == TEL_HEADER_Lov.TLMTRYBUTTON1.Key || parent.Value == TEL_HEADER_Lov.TLMTRYBUTTON2.Key || parent.Value == TEL_HEADER_Lov.TLMTRYBUTTON3.Key)
+            if (header.Value == TEL_HEADER_Lov.TLMTRYBUTTON1.Key || header.Value == TEL_HEADER_Lov.TLMTRYBUTTON2.Key || header.Value == TEL_HEADER_Lov.TLMTRYBUTTON3.Key)
             {
                 if (ioConfig.Value == TEL_IOCONFIG_Lov.QUERYSTATUS.Key)
                 {
@@ -294,7 +294,7 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
         [ProductCPVersion(Product = Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily.XPR)]
         public static bool TargetVIO_ValidItemValue(INode self, string itemValue)
         {
-            IListField parent = self.GetSiblingNotNull<IListField>(TEL_HEADER.Name);
+            IListField header = self.GetSiblingNotNull<IListField>(TEL_HEADER.Name);
             IListField mode = self.GetSiblingNotNull<IListField>(TEL_MODETYPE.Name);
             if (TargetVIOEditable(self) && mode.Value == TEL_MODETYPE_Lov.ID_LOCAL.Key)
             {
@@ -303,11 +303,11 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
                     self.SendInvalidError(CPSErrorCodes.ERR_VALID_TELEIMTRYLISTITM_TARGETVIO_NONE);
                     return false;
                 }
-                if ((parent.Value == TEL_HEADER_Lov.TLMTRYVIO1.Key && itemValue == TEL_TGTVIO_Lov.VIO1.Key) ||
-                    (parent.Value == TEL_HEADER_Lov.TLMTRYVIO2.Key && itemValue == TEL_TGTVIO_Lov.VIO2.Key) ||
-                    (parent.Value == TEL_HEADER_Lov.TLMTRYVIO3.Key && itemValue == TEL_TGTVIO_Lov.VIO3.Key) ||
-                    (parent.Value == TEL_HEADER_Lov.TLMTRYVIO4.Key && itemValue == TEL_TGTVIO_Lov.VIO4.Key) ||
-                    (parent.Value == TEL_HEADER_Lov.TLMTRYVIO5.Key && itemValue == TEL_TGTVIO_Lov.VIO5.Key))
+                if ((header.Value == TEL_HEADER_Lov.TLMTRYVIO1.Key && itemValue == TEL_TGTVIO_Lov.VIO1.Key) ||
+                    (header.Value == TEL_HEADER_Lov.TLMTRYVIO2.Key && itemValue == TEL_TGTVIO_Lov.VIO2.Key) ||
+                    (header.Value == TEL_HEADER_Lov.TLMTRYVIO3.Key && itemValue == TEL_TGTVIO_Lov.VIO3.Key) ||
+                    (header.Value == TEL_HEADER_Lov.TLMTRYVIO4.Key && itemValue == TEL_TGTVIO_Lov.VIO4.Key) ||
+                    (header.Value == TEL_HEADER_Lov.TLMTRYVIO5.Key && itemValue == TEL_TGTVIO_Lov.VIO5.Key))
                 {
                     self.SendInvalidError(CPSErrorCodes.ERR_VALID_TELEIMTRYLISTITM_TARGETVIO);
                     return false;

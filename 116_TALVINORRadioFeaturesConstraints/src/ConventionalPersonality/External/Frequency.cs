@@ -195,14 +195,14 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External
             }
         }
 
-        private static decimal GetMinValue(params decimal[] p1)
+        private static decimal GetMinValue(params decimal[] values)
         {
-            return p1.Min();
+            return values.Min();
         }
 
-        private static decimal GetMaxValue(params decimal[] p1)
+        private static decimal GetMaxValue(params decimal[] values)
         {
-            return p1.Max();
+            return values.Max();
         }
 
         /// <summary>

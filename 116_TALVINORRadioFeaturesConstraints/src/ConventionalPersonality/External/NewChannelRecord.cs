@@ -87,22 +87,22 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External
             for (int i = 0; i < channels.TotalNum; i++)
             {
                 {
-                    var m1 = channels[i].GetChildNotNull<IDecimalField>("CP_TXFREQ");
-                    var m2 = channels[i].GetChildNotNull<IDecimalField>("CP_RXFREQ");
+                    var txFrequency = channels[i].GetChildNotNull<IDecimalField>("CP_TXFREQ");
+                    var rxFrequency = channels[i].GetChildNotNull<IDecimalField>("CP_RXFREQ");
                     double startFreq = 423.1875;
                     // Spaces channels 12.5 kHz apart starting at 423.1875 MHz, with transmit equal
                     // to receive; for example, index 2 gives 423.2125. The double sum goes through
                     // Convert.ToDecimal, so it can carry binary rounding.
-                    m1.Value = Convert.ToDecimal((i * 0.0125) + startFreq);
-                    m2.Value = Convert.ToDecimal((i * 0.0125) + startFreq);
+                    txFrequency.Value = Convert.ToDecimal((i * 0.0125) + startFreq);
+                    rxFrequency.Value = Convert.ToDecimal((i * 0.0125) + startFreq);
                 }
 
                 {
-                    var m1 = channels[i].GetChildNotNull<IStrField>("CP_CNVPERSALIAS");
+                    var channelAlias = channels[i].GetChildNotNull<IStrField>("CP_CNVPERSALIAS");
                     // Names are 1-based and zero-padded to three digits, e.g. index 0 gives
                     // "CH001" and index 123 gives "CH124".
                     string seq = Convert.ToString(i + 1, NumberFormatInfo.InvariantInfo).PadLeft(3, '0');
-                    m1.Value = FormattableString.Invariant($"CH{seq}");
+                    channelAlias.Value = FormattableString.Invariant($"CH{seq}");
                 }
             }
         }

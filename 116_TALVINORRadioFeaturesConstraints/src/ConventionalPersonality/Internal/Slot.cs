@@ -171,27 +171,27 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         [HostNode("Default", "CP_CAPPLUSCHANNUMSLOT1")]
         public static int Slot1ChannelID_default(INode self)
         {
-            var self1 = self.Cast<IIntegerField>();
+            var channelIdField = self.Cast<IIntegerField>();
             // LCP data channels pin slot 1 to 33 through both default and minimum, so a lower
             // value cannot be chosen there.
-            return self1.IsInLcpDataChannel() ? 33 : self1.DefaultOriginal;
+            return channelIdField.IsInLcpDataChannel() ? 33 : channelIdField.DefaultOriginal;
         }
 
         [HostNode("Max", "CP_CAPPLUSCHANNUMSLOT1")]
         public static int Slot1ChannelID_Max(INode self)
         {
-            var self1 = self.Cast<IIntegerField>();
+            var channelIdField = self.Cast<IIntegerField>();
             // IMPRESS2 channels cap slot 1 at 15; other channels keep the stored maximum.
-            if (self1.IsInChannel(ChannelTypes.IMPRESS2))
+            if (channelIdField.IsInChannel(ChannelTypes.IMPRESS2))
                 return 15;
-            return self1.MaxOriginal;
+            return channelIdField.MaxOriginal;
         }
 
         [HostNode("Min", "CP_CAPPLUSCHANNUMSLOT1")]
         public static int Slot1ChannelID_Min(INode self)
         {
-            var self1 = self.Cast<IIntegerField>();
-            return self1.IsInLcpDataChannel() ? 33 : self1.MinOriginal;
+            var channelIdField = self.Cast<IIntegerField>();
+            return channelIdField.IsInLcpDataChannel() ? 33 : channelIdField.MinOriginal;
         }
     }
 }
