@@ -2,7 +2,7 @@ namespace ASK.Interface
 {
     /// <summary>
     /// Type of a system key. No caller, comment or data shows their numbers, so the members are
-    /// numbered in the order their first users come in the build order.
+    /// numbered in order.
     /// </summary>
     public enum KeyType
     {

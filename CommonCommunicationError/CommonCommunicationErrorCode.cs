@@ -2,7 +2,7 @@ namespace CommonCommunicationError
 {
     /// <summary>
     /// Errors of the device communication. The member name is the error id. Nothing shows their
-    /// numbers, so they are numbered in the order of their first users in the build order, from 1
+    /// numbers, so they are numbered in order, from 1
     /// (0 means no error in the tables that 035 looks these codes up in).
     /// </summary>
     public enum CommonCommunicationErrorCode

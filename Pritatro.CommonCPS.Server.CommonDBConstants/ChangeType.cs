@@ -3,8 +3,8 @@ using System;
 namespace Pritatro.CommonCPS.Server.CommonDBConstants
 {
     /// <summary>
-    /// Callers combine the members with | and &amp;: each takes one bit, in the order their first
-    /// users come in the build order; nothing shows other numbers.
+    /// Callers combine the members with | and &amp;: each takes one bit, in order; nothing shows
+    /// other numbers.
     /// </summary>
     [Flags]
     public enum ChangeType

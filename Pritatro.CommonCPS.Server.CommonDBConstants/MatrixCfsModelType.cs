@@ -4,7 +4,7 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
 {
     /// <summary>
     /// A mask of model types: callers start from 0xFFFFFFFF and narrow it with &amp;= for each
-    /// component, so it is 32 unsigned bits, one per member in the order their first users come.
+    /// component, so it is 32 unsigned bits, one per member in order.
     /// </summary>
     [Flags]
     public enum MatrixCfsModelType : uint

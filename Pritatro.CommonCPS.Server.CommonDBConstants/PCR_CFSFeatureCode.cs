@@ -5,8 +5,8 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
     /// reads for every member: App_ members are application features, the GLOBAL_DMR3_ members
     /// are the Capacity Max system features (the DMR3 controller's options),
     /// CFS_ADVANCED_RSSI_ASSESSMENT_ combines the four features its name starts, and
-    /// the rest are plain radio features. No caller shows the code numbers, so they follow the
-    /// order their first users come in the build order.
+    /// the rest are plain radio features. No caller shows the code numbers, so they are numbered
+    /// in order.
     /// </summary>
     public enum PCR_CFSFeatureCode
     {

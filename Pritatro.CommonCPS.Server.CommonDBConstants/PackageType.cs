@@ -1,8 +1,8 @@
 namespace Pritatro.CommonCPS.Server.CommonDBConstants
 {
     /// <summary>
-    /// No caller, comment or data shows their numbers, so the members are numbered in the order
-    /// their first users come in the build order. The package views of the client (093) name five
+    /// No caller, comment or data shows their numbers, so the members are numbered in order.
+    /// The package views of the client (093) name five
     /// of the package kinds that the package management deletes (107) their own way; those names
     /// follow at the end as other names of the same members.
     /// </summary>

@@ -7,8 +7,8 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
     /// (0) is no family; All is every bit (int.MaxValue, which callers refuse as one family), and
     /// ALL, which callers use in the same sense, stands for it. No caller shows other numbers. An
     /// int holds 31 bits but callers name over 800 families, so the bits go to the first 31
-    /// families that callers combine or test as masks, in the order their first users come in the
-    /// build order; every other family takes its own number that is no single bit (3, 5, 6, 7, 9,
+    /// families that callers combine or test as masks, in order; every other family takes its own
+    /// number that is no single bit (3, 5, 6, 7, 9,
     /// ...), in the same order: no two families share a number, but such a family is no exact mask.
     /// 008 tests the families of a field's converters against each other with &amp;, so the
     /// families that 115's converters name beside each other on one field take the lowest free

@@ -3,7 +3,7 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
     /// <summary>
     /// Status of a radio record. The entity stores it as an int and a missing value reads as 0
     /// (RadioBase: GetValueOrDefault), which callers treat as no status (None); the other members
-    /// are numbered in the order their first users come in the build order.
+    /// are numbered in order.
     /// </summary>
     public enum RadioStatus
     {

@@ -1,8 +1,7 @@
 namespace Pritatro.CommonCPS.Server.CommonDBConstants
 {
     /// <summary>
-    /// No caller, comment or data shows their numbers, so the members are numbered in the order
-    /// their first users come in the build order.
+    /// No caller, comment or data shows their numbers, so the members are numbered in order.
     /// </summary>
     public enum RelationshipModifier
     {
