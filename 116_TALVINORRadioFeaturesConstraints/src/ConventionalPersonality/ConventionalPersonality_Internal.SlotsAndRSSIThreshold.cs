@@ -124,8 +124,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [HostNode("WeakTypeTieredOut", "CP_OBTRUNKMODE")]
         public static bool IPSiteConnect_CP_MLTSTSLTEN_Visible(INode self, string channelType)
         {
-            var result = !new[] { CP_PERSTYPE_Lov.DGTLCONV6PT25 }.Any(x => x.Key == channelType);
-            return result;
+            return !new[] { CP_PERSTYPE_Lov.DGTLCONV6PT25 }.Any(x => x.Key == channelType);
         }
 
         [HostNode("Editable", "CP_MLTSTSLTEN")]

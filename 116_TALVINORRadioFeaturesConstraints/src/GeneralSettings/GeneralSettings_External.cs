@@ -325,8 +325,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             IRecSet virtrualRadios = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel");
             // Voting mode, BR_VSF and BR_VRPID all share the 32M repeater test, so they appear and
             // disappear together.
-            bool result = DeviceRelatedUtil.Is32MRepeater(deviceRadios, virtrualRadios);
-            return result;           
+            return DeviceRelatedUtil.Is32MRepeater(deviceRadios, virtrualRadios);
         }
 
 
@@ -458,8 +457,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             IRecSet deviceRadios = (self as INodePath).GetRecSetOfTopLevel("Radios");
             IRecSet virtrualRadios = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel");
             // The VC timer and FVR ID follow the same 32M repeater test as voting mode.
-            bool result = DeviceRelatedUtil.Is32MRepeater(deviceRadios, virtrualRadios);
-            return result;
+            return DeviceRelatedUtil.Is32MRepeater(deviceRadios, virtrualRadios);
         }
         #endregion
 
