@@ -30,8 +30,7 @@ namespace Pritatro.Common.Communication.TLS
             {
                 return new CommonCommunicationException(CommonCommunicationErrorCode.UNDEFINED_ERR);
             }
-            Exception cmnComEx = SelectErrorCode(alertDescription, ex);
-            return cmnComEx;
+            return SelectErrorCode(alertDescription, ex);
 
         }
 

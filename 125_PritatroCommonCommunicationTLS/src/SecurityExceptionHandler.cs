@@ -31,8 +31,7 @@ namespace Pritatro.Common.Communication.TLS
                 return new CommonCommunicationException(CommonCommunicationErrorCode.UNDEFINED_ERR);
             }
 
-            Exception cmnComEx = SelectErrorCode(alertDescription, ex.InnerException);
-            return cmnComEx;
+            return SelectErrorCode(alertDescription, ex.InnerException);
         }
         #endregion
 
