@@ -176,17 +176,17 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
         {
             // A data revert channel has to be a zone item that refers to a conventional
             // personality. Any other reference type fails permanently.
-            var tmpItem = refRec.GetChild(ZP_PERSIT_Path.ZP_PERSIT) as IRefField;
-            if (tmpItem.CurReferSetType != ConventionalPersonality_Path.ConventionalPersonality)
+            var personalityRef = refRec.GetChild(ZP_PERSIT_Path.ZP_PERSIT) as IRefField;
+            if (personalityRef.CurReferSetType != ConventionalPersonality_Path.ConventionalPersonality)
             {
                 self.SendInvalidError(CPSErrorCodes.DataRevertChannel_Permanently_Nea_Valid);
                 return false;
             }
 
             // When no personality is selected, the item is accepted.
-            if (tmpItem.SelRecord != null)
+            if (personalityRef.SelRecord != null)
             {
-                var selOne = tmpItem.SelRecord;
+                var selOne = personalityRef.SelRecord;
                 var conPers = selOne.GetChild(CP_PERSTYPE_Path.CP_PERSTYPE) as IListField;
                 // Only analog conventional and Select 5 personalities are allowed, and
                 // receive-only ones are rejected next.

@@ -54,15 +54,15 @@ namespace TALVINOR.RadioFeatures.Constraints.AdjacentSites
                         // kept, is the lowest-numbered free slot.
                         for (var i = 7; i > 0; i--)
                         {
-                            var tempIRefField = refItem.GetField(string.Format(CultureInfo.InvariantCulture, ADJACENT_SITES_Fld.ADJACENT_SITE_i_LinkToSLIST, i)) as IRefField;
-                            if (tempIRefField.SelRecord == null)
+                            var adjacentSiteField = refItem.GetField(string.Format(CultureInfo.InvariantCulture, ADJACENT_SITES_Fld.ADJACENT_SITE_i_LinkToSLIST, i)) as IRefField;
+                            if (adjacentSiteField.SelRecord == null)
                             {
                                 //If there is site column that is empty
                                 firstInvalidAdjacentSiteIndex = i;
                             }
                             else
                             {
-                                siteUUIDs.Add(tempIRefField.SelRecord.UUID);
+                                siteUUIDs.Add(adjacentSiteField.SelRecord.UUID);
                             }
                         }
 
@@ -194,10 +194,10 @@ namespace TALVINOR.RadioFeatures.Constraints.AdjacentSites
                         }
                     }
                 }
-                Guid temp;
+                Guid siteGuid;
                 // Only references that parse as a Guid are keyed, which also keeps the key unique
                 // for Dictionary.Add.
-                if (Guid.TryParse(siteUUID, out temp))
+                if (Guid.TryParse(siteUUID, out siteGuid))
                     dic.Add(siteUUID, curSiteNumRefIFieldList.Select(x => x.SelRecord.UUID).ToList());
             }
         }

@@ -22,8 +22,8 @@ namespace TALVINOR.RadioFeatures.Constraints.EncoderStatusListItems
         {
             // Reads the single status flag from the enclosing EncoderStatus record; when it is
             // true, name and number cannot be edited.
-            var tempStatus = (((self as INodePath).GetIntraTopSetRecord(Tables.EncoderStatus)) as IRecord).GetField(EncoderStatusFieldId.RC_SINGLESTATUSLIST) as IBoolField;
-            if (tempStatus.Value)
+            var singleStatus = (((self as INodePath).GetIntraTopSetRecord(Tables.EncoderStatus)) as IRecord).GetField(EncoderStatusFieldId.RC_SINGLESTATUSLIST) as IBoolField;
+            if (singleStatus.Value)
             {
                 return false;
             } 

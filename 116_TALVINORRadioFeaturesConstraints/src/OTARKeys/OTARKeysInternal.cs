@@ -84,10 +84,10 @@ namespace TALVINOR.RadioFeatures.Constraints.OTARKeys
                 else
                 {
                     // convert ToString return 3 chars if iTekId is small, needs to pad '0' to 4
-                    string tmpValue = iTekId.ToString("X4",NumberFormatInfo.InvariantInfo);
+                    string hexValue = iTekId.ToString("X4",NumberFormatInfo.InvariantInfo);
                     // "X4" already gives at least 4 digits, so the PadLeft does not change the
                     // value here.
-                    paddedValue = tmpValue.PadLeft(4, '0');
+                    paddedValue = hexValue.PadLeft(4, '0');
                 }
                 
                 // We wrapped around, no keid available

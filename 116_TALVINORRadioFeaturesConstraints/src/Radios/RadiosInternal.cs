@@ -231,12 +231,12 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         [HostNode("ValueMask", "RS_SINGLERXFREQRGN")]
         public static string RS_BANDFREQRGN_ValueSetter(INode self)
         {
-            IDecimalField _tempMinFreqField = self.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMINFREQ);
-            IDecimalField _tempMaxFreqField = self.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMAXFREQ);
+            IDecimalField minFreqField = self.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMINFREQ);
+            IDecimalField maxFreqField = self.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMAXFREQ);
             // Six decimal places in invariant culture, joined by a hyphen; for example 136 and 174
             // give "136.000000-174.000000".
-            return _tempMinFreqField.Value.ToString("f6", NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
-                _tempMaxFreqField.Value.ToString("f6", NumberFormatInfo.InvariantInfo);
+            return minFreqField.Value.ToString("f6", NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
+                maxFreqField.Value.ToString("f6", NumberFormatInfo.InvariantInfo);
         }
         #endregion
 
@@ -248,11 +248,11 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         [HostNode("ValueMask", "CS_FWVERAPBP")]
         public static string CS_FWVERAPBP_ValueSetter(INode self)
         {
-            var tempCSFWVerField = self.GetSiblingNotNull<IStrField>(Constants.CS_FWVER);
-            var tempCSBPFWVerField = self.GetSiblingNotNull<IStrField>(Constants.CS_BPFWVER);
+            var firmwareVersionField = self.GetSiblingNotNull<IStrField>(Constants.CS_FWVER);
+            var bpFirmwareVersionField = self.GetSiblingNotNull<IStrField>(Constants.CS_BPFWVER);
             // Both fields come from GetSiblingNotNull, so the null-conditional operators do not
             // guard against a null Value.
-            return VersionUtility.GetApBpFirmwareVersion(tempCSFWVerField?.Value.ToString(), tempCSBPFWVerField?.Value.ToString());
+            return VersionUtility.GetApBpFirmwareVersion(firmwareVersionField?.Value.ToString(), bpFirmwareVersionField?.Value.ToString());
         }
         #endregion
         #region RS_MULTIRXFREQRGN_DescriptionSetter
@@ -275,11 +275,11 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         [HostNode("ValueMask", "RS_SINGLETXFREQRGN")]
         public static string RS_SINGLETXFREQRGN_ValueSetter(INode self)
         {
-            IDecimalField _tempMinFreqField = self.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMINFREQ3);
-            IDecimalField _tempMaxFreqField = self.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMAXFREQ3);
-            return _tempMinFreqField.Value.ToString("f6",
+            IDecimalField minFreqField = self.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMINFREQ3);
+            IDecimalField maxFreqField = self.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMAXFREQ3);
+            return minFreqField.Value.ToString("f6",
                 NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
-                _tempMaxFreqField.Value.ToString("f6", NumberFormatInfo.InvariantInfo);
+                maxFreqField.Value.ToString("f6", NumberFormatInfo.InvariantInfo);
         }
         #endregion
 
@@ -296,40 +296,40 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         private static string GetBand1FrequencyRange(INode self)
         {
             INode radioRootNode = self;
-            IDecimalField tempMinFreqField1 =
+            IDecimalField minFreqField1 =
                 radioRootNode.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMINFREQ);
-            IDecimalField tempMaxFreqField1 =
+            IDecimalField maxFreqField1 =
                 radioRootNode.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMAXFREQ);
-            IDecimalField tempMinFreqField2 =
+            IDecimalField minFreqField2 =
                 radioRootNode.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMINFREQ2);
-            IDecimalField tempMaxFreqField2 =
+            IDecimalField maxFreqField2 =
                 radioRootNode.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMAXFREQ2);
-            return tempMinFreqField1.Value.ToString("f6",
+            return minFreqField1.Value.ToString("f6",
                 NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
-                tempMaxFreqField1.Value.ToString("f6",
+                maxFreqField1.Value.ToString("f6",
                 NumberFormatInfo.InvariantInfo) + ConstantsUtil.CommonChar.CRLF +
-                tempMinFreqField2.Value.ToString("f6",
-                NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN + tempMaxFreqField2.Value.ToString("f6",
+                minFreqField2.Value.ToString("f6",
+                NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN + maxFreqField2.Value.ToString("f6",
                 NumberFormatInfo.InvariantInfo);
         }
 
         private static string GetBand2FrequencyRange(INode self)
         {
             INode radioRootNode = self;
-            IDecimalField tempMinFreqField1 =
+            IDecimalField minFreqField1 =
                 radioRootNode.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMINFREQ3);
-            IDecimalField tempMaxFreqField1 =
+            IDecimalField maxFreqField1 =
                 radioRootNode.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMAXFREQ3);
-            IDecimalField tempMinFreqField2 =
+            IDecimalField minFreqField2 =
                 radioRootNode.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMINFREQ4);
-            IDecimalField tempMaxFreqField2 =
+            IDecimalField maxFreqField2 =
                 radioRootNode.GetSiblingNotNull<IDecimalField>(Constants.RS_BANDMAXFREQ4);
-            return tempMinFreqField1.Value.ToString("f6",
+            return minFreqField1.Value.ToString("f6",
                 NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
-                tempMaxFreqField1.Value.ToString("f6",
+                maxFreqField1.Value.ToString("f6",
                 NumberFormatInfo.InvariantInfo) + ConstantsUtil.CommonChar.CRLF +
-                tempMinFreqField2.Value.ToString("f6",
-                NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN + tempMaxFreqField2.Value.ToString("f6",
+                minFreqField2.Value.ToString("f6",
+                NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN + maxFreqField2.Value.ToString("f6",
                 NumberFormatInfo.InvariantInfo);
         }
         #endregion
@@ -341,11 +341,11 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         [HostNode("ValueMask", "RS_TXPWRRGN24V")]
         public static string RS_TXPWRRGN_ValueSetter(INode self)
         {
-            IDecimalField tempMinPwr = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MINTXPWR);
-            IDecimalField tempMaxPwr = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MAXTXPWR);
+            IDecimalField minPower = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MINTXPWR);
+            IDecimalField maxPower = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MAXTXPWR);
             // One decimal place; for example 1 and 5 give "1.0-5.0".
-            return tempMinPwr.Value.ToString("f1", NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
-                tempMaxPwr.Value.ToString("f1", NumberFormatInfo.InvariantInfo);
+            return minPower.Value.ToString("f1", NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
+                maxPower.Value.ToString("f1", NumberFormatInfo.InvariantInfo);
         }
         /// <summary>
         /// Original sAk name is RS_TXPWRRGN12V_DescriptionSetter
@@ -353,10 +353,10 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         [HostNode("ValueMask", "RS_TXPWRRGN12V")]
         public static string RS_TXPWRRGN12V_ValueSetter(INode self)
         {
-            IDecimalField tempMinPwr = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MINIMUMTXPOWER3);
-            IDecimalField tempMaxPwr = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MAXIMUMTXPOWER3);
-            return tempMinPwr.Value.ToString("f1", NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
-                tempMaxPwr.Value.ToString("f1", NumberFormatInfo.InvariantInfo);
+            IDecimalField minPower = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MINIMUMTXPOWER3);
+            IDecimalField maxPower = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MAXIMUMTXPOWER3);
+            return minPower.Value.ToString("f1", NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
+                maxPower.Value.ToString("f1", NumberFormatInfo.InvariantInfo);
         }
         /// <summary>
         /// Original sAk name is RS_MULTITXPWRRGN_DescriptionSetter
@@ -364,16 +364,16 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         [HostNode("ValueMask", "RS_MULTITXPWRRGN")]
         public static string RS_MULTITXPWRRGN_ValueSetter(INode self)
         {
-            IDecimalField tempMinPwr1 = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MINTXPWR);
-            IDecimalField tempMaxPwr1 = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MAXTXPWR);
-            IDecimalField tempMinPwr2 = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MINTXPWR2);
-            IDecimalField tempMaxPwr2 = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MAXTXPWR2);
+            IDecimalField minPower1 = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MINTXPWR);
+            IDecimalField maxPower1 = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MAXTXPWR);
+            IDecimalField minPower2 = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MINTXPWR2);
+            IDecimalField maxPower2 = self.GetSiblingNotNull<IDecimalField>(Constants.RS_MAXTXPWR2);
             // Two power ranges, separated by CRLF.
-            return tempMinPwr1.Value.ToString("f1", NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
-                tempMaxPwr1.Value.ToString("f1", NumberFormatInfo.InvariantInfo)
+            return minPower1.Value.ToString("f1", NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
+                maxPower1.Value.ToString("f1", NumberFormatInfo.InvariantInfo)
                  + ConstantsUtil.CommonChar.CRLF +
-                tempMinPwr2.Value.ToString("f1", NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
-                tempMaxPwr2.Value.ToString("f1", NumberFormatInfo.InvariantInfo);
+                minPower2.Value.ToString("f1", NumberFormatInfo.InvariantInfo) + Constants.ENGLISH_HYPHEN +
+                maxPower2.Value.ToString("f1", NumberFormatInfo.InvariantInfo);
         }
         #endregion
 
