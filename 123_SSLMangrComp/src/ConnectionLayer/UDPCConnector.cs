@@ -80,12 +80,12 @@ namespace SSLMangrComp.ConnectionLayer
 
 			try
 			{
-				var temp = (byte[]) o;
+				var data = (byte[]) o;
 				// Parsing is skipped entirely when nothing subscribes, so malformed data raises no
 				// error in that case.
 				if (PacketRecived != null)
 				{
-					var packet = PacketFactory.GetPacket(temp, 0);
+					var packet = PacketFactory.GetPacket(data, 0);
 					packet.IsPacketRecived = true;
 					PacketRecived(packet);
 				}
