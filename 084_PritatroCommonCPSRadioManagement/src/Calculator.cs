@@ -39,14 +39,14 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
             for (int i = 0; i < length; i++)
             {
-                int temp = int.Parse(chtem1[i].ToString(System.Globalization.CultureInfo.CurrentCulture), System.Globalization.CultureInfo.CurrentCulture);
-                int temp2 = int.Parse(chtem2[i].ToString(System.Globalization.CultureInfo.CurrentCulture), System.Globalization.CultureInfo.CurrentCulture);
+                int digit1 = int.Parse(chtem1[i].ToString(System.Globalization.CultureInfo.CurrentCulture), System.Globalization.CultureInfo.CurrentCulture);
+                int digit2 = int.Parse(chtem2[i].ToString(System.Globalization.CultureInfo.CurrentCulture), System.Globalization.CultureInfo.CurrentCulture);
                 // Reads the carry placed in this slot by the previous step; the array starts as
                 // all '0'.
-                int temp3 = int.Parse(chResult[i].ToString(System.Globalization.CultureInfo.CurrentCulture), System.Globalization.CultureInfo.CurrentCulture);
+                int carry = int.Parse(chResult[i].ToString(System.Globalization.CultureInfo.CurrentCulture), System.Globalization.CultureInfo.CurrentCulture);
                 // The digit sum is at most 9 + 9 + 1 = 19, so the result has one or two
                 // characters.
-                char[] chOut = (temp + temp2 + temp3).ToString(System.Globalization.CultureInfo.CurrentCulture).ToCharArray();
+                char[] chOut = (digit1 + digit2 + carry).ToString(System.Globalization.CultureInfo.CurrentCulture).ToCharArray();
 
                 if (chOut.Length == 2)
                 {

@@ -22,16 +22,16 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             field.Text = Guid.NewGuid().ToString();
             foreach (FieldBase fieldBase in itemSet.Fields)
             {
-                RefFieldBase field2 = fieldBase as RefFieldBase;
-                if (field2 != null)
+                RefFieldBase refField = fieldBase as RefFieldBase;
+                if (refField != null)
                 {
                     if (fieldBase.IsEditable || fieldBase.IsVisible)
                     {
                         // Fields already at index 0 are skipped, so a second run changes nothing.
-                        if (field2.SelectedIndex != 0)
+                        if (refField.SelectedIndex != 0)
                         {
-                            IRefField field3 = field2.Node as IRefField;
-                            field3.Value = field3.PrependKeys[0];
+                            IRefField refNode = refField.Node as IRefField;
+                            refNode.Value = refNode.PrependKeys[0];
                         }
                     }
                 }

@@ -943,7 +943,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// </summary>
         public SelectSetContext GetSelectSetContextForDatamining(SelectSetContext context, FieldBase field, Guid? parentId, List<Guid> filterList)
         {
-            BrowseSetViewCache bb = null;
+            BrowseSetViewCache browseSetViewCache = null;
             List<string> refSetTypeList = null;
 
             RefFieldBase originalField = null;
@@ -982,14 +982,14 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     SetCategory tmpSetCategory = null;
                     tmpSetCategory = GetParentSetCategoryByEmbeddedSetInTeleport(refSetTypeList?[0]);
 
-                    bb = new BrowseSetViewCache(new List<string>() { tmpSetCategory.Name }, null, null, null, null);
+                    browseSetViewCache = new BrowseSetViewCache(new List<string>() { tmpSetCategory.Name }, null, null, null, null);
 
                     context.RefField = (ListField)originalField;
                     context.IsFurtherSelectionNeeded = true;
                 }
                 else
                 {
-                    bb = GetBrowseSetViewCache(refSetTypeList, parentId, filterList);
+                    browseSetViewCache = GetBrowseSetViewCache(refSetTypeList, parentId, filterList);
 
                     context.RefField = (ListField)originalField;
                     context.IsFurtherSelectionNeeded = false;
@@ -997,12 +997,12 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
             else
             {
-                bb = GetBrowseSetViewCache(refSetTypeList.ToList(), parentId, filterList);
+                browseSetViewCache = GetBrowseSetViewCache(refSetTypeList.ToList(), parentId, filterList);
 
                 context.RefField = (ListField)originalField;
             }
 
-            context.Sets = bb;
+            context.Sets = browseSetViewCache;
 
             return context;
         }

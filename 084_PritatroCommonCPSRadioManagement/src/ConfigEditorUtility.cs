@@ -1446,9 +1446,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 }
                 else if (data is CompareResultViewInfoItem)
                 {
-                    CompareResultViewInfoItem item1 = data as CompareResultViewInfoItem;
-                    ServerAccessor.GetInstance(true).CheckAccessForConfigurationResource(item1.Cache.ConfigID.ToString(), "view");
-                    InteractionFactory.GetInstance().ShowConfigurationEditor(item1);
+                    CompareResultViewInfoItem compareResultItem = data as CompareResultViewInfoItem;
+                    ServerAccessor.GetInstance(true).CheckAccessForConfigurationResource(compareResultItem.Cache.ConfigID.ToString(), "view");
+                    InteractionFactory.GetInstance().ShowConfigurationEditor(compareResultItem);
                 }
                 else
                 {
@@ -3205,9 +3205,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 }
             }
 
-            foreach (Record record1 in lst)
+            foreach (Record record in lst)
             {
-                foreach (DBNode node in ((DBNode)record1).ChildNodesList)
+                foreach (DBNode node in ((DBNode)record).ChildNodesList)
                 {
                     if (node is RefSet && (node as RefSet).IsForceLoadSet)
                     {
@@ -3240,11 +3240,11 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 ChildNodesList = new List<DBNode>()
             };
 
-            Record record1 = new Record
+            Record topRecord = new Record
             {
                 UUID = Guid.NewGuid().ToString()
             };
-            newTopDbNode.ChildNodesList.Add(record1);
+            newTopDbNode.ChildNodesList.Add(topRecord);
             foreach (DBNode node in topFroceloadChildDBNodes)
             {
                 newTopDbNode.ChildNodesList[0].AddChild(node);

@@ -60,9 +60,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// </summary>
         private static void CopyListField(FieldBase target, FieldBase source)
         {
-            IField targetNode1 = target.Node as IField;
-            IField sourceNode1 = source.Node as IField;
-            targetNode1.SetFieldValue(sourceNode1.GetFieldValue());
+            IField targetNode = target.Node as IField;
+            IField sourceNode = source.Node as IField;
+            targetNode.SetFieldValue(sourceNode.GetFieldValue());
         }
     }
 }

@@ -117,11 +117,11 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
                     tmpResult = string.Format(CultureInfo.InvariantCulture, "{0}/{1}/{2} {3}:{4}", arr[1], arr[2], arr[0], arr[3], arr[4]);
                     DateTimeFormatInfo myDateTimeFormat = new DateTimeFormatInfo { ShortDatePattern = "MM/dd/yyyy HH:mm"};
-                    DateTime value1 = DateTime.Parse(tmpResult, myDateTimeFormat);
-                    value1 = DateTime.SpecifyKind(value1, DateTimeKind.Local);
+                    DateTime dateTime = DateTime.Parse(tmpResult, myDateTimeFormat);
+                    dateTime = DateTime.SpecifyKind(dateTime, DateTimeKind.Local);
                     // The "G" format with the invariant culture yields output such as "05/06/2024
                     // 13:07:00".
-                    tmpResult = value1.ToString("G", CultureInfo.InvariantCulture);
+                    tmpResult = dateTime.ToString("G", CultureInfo.InvariantCulture);
                 }
                 return tmpResult;
             }
