@@ -27,17 +27,17 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         /// Toggling SnapsToDevicePixels twice forces a re-render. After 100 ms the scroll info is
         /// re-applied and the guard flag is released.
         /// </summary>
-        private async void BugFixForTreeReflushIssues()
+        private async void RefreshTreeAndReplayScrollInfo()
         {
             bool snapsToDevicePixels = this.Tree.SnapsToDevicePixels;
             this.Tree.SnapsToDevicePixels = !snapsToDevicePixels;
             this.Tree.SnapsToDevicePixels = snapsToDevicePixels;
             await Task.Delay(100);
-            UpdateScrollInfo2();
+            ReplayScrollInfo();
             isUpdatingScrollInfoManually = false;
         }
 
-        private void UpdateScrollInfo2()
+        private void ReplayScrollInfo()
         {
             // Nothing is replayed until a positive width and node count have been recorded.
             if (((this.finalWidthOfLastTime > 0.0) && (this.totalNodeCountOfLastTime > 0)))
@@ -50,7 +50,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
                 if (this.totalNodeCountOfLastTime < this.totalNodeCountOfPreLastTime)
                 {
                     //Flush the vscrollbar position manually 
-                    BugFixForVScrollbar();
+                    SnapVerticalScrollBar();
                 }
             }
         }
@@ -67,7 +67,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             if ((totalNodeCountOfLastTime > 0) && (totalNodeCount == totalNodeCountOfLastTime))
             {
                 //Flush the vscrollbar position manually
-                BugFixForVScrollbar();
+                SnapVerticalScrollBar();
                 if (!this.isUpdatingScrollInfoManually)
                 {
                     finalWidthOfLastTime = finalWidth;
@@ -80,7 +80,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
                 totalNodeCountOfLastTime = totalNodeCount;
                 isUpdatingScrollInfoManually = true;
 
-                this.Tree.Dispatcher.BeginInvoke(new EmptyDelegate(BugFixForTreeReflushIssues), DispatcherPriority.Background);
+                this.Tree.Dispatcher.BeginInvoke(new EmptyDelegate(RefreshTreeAndReplayScrollInfo), DispatcherPriority.Background);
             }
         }
 
@@ -88,7 +88,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         /// If the scrollbar sits at a fractional value whose fractional part equals the maximum's,
         /// the maximum is clamped to the value. For example, 3.5 against 7.5 sets Maximum to 3.5.
         /// </summary>
-        private void BugFixForVScrollbar()
+        private void SnapVerticalScrollBar()
         {
             var currentScrollBar = this.ScrollInfo.VerticalScrollBar;
             if ((currentScrollBar == null) || !currentScrollBar.IsVisible || !currentScrollBar.IsEnabled)
