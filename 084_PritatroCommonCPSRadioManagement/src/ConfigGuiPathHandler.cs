@@ -560,8 +560,7 @@ public static class ConfigGuiPathHandler
             }
             if (RfGuiPathHandler.GetFieldList(recSetType) != null)
             {
-                var result1 = string.Format(CultureInfo.CurrentCulture, "{0}:{1}", displayName, uiSet.ID.Value);
-                result.Insert(0, result1);
+                result.Insert(0, string.Format(CultureInfo.CurrentCulture, "{0}:{1}", displayName, uiSet.ID.Value));
             }
 
             if (uiSet.Parent != null && uiSet.Parent.Parent != null)

@@ -250,8 +250,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         private FieldBase AddPeudoDbNodeField(bool isTelePort, bool isLockConfig, Field dbField)
         {
 
-            var dbField2 = new DbNodeWrapperField(dbField) { TelePortMode = isTelePort };
-            return dbField2;
+            return new DbNodeWrapperField(dbField) { TelePortMode = isTelePort };
         }
     }
 }
