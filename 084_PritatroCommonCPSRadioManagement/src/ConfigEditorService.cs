@@ -2182,9 +2182,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 {
                     IList<RecordSummary> relatedRecs = ServerAccessor.GetInstance().ListRelatedSetById(new Guid(rs.UUID), isTargetSetType);
 
-                    foreach (RecordSummary rs1 in relatedRecs)
+                    foreach (RecordSummary relatedRec in relatedRecs)
                     {
-                        result.Add(ConfigEditorUtility.ToUiModel(rs1));
+                        result.Add(ConfigEditorUtility.ToUiModel(relatedRec));
                     }
                 }
             }

@@ -396,25 +396,25 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             IRecord blSourceRecord = null;
 
             string topSetTypeNme = ConfigEditorUtility.GetParentSetTypeName(recSetTypeName);
-            IRecSet recSet1 = doc.Root.GetRecSetOfTopLevel(topSetTypeNme);
-            if (recSet1 != null)
+            IRecSet topRecSet = doc.Root.GetRecSetOfTopLevel(topSetTypeNme);
+            if (topRecSet != null)
             {
                 // Sets that are force-loaded or cloned are skipped and give null, and that null is
                 // not cached.
-                if (ConfigEditorUtility.IsForceLoadType(recSet1.RecSetNatureType) || recSet1.RecSetNatureType == NatureType.Cloned)
+                if (ConfigEditorUtility.IsForceLoadType(topRecSet.RecSetNatureType) || topRecSet.RecSetNatureType == NatureType.Cloned)
                 {
                     return blSourceRecord;
                 }
 
-                foreach (IRecord ir in recSet1.ChildRecords)
+                foreach (IRecord ir in topRecSet.ChildRecords)
                 {
                     // Each parent record is searched under its own full path, so the same embedded
                     // set type is looked up separately inside every parent record.
-                    string path1 = ir.FullName + "/" + recSetTypeName;
-                    IRecSet recSet2 = ir.RecSet.GetRecSetByAbsOrRelPath(path1);
+                    string embeddedRecSetPath = ir.FullName + "/" + recSetTypeName;
+                    IRecSet embeddedRecSet = ir.RecSet.GetRecSetByAbsOrRelPath(embeddedRecSetPath);
                     // The first parent record whose embedded set holds the ID wins, and the search
                     // stops there.
-                    blSourceRecord = recSet2.GetRecord(recordUuid);
+                    blSourceRecord = embeddedRecSet.GetRecord(recordUuid);
                     if (blSourceRecord != null)
                     {
                         records.TryAdd(recordUuid, blSourceRecord);

@@ -100,14 +100,14 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             {
                 _fieldsBuilt = true;
                 _lastRefFieldValue = RefField.Value;                
-                List < KeyValuePair<string, bool>> keys1 = new List<KeyValuePair<string, bool>>();
+                List < KeyValuePair<string, bool>> fieldNames = new List<KeyValuePair<string, bool>>();
                 // An empty or unknown set type builds with no type-specific fields, but the new
                 // field names are still passed.
                 if (!String.IsNullOrEmpty(RefField.CurReferSetType) && _fieldNameDic.ContainsKey(RefField.CurReferSetType))
                 {
-                    keys1 = _fieldNameDic[RefField.CurReferSetType];
+                    fieldNames = _fieldNameDic[RefField.CurReferSetType];
                 }
-                BuildFields(keys1, _newFieldNameList, RefField);
+                BuildFields(fieldNames, _newFieldNameList, RefField);
             }
         }
     }

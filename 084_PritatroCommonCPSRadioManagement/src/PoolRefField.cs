@@ -44,10 +44,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     // The record already selected is left out, so the list only offers other sets.
                     if (record != refField.SelRecord)
                     {
-                        Set set = BuildAvailableSetInfor(record, out var record2);
+                        Set set = BuildAvailableSetInfor(record, out var displaySet);
                         // Each offered set gets its preload fields prepared from its own record ID
                         // and set type.
-                        ConfigModelBuilder.InitTelePortPreloadFieldsBuilder(set, record2.ID.Value, record2.SetType);
+                        ConfigModelBuilder.InitTelePortPreloadFieldsBuilder(set, displaySet.ID.Value, displaySet.SetType);
                         availableSets.Add(set);
                     }
                 }

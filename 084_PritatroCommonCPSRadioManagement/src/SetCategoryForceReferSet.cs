@@ -235,19 +235,19 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             int possbileAddNumThreshold = GetPossbileAddOneSetCopiesNumThreshold(referencedSet.BLRecord);
             int numberOfSets = Math.Min(context.AddSetsNumber.Value, possbileAddNumThreshold);
 
-            List<KeyValuePair<IRecord, IRecord>> result1;
+            List<KeyValuePair<IRecord, IRecord>> copiedRecords;
             int addedCnt;
             #region add all copies
-            // Copies the referenced set together with the records it references; result1 mixes new
+            // Copies the referenced set together with the records it references; copiedRecords mixes new
             // set records and new pool records.
-            result1 = ConfigEditorUtility.AddLocalSetCopies(referencedSet.BLRecord, numberOfSets, false, out addedCnt);
+            copiedRecords = ConfigEditorUtility.AddLocalSetCopies(referencedSet.BLRecord, numberOfSets, false, out addedCnt);
 
             #endregion
             #region rebuild refer
             // make index match 
             List<IRecord> newFrequency = new List<IRecord>();
             List<IRecord> newFrequencySet = new List<IRecord>();
-            foreach (var item in result1)
+            foreach (var item in copiedRecords)
             {
                 // Copies are split by the record set they belong to, keeping the order they were
                 // created in, so that matching indexes pair each set with its own pool record.
