@@ -337,7 +337,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
                     ds.PreviewDragEnter += Target_PreviewDragEnter;
                     ds.PreviewDragLeave += Target_PreviewDragLeave;
                     ds.PreviewDragOver += Target_PreviewDragOver;
-                    ds.PreviewMouseMove += Target_PreviewMouseMove1;
+                    ds.PreviewMouseMove += Target_PreviewMouseMove;
                     ds.Drop += Target_Drop;
                     ds.GiveFeedback += Target_GiveFeedback;
                 }
@@ -347,7 +347,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
                     ds.PreviewDragEnter -= Target_PreviewDragEnter;
                     ds.PreviewDragLeave -= Target_PreviewDragLeave;
                     ds.PreviewDragOver -= Target_PreviewDragOver;
-                    ds.PreviewMouseMove -= Target_PreviewMouseMove1;
+                    ds.PreviewMouseMove -= Target_PreviewMouseMove;
                     ds.Drop -= Target_Drop;
                     ds.GiveFeedback -= Target_GiveFeedback;
                 }
@@ -367,7 +367,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         /// A released button over the target means the drag is over, so any leftover highlight is
         /// removed.
         /// </summary>
-        private static void Target_PreviewMouseMove1(object sender, MouseEventArgs e)
+        private static void Target_PreviewMouseMove(object sender, MouseEventArgs e)
         {
             if (e.LeftButton == MouseButtonState.Released)
             {

@@ -222,7 +222,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
 
         private void RMEmbeddedSetFieldEditor_Unloaded(object sender, RoutedEventArgs e)
         {
-            // After the first unload, a reload no longer re-attaches Sets_CollectionChanged1 from
+            // After the first unload, a reload no longer re-attaches Sets_CollectionChangedUpdateExport from
             // here.
             Loaded -= RMEmbeddedSetFieldEditor_Loaded;
         }
@@ -231,7 +231,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         {
             if (EmbeddedSetCategory != null && EmbeddedSetCategory.Sets != null)
             {
-                EmbeddedSetCategory.Sets.CollectionChanged += Sets_CollectionChanged1;
+                EmbeddedSetCategory.Sets.CollectionChanged += Sets_CollectionChangedUpdateExport;
                 ExportCommandButtonEnability();
             }
         }
@@ -422,8 +422,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             }
             EmbeddedSetCategory.SelectedSets.Clear();
             // Removing before adding keeps exactly one handler however often selection changes.
-            EmbeddedSetCategory.Sets.CollectionChanged -= Sets_CollectionChanged1;
-            EmbeddedSetCategory.Sets.CollectionChanged += Sets_CollectionChanged1;
+            EmbeddedSetCategory.Sets.CollectionChanged -= Sets_CollectionChangedUpdateExport;
+            EmbeddedSetCategory.Sets.CollectionChanged += Sets_CollectionChangedUpdateExport;
             EmbeddedSetCategory.SelectedSets.AddRange(dgrSets.SelectedItems.GetDataItemsFromSelectedRecords<Set>());
             // With no record selected, the active cell's row counts as the selection, but only if
             // it is not deleted and is visible.
@@ -435,7 +435,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             }
         }
 
-        private void Sets_CollectionChanged1(object sender, NotifyCollectionChangedEventArgs e)
+        private void Sets_CollectionChangedUpdateExport(object sender, NotifyCollectionChangedEventArgs e)
         {
             ExportCommandButtonEnability();
         }

@@ -164,7 +164,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
         {
             if (EmbeddedSetCategory != null && null != EmbeddedSetCategory.Sets)
             {
-                EmbeddedSetCategory.Sets.CollectionChanged += Sets_CollectionChanged1;
+                EmbeddedSetCategory.Sets.CollectionChanged += Sets_CollectionChangedUpdateExport;
                 ExportCommandButtonEnability();
             }
         }
@@ -312,8 +312,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             // mirrors the grid selection exactly. Removing the Sets handler before adding it keeps
             // exactly one attached however often the selection changes.
             EmbeddedSetCategory.SelectedSets.Clear();
-            EmbeddedSetCategory.Sets.CollectionChanged -= Sets_CollectionChanged1;
-            EmbeddedSetCategory.Sets.CollectionChanged += Sets_CollectionChanged1;
+            EmbeddedSetCategory.Sets.CollectionChanged -= Sets_CollectionChangedUpdateExport;
+            EmbeddedSetCategory.Sets.CollectionChanged += Sets_CollectionChangedUpdateExport;
             EmbeddedSetCategory.SelectedSets.AddRange(dgrSets.SelectedItems.GetDataItemsFromSelectedCellsOrRecords<Set>());
 
             Set set = dgrSets.ActiveDataItem as Set;
@@ -351,7 +351,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             }
         }
 
-        void Sets_CollectionChanged1(object sender, NotifyCollectionChangedEventArgs e)
+        void Sets_CollectionChangedUpdateExport(object sender, NotifyCollectionChangedEventArgs e)
         {
             ExportCommandButtonEnability();
         }
