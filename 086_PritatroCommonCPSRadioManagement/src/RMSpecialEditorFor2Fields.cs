@@ -324,17 +324,17 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             // These names must match the child elements in the control's template or XAML.
             // FindName returns null for a missing name, and that null is passed on to
             // SetControlID.
-            FrameworkElement elmField1 = (FrameworkElement)obj.FindName("FD1");
-            FrameworkElement fld2 = (FrameworkElement)obj.FindName("FD2");
-            FrameworkElement fld3 = (FrameworkElement)obj.FindName("spin1");
-            FrameworkElement fld4 = (FrameworkElement)obj.FindName("spin2");
+            FrameworkElement field1Element = (FrameworkElement)obj.FindName("FD1");
+            FrameworkElement field2Element = (FrameworkElement)obj.FindName("FD2");
+            FrameworkElement spinner1Element = (FrameworkElement)obj.FindName("spin1");
+            FrameworkElement spinner2Element = (FrameworkElement)obj.FindName("spin2");
             
-            SetControlID(RMSpecialEditorFor2Fields.Field1Property, elmField1);
-            SetControlID(RMSpecialEditorFor2Fields.Field2Property, fld2);
+            SetControlID(RMSpecialEditorFor2Fields.Field1Property, field1Element);
+            SetControlID(RMSpecialEditorFor2Fields.Field2Property, field2Element);
             // Field3Property is registered under the name "Spinner1", and Field4Property under
             // "Spinner2", so both map to the spinner elements.
-            SetControlID(RMSpecialEditorFor2Fields.Field3Property, fld3);
-            SetControlID(RMSpecialEditorFor2Fields.Field4Property, fld4);
+            SetControlID(RMSpecialEditorFor2Fields.Field3Property, spinner1Element);
+            SetControlID(RMSpecialEditorFor2Fields.Field4Property, spinner2Element);
         }
     }
 
