@@ -127,10 +127,10 @@ namespace Pritatro.CommonCPS.RadioManagement.CPSCore
 			builder.RegisterModule<VirtualCommunicationModule>();
 			// Any concrete type not registered above is resolved automatically.
 			builder.RegisterSource(new Autofac.Features.ResolveAnything.AnyConcreteTypeNotAlreadyRegisteredSource());
-			var container2 = builder.Build();
+			var communicationContainer = builder.Build();
 
 			// Resolving runs the constructor, which throws unless the PAC is PCR.
-			_communicationService = container2.Resolve<CommunicationService>();
+			_communicationService = communicationContainer.Resolve<CommunicationService>();
 			CommunicationClient.Service = _communicationService;
 
 			return true;
