@@ -32,7 +32,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 // Moving is only offered for exactly one selected set, wrapped in a MoveSetContext
                 // inside a one-element argument array.
                 return this.IsConfigEditorActive() && setCategory != null && setCategory.SelectedSets.Count == 1 && base.ServiceProxy.CommandHandler.MoveSetDown.CanExecute(new object[1]
-                {(object) new MoveSetContext()
+                {new MoveSetContext()
                 {
                   Set = setCategory.SelectedSets[0]
                 }
@@ -55,7 +55,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 // Same single-selection rule as the embedded variant, applied to the editor's own
                 // selection.
                 return this._configuration != null && this._selectedSets.Count == 1 && base.ServiceProxy.CommandHandler.MoveSetDown.CanExecute(new object[1]
-                {(object) new MoveSetContext()
+                {new MoveSetContext()
                 {
                     Set = this._selectedSets[0]
                 }
@@ -74,7 +74,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             {
                 // Reference comparison through object casts: the category must belong to the same
                 // document instance as the open configuration.
-                return this.IsConfigEditorActive() && setCategory != null && this._configuration != null && (object)this._configuration.BLDocument == (object)setCategory.BLDocument && base.ServiceProxy.CommandHandler.PreBatchAddSetsCommand.CanExecute((object)setCategory);
+                return this.IsConfigEditorActive() && setCategory != null && this._configuration != null && (object)this._configuration.BLDocument == (object)setCategory.BLDocument && base.ServiceProxy.CommandHandler.PreBatchAddSetsCommand.CanExecute(setCategory);
             }
             catch (Exception ex)
             {
@@ -89,7 +89,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             {
                 // A null configuration or active category throws here and falls into the catch,
                 // which returns false.
-                return this.SelectedItemsType == SelectedType.Category && this.IsConfigEditorActive() && this._configuration.ActiveSetCategory.IsTopSet && base.ServiceProxy.CommandHandler.PrepareAssignSetsCommand.CanExecute((object)this._configuration.ActiveSetCategory);
+                return this.SelectedItemsType == SelectedType.Category && this.IsConfigEditorActive() && this._configuration.ActiveSetCategory.IsTopSet && base.ServiceProxy.CommandHandler.PrepareAssignSetsCommand.CanExecute(this._configuration.ActiveSetCategory);
             }
             catch (Exception ex)
             {
@@ -102,7 +102,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
         {
             try
             {
-                return this.SelectedItemsType == SelectedType.Category && this.IsConfigEditorActive() && (this._configuration.ActiveSetCategory.IsTopSet && base.ServiceProxy.CommandHandler.PrepareCopySetsFromConfigurationCommand.CanExecute((object)this._configuration.ActiveSetCategory));
+                return this.SelectedItemsType == SelectedType.Category && this.IsConfigEditorActive() && (this._configuration.ActiveSetCategory.IsTopSet && base.ServiceProxy.CommandHandler.PrepareCopySetsFromConfigurationCommand.CanExecute(this._configuration.ActiveSetCategory));
             }
             catch (Exception ex)
             {
@@ -145,9 +145,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 // "category" tag tells the command the items come from the category tree.
                 return this.IsConfigEditorActive() && this._configuration.ActiveSetCategory.IsTopSet && this.SelectedNodeTypes.Count<string>() == 1 && base.ServiceProxy.CommandHandler.CopySetsCommand.CanExecute(new object[3]
                 {
-                    (object) this.SelectedItems,
-                    (object) this.SelectedItemsType,
-                    (object) "category"
+                    this.SelectedItems,
+                    this.SelectedItemsType,
+                    "category"
                 });
             }
             catch (DefaultClipboardException ex)
@@ -177,9 +177,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 objects.Add(setCategory, setCategory.SelectedSets.ToList<Set>());
                 return base.ServiceProxy.CommandHandler.CopySetsCommand.CanExecute(new object[3]
                 {
-                    (object) objects,
-                    (object) this.SelectedItemsType,
-                    (object) "collection"
+                    objects,
+                    this.SelectedItemsType,
+                    "collection"
                 });
             }
             catch (DefaultClipboardException ex)
@@ -200,7 +200,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             try
             {
                 PasteSetsCommandArgs parameter = new PasteSetsCommandArgs(this.SelectedItems, this.SelectedItemsType);
-                return this.IsConfigEditorActive() && this._configuration.ActiveSetCategory.IsTopSet && base.ServiceProxy.CommandHandler.PasteSetsCommand.CanExecute((object)parameter);
+                return this.IsConfigEditorActive() && this._configuration.ActiveSetCategory.IsTopSet && base.ServiceProxy.CommandHandler.PasteSetsCommand.CanExecute(parameter);
             }
             catch (DefaultClipboardException ex)
             {
@@ -219,7 +219,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
         {
             try
             {
-                return this.IsConfigEditorActive() && setCategory != null && base.ServiceProxy.CommandHandler.PrepareAddOneSetCopiesCommand.CanExecute((object)setCategory, (object)setCategory.SelectedSets);
+                return this.IsConfigEditorActive() && setCategory != null && base.ServiceProxy.CommandHandler.PrepareAddOneSetCopiesCommand.CanExecute(setCategory, setCategory.SelectedSets);
             }
             catch (Exception ex)
             {
@@ -238,7 +238,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 // null with the empty or null selection.
                 if (this.SelectedSets != null && this.SelectedSets.Any<Set>())
                     setCategory = this.SelectedSets[0].Parent as SetCategory;
-                return this.IsConfigEditorActive() && base.ServiceProxy.CommandHandler.PrepareCopyAndAssignSetCommand.CanExecute((object)setCategory, (object)this.SelectedSets);
+                return this.IsConfigEditorActive() && base.ServiceProxy.CommandHandler.PrepareCopyAndAssignSetCommand.CanExecute(setCategory, this.SelectedSets);
             }
             catch (Exception ex)
             {
@@ -256,7 +256,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 // what a mixed selection means.
                 if (this.SelectedSets != null && this.SelectedSets.Any<Set>())
                     setCategory = this.SelectedSets[0].Parent as SetCategory;
-                return this.IsConfigEditorActive() && base.ServiceProxy.CommandHandler.PrepareAddOneSetCopiesCommand.CanExecute((object)setCategory, (object)this.SelectedSets);
+                return this.IsConfigEditorActive() && base.ServiceProxy.CommandHandler.PrepareAddOneSetCopiesCommand.CanExecute(setCategory, this.SelectedSets);
             }
             catch (Exception ex)
             {
@@ -281,7 +281,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 // consulted.
                 if (this.IsInEditor)
                     return true;
-                return base.ServiceProxy.CommandHandler.PrepareShowRelatedConfigurationsCommand.CanExecute((object)this.SelectedSets);
+                return base.ServiceProxy.CommandHandler.PrepareShowRelatedConfigurationsCommand.CanExecute(this.SelectedSets);
             }
             catch (Exception ex)
             {
@@ -298,7 +298,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                     return false;
                 if (setCategory == null)
                     return false;
-                return base.ServiceProxy.CommandHandler.PrepareShowRelatedConfigurationsCommand.CanExecute((object)setCategory.SelectedSets);
+                return base.ServiceProxy.CommandHandler.PrepareShowRelatedConfigurationsCommand.CanExecute(setCategory.SelectedSets);
             }
             catch (Exception ex)
             {
@@ -315,7 +315,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                     return false;
                 if (setCategory == null)
                     return false;
-                return base.ServiceProxy.CommandHandler.PrepareShowRelatedSetsCommand.CanExecute((object)setCategory.SelectedSets);
+                return base.ServiceProxy.CommandHandler.PrepareShowRelatedSetsCommand.CanExecute(setCategory.SelectedSets);
             }
             catch (Exception ex)
             {
@@ -330,7 +330,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             {
                 if (!this.IsConfigEditorActive())
                     return false;
-                return base.ServiceProxy.CommandHandler.PrepareShowRelatedSetsCommand.CanExecute((object)this.SelectedSets);
+                return base.ServiceProxy.CommandHandler.PrepareShowRelatedSetsCommand.CanExecute(this.SelectedSets);
             }
             catch (Exception ex)
             {
@@ -348,7 +348,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
                 // Same rule as for related configurations: always enabled while in the editor.
                 if (this.IsInEditor)
                     return true;
-                return base.ServiceProxy.CommandHandler.PrepareShowRelatedSetsCommand.CanExecute((object)this.SelectedSets);
+                return base.ServiceProxy.CommandHandler.PrepareShowRelatedSetsCommand.CanExecute(this.SelectedSets);
             }
             catch (Exception ex)
             {
@@ -361,7 +361,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
         {
             try
             {
-                return this.IsConfigEditorActive() && base.ServiceProxy.CommandHandler.PrepareSpellCheckInConfigurationViewCommmand.CanExecute((object)this._configuration);
+                return this.IsConfigEditorActive() && base.ServiceProxy.CommandHandler.PrepareSpellCheckInConfigurationViewCommmand.CanExecute(this._configuration);
             }
             catch (Exception ex)
             {
@@ -378,7 +378,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             // it.
             if (!this.IsConfigEditorActive() || this._configuration.ActiveSetCategory == null || (!this._configuration.ActiveSetCategory.IsTopSet || !this._isShowingFields) && this._configuration.ActiveSetCategory.IsTopSet)
                 return false;
-            return base.ServiceProxy.CommandHandler.PrepareSetSaveAsCommand.CanExecute((object)GetTopSet(this._configuration.ActiveSetCategory));
+            return base.ServiceProxy.CommandHandler.PrepareSetSaveAsCommand.CanExecute(GetTopSet(this._configuration.ActiveSetCategory));
         }
 
         private bool CanResetFieldsInCurTopSet(ObservableCollection<InvalidResultItem> selectedItems)
@@ -403,7 +403,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
         {
             try
             {
-                return this.IsConfigEditorActive() && base.ServiceProxy.CommandHandler.InvalidResetAllFieldsCommand.CanExecute((object)invalidItems);
+                return this.IsConfigEditorActive() && base.ServiceProxy.CommandHandler.InvalidResetAllFieldsCommand.CanExecute(invalidItems);
             }
             catch (Exception ex)
             {
@@ -424,8 +424,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             // In this mode the whole configuration is the unit of saving; otherwise only the
             // active set category is.
             if (RuntimeInfo.IsReduceShareableSetMode)
-                return this.IsConfigEditorActive() && base.ServiceProxy.CommandHandler.SaveConfigEditorCommand.CanExecute((object)this._configuration);
-            return this.IsConfigEditorActive() && base.ServiceProxy.CommandHandler.SaveConfigEditorCommand.CanExecute((object)this._configuration.ActiveSetCategory);
+                return this.IsConfigEditorActive() && base.ServiceProxy.CommandHandler.SaveConfigEditorCommand.CanExecute(this._configuration);
+            return this.IsConfigEditorActive() && base.ServiceProxy.CommandHandler.SaveConfigEditorCommand.CanExecute(this._configuration.ActiveSetCategory);
         }
 
         private bool CanPrepareEmbeddedMoveSet(SetCategory setCategory)
@@ -433,7 +433,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor
             try
             {
                 // Embedded moves need exactly one selected set in the given category.
-                return this.IsConfigEditorActive() && setCategory != null && setCategory.SelectedSets.Count == 1 && base.ServiceProxy.CommandHandler.PrepareMoveEmbeddedSetCommand.CanExecute((object)setCategory.SelectedSets[0]);
+                return this.IsConfigEditorActive() && setCategory != null && setCategory.SelectedSets.Count == 1 && base.ServiceProxy.CommandHandler.PrepareMoveEmbeddedSetCommand.CanExecute(setCategory.SelectedSets[0]);
             }
             catch (Exception ex)
             {
