@@ -294,18 +294,18 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     // When a group has one leaf, that leaf counts as first and gets only "01".
                     if (leaf == manualQueryConditionList.First())
                     {
-                        var stringBuilder1 = new StringBuilder(leaf.GroupClauses);
-                        leaf.GroupClauses = stringBuilder1.Append("01").ToString();
+                        var groupClausesBuilder = new StringBuilder(leaf.GroupClauses);
+                        leaf.GroupClauses = groupClausesBuilder.Append("01").ToString();
                     }
                     else if (leaf == manualQueryConditionList.Last())
                     {
-                        var stringBuilder1 = new StringBuilder(leaf.GroupClauses);
-                        leaf.GroupClauses = stringBuilder1.Append("11").ToString();
+                        var groupClausesBuilder = new StringBuilder(leaf.GroupClauses);
+                        leaf.GroupClauses = groupClausesBuilder.Append("11").ToString();
                     }
                     else
                     {
-                        var stringBuilder1 = new StringBuilder(leaf.GroupClauses);
-                        leaf.GroupClauses = stringBuilder1.Append("10").ToString();
+                        var groupClausesBuilder = new StringBuilder(leaf.GroupClauses);
+                        leaf.GroupClauses = groupClausesBuilder.Append("10").ToString();
                     }
                 }
             }
