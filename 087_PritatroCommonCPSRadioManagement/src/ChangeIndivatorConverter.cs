@@ -5,6 +5,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
     using System.Windows.Data;
 
     using Pritatro.CommonCPS.ResourceRepository;
+    using Pritatro.CommonCPS.Server.CommonDBConstants;
 
     /// <summary>
     /// Converter to convert binary data to change indicate string
@@ -58,51 +59,51 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
             {
                 // Each bit adds one label in this fixed order, so the output order depends on the
                 // order of these checks, not on bit position alone.
-                if ((changeIndicator & 0x0001) == 0x0001)
+                if ((changeIndicator & (int)RadioChangeIndicator.Codeplug) == (int)RadioChangeIndicator.Codeplug)
                 {
                     tempList.Add(Resources.RMC_CodeplugModified);
                 }
 
-                if ((changeIndicator & 0x0002) == 0x0002)
+                if ((changeIndicator & (int)RadioChangeIndicator.Firmware) == (int)RadioChangeIndicator.Firmware)
                 {
                     tempList.Add(Resources.RMC_FirmwareModified);
                 }
 
-                if ((changeIndicator & 0x0004) == 0x0004)
+                if ((changeIndicator & (int)RadioChangeIndicator.VoiceAnnouncement) == (int)RadioChangeIndicator.VoiceAnnouncement)
                 {
                     tempList.Add(Resources.RMC_VoiceFilesModified);
                 }
 
-                if ((changeIndicator & 0x0008) == 0x0008)
+                if ((changeIndicator & (int)RadioChangeIndicator.LanguagePack) == (int)RadioChangeIndicator.LanguagePack)
                 {
                     tempList.Add(Resources.RMC_LanguagePackModified);
                 }
 
-                if ((changeIndicator & 0x0010) == 0x0010)
+                if ((changeIndicator & (int)RadioChangeIndicator.ASTROFlashCode) == (int)RadioChangeIndicator.ASTROFlashCode)
                 {
                     tempList.Add(Resources.RMC_FlashCodeModified);
                 }
 
-                if ((changeIndicator & 0x0020) == 0x0020)
+                if ((changeIndicator & (int)RadioChangeIndicator.PCRLicense) == (int)RadioChangeIndicator.PCRLicense)
                 {
                     tempList.Add(Resources.RMC_RadioLicenseModified);
                 }
 
                 // Bits 0x0040 and 0x0400 have no check here, so they add no label.
-                if ((changeIndicator & 0x0080) == 0x0080)
+                if ((changeIndicator & (int)RadioChangeIndicator.ProvisioningPackage) == (int)RadioChangeIndicator.ProvisioningPackage)
                 {
                     tempList.Add(Resources.RMC_ProvisioningPackage_Modified);
                 }
 
-                if ((changeIndicator & 0x0100) == 0x0100)
+                if ((changeIndicator & (int)RadioChangeIndicator.APKApplication) == (int)RadioChangeIndicator.APKApplication)
                 {
                     tempList.Add(Resources.RMC_APKApplication_Modified);
                 }
-                if ((changeIndicator & 0x0200) == 0x0200)
+                if ((changeIndicator & (int)RadioChangeIndicator.TELTERALicense) == (int)RadioChangeIndicator.TELTERALicense)
                 {
                     tempList.Add(Resources.RMC_TELTERALicense_Modified);
                 }
-                if ((changeIndicator & 0x0800) == 0x0800)
+                if ((changeIndicator & (int)RadioChangeIndicator.TELTERAHomeSet) == (int)RadioChangeIndicator.TELTERAHomeSet)
                 {
                     tempList.Add(Resources.RMC_TELTERAHomeSet_Modified);
                 }
