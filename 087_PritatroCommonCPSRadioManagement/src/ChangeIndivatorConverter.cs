@@ -52,7 +52,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
         /// <returns>Change indicator string</returns>
         public static string ConvertChangeIndicatorToString(int changeIndicator)
         {
-            IList<string> tempList = new List<string>();
+            IList<string> modifiedFileTypeStrings = new List<string>();
 
             // A value of -1 yields an empty string, so no flags are read from it.
             if (changeIndicator != -1)
@@ -61,58 +61,58 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
                 // order of these checks, not on bit position alone.
                 if ((changeIndicator & (int)RadioChangeIndicator.Codeplug) == (int)RadioChangeIndicator.Codeplug)
                 {
-                    tempList.Add(Resources.RMC_CodeplugModified);
+                    modifiedFileTypeStrings.Add(Resources.RMC_CodeplugModified);
                 }
 
                 if ((changeIndicator & (int)RadioChangeIndicator.Firmware) == (int)RadioChangeIndicator.Firmware)
                 {
-                    tempList.Add(Resources.RMC_FirmwareModified);
+                    modifiedFileTypeStrings.Add(Resources.RMC_FirmwareModified);
                 }
 
                 if ((changeIndicator & (int)RadioChangeIndicator.VoiceAnnouncement) == (int)RadioChangeIndicator.VoiceAnnouncement)
                 {
-                    tempList.Add(Resources.RMC_VoiceFilesModified);
+                    modifiedFileTypeStrings.Add(Resources.RMC_VoiceFilesModified);
                 }
 
                 if ((changeIndicator & (int)RadioChangeIndicator.LanguagePack) == (int)RadioChangeIndicator.LanguagePack)
                 {
-                    tempList.Add(Resources.RMC_LanguagePackModified);
+                    modifiedFileTypeStrings.Add(Resources.RMC_LanguagePackModified);
                 }
 
                 if ((changeIndicator & (int)RadioChangeIndicator.ASTROFlashCode) == (int)RadioChangeIndicator.ASTROFlashCode)
                 {
-                    tempList.Add(Resources.RMC_FlashCodeModified);
+                    modifiedFileTypeStrings.Add(Resources.RMC_FlashCodeModified);
                 }
 
                 if ((changeIndicator & (int)RadioChangeIndicator.PCRLicense) == (int)RadioChangeIndicator.PCRLicense)
                 {
-                    tempList.Add(Resources.RMC_RadioLicenseModified);
+                    modifiedFileTypeStrings.Add(Resources.RMC_RadioLicenseModified);
                 }
 
                 // Bits 0x0040 and 0x0400 have no check here, so they add no label.
                 if ((changeIndicator & (int)RadioChangeIndicator.ProvisioningPackage) == (int)RadioChangeIndicator.ProvisioningPackage)
                 {
-                    tempList.Add(Resources.RMC_ProvisioningPackage_Modified);
+                    modifiedFileTypeStrings.Add(Resources.RMC_ProvisioningPackage_Modified);
                 }
 
                 if ((changeIndicator & (int)RadioChangeIndicator.APKApplication) == (int)RadioChangeIndicator.APKApplication)
                 {
-                    tempList.Add(Resources.RMC_APKApplication_Modified);
+                    modifiedFileTypeStrings.Add(Resources.RMC_APKApplication_Modified);
                 }
                 if ((changeIndicator & (int)RadioChangeIndicator.TELTERALicense) == (int)RadioChangeIndicator.TELTERALicense)
                 {
-                    tempList.Add(Resources.RMC_TELTERALicense_Modified);
+                    modifiedFileTypeStrings.Add(Resources.RMC_TELTERALicense_Modified);
                 }
                 if ((changeIndicator & (int)RadioChangeIndicator.TELTERAHomeSet) == (int)RadioChangeIndicator.TELTERAHomeSet)
                 {
-                    tempList.Add(Resources.RMC_TELTERAHomeSet_Modified);
+                    modifiedFileTypeStrings.Add(Resources.RMC_TELTERAHomeSet_Modified);
                 }
             }
 
             string result = string.Empty;
             // Labels are joined with " & ", for example 0x0003 gives the codeplug label, then " &
             // ", then the firmware label.
-            foreach (string modifiedFileTypeString in tempList)
+            foreach (string modifiedFileTypeString in modifiedFileTypeStrings)
             {
                 // An empty label, or the first label, is appended with no separator, so the result
                 // never starts with " & ".

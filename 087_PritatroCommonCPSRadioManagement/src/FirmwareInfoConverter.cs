@@ -96,13 +96,13 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
             }
         }
 
-        private static String AdjustPackageName(Firmware temp)
+        private static String AdjustPackageName(Firmware firmware)
         {
             // Name is read before the null check below, so a null item throws here; callers pass
             // only non-null items.
-            string name = temp.Name.Replace("mkz_sdm660_64", "ion"); //temporarily hard-code
+            string name = firmware.Name.Replace("mkz_sdm660_64", "ion"); //temporarily hard-code
 
-            if (temp == null || temp.FirmwareMode.GetValueOrDefault() == FirmwareMode.Virtual)
+            if (firmware == null || firmware.FirmwareMode.GetValueOrDefault() == FirmwareMode.Virtual)
             {
                 // Virtual mode, or no mode set, drops "_do_"; every other mode drops "_vnd_".
                 return name.Replace("_do_", "_");

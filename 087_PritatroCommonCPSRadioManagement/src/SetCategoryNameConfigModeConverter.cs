@@ -101,14 +101,14 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
                 {
                     // Walking starts at the parent, so a non-top active category never matches
                     // itself.
-                    SetCategory temp = activeSC.ParentSetCategory;
-                    while (temp != null)
+                    SetCategory ancestor = activeSC.ParentSetCategory;
+                    while (ancestor != null)
                     {
-                        if (temp == setCategory)
+                        if (ancestor == setCategory)
                         {
                             value = true;
                         }
-                        temp = temp.ParentSetCategory;
+                        ancestor = ancestor.ParentSetCategory;
                     }
                 }
             }
