@@ -3124,8 +3124,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         public static SetCategory GetFirstNormalSetCategory(Configuration config)
         {
-            SetCategory ret = config.TopSetCategories.Where(rc => !rc.IsFake).FirstOrDefault();
-            return ret;
+            return config.TopSetCategories.Where(rc => !rc.IsFake).FirstOrDefault();
         }
 
         internal static void SetFieldsProperties(FieldCollection fields, string setName)

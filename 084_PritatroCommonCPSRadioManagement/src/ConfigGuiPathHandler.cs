@@ -231,8 +231,7 @@ public static class ConfigGuiPathHandler
 
         var setType = (uiField.Parent as Set).SetType;
 
-        var result = GetFieldUIName(setType, uiField.Name);
-        return result;
+        return GetFieldUIName(setType, uiField.Name);
     }
 
 

@@ -193,8 +193,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
         protected List<ListFieldItem> GetAvaiableItems()
         {
-            var res = RefField.AllUISelectableRecords.Select(BuildRecordChoice).ToList();
-            return res;
+            return RefField.AllUISelectableRecords.Select(BuildRecordChoice).ToList();
         }
 
         private void UpdateSelectedItem()

@@ -271,8 +271,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             {
                 string s1 = x as string;
                 string s2 = y as string;
-                int result = ToolsUtility.CompareAlphanum(s1, s2);
-                return result;
+                return ToolsUtility.CompareAlphanum(s1, s2);
             }
         }
 
