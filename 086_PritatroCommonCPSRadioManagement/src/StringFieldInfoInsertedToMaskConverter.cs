@@ -60,8 +60,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             {
                 // When m.Groups[2].Value.Contains("}:{") is true, this is an OR format ASCII like this: {char:1:[A-Z,a-z,\-,\+,\d]}:{hex:00|FF}. 
                 // Not need to do any thing
-                string result = string.Format(CultureInfo.CurrentCulture, "{{char:{0}:{1}}}", size, m.Groups[2].Value);
-                return result;
+                return string.Format(CultureInfo.CurrentCulture, "{{char:{0}:{1}}}", size, m.Groups[2].Value);
             }
 
             return str;
