@@ -2715,7 +2715,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 modifiedRefTypes.Add(setType);
             }
             refSetTypeList = modifiedRefTypes;
-            BrowseSetViewCache bb = null;
+            BrowseSetViewCache browseSetViewCache = null;
             // Some item types show the named fields of the referenced record as their display
             // text. The first match in this order wins.
             if (refSetTypeList.Contains("ZoneItems"))
@@ -2723,14 +2723,14 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 Func<RecordSummary, Set> packToSet =
                     recordSummary => ConfigEditorUtility.BuildAvailableSetInfor(recordSummary, new List<string>() { "ZP_PERSIT" });
 
-                bb = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
+                browseSetViewCache = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
             }
             else if (refSetTypeList.Contains("CallListItems"))
             {
                 Func<RecordSummary, Set> packToSet =
                     recordSummary => ConfigEditorUtility.BuildAvailableSetInfor(recordSummary, new List<string>() { "ContactName" });
 
-                bb = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
+                browseSetViewCache = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
             }
             else if (refSetTypeList.Contains("ScanListItems"))
             {
@@ -2743,20 +2743,20 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 Func<RecordSummary, Set> packToSet =
                     recordSummary => ConfigEditorUtility.BuildAvailableSetInfor(recordSummary, nextRefFieldNameList);
 
-                bb = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
+                browseSetViewCache = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
             }
             else if (refSetTypeList.Contains("VoiceAnnouncementListItems"))
             {
                 Func<RecordSummary, Set> packToSet =
                     recordSummary => ConfigEditorUtility.BuildAvailableSetInfor(recordSummary, "VAVFNLDLL_VAVFN");
 
-                bb = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
+                browseSetViewCache = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
             }
             else
             {
-                bb = new BrowseSetViewCache(refSetTypeList, null, parentId, filterList, null);
+                browseSetViewCache = new BrowseSetViewCache(refSetTypeList, null, parentId, filterList, null);
             }
-            return bb;
+            return browseSetViewCache;
         }
 
         private string GetRefParentSetIdBySetId(string embeddedSetId)
