@@ -742,11 +742,11 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             if (!parentRecSet.Children.Any())
             {
                 // if parent recordset doesn't create any record, we can only get path from its parent
-                IList<string> tmp = RMCBLL.RMCBLLFactory.Get_EditorOperations_SingleInstance().GetRefFieldOriginalRefSetPaths(parentRecSet, refFieldName);
+                IList<string> originalRefSetPaths = RMCBLL.RMCBLLFactory.Get_EditorOperations_SingleInstance().GetRefFieldOriginalRefSetPaths(parentRecSet, refFieldName);
 
-                if ((tmp != null) && (tmp.Any()))
+                if ((originalRefSetPaths != null) && (originalRefSetPaths.Any()))
                 {
-                    refFieldSetTypeList = tmp;
+                    refFieldSetTypeList = originalRefSetPaths;
                 }
             }
             else if (parentRecSet.Children.Any())
@@ -2276,15 +2276,15 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         public bool ValidateName(string name, string newValue, out CommonException error)
         {
             error = null;
-            string tmp = newValue.Trim();
+            string trimmedValue = newValue.Trim();
 
-            if (string.IsNullOrEmpty(tmp))
+            if (string.IsNullOrEmpty(trimmedValue))
             {
                 error = new LegacyCommonException(LegacyCommonErrorCode.ConfigNameIsEmpty);
                 return false;
             }
 
-            if (name == tmp)
+            if (name == trimmedValue)
             {
                 error = new LegacyCommonException(LegacyCommonErrorCode.ConfigNameWasNotChanged);
                 return false;
@@ -2299,9 +2299,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         public bool ValidateComments(string comments, string newValue, out CommonException error)
         {
             error = null;
-            string tmp = newValue.Trim();
+            string trimmedValue = newValue.Trim();
 
-            if (comments == tmp)
+            if (comments == trimmedValue)
             {
                 error = new LegacyCommonException(LegacyCommonErrorCode.ConfigCommentWasNotChanged);
                 return false;
@@ -2948,9 +2948,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
             if (blRecord != null)
             {
-                List<KeyValuePair<IRefField, KeyValuePair<string, string>>> tmp = ConfigEditorUtility.ListAllReferFields(blRecord);
+                List<KeyValuePair<IRefField, KeyValuePair<string, string>>> referFields = ConfigEditorUtility.ListAllReferFields(blRecord);
 
-                foreach (KeyValuePair<IRefField, KeyValuePair<string, string>> kv in tmp)
+                foreach (KeyValuePair<IRefField, KeyValuePair<string, string>> kv in referFields)
                 {
                     IRefField f = kv.Key;
 
