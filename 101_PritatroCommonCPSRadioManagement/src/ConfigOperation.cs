@@ -694,20 +694,20 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                             item => item.ParentOptionID != null &&
                                     item.ParentOptionID.Equals(parentItem.OptionID)).ToList();
 
-                    var tmp = new UIModels.PcrCFSItem();
+                    var parentFeatureItem = new UIModels.PcrCFSItem();
                     var pcrOptionIDDefinition = parentItem.OptionID as PCR_OptionIDDefinition;
-                    tmp.FeatureName = FeatureNameResourceCache.GetPcrFeatureDisplayName(parentItem.OptionID.OptionInt,
+                    parentFeatureItem.FeatureName = FeatureNameResourceCache.GetPcrFeatureDisplayName(parentItem.OptionID.OptionInt,
                                                                                         pcrOptionIDDefinition?.OptionNotice, wDate);
-                    tmp.FeatureStauts =
+                    parentFeatureItem.FeatureStauts =
                         FeatureNameResourceCache.GetFeatureStatusDisplayString(parentItem.OptionStatus);
-                    tmp.FeatureID = parentItem.OptionID.OptionInt;
+                    parentFeatureItem.FeatureID = parentItem.OptionID.OptionInt;
                     if (pcrOptionIDDefinition != null)
                     {
-                        tmp.LicenseQuantity = pcrOptionIDDefinition.OptionRegisterCount.ToString(CultureInfo.CurrentCulture);
-                        tmp.FeatureNotice = pcrOptionIDDefinition.OptionNotice;
+                        parentFeatureItem.LicenseQuantity = pcrOptionIDDefinition.OptionRegisterCount.ToString(CultureInfo.CurrentCulture);
+                        parentFeatureItem.FeatureNotice = pcrOptionIDDefinition.OptionNotice;
                     }
 
-                    results.PcrCFSTable.Add(tmp);
+                    results.PcrCFSTable.Add(parentFeatureItem);
                     if (parentItem.OptionStatus != OptionStatusEnum.Bad)
                         results.AvailableCount++;
                     foreach (var child in children)
@@ -721,20 +721,20 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                             continue;
                         if (child.Visible)
                         {
-                            var tmp1 = new UIModels.PcrCFSItem();
-                            var pcrOptionIDDefinition1 = child.OptionID as PCR_OptionIDDefinition;
-                            tmp1.FeatureStauts =
+                            var childFeatureItem = new UIModels.PcrCFSItem();
+                            var childPcrOptionIDDefinition = child.OptionID as PCR_OptionIDDefinition;
+                            childFeatureItem.FeatureStauts =
                                 FeatureNameResourceCache.GetFeatureStatusDisplayString(child.OptionStatus);
-                            tmp1.FeatureName = "   - " + FeatureNameResourceCache.GetPcrFeatureDisplayName(child.OptionID.OptionInt,
-                                                                                                           pcrOptionIDDefinition1?.OptionNotice);
-                            tmp1.FeatureID = child.OptionID.OptionInt;
-                            if (pcrOptionIDDefinition1 != null)
+                            childFeatureItem.FeatureName = "   - " + FeatureNameResourceCache.GetPcrFeatureDisplayName(child.OptionID.OptionInt,
+                                                                                                           childPcrOptionIDDefinition?.OptionNotice);
+                            childFeatureItem.FeatureID = child.OptionID.OptionInt;
+                            if (childPcrOptionIDDefinition != null)
                             {
-                                tmp1.LicenseQuantity = pcrOptionIDDefinition1.OptionRegisterCount.ToString(CultureInfo.CurrentCulture);
-                                tmp1.FeatureNotice = pcrOptionIDDefinition1.OptionNotice;
+                                childFeatureItem.LicenseQuantity = childPcrOptionIDDefinition.OptionRegisterCount.ToString(CultureInfo.CurrentCulture);
+                                childFeatureItem.FeatureNotice = childPcrOptionIDDefinition.OptionNotice;
                             }
 
-                            results.PcrCFSTable.Add(tmp1);
+                            results.PcrCFSTable.Add(childFeatureItem);
                             if (child.OptionStatus != OptionStatusEnum.Bad)
                                 results.AvailableCount++;
                         }
