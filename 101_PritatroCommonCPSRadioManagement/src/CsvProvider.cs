@@ -484,22 +484,21 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                             beginIndex = i + 1;
                         }
                     }
-                    string[] ttt = lastRet.ToArray();
-                    Array.Reverse(ttt);
-                    ret.AddRange(ttt);
+                    string[] lastFieldsInOrder = lastRet.ToArray();
+                    Array.Reverse(lastFieldsInOrder);
+                    ret.AddRange(lastFieldsInOrder);
                 }
             }
             return ret.ToArray();
         }
         private string Reverse(string str)
         {
-            string st = string.Empty;
-            string stTemp = str;
-            foreach (char c in stTemp)
+            string reversed = string.Empty;
+            foreach (char c in str)
             {
-                st = c.ToString() + st;
+                reversed = c.ToString() + reversed;
             }
-            return st;
+            return reversed;
         }
         private string ReplaceQuote(string csvValue)
         {
