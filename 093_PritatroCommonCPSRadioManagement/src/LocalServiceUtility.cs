@@ -913,26 +913,26 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                     GenerateTransitionsForEachActivity(CurrentActivitySet);
                     foreach (Activity act in CurrentActivitySet.Activities.LstActivity)
                     {
-                        XmlElement stateElement1 = document.CreateElement("state");
-                        stateElement1.SetAttribute("id", ActivityBuilderLibCommonService.GetEventTriggerDataString(act.state_id));
-                        stateElement.AppendChild(stateElement1);
-                        XmlElement dataModelElement1 = document.CreateElement("datamodel");
-                        stateElement1.AppendChild(dataModelElement1);
-                        XmlElement dataElement1 = document.CreateElement("data");
-                        dataElement1.SetAttribute("xmlns", "http://www.w3.org/2005/07/scxml");
-                        dataElement1.InnerText = "";
-                        dataModelElement1.AppendChild(dataElement1);
-                        XmlElement screenElement1 = document.CreateElement("screen");
-                        screenElement1.SetAttribute("focused", act.screen_focused);
-                        screenElement1.SetAttribute("show", act.screen_show);
-                        screenElement1.SetAttribute("locked", act.screen_locked);
+                        XmlElement activityStateElement = document.CreateElement("state");
+                        activityStateElement.SetAttribute("id", ActivityBuilderLibCommonService.GetEventTriggerDataString(act.state_id));
+                        stateElement.AppendChild(activityStateElement);
+                        XmlElement activityDataModelElement = document.CreateElement("datamodel");
+                        activityStateElement.AppendChild(activityDataModelElement);
+                        XmlElement activityDataElement = document.CreateElement("data");
+                        activityDataElement.SetAttribute("xmlns", "http://www.w3.org/2005/07/scxml");
+                        activityDataElement.InnerText = "";
+                        activityDataModelElement.AppendChild(activityDataElement);
+                        XmlElement activityScreenElement = document.CreateElement("screen");
+                        activityScreenElement.SetAttribute("focused", act.screen_focused);
+                        activityScreenElement.SetAttribute("show", act.screen_show);
+                        activityScreenElement.SetAttribute("locked", act.screen_locked);
                         // Priority is optional and is left out when empty. Focused, show and
                         // locked are always written.
                         if (!string.IsNullOrEmpty(act.screen_priority))
                         {
-                            screenElement1.SetAttribute("priority", act.screen_priority);
+                            activityScreenElement.SetAttribute("priority", act.screen_priority);
                         }
-                        screenElement1.SetAttribute("xmlns", "");
+                        activityScreenElement.SetAttribute("xmlns", "");
                         if (act.Widgets != null)
                         {
                             for (int j = 0; j < act.Widgets.Count; j++)
@@ -955,7 +955,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                                     element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
                                     element.InnerText = "";
 
-                                    screenElement1.AppendChild(element);
+                                    activityScreenElement.AppendChild(element);
                                 }
                                 else if (item is WebKitWidget)
                                 {
@@ -968,7 +968,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                                     element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
                                     element.InnerText = "";
 
-                                    screenElement1.AppendChild(element);
+                                    activityScreenElement.AppendChild(element);
                                 }
                                 else if (item is MapWidget)
                                 {
@@ -985,11 +985,11 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                                     element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
                                     element.InnerText = "";
 
-                                    screenElement1.AppendChild(element);
+                                    activityScreenElement.AppendChild(element);
                                 }
                             }
                         }
-                        dataElement1.AppendChild(screenElement1);
+                        activityDataElement.AppendChild(activityScreenElement);
 
                         if (act.Transitions != null)
                         {
@@ -1001,7 +1001,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                                 element.SetAttribute("event", tran._Event);
                                 element.SetAttribute("target", tran.Target);
                                 element.InnerText = "";
-                                stateElement1.AppendChild(element);
+                                activityStateElement.AppendChild(element);
                             }
                         }
                     }
