@@ -1065,8 +1065,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                     {
                         // Unlike the transition builder, this passes state_id directly rather than
                         // its event-trigger data string, and Target is set to the raw state_id.
-                        string event1 = WidgetsConstant.GetActivityEventByActivityType(activity.state_id);
-                        activity._Event = event1;
+                        activity._Event = WidgetsConstant.GetActivityEventByActivityType(activity.state_id);
                         activity.Target = activity.state_id;
 
                     }
