@@ -50,8 +50,8 @@ namespace Pritatro.CommonCPS.RadioManagement.RadioLicense
         private void UpdateRadioButtonControl(object sender, RoutedEventArgs e)
         {
             RadioButton rb = sender as RadioButton;
-            RadioButton rb2 = e.OriginalSource as RadioButton;
-            DataRecord record = rb2?.DataContext as DataRecord;
+            RadioButton originalRadioButton = e.OriginalSource as RadioButton;
+            DataRecord record = originalRadioButton?.DataContext as DataRecord;
 
             if (rb?.IsChecked == true && record != null)
             {
