@@ -37,9 +37,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion
             
             // The validation set pairs the device UUID with the timestamp the client last saw.
             ValidateEntitySet validateEntitySet = new ValidateEntitySet();
-            ValidatedField validatedField2 = new ValidatedField(device.DeviceUuid, ValidateFieldType.DEVICE,
+            ValidatedField validatedField = new ValidatedField(device.DeviceUuid, ValidateFieldType.DEVICE,
                 device.RadioTimestamp);
-            validateEntitySet.ValidateEntityList.Add(validatedField2);
+            validateEntitySet.ValidateEntityList.Add(validatedField);
 
             // A null job container becomes Guid.Empty.
             var radioConvertionOpJobParameter = new RadioConvertionOpJobParameter()

@@ -77,9 +77,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Operation.RadioConversion
 
             ValidateEntitySet validateEntitySet = new ValidateEntitySet();
             // template.ID must have a value, or .Value throws.
-            ValidatedField validatedField2 = new ValidatedField(template.ID.Value, ValidateFieldType.TEMPLATE,
+            ValidatedField validatedField = new ValidatedField(template.ID.Value, ValidateFieldType.TEMPLATE,
                 template.TimeStamp);
-            validateEntitySet.ValidateEntityList.Add(validatedField2);
+            validateEntitySet.ValidateEntityList.Add(validatedField);
 
             // A null job container becomes Guid.Empty.
             ImportCFGFromTemplateOpJobParameter importCFGFromTemplateOpJob = new ImportCFGFromTemplateOpJobParameter()
