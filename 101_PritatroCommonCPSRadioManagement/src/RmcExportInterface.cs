@@ -222,7 +222,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 // The delegate receives its three inputs packed in one object array, in the order
                 // content, radio, template. A summary result is resolved to a full template by
                 // fetching it from the server by its Uuid.
-                object result = (object)this.SaveCodeplugDelegate(new object[] { fileContent, radio, templateObj });
+                object result = this.SaveCodeplugDelegate(new object[] { fileContent, radio, templateObj });
                 if (result is TemplateSummary)
                 {
                     return ServerAccessor.GetInstance().GetTemplate((result as TemplateSummary).Uuid);

@@ -258,8 +258,8 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                             this.ChannelFactory = this.CreateChannelFactory();
                         }
 
-                        ((ICommunicationObject)(object)this.sroWcfClient).Closed += this.CurrentChannel_Faulted;
-                        ((ICommunicationObject)(object)this.sroWcfClient).Faulted += this.CurrentChannel_Faulted;
+                        ((ICommunicationObject)this.sroWcfClient).Closed += this.CurrentChannel_Faulted;
+                        ((ICommunicationObject)this.sroWcfClient).Faulted += this.CurrentChannel_Faulted;
 
                         // CreateChannel does not open the pipe, so an unreachable service shows up
                         // only on the first service call; Closed and Faulted both lead to
@@ -370,18 +370,18 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                     // back into CurrentChannel_Faulted.
                     if (this.sroWcfClient != null)
                     {
-                        ((ICommunicationObject)(object)this.sroWcfClient).Faulted -= this.CurrentChannel_Faulted;
-                        ((ICommunicationObject)(object)this.sroWcfClient).Closed -= this.CurrentChannel_Faulted;
+                        ((ICommunicationObject)this.sroWcfClient).Faulted -= this.CurrentChannel_Faulted;
+                        ((ICommunicationObject)this.sroWcfClient).Closed -= this.CurrentChannel_Faulted;
 
                         // Close can throw on a faulted channel; Abort then tears it down without
                         // waiting.
                         try
                         {
-                            ((ICommunicationObject)(object)this.sroWcfClient).Close();
+                            ((ICommunicationObject)this.sroWcfClient).Close();
                         }
                         catch
                         {
-                            ((ICommunicationObject)(object)this.sroWcfClient).Abort();
+                            ((ICommunicationObject)this.sroWcfClient).Abort();
                         }
                     }
                 }
