@@ -375,11 +375,11 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             return localRd;
          }
 
-         var tempRd = new CommonUIDevice(rawData as CommonRadioSummaryDTO);
+         var commonDevice = new CommonUIDevice(rawData as CommonRadioSummaryDTO);
 
-         tempRd.IsLoading = true;
+         commonDevice.IsLoading = true;
 
-         RadioBase localBaseRd = tempRd;
+         RadioBase localBaseRd = commonDevice;
 
          localBaseRd = CopyRadioSummaryToCommonDevice(rawData, localBaseRd as CommonUIDevice);
          localBaseRd.IsLoading = false;

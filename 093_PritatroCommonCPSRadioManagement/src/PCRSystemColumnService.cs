@@ -107,14 +107,14 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             error = string.Empty;
 
             // productFamily is set before CopyFrom, so the copy is built for the same family.
-            PCRSystem tempSys = new PCRSystem() { productFamily = sys.productFamily };
-            tempSys.CopyFrom(sys);
+            PCRSystem systemCopy = new PCRSystem() { productFamily = sys.productFamily };
+            systemCopy.CopyFrom(sys);
 
             // A null value clears DeviceID on the copy and still runs ValidRadio.
             if (null == value)
             {
-                tempSys.DeviceID = null;
-                ValidRadio(tempSys);
+                systemCopy.DeviceID = null;
+                ValidRadio(systemCopy);
             }
             else
             {
@@ -122,8 +122,8 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                 // ValidRadio runs only after the ID passes its range check.
                 if (validator.ValidateID(value.ToString(), minID, maxID, out error))
                 {
-                    tempSys.DeviceID = value.ToString();
-                    ValidRadio(tempSys);
+                    systemCopy.DeviceID = value.ToString();
+                    ValidRadio(systemCopy);
                 }
             }
             if (!string.IsNullOrEmpty(error))
@@ -186,18 +186,18 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
         {
             error = string.Empty;
 
-            PCRSystem tempSys = new PCRSystem() { productFamily = sys.productFamily };
-            tempSys.CopyFrom(sys);
+            PCRSystem systemCopy = new PCRSystem() { productFamily = sys.productFamily };
+            systemCopy.CopyFrom(sys);
 
             if (null == value)
             {
-                tempSys.RedundancyGroupId = null;
+                systemCopy.RedundancyGroupId = null;
             }
             else
             {
                 try
                 {
-                    tempSys.RedundancyGroupId = value.ToString();
+                    systemCopy.RedundancyGroupId = value.ToString();
                 }
                 catch
                 {
@@ -209,9 +209,9 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                 IPcruiValidaionService validator = ValidationServiceFactory.Instance.UIValidateService as IPcruiValidaionService;
                 // The copy's RedundancyGroupIdIndex, not the raw text, is validated, so the setter
                 // above must accept the value first.
-                if (validator.ValidateRedundancyGroupId(tempSys.RedundancyGroupIdIndex.ToString(), out error))
+                if (validator.ValidateRedundancyGroupId(systemCopy.RedundancyGroupIdIndex.ToString(), out error))
                 {
-                    ValidRadio(tempSys);
+                    ValidRadio(systemCopy);
                 }
             }
             if (!string.IsNullOrEmpty(error))
@@ -233,16 +233,16 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
         {
             error = string.Empty;
 
-            PCRSystem tempSys = new PCRSystem() { productFamily = sys.productFamily };
-            tempSys.CopyFrom(sys);
+            PCRSystem systemCopy = new PCRSystem() { productFamily = sys.productFamily };
+            systemCopy.CopyFrom(sys);
 
             if (null == value)
             {
-                tempSys.DMR3AuthenticationKey = null;
+                systemCopy.DMR3AuthenticationKey = null;
             }
             else if (Regex.IsMatch(value.ToString(), "^[a-fA-F0-9]{0,32}$"))
             {
-                tempSys.DMR3AuthenticationKey = value.ToString();
+                systemCopy.DMR3AuthenticationKey = value.ToString();
             }
             else
             {
@@ -252,9 +252,9 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             if (string.IsNullOrEmpty(error))
             {
                 IPcruiValidaionService validator = ValidationServiceFactory.Instance.UIValidateService as IPcruiValidaionService;
-                if (validator.ValidateDMR3AuthenticationKey(tempSys.DMR3AuthenticationKey, out error))
+                if (validator.ValidateDMR3AuthenticationKey(systemCopy.DMR3AuthenticationKey, out error))
                 {
-                    ValidRadio(tempSys);
+                    ValidRadio(systemCopy);
                 }
             }
             if (!string.IsNullOrEmpty(error))

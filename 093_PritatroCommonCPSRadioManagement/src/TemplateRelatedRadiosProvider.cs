@@ -35,7 +35,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             {
                 // First throws if the server returns a Uuid that is not in templateList, so every
                 // returned key must belong to one of the requested templates.
-                var temp = templateList.First(p => p.TemplateID == summary.Key.Uuid);
+                var template = templateList.First(p => p.TemplateID == summary.Key.Uuid);
                 var resultString = string.Empty;
                 if (summary.Key.ExceptionData != null)
                 {
@@ -46,7 +46,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                 // A null summary value gives a pair with a null radio, so consumers of
                 // TemplateRadioPair must accept a missing radio.
                 RadioBase radio = summary.Value == null ? null : ModelConverter.ToUiModel(summary.Value, true);
-                TemplateRadioPair pair = new TemplateRadioPair(temp, radio, resultString);
+                TemplateRadioPair pair = new TemplateRadioPair(template, radio, resultString);
                 radiosList.Add(pair);
             }
             watch.Stop();
@@ -112,14 +112,14 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             foreach (var summary in radios)
             {
                 // Throws if a returned key's Uuid matches no template in templateList.
-                var temp = templateList.First(p => p.TemplateID == summary.Key.Uuid);
+                var template = templateList.First(p => p.TemplateID == summary.Key.Uuid);
                 var resultString = string.Empty;
                 if (summary.Key.ExceptionData != null)
                 {
                     resultString = ResourcesWrapper.GetResourceValue(summary.Key.ExceptionData.ErrorId, summary.Key.ExceptionData.Paramters);
                 }
                 RadioBase radio = summary.Value == null ? null : ModelConverter.ToUiModel(summary.Value, true);
-                TemplateRadioPair pair = new TemplateRadioPair(temp, radio, resultString);
+                TemplateRadioPair pair = new TemplateRadioPair(template, radio, resultString);
                 radiosList.Add(pair);
             }
             watch.Stop();
