@@ -359,9 +359,9 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             bool IgnorePassword = true;
             string password = string.Empty;
             Dictionary<int, int> optionCount;
-            string temp;
+            string archiveFilePath;
             bool restoreJob_PbaCanNotBeDirectlyModified;
-            var result_ImportPBA = this.GetResultOfImportPBA(pbaData, out optionCount, out temp, out restoreJob_PbaCanNotBeDirectlyModified, IgnorePassword, password);
+            var result_ImportPBA = this.GetResultOfImportPBA(pbaData, out optionCount, out archiveFilePath, out restoreJob_PbaCanNotBeDirectlyModified, IgnorePassword, password);
             var configColumn = result_ImportPBA.ConfigColumn;
             var radioOnServer = result_ImportPBA.EMRadio.Key;
             radioOnServer.CurrentCodeplug = radioOnServer.WorkingCodeplug = result_ImportPBA.EMRadio.Value;

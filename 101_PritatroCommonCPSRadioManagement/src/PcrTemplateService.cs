@@ -138,19 +138,19 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             return null;
         }
 
-        private bool IsCompatibleTemplate(Template temp, Codeplug cp, string radioModelNumber, out string error)
+        private bool IsCompatibleTemplate(Template template, Codeplug cp, string radioModelNumber, out string error)
         {
             // Both arguments are required. A null CodeplugVersion on either side fails below with
             // NullReferenceException.
-            if (temp == null || cp == null)
+            if (template == null || cp == null)
                 throw new ArgumentNullException();
             error = string.Empty;
             // Model numbers must match exactly (ordinal). Codeplug versions must share their first
             // four digits once dots are removed, e.g. "12.34.56" gives "1234". A version with
             // fewer than four characters after removing dots makes Substring throw
             // ArgumentOutOfRangeException.
-            if (string.Equals(temp.ModelNumber, radioModelNumber, StringComparison.Ordinal)
-                && temp.CodeplugVersion.Replace(".", string.Empty).Substring(0, 4)
+            if (string.Equals(template.ModelNumber, radioModelNumber, StringComparison.Ordinal)
+                && template.CodeplugVersion.Replace(".", string.Empty).Substring(0, 4)
                     .Equals(cp.CodeplugVersion.Replace(".", string.Empty).Substring(0, 4), StringComparison.Ordinal))
                 return true;
 
