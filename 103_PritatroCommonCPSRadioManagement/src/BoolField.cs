@@ -179,13 +179,13 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             string pasteValue = xmlElement.Value;
 
             PasteResult pasteResult = PasteResult.Unchanged;
-            bool tempValue;
+            bool parsedValue;
 
             // Text that is not a boolean is flagged invalid. A valid value equal to the current
             // one returns Unchanged and leaves earlier errors for this field in place.
-            if (Boolean.TryParse(pasteValue, out tempValue))
+            if (Boolean.TryParse(pasteValue, out parsedValue))
             {
-                if (SetIsChecked(tempValue))
+                if (SetIsChecked(parsedValue))
                 {
                     pasteResult = PasteResult.Changed;
                     pasteSetContext.PasteContext.Statuses.ClearErrors(this, pasteValue);
@@ -204,11 +204,11 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
             PasteResult pasteResult = PasteResult.Unchanged;
 
-            bool tempValue;
-            if (Boolean.TryParse(pasteValue, out tempValue))
+            bool parsedValue;
+            if (Boolean.TryParse(pasteValue, out parsedValue))
             {
 
-                if (SetIsChecked(tempValue))
+                if (SetIsChecked(parsedValue))
                 {
                     pasteResult = PasteResult.Changed;
                     importCSVToSetContext.ImportStatusContext.Statuses.ClearErrors(this, pasteValue);
