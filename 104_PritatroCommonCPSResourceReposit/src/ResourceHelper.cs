@@ -43,19 +43,18 @@ namespace Pritatro.CommonCPS.ResourceRepository
         {
             // The key must match a public static property name exactly; an unknown key gives null
             // and the caller's catch returns the key.
-            PropertyInfo tempPro = resourceType.GetProperty(errorID, BindingFlags.Public | BindingFlags.Static);
+            PropertyInfo resourceProperty = resourceType.GetProperty(errorID, BindingFlags.Public | BindingFlags.Static);
 
             if (args == null || args.Length == 0)
             {
 
-                return tempPro.GetValue(null, null).ToString();
+                return resourceProperty.GetValue(null, null).ToString();
             }
             // Arguments are passed as the params array, so each string fills {0}, {1} and so on in
             // order.
             object[] tempParams = args;
-            string format = tempPro.GetValue(null, null).ToString();
-            string tempString = string.Format(CultureInfo.CurrentCulture, format, tempParams);
-            return tempString;
+            string format = resourceProperty.GetValue(null, null).ToString();
+            return string.Format(CultureInfo.CurrentCulture, format, tempParams);
         }
 
         public static bool IsRadioCentral
