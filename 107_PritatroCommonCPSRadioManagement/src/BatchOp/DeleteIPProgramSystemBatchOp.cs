@@ -40,7 +40,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
         /// </summary>
         protected override void OnDoWork(DoWorkEventArgs e)
         {
-            int tmpProgress = 0;
+            int progress = 0;
             foreach (IPProgramSystem item in this.SelectedItems)
             {
                 // Cancellation is checked before each item, so a delete already started always
@@ -65,8 +65,8 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     {
                         ViewCacheNotifier.NotifyViewCacheDeleteItems<IPProgramSystem>(new List<Guid> { item.ID.Value });
                     }
-                    tmpProgress++;
-                    this.ReportProgress(tmpProgress);
+                    progress++;
+                    this.ReportProgress(progress);
                 }
             }
         }

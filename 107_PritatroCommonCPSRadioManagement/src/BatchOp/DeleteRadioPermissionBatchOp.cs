@@ -39,7 +39,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
         /// </summary>
         protected override void OnDoWork(DoWorkEventArgs e)
         {
-            int tmpProgress = 0;
+            int progress = 0;
             foreach (RadioPermission item in this.SelectedItems)
             {
                 // Cancellation is checked before each item, so a delete already started always
@@ -64,8 +64,8 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     {
                         ViewCacheNotifier.NotifyViewCacheDeleteItems<RadioPermission>(new List<Guid> { item.ID.Value });
                     }
-                    tmpProgress++;
-                    this.ReportProgress(tmpProgress);
+                    progress++;
+                    this.ReportProgress(progress);
                 }
             }
         }

@@ -79,7 +79,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                 }
 
                 ITemplateService ts = ServiceContainer.Instance.TemplateService;
-                Template tmpTemplate = null;
+                Template parsedTemplate = null;
                 string filePassword = null;
 
                 try
@@ -104,11 +104,11 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                         }
                     }
 
-                    tmpTemplate = ts.ParseTemplateFile(filePath, filePassword, false);
+                    parsedTemplate = ts.ParseTemplateFile(filePath, filePassword, false);
 
                     // ImportedTemplate holds only the most recent import result and is overwritten
                     // for each file.
-                    ImportedTemplate = ts.ImportToServer(JobContainerGuid, filePath, tmpTemplate);
+                    ImportedTemplate = ts.ImportToServer(JobContainerGuid, filePath, parsedTemplate);
                 
                     if (ImportedTemplate != null)
                     {

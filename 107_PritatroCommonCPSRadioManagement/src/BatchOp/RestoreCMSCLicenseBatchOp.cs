@@ -69,7 +69,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
         /// </summary>
         protected override void OnDoWork(DoWorkEventArgs e)
         {
-            int tmpProgress = 0;
+            int progress = 0;
 
 
             foreach (var rd in Radios)
@@ -82,7 +82,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                 try
                 {
                     // Only licenses whose serial number matches this radio go into this call.
-                    List<RadioLicenseBase> tmpSelectLicenses = SelectRadioLicenses.Where(license => license.SerialNumber == rd).ToList();
+                    List<RadioLicenseBase> radioSelectedLicenses = SelectRadioLicenses.Where(license => license.SerialNumber == rd).ToList();
                     IManageRadioLicenseService manageRadioLicenseService = ServiceContainer.Instance.ManagePcrCmscLicenseService;
                     CFSUpdateResult cfsRr = null;
 
@@ -90,11 +90,11 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     // plain restore overload is used.
                     if (askSelections != null && askSelections.Keys.Contains(rd))
                     {
-                        cfsRr = manageRadioLicenseService.RestoreDevice(tmpSelectLicenses, this.JobContainerGuid, askSelections[rd]);
+                        cfsRr = manageRadioLicenseService.RestoreDevice(radioSelectedLicenses, this.JobContainerGuid, askSelections[rd]);
                     }
                     else
                     {
-                        cfsRr = manageRadioLicenseService.RestoreDevice(tmpSelectLicenses, this.JobContainerGuid);
+                        cfsRr = manageRadioLicenseService.RestoreDevice(radioSelectedLicenses, this.JobContainerGuid);
                     }
                     // Successes add no job entry here; only failures are recorded in this loop.
                     ViewCacheNotifier.CFSNotifyViewCacheLicenseChanged(cfsRr, true);
@@ -126,8 +126,8 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     ServiceContainer.Instance.ManageRadioLicenseService.AddBatchOperationJob(systemExceptionJob);
                 }
                 // Progress advances for every radio, including failed ones.
-                tmpProgress++;
-                this.ReportProgress(tmpProgress);
+                progress++;
+                this.ReportProgress(progress);
             }
         }
     }

@@ -74,7 +74,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
 		/// </summary>
 		protected override void OnDoWork(DoWorkEventArgs e)
 		{
-            int tmpProgress = 0;
+            int progress = 0;
             foreach (RadioBase rd in TargetRadios)
             {
                 if (this.CancellationPending)
@@ -143,8 +143,8 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     }
                 }
                 // Progress advances for every radio, including failed ones.
-                tmpProgress++;
-                this.ReportProgress(tmpProgress);
+                progress++;
+                this.ReportProgress(progress);
             }
         }
 
