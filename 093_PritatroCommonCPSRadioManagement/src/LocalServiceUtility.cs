@@ -846,47 +846,47 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                                 // The element name is the lower-cased enum name. Class and package
                                 // names come from the widget item type together with its span.
                                 XmlElement element = document.CreateElement(WidgetType.AppWidget.ToString().ToLower(CultureInfo.CurrentCulture));
-                                AppWidget tempItem = item as AppWidget;
+                                AppWidget appWidget = item as AppWidget;
                                 var parser = new ScxmlParser();
-                                string classString = parser.GetClassNameByWidgetItemTypeAndSize(tempItem.WidgetItemType, tempItem.SpanX, tempItem.SpanY);
-                                string packageString = parser.GetPackageNameByWidgetItemTypeAndSize(tempItem.WidgetItemType, tempItem.SpanX, tempItem.SpanY);
+                                string classString = parser.GetClassNameByWidgetItemTypeAndSize(appWidget.WidgetItemType, appWidget.SpanX, appWidget.SpanY);
+                                string packageString = parser.GetPackageNameByWidgetItemTypeAndSize(appWidget.WidgetItemType, appWidget.SpanX, appWidget.SpanY);
                                 element.SetAttribute("packageName", packageString);
                                 element.SetAttribute("className", classString);
-                                element.SetAttribute("spanX", tempItem.SpanX.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("spanY", tempItem.SpanY.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("x", tempItem.X.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("spanX", appWidget.SpanX.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("spanY", appWidget.SpanY.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("x", appWidget.X.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("y", appWidget.Y.ToString(CultureInfo.CurrentCulture));
                                 element.InnerText = "";
 
                                 screenElement.AppendChild(element);
                             }
                             else if (item is WebKitWidget)
                             {
-                                WebKitWidget tempItem = item as WebKitWidget;
+                                WebKitWidget webKitWidget = item as WebKitWidget;
                                 XmlElement element = document.CreateElement(WidgetType.WebKitWidget.ToString().ToLower(CultureInfo.CurrentCulture));
-                                element.SetAttribute("url", tempItem.Url);
-                                element.SetAttribute("spanX", tempItem.SpanX.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("spanY", tempItem.SpanY.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("x", tempItem.X.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("url", webKitWidget.Url);
+                                element.SetAttribute("spanX", webKitWidget.SpanX.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("spanY", webKitWidget.SpanY.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("x", webKitWidget.X.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("y", webKitWidget.Y.ToString(CultureInfo.CurrentCulture));
                                 element.InnerText = "";
 
                                 screenElement.AppendChild(element);
                             }
                             else if (item is MapWidget)
                             {
-                                MapWidget tempItem = item as MapWidget;
+                                MapWidget mapWidget = item as MapWidget;
                                 var parser = new ScxmlParser();
                                 XmlElement element = document.CreateElement(WidgetType.MapWidget.ToString().ToLower(CultureInfo.CurrentCulture));
                                 // A map with MapItemType.None gets no "type" attribute.
-                                if (tempItem.MapType != MapItemType.None)
+                                if (mapWidget.MapType != MapItemType.None)
                                 {
-                                    element.SetAttribute("type", parser.GetMapTypeByMapItemType(tempItem.MapType));
+                                    element.SetAttribute("type", parser.GetMapTypeByMapItemType(mapWidget.MapType));
                                 }
-                                element.SetAttribute("spanX", tempItem.SpanX.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("spanY", tempItem.SpanY.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("x", tempItem.X.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("spanX", mapWidget.SpanX.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("spanY", mapWidget.SpanY.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("x", mapWidget.X.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("y", mapWidget.Y.ToString(CultureInfo.CurrentCulture));
 
                                 element.InnerText = "";
 
@@ -942,47 +942,47 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                                 if (item is AppWidget)
                                 {
                                     XmlElement element = document.CreateElement(WidgetType.AppWidget.ToString().ToLower(CultureInfo.CurrentCulture));
-                                    AppWidget tempItem = item as AppWidget;
+                                    AppWidget appWidget = item as AppWidget;
 
                                     var parser = new ScxmlParser();
-                                    string classString = parser.GetClassNameByWidgetItemTypeAndSize(tempItem.WidgetItemType, tempItem.SpanX, tempItem.SpanY);
-                                    string packageString = parser.GetPackageNameByWidgetItemTypeAndSize(tempItem.WidgetItemType, tempItem.SpanX, tempItem.SpanY);
+                                    string classString = parser.GetClassNameByWidgetItemTypeAndSize(appWidget.WidgetItemType, appWidget.SpanX, appWidget.SpanY);
+                                    string packageString = parser.GetPackageNameByWidgetItemTypeAndSize(appWidget.WidgetItemType, appWidget.SpanX, appWidget.SpanY);
                                     element.SetAttribute("packageName", packageString);
                                     element.SetAttribute("className", classString);
-                                    element.SetAttribute("spanX", tempItem.SpanX.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("spanY", tempItem.SpanY.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("x", tempItem.X.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("spanX", appWidget.SpanX.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("spanY", appWidget.SpanY.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("x", appWidget.X.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("y", appWidget.Y.ToString(CultureInfo.CurrentCulture));
                                     element.InnerText = "";
 
                                     activityScreenElement.AppendChild(element);
                                 }
                                 else if (item is WebKitWidget)
                                 {
-                                    WebKitWidget tempItem = item as WebKitWidget;
+                                    WebKitWidget webKitWidget = item as WebKitWidget;
                                     XmlElement element = document.CreateElement(WidgetType.WebKitWidget.ToString().ToLower(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("url", tempItem.Url);
-                                    element.SetAttribute("spanX", tempItem.SpanX.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("spanY", tempItem.SpanY.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("x", tempItem.X.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("url", webKitWidget.Url);
+                                    element.SetAttribute("spanX", webKitWidget.SpanX.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("spanY", webKitWidget.SpanY.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("x", webKitWidget.X.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("y", webKitWidget.Y.ToString(CultureInfo.CurrentCulture));
                                     element.InnerText = "";
 
                                     activityScreenElement.AppendChild(element);
                                 }
                                 else if (item is MapWidget)
                                 {
-                                    MapWidget tempItem = item as MapWidget;
+                                    MapWidget mapWidget = item as MapWidget;
                                     var parser = new ScxmlParser();
                                     XmlElement element = document.CreateElement(WidgetType.MapWidget.ToString().ToLower(CultureInfo.CurrentCulture));
-                                    if (tempItem.MapType != MapItemType.None)
+                                    if (mapWidget.MapType != MapItemType.None)
                                     {
-                                        element.SetAttribute("type", parser.GetMapTypeByMapItemType(tempItem.MapType));
+                                        element.SetAttribute("type", parser.GetMapTypeByMapItemType(mapWidget.MapType));
                                     }
-                                    element.SetAttribute("spanX", tempItem.SpanX.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("spanY", tempItem.SpanY.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("x", tempItem.X.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("spanX", mapWidget.SpanX.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("spanY", mapWidget.SpanY.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("x", mapWidget.X.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("y", mapWidget.Y.ToString(CultureInfo.CurrentCulture));
                                     element.InnerText = "";
 
                                     activityScreenElement.AppendChild(element);
