@@ -245,10 +245,10 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 action();
 
                 // An item matches by its stored value or by the copied display name.
-                ListFieldItem tempItem = Items.FirstOrDefault<ListFieldItem>(itm => itm.BLStrValue == pasteValue ||
+                ListFieldItem matchedItem = Items.FirstOrDefault<ListFieldItem>(itm => itm.BLStrValue == pasteValue ||
                     itm.Name == pasteName);
 
-                if (SetSelectedItem(tempItem))
+                if (SetSelectedItem(matchedItem))
                 {
                     pasteContext.Statuses.ClearErrors(this, pasteValue);
                     return PasteResult.Changed;
@@ -256,7 +256,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
                 // An error is reported only when no item matches; a match that SetSelectedItem
                 // declines returns Unchanged silently.
-                if (tempItem == null)
+                if (matchedItem == null)
                 {
                     pasteContext.Statuses.InvalidFieldValue(this, pasteValue);
                 }
@@ -297,16 +297,16 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 action();
 
                 // The CSV cell is compared with both the stored value and the display name.
-                ListFieldItem tempItem = Items.FirstOrDefault<ListFieldItem>(itm => itm.BLStrValue == pasteValue ||
+                ListFieldItem matchedItem = Items.FirstOrDefault<ListFieldItem>(itm => itm.BLStrValue == pasteValue ||
                     itm.Name == pasteValue);
                 
-                if (SetSelectedItem(tempItem))
+                if (SetSelectedItem(matchedItem))
                 {
                     pasteContext.Statuses.ClearErrors(this, pasteValue);
                     return PasteResult.Changed;
                 }
 
-                if (tempItem == null)
+                if (matchedItem == null)
                 {
                     pasteContext.Statuses.ImportInvalidFieldValue(this, Resources.RMC_Cannot_Import_FieldInvalidValue, pasteValue);
                 }
