@@ -520,15 +520,15 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
         #endregion
         #endregion
 
-        public static IList<string> ParseTrunkSystemInfo(IList<APXSystemInfoSummary> tempResult, ref string systemId, ref string homeWacnId, ref IList<string> result)
+        public static IList<string> ParseTrunkSystemInfo(IList<APXSystemInfoSummary> systemInfoSummaries, ref string systemId, ref string homeWacnId, ref IList<string> result)
         {
-            IList<string> tempList = new List<string>();
-            foreach (APXSystemInfoSummary systemInfoSummary in tempResult)
+            IList<string> systemEntries = new List<string>();
+            foreach (APXSystemInfoSummary systemInfoSummary in systemInfoSummaries)
             {
-                tempList.Add(systemInfoSummary.SystemSubType.ToString() + @"-" + systemInfoSummary.SystemName + @"-" + systemInfoSummary.SystemId.ToString() + @"-" + systemInfoSummary.HomeWacnId.ToString());
+                systemEntries.Add(systemInfoSummary.SystemSubType.ToString() + @"-" + systemInfoSummary.SystemName + @"-" + systemInfoSummary.SystemId.ToString() + @"-" + systemInfoSummary.HomeWacnId.ToString());
             }
             int count = 0;
-            foreach (String item in tempList)
+            foreach (String item in systemEntries)
             {
                 if (item.Split(new char[] { '-' })[0] == 4.ToString(CultureInfo.InvariantCulture))
                 {
@@ -543,7 +543,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 }
             }
             result.Add(@"<Customized>");
-            return tempList;
+            return systemEntries;
         }
     }
 }

@@ -240,16 +240,16 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 // empty Group.
                 var groupNames = groupPath.Split('/');
 
-                var tempCollection = GroupCache;
+                var levelGroups = GroupCache;
                 foreach (var name in groupNames)
                 {
-                    group = tempCollection.FirstOrDefault(g => g.Name == name);
+                    group = levelGroups.FirstOrDefault(g => g.Name == name);
                     if (group == null)
                     {
                         return new Group();
                     }
 
-                    tempCollection = group.Children;
+                    levelGroups = group.Children;
                 }
             }
 
