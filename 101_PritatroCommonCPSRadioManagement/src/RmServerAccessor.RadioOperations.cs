@@ -37,7 +37,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 // Any failure that is not converted leaves as LegacyCommonException with code 2090
                 // and the shared generic message. The original exception is kept as the inner
                 // exception.
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #region Import Radio
@@ -72,7 +72,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:ImportRadio", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
             // A null result from the server is logged and returned to the caller as null. It is
             // not treated as a failure.
@@ -101,7 +101,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method UpdateCodeplugPassword", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
 
@@ -119,7 +119,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:AddRadio", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -136,7 +136,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:UpgradeAPXTemplateLanguagePack", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -153,7 +153,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:DeletePackage", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -174,7 +174,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:CancelJob", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -192,7 +192,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:CompleteJob", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -268,7 +268,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:GetRadioList", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
             return radioList;
         }
@@ -342,7 +342,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:GetRadiosForOtarProfileValidation", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
             return radioList;
         }
@@ -361,7 +361,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:GetRadio", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -377,7 +377,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:SelectLanguagePacksForPCR", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -393,7 +393,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:ImportPackage", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
 
@@ -407,7 +407,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:ImportTTSes", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
 
@@ -425,7 +425,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:ImportBatchPackage", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
 
@@ -443,7 +443,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 // imports cannot be told apart from package imports by that label.
                 Logger.Log("Method:ImportBatchPackage", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
 
@@ -457,7 +457,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:PackageExist", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -473,7 +473,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:UpdatePackage", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -493,7 +493,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:EditTemplate", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         //Save
@@ -507,7 +507,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:SaveTemplate", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -531,7 +531,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:DeleteDevice", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -548,7 +548,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:AddMatrixKey", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         //Delete
@@ -562,7 +562,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:DeleteMatrixKey", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -582,7 +582,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:DiscardCodeplugAndRadioFeatureChanges", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
 
@@ -600,7 +600,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:DiscardCodeplugChanges", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
         #endregion
@@ -621,7 +621,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:Reset", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
 
@@ -639,7 +639,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:EditMatrixKey", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
 
@@ -660,7 +660,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 Logger.Log("Method:EditConfiguration", ex);
                 CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-                throw new LegacyCommonException((CommonErrorCode)2090, genericErrorMessage, ex);
+                throw new LegacyCommonException(ClientInternalErrorCode, genericErrorMessage, ex);
             }
         }
 
