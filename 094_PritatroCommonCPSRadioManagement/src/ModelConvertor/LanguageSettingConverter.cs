@@ -24,15 +24,15 @@ namespace Pritatro.CommonCPS.RadioManagement.ModelConvertor
 
             // The setting is a JSON list of language entries; a null or empty result yields an
             // empty string, not an error.
-            var empLanguageSetting =
+            var languageSettings =
                 ObjectSerializeUtility.JsonToObject<List<LanguageSettingDesc>>(radioSummaryLanguageSetting);
-            if (empLanguageSetting == null || !empLanguageSetting.Any())
+            if (languageSettings == null || !languageSettings.Any())
             {
                 return string.Empty;
             }
 
             var result = new StringBuilder();
-            foreach (var lang in empLanguageSetting)
+            foreach (var lang in languageSettings)
             {
                 string langDesc;
                 // Matrix radios prefer the stored language name and fall back to a resource
