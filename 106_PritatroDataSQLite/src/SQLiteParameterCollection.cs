@@ -195,13 +195,13 @@ namespace Pritatro.Data.SQLite
         /// </summary>
         public void CopyTo(Array array, int index)
         {
-            var nArray = new System.Data.SQLite.SQLiteParameter[this.wrapped.Count];
+            var providerParameters = new System.Data.SQLite.SQLiteParameter[this.wrapped.Count];
 
-            ((ICollection)this.wrapped).CopyTo(nArray, 0);
+            ((ICollection)this.wrapped).CopyTo(providerParameters, 0);
 
-            for (var i = 0; i < nArray.Length; i++)
+            for (var i = 0; i < providerParameters.Length; i++)
             {
-                array.SetValue((SQLiteParameter)nArray[i], index + i);
+                array.SetValue((SQLiteParameter)providerParameters[i], index + i);
             }
         }
 
