@@ -210,9 +210,9 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                         this.rmServiceManagement = this.GetDiscoveryObject(currentUserType, authType, discoveryHost, discoveryPort, pac, userName, pswd, false, jwtToken);
                         // Closed and Faulted both go to the same handler, so a faulted channel is
                         // handled like a closed one.
-                        var objEx = rmServiceManagement as ICommunicationObject;
-                        objEx.Closed += ServiceManagement_ConnectionClosed;
-                        objEx.Faulted += ServiceManagement_ConnectionClosed;
+                        var communicationObject = rmServiceManagement as ICommunicationObject;
+                        communicationObject.Closed += ServiceManagement_ConnectionClosed;
+                        communicationObject.Faulted += ServiceManagement_ConnectionClosed;
                     }
                     catch
                     {
