@@ -39,7 +39,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
     public abstract class AbstractBatchOp<T> : IBatchOp
     {
         protected IPerformanceMeasurer Measurer;
-        private object _bk;
+        private object _backgroundWorker;
         private IList<T> _selectItems;
         protected readonly ILocalService LocalService;
         protected readonly IValidationServiceFactory ValidationServiceFactory;
@@ -328,11 +328,11 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
         {
             get
             {
-                return this._bk as BackgroundWorker;
+                return this._backgroundWorker as BackgroundWorker;
             }
             set
             {
-                this._bk = value;
+                this._backgroundWorker = value;
             }
         }
 

@@ -49,7 +49,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
             var radioService = ServiceContainer.Instance.RadioService;
             // One conversion sequence is shared by every template and disposed once the loop ends,
             // including on early return for cancellation.
-            using (var woOp = new TemplateConversionSequence())
+            using (var conversionSequence = new TemplateConversionSequence())
             {
                 foreach (var item in SelectedItems)
                 {
@@ -62,7 +62,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     try
                     {
                         var taskId = JobContainerGuid;
-                        var converted = woOp.ConvertTemplate(item, taskId);
+                        var converted = conversionSequence.ConvertTemplate(item, taskId);
                         // A null result means nothing is added to the view cache, and no failed
                         // job is recorded for it either.
                         if (converted != null)
@@ -109,7 +109,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
         protected void OnDoWorkLegacy(DoWorkEventArgs e)
         {
             var finishedStep = 0;
-            using (var woOp = new TemplateConversionSequence())
+            using (var conversionSequence = new TemplateConversionSequence())
             {
                 foreach (var item in SelectedItems)
                 {
@@ -124,7 +124,7 @@ namespace Pritatro.CommonCPS.RadioManagement.BatchOp
                     try
                     {
                         var taskId = JobContainerGuid;
-                        var converted = woOp.ConvertTemplate(item, taskId);
+                        var converted = conversionSequence.ConvertTemplate(item, taskId);
                         if (converted != null)
                         {
                             var uiModels = new List<Configuration>
