@@ -76,8 +76,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 var bsonData = queryConditionRawData.Serialize();
                 queryRawData.QueryNodeData = bsonData;
-                var ret = RMServer.AddDataMiningQuery(queryRawData);
-                return ret;
+                return RMServer.AddDataMiningQuery(queryRawData);
             }
             catch (Exception e)
             {
@@ -180,8 +179,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 var bsonData = node.Serialize();
                 query.QueryNodeData = bsonData;
-                var ret = RMServer.DataMiningQuery(query);
-                return ret;
+                return RMServer.DataMiningQuery(query);
             }
             catch (Exception e)
             {
