@@ -689,14 +689,12 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
 
       public static PCRSystemInfo ToUiModel(this PCRSystemInfoSummary rawData)
       {
-         var result = new PCRSystemInfo(rawData);
-         return result;
+         return new PCRSystemInfo(rawData);
       }
 
       public static PCRSystemRadioInfo ToUiModel(this PCRSystemRadioInfoSummary rawData)
       {
-         var result = new PCRSystemRadioInfo(rawData);
-         return result;
+         return new PCRSystemRadioInfo(rawData);
       }
       #endregion
 
@@ -2431,8 +2429,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
          rawData.VIEA = false;
          rawData.UserDomainID = 0;
 
-         var result = new PCRManageSystemSACInfo(rawData);
-         return result;
+         return new PCRManageSystemSACInfo(rawData);
       }
    }
 }
