@@ -74,53 +74,53 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 			{
 				return deviceInfo;
 			}
-			IBLDocument bLDocument = ContextForWriteTargetHelper.GetBLDocument(context);
-			if (bLDocument != null)
+			IBLDocument document = ContextForWriteTargetHelper.GetBLDocument(context);
+			if (document != null)
 			{
-				return GenerateDeviceInfofromBLDocument(bLDocument);
+				return GenerateDeviceInfofromBLDocument(document);
 			}
 			throw new ArgumentException("document is null");
 		}
 
 		public DeviceInfo GenerateDeviceInfofromBLDocument(IBLDocument doc)
 		{
-			PCRDeviceInfo pCRDeviceInfo = new PCRDeviceInfo();
-			PCRMVOEntry pCRMVOEntry = (PCRMVOEntry)_mvoHanlder.GetMVOEntryFromBLDocument(doc);
-			IRecord firstRecordOfTopLevel = doc.Root.GetFirstRecordOfTopLevel("VirtualRadioModel");
-			IRecord firstRecordOfTopLevel2 = doc.Root.GetFirstRecordOfTopLevel("Radios");
-			pCRDeviceInfo.Family = ProductFamilyConverter.ToCCCProduectFamily(doc.ProductLine);
-			pCRDeviceInfo.ModelNumber = firstRecordOfTopLevel.GetFieldNotNull<IStrField>("RS_MODELNUM").Value;
-			pCRDeviceInfo.SerialNumber = firstRecordOfTopLevel2.GetFieldNotNull<IStrField>("RS_DEVICESERIALNUM").Value;
-			pCRDeviceInfo.TanapaNumber = firstRecordOfTopLevel.GetFieldNotNull<IStrField>("RS_TANAPANUM").Value;
-			pCRDeviceInfo.UUID = GetDatabaseUUID(doc);
+			PCRDeviceInfo pcrDeviceInfo = new PCRDeviceInfo();
+			PCRMVOEntry pcrMvoEntry = (PCRMVOEntry)_mvoHanlder.GetMVOEntryFromBLDocument(doc);
+			IRecord virtualRadioModel = doc.Root.GetFirstRecordOfTopLevel("VirtualRadioModel");
+			IRecord radioRecord = doc.Root.GetFirstRecordOfTopLevel("Radios");
+			pcrDeviceInfo.Family = ProductFamilyConverter.ToCCCProduectFamily(doc.ProductLine);
+			pcrDeviceInfo.ModelNumber = virtualRadioModel.GetFieldNotNull<IStrField>("RS_MODELNUM").Value;
+			pcrDeviceInfo.SerialNumber = radioRecord.GetFieldNotNull<IStrField>("RS_DEVICESERIALNUM").Value;
+			pcrDeviceInfo.TanapaNumber = virtualRadioModel.GetFieldNotNull<IStrField>("RS_TANAPANUM").Value;
+			pcrDeviceInfo.UUID = GetDatabaseUUID(doc);
 			// Dots are stripped before the version tag is removed, so for example "1.2.3" becomes
 			// "123".
-			pCRDeviceInfo.CodeplugVersion = firstRecordOfTopLevel2.GetFieldNotNull<IStrField>("RS_SECVERS").Value.Replace(".", "").RemoveVersionTag();
-			pCRDeviceInfo.Is32MPlatform = pCRMVOEntry.Is32MRepeater();
+			pcrDeviceInfo.CodeplugVersion = radioRecord.GetFieldNotNull<IStrField>("RS_SECVERS").Value.Replace(".", "").RemoveVersionTag();
+			pcrDeviceInfo.Is32MPlatform = pcrMvoEntry.Is32MRepeater();
 			// The reported available memory is always the fixed AVAILABLEMEMORY value, 327680
 			// bytes (320 KiB), whatever the model.
-			pCRDeviceInfo.AvailableMemory = 327680;
-			pCRDeviceInfo.ApWifiMacAddress = (firstRecordOfTopLevel2.GetDeviceInfoFieldFromRadioRecord("CS_APWIFIMACADDRESS") as IStrField).Value;
-			pCRDeviceInfo.BootloaderVersion = (firstRecordOfTopLevel2.GetDeviceInfoFieldFromRadioRecord("CS_BLVER") as IStrField).Value;
-			pCRDeviceInfo.BluetoothMacAddress = (firstRecordOfTopLevel2.GetDeviceInfoFieldFromRadioRecord("CS_BTMACADDRESS") as IStrField).Value;
-			pCRDeviceInfo.IMEI = (firstRecordOfTopLevel2.GetDeviceInfoFieldFromRadioRecord("RI_IMEI") as IStrField).Value;
-			pCRDeviceInfo.IMEI2 = (firstRecordOfTopLevel2.GetDeviceInfoFieldFromRadioRecord("RI_IMEI2") as IStrField).Value;
-			pCRDeviceInfo.SoftwareVersion = firstRecordOfTopLevel2.GetFieldNotNull<IStrField>("CS_FWVER").Value;
-			pCRDeviceInfo.PsdtVersion = (firstRecordOfTopLevel2.GetDeviceInfoFieldFromRadioRecord("CS_PSDTVER") as IStrField).Value.Replace(".", "");
-			string value = string.Empty;
-			value = firstRecordOfTopLevel2.GetFieldNotNull<IListField>("CS_FWTYPE").Value;
+			pcrDeviceInfo.AvailableMemory = 327680;
+			pcrDeviceInfo.ApWifiMacAddress = (radioRecord.GetDeviceInfoFieldFromRadioRecord("CS_APWIFIMACADDRESS") as IStrField).Value;
+			pcrDeviceInfo.BootloaderVersion = (radioRecord.GetDeviceInfoFieldFromRadioRecord("CS_BLVER") as IStrField).Value;
+			pcrDeviceInfo.BluetoothMacAddress = (radioRecord.GetDeviceInfoFieldFromRadioRecord("CS_BTMACADDRESS") as IStrField).Value;
+			pcrDeviceInfo.IMEI = (radioRecord.GetDeviceInfoFieldFromRadioRecord("RI_IMEI") as IStrField).Value;
+			pcrDeviceInfo.IMEI2 = (radioRecord.GetDeviceInfoFieldFromRadioRecord("RI_IMEI2") as IStrField).Value;
+			pcrDeviceInfo.SoftwareVersion = radioRecord.GetFieldNotNull<IStrField>("CS_FWVER").Value;
+			pcrDeviceInfo.PsdtVersion = (radioRecord.GetDeviceInfoFieldFromRadioRecord("CS_PSDTVER") as IStrField).Value.Replace(".", "");
+			string firmwareType = string.Empty;
+			firmwareType = radioRecord.GetFieldNotNull<IListField>("CS_FWTYPE").Value;
 			// Any firmware type other than the analog key counts as DSP-enabled, including values
 			// not otherwise recognised; the comparison ignores case.
-			pCRDeviceInfo.IsDSPEnabled = !value.Equals(CS_FWTYPE_Lov.FWTYPE_ANALOG.Key, StringComparison.OrdinalIgnoreCase);
-			string value2 = string.Empty;
-			value2 = firstRecordOfTopLevel2.GetFieldNotNull<IListField>("CS_FWDTPEN").Value;
-			pCRDeviceInfo.IsDTPEnabled = !value2.Equals(CS_FWDTPEN_Lov.NONEFWDTP.Key, StringComparison.OrdinalIgnoreCase);
-			IListField fieldNotNull = firstRecordOfTopLevel.GetFieldNotNull<IListField>("RS_RGNID");
+			pcrDeviceInfo.IsDSPEnabled = !firmwareType.Equals(CS_FWTYPE_Lov.FWTYPE_ANALOG.Key, StringComparison.OrdinalIgnoreCase);
+			string firmwareDtp = string.Empty;
+			firmwareDtp = radioRecord.GetFieldNotNull<IListField>("CS_FWDTPEN").Value;
+			pcrDeviceInfo.IsDTPEnabled = !firmwareDtp.Equals(CS_FWDTPEN_Lov.NONEFWDTP.Key, StringComparison.OrdinalIgnoreCase);
+			IListField regionField = virtualRadioModel.GetFieldNotNull<IListField>("RS_RGNID");
 			// The region byte is the choice-map value for the field's current string value, cast
 			// to byte.
-			pCRDeviceInfo.Region = (byte)fieldNotNull.ValueChoiceMap.FindCPValueByStringValue(fieldNotNull.Value);
-			pCRDeviceInfo.PhysicalSerialNumber = firstRecordOfTopLevel2.GetFieldNotNull<IStrField>("CS_PHYSICALSERIALNUM").Value;
-			return pCRDeviceInfo;
+			pcrDeviceInfo.Region = (byte)regionField.ValueChoiceMap.FindCPValueByStringValue(regionField.Value);
+			pcrDeviceInfo.PhysicalSerialNumber = radioRecord.GetFieldNotNull<IStrField>("CS_PHYSICALSERIALNUM").Value;
+			return pcrDeviceInfo;
 		}
 
 		/// <summary>
@@ -134,31 +134,31 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 			{
 				if (!DicOfPCRModelInfo.ContainsKey(context))
 				{
-					PCRMVOInfo value;
+					PCRMVOInfo modelInfo;
 					// With a configuration document the information comes straight from it.
 					// Without one, a default configuration is built from the target PBA object and
 					// product family, the MVO is applied to it, and the information is read from
 					// that result.
 					if (ContextForWriteTargetHelper.GetBLDocument(context) != null)
 					{
-						value = new PCRMVOInfo(ContextForWriteTargetHelper.GetBLDocument(context));
+						modelInfo = new PCRMVOInfo(ContextForWriteTargetHelper.GetBLDocument(context));
 					}
 					else
 					{
 						PbaObject targetPbaObject = ContextForWriteTargetHelper.GetTargetPbaObject(context);
 						ProductFamily productFamily = ContextForWriteTargetHelper.GetProductFamily(context);
-						MVOEntry mVOEntry = _operations.GenerateMVOEntryFromPBA(targetPbaObject, productFamily, devInfo);
-						IBLDocument iBLDocument = _operations.CreateDefaultConfigurationStructure(mVOEntry.Productfamily, mVOEntry);
+						MVOEntry mvoEntry = _operations.GenerateMVOEntryFromPBA(targetPbaObject, productFamily, devInfo);
+						IBLDocument document = _operations.CreateDefaultConfigurationStructure(mvoEntry.Productfamily, mvoEntry);
 						MVOArgs args = new MVOArgs
 						{
-							MvoEntry = mVOEntry,
+							MvoEntry = mvoEntry,
 							Fields_OfOptions = new Dictionary<string, string>()
 						};
-						iBLDocument = _mvoProvider.ApplyMVO(iBLDocument, args);
-						value = new PCRMVOInfo(iBLDocument);
+						document = _mvoProvider.ApplyMVO(document, args);
+						modelInfo = new PCRMVOInfo(document);
 					}
 					DicOfPCRModelInfo.Clear();
-					DicOfPCRModelInfo[context] = value;
+					DicOfPCRModelInfo[context] = modelInfo;
 				}
 				return DicOfPCRModelInfo[context];
 			}
@@ -206,15 +206,15 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 		/// </summary>
 		private static string GetDatabaseUUIDFromModel(IRecord virtualRadioModel)
 		{
-			string databaseUUIDFromModelParadise = GetDatabaseUUIDFromModelParadise(virtualRadioModel);
-			if (!string.IsNullOrEmpty(databaseUUIDFromModelParadise))
+			string modelDatabaseUUID = GetDatabaseUUIDFromModelParadise(virtualRadioModel);
+			if (!string.IsNullOrEmpty(modelDatabaseUUID))
 			{
-				return databaseUUIDFromModelParadise;
+				return modelDatabaseUUID;
 			}
-			databaseUUIDFromModelParadise = GetDatabaseUUIDFromModelParadiseLight(virtualRadioModel);
-			if (!string.IsNullOrEmpty(databaseUUIDFromModelParadise))
+			modelDatabaseUUID = GetDatabaseUUIDFromModelParadiseLight(virtualRadioModel);
+			if (!string.IsNullOrEmpty(modelDatabaseUUID))
 			{
-				return databaseUUIDFromModelParadise;
+				return modelDatabaseUUID;
 			}
 			if (DeviceRelatedUtil.IsMackenzie(virtualRadioModel))
 			{
@@ -222,7 +222,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 			}
 			// Reaching here means both lookups returned empty and the model is not Mackenzie, so
 			// this returns string.Empty.
-			return databaseUUIDFromModelParadise;
+			return modelDatabaseUUID;
 		}
 
 		private static string GetDatabaseUUIDFromModelParadise(IRecord virtualRadioModel)
@@ -287,9 +287,9 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 
 		internal bool IsModelConvertableToDigital(ContextForWriteTarget context)
 		{
-			PCRMVOInfo pCRModelInfo = GetPCRModelInfo(context, null);
+			PCRMVOInfo modelInfo = GetPCRModelInfo(context, null);
 			// Only Paradise Light and Nile models are treated as convertible to digital.
-			return pCRModelInfo.IsParadiseLight || pCRModelInfo.IsNile;
+			return modelInfo.IsParadiseLight || modelInfo.IsNile;
 		}
 
 		public bool IsAndorra(ContextForWriteTarget context)
@@ -382,18 +382,18 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 		internal FileSet GetWelcomeBitMapSet(IBLDocument doc)
 		{
 			FileSet fileSet = null;
-			IRecSet recSetOfTopLevel = doc.Root.GetRecSetOfTopLevel("WelcomeBitmap");
+			IRecSet welcomeBitmapSet = doc.Root.GetRecSetOfTopLevel("WelcomeBitmap");
 			// A welcome image is produced only when the record set exists, has at least one record
 			// and is visible, and only the first record is used. If the set is visible but the
 			// encoded bitmap is empty, an empty FileSet is returned, not null.
-			if (recSetOfTopLevel != null && recSetOfTopLevel.Children.Length != 0 && recSetOfTopLevel.Visible)
+			if (welcomeBitmapSet != null && welcomeBitmapSet.Children.Length != 0 && welcomeBitmapSet.Visible)
 			{
 				fileSet = new FileSet("WelcomeBitmap");
-				IField field = recSetOfTopLevel[0].GetField("WelcomeBitmapContent");
-				byte[] array = PCRSpecialFeatures.Instance.WriteWelcomeBitmap(field);
-				if (array != null && array.Any())
+				IField field = welcomeBitmapSet[0].GetField("WelcomeBitmapContent");
+				byte[] bitmapBytes = PCRSpecialFeatures.Instance.WriteWelcomeBitmap(field);
+				if (bitmapBytes != null && bitmapBytes.Any())
 				{
-					FileItem item = new FileItem(35, "/opt/pcr/rel/data/mmi/welcome_bitmap", array.Length, array);
+					FileItem item = new FileItem(35, "/opt/pcr/rel/data/mmi/welcome_bitmap", bitmapBytes.Length, bitmapBytes);
 					fileSet.FileItemsList.Add(item);
 					return fileSet;
 				}
@@ -411,18 +411,18 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 			FileSet fileSet = null;
 			if (ContextForWriteTargetHelper.IsNormalWriteJob(contextForWriteTarget))
 			{
-				IBLDocument bLDocument = ContextForWriteTargetHelper.GetBLDocument(contextForWriteTarget);
-				return GetWelcomeBitMapSet(bLDocument);
+				IBLDocument document = ContextForWriteTargetHelper.GetBLDocument(contextForWriteTarget);
+				return GetWelcomeBitMapSet(document);
 			}
 			if (ContextForWriteTargetHelper.IsRestoreJob(contextForWriteTarget))
 			{
 				PbaObject historicalPbaObject = ContextForWriteTargetHelper.GetHistoricalPbaObject(contextForWriteTarget);
 				{
-					foreach (FileSet fileSet2 in historicalPbaObject.FileSetList)
+					foreach (FileSet historicalFileSet in historicalPbaObject.FileSetList)
 					{
-						if (fileSet2.Name == "WelcomeBitmap")
+						if (historicalFileSet.Name == "WelcomeBitmap")
 						{
-							fileSet = fileSet2;
+							fileSet = historicalFileSet;
 							break;
 						}
 					}
@@ -438,24 +438,24 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 
 		internal FileSet GetWoCConfigFileSet(IBLDocument doc)
 		{
-			IRecord firstRecordOfTopLevel = doc.Root.GetFirstRecordOfTopLevel("Network");
-			IStrField strField = firstRecordOfTopLevel?.GetChildNotNull<IStrField>("WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE_CONTENT_CPS");
-			IStrField strField2 = firstRecordOfTopLevel?.GetChildNotNull<IStrField>("WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE");
-			IStrField strField3 = firstRecordOfTopLevel?.GetChildNotNull<IStrField>("WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE_CPS");
+			IRecord network = doc.Root.GetFirstRecordOfTopLevel("Network");
+			IStrField contentField = network?.GetChildNotNull<IStrField>("WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE_CONTENT_CPS");
+			IStrField fileNameField = network?.GetChildNotNull<IStrField>("WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE");
+			IStrField cpsFileField = network?.GetChildNotNull<IStrField>("WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE_CPS");
 			// A configuration-file field that is present but hidden in the UI means no
 			// cloud-configuration file set at all. A missing Network record or missing field still
 			// yields an empty set.
-			if (strField3 != null && !strField3.UIVisible)
+			if (cpsFileField != null && !cpsFileField.UIVisible)
 			{
 				return null;
 			}
 			FileSet fileSet = new FileSet("WoCConfigFile");
-			if (strField != null && !string.IsNullOrEmpty(strField.Value))
+			if (contentField != null && !string.IsNullOrEmpty(contentField.Value))
 			{
 				// The content is stored as Base64 and written under WOCCONFIGFILEPATH, using the
 				// file name held in the WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE field.
-				byte[] fileBytes = Convert.FromBase64String(strField.Value);
-				FileItem item = new FileItem(35, Path.Combine("/opt/pcr/rel/data/kodiak/json/", strField2.Value), fileBytes.Length, fileBytes);
+				byte[] fileBytes = Convert.FromBase64String(contentField.Value);
+				FileItem item = new FileItem(35, Path.Combine("/opt/pcr/rel/data/kodiak/json/", fileNameField.Value), fileBytes.Length, fileBytes);
 				fileSet.FileItemsList.Add(item);
 			}
 			return fileSet;
