@@ -99,7 +99,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 			pcrDeviceInfo.Is32MPlatform = pcrMvoEntry.Is32MRepeater();
 			// The reported available memory is always the fixed AVAILABLEMEMORY value, 327680
 			// bytes (320 KiB), whatever the model.
-			pcrDeviceInfo.AvailableMemory = 327680;
+			pcrDeviceInfo.AvailableMemory = AVAILABLEMEMORY;
 			pcrDeviceInfo.ApWifiMacAddress = (radioRecord.GetDeviceInfoFieldFromRadioRecord("CS_APWIFIMACADDRESS") as IStrField).Value;
 			pcrDeviceInfo.BootloaderVersion = (radioRecord.GetDeviceInfoFieldFromRadioRecord("CS_BLVER") as IStrField).Value;
 			pcrDeviceInfo.BluetoothMacAddress = (radioRecord.GetDeviceInfoFieldFromRadioRecord("CS_BTMACADDRESS") as IStrField).Value;
@@ -455,7 +455,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 				// The content is stored as Base64 and written under WOCCONFIGFILEPATH, using the
 				// file name held in the WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE field.
 				byte[] fileBytes = Convert.FromBase64String(contentField.Value);
-				FileItem item = new FileItem(35, Path.Combine("/opt/pcr/rel/data/kodiak/json/", fileNameField.Value), fileBytes.Length, fileBytes);
+				FileItem item = new FileItem(35, Path.Combine(WOCCONFIGFILEPATH, fileNameField.Value), fileBytes.Length, fileBytes);
 				fileSet.FileItemsList.Add(item);
 			}
 			return fileSet;
