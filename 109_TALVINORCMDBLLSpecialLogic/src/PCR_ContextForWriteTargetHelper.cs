@@ -107,13 +107,11 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 			pcrDeviceInfo.IMEI2 = (radioRecord.GetDeviceInfoFieldFromRadioRecord("RI_IMEI2") as IStrField).Value;
 			pcrDeviceInfo.SoftwareVersion = radioRecord.GetFieldNotNull<IStrField>("CS_FWVER").Value;
 			pcrDeviceInfo.PsdtVersion = (radioRecord.GetDeviceInfoFieldFromRadioRecord("CS_PSDTVER") as IStrField).Value.Replace(".", "");
-			string firmwareType = string.Empty;
-			firmwareType = radioRecord.GetFieldNotNull<IListField>("CS_FWTYPE").Value;
+			string firmwareType = radioRecord.GetFieldNotNull<IListField>("CS_FWTYPE").Value;
 			// Any firmware type other than the analog key counts as DSP-enabled, including values
 			// not otherwise recognised; the comparison ignores case.
 			pcrDeviceInfo.IsDSPEnabled = !firmwareType.Equals(CS_FWTYPE_Lov.FWTYPE_ANALOG.Key, StringComparison.OrdinalIgnoreCase);
-			string firmwareDtp = string.Empty;
-			firmwareDtp = radioRecord.GetFieldNotNull<IListField>("CS_FWDTPEN").Value;
+			string firmwareDtp = radioRecord.GetFieldNotNull<IListField>("CS_FWDTPEN").Value;
 			pcrDeviceInfo.IsDTPEnabled = !firmwareDtp.Equals(CS_FWDTPEN_Lov.NONEFWDTP.Key, StringComparison.OrdinalIgnoreCase);
 			IListField regionField = virtualRadioModel.GetFieldNotNull<IListField>("RS_RGNID");
 			// The region byte is the choice-map value for the field's current string value, cast
@@ -276,8 +274,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 
 		public bool IsParadiseLight(IBLDocument doc)
 		{
-			PCRMVOInfo pCRMVOInfo = new PCRMVOInfo(doc);
-			return pCRMVOInfo.IsParadiseLight;
+			return new PCRMVOInfo(doc).IsParadiseLight;
 		}
 
 		public bool IsParadiseLight(ContextForWriteTarget context)
