@@ -78,10 +78,10 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 
         protected override void CreateTable()
         {
-            using (SQLiteCommand sQLiteCommand = conn.CreateCommand())
+            using (SQLiteCommand cmd = conn.CreateCommand())
             {
-                sQLiteCommand.CommandText = createTblStr;
-                sQLiteCommand.ExecuteNonQuery();
+                cmd.CommandText = createTblStr;
+                cmd.ExecuteNonQuery();
             }
         }
 
@@ -118,19 +118,19 @@ namespace TALVINOR.CMDBLL.SpecialLogic
         /// </summary>
         protected virtual SQLiteParameter[] GenerateInsertParameters(DataRow row)
         {
-            SQLiteParameter[] array = new SQLiteParameter[columns.Count];
-            for (int i = 0; i < array.Length; i++)
+            SQLiteParameter[] parameters = new SQLiteParameter[columns.Count];
+            for (int i = 0; i < parameters.Length; i++)
             {
-                GenerateInsertParameter(row, array, i);
+                GenerateInsertParameter(row, parameters, i);
             }
 
-            return array;
+            return parameters;
         }
 
         private void GenerateInsertParameter(DataRow row, SQLiteParameter[] paras, int i)
         {
-            string text = columns[i];
-            switch (text)
+            string columnName = columns[i];
+            switch (columnName)
             {
                 // A null TGSASiteSelUuid falls back to the all-sites bitmap. A selection with no
                 // site rows maps to TGSASiteList.Empty, which is all zero and is rejected in
@@ -259,21 +259,21 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 
         private void GenerateDataVersionTable()
         {
-            using (SQLiteCommand sQLiteCommand = conn.CreateCommand())
+            using (SQLiteCommand cmd = conn.CreateCommand())
             {
-                sQLiteCommand.CommandText = createDataVersionTblStr;
-                sQLiteCommand.ExecuteNonQuery();
-                sQLiteCommand.CommandText = dataVersionInsertStr;
+                cmd.CommandText = createDataVersionTblStr;
+                cmd.ExecuteNonQuery();
+                cmd.CommandText = dataVersionInsertStr;
                 // Fixed schema versions that identify this table layout to whatever reads the
                 // file.
-                sQLiteCommand.Parameters.Add(new SQLiteParameter("Schema_Version", 3));
-                sQLiteCommand.Parameters.Add(new SQLiteParameter("TC_Schema_Version", 7));
+                cmd.Parameters.Add(new SQLiteParameter("Schema_Version", 3));
+                cmd.Parameters.Add(new SQLiteParameter("TC_Schema_Version", 7));
                 // Local-time ticks, in 100 ns units, not a Unix timestamp.
-                sQLiteCommand.Parameters.Add(new SQLiteParameter("Time_Stamp", DateTime.Now.Ticks));
+                cmd.Parameters.Add(new SQLiteParameter("Time_Stamp", DateTime.Now.Ticks));
                 // This stores the highest site ID rather than the site count. For example, sites 3
                 // and 40 give 40, not 2.
-                sQLiteCommand.Parameters.Add(new SQLiteParameter("Number_of_Sites", utility.GetMaxSiteID()));
-                sQLiteCommand.ExecuteNonQuery();
+                cmd.Parameters.Add(new SQLiteParameter("Number_of_Sites", utility.GetMaxSiteID()));
+                cmd.ExecuteNonQuery();
             }
         }
 
@@ -293,15 +293,15 @@ namespace TALVINOR.CMDBLL.SpecialLogic
             CommonErrorCode commonErrorCode = default(CommonErrorCode);
             if (colName == "Valid_Sites")
             {
-                byte[] array = value as byte[];
-                if (array == null)
+                byte[] validSites = value as byte[];
+                if (validSites == null)
                 {
                     commonErrorCode = CommonErrorCode.TGSA_ValidSitesCannotBeAllZero;
                 }
                 else
                 {
                     bool flag = false;
-                    byte[] array2 = array;
+                    byte[] array2 = validSites;
                     foreach (byte b in array2)
                     {
                         if (b != 0)
