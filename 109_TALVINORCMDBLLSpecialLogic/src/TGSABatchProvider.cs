@@ -301,8 +301,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 else
                 {
                     bool flag = false;
-                    byte[] array2 = validSites;
-                    foreach (byte b in array2)
+                    foreach (byte b in validSites)
                     {
                         if (b != 0)
                         {
