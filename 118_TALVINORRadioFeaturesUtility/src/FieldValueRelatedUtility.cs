@@ -437,32 +437,32 @@ namespace TALVINOR.RadioFeatures.Utility
 			foreach (var cnv in self.GetRecSetOfTopLevel(DB_Const.TopConventionalpersonality))
 			{
 				var channelType = channelTypeComparison.GetChannelType(cnv);
-				var result = ValidateSatelliteReceiverDigital(cnv, channelType, channelTypeComparison, ipscCfs);
+				var digitalResult = ValidateSatelliteReceiverDigital(cnv, channelType, channelTypeComparison, ipscCfs);
 				// Item1 means the helper's channel category applied, and Item2 means the channel
 				// passed. A (false, true) result lets the next category be tried.
-				if (!result.Item2)
+				if (!digitalResult.Item2)
 				{
 					return false;
 				}
 
-				if (result.Item1)
+				if (digitalResult.Item1)
 				{
 					continue;
 				}
 
-				var result1 = ValidateSatelliteReceiverCapacity(channelType, channelTypeComparison, capPlusCfs);
-				if (!result1.Item2)
+				var capacityResult = ValidateSatelliteReceiverCapacity(channelType, channelTypeComparison, capPlusCfs);
+				if (!capacityResult.Item2)
 				{
 					return false;
 				}
 
-				if (result1.Item1)
+				if (capacityResult.Item1)
 				{
 					continue;
 				}
 
-				var result2 = ValidateSatelliteReceiverLinkedCapacity(channelType, channelTypeComparison, lcpCfs);
-				if (!result2.Item2)
+				var linkedCapacityResult = ValidateSatelliteReceiverLinkedCapacity(channelType, channelTypeComparison, lcpCfs);
+				if (!linkedCapacityResult.Item2)
 				{
 					return false;
 				}

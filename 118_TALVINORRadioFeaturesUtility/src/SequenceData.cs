@@ -243,12 +243,12 @@ namespace TALVINOR.RadioFeatures.Utility
 
             string converted = text;
             // "ID" followed by a digit becomes the digit alone, e.g. "ID3" becomes "3".
-            string crmtCode1 = @"ID([0-9])", crmtCode2 = @"$1";
+            string idDigitPattern = @"ID([0-9])", digitOnlyReplacement = @"$1";
             const RegexOptions RegexParameter = RegexOptions.Singleline;
-            Regex regex1 = new Regex(crmtCode1, RegexParameter);
-            foreach (Match md in regex1.Matches(text))
+            Regex idDigitRegex = new Regex(idDigitPattern, RegexParameter);
+            foreach (Match md in idDigitRegex.Matches(text))
             {
-                converted = converted.Replace(md.Value, md.Result(crmtCode2));
+                converted = converted.Replace(md.Value, md.Result(digitOnlyReplacement));
             }
 
             return converted;
@@ -529,19 +529,19 @@ namespace TALVINOR.RadioFeatures.Utility
 
             // extract invalid variables
             regEx = new Regex(varInvalidPattern, RegexOptions.Singleline);
-            foreach (Match mtch2 in regEx.Matches(text))
+            foreach (Match invalidMatch in regEx.Matches(text))
             {
-                text = text.Replace(mtch2.Value, "-".PadRight(mtch2.Length, '-'));
+                text = text.Replace(invalidMatch.Value, "-".PadRight(invalidMatch.Length, '-'));
             }
 
             // extract constants
             regEx = new Regex(this.ConPattern, RegexOptions.Singleline);
-            foreach (Match mtch3 in regEx.Matches(text))
+            foreach (Match constantMatch in regEx.Matches(text))
             {
-                int index = orgStartIndex + mtch3.Index;
+                int index = orgStartIndex + constantMatch.Index;
                 if (!this.Constants.ContainsKey(index))
                 {
-                    this.Constants.Add(index, mtch3.Value);
+                    this.Constants.Add(index, constantMatch.Value);
                 }
             }
         }
