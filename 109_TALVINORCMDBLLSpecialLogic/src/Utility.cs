@@ -68,11 +68,11 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 }
 
                 allSites = Enumerable.Repeat((byte)0, 113).ToArray();
-                foreach (int value in siteList.Values)
+                foreach (int siteId in siteList.Values)
                 {
                     // A site ID of 904 or above is outside the 113-byte bitmap and throws
                     // IndexOutOfRangeException.
-                    allSites[value >> 3] |= (byte)(1 << value % 8);
+                    allSites[siteId >> 3] |= (byte)(1 << siteId % 8);
                 }
             }
 
@@ -81,15 +81,15 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 tgsaSiteList = new Dictionary<Guid, TGSASiteList>();
                 foreach (DataRow row in tgsaSites.Rows)
                 {
-                    Guid value = (row["TGSASiteSelUuid"] as Guid?).Value;
+                    Guid selectionUuid = (row["TGSASiteSelUuid"] as Guid?).Value;
                     // Every TGSA row must reference a site loaded in InitSites, or the lookup
                     // throws KeyNotFoundException.
-                    int value2 = siteList[(row["SiteUuid"] as Guid?).Value];
+                    int siteId = siteList[(row["SiteUuid"] as Guid?).Value];
                     // A selection gets its own fresh arrays the first time it is seen. Later rows
                     // for the same selection OR further bits into those arrays.
-                    if (!tgsaSiteList.ContainsKey(value))
+                    if (!tgsaSiteList.ContainsKey(selectionUuid))
                     {
-                        tgsaSiteList.Add(value, new TGSASiteList
+                        tgsaSiteList.Add(selectionUuid, new TGSASiteList
                         {
                             ValidSites = new byte[113],
                             StaticSites = new byte[113]
@@ -98,12 +98,12 @@ namespace TALVINOR.CMDBLL.SpecialLogic
 
                     if ((row["Allowed"] as bool?).Value)
                     {
-                        tgsaSiteList[value].ValidSites[value2 >> 3] |= (byte)(1 << value2 % 8);
+                        tgsaSiteList[selectionUuid].ValidSites[siteId >> 3] |= (byte)(1 << siteId % 8);
                     }
 
                     if ((row["AlwaysStream"] as bool?).Value)
                     {
-                        tgsaSiteList[value].StaticSites[value2 >> 3] |= (byte)(1 << value2 % 8);
+                        tgsaSiteList[selectionUuid].StaticSites[siteId >> 3] |= (byte)(1 << siteId % 8);
                     }
                 }
 
@@ -112,10 +112,10 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 DataRowCollection rows = siteSelection.Rows;
                 foreach (DataRow item in rows)
                 {
-                    Guid? nullable = item["Uuid"] as Guid?;
-                    if (nullable.HasValue && !tgsaSiteList.ContainsKey(nullable.Value))
+                    Guid? selectionUuid = item["Uuid"] as Guid?;
+                    if (selectionUuid.HasValue && !tgsaSiteList.ContainsKey(selectionUuid.Value))
                     {
-                        tgsaSiteList.Add(nullable.Value, TGSASiteList.Empty);
+                        tgsaSiteList.Add(selectionUuid.Value, TGSASiteList.Empty);
                     }
                 }
             }
