@@ -64,7 +64,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 {
                     // A null SiteUuid or SiteId throws here. A duplicate SiteUuid also throws,
                     // from Dictionary.Add.
-                    siteList.Add((row["SiteUuid"] as Guid?).Value, (row["SiteId"] as int?).Value);
+                    siteList.Add((row[SiteUuid] as Guid?).Value, (row[SiteId] as int?).Value);
                 }
 
                 allSites = Enumerable.Repeat((byte)0, 113).ToArray();
@@ -81,10 +81,10 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 tgsaSiteList = new Dictionary<Guid, TGSASiteList>();
                 foreach (DataRow row in tgsaSites.Rows)
                 {
-                    Guid selectionUuid = (row["TGSASiteSelUuid"] as Guid?).Value;
+                    Guid selectionUuid = (row[SiteSelUuid] as Guid?).Value;
                     // Every TGSA row must reference a site loaded in InitSites, or the lookup
                     // throws KeyNotFoundException.
-                    int siteId = siteList[(row["SiteUuid"] as Guid?).Value];
+                    int siteId = siteList[(row[SiteUuid] as Guid?).Value];
                     // A selection gets its own fresh arrays the first time it is seen. Later rows
                     // for the same selection OR further bits into those arrays.
                     if (!tgsaSiteList.ContainsKey(selectionUuid))
@@ -96,12 +96,12 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                         });
                     }
 
-                    if ((row["Allowed"] as bool?).Value)
+                    if ((row[Allowed] as bool?).Value)
                     {
                         tgsaSiteList[selectionUuid].ValidSites[siteId >> 3] |= (byte)(1 << siteId % 8);
                     }
 
-                    if ((row["AlwaysStream"] as bool?).Value)
+                    if ((row[AlwaysStream] as bool?).Value)
                     {
                         tgsaSiteList[selectionUuid].StaticSites[siteId >> 3] |= (byte)(1 << siteId % 8);
                     }
