@@ -233,11 +233,11 @@ namespace TALVINOR.ModelTiering.Special
                 // Invariant culture so "851.0125" parses the same on every locale; a non-numeric
                 // value throws FormatException, and a value of zero or less throws from
                 // IsNeedNPSPACSupport.
-                decimal tmp = decimal.Parse(fieldValue, CultureInfo.InvariantCulture);
+                decimal frequency = decimal.Parse(fieldValue, CultureInfo.InvariantCulture);
                 ProductFamily? family;
                 // family is set whenever the result is true, so the null check only guards the out
                 // value.
-                if (IsNeedNPSPACSupport(fieldName, tmp, out family) && family != null)
+                if (IsNeedNPSPACSupport(fieldName, frequency, out family) && family != null)
                 {
                     // e.g. CP_RXFREQ = 815 lies in Cypher's 806–825 band and in no excluded pair,
                     // giving App_NpSpac for Cypher.
@@ -403,9 +403,9 @@ namespace TALVINOR.ModelTiering.Special
             // counts as inside the range.
             for (int i = 0; i < valueRange.Count; i += 2)
             {
-                decimal item1 = valueRange[i];
-                decimal item2 = valueRange[i + 1];
-                if (frequency >= item1 && frequency <= item2)
+                decimal lowerBound = valueRange[i];
+                decimal upperBound = valueRange[i + 1];
+                if (frequency >= lowerBound && frequency <= upperBound)
                 {
                     return true;
                 }

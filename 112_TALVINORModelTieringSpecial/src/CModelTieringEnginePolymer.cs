@@ -175,8 +175,8 @@ namespace TALVINOR.ModelTiering.Special
             {
                 foreach (var v in allSortedReleaseVersions)
                 {
-                    var tempversion = v.ToBLVersion();
-                    if (tempversion.IsLessThanMajMid(this.blVersion) || tempversion.EqualsMajMid(this.blVersion))
+                    var releaseBLVersion = v.ToBLVersion();
+                    if (releaseBLVersion.IsLessThanMajMid(this.blVersion) || releaseBLVersion.EqualsMajMid(this.blVersion))
                     {
                         needLoadVersion.Add(v);
                         if (v.release.Equals(this.ReleaseVersion, StringComparison.Ordinal))

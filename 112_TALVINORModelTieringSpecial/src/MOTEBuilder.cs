@@ -508,8 +508,8 @@ MainDependencyInjectionContainer.GetInstance<IRFHandlerFactory>();
             {
                 KeyValuePair<string, int?> flashSize = RadioFeatures.Consts.CS_FLASH_SIZE_Lov.FlashSize_32M;
 
-                string ss = pcrmvo.FlashSize;
-                if (string.Equals(ss, flashSize.Key))
+                string mvoFlashSize = pcrmvo.FlashSize;
+                if (string.Equals(mvoFlashSize, flashSize.Key))
                 {
                     flashSize = RadioFeatures.Consts.CS_FLASH_SIZE_Lov.FlashSize_32M;
                     this.SetFeature(flashSize.Key.ToUpperInvariant(), true);

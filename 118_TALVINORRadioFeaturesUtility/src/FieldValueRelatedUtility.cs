@@ -285,10 +285,10 @@ namespace TALVINOR.RadioFeatures.Utility
 		{
 			channelTypeComparison = channelTypeComparison ?? new ChannelTypeComparison();
 
-			var pr = field as IField;
+			var channelField = field as IField;
 
 			// Get Channel Type
-			var channelType = channelTypeComparison.GetChannelType(pr);
+			var channelType = channelTypeComparison.GetChannelType(channelField);
 			// Only analog conventional, Select 5 and 6.25 digital conventional channels are
 			// supported. Other types throw instead of returning false.
 			if (!channelTypeComparison.IsApplicable(

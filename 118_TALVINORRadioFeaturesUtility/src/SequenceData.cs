@@ -590,10 +590,10 @@ namespace TALVINOR.RadioFeatures.Utility
         {
             if (!string.IsNullOrEmpty(this.AvailRadioID))
             {
-                string tempStr = this.AvailRadioID;
+                string availableRadioIds = this.AvailRadioID;
                 // AvailRadioID is placed inside a character class, e.g. "1-4" allows U1 to U4
                 // only.
-                string radioId = string.IsNullOrEmpty(tempStr) ? string.Empty : "(U[" + tempStr + "])";
+                string radioId = string.IsNullOrEmpty(availableRadioIds) ? string.Empty : "(U[" + availableRadioIds + "])";
                 // Collapsing doubled separators keeps the alternation valid when the U group is
                 // removed.
                 this.VarPatternInBracket = VarPatternInBracketFull.Replace("(U[1-8])", radioId).Replace("||", "|");

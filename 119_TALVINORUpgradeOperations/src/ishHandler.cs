@@ -18,21 +18,21 @@ namespace TALVINOR.Upgrade.Operations
         /// </summary>
         public static bool IsFieldShallBePreserved(string fieldName)
         {
-            List<string> ls = new List<string>();
+            List<string> patterns = new List<string>();
             // Matches exactly "Serial Number 1" to "Serial Number 10"; "Serial Number 0" and
             // "Serial Number 01" are not kept, and the anchors stop "Serial Number 100" from
             // matching.
-            ls.Add("^Serial Number (10|[1-9])$");
+            patterns.Add("^Serial Number (10|[1-9])$");
             // Only a single digit 0 to 6 is accepted, so "MAC Address 7" and "MAC Address 10" are
             // not kept.
-            ls.Add("^MAC Address ([0-6])$");
+            patterns.Add("^MAC Address ([0-6])$");
             // Unlike the other patterns, indexes one to nine here must carry a leading zero, so
             // "Serial Number Character 01" is kept but "Serial Number Character 1" is not.
-            ls.Add("^Serial Number Character (10|0[1-9])$");
-            ls.Add("^Cypher Unit Serial Number Character (10|[1-9])$");
-            foreach (string l in ls)
+            patterns.Add("^Serial Number Character (10|0[1-9])$");
+            patterns.Add("^Cypher Unit Serial Number Character (10|[1-9])$");
+            foreach (string pattern in patterns)
             {
-                var regex = new Regex(l);
+                var regex = new Regex(pattern);
                 if (regex.IsMatch(fieldName))
                 {
                     return true;
