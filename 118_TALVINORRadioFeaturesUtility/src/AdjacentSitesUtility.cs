@@ -38,7 +38,7 @@ namespace TALVINOR.RadioFeatures.Utility
             if (SelectedAdjacentSites.Count < 1) return false;
             // An unknown UUID yields a default pair with a null Value, so the lifted comparison
             // gives false rather than throwing.
-            return SelectedAdjacentSites.FirstOrDefault(x => x.Key.Equals(UUID)).Value?.Count >= 7;
+            return SelectedAdjacentSites.FirstOrDefault(x => x.Key.Equals(UUID)).Value?.Count >= MAX_ADJACENT_SITES;
         }
     }
 }
