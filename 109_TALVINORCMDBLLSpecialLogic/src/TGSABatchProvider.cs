@@ -63,12 +63,12 @@ namespace TALVINOR.CMDBLL.SpecialLogic
         /// </summary>
         private readonly List<string> columns = new List<string>
         {
-            "TGID",
-            "Valid_Sites",
-            "Static_Sites",
-            "Priority",
-            "PriorityMonitor",
-            "TG_Preempt"
+            TGID,
+            Valid_Sites,
+            Static_Sites,
+            Priority,
+            PriorityMonitor,
+            TG_Preempt
         };
 
         internal TGSABatchProvider(DataSet ds)
@@ -93,19 +93,19 @@ namespace TALVINOR.CMDBLL.SpecialLogic
         {
             switch (name)
             {
-                case "Valid_Sites":
+                case Valid_Sites:
                     // With no site selection, every known site counts as allowed, so the row still
                     // passes the all-zero check.
                     return utility.GetAllSites();
-                case "Static_Sites":
+                case Static_Sites:
                     return DefaultStaticSites;
-                case "Priority":
+                case Priority:
                     // This is a QueuePriority value, not a stored Priority. It is inverted to 11 -
                     // 6 = 5 before insertion.
                     return 6;
-                case "PriorityMonitor":
+                case PriorityMonitor:
                     return false;
-                case "TG_Preempt":
+                case TG_Preempt:
                     return false;
                 default:
                     return DBNull.Value;
@@ -135,14 +135,14 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 // A null TGSASiteSelUuid falls back to the all-sites bitmap. A selection with no
                 // site rows maps to TGSASiteList.Empty, which is all zero and is rejected in
                 // ValidateData.
-                case "Valid_Sites":
+                case Valid_Sites:
                     paras[i] = new SQLiteParameter
                     {
                         ParameterName = columns[i],
                         Value = ((!(row[TGSASiteSelUuid] as Guid?).HasValue) ? GetDefault(columns[i]) : utility.GetTGSASiteListByUuid((row[TGSASiteSelUuid] as Guid?).Value).ValidSites)
                     };
                     break;
-                case "Static_Sites":
+                case Static_Sites:
                     paras[i] = new SQLiteParameter
                     {
                         ParameterName = columns[i],
@@ -151,24 +151,24 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                     break;
                 // The stored priority inverts the queue priority. For example, QueuePriority 1
                 // gives 10, and QueuePriority 10 gives 1.
-                case "Priority":
+                case Priority:
                     paras[i] = new SQLiteParameter
                     {
                         ParameterName = columns[i],
                         Value = 11 - ((!(row[QueuePriority] as int?).HasValue) ? ((int)GetDefault(columns[i])) : ((int)row[QueuePriority]))
                     };
                     break;
-                case "TGID":
+                case TGID:
                     paras[i] = new SQLiteParameter
                     {
                         ParameterName = columns[i],
                         Value = ((!(row[TalkGroupID] as int?).HasValue) ? ((int)GetDefault(columns[i])) : ((int)row[TalkGroupID]))
                     };
                     break;
-                case "PriorityMonitor":
+                case PriorityMonitor:
                     GenerateParameterPriorityMonitor(row, paras, i);
                     break;
-                case "TG_Preempt":
+                case TG_Preempt:
                     GenerateParameterTgPreempt(row, paras, i);
                     break;
             }
@@ -184,7 +184,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
         /// </summary>
         private void GenerateParameterPriorityMonitor(DataRow row, SQLiteParameter[] paras, int i)
         {
-            if (!row.Table.Columns.Contains("PriorityMonitor"))
+            if (!row.Table.Columns.Contains(PriorityMonitor))
             {
                 paras[i] = new SQLiteParameter
                 {
@@ -197,7 +197,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 paras[i] = new SQLiteParameter
                 {
                     ParameterName = columns[i],
-                    Value = (((row["PriorityMonitor"] as bool?).HasValue) ? ((bool)row["PriorityMonitor"]) : ((bool)GetDefault(columns[i])))
+                    Value = (((row[PriorityMonitor] as bool?).HasValue) ? ((bool)row[PriorityMonitor]) : ((bool)GetDefault(columns[i])))
                 };
             }
         }
@@ -208,7 +208,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
         /// </summary>
         private void GenerateParameterTgPreempt(DataRow row, SQLiteParameter[] paras, int i)
         {
-            if (!row.Table.Columns.Contains("TG_Preempt"))
+            if (!row.Table.Columns.Contains(TG_Preempt))
             {
                 paras[i] = new SQLiteParameter
                 {
@@ -221,7 +221,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 paras[i] = new SQLiteParameter
                 {
                     ParameterName = columns[i],
-                    Value = (((row["TG_Preempt"] as bool?).HasValue) ? ((bool)row["TG_Preempt"]) : ((bool)GetDefault(columns[i])))
+                    Value = (((row[TG_Preempt] as bool?).HasValue) ? ((bool)row[TG_Preempt]) : ((bool)GetDefault(columns[i])))
                 };
             }
         }
@@ -266,13 +266,13 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 cmd.CommandText = dataVersionInsertStr;
                 // Fixed schema versions that identify this table layout to whatever reads the
                 // file.
-                cmd.Parameters.Add(new SQLiteParameter("Schema_Version", 3));
-                cmd.Parameters.Add(new SQLiteParameter("TC_Schema_Version", 7));
+                cmd.Parameters.Add(new SQLiteParameter(Schema_Version, 3));
+                cmd.Parameters.Add(new SQLiteParameter(TC_Schema_Version, 7));
                 // Local-time ticks, in 100 ns units, not a Unix timestamp.
-                cmd.Parameters.Add(new SQLiteParameter("Time_Stamp", DateTime.Now.Ticks));
+                cmd.Parameters.Add(new SQLiteParameter(Time_Stamp, DateTime.Now.Ticks));
                 // This stores the highest site ID rather than the site count. For example, sites 3
                 // and 40 give 40, not 2.
-                cmd.Parameters.Add(new SQLiteParameter("Number_of_Sites", utility.GetMaxSiteID()));
+                cmd.Parameters.Add(new SQLiteParameter(Number_of_Sites, utility.GetMaxSiteID()));
                 cmd.ExecuteNonQuery();
             }
         }
@@ -291,7 +291,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
         protected override void ValidateData(string colName, object value)
         {
             CommonErrorCode commonErrorCode = default(CommonErrorCode);
-            if (colName == "Valid_Sites")
+            if (colName == Valid_Sites)
             {
                 byte[] validSites = value as byte[];
                 if (validSites == null)
