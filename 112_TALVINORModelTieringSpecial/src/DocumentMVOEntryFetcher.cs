@@ -250,7 +250,7 @@ namespace TALVINOR.ModelTiering.Special
         private void FillMVOForBanditBandit()
         { 
            // Only model T3000A gets the derived frequency-band option.
-           if (mvoEntry.ModelNumber == "T3000A")
+           if (mvoEntry.ModelNumber == BanditBandSpecificFields.BanditModelNumber)
            { 
                var radioRecords = doc.Root.GetRecSetOfTopLevel("Radios");
                 if (radioRecords != null
@@ -270,7 +270,7 @@ namespace TALVINOR.ModelTiering.Special
         private void FillMVOForAndrosBand()
         { 
            // Only model T8319A gets the derived frequency-band option.
-           if (mvoEntry.ModelNumber == "T8319A")
+           if (mvoEntry.ModelNumber == AndrosBandSpecificFields.AndrosModelNumber)
            { 
                var radioRecords = doc.Root.GetRecSetOfTopLevel("Radios");
                 if (radioRecords != null

@@ -524,7 +524,7 @@ MainDependencyInjectionContainer.GetInstance<IRFHandlerFactory>();
 
         private void BuildBanditBand()
         {
-            if (this.mvo.ModelNumber != "T3000A")
+            if (this.mvo.ModelNumber != BanditBandSpecificFields.BanditModelNumber)
             {
                 return;
             }
@@ -535,7 +535,7 @@ MainDependencyInjectionContainer.GetInstance<IRFHandlerFactory>();
             }
 
             HOption banditOption = this.mvo.Options.FirstOrDefault(y =>
-                y.OptionTag.StartsWith("BANDIT_BAND_", StringComparison.Ordinal));
+                y.OptionTag.StartsWith(BanditBandSpecificFields.BanditBandOptionPrefix, StringComparison.Ordinal));
             if (banditOption == null)
             {
                 return;
@@ -544,13 +544,13 @@ MainDependencyInjectionContainer.GetInstance<IRFHandlerFactory>();
             // Keeps the underscore before the band suffix: the prefix is 12 characters and
             // Substring(11) starts at its last "_", so "BANDIT_BAND_X" gives "T3000A_X". Only the
             // first option tag that matches is used.
-            string band = "T3000A" + banditOption.OptionTag.Substring("BANDIT_BAND_".Length - 1);
+            string band = BanditBandSpecificFields.BanditModelNumber + banditOption.OptionTag.Substring(BanditBandSpecificFields.BanditBandOptionPrefix.Length - 1);
             this.SetFeature(band, true);
         }
 
         private void BuildAndrosBand()
         {
-            if (this.mvo.ModelNumber != "T8319A")
+            if (this.mvo.ModelNumber != AndrosBandSpecificFields.AndrosModelNumber)
             {
                 return;
             }
@@ -562,7 +562,7 @@ MainDependencyInjectionContainer.GetInstance<IRFHandlerFactory>();
 
             HOption anderosOption =
     this.mvo.Options.FirstOrDefault(y => y.OptionTag.StartsWith(
-        "ANDROS_BAND_",
+        AndrosBandSpecificFields.AndrosBandOptionPrefix,
         StringComparison.Ordinal));
             if (anderosOption == null)
             {
@@ -570,8 +570,8 @@ MainDependencyInjectionContainer.GetInstance<IRFHandlerFactory>();
             }
 
             string band =
-    "T8319A"
-    + anderosOption.OptionTag.Substring("ANDROS_BAND_".Length - 1);
+    AndrosBandSpecificFields.AndrosModelNumber
+    + anderosOption.OptionTag.Substring(AndrosBandSpecificFields.AndrosBandOptionPrefix.Length - 1);
             this.SetFeature(band, true);
 
 
