@@ -633,19 +633,19 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 }
                 else
                 {
-                    bool bIsAllZero = false;
+                    bool hasNonZeroByte = false;
                     // The flag is set as soon as any non-zero byte is found. When it stays false,
                     // the bitmask is all zero and is rejected.
                     foreach (var b in vStie)
                     {
                         if (b != 0)
                         {
-                            bIsAllZero = true;
+                            hasNonZeroByte = true;
                             break;
                         }
                     }
 
-                    if (!bIsAllZero)
+                    if (!hasNonZeroByte)
                     {
                         errorCode = CommonErrorCode.InvalidSACSite;
                     }
