@@ -592,10 +592,10 @@ namespace TALVINOR.RadioFeatures.Utility
 				byte[] srcData = Convert.FromBase64String(str64Base);
 				CustomBitmap customBitmap = new CustomBitmap();
 				CustomBitmap.BitmapStruct bStruct = new CustomBitmap.BitmapStruct();
-				bool isExitKeyExchange = customBitmap.ProcessBMP(ref bStruct, srcData);
+				bool isBitmapProcessed = customBitmap.ProcessBMP(ref bStruct, srcData);
 				// If the bitmap cannot be processed, all-zero dimensions are passed to the model
 				// matcher instead of the header values.
-				if (!isExitKeyExchange)
+				if (!isBitmapProcessed)
 				{
 					WelcomeBitmap.ImageMatchRadioModel(0, 0, 0, 0, ref imageDataMatch);
 				}
