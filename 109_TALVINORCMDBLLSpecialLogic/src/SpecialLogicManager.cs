@@ -1248,8 +1248,8 @@ namespace TALVINOR.CMDBLL.SpecialLogic
                 return;
             }
 
-            bool bVaExist = ((MatrixCodeplug)codeplug).PCRTextToSpeechs.Any();
-            if (bVaExist)
+            bool hasTextToSpeech = ((MatrixCodeplug)codeplug).PCRTextToSpeechs.Any();
+            if (hasTextToSpeech)
             {
                 using (VAFieldResetToNoneVisitor visitor = new VAFieldResetToNoneVisitor())
                 {

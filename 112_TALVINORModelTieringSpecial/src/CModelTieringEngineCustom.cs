@@ -171,17 +171,17 @@ namespace TALVINOR.ModelTiering.Special
         {
             // The first condition that evaluates true decides visibility. Later entries are never
             // checked once one matches, and if none matches, the node's default is used.
-            foreach (MTFSetting even in node.IsVisible)
+            foreach (MTFSetting setting in node.IsVisible)
             {
                 try
                 {
-                    if (m_modelTieringData.EvaluateOptions(even.FullCondition))
+                    if (m_modelTieringData.EvaluateOptions(setting.FullCondition))
                     {
                         // Dictionary.Add throws if "Visibility" is already a key in ConditionTypes
                         // from an earlier evaluation on the same data.
-                        m_modelTieringData.ConditionTypes.Add("Visibility", even.ExpressType);
+                        m_modelTieringData.ConditionTypes.Add("Visibility", setting.ExpressType);
                         m_modelTieringData.IsVisibilityMatched = true;
-                        return even.Value.TryParseEx<bool>();
+                        return setting.Value.TryParseEx<bool>();
                     }
                 }
                 catch (Exception e)
