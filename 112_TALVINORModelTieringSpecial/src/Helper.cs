@@ -76,8 +76,7 @@ namespace TALVINOR.ModelTiering.Special
             var ind = rvStr.IndexOf(".Fields.", StringComparison.Ordinal);
             if (ind < 0)
                 throw new LegacyCommonException(CommonErrorCode.XmlFileIsNotExisted, "resourceName should named Fields.xxx.xml");
-            var result = rvStr.Substring(0, ind).Replace("_", "");
-            return result;
+            return rvStr.Substring(0, ind).Replace("_", "");
         }
     }
 }

@@ -229,8 +229,7 @@ namespace TALVINOR.Upgrade.Operations
         {
             // This relies on CheckUpgradePackage having run first; until then upgradeFirmwareInfo
             // and upgradeCodeplugInfo are null.
-            var upgradedDeviceInfo = upgradeRadioInfo.Upgrade(upgradeFirmwareInfo, upgradeCodeplugInfo.TargetCodeplugVersion);
-            return upgradedDeviceInfo;
+            return upgradeRadioInfo.Upgrade(upgradeFirmwareInfo, upgradeCodeplugInfo.TargetCodeplugVersion);
         }
         /// <summary>
         /// update device
