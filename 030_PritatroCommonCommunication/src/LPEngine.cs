@@ -237,12 +237,12 @@ namespace Pritatro.Common.Communication
                     }
 
                     //this code block is for deciding deleteType.. it should delete the lang.mnf file only
-                    AstroFilePackInfo temp = (AstroFilePackInfo)DeleteLPData.LanguagePacks.Find(lp => ((AstroFilePackInfo)lp).radioFilePath == langPackInfo.ManifestFile);
-                    if (temp != null)
+                    AstroFilePackInfo manifestEntry = (AstroFilePackInfo)DeleteLPData.LanguagePacks.Find(lp => ((AstroFilePackInfo)lp).radioFilePath == langPackInfo.ManifestFile);
+                    if (manifestEntry != null)
                     {
                         // The manifest entry is typed as Manifest so that the delete step can
                         // treat it apart from the pack files.
-                        temp.fileType = AstroFilePackInfo.LanguagePackType.Manifest;
+                        manifestEntry.fileType = AstroFilePackInfo.LanguagePackType.Manifest;
                     }
 
                     return (LPUpdateType.DeleteAllLP);
@@ -340,10 +340,10 @@ namespace Pritatro.Common.Communication
                     }
 
                     //this code block is for deciding deleteType.. it should delete the lang.mnf file only
-                    AstroFilePackInfo temp = (AstroFilePackInfo)DeleteLPData.LanguagePacks.Find(lp => ((AstroFilePackInfo)lp).radioFilePath == langPackInfo.ManifestFile);
-                    if (temp != null)
+                    AstroFilePackInfo manifestEntry = (AstroFilePackInfo)DeleteLPData.LanguagePacks.Find(lp => ((AstroFilePackInfo)lp).radioFilePath == langPackInfo.ManifestFile);
+                    if (manifestEntry != null)
                     {
-                        temp.fileType = AstroFilePackInfo.LanguagePackType.Manifest;
+                        manifestEntry.fileType = AstroFilePackInfo.LanguagePackType.Manifest;
                     }
 
                     return (LPUpdateType.DeleteAllLP);
@@ -609,11 +609,11 @@ namespace Pritatro.Common.Communication
 
                     eachWriteLpFile = ((LanguagePackBase)item).sourceFilePath;
 
-                    foreach (AstroFilePackInfo item1 in newDelLPList)
+                    foreach (AstroFilePackInfo deleteItem in newDelLPList)
                     {
                         //Delete package file name
 
-                        deviceLpFile = item1.radioFilePath;
+                        deviceLpFile = deleteItem.radioFilePath;
 
                         try
                         {
@@ -658,7 +658,7 @@ namespace Pritatro.Common.Communication
                                                 // An older package file is not written, and the
                                                 // newer radio file is not deleted.
                                                 WriteLPData.LanguagePacks.Remove(item);
-                                                DeleteLPData.LanguagePacks.Remove(item1);
+                                                DeleteLPData.LanguagePacks.Remove(deleteItem);
                                             }
                                             else
                                             {

@@ -1,89 +1,72 @@
-using System;
-using Microsoft.Practices.Prism.Regions;
-using Pritatro.CommonCPS.RadioManagement.CommonBase.Utility;
-using Pritatro.Common.LegacyCustomException;
-using Pritatro.CommonCPS.ResourceRepository;
+using Pritatro.Common.LogUtility;
+using Pritatro.CommonCPS.RadioManagement.BatchOp;
+using Pritatro.CommonCPS.RadioManagement.CommonBase;
+using Pritatro.CommonCPS.RadioManagement.ConfigManagement;
+using Pritatro.CommonCPS.RadioManagement.InteractionHelper;
+using Pritatro.CommonCPS.RadioManagement.LocalService;
 
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
     /// <summary>
-    /// Base for commands that run only when CanExecute allows them; every failure leaves Execute as
-    /// a Cps2Exception or a CommonException.
+    /// Base for these commands: supplies UI and service helpers through InternalInstances and a
+    /// shared logger.
     /// </summary>
-    public abstract class SimpleCommandBase:ICommandImplementation
+    public abstract class CommandBase : BatchJobCommandBase
     {
-        #region abstract methods
-        protected abstract object ExecuteCmd(params object[] paras);
-        #endregion
+        private static ILog _logger;
 
-        #region ICommandImplementation Members
+        protected readonly IViewCacheNotifier ViewCacheNotifier;
 
-        public virtual object Execute(params object[] paras)
+        protected CommandBase(IInternalInstances internalInstances = null, IBatchOpManager batchOpManager = null)
+            : base(batchOpManager)
         {
-            // A refused check is reported as out-of-date local data, so ExecuteCmd never runs.
-            if (!this.CanExecute(paras))
+            // A null argument falls back to a default InternalInstances, so the helper properties
+            // below normally resolve.
+            InternalInstances = internalInstances ?? new InternalInstances();
+            ViewCacheNotifier = global::Pritatro.CommonCPS.RadioManagement.LocalService.ViewCacheNotifier.Instance;
+        }
+
+        public virtual IInternalInstances InternalInstances { get; }
+
+        protected IInteraction Interaction
+        {
+            // The null-conditional returns null instead of throwing if a derived class overrides
+            // InternalInstances to return null.
+            get { return InternalInstances?.Interaction; }
+        }
+
+        protected ILocalService LocalService
+        {
+            get { return InternalInstances?.LocalService; }
+        }
+
+        protected IPcrLocalService PCRLocalService
+        {
+            get { return InternalInstances?.PcrLocalService; }
+        }
+
+        protected IValidationUiServiceBase UIValidateService
+        {
+            get { return InternalInstances?.UiValidateService; }
+        }
+
+        protected IConfigEditorService ConfigEditorService
+        {
+            get { return InternalInstances?.ConfigEditorService; }
+        }
+
+        protected static ILog Logger
+        {
+            get
             {
-                var localException = CommonExceptionHelper.CreateCommonException(CommonErrorCode.CPS_Local_Data_Outof_Date, Resources.RMC_Local_Data_Outof_Date, null);
-                throw localException;
+                // The logger is created lazily without locking; concurrent first access can create
+                // it twice, which only repeats the lookup.
+                if (_logger == null)
+                {
+                    _logger = LogManager.GetLogger(LoggerName.RMCLoggerName);
+                }
+                return _logger;
             }
-            else
-            {
-                try
-                {
-                    return ExecuteCmd(paras);
-                }
-                catch (Cps2Exception)
-                {
-                    // Application exception types are rethrown unchanged so their error codes are
-                    // kept.
-                    throw;
-                }
-                catch (Pritatro.Common.CustomException.CommonException)
-                {
-                    throw;
-                }
-                catch (Exception ex)
-                {
-                    // Use Try/Catch to make sure only RMC convert the known customized exception
-                    // Other exception type should be handle by the caller
-                    CommonExceptionHelper.ConvertExceptiontAndThrow(ex);
-
-                    // Reached only if the helper did not throw; any remaining exception is wrapped
-                    // with the original as inner exception.
-                    var exceptionToThrow = new LegacyCommonException(CommonErrorCode.UNEXPECTED_EXCEPTION, ex);
-                    throw exceptionToThrow;
-                }
-            }
-        }
-
-        /// <summary>
-        /// Defaults to true, so subclasses that do not override it always run.
-        /// </summary>
-        public virtual bool CanExecute(params object[] paras)
-        {
-            return true;
-        }
-        #endregion
-    }
-
-    /// <summary>
-    /// Placeholder command whose check always fails, so Execute always throws the out-of-date
-    /// error.
-    /// </summary>
-    internal class NullCommand : CommandBase
-    {
-        public override bool CanExecute(params object[] paras)
-        {
-            return false;
-        }
-
-        protected override object ExecuteCmd(params object[] paras)
-        {
-            return true;
-        }
-        public NullCommand()
-            :base(null,null)
-        {
         }
     }
 }

@@ -169,7 +169,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // stored key, keeping the original as the inner exception.
                 var exception = new LegacyCommonException(
                     (CommonErrorCode)svrException.ErrorCode,
-                    FormattableString.Invariant($"Key Type: <{((object)newKey).GetType()}>; Fields: <{string.Concat(editedFieldNames.Select(x => $"{x} "))}>; Value: <***>; UUID: <{((IEntity)ModelConverter.ToServerModel(keyContext.OldKey)).Uuid}>"),
+                    FormattableString.Invariant($"Key Type: <{newKey.GetType()}>; Fields: <{string.Concat(editedFieldNames.Select(x => $"{x} "))}>; Value: <***>; UUID: <{((IEntity)ModelConverter.ToServerModel(keyContext.OldKey)).Uuid}>"),
                     svrException);
 
                 throw exception;
@@ -178,8 +178,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             if (error != null)
             {
                 // Any other error type is rethrown as is, without added context.
-                Exception ex = error;
-                throw ex;
+                throw error;
             }
 
             return symmetricKey;

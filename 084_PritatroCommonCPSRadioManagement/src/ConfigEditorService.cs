@@ -742,11 +742,11 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             if (!parentRecSet.Children.Any())
             {
                 // if parent recordset doesn't create any record, we can only get path from its parent
-                IList<string> tmp = RMCBLL.RMCBLLFactory.Get_EditorOperations_SingleInstance().GetRefFieldOriginalRefSetPaths(parentRecSet, refFieldName);
+                IList<string> originalRefSetPaths = RMCBLL.RMCBLLFactory.Get_EditorOperations_SingleInstance().GetRefFieldOriginalRefSetPaths(parentRecSet, refFieldName);
 
-                if ((tmp != null) && (tmp.Any()))
+                if ((originalRefSetPaths != null) && (originalRefSetPaths.Any()))
                 {
-                    refFieldSetTypeList = tmp;
+                    refFieldSetTypeList = originalRefSetPaths;
                 }
             }
             else if (parentRecSet.Children.Any())
@@ -943,7 +943,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         /// </summary>
         public SelectSetContext GetSelectSetContextForDatamining(SelectSetContext context, FieldBase field, Guid? parentId, List<Guid> filterList)
         {
-            BrowseSetViewCache bb = null;
+            BrowseSetViewCache browseSetViewCache = null;
             List<string> refSetTypeList = null;
 
             RefFieldBase originalField = null;
@@ -982,14 +982,14 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     SetCategory tmpSetCategory = null;
                     tmpSetCategory = GetParentSetCategoryByEmbeddedSetInTeleport(refSetTypeList?[0]);
 
-                    bb = new BrowseSetViewCache(new List<string>() { tmpSetCategory.Name }, null, null, null, null);
+                    browseSetViewCache = new BrowseSetViewCache(new List<string>() { tmpSetCategory.Name }, null, null, null, null);
 
                     context.RefField = (ListField)originalField;
                     context.IsFurtherSelectionNeeded = true;
                 }
                 else
                 {
-                    bb = GetBrowseSetViewCache(refSetTypeList, parentId, filterList);
+                    browseSetViewCache = GetBrowseSetViewCache(refSetTypeList, parentId, filterList);
 
                     context.RefField = (ListField)originalField;
                     context.IsFurtherSelectionNeeded = false;
@@ -997,12 +997,12 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
             else
             {
-                bb = GetBrowseSetViewCache(refSetTypeList.ToList(), parentId, filterList);
+                browseSetViewCache = GetBrowseSetViewCache(refSetTypeList.ToList(), parentId, filterList);
 
                 context.RefField = (ListField)originalField;
             }
 
-            context.Sets = bb;
+            context.Sets = browseSetViewCache;
 
             return context;
         }
@@ -2182,9 +2182,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 {
                     IList<RecordSummary> relatedRecs = ServerAccessor.GetInstance().ListRelatedSetById(new Guid(rs.UUID), isTargetSetType);
 
-                    foreach (RecordSummary rs1 in relatedRecs)
+                    foreach (RecordSummary relatedRec in relatedRecs)
                     {
-                        result.Add(ConfigEditorUtility.ToUiModel(rs1));
+                        result.Add(ConfigEditorUtility.ToUiModel(relatedRec));
                     }
                 }
             }
@@ -2276,15 +2276,15 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         public bool ValidateName(string name, string newValue, out CommonException error)
         {
             error = null;
-            string tmp = newValue.Trim();
+            string trimmedValue = newValue.Trim();
 
-            if (string.IsNullOrEmpty(tmp))
+            if (string.IsNullOrEmpty(trimmedValue))
             {
                 error = new LegacyCommonException(LegacyCommonErrorCode.ConfigNameIsEmpty);
                 return false;
             }
 
-            if (name == tmp)
+            if (name == trimmedValue)
             {
                 error = new LegacyCommonException(LegacyCommonErrorCode.ConfigNameWasNotChanged);
                 return false;
@@ -2299,9 +2299,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         public bool ValidateComments(string comments, string newValue, out CommonException error)
         {
             error = null;
-            string tmp = newValue.Trim();
+            string trimmedValue = newValue.Trim();
 
-            if (comments == tmp)
+            if (comments == trimmedValue)
             {
                 error = new LegacyCommonException(LegacyCommonErrorCode.ConfigCommentWasNotChanged);
                 return false;
@@ -2715,7 +2715,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 modifiedRefTypes.Add(setType);
             }
             refSetTypeList = modifiedRefTypes;
-            BrowseSetViewCache bb = null;
+            BrowseSetViewCache browseSetViewCache = null;
             // Some item types show the named fields of the referenced record as their display
             // text. The first match in this order wins.
             if (refSetTypeList.Contains("ZoneItems"))
@@ -2723,14 +2723,14 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 Func<RecordSummary, Set> packToSet =
                     recordSummary => ConfigEditorUtility.BuildAvailableSetInfor(recordSummary, new List<string>() { "ZP_PERSIT" });
 
-                bb = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
+                browseSetViewCache = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
             }
             else if (refSetTypeList.Contains("CallListItems"))
             {
                 Func<RecordSummary, Set> packToSet =
                     recordSummary => ConfigEditorUtility.BuildAvailableSetInfor(recordSummary, new List<string>() { "ContactName" });
 
-                bb = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
+                browseSetViewCache = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
             }
             else if (refSetTypeList.Contains("ScanListItems"))
             {
@@ -2743,20 +2743,20 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 Func<RecordSummary, Set> packToSet =
                     recordSummary => ConfigEditorUtility.BuildAvailableSetInfor(recordSummary, nextRefFieldNameList);
 
-                bb = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
+                browseSetViewCache = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
             }
             else if (refSetTypeList.Contains("VoiceAnnouncementListItems"))
             {
                 Func<RecordSummary, Set> packToSet =
                     recordSummary => ConfigEditorUtility.BuildAvailableSetInfor(recordSummary, "VAVFNLDLL_VAVFN");
 
-                bb = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
+                browseSetViewCache = new BrowseSetViewCache(refSetTypeList, packToSet, parentId, filterList);
             }
             else
             {
-                bb = new BrowseSetViewCache(refSetTypeList, null, parentId, filterList, null);
+                browseSetViewCache = new BrowseSetViewCache(refSetTypeList, null, parentId, filterList, null);
             }
-            return bb;
+            return browseSetViewCache;
         }
 
         private string GetRefParentSetIdBySetId(string embeddedSetId)
@@ -2948,9 +2948,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
 
             if (blRecord != null)
             {
-                List<KeyValuePair<IRefField, KeyValuePair<string, string>>> tmp = ConfigEditorUtility.ListAllReferFields(blRecord);
+                List<KeyValuePair<IRefField, KeyValuePair<string, string>>> referFields = ConfigEditorUtility.ListAllReferFields(blRecord);
 
-                foreach (KeyValuePair<IRefField, KeyValuePair<string, string>> kv in tmp)
+                foreach (KeyValuePair<IRefField, KeyValuePair<string, string>> kv in referFields)
                 {
                     IRefField f = kv.Key;
 

@@ -846,47 +846,47 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                                 // The element name is the lower-cased enum name. Class and package
                                 // names come from the widget item type together with its span.
                                 XmlElement element = document.CreateElement(WidgetType.AppWidget.ToString().ToLower(CultureInfo.CurrentCulture));
-                                AppWidget tempItem = item as AppWidget;
+                                AppWidget appWidget = item as AppWidget;
                                 var parser = new ScxmlParser();
-                                string classString = parser.GetClassNameByWidgetItemTypeAndSize(tempItem.WidgetItemType, tempItem.SpanX, tempItem.SpanY);
-                                string packageString = parser.GetPackageNameByWidgetItemTypeAndSize(tempItem.WidgetItemType, tempItem.SpanX, tempItem.SpanY);
+                                string classString = parser.GetClassNameByWidgetItemTypeAndSize(appWidget.WidgetItemType, appWidget.SpanX, appWidget.SpanY);
+                                string packageString = parser.GetPackageNameByWidgetItemTypeAndSize(appWidget.WidgetItemType, appWidget.SpanX, appWidget.SpanY);
                                 element.SetAttribute("packageName", packageString);
                                 element.SetAttribute("className", classString);
-                                element.SetAttribute("spanX", tempItem.SpanX.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("spanY", tempItem.SpanY.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("x", tempItem.X.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("spanX", appWidget.SpanX.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("spanY", appWidget.SpanY.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("x", appWidget.X.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("y", appWidget.Y.ToString(CultureInfo.CurrentCulture));
                                 element.InnerText = "";
 
                                 screenElement.AppendChild(element);
                             }
                             else if (item is WebKitWidget)
                             {
-                                WebKitWidget tempItem = item as WebKitWidget;
+                                WebKitWidget webKitWidget = item as WebKitWidget;
                                 XmlElement element = document.CreateElement(WidgetType.WebKitWidget.ToString().ToLower(CultureInfo.CurrentCulture));
-                                element.SetAttribute("url", tempItem.Url);
-                                element.SetAttribute("spanX", tempItem.SpanX.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("spanY", tempItem.SpanY.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("x", tempItem.X.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("url", webKitWidget.Url);
+                                element.SetAttribute("spanX", webKitWidget.SpanX.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("spanY", webKitWidget.SpanY.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("x", webKitWidget.X.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("y", webKitWidget.Y.ToString(CultureInfo.CurrentCulture));
                                 element.InnerText = "";
 
                                 screenElement.AppendChild(element);
                             }
                             else if (item is MapWidget)
                             {
-                                MapWidget tempItem = item as MapWidget;
+                                MapWidget mapWidget = item as MapWidget;
                                 var parser = new ScxmlParser();
                                 XmlElement element = document.CreateElement(WidgetType.MapWidget.ToString().ToLower(CultureInfo.CurrentCulture));
                                 // A map with MapItemType.None gets no "type" attribute.
-                                if (tempItem.MapType != MapItemType.None)
+                                if (mapWidget.MapType != MapItemType.None)
                                 {
-                                    element.SetAttribute("type", parser.GetMapTypeByMapItemType(tempItem.MapType));
+                                    element.SetAttribute("type", parser.GetMapTypeByMapItemType(mapWidget.MapType));
                                 }
-                                element.SetAttribute("spanX", tempItem.SpanX.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("spanY", tempItem.SpanY.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("x", tempItem.X.ToString(CultureInfo.CurrentCulture));
-                                element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("spanX", mapWidget.SpanX.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("spanY", mapWidget.SpanY.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("x", mapWidget.X.ToString(CultureInfo.CurrentCulture));
+                                element.SetAttribute("y", mapWidget.Y.ToString(CultureInfo.CurrentCulture));
 
                                 element.InnerText = "";
 
@@ -913,26 +913,26 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                     GenerateTransitionsForEachActivity(CurrentActivitySet);
                     foreach (Activity act in CurrentActivitySet.Activities.LstActivity)
                     {
-                        XmlElement stateElement1 = document.CreateElement("state");
-                        stateElement1.SetAttribute("id", ActivityBuilderLibCommonService.GetEventTriggerDataString(act.state_id));
-                        stateElement.AppendChild(stateElement1);
-                        XmlElement dataModelElement1 = document.CreateElement("datamodel");
-                        stateElement1.AppendChild(dataModelElement1);
-                        XmlElement dataElement1 = document.CreateElement("data");
-                        dataElement1.SetAttribute("xmlns", "http://www.w3.org/2005/07/scxml");
-                        dataElement1.InnerText = "";
-                        dataModelElement1.AppendChild(dataElement1);
-                        XmlElement screenElement1 = document.CreateElement("screen");
-                        screenElement1.SetAttribute("focused", act.screen_focused);
-                        screenElement1.SetAttribute("show", act.screen_show);
-                        screenElement1.SetAttribute("locked", act.screen_locked);
+                        XmlElement activityStateElement = document.CreateElement("state");
+                        activityStateElement.SetAttribute("id", ActivityBuilderLibCommonService.GetEventTriggerDataString(act.state_id));
+                        stateElement.AppendChild(activityStateElement);
+                        XmlElement activityDataModelElement = document.CreateElement("datamodel");
+                        activityStateElement.AppendChild(activityDataModelElement);
+                        XmlElement activityDataElement = document.CreateElement("data");
+                        activityDataElement.SetAttribute("xmlns", "http://www.w3.org/2005/07/scxml");
+                        activityDataElement.InnerText = "";
+                        activityDataModelElement.AppendChild(activityDataElement);
+                        XmlElement activityScreenElement = document.CreateElement("screen");
+                        activityScreenElement.SetAttribute("focused", act.screen_focused);
+                        activityScreenElement.SetAttribute("show", act.screen_show);
+                        activityScreenElement.SetAttribute("locked", act.screen_locked);
                         // Priority is optional and is left out when empty. Focused, show and
                         // locked are always written.
                         if (!string.IsNullOrEmpty(act.screen_priority))
                         {
-                            screenElement1.SetAttribute("priority", act.screen_priority);
+                            activityScreenElement.SetAttribute("priority", act.screen_priority);
                         }
-                        screenElement1.SetAttribute("xmlns", "");
+                        activityScreenElement.SetAttribute("xmlns", "");
                         if (act.Widgets != null)
                         {
                             for (int j = 0; j < act.Widgets.Count; j++)
@@ -942,54 +942,54 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                                 if (item is AppWidget)
                                 {
                                     XmlElement element = document.CreateElement(WidgetType.AppWidget.ToString().ToLower(CultureInfo.CurrentCulture));
-                                    AppWidget tempItem = item as AppWidget;
+                                    AppWidget appWidget = item as AppWidget;
 
                                     var parser = new ScxmlParser();
-                                    string classString = parser.GetClassNameByWidgetItemTypeAndSize(tempItem.WidgetItemType, tempItem.SpanX, tempItem.SpanY);
-                                    string packageString = parser.GetPackageNameByWidgetItemTypeAndSize(tempItem.WidgetItemType, tempItem.SpanX, tempItem.SpanY);
+                                    string classString = parser.GetClassNameByWidgetItemTypeAndSize(appWidget.WidgetItemType, appWidget.SpanX, appWidget.SpanY);
+                                    string packageString = parser.GetPackageNameByWidgetItemTypeAndSize(appWidget.WidgetItemType, appWidget.SpanX, appWidget.SpanY);
                                     element.SetAttribute("packageName", packageString);
                                     element.SetAttribute("className", classString);
-                                    element.SetAttribute("spanX", tempItem.SpanX.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("spanY", tempItem.SpanY.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("x", tempItem.X.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("spanX", appWidget.SpanX.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("spanY", appWidget.SpanY.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("x", appWidget.X.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("y", appWidget.Y.ToString(CultureInfo.CurrentCulture));
                                     element.InnerText = "";
 
-                                    screenElement1.AppendChild(element);
+                                    activityScreenElement.AppendChild(element);
                                 }
                                 else if (item is WebKitWidget)
                                 {
-                                    WebKitWidget tempItem = item as WebKitWidget;
+                                    WebKitWidget webKitWidget = item as WebKitWidget;
                                     XmlElement element = document.CreateElement(WidgetType.WebKitWidget.ToString().ToLower(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("url", tempItem.Url);
-                                    element.SetAttribute("spanX", tempItem.SpanX.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("spanY", tempItem.SpanY.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("x", tempItem.X.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("url", webKitWidget.Url);
+                                    element.SetAttribute("spanX", webKitWidget.SpanX.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("spanY", webKitWidget.SpanY.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("x", webKitWidget.X.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("y", webKitWidget.Y.ToString(CultureInfo.CurrentCulture));
                                     element.InnerText = "";
 
-                                    screenElement1.AppendChild(element);
+                                    activityScreenElement.AppendChild(element);
                                 }
                                 else if (item is MapWidget)
                                 {
-                                    MapWidget tempItem = item as MapWidget;
+                                    MapWidget mapWidget = item as MapWidget;
                                     var parser = new ScxmlParser();
                                     XmlElement element = document.CreateElement(WidgetType.MapWidget.ToString().ToLower(CultureInfo.CurrentCulture));
-                                    if (tempItem.MapType != MapItemType.None)
+                                    if (mapWidget.MapType != MapItemType.None)
                                     {
-                                        element.SetAttribute("type", parser.GetMapTypeByMapItemType(tempItem.MapType));
+                                        element.SetAttribute("type", parser.GetMapTypeByMapItemType(mapWidget.MapType));
                                     }
-                                    element.SetAttribute("spanX", tempItem.SpanX.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("spanY", tempItem.SpanY.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("x", tempItem.X.ToString(CultureInfo.CurrentCulture));
-                                    element.SetAttribute("y", tempItem.Y.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("spanX", mapWidget.SpanX.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("spanY", mapWidget.SpanY.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("x", mapWidget.X.ToString(CultureInfo.CurrentCulture));
+                                    element.SetAttribute("y", mapWidget.Y.ToString(CultureInfo.CurrentCulture));
                                     element.InnerText = "";
 
-                                    screenElement1.AppendChild(element);
+                                    activityScreenElement.AppendChild(element);
                                 }
                             }
                         }
-                        dataElement1.AppendChild(screenElement1);
+                        activityDataElement.AppendChild(activityScreenElement);
 
                         if (act.Transitions != null)
                         {
@@ -1001,7 +1001,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                                 element.SetAttribute("event", tran._Event);
                                 element.SetAttribute("target", tran.Target);
                                 element.InnerText = "";
-                                stateElement1.AppendChild(element);
+                                activityStateElement.AppendChild(element);
                             }
                         }
                     }
@@ -1065,8 +1065,7 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
                     {
                         // Unlike the transition builder, this passes state_id directly rather than
                         // its event-trigger data string, and Target is set to the raw state_id.
-                        string event1 = WidgetsConstant.GetActivityEventByActivityType(activity.state_id);
-                        activity._Event = event1;
+                        activity._Event = WidgetsConstant.GetActivityEventByActivityType(activity.state_id);
                         activity.Target = activity.state_id;
 
                     }

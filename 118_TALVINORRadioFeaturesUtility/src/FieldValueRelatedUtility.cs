@@ -285,10 +285,10 @@ namespace TALVINOR.RadioFeatures.Utility
 		{
 			channelTypeComparison = channelTypeComparison ?? new ChannelTypeComparison();
 
-			var pr = field as IField;
+			var channelField = field as IField;
 
 			// Get Channel Type
-			var channelType = channelTypeComparison.GetChannelType(pr);
+			var channelType = channelTypeComparison.GetChannelType(channelField);
 			// Only analog conventional, Select 5 and 6.25 digital conventional channels are
 			// supported. Other types throw instead of returning false.
 			if (!channelTypeComparison.IsApplicable(
@@ -437,32 +437,32 @@ namespace TALVINOR.RadioFeatures.Utility
 			foreach (var cnv in self.GetRecSetOfTopLevel(DB_Const.TopConventionalpersonality))
 			{
 				var channelType = channelTypeComparison.GetChannelType(cnv);
-				var result = ValidateSatelliteReceiverDigital(cnv, channelType, channelTypeComparison, ipscCfs);
+				var digitalResult = ValidateSatelliteReceiverDigital(cnv, channelType, channelTypeComparison, ipscCfs);
 				// Item1 means the helper's channel category applied, and Item2 means the channel
 				// passed. A (false, true) result lets the next category be tried.
-				if (!result.Item2)
+				if (!digitalResult.Item2)
 				{
 					return false;
 				}
 
-				if (result.Item1)
+				if (digitalResult.Item1)
 				{
 					continue;
 				}
 
-				var result1 = ValidateSatelliteReceiverCapacity(channelType, channelTypeComparison, capPlusCfs);
-				if (!result1.Item2)
+				var capacityResult = ValidateSatelliteReceiverCapacity(channelType, channelTypeComparison, capPlusCfs);
+				if (!capacityResult.Item2)
 				{
 					return false;
 				}
 
-				if (result1.Item1)
+				if (capacityResult.Item1)
 				{
 					continue;
 				}
 
-				var result2 = ValidateSatelliteReceiverLinkedCapacity(channelType, channelTypeComparison, lcpCfs);
-				if (!result2.Item2)
+				var linkedCapacityResult = ValidateSatelliteReceiverLinkedCapacity(channelType, channelTypeComparison, lcpCfs);
+				if (!linkedCapacityResult.Item2)
 				{
 					return false;
 				}
@@ -592,10 +592,10 @@ namespace TALVINOR.RadioFeatures.Utility
 				byte[] srcData = Convert.FromBase64String(str64Base);
 				CustomBitmap customBitmap = new CustomBitmap();
 				CustomBitmap.BitmapStruct bStruct = new CustomBitmap.BitmapStruct();
-				bool isExitKeyExchange = customBitmap.ProcessBMP(ref bStruct, srcData);
+				bool isBitmapProcessed = customBitmap.ProcessBMP(ref bStruct, srcData);
 				// If the bitmap cannot be processed, all-zero dimensions are passed to the model
 				// matcher instead of the header values.
-				if (!isExitKeyExchange)
+				if (!isBitmapProcessed)
 				{
 					WelcomeBitmap.ImageMatchRadioModel(0, 0, 0, 0, ref imageDataMatch);
 				}

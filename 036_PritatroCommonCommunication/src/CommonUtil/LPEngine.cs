@@ -436,18 +436,16 @@ namespace Pritatro.Common.Communication.CommonUtil
                                         Match delLang_match = pattern.Match(delLang);
                                         if (delLang_match.Success)
                                         {
-                                            // Despite the names, delVersion holds the package
-                                            // version and currVersion holds the radio version.
-                                            Version delVersion = new Version(lang_match.Value);
-                                            Version currVersion = new Version(delLang_match.Value);
+                                            Version packageVersion = new Version(lang_match.Value);
+                                            Version radioVersion = new Version(delLang_match.Value);
 
                                             // A newer package version keeps both files, so the new
                                             // one is written and the old one deleted.
-                                            if (delVersion.CompareTo(currVersion) > 0)
+                                            if (packageVersion.CompareTo(radioVersion) > 0)
                                             {
                                                 break;
                                             }
-                                            else if (delVersion.CompareTo(currVersion) == 0)
+                                            else if (packageVersion.CompareTo(radioVersion) == 0)
                                             {
                                                 // Equal versions move on to the next radio file
                                                 // without removing either.
@@ -551,13 +549,13 @@ namespace Pritatro.Common.Communication.CommonUtil
             int sSize,
             LanguagePackData LPData)
         {
-            AstroFilePackInfo voc = new AstroFilePackInfo();
-            voc.fileType = LPType;
-            voc.sourceFilePath = sLPFileName;
-            voc.radioFileSize = sSize;
-            voc.encFileName = sEncFileName;
-            voc.sourceFileId = sLpFileId;
-            LPData.LanguagePacks.Add(voc);
+            AstroFilePackInfo info = new AstroFilePackInfo();
+            info.fileType = LPType;
+            info.sourceFilePath = sLPFileName;
+            info.radioFileSize = sSize;
+            info.encFileName = sEncFileName;
+            info.sourceFileId = sLpFileId;
+            LPData.LanguagePacks.Add(info);
         }
 
         /// <summary>
@@ -567,20 +565,20 @@ namespace Pritatro.Common.Communication.CommonUtil
         private void PopulateManifestData(AstroFilePackInfo.LanguagePackType LPType,
             string sLPFileName, string sEncFileName, int sSize, LanguagePackData LPData, LPUpdateType updateType)
         {
-            AstroFilePackInfo voc = new AstroFilePackInfo();
-            voc.fileType = LPType;
+            AstroFilePackInfo info = new AstroFilePackInfo();
+            info.fileType = LPType;
             if (updateType == LPUpdateType.WriteThenDeletLP)
             {
-                voc.radioFilePath = sLPFileName;
+                info.radioFilePath = sLPFileName;
             }
             else if ((updateType == LPUpdateType.DeleteThenWriteLP) ||
                 (updateType == LPUpdateType.OnlyWriteNoDeleteLP))
             {
-                voc.sourceFilePath = sLPFileName;
+                info.sourceFilePath = sLPFileName;
             }
-            voc.radioFileSize = sSize;
-            voc.encFileName = sEncFileName;
-            LPData.LanguagePacks.Add(voc);
+            info.radioFileSize = sSize;
+            info.encFileName = sEncFileName;
+            LPData.LanguagePacks.Add(info);
         }
 
         /// <summary>

@@ -93,10 +93,10 @@ namespace Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels
                             var knowTypes = new List<Type>();
                             foreach (var attr in clsType.GetCustomAttributes(typeof(KnownTypeAttribute), true))
                             {
-                                var knowT = attr as KnownTypeAttribute;
-                                if (knowT != null)
+                                var knownTypeAttribute = attr as KnownTypeAttribute;
+                                if (knownTypeAttribute != null)
                                 {
-                                    knowTypes.Add(knowT.Type);
+                                    knowTypes.Add(knownTypeAttribute.Type);
                                 }
                             }
 
@@ -105,8 +105,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels
                             // A graph that reads but is not a T fails here as well.
                             if (obj is T)
                             {
-                                var rntObj = (T)obj;
-                                return rntObj;
+                                return (T)obj;
                             }
                             throw new SerializationException(string.Format(CultureInfo.InvariantCulture, "The object deserialized was not compatible with {0}", typeof(T)));
                         }
@@ -131,8 +130,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels
                                 // falls through to the throw below.
                                 if (objTmp is T)
                                 {
-                                    var rntObj = (T)objTmp;
-                                    return rntObj;
+                                    return (T)objTmp;
                                 }
                             }
                         }

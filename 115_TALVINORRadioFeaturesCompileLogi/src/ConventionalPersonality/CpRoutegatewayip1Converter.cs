@@ -23,18 +23,18 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         {
             // When the record references a DMR3 site, octet 1 comes from that site's route gateway
             // IP. Otherwise it comes from CP_EMERALDROUTEGATEWAYIP.
-            var sites = (dlField.GetSibling<IRefField>(BlElementsConst.DMR3_SITE.ElementName))?.SelRecord;
-            if (sites != null)
+            var site = (dlField.GetSibling<IRefField>(BlElementsConst.DMR3_SITE.ElementName))?.SelRecord;
+            if (site != null)
             {
-                var siteRouteGateWayIP = sites.GetFieldNotNull<IStrField>(BlElementsConst.DMR3Site.SLIST_ROUTEGATEWAYIP);
+                var siteRouteGateWayIP = site.GetFieldNotNull<IStrField>(BlElementsConst.DMR3Site.SLIST_ROUTEGATEWAYIP);
 
-                var tmps = siteRouteGateWayIP.Value.Split('.');
+                var octets = siteRouteGateWayIP.Value.Split('.');
 
                 try
                 {
                     // A string with fewer than two parts, or a non-numeric second part, throws.
                     // The catch turns that into a conversion error that names the source value.
-                    dlField.CPValue = Convert.ToInt32(tmps[1], NumberFormatInfo.InvariantInfo);
+                    dlField.CPValue = Convert.ToInt32(octets[1], NumberFormatInfo.InvariantInfo);
                 }
                 catch (Exception e)
                 {

@@ -1,14 +1,14 @@
 using System.Windows;
 
-namespace BootstrapperApp.Services.DialogService;
-
-public interface IDialogService
+namespace BootstrapperApp.Services.DialogService
 {
-    MessageBoxResult ShowMessageBox(string messageBoxText, string caption, MessageBoxButton buttons,
-        MessageBoxImage icon);
-        
-    /// <summary>
-    /// Null or empty content prints nothing.
-    /// </summary>
-    void ShowPrintDialog(string licenseContent);
+    public interface IDialogService
+    {
+        MessageBoxResult ShowMessageBox(string messageBoxText, string caption, MessageBoxButton buttons, MessageBoxImage icon);
+
+        /// <summary>
+        /// Takes the license text itself, not a file path.
+        /// </summary>
+        void ShowPrintDialog(string licenseContent);
+    }
 }

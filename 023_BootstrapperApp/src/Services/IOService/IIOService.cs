@@ -1,9 +1,7 @@
-namespace BootstrapperApp.Services.IOService;
-
-public interface IIOService
+namespace BootstrapperApp.Services.IOService
 {
-    /// <summary>
-    /// Returns defaultPath when no folder is chosen.
-    /// </summary>
-    string OpenFileDialog(string defaultPath);
+    public interface IIOService
+    {
+        string OpenFileDialog(string defaultPath);
+    }
 }

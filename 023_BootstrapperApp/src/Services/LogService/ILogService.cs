@@ -1,11 +1,18 @@
-using System.Collections.Generic;
-
-namespace BootstrapperApp.Services.LogService;
-
-internal interface ILogService
+namespace BootstrapperApp.Services.LogService
 {
+
     /// <summary>
-    /// Returns paths of temporary copies of today's matching logs, or an empty list.
+    /// Discovers and filters bootstrapper log files
     /// </summary>
-    IEnumerable<string> GetLogFiles(string logsDirectory, string filesPrefix);
+    public interface ILogService
+    {
+        /// <summary>
+        /// Retrieves log files from the specified directory that match the given filename pattern.
+        /// </summary>
+        /// <param name="logsDirectory">Directory containing the log files.</param>
+        /// <param name="filesPrefix">Filename prefix of the log files.</param>
+        /// <returns>Enumeration of log files.</returns>
+        IEnumerable<string> GetLogFiles(string logsDirectory, string filesPrefix);
+
+    }
 }

@@ -56,38 +56,38 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
             // Block types missing from the document are skipped entirely.
             foreach (var docType in this.dependence.Where(x => ((ICPRepeatableItem<ICPBlockType>)record.Document)[x] != null))
             {
-                var cpRecord = ((ICPRepeatableItem<ICPBlockType>)record.Document)[docType].GetCpRecords();
-                if (cpRecord.Any())
+                var cpRecords = ((ICPRepeatableItem<ICPBlockType>)record.Document)[docType].GetCpRecords();
+                if (cpRecords.Any())
                 {
                     if (docType.Equals("ATIA_CFG_LIST", StringComparison.Ordinal))
                     {
                         AtiacfglistHandler atiaService = new AtiacfglistHandler();
                         // Only the first ATIA record is used; the site list and backup controller
                         // handlers receive all records.
-                        atiaService.Handle(cpRecord.First(), ctx);
+                        atiaService.Handle(cpRecords.First(), ctx);
                     }
                     else if (docType.Equals("DMR3_SITE_LIST_TYPE", StringComparison.Ordinal))
                     {
                         Dmr3SitelisttypeHandler sitListHanlder = new Dmr3SitelisttypeHandler();
-                        sitListHanlder.Handle(cpRecord, ctx);
+                        sitListHanlder.Handle(cpRecords, ctx);
                     }
                     else if (docType.Equals("LE_PARAMETERS_EMERALD", StringComparison.Ordinal))
                     {
                         LeParametersHandler leParamsHanlder = new LeParametersHandler(FileTag.CmbSysSetConfig);
-                        leParamsHanlder.HandlebyTemplate(cpRecord.First(), ctx);
+                        leParamsHanlder.HandlebyTemplate(cpRecords.First(), ctx);
                     }
                     else if (docType.Equals("Alt_Intermediary_Data", StringComparison.Ordinal))
                     {
-                        var HandleAltIntermediaryData = new BackupTcAddrTemplateHandler();
-                        HandleAltIntermediaryData.Handle(cpRecord, ctx);
+                        var backupTcHandler = new BackupTcAddrTemplateHandler();
+                        backupTcHandler.Handle(cpRecords, ctx);
                     }
                 }
                 else if (docType.Equals("Alt_Intermediary_Data", StringComparison.Ordinal))
                 {
                     //not conig backup tc
                     //remove backup tc node
-                    var HandleAltIntermediaryData = new BackupTcAddrTemplateHandler();
-                    HandleAltIntermediaryData.RemoveBackUpController(ctx as XmlNode);
+                    var backupTcHandler = new BackupTcAddrTemplateHandler();
+                    backupTcHandler.RemoveBackUpController(ctx as XmlNode);
                 }
             }
 
@@ -116,13 +116,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
         protected override string GetRecordAlias(ICPRecord cpRec)
         {
             // A null record gives an empty alias; First() throws if the record has no fields.
-            var get = cpRec != null ? cpRec.First().BLField.GetIntraTopSetRecord("DMR3Systems").Alias : null;
-            if (get == null)
+            var alias = cpRec != null ? cpRec.First().BLField.GetIntraTopSetRecord("DMR3Systems").Alias : null;
+            if (alias == null)
             {
-                get = string.Empty;
+                alias = string.Empty;
             }
 
-            return get;
+            return alias;
         }
     }
 }

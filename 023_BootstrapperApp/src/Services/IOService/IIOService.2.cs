@@ -1,7 +1,0 @@
-namespace BootstrapperApp.Services.IOService
-{
-    public interface IIOService
-    {
-        string OpenFileDialog(string defaultPath);
-    }
-}
