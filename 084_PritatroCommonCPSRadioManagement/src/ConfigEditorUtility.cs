@@ -1903,8 +1903,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 {
                     foreach (INode node in blNode.Children)
                     {
-                        List<IRecSet> temp = GetBLRecSet(node, recsetName);
-                        matchRecSet.AddRange(temp);
+                        List<IRecSet> childRecSets = GetBLRecSet(node, recsetName);
+                        matchRecSet.AddRange(childRecSets);
                     }
                 }
             }

@@ -128,9 +128,9 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 return;
             }
             var allItems = Items;
-            var temp = allItems.FirstOrDefault(el => el.BLStrValue == set.ID.ToString());
+            var matchingItem = allItems.FirstOrDefault(el => el.BLStrValue == set.ID.ToString());
             // IndexOf returns -1 when the set is not listed, which SetRefFieldIndex ignores.
-            SelectedIndex = Items.IndexOf(temp);
+            SelectedIndex = Items.IndexOf(matchingItem);
         }
 
         protected override void UpdateItemsProperty()
@@ -207,8 +207,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
             }
             else if (RefField.SelRecord != null && Items.Any())
             {
-                var temp = BuildRecordChoice(RefField.SelRecord);
-                selectItem = Items.FirstOrDefault(i => i.BLStrValue == temp.BLStrValue);
+                var recordChoice = BuildRecordChoice(RefField.SelRecord);
+                selectItem = Items.FirstOrDefault(i => i.BLStrValue == recordChoice.BLStrValue);
             }
             else if (RefField.isCurValueSelRecodUnAvailable && selectItem != null)
             {

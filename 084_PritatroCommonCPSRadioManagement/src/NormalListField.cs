@@ -120,19 +120,19 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 bool blAppl = BlApplicable;
                 foreach (var item in items.ToList())
                 {
-                    var temp = item.BLStrValue;
+                    var choiceValue = item.BLStrValue;
                     // The selected item keeps its validity flag so the current value is not
                     // re-marked while it is selected.
                     if (SelectedItem != item)
                     {
                         // When the field is not applicable, every choice counts as valid.
-                        item.IsValid = !blAppl || validChoices.FirstOrDefault(T => T == temp) != null;
+                        item.IsValid = !blAppl || validChoices.FirstOrDefault(T => T == choiceValue) != null;
                     }
                     bool visibility = true;
                     // Choices missing from AllChoices stay visible by default.
                     for (int i = 0; i < allChoices.Count; i++)
                     {
-                        if (allChoices[i].Name == temp)
+                        if (allChoices[i].Name == choiceValue)
                         {
                             visibility = allChoices[i].Visibility;
                             break;
@@ -158,10 +158,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
         private void InitSelectItem()
         {
             string strValue = BLField.Value;
-            string temp = PacResourceFactory.Instance().GetStringByResourceID(strValue);
+            string displayName = PacResourceFactory.Instance().GetStringByResourceID(strValue);
             bool validFlag = BlUIValid;
             bool visibility = field.UIVisible;
-            ListFieldItem item = new ListFieldItem(temp, strValue, validFlag, visibility, true);
+            ListFieldItem item = new ListFieldItem(displayName, strValue, validFlag, visibility, true);
             items.Add(item);
         }
 
@@ -178,8 +178,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     bool validFlag = !blAppl || validChoices.FirstOrDefault(T => T == blChoices[i].Name) != null;
                     bool visibility = blChoices[i].Visibility;
                     string strId = blChoices[i].Name;
-                    string temp = PacResourceFactory.Instance().GetStringByResourceID(blChoices[i].Name);
-                    ListFieldItem item = new ListFieldItem(temp, strId, validFlag, visibility, true);
+                    string displayName = PacResourceFactory.Instance().GetStringByResourceID(blChoices[i].Name);
+                    ListFieldItem item = new ListFieldItem(displayName, strId, validFlag, visibility, true);
                     items.Add(item);
                 }
                 // Rebuilding replaces every item, so the selection must be found again among the
@@ -223,17 +223,17 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                 _sorted = isSort;
                 if (_sorted)
                 {
-                    List<ListFieldItem> temp = items.ToList();
+                    List<ListFieldItem> sortedItems = items.ToList();
                     AlphanumComparator comparer = new AlphanumComparator();
-                    temp.Sort((x, y) =>
+                    sortedItems.Sort((x, y) =>
                         {
                             return comparer.Compare(x.Name, y.Name);
                         });
                     // Reorders with Move rather than Clear/Add so observers see moves and items
                     // keep their identity.
-                    for (int i = 0; i < temp.Count; i++)
+                    for (int i = 0; i < sortedItems.Count; i++)
                     {
-                        items.Move(items.IndexOf(temp[i]), i);
+                        items.Move(items.IndexOf(sortedItems[i]), i);
                     }
                 }
                 else
@@ -246,11 +246,11 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     }
                     for (int i = 0; i < allChoices.Count; i++)
                     {
-                        string temp = allChoices[i].Name;
+                        string choiceName = allChoices[i].Name;
                         int j;
                         for (j = 0; j < items.Count; j++)
                         {
-                            if (items[j].BLStrValue == temp)
+                            if (items[j].BLStrValue == choiceName)
                             {
                                 break;
                             }

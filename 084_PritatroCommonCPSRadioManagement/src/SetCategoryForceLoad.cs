@@ -739,8 +739,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigManagement
                     // A found set is kept only while some mapping entry still points at its
                     // embedded record. If none does, the entry is dropped and the search repeats,
                     // because two force-load records can match one embedded record.
-                    var temp = forceRecordToEmbeddedRecordMap.Where(rc => rc.Value == foundExistItem.Value.RelatedBLRecord.UUID).FirstOrDefault();
-                    if (temp.Key != null)
+                    var mappedEntry = forceRecordToEmbeddedRecordMap.Where(rc => rc.Value == foundExistItem.Value.RelatedBLRecord.UUID).FirstOrDefault();
+                    if (mappedEntry.Key != null)
                     {
                         break;
                     }
