@@ -28,7 +28,7 @@ namespace BL.Compile.Definitions.CPElement
                 if (!_dictCPField.ContainsKey(fieldName))
                 {
                     _dictCPField[fieldName] = value;
-                    ((ICPElement)_dictCPField[fieldName]).Parent = this;
+                    _dictCPField[fieldName].Parent = this;
                     (Document as CPDocument).AddNewField(value);
                     return;
                 }

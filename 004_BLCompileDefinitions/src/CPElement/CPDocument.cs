@@ -65,11 +65,11 @@ namespace BL.Compile.Definitions.CPElement
             {
                 if (packing)
                 {
-                    Loger.Debug((field as ICPElement).FullName + " = " + field.BLPath);
+                    Loger.Debug(field.FullName + " = " + field.BLPath);
                 }
                 else
                 {
-                    Loger.Debug((field as ICPElement).FullName + " = " + field.CPValue);
+                    Loger.Debug(field.FullName + " = " + field.CPValue);
                 }
             }
 
@@ -79,11 +79,11 @@ namespace BL.Compile.Definitions.CPElement
                 {
                     if (packing)
                     {
-                        Loger.Debug((field as ICPElement).FullName + " = " + field.BLPath);
+                        Loger.Debug(field.FullName + " = " + field.BLPath);
                     }
                     else
                     {
-                        Loger.Debug((field as ICPElement).FullName + " = " + field.CPValue);
+                        Loger.Debug(field.FullName + " = " + field.CPValue);
                     }
                 }
             }
@@ -245,7 +245,7 @@ namespace BL.Compile.Definitions.CPElement
         internal void AddNewField(ICPField field)
         {
             field.CPDocument = this;
-            var container = (field as ICPElement).Parent as ICPFieldContainer;
+            var container = field.Parent as ICPFieldContainer;
 
             if (container == null)
             {

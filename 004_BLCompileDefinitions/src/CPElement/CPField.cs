@@ -33,7 +33,7 @@ namespace BL.Compile.Definitions.CPElement
                 {
                     return BL.Compile.Interface.CPValue.CPValue.NotExist;
                 }
-                return this.valueIsEqualNull ? null : (object)this.InternalValue;
+                return this.valueIsEqualNull ? null : this.InternalValue;
             }
             set
             {
@@ -43,13 +43,13 @@ namespace BL.Compile.Definitions.CPElement
                 // Null assigns nothing and leaves the stored value as it was.
                 if (value != null)
                 {
-                    if (value == (object)BL.Compile.Interface.CPValue.CPValue.NotExist)
+                    if (value == BL.Compile.Interface.CPValue.CPValue.NotExist)
                     {
                         this.notExistInCPImage = true;
                         return;
                     }
 
-                    if (value == (object)BL.Compile.Interface.CPValue.CPValue.NullValue)
+                    if (value == BL.Compile.Interface.CPValue.CPValue.NullValue)
                     {
                         this.valueIsEqualNull = true;
                         return;
@@ -169,8 +169,8 @@ namespace BL.Compile.Definitions.CPElement
         {
             ICPField newField = Activator.CreateInstance(this.GetType()) as ICPField;
             newField.FieldName = this.Name;
-            (newField as ICPElement).Layout = this.Layout;
-            newField.CPValue = this.valueIsEqualNull ? (object)BL.Compile.Interface.CPValue.CPValue.NullValue : this.CPValue;
+            newField.Layout = this.Layout;
+            newField.CPValue = this.valueIsEqualNull ? BL.Compile.Interface.CPValue.CPValue.NullValue : this.CPValue;
 
             return newField;
         }
