@@ -236,7 +236,7 @@ namespace BL.Compile.Core.BLVisitor
             }
 
             Utility.Utilities.CopyBLField2CPField(field, cpField);
-            var container = (cpField as ICPElement).Parent as ICPFieldContainer;
+            var container = cpField.Parent as ICPFieldContainer;
             container.Marked = true;
             var record = (container as ICPListEntry)?.Parent as ICPFieldContainer;
             if (record != null)

@@ -67,7 +67,7 @@ namespace BL.Compile.Core.CPHandler
 
             logHelper.LogStartItemData(provider.Logger, stream.Position, itemDataSize);
             var typeOfItem = structureType == ItemStructureType.ListListlet
-                ? (IshType)(itCtx.blkLayout as ListLayout).ListletType
+                ? (itCtx.blkLayout as ListLayout).ListletType
                 : itCtx.ishType;
             if (this.HasIndicator(typeOfItem.Partition))
             {

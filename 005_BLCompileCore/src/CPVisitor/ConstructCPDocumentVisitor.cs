@@ -50,7 +50,7 @@ namespace BL.Compile.Core.CPVisitor
                     field.CPValue = new IshItemName(0);
                 }
 
-                Loger.Debug("Assign CP field " + (field as ICPElement).FullName + " to default <" + field.CPValue + ">");
+                Loger.Debug("Assign CP field " + field.FullName + " to default <" + field.CPValue + ">");
             }
 
             return context;

@@ -48,7 +48,7 @@ namespace BL.Compile.Core.CPVisitor
                 {
                     // A sync reference is checked first, so it wins over the BL-reference branch
                     // even when a BL field is present.
-                    int ishType = ((field as ICPElement).Layout as ItemReferenceFieldLayout).ReferencedIshType.Value;
+                    int ishType = (field.Layout as ItemReferenceFieldLayout).ReferencedIshType.Value;
 
                     this.VisitSyncReferenceField(field, cpDoc, ishType);
                 }
@@ -64,7 +64,7 @@ namespace BL.Compile.Core.CPVisitor
                       && (field as AbstractCPElement).Layout is ByteArrayFieldLayout
                       && field.CPValue == null)
                 {
-                    Loger.Debug("null byte array field: " + (field as ICPElement).FullName);
+                    Loger.Debug("null byte array field: " + field.FullName);
                     // A byte-array field with no value is given a single zero byte, so packing
                     // always has a value for it.
                     field.CPValue = (byte)0;
@@ -125,7 +125,7 @@ namespace BL.Compile.Core.CPVisitor
         private static void VisitSyncReferenceFieldIshTypeParentIndex(ICPField field, ICPDocument cpDoc, int ishType)
         {
             // consider as same index
-            int recIdx = ((field as ICPElement).Parent as ICPRecord).Index;
+            int recIdx = (field.Parent as ICPRecord).Index;
             ICPBlockType blkType = cpDoc[ishType];
             if (blkType == null)
             {
@@ -214,15 +214,15 @@ namespace BL.Compile.Core.CPVisitor
             int referIshType = -1;
             IshItemName itemName;
 
-            if ((field as ICPElement).Layout is ReferenceFieldLayout)
+            if (field.Layout is ReferenceFieldLayout)
             {
-                referIshType = ((field as ICPElement).Layout as ReferenceFieldLayout).ReferencedIshType.Value;
+                referIshType = (field.Layout as ReferenceFieldLayout).ReferencedIshType.Value;
 
                 itemName = this.ReferenceTracker.FindReferenceMap(refRec, field.CPDocument, referIshType);
             }
-            else if ((field as ICPElement).Layout is DynamicItemReferenceFieldLayout)
+            else if (field.Layout is DynamicItemReferenceFieldLayout)
             {
-                DynamicItemReferenceFieldLayout refLayout = (field as ICPElement).Layout as DynamicItemReferenceFieldLayout;
+                DynamicItemReferenceFieldLayout refLayout = field.Layout as DynamicItemReferenceFieldLayout;
 
                 // if IshType is not set, it means "ReferencedIshType" is not defined in Excel
                 // but we should fill it for future use during packing
@@ -250,7 +250,7 @@ namespace BL.Compile.Core.CPVisitor
             {
                 // An index reference also stores the referenced record's number, truncated to 16
                 // bits by the cast.
-                field.CPValue = new IndexReferenceField((field as ICPElement).Layout as IndexReferenceFieldLayout, itemName, (ushort)refRec.RecNum);
+                field.CPValue = new IndexReferenceField(field.Layout as IndexReferenceFieldLayout, itemName, (ushort)refRec.RecNum);
                 Loger.Debug("Packing - Resolved index reference <" + field.FieldName + "> to " + itemName + ":" + (ushort)refRec.RecNum);
             }
             else
@@ -269,7 +269,7 @@ namespace BL.Compile.Core.CPVisitor
                     {
                         // An unresolved prepend value packs as an empty index reference: item zero
                         // and index zero.
-                        field.CPValue = new IndexReferenceField((field as ICPElement).Layout as IndexReferenceFieldLayout, new IshItemName(0), 0);
+                        field.CPValue = new IndexReferenceField(field.Layout as IndexReferenceFieldLayout, new IshItemName(0), 0);
                     }
                     else
                     {
@@ -299,7 +299,7 @@ namespace BL.Compile.Core.CPVisitor
 
             public override object BeginVisitRecord(ICPRecord record, object context)
             {
-                ListLayout blkType = (record as ICPElement).Layout as ListLayout;
+                ListLayout blkType = record.Layout as ListLayout;
                 // A dynamic-size list arrives from the construct visitor with all its bytes in the
                 // first entry's field. It is split here, before the record's children are visited.
                 if (blkType != null && blkType.IsDynamicSizeData())
@@ -347,12 +347,12 @@ namespace BL.Compile.Core.CPVisitor
 
         private bool IsIndexReference(ICPRefField cpF)
         {
-            return (cpF as ICPElement).Layout is IndexReferenceFieldLayout;
+            return cpF.Layout is IndexReferenceFieldLayout;
         }
 
         private bool IsSyncReference(ICPField cpF)
         {
-            ICPElement cpE = cpF as ICPElement;
+            ICPElement cpE = cpF;
             // Only item-reference layouts with a Synchronised relationship count as sync
             // references.
             return (cpF is ICPRefField)
@@ -362,7 +362,7 @@ namespace BL.Compile.Core.CPVisitor
 
         private int GetReferIshType(ICPRefField field)
         {
-            ItemReferenceFieldLayout referenceFieldLayout = (field as ICPElement).Layout as ItemReferenceFieldLayout;
+            ItemReferenceFieldLayout referenceFieldLayout = field.Layout as ItemReferenceFieldLayout;
             return referenceFieldLayout.ReferencedIshType.Value;
         }
     }

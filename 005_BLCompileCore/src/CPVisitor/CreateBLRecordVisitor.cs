@@ -58,7 +58,7 @@ namespace BL.Compile.Core.CPVisitor
         /// </summary>
         public override object VisitField(BL.Compile.Interface.ICPField field, object context)
         {
-            var cpRecord = (field as BL.Compile.Interface.ICPElement).Parent;
+            var cpRecord = field.Parent;
 
             // A field must sit directly under a record or a list entry; any other parent is
             // rejected as obsolete.
@@ -81,7 +81,7 @@ namespace BL.Compile.Core.CPVisitor
                     field.BLPath = blFld.Parent.FullName;
                     field.BLField = blFld;
 
-                    Loger.Debug("Unpacking BLField - " + blFld.FullName + " = " + blFld.CPValue?.ToString() + " mapped to " + (field as BL.Compile.Interface.ICPElement).FullName);
+                    Loger.Debug("Unpacking BLField - " + blFld.FullName + " = " + blFld.CPValue?.ToString() + " mapped to " + field.FullName);
 
                     BL.Compile.Core.Utility.Utilities.TrackIshItemBLRecsetMap(parentRecord, blFld.Parent as IRecord, ReferenceTracker);
 
@@ -230,7 +230,7 @@ namespace BL.Compile.Core.CPVisitor
 
             var resolver = contextFinder.FindBLListEntryResolver(entryName) as BL.Compile.Interface.FindMappedBLRecsetForCPListEntry;
 
-            Loger.Debug("CPListEntry " + (entry as BL.Compile.Interface.ICPElement).FullName + " mapped to: ");
+            Loger.Debug("CPListEntry " + entry.FullName + " mapped to: ");
 
             var resolverName = nameof(contextFinder.ExecuteBLDefaultResolver); 
             try
@@ -370,7 +370,7 @@ namespace BL.Compile.Core.CPVisitor
         /// </summary>
         private object ConvertCPValue2BL(BL.Compile.Interface.ICPField cpFld)
         {
-            var fldLayout = (cpFld as BL.Compile.Interface.ICPElement).Layout as FieldLayout; 
+            var fldLayout = cpFld.Layout as FieldLayout; 
             if (fldLayout is ItemReferenceFieldLayout)
             {
                 var refRelation = (fldLayout as ItemReferenceFieldLayout).Relationship;

@@ -42,7 +42,7 @@ namespace BL.Compile.Core.CPVisitor
         {
 
             var parentItemContext = context as ItemContext;
-            Loger.Debug("Packing field<" + (field as BL.Compile.Interface.ICPElement).FullName + ">: " + field.CPValue?.ToString() + " - " + field.BLValue?.ToString() + " - " + field.BLPath);
+            Loger.Debug("Packing field<" + field.FullName + ">: " + field.CPValue?.ToString() + " - " + field.BLValue?.ToString() + " - " + field.BLPath);
             _cpWriter.WriteBlockBodyField(parentItemContext, field);
 
             return context;

@@ -158,7 +158,7 @@ namespace BL.Compile.Core.CPVisitor
                         refValue.IshItemName = ishItemName;
                         // The index is truncated to int after reading; the size check below uses
                         // the untruncated value.
-                        refValue.ReferenceIndex = (int)refIndexField.Value;
+                        refValue.ReferenceIndex = refIndexField.Value;
                         bool needResolvePrependValue = ishItemName == IshItemName.Null;
 
                         if (ishItemName != IshItemName.Null)
@@ -179,7 +179,7 @@ namespace BL.Compile.Core.CPVisitor
                                         string.Format(CultureInfo.InvariantCulture, "Referred target recset is too small for index reference field: {0}. {1} < {2}", refField?.FullName, referRecSet.Count(), refIndexField.Value + 1
                                     ));
                                 }
-                                refValue.ReferRecord = referRecSet[(int)refIndexField.Value];
+                                refValue.ReferRecord = referRecSet[refIndexField.Value];
                                 CompileUtility.SetupBLReference(refField, refValue.ReferRecord);
                                 Loger.Debug("Resolved BL/CP Index Reference field-" + refField.FullName + " => " + refValue.ReferRecord.FullName);
                             }
@@ -199,7 +199,7 @@ namespace BL.Compile.Core.CPVisitor
                                         string.Format(CultureInfo.InvariantCulture, "Referred target recset is too small for index reference field: {0}. {1} < {2}", refField?.FullName, referRecSet.Count(), refIndexField.Value + 1
                                     ));
                                     }
-                                    refValue.ReferRecord = referRecSet[(int)refIndexField.Value];
+                                    refValue.ReferRecord = referRecSet[refIndexField.Value];
                                     refValue.ResolveStatus = ResolvedStatus.UnResolved;
                                 }
                                 else

@@ -23,9 +23,9 @@ namespace BL.Compile.Core.CPVisitor
         public override object VisitField(BL.Compile.Interface.ICPField field, object context)
         {
             var partitions = context as PartitionCollection;
-            if ((field as BL.Compile.Interface.ICPElement).Layout is ItemReferenceFieldLayout)
+            if (field.Layout is ItemReferenceFieldLayout)
             {
-                var layout = (field as BL.Compile.Interface.ICPElement).Layout as ItemReferenceFieldLayout;
+                var layout = field.Layout as ItemReferenceFieldLayout;
                 switch(layout.Relationship)
                 {
                     case ReferenceRelationship.AssumedLink:
@@ -80,9 +80,9 @@ namespace BL.Compile.Core.CPVisitor
                 {
                     throw new ArgumentNullException("field", string.Format(CultureInfo.InvariantCulture, "Cannot found Block Record: {0}[{1}]", ishName, referIshId));
                 }
-                var syncRefCPRecord = (field as BL.Compile.Interface.ICPElement).Parent as ICPRecord;
+                var syncRefCPRecord = field.Parent as ICPRecord;
                 referCPRecord.SyncRefCPRecord = syncRefCPRecord;
-                Loger.Debug("Block " + (referCPRecord as BL.Compile.Interface.ICPElement).FullName + " is embedded to " + (syncRefCPRecord as BL.Compile.Interface.ICPElement).FullName);
+                Loger.Debug("Block " + referCPRecord.FullName + " is embedded to " + syncRefCPRecord.FullName);
             }
             else
             {

@@ -21,8 +21,8 @@ namespace BL.Compile.Core.CPVisitor
         /// </summary>
         public override object VisitField(BL.Compile.Interface.ICPField field, object context)
         {
-            if((field as BL.Compile.Interface.ICPElement).Layout is ItemReferenceFieldLayout && 
-                ((field as BL.Compile.Interface.ICPElement).Layout as ItemReferenceFieldLayout).Relationship == ReferenceRelationship.AssumedLink)
+            if(field.Layout is ItemReferenceFieldLayout && 
+                (field.Layout as ItemReferenceFieldLayout).Relationship == ReferenceRelationship.AssumedLink)
             {
                 // Values that are not an IshItemName, including null, are left as they are.
                 if(field.CPValue is BL.Compile.Interface.IshItemName && ((BL.Compile.Interface.IshItemName)field.CPValue).Type != 0)

@@ -14,7 +14,7 @@ namespace BL.Compile.Core.CPVisitor
             if(field.CPValue == null)
             {
                 field.AssignToDefault(); 
-                Loger.Debug("Assign CP field " + (field as BL.Compile.Interface.ICPElement).FullName + " to default <" + field.CPValue?.ToString() + ">"); 
+                Loger.Debug("Assign CP field " + field.FullName + " to default <" + field.CPValue?.ToString() + ">"); 
             }
             return context; 
         }

@@ -165,7 +165,7 @@ namespace BL.Compile.Core.Encodings
             }
             else if (charValue >= 97 && charValue <= 102)
             {
-                binaryCodedValue = (byte)((int)charValue - 97 + 10);
+                binaryCodedValue = (byte)(charValue - 97 + 10);
             }
             else
             {
@@ -174,7 +174,7 @@ namespace BL.Compile.Core.Encodings
                     throw new EncoderFallbackException();
                 }
 
-                binaryCodedValue = (byte)((int)charValue - 65 + 10);
+                binaryCodedValue = (byte)(charValue - 65 + 10);
             }
 
             return binaryCodedValue;

@@ -82,7 +82,7 @@ namespace BL.Compile.Core.Ish
             stream.InternalGetOriginAndLength(out var origin, out _);
             // Offsets are absolute in the shared buffer, so the stream's origin is added to its
             // position.
-            var position = (long)origin + stream.Position;
+            var position = origin + stream.Position;
 
             var headerDataOffset = -1;
             var headerEntriesOffset = -1;

@@ -89,7 +89,7 @@ namespace BL.Compile.Core.Ish
             var buffer = stream.InternalGetBuffer();
             stream.InternalGetOriginAndLength(out var origin, out _);
             // Absolute offset in the shared buffer: the stream's origin plus its position.
-            var position = (long)origin + stream.Position;
+            var position = origin + stream.Position;
 
             var headerDataOffset = -1;
             var headerEntriesOffset = -1;
@@ -128,7 +128,7 @@ namespace BL.Compile.Core.Ish
               headerCapacity,
               listletCapacity,
               this.CreateBufferStream(buffer, headerDataOffset, headerLength),
-              (ushort)headerCount,
+              headerCount,
               this.CreateBufferStream(buffer, headerEntriesOffset, headerEntriesLength),
               listLength,
               firstListletName,

@@ -157,11 +157,11 @@ namespace BL.Compile.Core.Utility
             {
                 // The null check keeps an id that is already assigned, so a second call does not
                 // take another id.
-                if (((ICPFieldContainer)(cpItem as ICPRecord)).IshItem == null)
+                if ((cpItem as ICPRecord).IshItem == null)
                 {
-                    ((ICPFieldContainer)(cpItem as ICPRecord)).IshItem = GetIshItemNameByRecord(cpItem as ICPRecord);
+                    (cpItem as ICPRecord).IshItem = GetIshItemNameByRecord(cpItem as ICPRecord);
                 }
-                itemName = (IshItemName)((ICPFieldContainer)(cpItem as ICPRecord)).IshItem;
+                itemName = (IshItemName)(cpItem as ICPRecord).IshItem;
             }
         }
 
@@ -180,7 +180,7 @@ namespace BL.Compile.Core.Utility
                 if (ishitemHandler == null)
                 {
                     var cpRec = ((cpItem as ICPListEntry).Parent as ICPRecord);
-                    itemName = new IshItemName((cpRec.Layout as ListLayout).HeaderType.Value, (cpRec as ICPRepeatableItem<ICPField>).Index);
+                    itemName = new IshItemName((cpRec.Layout as ListLayout).HeaderType.Value, cpRec.Index);
                 }
                 else
                 {
@@ -348,17 +348,17 @@ namespace BL.Compile.Core.Utility
 
         public static CompositeLayout GetIshTypeLayout(CompositeType ishType)
         {
-            return ((IshType)ishType).Partition.Layouts.Find(ishType);
+            return ishType.Partition.Layouts.Find(ishType);
         }
 
         public static ListLayout GetIshTypeLayout(ListHeaderType ishType)
         {
-            return ((IshType)ishType).Partition.Layouts.Find(ishType);
+            return ishType.Partition.Layouts.Find(ishType);
         }
 
         public static Partition GetIshTypePartition(IshType ishtype)
         {
-            return ((IshType)ishtype).Partition;
+            return ishtype.Partition;
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace BL.Compile.Core.Utility
         public static IshType GetIshTypeFromFieldLayout(FieldLayout fieldLayout)
         {
             // Uses the first Ish type of the structure that owns the field's data area.
-            return ((fieldLayout.Parent as DataAreaLayout).Parent as StructureLayout).IshTypes[0];
+            return fieldLayout.Parent.Parent.IshTypes[0];
         }
 
         /// <summary>

@@ -236,7 +236,7 @@ namespace BL.Compile.Core.Ish.Layouts
 
                 // The read above advanced the stream by one byte, so the position is set back to
                 // the field offset before this write.
-                ioProvider.Writer.BaseStream.WriteByte((Byte)newValue);
+                ioProvider.Writer.BaseStream.WriteByte(newValue);
             }
             else
             {

@@ -1213,7 +1213,7 @@ namespace BL.Compile.Core.Ish.Layouts
 
             // The type goes in the high 16 bits and the id in the low 16. For example, type 2 and
             // id 5 give 0x00020005.
-            IshItemName itemName = new IshItemName((int)typeValue << 16 | (int)idValue);
+            IshItemName itemName = new IshItemName(typeValue << 16 | idValue);
 
             var field = new ItemReferenceField(layout, itemName);
             unpackedFields.Add(field);

@@ -302,7 +302,7 @@ namespace BL.Compile.Core.Ish.Loggers
             // The data and index arguments are not written.
             WriteStartFieldElement(value.GetType().Name, name, offset, count);
             writer.WriteAttributeString("encoding", encoding);
-            writer.WriteValue((int)value);
+            writer.WriteValue(value);
             WriteEndFieldElement();
         }
 
@@ -315,7 +315,7 @@ namespace BL.Compile.Core.Ish.Loggers
             writer.WriteEndAttribute();
             // Logs the hex digit of the chosen nibble, taken from the raw byte; value is not
             // logged. For example, data 0x3A gives '3' upper and 'A' lower.
-            writer.WriteValue((int)GetBinHexValue(data, upperNibble));
+            writer.WriteValue(GetBinHexValue(data, upperNibble));
 
             WriteEndFieldElement();
         }
