@@ -292,7 +292,7 @@ namespace BL.Compile.Interface
         public static void SetupCompileReference(IRefField refFld, IRecord refRecord)
         {
             SetupBLReference(refFld, refRecord);
-            ((IField)refFld).CPValue = new ReferenceValue { ResolveStatus = ResolvedStatus.Resolved, ReferRecord = refRecord };
+            refFld.CPValue = new ReferenceValue { ResolveStatus = ResolvedStatus.Resolved, ReferRecord = refRecord };
         }
 
         /// <summary>

@@ -77,7 +77,7 @@ namespace BL.Compile.Interface.Converters
 				refValue.ReferenceIndex = GetPackingRefIndex(refRec);
 			}
 
-			((IField)blRef).CPValue = refValue;
+			blRef.CPValue = refValue;
 		}
 
 		/// <summary>
