@@ -57,7 +57,7 @@ namespace BL.Compile.Service
                 {
                     continue;
                 }
-                result.ResultItems.Add(((INodeInteraction)item).InvalidError);
+                result.ResultItems.Add(item.InvalidError);
             }
 
             foreach (var item in msgSender.Messages)
@@ -558,11 +558,11 @@ namespace BL.Compile.Service
                     // List.Remove drops only the first match. A type listed twice in the required
                     // list therefore needs two blocks of that type before both entries are
                     // cleared. Block types that are not in the list are ignored.
-                    if (blockTypeListMustContainOne.Contains((int)block.BlockType))
+                    if (blockTypeListMustContainOne.Contains(block.BlockType))
                     {
                         // Remove the block from the list because we found
                         // it in the PBA.
-                        blockTypeListMustContainOne.Remove((int)block.BlockType);
+                        blockTypeListMustContainOne.Remove(block.BlockType);
                     }
                 }
             }
