@@ -195,7 +195,7 @@ namespace BL.Constructor.Service
                     }
                     catch (Exception ex)
                     {
-                        BlLogManager.GetLogger("Exception_Logger").Error(ex, "GetStructureWithChildNode", (string)null);
+                        BlLogManager.GetLogger("Exception_Logger").Error(ex, "GetStructureWithChildNode", null);
                     }
                 }
 
