@@ -590,7 +590,7 @@ namespace BL.Core
             {
                 // Instances under the given top record are ignored, so only non-empty instances
                 // elsewhere count.
-                if ((emSet as IRecSet).TotalNum > 0 && (emSet as BLNode).TopRecord != topRecord)
+                if (emSet.TotalNum > 0 && (emSet as BLNode).TopRecord != topRecord)
                 {
                     return false;
                 }
@@ -669,7 +669,7 @@ namespace BL.Core
                 return ret.ToString();
             }
 
-            ret.AppendLine(string.Format((IFormatProvider)CultureInfo.InvariantCulture, "CP Version {0}", this.CPVersion.ToString()));            
+            ret.AppendLine(string.Format(CultureInfo.InvariantCulture, "CP Version {0}", this.CPVersion.ToString()));            
 
             IRecord radioModelRecord = Root.GetRadioIdentityModelOptionRecord("VirtualRadioModel");
             if (radioModelRecord != null)
@@ -679,7 +679,7 @@ namespace BL.Core
                     IField field = node as IField;
                     if (field != null)
                     {
-                        ret.AppendLine(string.Format((IFormatProvider)CultureInfo.InvariantCulture, " Field: [{0}] Value: [{1}] ", field.URIName(), field.StrValueCultureInsensitive));
+                        ret.AppendLine(string.Format(CultureInfo.InvariantCulture, " Field: [{0}] Value: [{1}] ", field.URIName(), field.StrValueCultureInsensitive));
                     }
                 }
             }
@@ -1171,13 +1171,13 @@ namespace BL.Core
                 // group of commands sharing one CmdFlag.
                 foreach (Command command in undoStack)
                 {
-                    tmpObject = command as Command;
+                    tmpObject = command;
                     if (currentOperateFlag != tmpObject.CmdFlag)
                     {
                         break;
                     }
 
-                    returnList.Add(tmpObject.TargetObject as BLNode);
+                    returnList.Add(tmpObject.TargetObject);
                 }
             }
             return returnList;

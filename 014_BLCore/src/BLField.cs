@@ -269,7 +269,7 @@ namespace BL.Core
             }
             else if (this.TopRecSet.IsWeakTypeTable)
             {
-                weakField = ((INodePath)this.TopRecord).GetField(this.TopRecSet.WeakTypeFieldName) as IListField;
+                weakField = this.TopRecord.GetField(this.TopRecSet.WeakTypeFieldName) as IListField;
             }
 
             return weakField;
@@ -1680,7 +1680,7 @@ namespace BL.Core
                 }
 
                 // SW 6446，6447 key field no need checking
-                if (((IField)(this as IStrField)).IsKeyField)
+                if ((this as IStrField).IsKeyField)
                 {
                     return false;
                 }

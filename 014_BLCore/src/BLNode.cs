@@ -2847,7 +2847,7 @@ namespace BL.Core
         /// <param name="constraint">BL constraint to run</param>
         /// <param name="propertyName">Always the property name invocate current constraint</param>
         protected bool CallConstraint<V>(ConsMethodInfo constraint, string propertyName, ref V target, ConstraintLevel level = ConstraintLevel.CTR_UPDATE) =>
-            CallConstraint<V>(constraint, propertyName, ref target, level, (object[])null);
+            CallConstraint<V>(constraint, propertyName, ref target, level, null);
 
         protected bool CallConstraint<V>(ConsMethodInfo constraint, string propertyName, ref V target, object[] parameters, ConstraintLevel level = ConstraintLevel.CTR_UPDATE) =>
             CallConstraint<V>(constraint, propertyName, ref target, level, parameters);
@@ -3104,7 +3104,7 @@ namespace BL.Core
         private IRecSet GetRecSetByAbsOrRelPathEx(string path)
         {
             ConManager.ConsChecking.CheckIfAllowToAccessRecSetByAbsPath(this, path);
-            return GetSet(path) as IRecSet;
+            return GetSet(path);
         }
 
         /// <summary>
@@ -3114,10 +3114,10 @@ namespace BL.Core
         {
             if (!(this is IRecord))
             {
-                return parent.GetSet(setName) as IRecSet;
+                return parent.GetSet(setName);
             }
 
-            return GetSet(setName) as IRecSet;
+            return GetSet(setName);
         }
 
         public virtual IList<IRecord> ChildRecords { get; }

@@ -279,7 +279,7 @@ namespace BL.Core
             // Parent is set to this set, and the child goes into the default record. That record
             // holds the structure every record is built from.
             child.Parent = this;
-            (defRecord as BLNode).AddChild(child);
+            defRecord.AddChild(child);
             if (child is IRecSet)
             {
                 // Nested sets are registered with the document's set dictionary.
@@ -378,7 +378,7 @@ namespace BL.Core
             int childIndex = Convert.ToInt32(name, CultureInfo.InvariantCulture);
             if((childIndex >= 0) && (childIndex < recArray.Count))
             {
-                return (INode)recArray[childIndex];
+                return recArray[childIndex];
             }
             else
             {
@@ -889,7 +889,7 @@ namespace BL.Core
                 if (realSet.RecSetType == SetType.EmbeddedSet)
                 {
                     // no check for an empty embedded set, unless current configuration is WiMVO
-                    if (!(realSet.DocumentInternal as IBLDocument).IsCurConfiguationWiMVO)
+                    if (!realSet.DocumentInternal.IsCurConfiguationWiMVO)
                     {
                         return true;
                     }
@@ -1910,7 +1910,7 @@ namespace BL.Core
             }
 
             //1. Go to the default record, add the node
-            (defRecord as BLNode).AddChild(node);
+            defRecord.AddChild(node);
 
             //2. travel from top to other records , and add the node in each record
             using (Visitor visitor = new AddNodeIntoStructVisitor(Name, node as BLNode))
@@ -2430,7 +2430,7 @@ namespace BL.Core
             {
                 // no check for other configruation number less than min number, if current configuration is WiMVO
                 // the configuration version of this recodset less than the configuration version of document 
-                if ((recSet.DocumentInternal as IBLDocument).IsCurConfiguationWiMVO
+                if (recSet.DocumentInternal.IsCurConfiguationWiMVO
                     && GlobalUtility.CompareVersion(recSet.OriginalVersion, recSet.Document.OriginalConfigurationVersion) > 0)
                 {
                     return true;
@@ -2991,7 +2991,7 @@ namespace BL.Core
                 //Record the node sensing by order
                 if (CurrentValidatingObj is IField || CurrentValidatingObj is IRecord || CurrentValidatingObj is IRecSet)
                 {
-                    INode latNode = CurrentValidatingObj as INode;
+                    INode latNode = CurrentValidatingObj;
 
                     // A node that already depends on the whole set needs no per-record entry.
                     if (LatNodeDic.ContainsKey(latNode))
@@ -3180,7 +3180,7 @@ namespace BL.Core
             {
                 foreach (IRefField amRf in referAms)
                 {
-                    CheckIfNeedToValidate(amRf as INode, emSet);
+                    CheckIfNeedToValidate(amRf, emSet);
                 }
             }
 
@@ -3705,7 +3705,7 @@ namespace BL.Core
             // Records from before+1 on shifted by one and are renumbered.
             UpdateRecNum(before + 1);
 
-            return ((IRecord)newRecord).ToRecordsArray();
+            return newRecord.ToRecordsArray();
         }
         #endregion
 

@@ -508,7 +508,7 @@ namespace BL.Core
                 return false;
             }
 
-            return IsValidRecord(((INode)record.RecSet).Name, record);
+            return IsValidRecord(record.RecSet.Name, record);
         }
 
         /// <summary>
@@ -622,7 +622,7 @@ namespace BL.Core
                 if (this.ConValidSelRecord.Count > 0)
                 {
                     return avaiRecords.Where(
-                        rec => this.IsValidRecord(((INode)rec.RecSet).Name, rec)).ToList();
+                        rec => this.IsValidRecord(rec.RecSet.Name, rec)).ToList();
                 }
 
                 return avaiRecords;
@@ -896,7 +896,7 @@ namespace BL.Core
                         if (docRecord != null)
                         {
                             this._selRecord = docRecord;
-                            this._curRefSetType = ((INode)docRecord.RecSet).Name;
+                            this._curRefSetType = docRecord.RecSet.Name;
                             return;
                         }
                     }
@@ -937,12 +937,12 @@ namespace BL.Core
                     // The value is rewritten with the found record's UUID so that InternalValue
                     // and _selRecord.UUID match, which ValidateInternal requires.
                     this.InternalValue = refRecord.UUID;
-                    this._curRefSetType = ((INode)refRecord.RecSet).Name;
+                    this._curRefSetType = refRecord.RecSet.Name;
                 }
             }
             catch (LegacyCommonException commonException)
             {
-                var code = ((CommonException)commonException).ErrorCode;
+                var code = commonException.ErrorCode;
                 switch (code)
                 {
                     case (int)CommonErrorCode.FieldReferMissing:
@@ -1019,7 +1019,7 @@ namespace BL.Core
                     return false;
                 }
 
-                if (_selRecord != null && !IsValidRecord(((INode)_selRecord.RecSet).Name, _selRecord))
+                if (_selRecord != null && !IsValidRecord(_selRecord.RecSet.Name, _selRecord))
                 {
                     return false;
                 }
@@ -1413,7 +1413,7 @@ namespace BL.Core
         /// </returns>
         private bool IsCheckableRecord(IRecord record)
         {
-            var checkSetType = ((INode)record.RecSet).Name;
+            var checkSetType = record.RecSet.Name;
             if (this.CurReferSetType == checkSetType)
             {
                 return true;

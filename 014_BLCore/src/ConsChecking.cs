@@ -378,7 +378,7 @@ namespace BL.Core
             // The cast assumes the node is an IField. A virtual or radio-specific field with a
             // passive value setter may only be read by its own rule, unless
             // AccessVirtualValueField is set.
-            if(node.IsVirtualOrRadioSpecific && ((IField) (node as IFieldHelper)).ConPassiveValueSetter != null)
+            if(node.IsVirtualOrRadioSpecific && (node as IFieldHelper).ConPassiveValueSetter != null)
             {
                 if ((mi.ConstraintExceptionType & ConstraintAllowException.AccessVirtualValueField) ==
                     ConstraintAllowException.AccessVirtualValueField)

@@ -23,8 +23,8 @@ namespace BL.Core  {
                 return;
             }
 
-            if (!_lstSetNames.Contains(((INode)set).Name)) {
-                _lstSetNames.Add(((INode)set).Name);
+            if (!_lstSetNames.Contains(set.Name)) {
+                _lstSetNames.Add(set.Name);
             }
         }
     }

@@ -50,15 +50,15 @@ namespace BL.Core
         {
             if ( flag )
             {
-                ( targetObject as BLNode ).Valid = newValue;
+                targetObject.Valid = newValue;
 
-                ( targetObject as BLNode ).InvalidError = _newInvalidError;
+                targetObject.InvalidError = _newInvalidError;
             }
             else
             {
-                ( targetObject as BLNode ).InvalidError = _oldInvalidError;
+                targetObject.InvalidError = _oldInvalidError;
 
-                ( targetObject as BLNode ).Valid = oldValue;
+                targetObject.Valid = oldValue;
             }
         }
 
