@@ -232,8 +232,8 @@ namespace BL.Core.Interface
                 {
                     dValues[rowIndex] = new double[]
                     {
-                        (double)iValues[rowIndex][0],
-                        (double)iValues[rowIndex][1]
+                        iValues[rowIndex][0],
+                        iValues[rowIndex][1]
                     };
                 }
             }
@@ -259,8 +259,8 @@ namespace BL.Core.Interface
                 {
                     dcValues[rowIndex] = new decimal[]
                     {
-                        (decimal)Convert.ToInt32(dValues[rowIndex][0]),
-                        (decimal)Convert.ToInt32(dValues[rowIndex][1])
+                        Convert.ToInt32(dValues[rowIndex][0]),
+                        Convert.ToInt32(dValues[rowIndex][1])
                     };
                 }
             }
