@@ -98,7 +98,7 @@ namespace BL.DBUpgrade
                 return deletedReferenceFields;
             }
 
-            HashSet<string> newRecordProps = new HashSet<string>(((DBNode)this.setStructures.GetNewRecord(setName)).ChildNodesList.Select(x => x.Name));
+            HashSet<string> newRecordProps = new HashSet<string>(this.setStructures.GetNewRecord(setName).ChildNodesList.Select(x => x.Name));
 
             if (oldRecord.ChildNodesList != null)
             {
@@ -225,7 +225,7 @@ namespace BL.DBUpgrade
         {
             foreach (var recordDataCarrier in saveData.SyncRecords)
             {
-                var sourceRecordDataCarrier = recordDataCarrier.Value as SyncDataSourceRecordDataCarrier;
+                var sourceRecordDataCarrier = recordDataCarrier.Value;
                 if (sourceRecordDataCarrier != null)
                 {
                     sourceRecordDataCarrier.IsNeedSyncHOptionData = true;
