@@ -498,7 +498,7 @@ namespace BL.Operations
         }
         private SpellCheckResult SpellCheck(UpdatedData updatedData)
         {
-            SpellCheckResult res = (OperationFactory.Instance as ICompileOperation).SpellCheck(updatedData.UpdatedDoc, (MVOEntry)null);
+            SpellCheckResult res = (OperationFactory.Instance as ICompileOperation).SpellCheck(updatedData.UpdatedDoc, null);
             // The UUIDs of the records added while filling missing ones are handed back, so the
             // caller can tell them apart from user records.
             res.ComplementRecordUuids = updatedData.MissedRecordUuids;

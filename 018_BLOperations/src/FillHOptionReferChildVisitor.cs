@@ -35,7 +35,7 @@ namespace BL.Operations
 				return ;
 			}
 
-			IRecord record = refField.SelRecord as IRecord;
+			IRecord record = refField.SelRecord;
 			if (record == null)
 			{
 				return ;

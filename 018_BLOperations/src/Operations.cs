@@ -154,7 +154,7 @@ namespace BL.Operations
                 DocumentFactorySingleTon.Factory.BeginEditDocument(newDoc);
             }
 
-            var cloneRecSet = ((INodePath)newDoc.Root).GetRecSetOfTopLevel("GeneralSettings");
+            var cloneRecSet = newDoc.Root.GetRecSetOfTopLevel("GeneralSettings");
 
             // An empty first GeneralSettings record is recorded with hashes of the document,
             // record and default record, so the broken object can be traced later. The chain of
@@ -375,7 +375,7 @@ namespace BL.Operations
                         {
                             if (recordsDic.ContainsKey(item.Key.ToString()))
                             {
-                                recordsDic[item.Key.ToString()].OrignalMinimumOption = ((DBNodeDataModels.SyncDataSourceOfRecord)item.Value).HOptionData;
+                                recordsDic[item.Key.ToString()].OrignalMinimumOption = item.Value.HOptionData;
                             }
                         }
                     }
@@ -614,7 +614,7 @@ namespace BL.Operations
                 }
                 // A document counts as new when its first Configs record was created in this
                 // session. A null document or set mode is rejected beforehand.
-                return (((doc.Root as INodePath).GetNode("Configs") as IRecSet)[0].CreateRel == CreateRelationship.Created);
+                return ((doc.Root.GetNode("Configs") as IRecSet)[0].CreateRel == CreateRelationship.Created);
             }
             catch (Exception ex)
             {
@@ -1107,7 +1107,7 @@ namespace BL.Operations
                 }
                 // All reference fields are set in one operational action, after every batch copy
                 // has finished.
-                BatchSetFieldsValueInOneOperation(((targetRecord.RecSet as INode).Document as IBLDocument), fieldToValue);
+                BatchSetFieldsValueInOneOperation(targetRecord.RecSet.Document, fieldToValue);
             }
             return results;
         }
@@ -1201,7 +1201,7 @@ namespace BL.Operations
                             fieldToValue.Add(new KeyValuePair<IField, object>(field, orgRecordIDToCopiedRecord.Value.UUID));
                         }
                     }
-                    BatchSetFieldsValueInOneOperation(((targetRecord.RecSet as INode).Document as IBLDocument), fieldToValue);
+                    BatchSetFieldsValueInOneOperation(targetRecord.RecSet.Document, fieldToValue);
                 }
             }
 
@@ -1519,7 +1519,7 @@ namespace BL.Operations
                 {
                     throw new ArgumentException($"{nameof(doc.DocMode)} is {DocMode.Configuration}");
                 }
-                IRecSet recset = (doc.Root as INodePath).GetRecSetOfTopLevel(dbNode.Name);
+                IRecSet recset = doc.Root.GetRecSetOfTopLevel(dbNode.Name);
                 DocumentUpdateUtility utility = new DocumentUpdateUtility();
                 utility.UpdateBLRecsetByAddDBNodes(recset, dbNode, false);
             }
@@ -1539,7 +1539,7 @@ namespace BL.Operations
             {
                 // A field needs its set loaded only when its current reference type appears among
                 // the dependencies of its top record set.
-                string topRecSetName = ((field as INodeInternal).TopRecSet as INode).Name;
+                string topRecSetName = (field as INodeInternal).TopRecSet.Name;
                 Dictionary<string, List<string>> depSetResult = _blOperationInternalUtility.RetrieveDependSets(curPac, new List<string> { topRecSetName });
                 if (!depSetResult.ContainsKey(topRecSetName))
                 {
@@ -1746,7 +1746,7 @@ namespace BL.Operations
                 try
                 {
                     BeginEditDocument(blDoc);
-                    AddOneRecord((blDoc.Root as INodePath).GetRecSetOfTopLevel(setName));
+                    AddOneRecord(blDoc.Root.GetRecSetOfTopLevel(setName));
                     return blDoc;
                 }
                 catch
@@ -1779,7 +1779,7 @@ namespace BL.Operations
                 try
                 {
                     BeginEditDocument(blDoc);
-                    AddOneRecordWithInputData((blDoc.Root as INodePath).GetRecSetOfTopLevel(setName), inputs);
+                    AddOneRecordWithInputData(blDoc.Root.GetRecSetOfTopLevel(setName), inputs);
                     return blDoc;
                 }
                 catch
@@ -1855,7 +1855,7 @@ namespace BL.Operations
                     globalRecset.RecSetNatureType == NatureType.ForceLoad)
                 {
                     IList<IRecord> list = new List<IRecord>();
-                    foreach(var m in (globalRecset as INode).Children)
+                    foreach(var m in globalRecset.Children)
                     {
                         if ((m is IRecord) && !(m as IRecord).ListAllReferFields().Any())
                         {
@@ -2019,7 +2019,7 @@ namespace BL.Operations
                 {
                     foreach (string mutexSet in mutexSets[recset.Name])
                     {
-                        IRecSet targetSet = (recset.Document.Root as INodePath).GetRecSetOfTopLevel(mutexSet);
+                        IRecSet targetSet = recset.Document.Root.GetRecSetOfTopLevel(mutexSet);
                         if (targetSet != null && targetSet.TotalNum > 0)
                         {
                             return false;
@@ -2143,7 +2143,7 @@ namespace BL.Operations
                     throw new ArgumentNullException(nameof(recSet), " this is not weak type recset");
                 }
 
-                return (recSet as IRecSet).GetAvailableWeakTypes(result);
+                return recSet.GetAvailableWeakTypes(result);
             }
             catch (Exception ex)
             {
@@ -2172,7 +2172,7 @@ namespace BL.Operations
                 {
                     throw new ArgumentNullException(nameof(refField));
                 }
-                IRecSet assignSet = (refField as INodePath).GetRecSetByAbsOrRelPath(refField.RecSetPath);
+                IRecSet assignSet = refField.GetRecSetByAbsOrRelPath(refField.RecSetPath);
                 AssignRecordsFromServerPool(assignSet, addedDBNode, null);
             }
             catch (Exception ex)
@@ -2286,7 +2286,7 @@ namespace BL.Operations
             {
                 foreach (string setName in recset.ShareRecNumSetLst)
                 {
-                    IRecSet set = (recset.Document.Root as INodePath).GetRecSetOfTopLevel(setName);
+                    IRecSet set = recset.Document.Root.GetRecSetOfTopLevel(setName);
                     if (set != null)
                     {
                         recsetTotalNum = recsetTotalNum + set.TotalNum;
@@ -2461,7 +2461,7 @@ namespace BL.Operations
                 // with the same name, so it can be assigned to the matching top-level set.
                 foreach (DBNode cloneNode in dbnode.ChildNodesList[0].ChildNodesList)
                 {
-                    IRecSet recSet = (doc.Root as INodePath).GetRecSetOfTopLevel(cloneNode.Name);
+                    IRecSet recSet = doc.Root.GetRecSetOfTopLevel(cloneNode.Name);
 
                     DBNode node = new DBNode(cloneNode.Name);
                     node.ChildNodesList.AddRange(cloneNode.ChildNodesList);

@@ -28,7 +28,7 @@ namespace BL.Operations
 				// Every evaluated top record must have a sync entry; a missing one throws instead
 				// of being skipped.
 				T syncTopRecord =
-					(syncRecords.ContainsKey(top) ? syncRecords[top] : null) as T;
+					syncRecords.ContainsKey(top) ? syncRecords[top] : null;
 				if (syncTopRecord == null)
 				{
 					throw new LegacyCommonException(CommonErrorCode.NullData,

@@ -345,7 +345,7 @@ namespace BL.Operations
 
                 if (docOfConfig.CurRadio != null)
                 {
-                    (((INodePath)docOfConfig.CurRadio).GetField("SetName") as IStrField).Value = emRadio.Key.SerialNumber;
+                    (docOfConfig.CurRadio.GetField("SetName") as IStrField).Value = emRadio.Key.SerialNumber;
                 }
 
                 if (!docOfConfig.IsEditMode)
@@ -451,7 +451,7 @@ namespace BL.Operations
 
                 if (docOfConfig.CurRadio != null)
                 {
-                    (((INodePath)docOfConfig.CurRadio).GetField("SetName") as IStrField).Value = emRadio.Key.SerialNumber;
+                    (docOfConfig.CurRadio.GetField("SetName") as IStrField).Value = emRadio.Key.SerialNumber;
                 }
                 docOfConfig.SetDocumentClean();
             }
