@@ -167,7 +167,7 @@ namespace BL.PackageProcessor
             {
                 // With no resource text for the gender, 0 is shown as Female and any other value
                 // as Male.
-                if (gender.Equals((byte)0))
+                if (gender.Equals(0))
                 {
                     genderValue = "Female";
                 }

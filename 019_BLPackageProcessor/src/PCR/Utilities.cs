@@ -20,7 +20,7 @@ namespace BL.PackageProcessor.PCR
         /// </summary>
         public static int CalculateMvaFilesDurantion(int fileSize, int fileCount)
         {
-            long audioBytes = (long)fileSize - (long)WaveHeaderSize * fileCount;
+            long audioBytes = fileSize - (long)WaveHeaderSize * fileCount;
             return audioBytes <= 0 ? 0 : (int)(audioBytes * 1000 / BytesPerSecond);
         }
     }
