@@ -196,7 +196,7 @@ namespace BL.RadioDataHandler.Interface
 			{
 				// Exactly one BL node is required; AssertOnlyOne throws otherwise.
 				SyncDataUtility.AssertOnlyOne(blNodes);
-				Core.Interface.INode blNode = blNodes[0] as Core.Interface.INode;
+				Core.Interface.INode blNode = blNodes[0];
 				// List fields go to CE_ListField; any other node is treated as an IField.
 				if (blNode is Core.Interface.IListField)
 				{
@@ -215,7 +215,7 @@ namespace BL.RadioDataHandler.Interface
 		public override object ConvertFromBL2EM(List<Core.Interface.INode> blNodes)
 		{
 			SyncDataUtility.AssertOnlyOne(blNodes);
-			Core.Interface.INode blNode = blNodes[0] as Core.Interface.INode;
+			Core.Interface.INode blNode = blNodes[0];
 			if (blNode is Core.Interface.IListField)
 			{
 				return new CE_ListField(My_CE_Creater, ThisMapOfSyncItem)
