@@ -51,7 +51,7 @@ namespace Pritatro.Common.Communication
                 throw new CommonException(CommonErrorCode.ErrIncorrectCommParam);
 
             // Sends from this executor run one at a time, sharing the send buffer's lock.
-            lock (((System.Collections.ICollection) this.sendBuffer).SyncRoot)
+            lock (this.sendBuffer.SyncRoot)
             {
                 HttpResponseMessage response = SendRequest(httpMsg, cp);
                 httpMsg.HandleResponse(response);
@@ -69,7 +69,7 @@ namespace Pritatro.Common.Communication
             {
                 try
                 {
-                    httpResp = httpCommPipe.RequestData(httpReq, ((BaseMessage)httpMsg).ReadTimeout);
+                    httpResp = httpCommPipe.RequestData(httpReq, httpMsg.ReadTimeout);
                 }
                 catch (Exception e)
                 {
