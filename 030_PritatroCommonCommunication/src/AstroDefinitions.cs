@@ -245,7 +245,7 @@ namespace Pritatro.Common.Communication
         /// <summary>
         /// End type of the single instance items
         /// </summary>
-        public const ushort SingleInstanceEndType = (ushort)0x7fc;
+        public const ushort SingleInstanceEndType = 0x7fc;
 
 
         /// <summary>

@@ -185,7 +185,7 @@ namespace Pritatro.Common.Communication
                 {
                     // A copy is handed out so callers cannot change the cached manifest.
                     lpFile = new byte[manifest.Length];
-                    manifest.CopyTo((System.Array)lpFile, 0);
+                    manifest.CopyTo(lpFile, 0);
                 }
             }
             catch

@@ -108,13 +108,13 @@ namespace Pritatro.Common.Communication
                         //Wap1180 -> cm6136 password
                         adr = 19;
                         wapLen = (kvp.Value.Data[1] << 8) + kvp.Value.Data[2];
-                        entries = (int)((kvp.Value.Data[11] << 8) + kvp.Value.Data[12]);
+                        entries = (kvp.Value.Data[11] << 8) + kvp.Value.Data[12];
                     }
                     else
                     {
                         //Cm8500 password
                         adr = 7;
-                        entries = (int)((kvp.Value.Data[1] << 8) + kvp.Value.Data[2]);
+                        entries = (kvp.Value.Data[1] << 8) + kvp.Value.Data[2];
                     }
 
                     CheckBlockRange(kvp.Value.Data, adr, wapLen, entries, 64, item_len - 2);
@@ -180,13 +180,13 @@ namespace Pritatro.Common.Communication
                         //Ap8533 security key password
                         adr = 94;
                         apLen = (kvp.Value.Data[1] << 8) + kvp.Value.Data[2];
-                        entries = (int)((kvp.Value.Data[11] << 8) + kvp.Value.Data[12]);
+                        entries = (kvp.Value.Data[11] << 8) + kvp.Value.Data[12];
                     }
                     else
                     {
                         //Ap860 security key password
                         adr = 7;
-                        entries = (int)((kvp.Value.Data[1] << 8) + kvp.Value.Data[2]);
+                        entries = (kvp.Value.Data[1] << 8) + kvp.Value.Data[2];
                     }
 
                     CheckBlockRange(kvp.Value.Data, adr, apLen, entries, 64, item_len - 2);
@@ -314,13 +314,13 @@ namespace Pritatro.Common.Communication
                         //Ap8533 cli command pwd
                         adr = 61;
                         apLen = (kvp.Value.Data[1] << 8) + kvp.Value.Data[2];
-                        blockCount = (int)((kvp.Value.Data[11] << 8) + kvp.Value.Data[12]);
+                        blockCount = (kvp.Value.Data[11] << 8) + kvp.Value.Data[12];
                     }
                     else
                     {
                         //Ap860 cli command pwd
                         adr = 7;
-                        blockCount = (int)((kvp.Value.Data[1] << 8) + kvp.Value.Data[2]);
+                        blockCount = (kvp.Value.Data[1] << 8) + kvp.Value.Data[2];
                     }
 
                     CheckBlockRange(kvp.Value.Data, adr, apLen, blockCount, PASSWORD_BLOCK_SIZE, item_len - 2);

@@ -207,7 +207,7 @@ namespace Pritatro.Common.Communication
                     SrecData dataRecord = srec.DataRecords[i];
                     if (dataRecord.Type == SrecType.S3)
                     {
-                        currentBytes += (int)dataRecord.DataLen;
+                        currentBytes += dataRecord.DataLen;
                         if (progressReport != null)
                         {
                             progressReport((double)currentBytes / srec.MaxDataSize);

@@ -456,7 +456,7 @@ namespace Pritatro.Common.Communication
                 if (newUpdateFile != null)
                 {
                     newUpdateFile.fileType = AstroFilePackInfo.LanguagePackType.Manifest;
-                    ((LanguagePackBase)newUpdateFile).sourceFilePath = langPackInfo.ManifestFile;
+                    newUpdateFile.sourceFilePath = langPackInfo.ManifestFile;
                     newUpdateFile.radioFilePath = null;
                     newUpdateFile.encFileName = langPackInfo.ManifestFilePath;
                 }
@@ -512,12 +512,12 @@ namespace Pritatro.Common.Communication
                 //Finds whether the some files are common between delete and write LP's
 
                 int RemovedCount = DeleteLPData.LanguagePacks.RemoveAll(lp => ((AstroFilePackInfo)lp).radioFilePath ==
-                ((LanguagePackBase)afpi).sourceFilePath);
+                afpi.sourceFilePath);
 
                 if (RemovedCount > 0)
                 {
-                    WriteLPData.LanguagePacks.RemoveAll(lp => ((LanguagePackBase)(AstroFilePackInfo)lp)
-                    .sourceFilePath == ((LanguagePackBase)afpi).sourceFilePath);
+                    WriteLPData.LanguagePacks.RemoveAll(lp => ((AstroFilePackInfo)lp)
+                    .sourceFilePath == afpi.sourceFilePath);
                 }
 
             }
@@ -607,7 +607,7 @@ namespace Pritatro.Common.Communication
                 {
                     //Write package file name
 
-                    eachWriteLpFile = ((LanguagePackBase)item).sourceFilePath;
+                    eachWriteLpFile = item.sourceFilePath;
 
                     foreach (AstroFilePackInfo deleteItem in newDelLPList)
                     {
@@ -765,7 +765,7 @@ namespace Pritatro.Common.Communication
             AstroFilePackInfo info = new AstroFilePackInfo();
 
             info.fileType = LPType;
-            ((LanguagePackBase)info).sourceFilePath = sLPFileName;
+            info.sourceFilePath = sLPFileName;
             info.radioFileSize = sSize;
             info.encFileName = sEncFileName;
             info.sourceFileId = sLpFileId;
@@ -790,7 +790,7 @@ namespace Pritatro.Common.Communication
             }
             else if (updateType == LPUpdateType.DeleteThenWriteLP || updateType == LPUpdateType.OnlyWriteNoDeleteLP)
             {
-                ((LanguagePackBase)info).sourceFilePath = sLPFileName;
+                info.sourceFilePath = sLPFileName;
             }
 
             info.radioFileSize = sSize;

@@ -23,7 +23,7 @@ namespace Pritatro.Common.Communication
             var key = new byte[radioKeyLen];
             byte temp = 0;
 
-            var lfsr = (uint)0x86BA9F59;
+            var lfsr = 0x86BA9F59;
 
             // Loop to encrypt the radio key
             for (byteIndex = 0; byteIndex < radioKeyLen; byteIndex++)
