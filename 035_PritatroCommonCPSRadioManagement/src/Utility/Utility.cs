@@ -1816,7 +1816,7 @@ namespace Pritatro.CommonCPS.RadioManagement.CommonBase.Utility
             {
                 // Without a localized resource, gender 0 shows as Female and every other value as
                 // Male.
-                if (gender.Equals((byte)0))
+                if (gender.Equals(0))
                 {
                     localizedGender = "Female";
                 }
