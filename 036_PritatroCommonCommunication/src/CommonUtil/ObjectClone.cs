@@ -28,7 +28,7 @@ namespace Pritatro.Common.Communication.CommonUtil
                 CloneStream.Position = 0;
                 // Rewinding is required; reading from the end of the stream would fail to
                 // deserialize.
-                CloneObject = (Object)BinFormatter.Deserialize(CloneStream);
+                CloneObject = BinFormatter.Deserialize(CloneStream);
             }
             catch (Exception ex)
             {
