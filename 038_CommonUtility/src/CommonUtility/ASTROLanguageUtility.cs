@@ -426,7 +426,7 @@ namespace CommonUtility
                 PackageLanguage = RFResourceRepository.ASTROResourceHelper.Instance().GetRFResourceValueByResourceID(ConvertLanguageID2LPID(lpID).Replace('-', '_'), null)
             };
 
-            ((IEntity)fakeASTROLanguagePack).Uuid = Guid.NewGuid();
+            fakeASTROLanguagePack.Uuid = Guid.NewGuid();
             // This marker version is what FilterFakeLPForTemplateMode uses to strip placeholders.
             fakeASTROLanguagePack.PackageVersion = CONST_FAKELPPACKAGE_VER;
             return fakeASTROLanguagePack;

@@ -221,7 +221,7 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.CSV
         /// <param name="hasHeaderAlias">Is there a header alias row</param>
         public void Populate(Stream stream, bool hasHeaderRow, bool hasHeaderAlias)
         {
-            Populate(stream, (Encoding)null, hasHeaderRow, hasHeaderAlias, false);
+            Populate(stream, null, hasHeaderRow, hasHeaderAlias, false);
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.ExcelFile
                 throw new FileFormatException("File is not a valid Excel format");
             }
 
-            IWorkbook workbook = fileName.EndsWith(".xlsx") ? (IWorkbook)new XSSFWorkbook() : new HSSFWorkbook();
+            IWorkbook workbook = fileName.EndsWith(".xlsx") ? new XSSFWorkbook() : new HSSFWorkbook();
 
             try
             {
@@ -137,7 +137,7 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.ExcelFile
                 throw new FileFormatException("File is not a valid Excel format");
             }
 
-            IWorkbook workbook = fileName.EndsWith(".xlsx") ? (IWorkbook)new XSSFWorkbook() : new HSSFWorkbook();
+            IWorkbook workbook = fileName.EndsWith(".xlsx") ? new XSSFWorkbook() : new HSSFWorkbook();
 
             try
             {
@@ -290,7 +290,7 @@ namespace Pritatro.CommonCPS.Common.CommonUtility.ExcelFile
                 {
                     // The workbook is loaded from the stream inside the using block, so the file
                     // is closed before the sheet is read.
-                    workbook = filePath.EndsWith(".xlsx") ? (IWorkbook)new XSSFWorkbook(fileStream) : new HSSFWorkbook(fileStream);
+                    workbook = filePath.EndsWith(".xlsx") ? new XSSFWorkbook(fileStream) : new HSSFWorkbook(fileStream);
                 }
 
                 headerList = new List<string>();
