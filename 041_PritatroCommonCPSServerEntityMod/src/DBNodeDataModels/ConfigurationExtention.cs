@@ -142,9 +142,9 @@ namespace Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels
                     cmd.Parameters["@SyncDataVersionStamp"].Value = eachRec.SyncDataVersionStamp;
                     // A parameter whose Value is null counts as not supplied and the command
                     // fails, so missing values are sent as DBNull to store SQL NULL.
-                    cmd.Parameters["@SyncDataSource"].Value = eachRec.SyncDataSource != null ? (object)eachRec.SyncDataSource : DBNull.Value;
+                    cmd.Parameters["@SyncDataSource"].Value = eachRec.SyncDataSource != null ? eachRec.SyncDataSource : DBNull.Value;
                     cmd.Parameters["@ModifiedDate"].Value = DateTime.UtcNow; 
-                    cmd.Parameters["@ArchivedRMFileGuid"].Value = eachRec.ArchivedRMFileGuid == null ? DBNull.Value : (object)eachRec.ArchivedRMFileGuid.Value;
+                    cmd.Parameters["@ArchivedRMFileGuid"].Value = eachRec.ArchivedRMFileGuid == null ? DBNull.Value : eachRec.ArchivedRMFileGuid.Value;
                     return cmd.ExecuteNonQuery();
                 }
 
@@ -179,7 +179,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels
                 ConfigurationExtention eachRec = target;
                 using (SqlCommand cmd = new SqlCommand(SQLCmd, sqlConnect))
                 {
-                    cmd.Parameters.Add("@SyncDataSource", SqlDbType.VarBinary).Value = eachRec.SyncDataSource != null ? (object)eachRec.SyncDataSource : DBNull.Value;
+                    cmd.Parameters.Add("@SyncDataSource", SqlDbType.VarBinary).Value = eachRec.SyncDataSource != null ? eachRec.SyncDataSource : DBNull.Value;
                     cmd.Parameters.Add("@Uuid", System.Data.SqlDbType.UniqueIdentifier).Value = eachRec.ConfigurationUuid;
                     cmd.Parameters.Add("@VersionStamp", System.Data.SqlDbType.BigInt).Value = eachRec.VersionStamp;
                     cmd.Parameters.Add("@CacheVersionStamp", System.Data.SqlDbType.BigInt).Value = eachRec.CacheVersionStamp;
@@ -188,7 +188,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels
                     cmd.Parameters.Add("@ModifiedDate", System.Data.SqlDbType.DateTime2).Value = DateTime.UtcNow;
                     cmd.Parameters.Add("@HOptionVersionStamp", System.Data.SqlDbType.BigInt).Value = eachRec.HOptionVersionStamp;
                     cmd.Parameters.Add("@SyncDataVersionStamp", System.Data.SqlDbType.BigInt).Value = eachRec.SyncDataVersionStamp;
-                    cmd.Parameters.Add("@ArchivedRMFileGuid", System.Data.SqlDbType.UniqueIdentifier).Value = eachRec.ArchivedRMFileGuid == null ? DBNull.Value : (object)eachRec.ArchivedRMFileGuid.Value;
+                    cmd.Parameters.Add("@ArchivedRMFileGuid", System.Data.SqlDbType.UniqueIdentifier).Value = eachRec.ArchivedRMFileGuid == null ? DBNull.Value : eachRec.ArchivedRMFileGuid.Value;
                     return cmd.ExecuteNonQuery();
                 }
             }
