@@ -56,8 +56,8 @@ namespace Pritatro.Common.Communication
                     // The reply's first two bytes form the VID and the next two the PID, most
                     // significant byte first; bytes 0x12 0x34 0x56 0x78 give VID 0x1234 and PID
                     // 0x5678.
-                    _myFlashVID = (ushort)(((ushort)ReceivedData[0]) << 8 | (ushort)ReceivedData[1]);
-                    _myFlashPID = (ushort)(((ushort)ReceivedData[2]) << 8 | (ushort)ReceivedData[3]);
+                    _myFlashVID = (ushort)(ReceivedData[0] << 8 | ReceivedData[1]);
+                    _myFlashPID = (ushort)(ReceivedData[2] << 8 | ReceivedData[3]);
                 }
                 else
                 {
@@ -81,8 +81,8 @@ namespace Pritatro.Common.Communication
 
                 if (ReceivedData.Length == 4)
                 {
-                    _myFlashVID = (ushort)(((ushort)_myReplyMessageBuffer[0]) << 8 | (ushort)_myReplyMessageBuffer[1]);
-                    _myFlashPID = (ushort)(((ushort)_myReplyMessageBuffer[2]) << 8 | (ushort)_myReplyMessageBuffer[3]);
+                    _myFlashVID = (ushort)(_myReplyMessageBuffer[0] << 8 | _myReplyMessageBuffer[1]);
+                    _myFlashPID = (ushort)(_myReplyMessageBuffer[2] << 8 | _myReplyMessageBuffer[3]);
                 }
                 else
                 {

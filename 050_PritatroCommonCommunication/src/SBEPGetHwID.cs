@@ -54,7 +54,7 @@ namespace Pritatro.Common.Communication
             {
                 byte[] hwIdBytes = ReceivedData;    
                 // The two reply bytes are combined big-endian, so 0x01 0x02 gives 0x0102.
-                _myHwID = (ushort)(((ushort)hwIdBytes[0]) << 8 | (ushort)hwIdBytes[1]);            
+                _myHwID = (ushort)(hwIdBytes[0] << 8 | hwIdBytes[1]);            
             }
             LogManager.GetLogger(TetraCommConstants.SBEP_PERFORMANCE_LOGGER_NAME).Performance(
                 "SBEPProtocol.GetHwID", "");
@@ -67,7 +67,7 @@ namespace Pritatro.Common.Communication
             if (OperationResult == TetraMsgOpResult.MSG_OPOK)
             {
                 byte[] hwIdBytes = ReceivedData;
-                _myHwID = (ushort)(((ushort)hwIdBytes[0]) << 8 | (ushort)hwIdBytes[1]);
+                _myHwID = (ushort)(hwIdBytes[0] << 8 | hwIdBytes[1]);
             }
 
             return OperationResult;

@@ -40,7 +40,7 @@ namespace Pritatro.Common.Communication
         protected override TetraMsgOpResult BuildWriteMessageBuffer()
         {
             TetraMsgOpResult nRes = TetraMsgOpResult.MSG_OPOK;
-            MyCommandBuffer = new byte[(ushort)MESSAGE_LENGTH];
+            MyCommandBuffer = new byte[MESSAGE_LENGTH];
             // The single data byte 17 is the command this write sends to the shared address
             // 0xFFFFFFFF.
             MyCommandBuffer[0] = 17;

@@ -40,7 +40,7 @@ namespace Pritatro.Common.Communication
         #endregion
         protected override TetraMsgOpResult BuildWriteMessageBuffer()
         {
-            MyCommandBuffer = new byte[(ushort)MESSAGE_LENGTH];
+            MyCommandBuffer = new byte[MESSAGE_LENGTH];
             // Byte 18 selects this operation on the same address that the filesystem-init command
             // uses with 17.
             MyCommandBuffer[0] = 18;

@@ -428,7 +428,7 @@ namespace Pritatro.Common.Communication
                     if (bRetValue)
                     {
                         nLengthForHeader += 2;
-                        nLength = (((int)temp_buffer[2]) << 8 | ((int)temp_buffer[3]));
+                        nLength = (temp_buffer[2] << 8 | temp_buffer[3]);
                     }
                 }
 
