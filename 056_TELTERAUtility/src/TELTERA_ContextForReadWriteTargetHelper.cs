@@ -253,7 +253,7 @@ namespace TELTERA.Utility
                     TELTERAApplication app = new TELTERAApplication();
                     app.PackageName = item.Name;
                     app.PackageVersion = item.VersionName;
-                    app.PackageVersionCode = int.TryParse(item.VersionCode, NumberStyles.Integer, CultureInfo.InvariantCulture, out int versionCode) ? versionCode : (int?)null;
+                    app.PackageVersionCode = int.TryParse(item.VersionCode, NumberStyles.Integer, CultureInfo.InvariantCulture, out int versionCode) ? versionCode : null;
                     app.PackageLabel = item.Label;
                     (codeplug as IPBBCodeplug).TELTERAApplications.Add(app);
                 }
@@ -472,7 +472,7 @@ namespace TELTERA.Utility
 
         private static string GetRadioModelNumber(IRecSet set)
         {
-            var node = ((INode)set.Document.CurRadio).Children.Where(x => x.Name == "ModelNumber").FirstOrDefault();
+            var node = set.Document.CurRadio.Children.Where(x => x.Name == "ModelNumber").FirstOrDefault();
             if (node == null)
             {
                 return null;
@@ -540,7 +540,7 @@ namespace TELTERA.Utility
                     }
 
                     // Add the SSID tag
-                    IField field = ((INodePath)record).GetField("TELTERAWiFiSSID");
+                    IField field = record.GetField("TELTERAWiFiSSID");
                     XmlElement ssid = doc.CreateElement("parm");
                     ssid.SetAttribute("name", attrSSID);
                     ssid.SetAttribute("value", (field as IStrField).Value);
@@ -552,7 +552,7 @@ namespace TELTERA.Utility
 
                     // Add the Encryption tag
                     // MOD wifi only takes 1 of 3 settings - Open, WPA-PSK, or WEP so match the 'enum' to get the config name
-                    field = ((INodePath)record).GetField("TELTERAWiFiEncryption");
+                    field = record.GetField("TELTERAWiFiEncryption");
                     // Definitions holds a string array named after the field. The list choice key
                     // is used as the index into that array to get the device's value text.
                     FieldInfo encryptionValues = typeof(Definitions).GetField(field.Name);
@@ -568,7 +568,7 @@ namespace TELTERA.Utility
                     tagCharacteristic.AppendChild(encryption);
 
                     // Add the PSK tag
-                    IField secret = ((INodePath)record).GetField("TELTERAWiFiPassword");
+                    IField secret = record.GetField("TELTERAWiFiPassword");
                     // The password goes into the PSK parm only for WPA/WPA2-PSK and into the WEP
                     // parm only for WEP. Otherwise the parm reads "NotConfigured".
                     strEncryption = notConfigured;
@@ -650,16 +650,16 @@ namespace TELTERA.Utility
                 foreach (var whiteAppRecord in whiteAppListSet)
                 {
                     var packageNode = doc.CreateElement("package");
-                    IField field = ((INodePath)whiteAppRecord).GetField("TELTERAWhiteListLabel");
+                    IField field = whiteAppRecord.GetField("TELTERAWhiteListLabel");
                     packageNode.SetAttribute("label", (field as IStrField).Value); //Label
-                    field = ((INodePath)whiteAppRecord).GetField("TELTERAWhiteListHash");
+                    field = whiteAppRecord.GetField("TELTERAWhiteListHash");
                     packageNode.SetAttribute("hash", (field as IStrField).Value); //Hash
-                    field = ((INodePath)whiteAppRecord).GetField("TELTERAWhiteListID");
+                    field = whiteAppRecord.GetField("TELTERAWhiteListID");
                     packageNode.SetAttribute("id", (field as IStrField).Value); //ID
-                    field = ((INodePath)whiteAppRecord).GetField("TELTERAWhiteListVersion");
+                    field = whiteAppRecord.GetField("TELTERAWhiteListVersion");
                     packageNode.SetAttribute("version", (field as IStrField).Value); //Version
 
-                    field = ((INodePath)whiteAppRecord).GetField("TELTERAWhiteListNetworkMode");
+                    field = whiteAppRecord.GetField("TELTERAWhiteListNetworkMode");
                     FieldInfo networkModeValues = typeof(Definitions).GetField(field.Name);
                     int valueIndex = ((field as IListField).ValueChoiceMap.First(m => (m.Value.Name == (field as IListField).Value)).Key);
                     string strNetworkMode = (networkModeValues.GetValue(null) as string[])[valueIndex];
@@ -716,75 +716,75 @@ namespace TELTERA.Utility
                     var apnNode = doc.CreateElement("apn");
                     apnsNode.AppendChild(apnNode);
 
-                    var fieldCarrier = ((INodePath)record).GetField("TELTERACarrier") as IStrField;
+                    var fieldCarrier = record.GetField("TELTERACarrier") as IStrField;
                     AddAttribute(doc, apnNode, "carrier", (fieldCarrier != null ? fieldCarrier.Value : string.Empty));
 
-                    var fieldMCC = ((INodePath)record).GetField("PBBMCC") as IStrField;
+                    var fieldMCC = record.GetField("PBBMCC") as IStrField;
                     AddAttribute(doc, apnNode, "mcc", (fieldMCC != null ? fieldMCC.Value : string.Empty));
 
-                    var fieldMNC = ((INodePath)record).GetField("PBBMNC") as IStrField;
+                    var fieldMNC = record.GetField("PBBMNC") as IStrField;
                     AddAttribute(doc, apnNode, "mnc", (fieldMNC != null ? fieldMNC.Value : string.Empty));
 
-                    var fieldApn = ((INodePath)record).GetField("PBBAPN") as IStrField;
+                    var fieldApn = record.GetField("PBBAPN") as IStrField;
                     AddAttribute(doc, apnNode, "apn", (fieldApn != null ? fieldApn.Value : string.Empty));
 
-                    var fieldType = ((INodePath)record).GetField("TELTERAType") as IStrField;
+                    var fieldType = record.GetField("TELTERAType") as IStrField;
                     AddAttribute(doc, apnNode, "type", (fieldType != null ? fieldType.Value : string.Empty));
 
-                    IListField protocalField = ((INodePath)record).GetField("TELTERAProtocol") as IListField;
+                    IListField protocalField = record.GetField("TELTERAProtocol") as IListField;
                     int valueIndex = protocalField.ValueChoiceMap.First(m => m.Value.Name == protocalField.Value).Key;
                     string[] protocalValues = typeof(Definitions).GetField(protocalField.Name).GetValue(null) as string[];
                     string protocol = protocalValues[valueIndex];
-                    ((INodePath)record).GetField("TELTERAProtocol");
+                    record.GetField("TELTERAProtocol");
                     AddAttribute(doc, apnNode, "protocol", protocol);
 
-                    IListField roamingProtocolField = ((INodePath)record).GetField("TELTERARoamingProtocol") as IListField;
+                    IListField roamingProtocolField = record.GetField("TELTERARoamingProtocol") as IListField;
                     int valueIndex2 = roamingProtocolField.ValueChoiceMap.First(m => m.Value.Name == roamingProtocolField.Value).Key;
                     string[] roamingProtocolValues2 = typeof(Definitions).GetField(roamingProtocolField.Name).GetValue(null) as string[];
                     string roamingProtocol = roamingProtocolValues2[valueIndex2];
-                    ((INodePath)record).GetField("TELTERARoamingProtocol");
+                    record.GetField("TELTERARoamingProtocol");
                     AddAttribute(doc, apnNode, "roaming_protocol", roamingProtocol);
 
-                    var fieldProfileID = ((INodePath)record).GetField("TELTERAProfileID") as IStrField;
+                    var fieldProfileID = record.GetField("TELTERAProfileID") as IStrField;
                     AddAttribute(doc, apnNode, "profile_id", (fieldProfileID != null ? fieldProfileID.Value : string.Empty));
 
-                    var fieldAuthtype = ((INodePath)record).GetField("TELTERAAuthtype") as IStrField;
+                    var fieldAuthtype = record.GetField("TELTERAAuthtype") as IStrField;
                     AddAttribute(doc, apnNode, "authtype", (fieldAuthtype != null ? fieldAuthtype.Value : string.Empty));
 
-                    var fieldProxy = ((INodePath)record).GetField("TELTERAProxy") as IStrField;
+                    var fieldProxy = record.GetField("TELTERAProxy") as IStrField;
                     AddAttribute(doc, apnNode, "proxy", (fieldProxy != null ? fieldProxy.Value : string.Empty));
 
-                    var fieldPort = ((INodePath)record).GetField("TELTERAPort") as IStrField;
+                    var fieldPort = record.GetField("TELTERAPort") as IStrField;
                     AddAttribute(doc, apnNode, "port", (fieldPort != null ? fieldPort.Value : string.Empty));
 
-                    var fieldUser = ((INodePath)record).GetField("TELTERAUser") as IStrField;
+                    var fieldUser = record.GetField("TELTERAUser") as IStrField;
                     AddAttribute(doc, apnNode, "user", (fieldUser != null ? fieldUser.Value : string.Empty));
 
-                    var fieldPassword = ((INodePath)record).GetField("TELTERAPassword") as IStrField;
+                    var fieldPassword = record.GetField("TELTERAPassword") as IStrField;
                     AddAttribute(doc, apnNode, "password", (fieldPassword != null ? fieldPassword.Value : string.Empty));
 
-                    var fieldMMSC = ((INodePath)record).GetField("PBBMMSC") as IStrField;
+                    var fieldMMSC = record.GetField("PBBMMSC") as IStrField;
                     AddAttribute(doc, apnNode, "mmsc", (fieldMMSC != null ? fieldMMSC.Value : string.Empty));
 
-                    var fieldMMSProxy = ((INodePath)record).GetField("PBBMMSProxy") as IStrField;
+                    var fieldMMSProxy = record.GetField("PBBMMSProxy") as IStrField;
                     AddAttribute(doc, apnNode, "mmsproxy", (fieldMMSProxy != null ? fieldMMSProxy.Value : string.Empty));
 
-                    var fieldMMSPort = ((INodePath)record).GetField("PBBMMSPort") as IStrField;
+                    var fieldMMSPort = record.GetField("PBBMMSPort") as IStrField;
                     AddAttribute(doc, apnNode, "mmsport", (fieldMMSPort != null ? fieldMMSPort.Value : string.Empty));
 
-                    var fieldMVNOType = ((INodePath)record).GetField("PBBMVNOType") as IStrField;
+                    var fieldMVNOType = record.GetField("PBBMVNOType") as IStrField;
                     AddAttribute(doc, apnNode, "mvno_type", (fieldMVNOType != null ? fieldMVNOType.Value : string.Empty));
 
-                    var fieldMVNOMatchData = ((INodePath)record).GetField("PBBMVNOMatchData") as IStrField;
+                    var fieldMVNOMatchData = record.GetField("PBBMVNOMatchData") as IStrField;
                     AddAttribute(doc, apnNode, "mvno_match_data", (fieldMVNOMatchData != null ? fieldMVNOMatchData.Value : string.Empty));
 
-                    var fieldBearer = ((INodePath)record).GetField("TELTERABearer") as IStrField;
+                    var fieldBearer = record.GetField("TELTERABearer") as IStrField;
                     AddAttribute(doc, apnNode, "bearer", (fieldBearer != null ? fieldBearer.Value : string.Empty));
 
-                    var fieldServer = ((INodePath)record).GetField("TELTERAServer") as IStrField;
+                    var fieldServer = record.GetField("TELTERAServer") as IStrField;
                     AddAttribute(doc, apnNode, "server", (fieldServer != null ? fieldServer.Value : string.Empty));
 
-                    var fieldMTU = ((INodePath)record).GetField("PBBMTU") as IStrField;
+                    var fieldMTU = record.GetField("PBBMTU") as IStrField;
                     AddAttribute(doc, apnNode, "mtu", (fieldMTU != null ? fieldMTU.Value : string.Empty));
                 }
             }
@@ -864,7 +864,7 @@ namespace TELTERA.Utility
                 {
                     foreach (PropertyInfo propertyInfo in deviceWide.GetType().GetProperties())
                     {
-                        IField field = ((INodePath)record).GetField(propertyInfo.Name);
+                        IField field = record.GetField(propertyInfo.Name);
                         if (field != null)
                         {
                             // A null property value leaves the field unchanged.
@@ -881,13 +881,13 @@ namespace TELTERA.Utility
                 //if there aren't emergency activities present we are manually setting it to false
                 if (!configSet.Configuration.Activities.Any(x => x.Event == "Emergency"))
                 {
-                    var emergencyBinding = (((INodePath)record).GetField("Emergency") as IBoolField);
+                    var emergencyBinding = (record.GetField("Emergency") as IBoolField);
                     emergencyBinding.Value = false;
                 }
 
                 foreach (var activity in configSet.Configuration.Activities)
                 {
-                    var feild = ((INodePath)record).GetField(activity.Event);
+                    var feild = record.GetField(activity.Event);
                     // A boolean field named by an activity's event is switched on. Any other field
                     // takes the activity's action text.
                     if (feild is IBoolField)
@@ -933,17 +933,17 @@ namespace TELTERA.Utility
                 {
                     if ((field as IListField).Value == PairedRadioConnectionType_Lov.ID_BLUETOOTH.Key)
                     {
-                        (((INodePath)record).GetField("PairedRadioConnectionTypeBluetoothSelectable") as IBoolField).Value = true;
-                        (((INodePath)record).GetField("PairedRadioConnectionTypeWiredSelectable") as IBoolField).Value = false;
+                        (record.GetField("PairedRadioConnectionTypeBluetoothSelectable") as IBoolField).Value = true;
+                        (record.GetField("PairedRadioConnectionTypeWiredSelectable") as IBoolField).Value = false;
                     }
                     else if ((field as IListField).Value == PairedRadioConnectionType_Lov.ID_Wired.Key)
                     {
-                        (((INodePath)record).GetField("PairedRadioConnectionTypeWiredSelectable") as IBoolField).Value = true;
+                        (record.GetField("PairedRadioConnectionTypeWiredSelectable") as IBoolField).Value = true;
                     }
                     else if ((field as IListField).Value == PairedRadioConnectionType_Lov.ID_None.Key)
                     {
-                        (((INodePath)record).GetField("PairedRadioConnectionTypeStandaloneSelectable") as IBoolField).Value = true;
-                        (((INodePath)record).GetField("PairedRadioConnectionTypeWiredSelectable") as IBoolField).Value = false;
+                        (record.GetField("PairedRadioConnectionTypeStandaloneSelectable") as IBoolField).Value = true;
+                        (record.GetField("PairedRadioConnectionTypeWiredSelectable") as IBoolField).Value = false;
                     }
                 }
             }
@@ -969,7 +969,7 @@ namespace TELTERA.Utility
 
         public static string ExportSimpleTouchToXml(IRecord record)
         {
-            var simpleTouchAppsSet = ((INode)record).GetChild("ShortcutList") as IRecSet;
+            var simpleTouchAppsSet = record.GetChild("ShortcutList") as IRecSet;
 
             var dashboardpanelElm = new DashboardPanel();
             var appwidget = new Appwidget();
@@ -980,15 +980,15 @@ namespace TELTERA.Utility
 
             var shortcutsIoList = new List<ShortcutsIO>();
             var rowsY = simpleTouchAppsSet.Children
-                    .Select(m => (((INodePath)m).GetField("Y") as IIntegerField).Value)
+                    .Select(m => (m.GetField("Y") as IIntegerField).Value)
                     .Distinct().OrderBy(v => v).ToList();
             foreach (var y in rowsY)
             {
                 // Rows are grouped by the Y field and read in ascending order of the Y values
                 // present, so every shortcut is exported whatever its row number.
                 var applinksListOrderByX = simpleTouchAppsSet.Children
-                        .Where(m => (((INodePath)m).GetField("Y") as IIntegerField).Value == y)
-                        .OrderBy(p => (((INodePath)p).GetField("X") as IIntegerField).Value).ToList();
+                        .Where(m => (m.GetField("Y") as IIntegerField).Value == y)
+                        .OrderBy(p => (p.GetField("X") as IIntegerField).Value).ToList();
                 // Y values with no shortcut leave no gap. Only non-empty rows become entries, so
                 // row order is kept but the row numbers themselves are not.
                 if (applinksListOrderByX.Count > 0)
@@ -998,8 +998,8 @@ namespace TELTERA.Utility
                     for (int x = 0; x < applinksListOrderByX.Count; x++)
                     {
                         shortcutIo.Applinks[x] = new Applink();
-                        shortcutIo.Applinks[x].className = (((INodePath)applinksListOrderByX[x]).GetField("ClassName") as IStrField).Value;
-                        shortcutIo.Applinks[x].packageName = (((INodePath)applinksListOrderByX[x]).GetField("PackageName") as IStrField).Value;
+                        shortcutIo.Applinks[x].className = (applinksListOrderByX[x].GetField("ClassName") as IStrField).Value;
+                        shortcutIo.Applinks[x].packageName = (applinksListOrderByX[x].GetField("PackageName") as IStrField).Value;
                     }
                     shortcutsIoList.Add(shortcutIo);
                 }
