@@ -67,7 +67,7 @@ namespace Pritatro.Common.RadioSyncAlgorithm
                     if (Guid.TryParse(records[0].UUID, out uuid))
                     {
                         extInfo.ConfigurationUuid = uuid;
-                        ((IEntity)configuration).Uuid = extInfo.ConfigurationUuid;
+                        configuration.Uuid = extInfo.ConfigurationUuid;
                     }
                     else
                     {
@@ -76,7 +76,7 @@ namespace Pritatro.Common.RadioSyncAlgorithm
                 }
                 else
                 {
-                    throw new LegacyCommonException(CommonErrorCode.CommonErrorFromDll, FormattableString.Invariant($"Configuration must contain a record! {configuration.Name} {((IEntity)configuration).Uuid}"));
+                    throw new LegacyCommonException(CommonErrorCode.CommonErrorFromDll, FormattableString.Invariant($"Configuration must contain a record! {configuration.Name} {configuration.Uuid}"));
                 }
             }
         }
