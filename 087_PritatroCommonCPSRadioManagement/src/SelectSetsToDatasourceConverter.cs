@@ -55,18 +55,18 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
                     case NotifyCollectionChangedAction.Add:
                         // The per-type collections feed views, so they are changed on the UI
                         // thread through the dispatcher.
-                        Application.Current.Dispatcher.Invoke((Action)(() =>
+                        Application.Current.Dispatcher.Invoke(() =>
                         {
                             foreach (var set in e.NewItems)
                             {
                                 Setsdictionary[(set as Set).SetType].Add(set as Set);
                             }                           
-                        }));
+                        });
                         break;
                     case NotifyCollectionChangedAction.Reset:
                         // A reset clears every per-type collection and refills it from the whole
                         // source.
-                        Application.Current.Dispatcher.Invoke((Action)(() =>
+                        Application.Current.Dispatcher.Invoke(() =>
                         {
                             foreach (var setDic in Setsdictionary)
                             {
@@ -78,7 +78,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Converters
                                 Setsdictionary[set.SetType].Add(set);
                             }
                            
-                        }));
+                        });
                         break;
                     // Remove, Replace and Move are not mirrored, so the per-type collections can
                     // drift after them.
