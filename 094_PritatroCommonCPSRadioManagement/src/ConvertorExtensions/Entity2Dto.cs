@@ -13,7 +13,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConvertorExtensions
         {
             return new APXOtarProfileDTO
             {
-                OtarProfileUuid = ((IEntity)otarProfile).Uuid,
+                OtarProfileUuid = otarProfile.Uuid,
                 OtarProfileName = otarProfile.Profile,
                 IndependentList = otarProfile.IndependentList,
                 OtarId = otarProfile.OtarID

@@ -348,7 +348,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConvertorExtensions
                 LpID = package.LpID,
                 CompatibleVersion = package.CompatibleVersion,
                 ReferenceCount = package.ReferenceCount,
-                FileSize = package.RMFile != null ? (long?)package.RMFile.Length : null
+                FileSize = package.RMFile != null ? package.RMFile.Length : null
             };
 
             ConvertAstroPackageToSummary(package, result);
@@ -369,7 +369,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConvertorExtensions
                 LpID = package.PackageID,
                 LanguagePackFamily = package.LanguagePackFamily,
                 ReferenceCount = package.ReferenceCount,
-                FileSize = package.RMFile != null ? (long?)package.RMFile.Length : null
+                FileSize = package.RMFile != null ? package.RMFile.Length : null
             };
 
             ConvertPcrPackageToSummary(package, result);
