@@ -325,7 +325,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 						}
 						else
 						{
-							matrixRequest.IPProgramSystemUuid = new Guid?(((IEntity)ipProgramSystem).Uuid);
+							matrixRequest.IPProgramSystemUuid = new Guid?(ipProgramSystem.Uuid);
 						}
 					}
 				}

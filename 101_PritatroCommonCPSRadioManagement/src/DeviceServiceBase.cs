@@ -204,7 +204,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 
                     #region Set Entity To ValidatedSet
                     // Overwrite radio and codeplug.
-                    overWriteRadioEntitySet.RelatedObject = ((IEntity)existingDevice).Uuid;
+                    overWriteRadioEntitySet.RelatedObject = existingDevice.Uuid;
                     // The server compares each listed entity's timestamp to spot changes made at
                     // the same time. The radio always goes first, then the last job and the
                     // working codeplug when they exist.

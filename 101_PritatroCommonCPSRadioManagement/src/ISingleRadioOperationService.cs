@@ -20,8 +20,8 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     public interface ISingleRadioOperationService
     {
         Radio CheckRadioIfExistOnServer(string serialNumber);
-        List<SRODeviceItem> ListConnectedDevicesForSRO(uint timeOutSeconds = (uint)5);
-        List<SRODeviceItem> ListConnectedDevicesForSROWithSNo(string serialNumber, uint timeOutSeconds = (uint)5);
+        List<SRODeviceItem> ListConnectedDevicesForSRO(uint timeOutSeconds = 5);
+        List<SRODeviceItem> ListConnectedDevicesForSROWithSNo(string serialNumber, uint timeOutSeconds = 5);
         SRODeviceItem ReadRadioParameters(SRODeviceItem deviceItem);
     }
 }

@@ -43,7 +43,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                         pcrKeys.OTAPKeys.Add(new MatrixOTAPKey
                         {
                               Id = key.Id,
-                              Alias = ((MatrixKey)key).Alias
+                              Alias = key.Alias
                         });
                   }
                   // Validation runs on the filled list returned by the server, not on pcrKeys.

@@ -517,7 +517,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
                 // The Uuid is read through the IEntity interface, so TELTERAPassword may implement it
                 // explicitly. A null password throws here, before any server call, and is wrapped
                 // like a server failure.
-                DeleteTELTERAPasswordBatchJobParameter param = new DeleteTELTERAPasswordBatchJobParameter(batchJobContainerUuid, ((IEntity)password).Uuid, password.Id);
+                DeleteTELTERAPasswordBatchJobParameter param = new DeleteTELTERAPasswordBatchJobParameter(batchJobContainerUuid, password.Uuid, password.Id);
                return RMServer.DeleteTELTERAPassword(param);
             }
             catch (Exception ex)

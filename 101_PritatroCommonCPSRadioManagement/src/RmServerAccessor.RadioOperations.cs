@@ -519,7 +519,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             {
                 // The radio's Uuid is read through the IEntity interface. A null device fails
                 // here, inside the try, and is wrapped like any other failure.
-                var para = new DeleteRadioBatchJobParameter(batchJobContainerUuid, ((IEntity)device).Uuid, validateEntitySet)
+                var para = new DeleteRadioBatchJobParameter(batchJobContainerUuid, device.Uuid, validateEntitySet)
                 {
                     // The serial number is used as the job description for the delete.
                     JobDescription = device.SerialNumber

@@ -58,7 +58,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             // Typed as Sac, so the server applies SAC validation rules to this record's Uuid.
             var validateEntitySet = new ValidateEntitySet()
             {
-                RelatedObject = ((IEntity)sacRecord).Uuid,
+                RelatedObject = sacRecord.Uuid,
                 Type = ValidateFieldType.Sac,
                 ValidateEntityList = new List<ValidatedField>()
             };
@@ -79,7 +79,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             // Built exactly as in edit; only the target batch call differs.
             var validateEntitySet = new ValidateEntitySet()
             {
-                RelatedObject = ((IEntity)sacRecord).Uuid,
+                RelatedObject = sacRecord.Uuid,
                 Type = ValidateFieldType.Sac,
                 ValidateEntityList = new List<ValidatedField>()
             };

@@ -23,12 +23,12 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
     class SingleRadioOperationService : ISingleRadioOperationService
     {
         public ConnectionType SROSupportedConnectionMethods = ConnectionType.USB | ConnectionType.BLE | ConnectionType.Satellite;
-        public List<SRODeviceItem> ListConnectedDevicesForSRO(uint timeOutSeconds = (uint)5)
+        public List<SRODeviceItem> ListConnectedDevicesForSRO(uint timeOutSeconds = 5)
         {
             return ListConnectedDevicesForSROAction(timeOutSeconds);
         }
 
-        public List<SRODeviceItem> ListConnectedDevicesForSROWithSNo(string serialNumber, uint timeOutSeconds = (uint)5)
+        public List<SRODeviceItem> ListConnectedDevicesForSROWithSNo(string serialNumber, uint timeOutSeconds = 5)
         {
             return ListConnectedDevicesForSROAction(timeOutSeconds, serialNumber);
         }
@@ -90,7 +90,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             }
             else if(deviceItem is PCRSRODeviceItem)
             {
-                (deviceItem as PCRSRODeviceItem).Region = (int)(byte)pairs.RadioParameters[RadioParameterType.RegionInfo];
+                (deviceItem as PCRSRODeviceItem).Region = (byte)pairs.RadioParameters[RadioParameterType.RegionInfo];
                 (deviceItem as PCRSRODeviceItem).TanapaNumber = pairs.RadioParameters[RadioParameterType.TanapaNumber] as string;
                 (deviceItem as PCRSRODeviceItem).ModelNumber = pairs.RadioParameters[RadioParameterType.ModelNumber] as string;
                 (deviceItem as PCRSRODeviceItem).CodeplugVersion = pairs.RadioParameters[RadioParameterType.CodeplugVersion] as string;

@@ -42,7 +42,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             // server validates against this record.
             var validateEntitySet = new ValidateEntitySet()
             {
-                RelatedObject = ((IEntity)tgsaRecord).Uuid,
+                RelatedObject = tgsaRecord.Uuid,
                 Type = ValidateFieldType.TgsaRecord,
                 ValidateEntityList = new List<ValidatedField>()
             };
@@ -52,7 +52,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 
             // Edit goes through the non-batch call, unlike clone, and passes only the Uuid, not
             // the record.
-            return this.ServerAccessor.EditTGSARecord(((IEntity)tgsaRecord).Uuid, fieldValues, validateEntitySet);
+            return this.ServerAccessor.EditTGSARecord(tgsaRecord.Uuid, fieldValues, validateEntitySet);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
 
             var validateEntitySet = new ValidateEntitySet()
             {
-                RelatedObject = ((IEntity)tgsaRecord).Uuid,
+                RelatedObject = tgsaRecord.Uuid,
                 Type = ValidateFieldType.TgsaRecord,
                 ValidateEntityList = new List<ValidatedField>()
             };
@@ -76,7 +76,7 @@ namespace Pritatro.CommonCPS.RadioManagement.SharedServices
             Utility.AppendValidatedField(validateEntitySet.ValidateEntityList, tgsaRecord);
 
             // Batch variant of the edit call, scoped by batchJobContainerUuid.
-            return this.ServerAccessor.EditTGSARecordBat(batchJobContainerUuid, ((IEntity)tgsaRecord).Uuid, fieldValues, validateEntitySet);
+            return this.ServerAccessor.EditTGSARecordBat(batchJobContainerUuid, tgsaRecord.Uuid, fieldValues, validateEntitySet);
         }
 
         public System.Collections.Generic.List<TGSARecord> GetTGSARecordsByTalkGroupID(Guid systemUuid, int talkGroupID)
