@@ -41,7 +41,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 }
                 // Stored bytes are rounded up to whole kilobytes, so 1 byte shows as 1 and 1025
                 // bytes show as 2; a null size shows as 0.
-                return (((long)SummaryEntity.FileSize.Value) + 1023) / 1024;
+                return (SummaryEntity.FileSize.Value + 1023) / 1024;
             }
 
             set
@@ -63,7 +63,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 if (caReference is ASTROCACertificatesSummary)
                 {
                     // The cast repeats the type test above, so caReference is non-null here.
-                    referenceConfigRadioNum = (caReference as ASTROCACertificatesSummary).ReferenceCountInConfigurationRadios;
+                    referenceConfigRadioNum = caReference.ReferenceCountInConfigurationRadios;
                 }
 
                 return referenceConfigRadioNum;
@@ -90,7 +90,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 {
                     // Same rule as ReferencesInConfigurationRadios: zero unless the summary is an
                     // ASTRO CA summary.
-                    referenceTemplateRadioNum = (caReference as ASTROCACertificatesSummary).ReferenceCountInTemplateRadios;
+                    referenceTemplateRadioNum = caReference.ReferenceCountInTemplateRadios;
                 }
 
                 return referenceTemplateRadioNum;
@@ -115,7 +115,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 {
                     // Same rule as the other reference counts: zero unless the summary is an ASTRO
                     // CA summary.
-                    referenceTemplateNum = (caReference as ASTROCACertificatesSummary).ReferenceCountInTemplate;
+                    referenceTemplateNum = caReference.ReferenceCountInTemplate;
                 }
 
                 return referenceTemplateNum;

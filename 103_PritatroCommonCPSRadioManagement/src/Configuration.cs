@@ -233,7 +233,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                     // Newness is read from the first record of the Configs record set, so a loaded
                     // document must hold at least one; with no document the configuration counts
                     // as new.
-                    var configNode = ((INodePath)this.BLDocument.Root).GetNode("Configs") as IRecSet;
+                    var configNode = this.BLDocument.Root.GetNode("Configs") as IRecSet;
                     var rec = configNode[0];
                     return rec.CreateRel == CreateRelationship.NewLocal;
                 }
@@ -711,7 +711,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 }
                 if (BLDocument != null)
                 {
-                    ((IDisposable)BLDocument).Dispose();
+                    BLDocument.Dispose();
                     BLDocument = null;
                 }
             }

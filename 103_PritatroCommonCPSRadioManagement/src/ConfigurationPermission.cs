@@ -47,7 +47,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                return ((IEntity)SummaryEntity).Uuid;
+                return SummaryEntity.Uuid;
             }
 
             set
@@ -56,7 +56,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 // property.
                 if (value.HasValue)
                 {
-                    ((IEntity)SummaryEntity).Uuid = value.Value;
+                    SummaryEntity.Uuid = value.Value;
                 }
             }
         }

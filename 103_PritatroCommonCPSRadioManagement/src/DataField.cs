@@ -60,7 +60,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                     var builder = new StringBuilder();
                     foreach (var item in value.RadioFeatureSet)
                     {
-                        var feaoption = (FeatureOptionStatus)item;
+                        var feaoption = item;
                         builder.Append(string.Format(CultureInfo.CurrentCulture, "{0}-{1};", feaoption.FeatureName, feaoption.FeatureStatus));
                     }
 

@@ -157,7 +157,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                return this.field != null && ((INode)this.field).IsHiddenValue;
+                return this.field != null && this.field.IsHiddenValue;
             }
         }
 

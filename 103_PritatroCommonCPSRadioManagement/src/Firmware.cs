@@ -642,7 +642,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             {
                 // Only ASTRO stores a release type. It is held as an int and cast to the enum, so
                 // an unknown stored number passes through as an undefined enum value.
-                return this.GetProperty(() => (TargetReleaseType?)null, () => (TargetReleaseType?)this.AstroFirmwareSummary.TargetReleaseType, () => (TargetReleaseType?)null);
+                return this.GetProperty(() => null, () => (TargetReleaseType?)this.AstroFirmwareSummary.TargetReleaseType, () => null);
             }
 
             set

@@ -35,7 +35,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             ReferenceCount = key.ReferenceCount;
 
             Obfuscator = new KeyValueObfuscatorUtility();
-            _keyValueMask = Obfuscator.InitKeyValueMask((IKeyValueObfuscation)key);
+            _keyValueMask = Obfuscator.InitKeyValueMask(key);
         }
 
         /// <summary>

@@ -88,8 +88,8 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
                     // The cast to ASTROPackageSummary selects the PackageVersion member declared
                     // on that type.
-                    if (!string.IsNullOrEmpty(((ASTROPackageSummary)summary).PackageVersion))
-                        retValue = ((ASTROPackageSummary)summary).PackageVersion;
+                    if (!string.IsNullOrEmpty(summary.PackageVersion))
+                        retValue = summary.PackageVersion;
                 }
 
                 return retValue;
@@ -111,7 +111,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 else if (SummaryEntity is ASTROLanguagePackSummary)
                 {
                     ASTROLanguagePackSummary summary = SummaryEntity as ASTROLanguagePackSummary;
-                    ((ASTROPackageSummary)summary).PackageVersion = value;
+                    summary.PackageVersion = value;
                 }
             }
         }

@@ -107,7 +107,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         /// <summary>
         /// The SACDeviceType member name; the grid and the validators work with the name.
         /// </summary>
-        public string DeviceType { get => EntitySummary.DeviceType?.ToString(); set => Update(value, DeviceType, v => EntitySummary.DeviceType = string.IsNullOrEmpty(v) ? (SACDeviceType?)null : (SACDeviceType)Enum.Parse(typeof(SACDeviceType), v)); }
+        public string DeviceType { get => EntitySummary.DeviceType?.ToString(); set => Update(value, DeviceType, v => EntitySummary.DeviceType = string.IsNullOrEmpty(v) ? null : (SACDeviceType)Enum.Parse(typeof(SACDeviceType), v)); }
 
         public bool EnabledOnSystem { get => EntitySummary.EnableOnSystem ?? true; set => Update(value, EnabledOnSystem, v => EntitySummary.EnableOnSystem = v); }
 

@@ -35,7 +35,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                return ((IEntity)EntitySummary).Uuid;
+                return EntitySummary.Uuid;
             }
 
             set
@@ -43,7 +43,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 // A null ID leaves the stored Uuid unchanged.
                 if (value.HasValue)
                 {
-                    ((IEntity)EntitySummary).Uuid = value.Value;
+                    EntitySummary.Uuid = value.Value;
                 }
             }
         }

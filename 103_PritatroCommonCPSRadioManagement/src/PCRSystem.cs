@@ -32,18 +32,18 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         [CopyPasteIdentify(false)]
         public override Guid? ID
         {
-            get { return ((IEntity)this.EntitySummary).Uuid; }
+            get { return this.EntitySummary.Uuid; }
             // A null ID is stored as Guid.Empty because the entity's Uuid does not accept null.
             // After that, the getter returns Guid.Empty rather than null.
-            set { ((IEntity)this.EntitySummary).Uuid = value ?? Guid.Empty; }
+            set { this.EntitySummary.Uuid = value ?? Guid.Empty; }
         }
 
         [CopyPasteIdentify(false)]
         public byte[] RadioSystemTimestamp
         {
-            get { return ((IEntity)EntitySummary).Timestamp; }
+            get { return EntitySummary.Timestamp; }
 
-            set { ((IEntity)EntitySummary).Timestamp = value; }
+            set { EntitySummary.Timestamp = value; }
         }
 
         [CopyPasteIdentify(false)]
@@ -182,15 +182,15 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                     // Blank or whitespace input clears the ID. Any non-numeric or out-of-range
                     // text makes Convert.ToInt32 throw, and that exception leaves the setter
                     // before any notification is raised.
-                    EntitySummary.RepeaterId = string.IsNullOrWhiteSpace(value) ? null : (int?)Convert.ToInt32(value, CultureInfo.CurrentCulture);
+                    EntitySummary.RepeaterId = string.IsNullOrWhiteSpace(value) ? null : Convert.ToInt32(value, CultureInfo.CurrentCulture);
                 }
                 else if (EntitySummary.ProductFamily.HasValue && (EntitySummary.ProductFamily == ProductFamily.DMR3 || EntitySummary.ProductFamily == ProductFamily.DMR3Peer  || EntitySummary.ProductFamily == ProductFamily.DMR3Peer2))
                 {
-                    EntitySummary.ControllerId = string.IsNullOrWhiteSpace(value) ? null : (int?)Convert.ToInt32(value, CultureInfo.CurrentCulture);
+                    EntitySummary.ControllerId = string.IsNullOrWhiteSpace(value) ? null : Convert.ToInt32(value, CultureInfo.CurrentCulture);
                 }
                 else
                 {
-                    EntitySummary.SUId = string.IsNullOrWhiteSpace(value) ? null : (int?)Convert.ToInt32(value, CultureInfo.CurrentCulture);
+                    EntitySummary.SUId = string.IsNullOrWhiteSpace(value) ? null : Convert.ToInt32(value, CultureInfo.CurrentCulture);
                 }
                 RaisePropertyChanged("DeviceID");
 
@@ -572,7 +572,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                return EntitySummary.DMR3FNEType.HasValue ? (PcrSystemSubType)EntitySummary.DMR3FNEType : (PcrSystemSubType?)null;
+                return EntitySummary.DMR3FNEType.HasValue ? (PcrSystemSubType)EntitySummary.DMR3FNEType : null;
             }
             set
             {
@@ -700,7 +700,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             {
                 // The constructors always pass a non-null summary. A null summary argument is
                 // replaced with a new one, so this cast has an instance to work with.
-                return this.Entity as PCRRadioSystemSummary;
+                return this.Entity;
             }
         }
 

@@ -133,17 +133,17 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             get
             {
                 // A null stored family falls back to the enum default instead of throwing.
-                if (!((TemplateSummary)MatrixTemplateSummary).ProductFamily.HasValue)
+                if (!MatrixTemplateSummary.ProductFamily.HasValue)
                 {
                     return default(ProductFamily);
                 }
-                int status = ((TemplateSummary)MatrixTemplateSummary).ProductFamily.Value;
+                int status = MatrixTemplateSummary.ProductFamily.Value;
                 return (ProductFamily)status;
             }
 
             set
             {
-                ((TemplateSummary)MatrixTemplateSummary).ProductFamily = (int)value;
+                MatrixTemplateSummary.ProductFamily = (int)value;
             }
         }
 

@@ -130,13 +130,13 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                return ((IEntity)SummaryEntity).Uuid;
+                return SummaryEntity.Uuid;
             }
             set
             {
                 if (value.HasValue)
                 {
-                    ((IEntity)SummaryEntity).Uuid = value.Value;
+                    SummaryEntity.Uuid = value.Value;
                 }
             }
         }
@@ -161,11 +161,11 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                return ((IEntity)SummaryEntity).Uuid;
+                return SummaryEntity.Uuid;
             }
             set
             {
-                ((IEntity)SummaryEntity).Uuid = value;
+                SummaryEntity.Uuid = value;
             }
         }
 
@@ -200,11 +200,11 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                return ((IEntity)SummaryEntity).Timestamp;
+                return SummaryEntity.Timestamp;
             }
             set
             {
-                ((IEntity)SummaryEntity).Timestamp = value;
+                SummaryEntity.Timestamp = value;
             }
         }
 

@@ -86,16 +86,16 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
 
         public byte[] TimeStamp
         {
-            get { return ((IEntity)SummaryEntity).Timestamp; }
+            get { return SummaryEntity.Timestamp; }
             set
             {
                 // This is a reference comparison, so a new array with the same bytes still counts
                 // as a change.
-                if (value == ((IEntity)SummaryEntity).Timestamp)
+                if (value == SummaryEntity.Timestamp)
                 {
                     return;
                 }
-                ((IEntity)SummaryEntity).Timestamp = value;
+                SummaryEntity.Timestamp = value;
                 RaisePropertyChanged("TimeStamp");
             }
         }
@@ -104,14 +104,14 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                return ((IEntity)SummaryEntity).Uuid;
+                return SummaryEntity.Uuid;
             }
             set
             {
                 // A null assignment is ignored, so the entity keeps its previous Uuid.
                 if (value != null)
                 {
-                    ((IEntity)SummaryEntity).Uuid = (Guid)value;
+                    SummaryEntity.Uuid = (Guid)value;
                 }
             }
         }
@@ -156,7 +156,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                     // A minimal server group carrying only the Uuid and the name is attached, so
                     // Group and GroupUuid stay consistent.
                     Server.EntityModel.QueryGroup group = new Server.EntityModel.QueryGroup();
-                    ((IEntity)group).Uuid = (Guid) value.ID;
+                    group.Uuid = (Guid) value.ID;
                     group.Name = value.Name;
                     SummaryEntity.Group = group;
                 }

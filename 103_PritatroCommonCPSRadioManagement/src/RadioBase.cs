@@ -77,7 +77,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             get
             {
                 int? productFamily = RadioSummaryEntity.ProductFamily;
-                return (productFamily == null) ? (ProductFamily?)null : (ProductFamily)productFamily;
+                return (productFamily == null) ? null : (ProductFamily)productFamily;
             }
             set
             {
@@ -435,7 +435,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                return RadioSummaryEntity.JobType == null ? (JobType?)null : RadioSummaryEntity.JobType;
+                return RadioSummaryEntity.JobType == null ? null : RadioSummaryEntity.JobType;
             }
             set
             {
@@ -455,7 +455,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                return RadioSummaryEntity.JobStatus == null ? (JobStatus?)null : RadioSummaryEntity.JobStatus;
+                return RadioSummaryEntity.JobStatus == null ? null : RadioSummaryEntity.JobStatus;
             }
             set
             {

@@ -47,7 +47,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                return ((IEntity)SummaryEntity).Uuid;
+                return SummaryEntity.Uuid;
             }
 
             set
@@ -55,7 +55,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 // A null ID leaves the stored Uuid unchanged.
                 if (value.HasValue)
                 {
-                    ((IEntity)SummaryEntity).Uuid = value.Value;
+                    SummaryEntity.Uuid = value.Value;
                 }
             }
         }

@@ -23,9 +23,9 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         public override Guid? ID
         {
             // The ID maps straight onto the entity's Uuid through IEntity.
-            get { return ((IEntity)SummaryEntity).Uuid; }
+            get { return SummaryEntity.Uuid; }
             // A null ID leaves the stored Uuid unchanged.
-            set { if (value.HasValue) ((IEntity)SummaryEntity).Uuid = value.Value; }
+            set { if (value.HasValue) SummaryEntity.Uuid = value.Value; }
         }
 
         public string Role

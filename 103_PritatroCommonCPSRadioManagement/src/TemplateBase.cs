@@ -276,17 +276,17 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
             get
             {
                 // The template's ID, and so equality, come from the stored entity UUID.
-                return ((IEntity)SummaryEntity).Uuid;
+                return SummaryEntity.Uuid;
             }
 
             set
             {
-                if (value == ((IEntity)SummaryEntity).Uuid)
+                if (value == SummaryEntity.Uuid)
                 {
                     return;
                 }
 
-                ((IEntity)SummaryEntity).Uuid = value;
+                SummaryEntity.Uuid = value;
                 RaisePropertyChanged("TemplateID");
             }
         }
@@ -322,19 +322,19 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
         {
             get
             {
-                return ((IEntity)SummaryEntity).Timestamp;
+                return SummaryEntity.Timestamp;
             }
 
             set
             {
                 // This is also a reference comparison of the byte arrays, not a comparison of
                 // their contents.
-                if (value == ((IEntity)SummaryEntity).Timestamp)
+                if (value == SummaryEntity.Timestamp)
                 {
                     return;
                 }
 
-                ((IEntity)SummaryEntity).Timestamp = value;
+                SummaryEntity.Timestamp = value;
                 RaisePropertyChanged("TimeStamp");
             }
         }

@@ -41,7 +41,7 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 }
                 // Same rounding up to whole kilobytes as CA certificates: 1 to 1024 bytes shows as
                 // 1.
-                return (((long)SummaryEntity.FileSize.Value) + 1023) / 1024;
+                return (SummaryEntity.FileSize.Value + 1023) / 1024;
             }
 
             set
