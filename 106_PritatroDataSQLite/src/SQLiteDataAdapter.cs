@@ -73,22 +73,22 @@ namespace Pritatro.Data.SQLite {
 		{
 			// The cast selects the DataAdapter base overloads that match the IDataAdapter
 			// signatures.
-			return SQLiteDllLoader.PropagateSQLiteException(() => ((System.Data.Common.DataAdapter)wrapped).FillSchema(dataSet, schemaType));
+			return SQLiteDllLoader.PropagateSQLiteException(() => wrapped.FillSchema(dataSet, schemaType));
 		}
 
 		public int Fill(System.Data.DataSet dataSet)
 		{
-			return SQLiteDllLoader.PropagateSQLiteException(() => ((System.Data.Common.DataAdapter)wrapped).Fill(dataSet));
+			return SQLiteDllLoader.PropagateSQLiteException(() => wrapped.Fill(dataSet));
 		}
 
 		public System.Data.IDataParameter[] GetFillParameters()
 		{
-			return SQLiteDllLoader.PropagateSQLiteException(() => ((System.Data.Common.DataAdapter)wrapped).GetFillParameters());
+			return SQLiteDllLoader.PropagateSQLiteException(() => wrapped.GetFillParameters());
 		}
 
 		public int Update(System.Data.DataSet dataSet)
 		{
-			return SQLiteDllLoader.PropagateSQLiteException(() => ((System.Data.Common.DataAdapter)wrapped).Update(dataSet));
+			return SQLiteDllLoader.PropagateSQLiteException(() => wrapped.Update(dataSet));
 		}
 
 		public SQLiteCommand SelectCommand
