@@ -67,7 +67,7 @@ namespace Pritatro.Common.Communication.Pba
                 // The offset advances by the encoded byte count, not the character count, so names
                 // with multi-byte characters stay aligned.
                 int NameLength = Encoding.UTF8.GetBytes(fileListItem.FileName).Length;
-                offset = (int)(offset + NameLength + 1);   // add 1 is for index of '\0'
+                offset = offset + NameLength + 1;   // add 1 is for index of '\0'
 
                 fileListItems.Add(fileListItem);
             }

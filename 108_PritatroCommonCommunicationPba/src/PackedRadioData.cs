@@ -186,7 +186,7 @@ namespace Pritatro.Common.Communication.Pba
         {
             foreach (DataPartition partition in DataPartitions)
             {
-                if (!partitionsFilter.Contains((ushort)partition.PartitionID))
+                if (!partitionsFilter.Contains(partition.PartitionID))
                 {
                     partition.DataBlocks.RemoveAll(x => !itemsFilter.Contains(new ItemLevelChangeDiscovery { IshPartition = partition.PartitionID, IshType = x.BlockType, IshID = x.BlockID }, new ItemComparer()));
                 }

@@ -135,7 +135,7 @@ namespace Pritatro.Common.Communication.Pba
         public static PbaObject DeserializeFromBytes(byte[] data, bool isCompressed = false)
         {
             using (Stream stream = isCompressed
-                ? (Stream)new GZipStream(new MemoryStream(data), CompressionMode.Decompress)
+                ? new GZipStream(new MemoryStream(data), CompressionMode.Decompress)
                 : new MemoryStream(data))
             {
                 return (PbaObject)Serializer.Deserialize(stream);
