@@ -45,15 +45,15 @@ namespace TALVINOR.CMDBLL.SpecialLogic
         };
 
         readonly static DataBlockType[] DeletableType_AlwaysDelete = new DataBlockType[]{
-            new DataBlockType((byte)128, (ushort)3955),  // Arbitrator
-            new DataBlockType((byte)128, (ushort)3954),  // Arbitrator
-            new DataBlockType((byte)128, (ushort)3927),  // Enhanced Arbitrator
-            new DataBlockType((byte)128, (ushort)3926)   // Enhanced Arbitrator
+            new DataBlockType(128, 3955),  // Arbitrator
+            new DataBlockType(128, 3954),  // Arbitrator
+            new DataBlockType(128, 3927),  // Enhanced Arbitrator
+            new DataBlockType(128, 3926)   // Enhanced Arbitrator
         };
         readonly static byte[] WritePartitios = new byte[]
         {
-             (byte)128
-            ,(byte)147
+             128
+            ,147
         };
         internal static void AttachDataBlockTypeList(PbaObject pba, List<DataBlockType> allDataBlockTypeList, ProductFamily productFamily)
         {

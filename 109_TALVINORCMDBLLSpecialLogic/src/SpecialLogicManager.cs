@@ -1982,7 +1982,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
             if (vaFileItemSet == null || vaFileItemSet.TotalNum == 0)
                 return;
 
-            var vaListInCodeplug = (data as PrepackData)?.EMRadioOnServer.Value as MatrixCodeplug;
+            var vaListInCodeplug = data?.EMRadioOnServer.Value as MatrixCodeplug;
             if (vaListInCodeplug?.PCRVoiceAnnouncements == null)
                 return;
             var vaListInDocument = vaListInCodeplug.PCRVoiceAnnouncements;
@@ -2010,7 +2010,7 @@ namespace TALVINOR.CMDBLL.SpecialLogic
             if (bsFileItemSet == null || bsFileItemSet.TotalNum == 0)
                 return;
 
-            var bsListInCodeplug = (data as PrepackData)?.EMRadioOnServer.Value as MatrixCodeplug;
+            var bsListInCodeplug = data?.EMRadioOnServer.Value as MatrixCodeplug;
             if (bsListInCodeplug?.PCRBluetoothSensorFiles== null)
                 return;
             var bsListInDocument = bsListInCodeplug.PCRBluetoothSensorFiles;
