@@ -126,7 +126,7 @@ namespace TALVINOR.ModelTiering.Special
                 {
                     OptionID = name,
                     OptionTag = name
-                } as HOption;
+                };
             }
             return option;
         }
