@@ -77,7 +77,7 @@ namespace TALVINOR.RadioDataOperation
             }
 
             BL.RadioDataHandler.SyncDataUtility.AssertOnlyOne(blNodes);
-            string tempValue = (string)((blNodes[0] as IStrField).Value);
+            string tempValue = (blNodes[0] as IStrField).Value;
 
             // Example: "09/02/20/20/20" becomes "02/20/2009 20:20" local time, which is 12:20 UTC
             // at UTC+8.

@@ -21,7 +21,7 @@ namespace TALVINOR.RadioDataOperation
     {
         public override void UpdateVersionAndTimingFieldsOfRadio_WhileNewDefault(IBLDocument Doc_C_R_MVO)
         {
-            IRecord Record = (IRecord)Doc_C_R_MVO.Root.GetRecSetOfTopLevel("Radios")[0];
+            IRecord Record = Doc_C_R_MVO.Root.GetRecSetOfTopLevel("Radios")[0];
             IStrField strField = Record.GetFieldNotNull<IStrField>("RS_SECVERS");
             // Reads the first Radios record, so the recordset must not be empty. Replace strips
             // every "R", not only a leading one: "R02.10" becomes "02.10".
