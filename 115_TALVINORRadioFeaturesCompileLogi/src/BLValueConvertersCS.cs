@@ -56,7 +56,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             }
 
             //Not none, so we have to convert cp value to BL value
-            IRecSet zoneSet = ((INodePath)dlField).GetRecSetOfTopLevel("Zone");
+            IRecSet zoneSet = dlField.GetRecSetOfTopLevel("Zone");
             // Stored value n selects record n - 1, so the set must hold at least n records. For
             // example, stored 3 needs three zones.
             if (zoneSet.Count() < zoneFieldCPValue)
@@ -94,7 +94,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             }
 
             //Not none, so we have to convert cp value to BL value
-            IRecSet zoneSet = ((INodePath)dlField).GetRecSetOfTopLevel("Zone");
+            IRecSet zoneSet = dlField.GetRecSetOfTopLevel("Zone");
             if (zoneSet.Count() < zoneFieldCPValue)
             {
                 throw new Exception("out of range: " + zoneField.FullName);
@@ -102,7 +102,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
 
             // The channel number indexes the ZoneItems of the chosen zone, not a global channel
             // list. Both numbers are 1-based.
-            IRecSet channelSet = ((INodePath)zoneSet[zoneFieldCPValue - 1]).GetRecSetFromSelf("ZoneItems");
+            IRecSet channelSet = zoneSet[zoneFieldCPValue - 1].GetRecSetFromSelf("ZoneItems");
             if (channelSet.Count() < channelFieldCPValue)
             {
                 throw new Exception("out of range: " + channelField.FullName);
@@ -259,7 +259,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             {
                 // With a set name, the source is read from the first record of that top-level set
                 // instead of from a sibling.
-                strField = (((IRecSet)((INodePath)dlField).GetRecSetOfTopLevel(SetName))[0] as INode).GetChild(Field) as IStrField;
+                strField = dlField.GetRecSetOfTopLevel(SetName)[0].GetChild(Field) as IStrField;
                 if (strField == null)
                 {
                     throw new Exception(string.Format(CultureInfo.InvariantCulture, "Pack Error: Field [{0}] is not contained in set [{1}]: ", dlField.FullName, SetName));
@@ -267,7 +267,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             }
             else
             {
-                strField = (dlField as INode).GetSibling(Field) as IStrField;
+                strField = dlField.GetSibling(Field) as IStrField;
             }
 
             T targetField = base.ConvertTo<T>(dlField);
@@ -339,7 +339,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             {
                 if (ReferSet)
                 {
-                    node = (T)(object)(((IRecSet)((INodePath)dlField).GetRecSetOfTopLevel(Children[0]))[0] as INode).GetChild(Children[i]);
+                    node = (T)(object)dlField.GetRecSetOfTopLevel(Children[0])[0].GetChild(Children[i]);
                     if (node == null)
                     {
                         throw new Exception(string.Format(CultureInfo.InvariantCulture, "Unpack Error: Field [{0}] is not contained in set [{1}]: ", dlField.FullName, Children[0]));
@@ -347,7 +347,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
                 }
                 else
                 {
-                    node = (T)(object)(dlField as INode).GetSibling(Children[i]);
+                    node = (T)(object)dlField.GetSibling(Children[i]);
                 }
 
                 if (typeof(T) == typeof(IIntegerField))
@@ -397,15 +397,15 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
 
             //Currently we don't support set/change/clear cpps password from Apex and Supernova.
             //The field was set as readonly field, so its value will always be default "All-F".
-            if ((dlField as INode).Document.ProductLine == CommonProductLineDatabase.SUPERNOVA ||
-                (dlField as INode).Document.ProductLine == CommonProductLineDatabase.ASTROPMR_IsTAC ||
-                (dlField as INode).Document.ProductLine == CommonProductLineDatabase.APEX)
+            if (dlField.Document.ProductLine == CommonProductLineDatabase.SUPERNOVA ||
+                dlField.Document.ProductLine == CommonProductLineDatabase.ASTROPMR_IsTAC ||
+                dlField.Document.ProductLine == CommonProductLineDatabase.APEX)
             {
                 CPPassword = String.Empty;
             }
             else
             {
-                CPPassword = ((dlField as INode).GetSibling("RC_CPPASSWORD") as IStrField).Value;
+                CPPassword = (dlField.GetSibling("RC_CPPASSWORD") as IStrField).Value;
             }
 
 
@@ -595,7 +595,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
 
         public override void Pack(IField dlField)
         {
-            IStrField srcField = (dlField as INode).GetSibling(Field) as IStrField;
+            IStrField srcField = dlField.GetSibling(Field) as IStrField;
 
             IIntegerField targetField = base.ConvertTo<IIntegerField>(dlField);
 
@@ -625,7 +625,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             {
                 // Only the first byte from BitConverter is kept, which is the low byte on a
                 // little-endian host. For example, 0x1A3 adds "A3".
-                string chPart = (BitConverter.GetBytes((ulong)((dlField as INode).GetSibling(sources[i]) as IIntegerField).CPValue)).First<Byte>().ToString("X2", NumberFormatInfo.InvariantInfo);
+                string chPart = (BitConverter.GetBytes((ulong)(dlField.GetSibling(sources[i]) as IIntegerField).CPValue)).First<Byte>().ToString("X2", NumberFormatInfo.InvariantInfo);
                 strBuilder.Append(chPart);
             }
 
@@ -698,7 +698,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         public override void Pack(IField dlField)
         {
             // The enable flag is set from the access code string through ConSetter.
-            IStrField ainputField = (dlField as INode).GetSibling("DTMFCLELL_ACCCODE") as IStrField;
+            IStrField ainputField = dlField.GetSibling("DTMFCLELL_ACCCODE") as IStrField;
             ConSetter(dlField, ainputField);
         }
 
@@ -720,7 +720,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         #region BLValueConverter Implement
         public override void Pack(IField dlField)
         {
-            IStrField ainputField = (dlField as INode).GetSibling("DTMFCLELL_DEACCCODE") as IStrField;
+            IStrField ainputField = dlField.GetSibling("DTMFCLELL_DEACCCODE") as IStrField;
             ConSetter(dlField, ainputField);
         }
 
@@ -798,12 +798,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             if (blField.Value >= Convert.ToDecimal(0.0))
             {
                 //positive or zero
-                dlField.CPValue = (long)(blField.Value * (decimal)(100));
+                dlField.CPValue = (long)(blField.Value * 100);
             }
             else
             {
                 //negative
-                dlField.CPValue = (long)(65536 + Convert.ToInt64(blField.Value * (decimal)(100)));
+                dlField.CPValue = 65536 + Convert.ToInt64(blField.Value * 100);
             }
         }
 
@@ -814,7 +814,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             // A raw value above Max * 100 is read as the negative half of the 16-bit range, so
             // 64302 unpacks to (64302 - 65536) / 100 = -12.34. A value from 0 to Max * 100 is read
             // as is, so 1234 gives 12.34.
-            if (packedValue >= 0 && packedValue <= blField.Max * (decimal)(100))
+            if (packedValue >= 0 && packedValue <= blField.Max * 100)
             {
                 //positive or zero
                 blField.Value = Convert.ToDecimal(packedValue / 100.0);
@@ -841,12 +841,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             if (blField.Value >= Convert.ToDecimal(0.0))
             {
                 //positive or zero
-                dlField.CPValue = (long)(blField.Value * (decimal)(1000000));
+                dlField.CPValue = (long)(blField.Value * 1000000);
             }
             else
             {
                 //negative
-                dlField.CPValue = (long)(4294967296 + Convert.ToInt64(blField.Value * (decimal)(1000000)));
+                dlField.CPValue = 4294967296 + Convert.ToInt64(blField.Value * 1000000);
             }
         }
         #endregion

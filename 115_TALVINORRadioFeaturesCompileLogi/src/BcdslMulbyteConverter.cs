@@ -37,7 +37,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         public override void UnPack(IField dlField)
         {
             var field = dlField.Cast<IStrField>();
-            string cpValue = Convert.ToString((long)Convert.ToUInt32(field.CPValue, NumberFormatInfo.InvariantInfo), 16).ToUpperInvariant();
+            string cpValue = Convert.ToString(Convert.ToUInt32(field.CPValue, NumberFormatInfo.InvariantInfo), 16).ToUpperInvariant();
             cpValue = cpValue.PadLeft(field.MaxLength, Char0).TrimEnd(CharF);
             // An all-F value trims to nothing and reads back as "0".
             if (string.IsNullOrEmpty(cpValue))

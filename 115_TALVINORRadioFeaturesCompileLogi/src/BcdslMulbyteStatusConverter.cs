@@ -36,7 +36,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         {
             var field = dlField.Cast<IStrField>();
             // For example, 0x012F formats as "12F", pads to "012F" and trims to "012".
-            string cpValue = Convert.ToString((int)Convert.ToUInt16(field.CPValue, NumberFormatInfo.InvariantInfo), 16).ToUpperInvariant();
+            string cpValue = Convert.ToString(Convert.ToUInt16(field.CPValue, NumberFormatInfo.InvariantInfo), 16).ToUpperInvariant();
             cpValue = cpValue.PadLeft(MaxLength, Char0).TrimEnd(CharF);
             // An all-F value such as 0xFFFF reads back as "0".
             if (string.IsNullOrEmpty(cpValue))

@@ -107,7 +107,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             // The call set name is chosen from the sibling call mode, and an empty name means the
             // mode has no matching call set.
             string utily = string.Empty;
-            var refModeType = ((INode)field).GetSibling("OTC_CALLMODETYPE") as IListField;
+            var refModeType = field.GetSibling("OTC_CALLMODETYPE") as IListField;
             // DMR3 mode shares the DigitalCalls set with conventional digital.
             if (refModeType.Value == OTC_CALLMODETYPE_Lov.DGTLCONV6PT25.Key
                 || refModeType.Value == OTC_CALLMODETYPE_Lov.DMR3MODE.Key)
@@ -157,7 +157,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             // The call set name is chosen from the sibling call type, and both call alert and
             // private call use AnalogCalls.
             string utily = string.Empty;
-            var refModeType = ((INode)field).GetSibling("OTC_CALLTYPE") as IListField;
+            var refModeType = field.GetSibling("OTC_CALLTYPE") as IListField;
             if (refModeType.Value == OTC_CALLTYPE_Lov.PHONE.Key)
             {
                 utily = "PhoneCalls";
@@ -207,15 +207,15 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             // The call set name is chosen from the telemetry mode type, and any other mode leaves
             // it empty so the field packs as a prepend value.
             string utily = string.Empty;
-            var refModeType = ((INode)field).GetSibling("TEL_MODETYPE") as IListField;
+            var refModeType = field.GetSibling("TEL_MODETYPE") as IListField;
             if (refModeType.Value == TEL_MODETYPE_Lov.DGTLCONV6PT25.Key)
             {
                 utily = "DigitalCalls";
             }
             else if (refModeType.Value == TEL_MODETYPE_Lov.DGTLCONVCAPPLUS.Key)
             {
-                var refHeader = ((INode)field).GetSibling("TEL_HEADER") as IListField;
-                var zoneItemRefField = ((INode)field).GetSibling("TEL_OTTRPIT") as IRefField;
+                var refHeader = field.GetSibling("TEL_HEADER") as IListField;
+                var zoneItemRefField = field.GetSibling("TEL_OTTRPIT") as IRefField;
                 bool zoneDigital = false;
                 IRecord itemRecord = null;
                 // A prepend zone item has no record, so zoneDigital stays false.

@@ -25,8 +25,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             // a null check.
             if (rv.ResolveStatus == ResolvedStatus.Unresolved)
             {
-                IRecord contact = ((INode)rv.ReferRecord).Parent.Parent as IRecord;
-                foreach (IRecord rec in ((INodePath)dlField.Document.Root).GetRecSetOfTopLevel("PCRContacts"))
+                IRecord contact = rv.ReferRecord.Parent.Parent as IRecord;
+                foreach (IRecord rec in dlField.Document.Root.GetRecSetOfTopLevel("PCRContacts"))
                 {
                     if (rec == contact)
                     {

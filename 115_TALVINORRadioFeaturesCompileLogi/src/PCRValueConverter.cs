@@ -21,7 +21,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
 
         public override void Pack(IField dlField)
         {
-            IRecord rec = ((INodePath)dlField).GetRecSetOfTopLevel("VirtualRadioOptions")[0];
+            IRecord rec = dlField.GetRecSetOfTopLevel("VirtualRadioOptions")[0];
             string enabled = string.Empty;
             // When more than one CFS_SMA_ option is enabled, the one that comes last in record
             // order decides the period.
@@ -79,7 +79,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         {
             // The bridge voice port copies the MNIS voice listener UDP port and packs 0 when that
             // field is not an integer field.
-            var mnisRec = ((INodePath)dlField).GetRecSetOfTopLevel("MNISNetwork")[0];
+            var mnisRec = dlField.GetRecSetOfTopLevel("MNISNetwork")[0];
             var outboundVoicePort = mnisRec.GetField("MNISNW_VOICE_LISTENER_UDP_PORT") as IIntegerField;
             dlField.CPValue = outboundVoicePort != null ? outboundVoicePort.Value : 0;
         }
@@ -92,7 +92,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         {
             // Copies the MNIS voice server TCP port and packs 0 when that field is not an integer
             // field.
-            var mnisRec = ((INodePath)dlField).GetRecSetOfTopLevel("MNISNetwork")[0];
+            var mnisRec = dlField.GetRecSetOfTopLevel("MNISNetwork")[0];
             var serverPort = mnisRec.GetField("MNISNW_VOICE_SERVER_TCP_PORT") as IIntegerField;
             dlField.CPValue = serverPort != null ? serverPort.Value : 0;
         }
@@ -103,7 +103,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
     {
         public override void Pack(IField dlField)
         {
-            var tcNetworkRec = ((INodePath)dlField).GetRecSetOfTopLevel("TCNetwork")[0];
+            var tcNetworkRec = dlField.GetRecSetOfTopLevel("TCNetwork")[0];
             var gatewayIP = tcNetworkRec.GetField("VRCGATEWAYIP") as IStrField;
             dlField.CPValue = gatewayIP != null ? gatewayIP.Value : "0.0.0.0";
         }
@@ -125,9 +125,9 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         public override void UnPack(IField dlField)
         {
             var field = ConvertTo<IRefField>(dlField);
-            var entryField = ((INode)field).GetSibling("OTC_DMR3STATUSMESSAGELISTENTRYITEM") as IRefField;
-            IRecSet statusLists = ((INodePath)dlField.Document.Root).GetRecSetOfTopLevel("DMR3StatusMessageList");
-            var refValue = ((IField)entryField).CPValue as ReferenceValue;
+            var entryField = field.GetSibling("OTC_DMR3STATUSMESSAGELISTENTRYITEM") as IRefField;
+            IRecSet statusLists = dlField.Document.Root.GetRecSetOfTopLevel("DMR3StatusMessageList");
+            var refValue = entryField.CPValue as ReferenceValue;
 
             // When there is no reference, or it resolved to a prepend value, the field shows the
             // first prepend choice.
@@ -141,7 +141,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
             // field at the list that holds it.
             foreach (IRecord statusList in statusLists)
             {
-                foreach (IRecord item in ((INodePath)statusList).GetRecSetFromSelf("DMR3StatusMessageListItems"))
+                foreach (IRecord item in statusList.GetRecSetFromSelf("DMR3StatusMessageListItems"))
                 {
                     if (item.UUID == refValue.ReferRecord.UUID)
                     {

@@ -87,7 +87,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
         public override void UnPack(IField dlField)
         {
             IListField field = ConvertTo<IListField>(dlField);
-            IDecimalField freqField = (((INode)dlField).GetSibling(FreqFieldId)) as IDecimalField;
+            IDecimalField freqField = (dlField.GetSibling(FreqFieldId)) as IDecimalField;
             // This assumes the sibling's BL value can be cast to decimal. The code from the
             // conversion is passed on to the list lookup.
             int code = ConverterUtil.CodeFreqConvert((decimal)GetBLValueOfOtherField(freqField));

@@ -27,8 +27,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters
                     // Only references from the OneTouchAccessItems record set count. References
                     // from other sets are ignored.
                     if ((referringRecord.Parent as IRecSet).Name.Equals("OneTouchAccessItems")
-                        && (((referringRecord as INodePath).GetField("OTC_CALLTYPE") as IListField).Value == OTC_CALLTYPE_Lov.CALLALRT.Key ||
-                        ((referringRecord as INodePath).GetField("OTC_CALLTYPE") as IListField).Value == OTC_CALLTYPE_Lov.PRICALL.Key))
+                        && ((referringRecord.GetField("OTC_CALLTYPE") as IListField).Value == OTC_CALLTYPE_Lov.CALLALRT.Key ||
+                        (referringRecord.GetField("OTC_CALLTYPE") as IListField).Value == OTC_CALLTYPE_Lov.PRICALL.Key))
                     {
                         return true;
                     }

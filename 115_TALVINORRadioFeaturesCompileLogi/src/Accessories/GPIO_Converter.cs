@@ -53,7 +53,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Accessories
                 int index = Convert.ToInt32(gpioFSField.Value.Substring(gpioFSField.Value.Length - 1, 1), NumberFormatInfo.InvariantInfo) + 2;
                 // Assumes at least one Telemetry record exists and its item list reaches that
                 // index; otherwise indexing throws.
-                IListField ioConfigField = ((dlField as INodePath).GetRecSetOfTopLevel("Telemetry")[0].GetChild("TelemetryListItems") as IRecSet)[index].GetField("TEL_IOCONFIG") as IListField;
+                IListField ioConfigField = (dlField.GetRecSetOfTopLevel("Telemetry")[0].GetChild("TelemetryListItems") as IRecSet)[index].GetField("TEL_IOCONFIG") as IListField;
                 // These configurations make the radio read the pin, so it is packed as INPUT; all
                 // other configurations drive it as OUTPUT.
                 if (ioConfigField.Value == TEL_IOCONFIG_Lov.PINVOLTHIGH.Key ||

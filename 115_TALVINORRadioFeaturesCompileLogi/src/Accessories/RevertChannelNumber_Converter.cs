@@ -20,7 +20,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Accessories
         {
             IRefField revertField = dlField.GetSibling("BR_WLRVRTCI") as IRefField;
             List<string> rChannelUUIDs = new List<string>();
-            IRecSet zoneSet = (dlField as INodePath).GetRecSetOfTopLevel("Zone");
+            IRecSet zoneSet = dlField.GetRecSetOfTopLevel("Zone");
             // Collection stops after the zone that brings the count to 15 or more, so the list can
             // exceed 15 by up to one zone's worth of channels.
             int specialDmr34MaxRevertChnNum = 15;

@@ -15,7 +15,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     {
         public override void UnPack(IField dlField)
         {
-            bool isEnabled = FieldValueRelatedUtil.ChannelField_Applicable((INode)dlField, new[] {
+            bool isEnabled = FieldValueRelatedUtil.ChannelField_Applicable(dlField, new[] {
                 CP_PERSTYPE_Lov.DGTLCONV6PT25,
                 CP_PERSTYPE_Lov.CAPPLUSSYSCONV,
                 CP_PERSTYPE_Lov.LINKEDCAPPLUSSYSCONV,
@@ -71,7 +71,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
             IRefField refField = ConvertTo<IRefField>(dlField);
             if (refField.IsValuePrepend)
             {
-                bool isEnabled = FieldValueRelatedUtil.ChannelField_Applicable((INode)dlField, new[] {
+                bool isEnabled = FieldValueRelatedUtil.ChannelField_Applicable(dlField, new[] {
                 CP_PERSTYPE_Lov.DGTLCONV6PT25,
                 CP_PERSTYPE_Lov.CAPPLUSSYSCONV,
                 CP_PERSTYPE_Lov.LINKEDCAPPLUSSYSCONV,

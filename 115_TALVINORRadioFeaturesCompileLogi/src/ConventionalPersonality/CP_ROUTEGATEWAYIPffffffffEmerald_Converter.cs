@@ -48,7 +48,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             //this converter used only when US wants to support E4K backward compiling
-            IRefField refField = (((INode)dlField).Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
+            IRefField refField = (dlField.Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
             IRecord CP_Emerald = refField.SelRecord;
             if (CP_Emerald != null)
             {
@@ -70,7 +70,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
                 // (CP_EMERALDROUTEGATEWAYIP) at the same index.
                 converter = new BASE_CP_ROUTEGATEWAYIP_Converter("CP_EMERALDROUTEGATEWAYIP", '.', 0);
 
-                ((AbstractBLValueConverter)converter).Pack(dlField);
+                converter.Pack(dlField);
             }
         }
     }
@@ -85,7 +85,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             //this converter used only when US wants to support E4K backward compiling
-            IRefField refField = (((INode)dlField).Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
+            IRefField refField = (dlField.Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
             IRecord CP_Emerald = refField.SelRecord;
             if (CP_Emerald != null)
             {
@@ -106,7 +106,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
                 // Index 1 has to match the octet this converter packs.
                 converter = new BASE_CP_ROUTEGATEWAYIP_Converter("CP_EMERALDROUTEGATEWAYIP", '.', 1);
 
-                ((AbstractBLValueConverter)converter).Pack(dlField);
+                converter.Pack(dlField);
             }
         }
     }
@@ -121,7 +121,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             //this converter used only when US wants to support E4K backward compiling
-            IRefField refField = (((INode)dlField).Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
+            IRefField refField = (dlField.Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
             IRecord CP_Emerald = refField.SelRecord;
             if (CP_Emerald != null)
             {
@@ -140,7 +140,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
             {
                 converter = new BASE_CP_ROUTEGATEWAYIP_Converter("CP_EMERALDROUTEGATEWAYIP", '.', 2);
 
-                ((AbstractBLValueConverter)converter).Pack(dlField);
+                converter.Pack(dlField);
             }
         }
     }
@@ -158,7 +158,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             //this converter used only when US wants to support E4K backward compiling
-            IRefField refField = (((INode)dlField).Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
+            IRefField refField = (dlField.Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
             IRecord CP_Emerald = refField.SelRecord;
             if (CP_Emerald != null)
             {
@@ -177,7 +177,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
             {
                 converter = new BASE_CP_ROUTEGATEWAYIP_Converter("CP_EMERALDROUTEGATEWAYIP", '.', 3);
 
-                ((AbstractBLValueConverter)converter).Pack(dlField);
+                converter.Pack(dlField);
             }
         }
     }

@@ -43,7 +43,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             //this converter used only when US wants to support E4K backward compiling
-            IRefField refField = (((INode)dlField).Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
+            IRefField refField = (dlField.Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
             IRecord CP_Emerald = refField.SelRecord;
             if (CP_Emerald != null)
             {
@@ -63,7 +63,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
             {
                 converter = new BASE_CP_SUBSETMASK_Converter("CP_EMERALDSUBNETMASK", '.', 0);
 
-                ((AbstractBLValueConverter)converter).Pack(dlField);
+                converter.Pack(dlField);
             }
         }
     }
@@ -78,7 +78,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             //this converter used only when US wants to support E4K backward compiling
-            IRefField refField = (((INode)dlField).Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
+            IRefField refField = (dlField.Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
             IRecord CP_Emerald = refField.SelRecord;
             if (CP_Emerald != null)
             {
@@ -97,7 +97,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
             {
                 converter = new BASE_CP_SUBSETMASK_Converter("CP_EMERALDSUBNETMASK", '.', 1);
 
-                ((AbstractBLValueConverter)converter).Pack(dlField);
+                converter.Pack(dlField);
             }
         }
     }
@@ -112,7 +112,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             //this converter used only when US wants to support E4K backward compiling
-            IRefField refField = (((INode)dlField).Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
+            IRefField refField = (dlField.Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
             IRecord CP_Emerald = refField.SelRecord;
             if (CP_Emerald != null)
             {
@@ -131,7 +131,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
             {
                 converter = new BASE_CP_SUBSETMASK_Converter("CP_EMERALDSUBNETMASK", '.', 2);
 
-                ((AbstractBLValueConverter)converter).Pack(dlField);
+                converter.Pack(dlField);
             }
         }
     }
@@ -146,7 +146,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
         public override void Pack(IField dlField)
         {
             //this converter used only when US wants to support E4K backward compiling
-            IRefField refField = (((INode)dlField).Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
+            IRefField refField = (dlField.Parent as IRecord).GetField("CP_DMR3Sites") as IRefField;
             IRecord CP_Emerald = refField.SelRecord;
             if (CP_Emerald != null)
             {
@@ -165,7 +165,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
                 // The index passed here has to stay equal to the octet this converter handles.
                 converter = new BASE_CP_SUBSETMASK_Converter("CP_EMERALDSUBNETMASK", '.', 3);
 
-                ((AbstractBLValueConverter)converter).Pack(dlField);
+                converter.Pack(dlField);
             }
         }
     }

@@ -30,8 +30,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     
         public override void UnPack(IField dlField)
         {
-            bool arsEnAfterFws = Convert.ToBoolean(((IField) dlField.GetSiblingNotNull<IBoolField>("CP_ARSEN")).CPValue, NumberFormatInfo.InvariantInfo);
-            bool rgstonrmg = Convert.ToBoolean(((IField) dlField.GetSiblingNotNull<IBoolField>("CP_RGSTONRMG")).CPValue, NumberFormatInfo.InvariantInfo);
+            bool arsEnAfterFws = Convert.ToBoolean(dlField.GetSiblingNotNull<IBoolField>("CP_ARSEN").CPValue, NumberFormatInfo.InvariantInfo);
+            bool rgstonrmg = Convert.ToBoolean(dlField.GetSiblingNotNull<IBoolField>("CP_RGSTONRMG").CPValue, NumberFormatInfo.InvariantInfo);
             // CP_ARSEN is bit 0 and CP_RGSTONRMG is bit 1. For example, true and true give 3, and
             // false and true give 2.
             int cpValue = (arsEnAfterFws ? 1 : 0) + ((rgstonrmg ? 1 : 0) << 1);

@@ -36,7 +36,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
             else
             {
                 //Find associated OTAR key record
-                var enhkeksrecordset = (((INode)dlField.GetRecSetOfTopLevel("Security")[0]).GetChild("OTARKeys") as IRecSet);
+                var enhkeksrecordset = (dlField.GetRecSetOfTopLevel("Security")[0].GetChild("OTARKeys") as IRecSet);
                 if (enhkeksrecordset != null)
                 {
                     foreach (IRecord otark in enhkeksrecordset)

@@ -26,7 +26,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.GeneralSettings
         {
             IBoolField mutedField = dlField.Cast<IBoolField>();
             IIntegerField lMinSpeakerVolumeLevelDb = dlField.GetSiblingNotNull<IIntegerField>("RC_MINVOL");
-            int intValue = Convert.ToInt32(((IField)lMinSpeakerVolumeLevelDb).CPValue, NumberFormatInfo.InvariantInfo);
+            int intValue = Convert.ToInt32(lMinSpeakerVolumeLevelDb.CPValue, NumberFormatInfo.InvariantInfo);
             // A stored value of 128 in RC_MINVOL is the muted marker, so the RC_MINVOL converter
             // must pack muted as exactly 128.
             mutedField.Value = 128 == intValue;

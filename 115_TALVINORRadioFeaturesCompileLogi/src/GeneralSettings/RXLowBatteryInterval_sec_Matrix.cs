@@ -13,7 +13,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.GeneralSettings
             // Each raw step is 30, so raw 2 shows as 60.
             CP2GUI = new ConvertInteger((int value) => (value * 30));
             // Integer division already truncates, so display 45 packs to 1.
-            GUI2CP = new ConvertInteger((int value) => ((int)(value / 30)));
+            GUI2CP = new ConvertInteger((int value) => value / 30);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
     * 
     * <MATRIX_CP_COMMAND>
     * */
-    [BLValueConverter("LinkEstablishment", "BR_CAPPLUSRSTCHIP1", (Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily)(ProductFamily.Stingray|ProductFamily.Limitation), "")]
+    [BLValueConverter("LinkEstablishment", "BR_CAPPLUSRSTCHIP1", (ProductFamily.Stingray|ProductFamily.Limitation), "")]
     public class BrCapplusrstchip1Converter : ConcatwithPackonlyconverter<IIntegerField>
     {
         /// <summary>

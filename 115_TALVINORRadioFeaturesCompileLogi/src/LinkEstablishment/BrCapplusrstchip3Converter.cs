@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
     * 
     * <MATRIX_CP_COMMAND>
     * */
-    [BLValueConverter("LinkEstablishment", "BR_CAPPLUSRSTCHIP3", (Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily)(ProductFamily.Stingray|ProductFamily.Limitation), "")]
+    [BLValueConverter("LinkEstablishment", "BR_CAPPLUSRSTCHIP3", (ProductFamily.Stingray|ProductFamily.Limitation), "")]
     public class BrCapplusrstchip3Converter : ConcatwithPackonlyconverter<IIntegerField>
     {
         /// <summary>

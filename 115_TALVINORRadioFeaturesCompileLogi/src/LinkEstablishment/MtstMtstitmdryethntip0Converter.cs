@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
     * 
     * <MATRIX_CP_COMMAND>
     * */
-    [BLValueConverter("LinkEstablishment", "MTST_MTSTITMDRYETHNTIP0", (Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily)(ProductFamily.MOTOTRBO|ProductFamily.Limitation), "")]
+    [BLValueConverter("LinkEstablishment", "MTST_MTSTITMDRYETHNTIP0", (ProductFamily.MOTOTRBO|ProductFamily.Limitation), "")]
     public class MtstMtstitmdryethntip0Converter : ConcatwithPackonlyconverter<IIntegerField>
     {
         /// <summary>

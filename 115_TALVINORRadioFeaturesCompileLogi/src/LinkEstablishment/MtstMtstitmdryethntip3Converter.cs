@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
     * 
     * <MATRIX_CP_COMMAND>
     * */
-    [BLValueConverter("LinkEstablishment", "MTST_MTSTITMDRYETHNTIP3", (Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily)(ProductFamily.MOTOTRBO|ProductFamily.Limitation), "")]
+    [BLValueConverter("LinkEstablishment", "MTST_MTSTITMDRYETHNTIP3", (ProductFamily.MOTOTRBO|ProductFamily.Limitation), "")]
     public class MtstMtstitmdryethntip3Converter : ConcatwithPackonlyconverter<IIntegerField>
     {
         /// <summary>

@@ -32,7 +32,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
     * 
     * NOTE: We deliberatly do not reference Sahara, as Sahara is not in the feature set implied by this codeplug.
     * */
-    [BLValueConverter("LinkEstablishment", "MTST_MTSTITRMDRYEN", (Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily)(ProductFamily.Stingray|ProductFamily.Limitation), "")]      // Note: Sahara 2 has identical behavior to Stingray 2
+    [BLValueConverter("LinkEstablishment", "MTST_MTSTITRMDRYEN", (ProductFamily.Stingray|ProductFamily.Limitation), "")]      // Note: Sahara 2 has identical behavior to Stingray 2
     public class MtstMtstitrmdryenConverter : AbstractBLValueConverter
     {
         [SuppressMessage("StyleCop.CSharp.SpacingRules", "SA1003:SymbolsMustBeSpacedCorrectly", Justification = "This code is VERY clear, in its original format.  No need for formatting changes just to please the StyleCop algorithm.")]

@@ -27,7 +27,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.LinkEstablishmen
     * 
     * NOTE: We deliberatly do not reference Sahara, as Sahara is not in the feature set implied by this codeplug.
     * */
-    [BLValueConverter("LinkEstablishment", "MTST_REPEATERTYPE", (Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily)(ProductFamily.Stingray|ProductFamily.Limitation), "")]      // Note: Sahara 2 has identical behavior to Stingray 2
+    [BLValueConverter("LinkEstablishment", "MTST_REPEATERTYPE", (ProductFamily.Stingray|ProductFamily.Limitation), "")]      // Note: Sahara 2 has identical behavior to Stingray 2
     [SuppressMessage("StyleCop.CSharp.SpacingRules", "SA1003:SymbolsMustBeSpacedCorrectly", Justification = "This code is VERY clear, in its original format.  No need for formatting changes just to please the StyleCop algorithm.")]
     [SuppressMessage("StyleCop.CSharp.NamingRules", "SA1310:FieldNamesMustNotUseUnderscore", Justification = "Field name must use underscore to exactly match the codeplug attribute name from the oir/orm XML files.")]
     [SuppressMessage("StyleCop.CSharp.SpacingRules", "SA1025:CodeMustNotContainMultipleWhitespaceInARow", Justification = "Assignment statements read better when the tabs are properly aligned.")]

@@ -627,7 +627,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.GeneralSettings 
         public override void Pack(IField dlField)
         {
             // Device kind is read from the first record of the top-level VirtualRadioModel set.
-            IRecord virtualRecord = ((INodePath)(dlField)).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord virtualRecord = dlField.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             bool isBandit = DeviceRelatedUtil.IsBandit(virtualRecord);
             bool isAndros = DeviceRelatedUtil.IsAndros(virtualRecord);
             IListField mode = dlField.GetSiblingNotNull<IListField>("BR_VOTINGMODE");

@@ -27,7 +27,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MDCSystems
             if (randTLogicalID)
             {
                 // get the PDT id value from Radio feature RADIO_PRIMARY_MDC_ID and assign to MDCSYS_PRMID
-                strField.Value = ((IRecord)dlField.GetFirstRecordOfTopLevel("Radios")).GetChildNotNull<IStrField>("RADIO_PRIMARY_MDC_ID").Value;
+                strField.Value = dlField.GetFirstRecordOfTopLevel("Radios").GetChildNotNull<IStrField>("RADIO_PRIMARY_MDC_ID").Value;
             }
             // convert string hexadecimal value to long integer value
             strField.CPValue = Convert.ToInt64(strField.Value, 16);

@@ -13,7 +13,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MDCSystems
     * Convert String field value into BTM field value
     * <MATRIX_CP_COMMAND>
     * */
-    [BLValueConverter("MDCSystems", "MDCSYS_PRMID", (Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily)(ProductFamily.Vega|ProductFamily.Limitation), "")]
+    [BLValueConverter("MDCSystems", "MDCSYS_PRMID", (ProductFamily.Vega|ProductFamily.Limitation), "")]
     public class PrimaryMDCIDConverterMatrix : AbstractBLValueConverter
     {
         /// <summary>
@@ -27,7 +27,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MDCSystems
             if (randTLogicalID)
             {
                 // get the PDT id value from Radio feature RADIO_PRIMARY_MDC_ID and assign to MDCSYS_PRMID
-                strField.Value = ((IRecord)dlField.GetFirstRecordOfTopLevel("Radios")).GetChildNotNull<IStrField>("RADIO_PRIMARY_MDC_ID").Value;
+                strField.Value = dlField.GetFirstRecordOfTopLevel("Radios").GetChildNotNull<IStrField>("RADIO_PRIMARY_MDC_ID").Value;
             }
             // pack the string field value as is
             strField.CPValue = strField.Value;

@@ -19,13 +19,13 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
             var dmr3System = dlField.GetRecSetOfTopLevel("DMR3Systems");
             // Index 0 is read before any check, so an empty DMR3SiteSelection set fails here
             // rather than at the check below.
-            var dmr3SiteSelection = (dlField.GetRecSetOfTopLevel("DMR3SiteSelection")[0] as IRecord).GetRecSetFromSelf("DMR3SiteSelectionItems");
+            var dmr3SiteSelection = dlField.GetRecSetOfTopLevel("DMR3SiteSelection")[0].GetRecSetFromSelf("DMR3SiteSelectionItems");
             if (!dmr3System.Any() || !dmr3SiteSelection.Any())
             {
                 throw new LegacyCommonException(CommonErrorCode.MNISMustHaveOneDMR3System, "There must be one DMR3System for MNIS");
             }
-            var dmr3System0Sites = (dmr3System[0] as IRecord).GetRecSetFromSelf("DMR3Sites");
-            var dmr3Selection0Sites = (dmr3SiteSelection[0] as IRecord).GetRecSetFromSelf("DMR3SiteSelectionSites");
+            var dmr3System0Sites = dmr3System[0].GetRecSetFromSelf("DMR3Sites");
+            var dmr3Selection0Sites = dmr3SiteSelection[0].GetRecSetFromSelf("DMR3SiteSelectionSites");
 
             foreach (var site in dmr3System0Sites)
             {

@@ -10,7 +10,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
     {
         public override void Pack(BL.Core.Interface.IField dlField)
         {
-            decimal inactiveTimerHour = (dlField.GetRecSetOfTopLevel("DMR3Systems")[0] as IRecord).GetFieldNotNull<IDecimalField>("DMR3SYS_INACTIVITYCHECKTIMER").Value;
+            decimal inactiveTimerHour = dlField.GetRecSetOfTopLevel("DMR3Systems")[0].GetFieldNotNull<IDecimalField>("DMR3SYS_INACTIVITYCHECKTIMER").Value;
             // Converts hours to milliseconds: 3,600,000 ms per hour. For example, 1.5 hours gives
             // 5,400,000.
             dlField.CPValue = 3600000 * inactiveTimerHour;

@@ -15,7 +15,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
             // Drops the text up to the first '_', so MNISSYS_CALL_MONITOR_APPLICATION1_IP reads
             // CALL_MONITOR_APPLICATION1_IP from the first DMR3 system.
             var fieldName = dlField.Name.Substring(dlField.Name.IndexOf('_') + 1);
-            var dmr3System = dlField.GetRecSetOfTopLevel("DMR3Systems")[0] as IRecord;
+            var dmr3System = dlField.GetRecSetOfTopLevel("DMR3Systems")[0];
             dlField.CPValue = dmr3System.GetFieldNotNull<IStrField>(fieldName).Value;
         }
 

@@ -15,7 +15,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
             // Drops the text up to the first '_', so MNISSYS_CALL_MONITOR_APPLICATION2_UDPPORT
             // reads CALL_MONITOR_APPLICATION2_UDPPORT.
             var fieldName = dlField.Name.Substring(dlField.Name.IndexOf('_') + 1);
-            var dmr3System = dlField.GetRecSetOfTopLevel("DMR3Systems")[0] as IRecord;
+            var dmr3System = dlField.GetRecSetOfTopLevel("DMR3Systems")[0];
             dlField.CPValue = dmr3System.GetFieldNotNull<IIntegerField>(fieldName).Value;
         }
 

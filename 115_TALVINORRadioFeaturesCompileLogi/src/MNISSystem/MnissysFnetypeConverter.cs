@@ -10,7 +10,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
     {
         public override void Pack(BL.Core.Interface.IField dlField)
         {
-            var dmr3System0 = dlField.GetRecSetOfTopLevel("DMR3Systems")[0] as IRecord;
+            var dmr3System0 = dlField.GetRecSetOfTopLevel("DMR3Systems")[0];
             // Sets the default first, so it stays in place if the first record is not an IRecord.
             dlField.CPValue = Consts.DMR3SYS_FNETYPE_Lov.PCCEMERALD.Value;
             if (dmr3System0 != null)

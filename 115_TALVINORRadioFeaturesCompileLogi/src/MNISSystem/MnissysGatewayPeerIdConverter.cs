@@ -15,7 +15,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
     /// <summary>
     /// TR121440430 : If any one of converters dois empty or returns empty, don’t pack “MNIS_Config”, “MNIS_GATEWAY_PEER_ID”, “MNIS_INTERMEDIARY_IP”, “MNIS_INTERMEDIARY_UDP_PORT”, “MNIS_NETWORK_ID”, “MNIS_SITE_ID”, “MNIS_TetraRedundancyGroupID” and “MNSSYS_MNIS_SERVER_ID”.
     /// </summary>
-    [BLValueConverter("MNISSystem", "MNISSYS_GATEWAY_PEER_ID", (ProductFamily)(ProductFamily.Tetra|ProductFamily.Limitation),"")]
+    [BLValueConverter("MNISSystem", "MNISSYS_GATEWAY_PEER_ID", (ProductFamily.Tetra|ProductFamily.Limitation),"")]
     public class MnissysGatewayPeerIdConverter : AbstractBLValueConverter
     {
         /// <summary>

@@ -11,7 +11,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
      * *************************************
      * Assumes that there will only be 1 DMR3System defined for all MNIS Systems.
      * */
-    [BLValueConverter("MNISSystem", "MNISSYS_INTERMEDIARY_IP_ADDR", (ProductFamily)(ProductFamily.Tetra|ProductFamily.Limitation), "")]
+    [BLValueConverter("MNISSystem", "MNISSYS_INTERMEDIARY_IP_ADDR", (ProductFamily.Tetra|ProductFamily.Limitation), "")]
     public class MnissysIntermediaryIpAddrConverter : AbstractBLValueConverter
     {
         /// <summary>

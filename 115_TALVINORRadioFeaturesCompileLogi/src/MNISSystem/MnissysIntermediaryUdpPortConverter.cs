@@ -13,7 +13,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
      * 
      * <MATRIX_CP_COMMAND>
      * */
-    [BLValueConverter("MNISSystem", "MNISSYS_INTERMEDIARY_UDP_PORT", (ProductFamily)(ProductFamily.Tetra|ProductFamily.Limitation), "")]
+    [BLValueConverter("MNISSystem", "MNISSYS_INTERMEDIARY_UDP_PORT", (ProductFamily.Tetra|ProductFamily.Limitation), "")]
     public class MnissysIntermediaryUdpPortConverter : AbstractBLValueConverter
     {
         /// <summary>

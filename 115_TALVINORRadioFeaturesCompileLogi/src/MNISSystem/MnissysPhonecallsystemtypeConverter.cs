@@ -12,7 +12,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
      * *************************************
      * If no DMR3System is defined, pack MNISSYS_PHONECALLSYSTEMTYPE with value DIALING_DIGITS_ON_PAYLOAD_CHANNEL.
      */
-    [BLValueConverter("MNISSystem", "MNISSYS_PHONECALLSYSTEMTYPE", (ProductFamily)(ProductFamily.XPR7000|ProductFamily.Limitation), "04.00.00")]
+    [BLValueConverter("MNISSystem", "MNISSYS_PHONECALLSYSTEMTYPE", (ProductFamily.XPR7000|ProductFamily.Limitation), "04.00.00")]
     public class MnissysPhonecallsystemtypeConverter : AbstractBLValueConverter
     {
         /// <summary>

@@ -16,7 +16,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
     /// <summary>
     /// Assumes that there will only be 1 DMR3System defined for all MNIS Systems.
     /// </summary>
-    [BLValueConverter("MNISSystem", "MNISSYS_VOICE_EMERGENCY_CALL_HANG_TIME", (ProductFamily)(ProductFamily.Tetra|ProductFamily.Limitation), "")]
+    [BLValueConverter("MNISSystem", "MNISSYS_VOICE_EMERGENCY_CALL_HANG_TIME", (ProductFamily.Tetra|ProductFamily.Limitation), "")]
     public class MnissysVoiceEmergencyCallHangTimeConverter : AbstractBLValueConverter
     {
         /// <summary>

@@ -15,7 +15,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.MNISSystem
      * There must be one DMR3System for MNIS, and CP value of MNISSYS_MNIS_SERVER_ID  = ControllerRDeviceID of the first DMR3 system
      * TR121440430 : If any one of converters dois empty or returns empty, don’t pack “MNIS_Config”, “MNIS_GATEWAY_PEER_ID”, “MNIS_INTERMEDIARY_IP”, “MNIS_INTERMEDIARY_UDP_PORT”, “MNIS_NETWORK_ID”, “MNIS_SITE_ID”, “MNIS_TetraRedundancyGroupID” and “MNSSYS_MNIS_SERVER_ID”.
      */
-    [BLValueConverter("MNISSystem", "MNISSYS_MNIS_SERVER_ID", (ProductFamily)(ProductFamily.Tetra|ProductFamily.Limitation), "")]
+    [BLValueConverter("MNISSystem", "MNISSYS_MNIS_SERVER_ID", (ProductFamily.Tetra|ProductFamily.Limitation), "")]
     public class MnisysMnisServerIdConverter : AbstractBLValueConverter
     {
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes",Justification = "Vendor code")]

@@ -12,8 +12,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Menu
     * *************************************
     * Vega Matrix : 2-bit integer field. where 1 = “Message” and 0 = “Major Screen”.
     * */
-    [BLValueConverter("Menu", "MENU_WRITESUB", (Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily)(ProductFamily.Vega|ProductFamily.Limitation), "")]
-    [BLValueConverter("Menu", "MENU_QTEXTSUB", (Pritatro.CommonCPS.Server.CommonDBConstants.ProductFamily)(ProductFamily.Vega|ProductFamily.Limitation), "")]
+    [BLValueConverter("Menu", "MENU_WRITESUB", (ProductFamily.Vega|ProductFamily.Limitation), "")]
+    [BLValueConverter("Menu", "MENU_QTEXTSUB", (ProductFamily.Vega|ProductFamily.Limitation), "")]
     public class MenuWritesubMatrixConverter : CPIntegerConverter
     {
         /// <summary>

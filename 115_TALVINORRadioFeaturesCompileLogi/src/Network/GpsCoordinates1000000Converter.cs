@@ -23,7 +23,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
             else
             {
                 // Example: -1.5 becomes 4294967296 - 1500000 = 4293467296.
-                decField.CPValue = (long)((0xFFFFFFFF + 1L) + Convert.ToInt64(decField.Value * 1000000));
+                decField.CPValue = (0xFFFFFFFF + 1L) + Convert.ToInt64(decField.Value * 1000000);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
             else
             {
                 // Example: -1.5 becomes 65536 - 150 = 65386.
-                decField.CPValue = (long)(0x10000 + Convert.ToInt64(decField.Value * 100));
+                decField.CPValue = 0x10000 + Convert.ToInt64(decField.Value * 100);
             }
         }
 

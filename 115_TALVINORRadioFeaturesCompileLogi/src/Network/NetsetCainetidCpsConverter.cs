@@ -21,7 +21,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
         /// </summary>
         public override void UnPack(IField dlField)
         {
-            var netsetCainetid = ((INodePath)dlField).GetRecSetOfTopLevel("Radios")[0].GetChildNotNull<IIntegerField>("NETSET_CAINETID");
+            var netsetCainetid = dlField.GetRecSetOfTopLevel("Radios")[0].GetChildNotNull<IIntegerField>("NETSET_CAINETID");
             // The invariant culture keeps the number conversion the same on every machine locale.
             dlField.Cast<IIntegerField>().Value = Convert.ToInt32(netsetCainetid.CPValue, CultureInfo.InvariantCulture);
         }

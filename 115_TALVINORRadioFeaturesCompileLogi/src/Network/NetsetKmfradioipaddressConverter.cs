@@ -18,7 +18,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
         {
             // The network ID comes from the first Radios record and the radio ID from a sibling
             // field; both must exist.
-            var netsetCainetid = (dlField as INodePath).GetRecSetOfTopLevel("Radios")[0].GetFieldNotNull<IIntegerField>("NETSET_CAINETID");
+            var netsetCainetid = dlField.GetRecSetOfTopLevel("Radios")[0].GetFieldNotNull<IIntegerField>("NETSET_CAINETID");
             var netsetKmfradioid = dlField.GetSiblingNotNull<IIntegerField>("NETSET_KMFRADIOID");
 
             // The address is derived from the network ID and radio ID; the final argument 1 is

@@ -16,12 +16,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
             // this field's own value.
             if (BllContext.DefaultContext.IsCpsMode())//CPS mode
             {
-                var wocConfigFileCps = (dlField.GetFirstRecordOfTopLevel("Network") as IRecord).GetFieldNotNull<IStrField>("WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE_CPS");
+                var wocConfigFileCps = dlField.GetFirstRecordOfTopLevel("Network").GetFieldNotNull<IStrField>("WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE_CPS");
                 if (!string.IsNullOrEmpty(wocConfigFileCps.Value))
                 {
                     // Takes the text before the first " - ". Empty entries are kept, so a
                     // value that starts with " - " yields an empty name.
-                    wocConfigFileFullName = ((string)wocConfigFileCps.Value).Split(new string[] { " - " }, System.StringSplitOptions.None).FirstOrDefault();
+                    wocConfigFileFullName = wocConfigFileCps.Value.Split(new string[] { " - " }, System.StringSplitOptions.None).FirstOrDefault();
                 }
                 else
                 {
@@ -69,12 +69,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
             string wocConfigFileFullName = dlField.Cast<IStrField>().Value;
             if (BllContext.DefaultContext.IsCpsMode())//CPS mode
             {
-                var wocConfigFileCps = (dlField.GetFirstRecordOfTopLevel("Network") as IRecord).GetFieldNotNull<IStrField>("WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE_CPS");
+                var wocConfigFileCps = dlField.GetFirstRecordOfTopLevel("Network").GetFieldNotNull<IStrField>("WOCCFGBLK_WAVEONCLOUDCONFIGURATIONFILE_CPS");
                 if (!string.IsNullOrEmpty(wocConfigFileCps.Value))
                 {
                     // Takes the last " - " part. A combined value with no separator gives the
                     // whole string, so the name and the version come out equal.
-                    wocConfigFileFullName = ((string)wocConfigFileCps.Value).Split(new string[] { " - " }, System.StringSplitOptions.None).LastOrDefault();
+                    wocConfigFileFullName = wocConfigFileCps.Value.Split(new string[] { " - " }, System.StringSplitOptions.None).LastOrDefault();
                 }
                 else
                 {

@@ -20,7 +20,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
             {
                 // For CPS(Edit Context), we are writing back to the CP
                 const string recsetname = DataLayer.RecordSetNames.GENERAL_SETTINGS;
-                var surcaliascps = ((INodePath)dlField).GetRecSetOfTopLevel(recsetname).First()
+                var surcaliascps = dlField.GetRecSetOfTopLevel(recsetname).First()
                     .GetChildNotNull<IStrField>(DataLayer.NodeNames.SURC_ALIASNAME_CPS);
 
                 dlField.Cast<IStrField>().CPValue = surcaliascps.Value;

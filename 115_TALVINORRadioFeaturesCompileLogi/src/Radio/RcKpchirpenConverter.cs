@@ -14,7 +14,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
         {
             // The stored value mirrors the GUI boolean in the first general settings record; this
             // field's own edited value is never packed.
-            var dlKpchirpenGUI = ((INodePath)dlField).GetRecSetOfTopLevel(DataLayer.RecordSetNames.GENERAL_SETTINGS).First()
+            var dlKpchirpenGUI = dlField.GetRecSetOfTopLevel(DataLayer.RecordSetNames.GENERAL_SETTINGS).First()
                     .GetFieldNotNull<IBoolField>(DataLayer.FieldNames.RC_KPCHIRPENGUI);
 
             dlField.CPValue = dlKpchirpenGUI.Value;

@@ -17,7 +17,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
             if (BllContext.DefaultContext.IsCpsMode())
             {
                 const string recsetname = DataLayer.RecordSetNames.GENERAL_SETTINGS;
-                var radioaliascps = ((INodePath)dlField).GetRecSetOfTopLevel(recsetname).First()
+                var radioaliascps = dlField.GetRecSetOfTopLevel(recsetname).First()
                     .GetChildNotNull<IStrField>(DataLayer.NodeNames.RC_RADIOALIAS_CPS);
 
                 dlField.Cast<IStrField>().CPValue = radioaliascps.Value;

@@ -111,7 +111,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
                 
                 // In CPS mode the value comes from the CPS field of the first general settings
                 // record, converted by the same rule as the model field.
-                var SelectRadioIdCps = ((INodePath)dlField).GetRecSetOfTopLevel(DataLayer.RecordSetNames.GENERAL_SETTINGS).First()
+                var SelectRadioIdCps = dlField.GetRecSetOfTopLevel(DataLayer.RecordSetNames.GENERAL_SETTINGS).First()
                     .GetChildNotNull<IField>(recordSetName);
 
                 cpsField.CPValue = PackField(SelectRadioIdCps);

@@ -16,7 +16,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Radio
             // general settings record, not to this field.
             if (BllContext.DefaultContext.IsCpsMode())
             {
-                var subscriberidcps = ((INodePath)dlField).GetRecSetOfTopLevel(DataLayer.RecordSetNames.GENERAL_SETTINGS).First()
+                var subscriberidcps = dlField.GetRecSetOfTopLevel(DataLayer.RecordSetNames.GENERAL_SETTINGS).First()
                     .GetChildNotNull<IField>(DataLayer.FieldNames.RC_SUBSCRIBERID_CPS);
 
                 dlField.Cast<IIntegerField>().CPValue = base.PackField(subscriberidcps);

@@ -368,7 +368,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic
             pcrMVOEntry.Region = (RegionName)Enum.Parse(typeof(RegionName), region.ToString());
             // Options enabled through FPS are read first. The loop below then adds to this same
             // list, so the resulting entry holds both.
-            pcrMVOEntry.Options = service.GetFPSEnabledOptions(productFamily,mvoEntry, pba, ((BLVersion)(mvoEntry.Version)).ToString(), devInfo);
+            pcrMVOEntry.Options = service.GetFPSEnabledOptions(productFamily,mvoEntry, pba, mvoEntry.Version.ToString(), devInfo);
 
             List<HOption> options = service.GetAvailableFeatureList(pcrMVOEntry, devInfo);
 
@@ -588,11 +588,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic
             // dictBlkParam get patched.
             if (productFamily != ProductFamily.PMSM)
             {
-                var lstDataBlks = pba.CodeplugData.DataPartitions.SelectMany(dataPart => dataPart.DataBlocks).Where(dataBlk => dictBlkParam.Keys.Contains((int)dataBlk.BlockType)).ToList();
+                var lstDataBlks = pba.CodeplugData.DataPartitions.SelectMany(dataPart => dataPart.DataBlocks).Where(dataBlk => dictBlkParam.Keys.Contains(dataBlk.BlockType)).ToList();
 
                 foreach (var dataBlk in lstDataBlks)
                 {
-                    ushort ledSize = (ushort)dictBlkParam[(int)dataBlk.BlockType].LEDSize;
+                    ushort ledSize = (ushort)dictBlkParam[dataBlk.BlockType].LEDSize;
 
                     if (bigendian)                                      // the pba is big endian because we got pba from codeplug.
                     {

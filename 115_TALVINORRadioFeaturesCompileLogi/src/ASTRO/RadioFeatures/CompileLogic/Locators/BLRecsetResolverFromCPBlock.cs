@@ -160,7 +160,7 @@ namespace ASTRO.RadioFeatures.CompileLogic.Locators
 
             // Only the first personality whose type is DMR3 trunking is used, so at most one
             // ConventionalPersonality descriptor is added even if several match.
-            var trunkingPerRec = ((IEnumerable<ICPRecord>)(cpRec.Parent.Parent as ICPDocument)["CNV_PER_CMP_TYPE"]).FirstOrDefault(new System.Func<ICPRecord, bool>((cnvPer) =>
+            var trunkingPerRec = (cpRec.Parent.Parent as ICPDocument)["CNV_PER_CMP_TYPE"].FirstOrDefault(new System.Func<ICPRecord, bool>((cnvPer) =>
             {
                 return cnvPer["CP_PERSTYPE"].CPValue.ToString() == CP_PERSTYPE_Lov.DMR3TRUNKING.Value.ToString();
             }));

@@ -214,7 +214,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter
             object result;
             if (name == "SA_SITEID")
             {
-                result = ((field.BLField as IRefField).SelRecord as INodePath).GetField<IIntegerField>(
+                result = (field.BLField as IRefField).SelRecord.GetField<IIntegerField>(
                     "SLIST_SITEID").Value;
             }
             else

@@ -50,8 +50,8 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
         [BLRelationshipClassifier("TRK_PER_AG_TG_FS_LIST_TYPE", false, ProductFamily.ConventionalTrunking, "")]
         public static void BLRelationshipSetupForCPListEntry_TrkPerTG(ICPListEntry cpListEntry, List<IRecord> blRecords)
         {
-            IRecord CommonTypeIITrunkingTalkgroup = blRecords.FirstOrDefault(rec => "CommonTypeIITrunkingTalkgroup" == (((INode)rec).Parent.Name));
-            IRecord CommonTypeIIFNETalkgroup = blRecords.FirstOrDefault(rec => "CommonTypeIIFNETalkgroup" == (((INode)rec).Parent.Name));
+            IRecord CommonTypeIITrunkingTalkgroup = blRecords.FirstOrDefault(rec => "CommonTypeIITrunkingTalkgroup" == (rec.Parent.Name));
+            IRecord CommonTypeIIFNETalkgroup = blRecords.FirstOrDefault(rec => "CommonTypeIIFNETalkgroup" == (rec.Parent.Name));
             // A link is made only when both talkgroup records are present; otherwise nothing is
             // changed.
             if ((CommonTypeIITrunkingTalkgroup != null) && (CommonTypeIIFNETalkgroup != null))
@@ -82,7 +82,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
             if (dss_cpsRec != null)
             {
                 IRecord dssSet = blRecords.FirstOrDefault(rec => "DMR3Sites" == rec.Parent.Name);
-                _ = ((dssSet as INode).Parent as INodePath).GetRecSetFromSelf("DMR3ChannelPlanList")[0];
+                _ = dssSet.Parent.GetRecSetFromSelf("DMR3ChannelPlanList")[0];
 
                 dss_cpsRec["DSS_SITEID"].CPValue = cpListEntry["SLIST_SITEID"].CPValue;
                 // Every site taken from the site list is marked as selected.

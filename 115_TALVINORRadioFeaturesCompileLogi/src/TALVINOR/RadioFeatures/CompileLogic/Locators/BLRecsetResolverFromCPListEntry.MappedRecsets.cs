@@ -142,7 +142,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Locators
                             retBLRecordDsp.Add(new BLRecordDescriptor()
                             {
                                 Recset = talkgroupDefaultRecset,
-                                Index = (cpLstEntry as ICPRepeatableItem<ICPField>).Index
+                                Index = cpLstEntry.Index
                             });
 
                             isFound = true;
@@ -169,7 +169,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Locators
                                 retBLRecordDsp.Add(new BLRecordDescriptor()
                                 {
                                     Recset = fneTalkgroupRecset,
-                                    Index = BLRecordResolverUtility.CalculateIndexByRefer(cpTrkPers, (cpLstEntry as ICPRepeatableItem<ICPField>).Index)
+                                    Index = BLRecordResolverUtility.CalculateIndexByRefer(cpTrkPers, cpLstEntry.Index)
                                 });
 
                                 isFound = true;
@@ -206,12 +206,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Locators
 
             // A zone list record maps by index onto the Zone record in the same position, and each
             // channel entry keeps its position inside that zone's ZoneItems.
-            IRecSet mappedRecord = (blDoc.Root.GetRecSetOfTopLevel("Zone")[cpRecord.Index] as INodePath).GetRecSetFromSelf("ZoneItems");
+            IRecSet mappedRecord = blDoc.Root.GetRecSetOfTopLevel("Zone")[cpRecord.Index].GetRecSetFromSelf("ZoneItems");
 
             retBLRecordDsp.Add(new BLRecordDescriptor()
             {
                 Recset = mappedRecord,
-                Index = (channelLstEntry as ICPRepeatableItem<ICPField>).Index
+                Index = channelLstEntry.Index
             });
 
             return retBLRecordDsp;
@@ -233,7 +233,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Locators
             retBLRecordDsp.Add(new BLRecordDescriptor()
             {
                 RecsetPath = recordFullName,
-                Index = (cpLstEntry as ICPRepeatableItem<ICPField>).Index
+                Index = cpLstEntry.Index
             });
 
             recordFullName = dmr3SystemsRecSet.FullName;
@@ -242,7 +242,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Locators
             retBLRecordDsp.Add(new BLRecordDescriptor()
             {
                 RecsetPath = recordFullName,
-                Index = (cpLstEntry as ICPRepeatableItem<ICPField>).Index
+                Index = cpLstEntry.Index
             });
 
             return retBLRecordDsp;
@@ -405,7 +405,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Locators
                         IshItemName relatedDMR3Channel = (IshItemName)cpDMR3SiteChannel["SLIST_CCISHITEM"].CPValue;
                         if (relatedDMR3Channel.Type != 0 && relatedDMR3Channel.Id == cpRecord.IshItem.Id)
                         {
-                            recordFullName = recordFullName.AddLastIndex((cpDMR3SiteChannel as ICPRepeatableItem<ICPField>).Index);
+                            recordFullName = recordFullName.AddLastIndex(cpDMR3SiteChannel.Index);
                             recordFullName = recordFullName.CombineBLPath("DMR3Channels");
 
                             // Get number of channels with existing record field
@@ -494,7 +494,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Locators
                         IshItemName relatedDMR3Channel = (IshItemName)cpDMR3SiteChannel["SLIST_REVERT_CHANNEL_ISH_ITEM"].CPValue;
                         if (relatedDMR3Channel.Type != 0 && relatedDMR3Channel.Id == cpRecord.IshItem.Id)
                         {
-                            recordFullName = recordFullName.AddLastIndex((cpDMR3SiteChannel as ICPRepeatableItem<ICPField>).Index);
+                            recordFullName = recordFullName.AddLastIndex(cpDMR3SiteChannel.Index);
                             recordFullName = recordFullName.CombineBLPath("DMR3Channels");
 
                             // Get number of channels with existing record field
@@ -585,7 +585,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Locators
                     retBLRecordDsp.Add(new BLRecordDescriptor()
                     {
                         RecsetPath = recordFullName,
-                        Index = (cpLstEntry as ICPRepeatableItem<ICPField>).Index
+                        Index = cpLstEntry.Index
                     });
                     break;
                 }

@@ -49,7 +49,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
             {
                 if (item == cpLstEntry.Parent as ICPRecord)
                 {
-                    result += ((ICPRepeatableItem<ICPField>)cpLstEntry).Index;
+                    result += cpLstEntry.Index;
                     break;
                 }
                 else

@@ -68,7 +68,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
             // tag; returns null if the tag is missing or no stored site has the DSS_SITE UUID.
             return
             (
-                ((cpDoc as ICPElement).Tag as List<Dmr3ChannelObject>)
+                (cpDoc.Tag as List<Dmr3ChannelObject>)
                 ?.FirstOrDefault(a => a.uuid == blRec.GetFieldNotNull<IRefField>("DSS_SITE").Value)?.obj
             ) as List<CPRecordDescriptor>;
         }
@@ -117,14 +117,14 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
                 List<Dmr3ChannelObject> channelInfo;
                 // The document tag is shared: created on the first site and appended to
                 // afterwards, so site selection entries can later reuse these descriptors by UUID.
-                if ((cpDoc as ICPElement).Tag != null)
+                if (cpDoc.Tag != null)
                 {
-                    channelInfo = (cpDoc as ICPElement).Tag as List<Dmr3ChannelObject>;
+                    channelInfo = cpDoc.Tag as List<Dmr3ChannelObject>;
                 }
                 else
                 {
                     channelInfo = new List<Dmr3ChannelObject>();
-                    (cpDoc as ICPElement).Tag = channelInfo;
+                    cpDoc.Tag = channelInfo;
                 }
 
                 // The stored list is the same instance that is returned, so callers that modify it
@@ -317,7 +317,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
 
                 // The flexible channel block tag must already hold the list built by the map
                 // initialization; otherwise infoArr is null here.
-                List<Dmr3GlobalFleObject> infoArr = (fleChanType as ICPElement).Tag as List<Dmr3GlobalFleObject>;
+                List<Dmr3GlobalFleObject> infoArr = fleChanType.Tag as List<Dmr3GlobalFleObject>;
                 var infoList = infoArr.Where
                 (
                     a => a.sysCPIndex == sysIndex && a.channelId == channelID.Value

@@ -51,7 +51,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Resolver
                 // instance as the one inside the block.
                 if (rec == cpLstEntry.Parent as ICPRecord)
                 {
-                    ret += (cpLstEntry as ICPRepeatableItem<ICPField>).Index;
+                    ret += cpLstEntry.Index;
                     break;
                 }
                 else

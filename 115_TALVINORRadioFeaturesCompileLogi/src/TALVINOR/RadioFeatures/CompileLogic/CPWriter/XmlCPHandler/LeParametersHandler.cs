@@ -135,7 +135,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.CPWriter.XmlCPHandler
             CreateAttribute(uniconfig, ATIA_CONFIG_LIST, "atia list 1");
             // Reads the site list record set from the whole document; if it is absent the channel
             // gets no emr_site_list attribute.
-            var utmdRecSet = ((ICPElement)record).Document["EMR_SITE_LIST"];
+            var utmdRecSet = record.Document["EMR_SITE_LIST"];
             if (utmdRecSet != null)
             {
                 var emerSiteLists = utmdRecSet.GetCpRecords();
