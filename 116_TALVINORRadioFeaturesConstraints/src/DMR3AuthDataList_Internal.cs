@@ -56,13 +56,13 @@ namespace TALVINOR.RadioFeatures.Constraints
         {
             // The search covers only the DMR3AuthDataList inside the same DMR3Systems record, so
             // IDs need only be unique per system.
-            IRecSet parentRecSet = ((self as INodePath).GetIntraTopSetRecord("DMR3Systems") as INode).GetChild("DMR3AuthDataList") as IRecSet;
+            IRecSet parentRecSet = self.GetIntraTopSetRecord("DMR3Systems").GetChild("DMR3AuthDataList") as IRecSet;
             int min = (self as IIntegerField).MinOriginal;
             int max = (self as IIntegerField).MaxOriginal;
             var idList = new List<int>();
             foreach (var record in parentRecSet)
             {
-                var idField = (record as INodePath).GetField("DMR3SAC_DOMAIN_ID") as IIntegerField;
+                var idField = record.GetField("DMR3SAC_DOMAIN_ID") as IIntegerField;
                 // The field's own value is skipped so that it does not count as taken against
                 // itself.
                 if (self != idField)
@@ -98,10 +98,10 @@ namespace TALVINOR.RadioFeatures.Constraints
         public static bool DomainID_valid(INode self)
         {
             IIntegerField node = self as IIntegerField;
-            IRecSet parentRecSet = ((self as INodePath).GetIntraTopSetRecord("DMR3Systems") as INode).GetChild("DMR3AuthDataList") as IRecSet;
+            IRecSet parentRecSet = self.GetIntraTopSetRecord("DMR3Systems").GetChild("DMR3AuthDataList") as IRecSet;
             foreach (var record in parentRecSet)
             {
-                var idField = (record as INodePath).GetField("DMR3SAC_DOMAIN_ID") as IIntegerField;
+                var idField = record.GetField("DMR3SAC_DOMAIN_ID") as IIntegerField;
                 // Comparison is by node reference; any other record holding the same value makes
                 // this field invalid.
                 if (self != idField)

@@ -23,7 +23,7 @@ namespace TALVINOR.RadioFeatures.Constraints
         private static bool IsAnnouncementTypeTTS(INode node)
         {
             // The announcement type is read from the VoiceAnnouncement record enclosing this node.
-            return ((node as INodePath).GetIntraTopSetRecord("VoiceAnnouncement").GetField("VAC_ANNOUNCEMENTTYPE") as IListField).Value == Consts.VAC_ANNOUNCEMENTTYPE_Lov.TTS.Key;
+            return (node.GetIntraTopSetRecord("VoiceAnnouncement").GetField("VAC_ANNOUNCEMENTTYPE") as IListField).Value == Consts.VAC_ANNOUNCEMENTTYPE_Lov.TTS.Key;
         }
 
 

@@ -94,7 +94,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
             var audioTypeField = self.GetSibling(BR_RPTRAUDIOTYPE_Path.BR_RPTRAUDIOTYPE) as IListField;
             // The first VirtualRadioModel record is taken as the radio model, so that record set
             // must not be empty.
-            IRecord record = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord record = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             //Cypher /Inagua /Abaco device only support RXTXFLAT, other platforms are not restricted
             if (audioTypeField != null)
             {
@@ -126,12 +126,12 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
 	        var ret = true;
             // Paradise Light and Tahiti Plus stay applicable whatever the Bluetooth setting is.
             // Every other model needs RC_BTFTCK set on the first Radios record.
-            var rec = ((INodePath)self).GetRecSetOfTopLevel(VirtualRadioModel_Path.VirtualRadioModel)[0];
+            var rec = self.GetRecSetOfTopLevel(VirtualRadioModel_Path.VirtualRadioModel)[0];
             // Paradise Light and Tahiti Plus do not apply the dependency
             //let them to be applicable as cfg file export controlled by SWCPS DeviceOption.
             if (!DeviceRelatedUtil.IsParadiseLight(rec) && !DeviceRelatedUtil.IsTahitiPlus(rec))
             {
-                var blutfunEnabled = ((INodePath)self).GetRecSetOfTopLevel(Radios_Path.Radios)[0]
+                var blutfunEnabled = self.GetRecSetOfTopLevel(Radios_Path.Radios)[0]
                     .GetField(Radios_Path.RC_BTFTCK) as IBoolField;
                 if (!blutfunEnabled.Value)
                 {
@@ -158,7 +158,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
             // This shares its host nodes with the Applicable rule above. While permanent
             // discoverable mode is enabled on the first Network record, both Bluetooth mic gains
             // report false.
-            var record = ((INodePath)self).GetRecSetOfTopLevel(Network_Path.Network)[0];
+            var record = self.GetRecSetOfTopLevel(Network_Path.Network)[0];
             IBoolField field = (IBoolField)record.GetField(SURC_BTPERMANENTDISCOVERABLEENABLE_Path.SURC_BTPERMANENTDISCOVERABLEENABLE);
             if (field.Value)
             {
@@ -276,7 +276,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
         /// </summary>
         private static bool IsDigitalMicAGCEnabled(INode self)
         {
-            return (((INodePath)self).GetRecSetOfTopLevel("GeneralSettings")[0].GetField("RC_DGTLMICAGCEN") as IBoolField).Value;
+            return (self.GetRecSetOfTopLevel("GeneralSettings")[0].GetField("RC_DGTLMICAGCEN") as IBoolField).Value;
         }
 
         [ReferSet(GeneralSettings_Path.GeneralSettings)]
@@ -321,7 +321,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
         /// </summary>
         private static bool IsAnalogMicAGCEnabled(INode self)
         {
-            return (((INodePath)self).GetRecSetOfTopLevel("GeneralSettings")[0].GetField("RC_INTMICAGCEN") as IBoolField).Value;
+            return (self.GetRecSetOfTopLevel("GeneralSettings")[0].GetField("RC_INTMICAGCEN") as IBoolField).Value;
         }
 
         /// <summary>
@@ -329,7 +329,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
         /// </summary>
         private static bool IsAnalogAccessoryMicAGCEnabled(INode self)
         {
-            return (((INodePath)self).GetRecSetOfTopLevel("GeneralSettings")[0].GetField("RP_EXTMICANAGC") as IBoolField).Value;
+            return (self.GetRecSetOfTopLevel("GeneralSettings")[0].GetField("RP_EXTMICANAGC") as IBoolField).Value;
         }
 
 
@@ -408,7 +408,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
             var allChannels = new List<string>();
             var remoteMode = self.GetSibling(BR_WLREMCONMODE_Path.BR_WLREMCONMODE) as IListField;
 
-           var zones = ((INodePath)self).GetRecSetOfTopLevel(Zone_Path.Zone);
+           var zones = self.GetRecSetOfTopLevel(Zone_Path.Zone);
            var maxChannels = 15;
 
             foreach (IRecord zone in zones)
@@ -419,7 +419,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Accessories
                 // analog items. The walk stops once 15 or more have been collected, so the list
                 // can hold more than 15. For example, zones of 10 and 12 analog items give 22
                 // entries and no later zone is read.
-                var analogOnlyZoneItemList = ((IRecSet)zoneItemsReadord).Where(c => FieldValueRelatedUtil.GetChannelType(((IRefField)((INode)c).GetChild(ZP_PERSIT_Path.ZP_PERSIT)).SelRecord) == CP_PERSTYPE_Lov.ANLGCONV.Key).Select(c => c.UUID);
+                var analogOnlyZoneItemList = ((IRecSet)zoneItemsReadord).Where(c => FieldValueRelatedUtil.GetChannelType(((IRefField)c.GetChild(ZP_PERSIT_Path.ZP_PERSIT)).SelRecord) == CP_PERSTYPE_Lov.ANLGCONV.Key).Select(c => c.UUID);
                 var analogOnlyZoneItemArray = analogOnlyZoneItemList.Take(maxChannels+5).ToArray();
                 allChannels.AddRange(analogOnlyZoneItemArray);
                 if (allChannels.Count >= maxChannels) break;

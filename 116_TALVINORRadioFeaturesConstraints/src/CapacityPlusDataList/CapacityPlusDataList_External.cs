@@ -31,7 +31,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusDataList
             bool result = false;
             // Paradise radios that are not Tahiti Plus always show the field. Only the other
             // radios are gated by GPS capability.
-            if (DeviceRelatedUtil.IsParadiseNonTahitiPlus((self as INodePath).GetRecSetOfTopLevel(DeviceRelatedUtil.VIRTUAL_REF)[0]))
+            if (DeviceRelatedUtil.IsParadiseNonTahitiPlus(self.GetRecSetOfTopLevel(DeviceRelatedUtil.VIRTUAL_REF)[0]))
             {
                 result = true;
             }

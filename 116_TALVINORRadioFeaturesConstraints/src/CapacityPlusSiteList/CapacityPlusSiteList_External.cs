@@ -21,7 +21,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusSiteList
         {
             // Only the first general settings record is read. With GPS disabled there, this field
             // stays read-only whatever its own value is.
-            if (!((((self as INodePath).GetRecSetOfTopLevel(CapacityPlusSiteList.GENERAL_SETTINGS_REF)[0]).GetField(GPS_GPSEN.Id) as IBoolField).Value))
+            if (!(((self.GetRecSetOfTopLevel(CapacityPlusSiteList.GENERAL_SETTINGS_REF)[0]).GetField(GPS_GPSEN.Id) as IBoolField).Value))
             {
                 return false;
             }

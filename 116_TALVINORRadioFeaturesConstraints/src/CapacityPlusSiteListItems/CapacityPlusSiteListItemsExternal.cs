@@ -28,7 +28,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusSiteListItems
         {
             // Both the top-level set and its first record may be missing. A null anywhere in the
             // chain makes the result false.
-            var vaTopLevelSet = ((INodePath) self).GetRecSetOfTopLevel("VoiceAnnouncement");
+            var vaTopLevelSet = self.GetRecSetOfTopLevel("VoiceAnnouncement");
             var result = (vaTopLevelSet?[0].GetChild("VoiceAnnouncementListItems") as
                 IRecSet)?.Any() == true;
 

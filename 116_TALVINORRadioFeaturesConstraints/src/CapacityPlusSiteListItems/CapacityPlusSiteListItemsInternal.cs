@@ -23,7 +23,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusSiteListItems
         {
             // Three levels up is the site list record that owns the enable flag. The field is
             // editable only while per-site RSSI thresholds are enabled.
-            return ((INodePath) self.Parent.Parent.Parent).GetFieldNotNull<IBoolField>(CONSTCONSTANTS.LCPSTLST_LCPPERSITERSSITHRESHOLDENABLE).Value;
+            return self.Parent.Parent.Parent.GetFieldNotNull<IBoolField>(CONSTCONSTANTS.LCPSTLST_LCPPERSITERSSITHRESHOLDENABLE).Value;
         }
 
         [HostNode(ProgramModes.All, ConstraintType.Valid, CONSTCONSTANTS.LCPSTLST_SITEID)]

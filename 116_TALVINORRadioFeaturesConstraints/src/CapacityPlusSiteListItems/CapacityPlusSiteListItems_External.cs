@@ -19,7 +19,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusSiteListItems
         public static bool VoiceAnnouncementFile_edit(INode self)
         {
             bool vafEditable = true; 
-            IRecSet va = ((self as INodePath).GetRecSetOfTopLevel(CapacityPlusSiteListItems.VA_REF));
+            IRecSet va = (self.GetRecSetOfTopLevel(CapacityPlusSiteListItems.VA_REF));
             // A voice announcement file can be chosen only when at least one announcement list
             // item exists, and a missing child set counts as empty.
             IRecSet vaListItemsRecSet = (va[0].GetChild(CapacityPlusSiteListItems.VALISTITEMS_REF) as IRecSet);
@@ -51,7 +51,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusSiteListItems
         {
             // Walks up from the item record to the owning site list record, which holds the
             // per-site enable flag. This depends on the item sitting exactly at that depth.
-            INodePath grandParent = self.Parent.Parent.Parent as INodePath;
+            INodePath grandParent = self.Parent.Parent.Parent;
             return (grandParent.GetField(LCPSTLST_LCPPERSITERSSITHRESHOLDENABLE.Id) as IBoolField).Value;
         }
 

@@ -31,7 +31,7 @@ namespace TALVINOR.RadioFeatures.Constraints.CapacityPlusVoiceListItems
         {
             // A zone item can refer to other personality sets. Only a conventional personality is
             // accepted here.
-            var type = ((INodePath)record).GetFieldNotNull<IRefField>(CONSTCONSTANTS.ZP_PERSIT).GetRefSetNameOfRefField();
+            var type = record.GetFieldNotNull<IRefField>(CONSTCONSTANTS.ZP_PERSIT).GetRefSetNameOfRefField();
             if (type != "ConventionalPersonality")
             {
                 self.SendInvalidError(CPSErrorCodes.DATAISINVALID);

@@ -195,8 +195,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ControlButtons
         /// </summary>
         private static bool BluetoothONOFF_Valid_Legacy(INode self, string itemValue)
         {
-            var perSetConfig = ((INodePath)self).GetRecSetOfTopLevel("Network");
-            var perSetFeature = ((INodePath)self).GetRecSetOfTopLevel("Radios");
+            var perSetConfig = self.GetRecSetOfTopLevel("Network");
+            var perSetFeature = self.GetRecSetOfTopLevel("Radios");
 
             IBoolField IsTablet = perSetConfig[0].GetField("SURC_BTPERMANENTDISCOVERABLEENABLE") as IBoolField;
             IBoolField IsDockable = perSetFeature[0].GetField("RC_BTFTCK") as IBoolField;
@@ -260,11 +260,11 @@ namespace TALVINOR.RadioFeatures.Constraints.ControlButtons
         [HostNode("Valid_ItemValue", "CBM_ACCY2DOTBTNLONG")]
         public static bool BluetoothONOFF_Valid_Par_R280(INode self, string itemValue)
         {
-            var perSetConfig = ((INodePath)self).GetRecSetOfTopLevel("Network");
-            var perSetFeature = ((INodePath)self).GetRecSetOfTopLevel("Radios");
+            var perSetConfig = self.GetRecSetOfTopLevel("Network");
+            var perSetFeature = self.GetRecSetOfTopLevel("Radios");
             // Indexes the first record directly, unlike the other two sets, which are indexed at
             // the GetField calls below.
-            var virtualRadiorecord = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioOptions")[0];
+            var virtualRadiorecord = self.GetRecSetOfTopLevel("VirtualRadioOptions")[0];
 
             IBoolField IsTablet = perSetConfig[0].GetField("SURC_BTPERMANENTDISCOVERABLEENABLE") as IBoolField;
             IBoolField IsDockable = perSetFeature[0].GetField("RC_BTFTCK") as IBoolField;

@@ -259,7 +259,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             // Man down profiles are blocked only on Select 5 channels where the 5-tone emergency
             // alarm applies and is disabled; other channel types are never affected.
             if (FieldValueRelatedUtil.GetChannelType(self.Parent) == CP_PERSTYPE_Lov.SELECT5.Key
-                && ((IField)fivetone5emergencyalarmtype).MVOApplicable
+                && fivetone5emergencyalarmtype.MVOApplicable
                 && fivetone5emergencyalarmtype.Value == RC_5TONEEMEERGENCYALARMTYPE_Lov.STR_DISABLED.Key
              )
             {
@@ -279,7 +279,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             // Mirrors the editable rule so a profile already set by import is rejected with an
             // error as well as locked.
             if (FieldValueRelatedUtil.GetChannelType(self.Parent) == CP_PERSTYPE_Lov.SELECT5.Key
-                && ((IField)fivetone5emergencyalarmtype).MVOApplicable
+                && fivetone5emergencyalarmtype.MVOApplicable
                 && fivetone5emergencyalarmtype.Value == RC_5TONEEMEERGENCYALARMTYPE_Lov.STR_DISABLED.Key)
             {
                 self.SendInvalidError(CPSErrorCodes.CP_INVALID_MANDOWNPROFILE);
@@ -377,7 +377,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 
             // When the privacy service type is not applicable to the model, the alias is left
             // editable without checking privacy capability.
-            if (((IField)privacyServiceType).MVOApplicable)
+            if (privacyServiceType.MVOApplicable)
             {
                 // Requires either privacy capability flag on the radio, and a privacy service type
                 // of none or enhanced privacy.

@@ -358,7 +358,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 		public static bool VoiceEmphasis_Rep_Valid(INode self, string itemvalue)
 		{
 			IListField ch_type = self.GetSibling("CP_PERSTYPE") as IListField;
-			IListField rptraudiotype = ((IRecord)self.GetRecSetOfTopLevel("Accessories")[0]).GetField("BR_RPTRAUDIOTYPE") as IListField;
+			IListField rptraudiotype = self.GetRecSetOfTopLevel("Accessories")[0].GetField("BR_RPTRAUDIOTYPE") as IListField;
 			IRecord vrecord = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
 
 			// Only analog conventional channels are restricted; digital channels accept any
@@ -403,7 +403,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 			// Must stay consistent with VoiceEmphasis_Rep_Valid: the field is locked exactly where
 			// every value but NONE is rejected.
 			IListField ch_type = self.GetSibling("CP_PERSTYPE") as IListField;
-			IListField rptraudiotype = ((IRecord)self.GetRecSetOfTopLevel("Accessories")[0]).GetField("BR_RPTRAUDIOTYPE") as IListField;
+			IListField rptraudiotype = self.GetRecSetOfTopLevel("Accessories")[0].GetField("BR_RPTRAUDIOTYPE") as IListField;
 			IRecord vrecord = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
 
 			if (ch_type.Value == CP_PERSTYPE_Lov.ANLGCONV.Key)
@@ -436,7 +436,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 		[ReferSet("Security")]
 		public static bool Privacy_Editable(INode self)
 		{
-			IRecord securityRecord = ((IRecord)self.GetRecSetOfTopLevel("Security")[0]);
+			IRecord securityRecord = self.GetRecSetOfTopLevel("Security")[0];
 			string securityProtocolType = ((IListField)securityRecord.GetField("RC_PRVCYSVCTP")).Value;
 			// With no privacy service type selected in Security, the channel voice privacy flag
 			// cannot be changed.
@@ -454,7 +454,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 		[ProductCPVersion(Product = ProductFamily.XPR500, Version = "10.00.00")]
 		public static bool Privacy_DMR3Trunking_Editable(INode self)
 		{
-			IListField securityProtocolType = ((IRecord)self.GetRecSetOfTopLevel("Security")[0])
+			IListField securityProtocolType = self.GetRecSetOfTopLevel("Security")[0]
 				.GetField("RC_PRVCYSVCTP") as IListField;
 			string channelType = FieldValueRelatedUtil.GetChannelType(self.Parent);
 			// Locks the flag only when both basic privacy and a DMR-3 trunking channel apply;
@@ -554,7 +554,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 			for (int i = 0; i < referRecords.Count; i++)
 			{
 				if (FieldValueRelatedUtil.MatrixParadiseNoCapacityPlusDataVoiceCheck(
-					((IRefField)referRecords[i]).GetIntraTopSetRecord("Zone"), chckType).Contains(value))
+					referRecords[i].GetIntraTopSetRecord("Zone"), chckType).Contains(value))
 				{
 					self.SendInvalidError(CPSErrorCodes.CHANNELTYPE_NOT_SUPPORT_IN_ZONE);
 					return false;
@@ -605,7 +605,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 		[HostNode("Applicable", "CP_OPBEN")]
 		public static bool OptionBoard_Visible(INode self)
 		{
-			IRecord radioRecords = (IRecord)self.GetRecSetOfTopLevel("Radios")[0];
+			IRecord radioRecords = self.GetRecSetOfTopLevel("Radios")[0];
 			// Follows the radio's option board capability flag from the first Radios record.
 			return ((IBoolField)(radioRecords.GetField("FD_OBCPB"))).Value;
 		}

@@ -18,7 +18,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ProductCPVersion(Product = (ProductFamily)128)]
         public static bool EmergencyCallIndication_ParLgt_Visible(INode self)
         {
-            INodePath selfNodePath = (INodePath)self;
+            INodePath selfNodePath = self;
 
             var vRadioModel = selfNodePath.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             IListField RS_RGNID = vRadioModel.GetField("RS_RGNID") as IListField;
@@ -79,7 +79,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         {
             bool isEditable = false;
             // The alert can be edited only while the general "disable all tones" setting is off.
-            if ((((INodePath)self).GetRecSetOfTopLevel(ConstraintConsts.GENERALSETTINGS)[0].GetField(ConstraintConsts.RC_DISABLEALLT) as IBoolField).Value)
+            if ((self.GetRecSetOfTopLevel(ConstraintConsts.GENERALSETTINGS)[0].GetField(ConstraintConsts.RC_DISABLEALLT) as IBoolField).Value)
             {
                 isEditable = false;
             }
@@ -94,7 +94,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         {
             bool isEditable = false;
             // The busy LED flag can be edited only while the general LED disable setting is off.
-            if ((((INodePath)self).GetRecSetOfTopLevel(ConstraintConsts.GENERALSETTINGS)[0].GetField(ConstraintConsts.RC_DISENLED) as IBoolField).Value)
+            if ((self.GetRecSetOfTopLevel(ConstraintConsts.GENERALSETTINGS)[0].GetField(ConstraintConsts.RC_DISENLED) as IBoolField).Value)
             {
                 isEditable = false;
             }
@@ -273,7 +273,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         {
             // GPS revert can be edited when either GPS or indoor location is enabled. When both
             // are off, it is locked.
-            var gps_gpsen = (((INodePath)self).GetRecSetOfTopLevel(ConstraintConsts.GENERALSETTINGS)[0]
+            var gps_gpsen = (self.GetRecSetOfTopLevel(ConstraintConsts.GENERALSETTINGS)[0]
                 .GetField("GPS_GPSEN") as IBoolField).Value;
             var indoor = self.CreateVirtualOptionsFields().IndoorLocationEnabled;
            
@@ -296,8 +296,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         public static bool RSSIThreshold_dBm_Rep_Visible(INode self)
         {
             var result = true;
-            var radiosConfig = ((INodePath)self).GetRecSetOfTopLevel(ConstraintConsts.RADIOS);
-            var virtualRadioModelConfig = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel");
+            var radiosConfig = self.GetRecSetOfTopLevel(ConstraintConsts.RADIOS);
+            var virtualRadioModelConfig = self.GetRecSetOfTopLevel("VirtualRadioModel");
             // On 8M repeaters the threshold is hidden for linked Capacity Plus voice and data
             // channels. Other models always show it.
             if (DeviceRelatedUtil.Is8MRepeater(radiosConfig, virtualRadioModelConfig))
@@ -308,7 +308,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ReferSet("LinkEstablishment")]
         public static bool IPSiteConnect_CP_MLTSTSLTEN_Editable(INode self)
         {
-            var repeaterTypeField = ((INodePath)self).GetRecSetOfTopLevel(ConstraintConsts.LINKESTABLISHMENT)[0].GetField("MTST_REPEATERTYPE") as IListField;
+            var repeaterTypeField = self.GetRecSetOfTopLevel(ConstraintConsts.LINKESTABLISHMENT)[0].GetField("MTST_REPEATERTYPE") as IListField;
             // A single-site repeater has no other sites to connect to, so the flag is locked
             // there.
             if (repeaterTypeField.Value == MTST_REPEATERTYPE_Lov.SINGLESITE.Key)
@@ -320,7 +320,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         public static bool IPSiteConnect_CP_MLTSTSLTEN_valid(INode self, string inputValue)///The value will be kept as factory setting in the Enhanced Site connectivity when the repeater type is Single Site
         {
             var optionField = self as IListField;
-            var repeaterTypeField = ((INodePath)self).GetRecSetOfTopLevel(ConstraintConsts.LINKESTABLISHMENT)[0].GetField("MTST_REPEATERTYPE") as IListField;
+            var repeaterTypeField = self.GetRecSetOfTopLevel(ConstraintConsts.LINKESTABLISHMENT)[0].GetField("MTST_REPEATERTYPE") as IListField;
             // On a single-site repeater, the only accepted value is the field's original default.
             // Any other value, for example one brought in by a copy, is rejected.
             if (repeaterTypeField.Value == MTST_REPEATERTYPE_Lov.SINGLESITE.Key && inputValue != optionField.DefaultOriginal)
@@ -340,10 +340,10 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ProductCPVersion(Product = (ProductFamily)32)]
         public static bool IPSiteConnect_CP_MLTSTSLTEN_Visible(INode self)
         {
-            var radiosConfig = ((INodePath)self).GetRecSetOfTopLevel(ConstraintConsts.RADIOS);
-            var virtualRadioModelConfig = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel");
+            var radiosConfig = self.GetRecSetOfTopLevel(ConstraintConsts.RADIOS);
+            var virtualRadioModelConfig = self.GetRecSetOfTopLevel("VirtualRadioModel");
             var is32MRepeater = DeviceRelatedUtil.Is32MRepeater(radiosConfig, virtualRadioModelConfig);
-            var virtualRadioOptionsConfig = ((INodePath)self).GetRecSetOfTopLevel(ConstraintConsts.VIRTUALRADIOOPTIONS);
+            var virtualRadioOptionsConfig = self.GetRecSetOfTopLevel(ConstraintConsts.VIRTUALRADIOOPTIONS);
             var IPSITECON = virtualRadioOptionsConfig[0].GetChild(ConstraintConsts.OPTIONS_CFS_IPSITECON) as IBoolField;
             var SATELLITERECEIVER = virtualRadioOptionsConfig[0].GetChild(ConstraintConsts.OPTIONS_CFS_SATELLITERECEIVER) as IBoolField;
             var DGTLEMERGENCYMODE = virtualRadioOptionsConfig[0].GetChild(ConstraintConsts.OPTIONS_CFS_DGTEMGR) as IBoolField;
@@ -366,10 +366,10 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ProductCPVersion(Product = (ProductFamily)32)]
         public static bool MessagingDelay_CP_INTRPTMSGDLY_RPTR_Visible(INode self)
         {
-            var radiosConfig = ((INodePath)self).GetRecSetOfTopLevel(ConstraintConsts.RADIOS);
-            var virtualRadioModelConfig = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel");
+            var radiosConfig = self.GetRecSetOfTopLevel(ConstraintConsts.RADIOS);
+            var virtualRadioModelConfig = self.GetRecSetOfTopLevel("VirtualRadioModel");
             var is32MRepeater = DeviceRelatedUtil.Is32MRepeater(radiosConfig, virtualRadioModelConfig);
-            var virtualRadioOptionsConfig = ((INodePath)self).GetRecSetOfTopLevel(ConstraintConsts.VIRTUALRADIOOPTIONS);
+            var virtualRadioOptionsConfig = self.GetRecSetOfTopLevel(ConstraintConsts.VIRTUALRADIOOPTIONS);
             var IPSITECON = virtualRadioOptionsConfig[0].GetChild("OPTIONS_CFS_IPSITECON") as IBoolField;
             var SATELLITERECEIVER = virtualRadioOptionsConfig[0].GetChild("OPTIONS_CFS_SATELLITERECEIVER") as IBoolField;
             // The channel type is read from the parent record, because self is the delay field,
@@ -394,7 +394,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ReferSet("Security")]
         public static bool PrivacyAlias_Editable(INode self)
         {
-            var privacySystemType = ((INodePath)self).GetRecSetOfTopLevel("Security")[0].GetField(ConstraintConsts.RC_PRVCYSVCTP) as IListField;
+            var privacySystemType = self.GetRecSetOfTopLevel("Security")[0].GetField(ConstraintConsts.RC_PRVCYSVCTP) as IListField;
             // The alias can be edited only when voice privacy is on for this channel and the
             // radio-wide privacy type is enhanced privacy. If either is off, it is locked.
             if ((self.GetSibling(ConstraintConsts.CP_VOICEPRIVACYEN) as IBoolField).Value &&
@@ -408,7 +408,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ReferSet("Radios")]
         public static bool PrivacyAlias_Visible(INode self)
         {
-            return (((INodePath)self).GetRecSetOfTopLevel("Radios")[0].GetField("FD_ENHPRVCPB") as IBoolField).Value;
+            return (self.GetRecSetOfTopLevel("Radios")[0].GetField("FD_ENHPRVCPB") as IBoolField).Value;
         }
 
         [HostNode("Valid", "CP_LONEWORKEN")]
@@ -432,7 +432,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
              // A Select 5 channel cannot use lone worker while the 5-tone emergency alarm type is
              // disabled. Every other channel type stays editable.
              if(FieldValueRelatedUtil.GetChannelType(self.Parent) == CP_PERSTYPE_Lov.SELECT5.Key &&
-                ((((INodePath)self).GetRecSetOfTopLevel("SignalingSystems")[0].GetField(ConstraintConsts.RC_5TONEEMEERGENCYALARMTYPE) as IListField).Value ==
+                ((self.GetRecSetOfTopLevel("SignalingSystems")[0].GetField(ConstraintConsts.RC_5TONEEMEERGENCYALARMTYPE) as IListField).Value ==
                 RC_5TONEEMEERGENCYALARMTYPE_Lov.STR_DISABLED.Key))
              {
                  return false;
@@ -446,12 +446,12 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ReferSet("VoiceAnnouncementListItems", Optional = true)]
         public static bool VoiceAnnouncementFile_edit(INode self)
         {
-            var _VoiceAnnouncement = ((INodePath)self).GetRecSetOfTopLevel(ConstraintConsts.VOICEANNOUNCEMENT);
+            var _VoiceAnnouncement = self.GetRecSetOfTopLevel(ConstraintConsts.VOICEANNOUNCEMENT);
             var _VoiceAnnouncementListItems = _VoiceAnnouncement[0].GetChild(ConstraintConsts.VOICEANNOUNCEMENTLISTITEMS) as IRecSet;
             // The list item set is optional, so it can be null. A null or empty list leaves
             // nothing to pick, and the field stays locked.
             var reval = (_VoiceAnnouncementListItems != null && _VoiceAnnouncementListItems.Count() > 0);
-            var field = ((INodePath) _VoiceAnnouncement[0]).GetField(ConstraintConsts.VAC_ANNOUNCEMENTTYPE) as IListField;
+            var field = _VoiceAnnouncement[0].GetField(ConstraintConsts.VAC_ANNOUNCEMENTTYPE) as IListField;
             // A missing announcement type field leaves the list-based result unchanged. Any type
             // other than VA locks the field.
             if (field != null &&

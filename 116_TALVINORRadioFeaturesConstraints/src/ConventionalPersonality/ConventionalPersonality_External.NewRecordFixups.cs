@@ -27,15 +27,15 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         {
             // The delete is blocked only when a citizen-band channel is removed while any zone of
             // type CBZONE exists. Every other delete passes.
-            IListField field = ((INodePath)delRecord).GetField("CP_CBCHANNEL") as IListField;
+            IListField field = delRecord.GetField("CP_CBCHANNEL") as IListField;
             bool check = field.Value == CP_CBCHANNEL_Lov.CBCHANNEL.Key;
             if (!check)
                 return true;
 
-            IRecSet zoneSet = ((INodePath)delRecord).GetRecSetOfTopLevel("Zone");
+            IRecSet zoneSet = delRecord.GetRecSetOfTopLevel("Zone");
             foreach (IRecord zoneRec in zoneSet)
             {
-                IListField zoneTypeField = ((INodePath)zoneRec).GetField("ZP_ZONETYPE") as IListField;
+                IListField zoneTypeField = zoneRec.GetField("ZP_ZONETYPE") as IListField;
                 // One CB zone is enough to refuse the delete, so the loop stops at the first
                 // match.
                 if (zoneTypeField.Value == ZP_ZONETYPE_Lov.CBZONE.Key)
@@ -57,14 +57,14 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         {
             CPSErrorCodes invalidErrCode = CPSErrorCodes.PARALLEL_TIER1_CBSELECT_ERROR;
             IRecord cpRecord = node as IRecord;
-            IField field = ((INodePath)cpRecord).GetField("CP_CBCHANNEL");
+            IField field = cpRecord.GetField("CP_CBCHANNEL");
             IListField listField = field as IListField;
             // A CB channel is valid only on EMEA units whose sub-model supports a CB zone. In
             // every other case the parallel tier error is raised.
             bool check = listField.Value == CP_CBCHANNEL_Lov.CBCHANNEL.Key;
             if (check)
             {
-                IRecSet virtualRadioModelSet = ((INodePath)node).GetRecSetOfTopLevel("VirtualRadioModel");
+                IRecSet virtualRadioModelSet = node.GetRecSetOfTopLevel("VirtualRadioModel");
                 // The rule assumes the VirtualRadioModel set always holds a record at index 0.
                 IRecord virtualRadioModelRecord = virtualRadioModelSet[0];
                 string region = DeviceRelatedUtil.GetRegion(virtualRadioModelRecord);
@@ -95,22 +95,22 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         public static bool CBChannel_Visible(INode node)
         {
             IRecord cpRecord = node as IRecord;
-            IField field = ((INodePath)cpRecord).GetField("CP_CBCHANNEL");
+            IField field = cpRecord.GetField("CP_CBCHANNEL");
             IListField listField = field as IListField;
             // Non-CB channels are always visible. A CB channel is hidden only on EMEA CB-zone
             // units whose options lack the CB frequency band.
             bool check = listField.Value == CP_CBCHANNEL_Lov.CBCHANNEL.Key;
             if (check)
             {
-                IRecSet virtualRadioModelSet = ((INodePath)node).GetRecSetOfTopLevel("VirtualRadioModel");
+                IRecSet virtualRadioModelSet = node.GetRecSetOfTopLevel("VirtualRadioModel");
                 IRecord virtualRadioModelRecord = virtualRadioModelSet[0];
 
                 string region = DeviceRelatedUtil.GetRegion(virtualRadioModelRecord);
-                IRecSet optionrecordset = ((INodePath)node).GetRecSetOfTopLevel("VirtualRadioOptions");
+                IRecSet optionrecordset = node.GetRecSetOfTopLevel("VirtualRadioOptions");
                 // The option record is read before the region test, so the options set must hold a
                 // record even for non-EMEA units.
                 IRecord optionRecord = optionrecordset[0];
-                IField options_cfs_cbfrequency_field = ((INodePath)optionRecord).GetField("OPTIONS_CFS_CBFREQUENCY");
+                IField options_cfs_cbfrequency_field = optionRecord.GetField("OPTIONS_CFS_CBFREQUENCY");
                 IBoolField options_cfs_cbfrequency_boolfield = options_cfs_cbfrequency_field as IBoolField;
                 if (region == RS_RGNID_Lov.EMEA.Key)
                 {
@@ -157,14 +157,14 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                     return available;
                 }
 
-                IRecSet vOptionsSet = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioOptions");
+                IRecSet vOptionsSet = self.GetRecSetOfTopLevel("VirtualRadioOptions");
                 if (vOptionsSet == null || vOptionsSet.TotalNum == 0)
                 {
                     available.Remove("RoamList");
                     return available;
                 }
                 IRecord vOptionsRecord = vOptionsSet[0];
-                IField optionField = ((INodePath)vOptionsRecord).GetField("OPTIONS_CFS_IPSITECON");
+                IField optionField = vOptionsRecord.GetField("OPTIONS_CFS_IPSITECON");
                 IBoolField roamsupportfield = optionField as IBoolField;
                 // RoamList is also dropped when the IP site connect option is missing or off.
                 if (roamsupportfield == null || !roamsupportfield.Value)
@@ -190,7 +190,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         public static IList<string> ReferSetTypeList_ParLgt_SignalingSystem(INode self)
         {
             bool isConventionalAnalog = false;
-            IRecord virtualRadioModelRecord = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord virtualRadioModelRecord = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
 
             // Every Bermuda variant in this list counts as conventional analog, which limits
             // analog channels further below.
@@ -241,12 +241,12 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 return;
 
             // PMR requirement: digi-g
-            IListField persTypeField = ((INodePath)cpRecord).GetField("CP_PERSTYPE") as IListField;
+            IListField persTypeField = cpRecord.GetField("CP_PERSTYPE") as IListField;
             // For digital 6.25 kHz channels, emphasis is forced to NONE before the default
             // references are filled in.
             if (persTypeField.Value == CP_PERSTYPE_Lov.DGTLCONV6PT25.Key)
             {
-                var emphasis = (IListField)((INodePath)cpRecord).GetField("CP_EMPHASEL");
+                var emphasis = (IListField)cpRecord.GetField("CP_EMPHASEL");
                 emphasis.Value = CP_EMPHASEL_Lov.NONE.Key;
             }
 
@@ -261,14 +261,14 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 return;
 
             // PMR requirement: digi-g
-            IListField persTypeField = ((INodePath)cpRecord).GetField("CP_PERSTYPE") as IListField;
+            IListField persTypeField = cpRecord.GetField("CP_PERSTYPE") as IListField;
             if (persTypeField.Value == CP_PERSTYPE_Lov.DGTLCONV6PT25.Key)
             {
-                var emphasis = (IListField)((INodePath)cpRecord).GetField("CP_EMPHASEL");
+                var emphasis = (IListField)cpRecord.GetField("CP_EMPHASEL");
                 emphasis.Value = CP_EMPHASEL_Lov.NONE.Key;
                 
                 // The field is cast to IRefField but is given a key from the CP_ENHCPRVCYIT list.
-                var hangTimer = (IRefField)((INodePath)cpRecord).GetField("CP_ENHCPRVCYIT");
+                var hangTimer = (IRefField)cpRecord.GetField("CP_ENHCPRVCYIT");
                 hangTimer.Value = CP_ENHCPRVCYIT_Lov.NONE.Key;
             }
 
@@ -311,7 +311,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ReferSet("VirtualRadioModel")]
         public static void ConNewRecordExtension_ParadiseLight(IRecSet recSet)
         {
-            IRecSet virtualRadioModelRecordSet = ((INodePath)recSet).GetRecSetOfTopLevel("VirtualRadioModel");
+            IRecSet virtualRadioModelRecordSet = recSet.GetRecSetOfTopLevel("VirtualRadioModel");
             string region = DeviceRelatedUtil.GetRegion(virtualRadioModelRecordSet[0]);
             // The fill only runs for UHF Tonga units in the AS region that are not the Indonesian
             // variant. Every other device keeps the default records untouched.
@@ -351,7 +351,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 {
                     if (childNode is IRefField && !(childNode as IField).IsNonCPSField)
                     {
-                        var srcField = ((INodePath)conventionRecordSet[0]).GetField(childNode.Name) as IRefField;
+                        var srcField = conventionRecordSet[0].GetField(childNode.Name) as IRefField;
                         (childNode as IRefField).Value = srcField.Value;
                     }
                 }
@@ -360,8 +360,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 // Their frequencies and aliases are overwritten too.
                 for (int i = 0; i < conventionRecordSet.TotalNum; i++)
                 {
-                    IDecimalField field = ((INodePath)conventionRecordSet[i]).GetField("CP_TXFREQ") as IDecimalField;
-                    IDecimalField rxField = ((INodePath)conventionRecordSet[i]).GetField("CP_RXFREQ") as IDecimalField;
+                    IDecimalField field = conventionRecordSet[i].GetField("CP_TXFREQ") as IDecimalField;
+                    IDecimalField rxField = conventionRecordSet[i].GetField("CP_RXFREQ") as IDecimalField;
                     double startTxFreq = 423.1875;
                     double txStep = 12.5 / 1000d;
                     // Record i gets 423.1875 MHz plus i steps of 12.5 kHz (0.0125 MHz). Record 0
@@ -373,7 +373,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                     double rxValue = ((i * txStep) + startTxFreq);
                     rxField.Value = Convert.ToDecimal(rxValue);
 
-                    IStrField aliasField = ((INodePath)conventionRecordSet[i]).GetField("CP_CNVPERSALIAS") as IStrField;
+                    IStrField aliasField = conventionRecordSet[i].GetField("CP_CNVPERSALIAS") as IStrField;
                     // The index is one-based, zero-padded to three digits and formatted with the
                     // invariant culture. This gives CH001, CH002 and so on up to CH124. Numbers of
                     // four or more digits would not be cut.
@@ -381,7 +381,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                     aliasField.Value = "CH" + sIndex;
                 }
 
-                IRecSet zoneSet = ((INodePath)conventionRecordSet).GetRecSetOfTopLevel("Zone");
+                IRecSet zoneSet = conventionRecordSet.GetRecSetOfTopLevel("Zone");
                 IRecord chZone = null;
 
                 // Every zone that is not a channel pool overwrites chZone, so the last such zone
@@ -393,7 +393,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 }
                 if (chZone != null)
                 {
-                    IRecSet zoneItemSet = ((INodePath)chZone).GetRecSetFromSelf("ZoneItems");
+                    IRecSet zoneItemSet = chZone.GetRecSetFromSelf("ZoneItems");
 
                     // The zone is brought up to 124 items. If it already has that many or more,
                     // delta is zero or negative.
@@ -407,7 +407,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                     // items as there are channels, or the indexer runs past its end.
                     for (int i = 0; i < conventionRecordSet.TotalNum; i++)
                     {
-                        IRefField valueField = ((INodePath)zoneItemSet[i]).GetField("ZP_PERSIT") as IRefField;
+                        IRefField valueField = zoneItemSet[i].GetField("ZP_PERSIT") as IRefField;
 
                         valueField.Value = conventionRecordSet[i].UUID;
                     }
@@ -422,7 +422,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// <param name="cpRecord"></param>
         private static void FixDefaultDigitalConventionalPersonalityReference(IRecSet recSet, IRecord cpRecord)
         {
-            IListField persTypeField = ((INodePath)cpRecord).GetField("CP_PERSTYPE") as IListField;
+            IListField persTypeField = cpRecord.GetField("CP_PERSTYPE") as IListField;
             // Only digital 6.25 kHz channels get default references. Every other personality type
             // is left unchanged.
             if (persTypeField.Value != CP_PERSTYPE_Lov.DGTLCONV6PT25.Key )
@@ -436,20 +436,20 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             // empty or missing, the helper returns null and the current value is kept.
             if (!string.IsNullOrEmpty(pcrPersonRecordUUID))
             {
-                var scanField = ((INodePath)cpRecord).GetField("CP_UKPPERS") as IRefField;
+                var scanField = cpRecord.GetField("CP_UKPPERS") as IRefField;
                 scanField.Value = pcrPersonRecordUUID;
             }
             if (!string.IsNullOrEmpty(digtRXPersonRecordUUID))
             {
-                var talkgroupRXField = ((INodePath)cpRecord).GetField("CP_TGLISTIT") as IRefField;
+                var talkgroupRXField = cpRecord.GetField("CP_TGLISTIT") as IRefField;
                 talkgroupRXField.Value = digtRXPersonRecordUUID;             
             }
             if (!string.IsNullOrEmpty(signalingSystemUUID1))
             {
                 // The first signaling system is used for both transmit and receive.
-                var scanField = ((INodePath)cpRecord).GetField("CP_TXSIGSYSIT") as IRefField;
+                var scanField = cpRecord.GetField("CP_TXSIGSYSIT") as IRefField;
                 scanField.Value = signalingSystemUUID1;             
-                var roamField = ((INodePath)cpRecord).GetField("CP_RXSIGSYSIT") as IRefField;
+                var roamField = cpRecord.GetField("CP_RXSIGSYSIT") as IRefField;
                 roamField.Value = signalingSystemUUID1;
             }
         }
@@ -458,10 +458,10 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         {
             // The result is the UUID of the first record of the embedded set in the first
             // top-level record. It is null if either set is null or empty.
-            IRecSet topSetRecords = ((INodePath)node).GetRecSetOfTopLevel(topSet);
+            IRecSet topSetRecords = node.GetRecSetOfTopLevel(topSet);
             if (topSetRecords != null && topSetRecords.TotalNum > 0)
             {
-                IRecSet embeddedSetRecords = ((INodePath)topSetRecords[0]).GetRecSetFromSelf(embeddedSet);
+                IRecSet embeddedSetRecords = topSetRecords[0].GetRecSetFromSelf(embeddedSet);
                 if (embeddedSetRecords != null && embeddedSetRecords.TotalNum > 0)
                 {
                     return embeddedSetRecords[0].UUID;
@@ -474,7 +474,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         {
             // The result is the UUID of the first record of the set, or null if the set is null or
             // holds no records.
-            IRecSet topSetRecords = ((INodePath)node).GetRecSetOfTopLevel(topSet);
+            IRecSet topSetRecords = node.GetRecSetOfTopLevel(topSet);
             if (topSetRecords != null && topSetRecords.TotalNum > 0)
             {
                 return topSetRecords[0].UUID;
@@ -507,9 +507,9 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                     // A control-channel-capable DMR3 channel fixes the BSI type and locks the
                     // field. DEDICATED mode maps to digital BSI and any other mode to analog.
                     // Digital BSI is the fallback when the mode field is absent.
-                    if (((INodePath)dmr3ChanRec).GetField<IBoolField>(DMR3Channels.DMR3CHAN_CCCAPABLE).Value)
+                    if (dmr3ChanRec.GetField<IBoolField>(DMR3Channels.DMR3CHAN_CCCAPABLE).Value)
                     {
-                        var modeOfOperation = ((INodePath)dmr3ChanRec).GetField<IListField>(DMR3Channels.DMR3CHAN_MODEOFOPERATION);
+                        var modeOfOperation = dmr3ChanRec.GetField<IListField>(DMR3Channels.DMR3CHAN_MODEOFOPERATION);
                         if (modeOfOperation != null)
                             cpDigitalorAnalogBSIList.Value = (modeOfOperation.Value.Equals(DMR3CHAN_MODEOFOPERATION_Lov.DEDICATED.Key)) ? CP_DIGITALORANALOGBSI_Lov.DIGITALBSI.Key : CP_DIGITALORANALOGBSI_Lov.ANALOGBSI.Key;
                         else
@@ -573,13 +573,13 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ReferSet("Radios"), ReferSet("VirtualRadioModel")]
         public static bool TextMessage_Par_Visible(INode self)
         {
-            IRecSet virtualRadioModelRecordSet = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel");
+            IRecSet virtualRadioModelRecordSet = self.GetRecSetOfTopLevel("VirtualRadioModel");
             IRecord virtualRadioModelRecord = virtualRadioModelRecordSet[0];
 
             bool isTierA = DeviceRelatedUtil.IsParadiseTierA(virtualRadioModelRecord);
             // The field is shown on any unit that is neither Tahiti Plus nor Paradise tier A. On
             // those two it is shown only if the first radio record is text message capable.
-            return !(DeviceRelatedUtil.IsTahitiPlus(virtualRadioModelRecord) || isTierA) || DeviceRelatedUtil.GetTextMsgCapable(((INodePath)self).GetRecSetOfTopLevel("Radios")[0]);
+            return !(DeviceRelatedUtil.IsTahitiPlus(virtualRadioModelRecord) || isTierA) || DeviceRelatedUtil.GetTextMsgCapable(self.GetRecSetOfTopLevel("Radios")[0]);
         }
         #endregion
         #region ChannelNameValid
@@ -594,7 +594,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ProductCPVersion(Product = ProductFamily.ParadiseLight)]
         public static bool ChannelNameValid(INode self)
         {
-            IRecSet virtualRadioModelRecordSet = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel");
+            IRecSet virtualRadioModelRecordSet = self.GetRecSetOfTopLevel("VirtualRadioModel");
             IRecord virtualRadioModelRecord = virtualRadioModelRecordSet[0];
             // Only Tonga and Tonga P aliases are checked. Names on other models always pass.
             if ((DeviceRelatedUtil.IsTonga(virtualRadioModelRecord) || DeviceRelatedUtil.IsTongaP(virtualRadioModelRecord))
@@ -617,7 +617,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
 
         public static bool ChannelInhibit_Visible(INode self)
         {
-            IRecSet virtualRadioModelRecordSet = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel");
+            IRecSet virtualRadioModelRecordSet = self.GetRecSetOfTopLevel("VirtualRadioModel");
             IRecord virtualRadioModelRecord = virtualRadioModelRecordSet[0];
             string chnType = FieldValueRelatedUtil.GetChannelType(self.Parent);
             // On these models, inhibit is shown for analog, digital, Capacity Plus, linked
@@ -668,7 +668,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         public static bool SfrMode_ParRep_Editable(INode self)
         {
             // The SFR settings can be edited only while the base voting mode is NORMAL_REPEATER.
-            IListField baseVotingModeList = (((INodePath)((INodePath)self).GetRecSetOfTopLevel("GeneralSettings")[0]).GetField("BR_VOTINGMODE") as IListField);
+            IListField baseVotingModeList = (self.GetRecSetOfTopLevel("GeneralSettings")[0].GetField("BR_VOTINGMODE") as IListField);
             if (baseVotingModeList.Value != BR_VOTINGMODE_Lov.NORMAL_REPEATER.Key)
             {
                 return false;
@@ -689,7 +689,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         public static bool SfrMode_ParRep_Valid(INode self, string value)
         {
 
-            IListField baseVotingModeList = (((INodePath)((INodePath)self).GetRecSetOfTopLevel("GeneralSettings")[0]).GetField("BR_VOTINGMODE") as IListField);
+            IListField baseVotingModeList = (self.GetRecSetOfTopLevel("GeneralSettings")[0].GetField("BR_VOTINGMODE") as IListField);
             // In any other voting mode, only SFR_DISABLED is accepted.
             if (baseVotingModeList.Value != BR_VOTINGMODE_Lov.NORMAL_REPEATER.Key && !value.Equals(CP_SFRENABLE_Lov.SFR_DISABLED.Key))
             {

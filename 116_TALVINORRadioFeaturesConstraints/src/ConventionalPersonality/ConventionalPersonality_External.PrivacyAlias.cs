@@ -42,7 +42,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             // Reads the first General Settings record; this assumes the record set always holds at
             // least one record.
             var brVotingMode =
-                ((INodePath)self.GetRecSetOfTopLevel(ConventionalPersonalityInfo.GeneralSettings)[0]).GetField(
+                self.GetRecSetOfTopLevel(ConventionalPersonalityInfo.GeneralSettings)[0].GetField(
                     GeneralSettingsInfo.BR_VOTINGMODE) as IListField;
             // Copy is allowed only for normal repeater and digital voter modes; any other voting
             // mode forces the button off. The value is set on every evaluation, so it tracks the
@@ -60,8 +60,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             // Security settings are global, so the first Security record is used for the privacy
             // type and the decryption flag.
             var securityRec = self.GetRecSetOfTopLevel(ConventionalPersonalityInfo.Security)[0];
-            var field = ((INodePath)securityRec).GetField(SecurityInfo.RC_FIXEDPRIVACYKEYDECRYPTIONENABLE) as IBoolField;
-            var preVoice = ((INodePath)securityRec).GetField(SecurityInfo.RC_PRVCYSVCTP) as IListField;
+            var field = securityRec.GetField(SecurityInfo.RC_FIXEDPRIVACYKEYDECRYPTIONENABLE) as IBoolField;
+            var preVoice = securityRec.GetField(SecurityInfo.RC_PRVCYSVCTP) as IListField;
             var pvcyEnable = self.GetSibling(ConPersonality.CP_VOICEPRIVACYEN) as IBoolField;
             var enhcPrvcyIt = self.GetSibling(ConPersonality.CP_ENHCPRVCYIT) as IRefField;
             var aesPrvcyIt = self.GetSibling(ConPersonality.CP_AESPRVCYIT) as IRefField;
@@ -102,7 +102,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             // Enhanced privacy is a radio-wide setting read from the Security record, not from the
             // personality.
             var securityRec = node.GetRecSetOfTopLevel(ConventionalPersonalityInfo.Security)[0];
-            var preVoice = ((INodePath)securityRec).GetField(SecurityInfo.RC_PRVCYSVCTP) as IListField;
+            var preVoice = securityRec.GetField(SecurityInfo.RC_PRVCYSVCTP) as IListField;
             bool isValid = false;
             if (preVoice.Value.Equals(RC_PRVCYSVCTP_Lov.ENHPRVCY.Key))
             {
@@ -250,8 +250,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         public static bool CP_IGNORERXCLEARVOICEANDPACKETDATAENABLE_Editable(INode self)
         {
             var securityRec = self.GetRecSetOfTopLevel(ConventionalPersonalityInfo.Security)[0];
-            var field = ((INodePath)securityRec).GetField(SecurityInfo.RC_IGNORERXCLEARVOICEANDPACKETDATAENABLE) as IBoolField;
-            var privacyService = ((INodePath)securityRec).GetField(SecurityInfo.RC_PRVCYSVCTP) as IListField;
+            var field = securityRec.GetField(SecurityInfo.RC_IGNORERXCLEARVOICEANDPACKETDATAENABLE) as IBoolField;
+            var privacyService = securityRec.GetField(SecurityInfo.RC_PRVCYSVCTP) as IListField;
             var pvcyEnable = self.GetSibling(ConPersonality.CP_VOICEPRIVACYEN) as IBoolField;
             var aesPrvcyIt = self.GetSibling(ConPersonality.CP_AESPRVCYIT) as IRefField;
             var perType = self.GetSibling(ConPersonality.CP_PERSTYPE) as IListField;

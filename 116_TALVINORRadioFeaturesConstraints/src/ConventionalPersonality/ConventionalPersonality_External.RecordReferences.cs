@@ -95,7 +95,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             IRecord virtualRadioOptions = self.GetRecSetOfTopLevel("VirtualRadioOptions")[0];
 
             bool isNA25KhzModel = DeviceRelatedUtil.IsNA25KhzModel(refVirtualRadioModel);
-            IBoolField na25KhzOption = (IBoolField)(((INodePath)virtualRadioOptions).GetField("OPTIONS_NA_TRBOCPS_25KHZ"));
+            IBoolField na25KhzOption = (IBoolField)(virtualRadioOptions.GetField("OPTIONS_NA_TRBOCPS_25KHZ"));
             // A model of this kind without the 25 kHz option loses every wide entry: 20, 25 and
             // 25/30. Models without the option pass unchanged.
             if (isNA25KhzModel && (!na25KhzOption.Value))
@@ -122,9 +122,9 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             // outside ScanItems, such as a roam list, always passes.
             if (typeListField.Value == CP_PERSTYPE_Lov.DGTLCONV6PT25.Key)
             {
-                if (((INode)refRecord.RecSet).Name == ScanItems_Fields.RecordSetName)
+                if (refRecord.RecSet.Name == ScanItems_Fields.RecordSetName)
                 {
-                    IListField scanListTypeField = (IListField)(((INodePath)refRecord).GetField("SP_SCLSTTYPE"));
+                    IListField scanListTypeField = (IListField)(refRecord.GetField("SP_SCLSTTYPE"));
 
                     if (scanListTypeField.Value == SP_SCLSTTYPE_Lov.CONVVOTESCAN.Key)
                     {
@@ -135,9 +135,9 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             }
             else if (typeListField.Value == CP_PERSTYPE_Lov.ANLGCONV.Key)
             {
-                if (((INode)refRecord.RecSet).Name == ScanItems_Fields.RecordSetName)
+                if (refRecord.RecSet.Name == ScanItems_Fields.RecordSetName)
                 {
-                    IListField scanListTypeField = (IListField)(((INodePath)refRecord).GetField("SP_SCLSTTYPE"));
+                    IListField scanListTypeField = (IListField)(refRecord.GetField("SP_SCLSTTYPE"));
 
                     if (scanListTypeField.Value == SP_SCLSTTYPE_Lov.PRIORITYSCAN.Key)
                     {
@@ -224,8 +224,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                     // This reads the DU_ fields directly. That assumes the call came from
                     // DigitalCalls, which holds because trunking channels always resolve against
                     // that set.
-                    string digitalCallType = ((IListField)((INodePath)callItem).GetField("DU_CALLTYPE")).Value;
-                    int digitalCallID = ((IIntegerField)((INodePath)callItem).GetField("DU_CALLLSTID")).Value;
+                    string digitalCallType = ((IListField)callItem.GetField("DU_CALLTYPE")).Value;
+                    int digitalCallID = ((IIntegerField)callItem.GetField("DU_CALLLSTID")).Value;
                     // A multisite call on a system whose FNE type is not the listed one is
                     // rejected unless its call list ID is exactly 0xFFFFFE. Every other ID,
                     // including 0, makes the record invalid.
@@ -269,7 +269,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         /// </summary>
         private static string GetAudioType(INode self, string fieldName)
         {
-            var audioEnhancement = (IListField)(((INodePath)self.GetRecSetOfTopLevel("Accessories")[0]).GetField(fieldName));
+            var audioEnhancement = (IListField)(self.GetRecSetOfTopLevel("Accessories")[0].GetField(fieldName));
             return audioEnhancement.Value;
         }
         #region Audio Enhancement
@@ -412,7 +412,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         public static bool CP_DMRSites_Invalid(INode self, IRecord refRec)
         {
             // Only RF sites can be chosen. Every other site list type is rejected.
-            if (((IListField)((INode)refRec).GetChild("SLIST_TYPE")).Value == SLIST_TYPE_Lov.RFSITE.Key)
+            if (((IListField)refRec.GetChild("SLIST_TYPE")).Value == SLIST_TYPE_Lov.RFSITE.Key)
             {
                 return true;
             }
@@ -431,7 +431,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ProductCPVersionAttribute(Product = ProductFamily.DDTYPE)]
         public static bool CP_DMRSystem_Invalid(INode self, IRecord refRec)
         {
-            IRecSet refRSDMR3SiteSelection = ((INodePath)refRec).GetRecSetOfTopLevel(DMR3SiteSelection_Constants.RecordSetName);
+            IRecSet refRSDMR3SiteSelection = refRec.GetRecSetOfTopLevel(DMR3SiteSelection_Constants.RecordSetName);
             // An empty site selection set is reported with the same error as a system that no
             // selection item refers to.
             if (refRSDMR3SiteSelection[0] == null)
@@ -439,8 +439,8 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 self.SendInvalidError(ErrorCode_DDMS.ERR_CONVENTIONALPERSONALITY_21030002);
                 return false;
             }
-            else if (!((INodePath)refRSDMR3SiteSelection[0]).GetRecSetFromSelf(DMR3SiteSelectionItems_Constants.RecordSetName)
-                                                            .Any(a => ((IRefField)((INodePath)a)
+            else if (!refRSDMR3SiteSelection[0].GetRecSetFromSelf(DMR3SiteSelectionItems_Constants.RecordSetName)
+                                                            .Any(a => ((IRefField)a
                                                                                 .GetField("SS_SYSTEM")).Value == refRec.UUID))
             {
                 self.SendInvalidError(ErrorCode_DDMS.ERR_CONVENTIONALPERSONALITY_21030002);
@@ -457,16 +457,16 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         {
             // Voice channels are exempt. Any other channel type with GPS enabled on either slot
             // needs the enhanced GPS option.
-            if (((IListField)((INodePath)refRec).GetField("DMR3CHAN_TYPE")).Value == DMR3CHANTYPE_Lov.VOICE_CHAN.Key)
+            if (((IListField)refRec.GetField("DMR3CHAN_TYPE")).Value == DMR3CHANTYPE_Lov.VOICE_CHAN.Key)
             {
                 return true;
             }
 
-            IBoolField option = (IBoolField)(((INodePath)self.GetRecSetOfTopLevel(RecordSet_VirtualRadioOptions.RecordSetName)[0]).GetField(
+            IBoolField option = (IBoolField)(self.GetRecSetOfTopLevel(RecordSet_VirtualRadioOptions.RecordSetName)[0].GetField(
                                     "OPTIONS_CFS_ENHGPS"));
 
-            bool slot1Enabled = ((IBoolField)(((INodePath)refRec).GetField("S1SCHGPSSLTEN"))).Value;
-            bool slot2Enabled = ((IBoolField)(((INodePath)refRec).GetField("S2SCHGPSSLTEN"))).Value;
+            bool slot1Enabled = ((IBoolField)(refRec.GetField("S1SCHGPSSLTEN"))).Value;
+            bool slot2Enabled = ((IBoolField)(refRec.GetField("S2SCHGPSSLTEN"))).Value;
 
             if ((slot1Enabled||slot2Enabled) && (!option.Value))
             {
@@ -519,7 +519,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         [ConsExceptionAttribute(Source = ConsExceptionType.Record)]
         public static bool RepeaterConventionalPersonality_ChannelTypeForLinkTypeCheck(INode node)
         {
-            IListField channelTypeField = ((IListField)((INodePath)node).GetField("CP_PERSTYPE"));
+            IListField channelTypeField = ((IListField)node.GetField("CP_PERSTYPE"));
             // Only the four Capacity Plus channel types are checked. A record of any other type
             // keeps whatever message it already had.
             if (channelTypeField.Value == CP_PERSTYPE_Lov.CAPPLUSVOICECONV.Key
@@ -527,11 +527,11 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 || channelTypeField.Value == CP_PERSTYPE_Lov.LINKEDCAPPLUSVOICECONV.Key
                 || channelTypeField.Value == CP_PERSTYPE_Lov.LINKEDCAPPLUSDATACONV.Key)
             {
-                IRecord linkEstablishmentRecord = ((INodePath)node).GetRecSetOfTopLevel("LinkEstablishment")[0];
+                IRecord linkEstablishmentRecord = node.GetRecSetOfTopLevel("LinkEstablishment")[0];
                 // When there is no link establishment record, nothing is registered or cleared.
                 if (linkEstablishmentRecord != null)
                 {
-                    string repeaterType = ((IListField)((INodePath)linkEstablishmentRecord).GetField(
+                    string repeaterType = ((IListField)linkEstablishmentRecord.GetField(
                                                         "MTST_REPEATERTYPE")).Value;
 
                     // A Capacity Plus channel outside a controller or peer repeater gives a
@@ -560,7 +560,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 // TotalNum records are counted.
                 if (record != recSet[i])
                 {
-                    IListField channelTypeField = ((IListField)((INodePath)recSet[i]).GetField(fieldID));
+                    IListField channelTypeField = ((IListField)recSet[i].GetField(fieldID));
                     if (strValues.Contains(channelTypeField.Value))
                         count++;
                 }
@@ -600,7 +600,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
         public static bool PhoneGateway_Valid(INode self, string value)
         {
             IListField typeListField = ((IListField)self.GetSibling("CP_PERSTYPE"));
-            IBoolField brpcDPPPreCfgEn = (IBoolField)(((INodePath)self.GetRecSetOfTopLevel(RecordSet_PhoneSystem.RecordSetName)[0])
+            IBoolField brpcDPPPreCfgEn = (IBoolField)(self.GetRecSetOfTopLevel(RecordSet_PhoneSystem.RecordSetName)[0]
                                                             .GetField("BRPC_DPPPRECFGEN")); 
 
             // This applies only to six-and-a-quarter digital channels. With the preconfiguration

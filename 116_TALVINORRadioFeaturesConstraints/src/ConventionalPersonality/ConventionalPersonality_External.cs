@@ -484,7 +484,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
                 var mltstp = self.GetSibling(CPNameConsts.CP_MLTSTPSNLTIND_Name) as IBoolField;
                 // The record's set name tells a roam list from a scan list; a roam list needs the
                 // CP_MLTSTPSNLTIND flag on.
-                if (mltstp.MVOApplicable && mltstp.Value == false && (rec.RecSet as INode).Name == "RoamList")
+                if (mltstp.MVOApplicable && mltstp.Value == false && rec.RecSet.Name == "RoamList")
                 {
                     self.SendInvalidError(CPSErrorCodes.RoamListReferenceRequiresMSA);
                     return false;

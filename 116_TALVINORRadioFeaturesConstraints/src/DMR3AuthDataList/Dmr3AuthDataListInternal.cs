@@ -57,7 +57,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3AuthDataList
         public static Int32 DomainID_Default(INode self)
         {
             // Uniqueness is checked across every auth record under the same DMR3 system record.
-            var recSet = (self.GetIntraTopSetRecord(Set.DMR3Systems) as INode).GetChildNotNull<IRecSet>(Set.DMR3AuthDataList);
+            var recSet = self.GetIntraTopSetRecord(Set.DMR3Systems).GetChildNotNull<IRecSet>(Set.DMR3AuthDataList);
             var min = self.Cast<IIntegerField>().MinOriginal;
             var max = self.Cast<IIntegerField>().MaxOriginal;
             List<int> existIdList = new List<int>();
@@ -89,7 +89,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3AuthDataList
         public static bool DomainID_valid(INode self)
         {
             var curNode = self.Cast<IIntegerField>();
-            var recSet = (self.GetIntraTopSetRecord(Set.DMR3Systems) as INode).GetChildNotNull<IRecSet>(Set.DMR3AuthDataList);
+            var recSet = self.GetIntraTopSetRecord(Set.DMR3Systems).GetChildNotNull<IRecSet>(Set.DMR3AuthDataList);
             foreach (var item in recSet)
             {
                 var authIDNode = item.GetFieldNotNull<IIntegerField>(Field.DMR3SAC_DOMAIN_ID);

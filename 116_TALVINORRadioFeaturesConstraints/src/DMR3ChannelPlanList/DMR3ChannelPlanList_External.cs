@@ -36,7 +36,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3ChannelPlanList
 
             // Only the first radio model record is used, and GetBand receives null when no model
             // exists.
-            var selectedModel = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel").FirstOrDefault();
+            var selectedModel = self.GetRecSetOfTopLevel("VirtualRadioModel").FirstOrDefault();
 
             string band = DeviceRelatedUtil.GetBand(selectedModel);
 

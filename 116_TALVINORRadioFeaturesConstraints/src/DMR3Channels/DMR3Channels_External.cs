@@ -32,12 +32,12 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
             bool bUsed = false;
             // Takes the first record of each top-level set. The options record is null-checked,
             // the model record is not.
-            IRecord virtualRadioOptions = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioOptions")[0];
+            IRecord virtualRadioOptions = self.GetRecSetOfTopLevel("VirtualRadioOptions")[0];
             // With the enhanced GPS option set, a repeater or the other device type checked below
             // writes these fields only if a conventional personality refers to this record. Other
             // radios always write them.
-            bool bValid = virtualRadioOptions != null && ((IBoolField)((INodePath)virtualRadioOptions).GetField("OPTIONS_CFS_ENHGPS")).Value;
-            IRecord virtualRadioModel = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            bool bValid = virtualRadioOptions != null && ((IBoolField)virtualRadioOptions.GetField("OPTIONS_CFS_ENHGPS")).Value;
+            IRecord virtualRadioModel = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             bool isRepeaterOrBandit = DeviceRelatedUtil.IsRepeater(virtualRadioModel) || DeviceRelatedUtil.IsBandit(virtualRadioModel);
             
             if (bValid)
@@ -81,7 +81,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
             bool bUsed = false;
             IRecord currentRecord = self.Parent.Parent.Parent as IRecord;
             IRefField channelPlanIDRef = currentRecord.GetField("DMR3_CHAN_PLAN_LIST") as IRefField;
-            IRecord virtualRadioModel = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord virtualRadioModel = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             bool isRepeaterOrBandit = DeviceRelatedUtil.IsRepeater(virtualRadioModel) || DeviceRelatedUtil.IsBandit(virtualRadioModel);
             // A band that is not valid always leaves the frequencies unwritten. Otherwise a
             // repeater needs a DMR3Channels reference, and any other radio needs a site-selection
@@ -154,9 +154,9 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
         /// </summary>
         private static decimal[][] FrequencyWithCFS(INode self, IRecord channelplan, bool bRx, bool isMatch)
         {
-            IRecord virtualRadioModel = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel")[0];
-            IListField bandField = ((INodePath)channelplan).GetField("DMR3_CHAN_PLAN_BANDTYPE") as IListField;
-            string deviceBand = ((IListField)((INodePath)virtualRadioModel).GetField("Band")).Value;
+            IRecord virtualRadioModel = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IListField bandField = channelplan.GetField("DMR3_CHAN_PLAN_BANDTYPE") as IListField;
+            string deviceBand = ((IListField)virtualRadioModel.GetField("Band")).Value;
             decimal[][] range = null;
             if (!DeviceRelatedUtil.IsBandit(virtualRadioModel) && !DeviceRelatedUtil.IsAndros(virtualRadioModel)
                 && IsBandApplicableForCanadaFreq(bandField))
@@ -198,7 +198,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
         /// </returns>
         private static bool IsSpainFreqApplicable(INode self, bool isMatch)
         {
-            IRecord virtualRadioModel = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord virtualRadioModel = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             // Requires a valid channel-plan band and the EMEA region.
             return isMatch && DeviceRelatedUtil.GetRegion(virtualRadioModel).Equals(RS_RGNID_Lov.EMEA.Key);          
         }
@@ -212,8 +212,8 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
         /// </returns>
         private static bool IsSpainFreqPurchased(INode self)
         {
-            IRecord virtualRadioOptions = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioOptions")[0];
-            return virtualRadioOptions != null && ((IBoolField)((INodePath)virtualRadioOptions).GetField("OPTIONS_EM_TRBOCPS_NONSPAINFREQ")).Value;
+            IRecord virtualRadioOptions = self.GetRecSetOfTopLevel("VirtualRadioOptions")[0];
+            return virtualRadioOptions != null && ((IBoolField)virtualRadioOptions.GetField("OPTIONS_EM_TRBOCPS_NONSPAINFREQ")).Value;
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
         /// </returns>
         private static bool IsModelSupportsSpainFreq(INode self)
         {
-            IRecord virtualRadioModel = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord virtualRadioModel = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             // Limited to three product lines, and only for VHF or UHF models.
             return (self.Document.ProductLine == ProductFamily.MTRAC || self.Document.ProductLine == ProductFamily.MTRAC_SLE 
                     || self.Document.ProductLine == ProductFamily.MXMTRAC_SLE)
@@ -234,16 +234,16 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
 
         private static bool IsCanadaFreqApplicable(INode self, string realbandtype)
         {
-            IRecord virtualRadioOptions = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioOptions")[0];
-            IRecord virtualRadioModel = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord virtualRadioOptions = self.GetRecSetOfTopLevel("VirtualRadioOptions")[0];
+            IRecord virtualRadioModel = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             return DeviceRelatedUtil.GetRegion(virtualRadioModel).Equals(RS_RGNID_Lov.NA.Key) 
                     && !realbandtype.Equals(DMR3_CHAN_PLAN_BANDTYPE_Lov.BAND_900.Key);
         }
 
         private static bool IsCanadaFreqPurchased(INode self)
         {
-            IRecord virtualRadioOptions = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioOptions")[0];
-            return virtualRadioOptions != null && ((IBoolField)((INodePath)virtualRadioOptions).GetField("OPTIONS_NA_TRBOCPS_NPSPAC")).Value;
+            IRecord virtualRadioOptions = self.GetRecSetOfTopLevel("VirtualRadioOptions")[0];
+            return virtualRadioOptions != null && ((IBoolField)virtualRadioOptions.GetField("OPTIONS_NA_TRBOCPS_NPSPAC")).Value;
         }
 
         private static bool IsBandApplicableForCanadaFreq(IListField bandtype)

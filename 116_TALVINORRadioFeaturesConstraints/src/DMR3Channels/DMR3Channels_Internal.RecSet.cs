@@ -20,7 +20,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
         public static bool DMR3Channels_Applicable(INode self)
         {
             // The channel list appears only on records whose list type is RF site.
-            string selectedRadioSiteSlist = ((self.Parent as INodePath).GetField("SLIST_TYPE") as IListField).Value;
+            string selectedRadioSiteSlist = (self.Parent.GetField("SLIST_TYPE") as IListField).Value;
             if (selectedRadioSiteSlist == SLIST_TYPE_Lov.RFSITE.Key)
             {
                 return true;

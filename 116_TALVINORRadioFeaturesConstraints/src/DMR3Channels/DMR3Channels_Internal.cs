@@ -186,8 +186,8 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
             IRecord channel = node as IRecord;
 
             // Counts cover every record in the set, including the one being checked.
-            int countVoiceChannel = channels.Count(a => ((a as INodePath).GetField("DMR3CHAN_TYPE") as IListField).Value == DMR3CHANTYPE_Lov.VOICE_CHAN.Key);
-            int countRevert = channels.Count(a => ((a as INodePath).GetField("DMR3CHAN_TYPE") as IListField).Value == DMR3CHANTYPE_Lov.REVERT_CHAN.Key);
+            int countVoiceChannel = channels.Count(a => (a.GetField("DMR3CHAN_TYPE") as IListField).Value == DMR3CHANTYPE_Lov.VOICE_CHAN.Key);
+            int countRevert = channels.Count(a => (a.GetField("DMR3CHAN_TYPE") as IListField).Value == DMR3CHANTYPE_Lov.REVERT_CHAN.Key);
 
             bool isValid = true;
 
@@ -211,7 +211,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
             {
                 // Color-code-capable channels are counted only while the voice count is between 1
                 // and 15.
-                int countCCCapable = channels.Count(a => ((a as INodePath).GetField("DMR3CHAN_CCCAPABLE") as IBoolField).Value);
+                int countCCCapable = channels.Count(a => (a.GetField("DMR3CHAN_CCCAPABLE") as IBoolField).Value);
                 if (countCCCapable < 1)
                 {
                     node.SendInvalidError(CPSErrorCodes.ATLEAST_ONE_CC_CHANNEL_NEEDED);
@@ -306,18 +306,18 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
                 IRecSet flexChannelLands = channelPlanRecord.GetChild("DMR3FlexibleChannelPlanList") as IRecSet;
                 int channelID = (self.GetSibling("DMR3CHAN_CHANNELID") as IIntegerField).Value;
                 IRecord channelPlanList = flexChannelLands.FirstOrDefault(item =>
-                    ((item as INodePath).GetField("FLXCHANPLANLISTDLL_CHANNEL_ID") as IIntegerField).Value == channelID);
+                    (item.GetField("FLXCHANPLANLISTDLL_CHANNEL_ID") as IIntegerField).Value == channelID);
                 // With no matching flexible entry, both frequencies keep their old values.
                 // ChannelIDRange_Valid reports that case.
                 if (channelPlanList != null)
                 {
                     if (self.Name == "DMR3CHAN_TXFREQ")
                     {
-                        (self as IDecimalField).Value = ((channelPlanList as INodePath).GetField("FLXCHANPLANLISTDLL_TXFREQUENCY_SU") as IDecimalField).Value;
+                        (self as IDecimalField).Value = (channelPlanList.GetField("FLXCHANPLANLISTDLL_TXFREQUENCY_SU") as IDecimalField).Value;
                     }
                     else if (self.Name == "DMR3CHAN_RXFREQ")
                     {
-                        (self as IDecimalField).Value = ((channelPlanList as INodePath).GetField("FLXCHANPLANLISTDLL_RXFREQUENCY_SU") as IDecimalField).Value;
+                        (self as IDecimalField).Value = (channelPlanList.GetField("FLXCHANPLANLISTDLL_RXFREQUENCY_SU") as IDecimalField).Value;
                     }
                 }
             }
@@ -376,7 +376,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
         }
         private static IRecord FindSelectChannelPlan(IRecord siteRecord)
         {
-            IRefField channelPlanList = (siteRecord as INodePath).GetField("DMR3_CHAN_PLAN_LIST") as IRefField;
+            IRefField channelPlanList = siteRecord.GetField("DMR3_CHAN_PLAN_LIST") as IRefField;
             var selectedPlan = channelPlanList.SelRecord;
             return selectedPlan;
         }
@@ -394,9 +394,9 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
 
             // Channel IDs are numbered one after another across the segments. Segment 1 covers IDs
             // from 1 to N1, segment 2 the next N2, and so on.
-            int CHAN_No_1_1 = ((selectedPlan as INode).GetChild("DMR3SYS_NUMBER_OF_CHANNEL_1") as IIntegerField).Value;
-            int CHAN_No_1_2 = ((selectedPlan as INode).GetChild("DMR3SYS_NUMBER_OF_CHANNEL_2") as IIntegerField).Value;
-            int CHAN_No_1_3 = ((selectedPlan as INode).GetChild("DMR3SYS_NUMBER_OF_CHANNEL_3") as IIntegerField).Value;
+            int CHAN_No_1_1 = (selectedPlan.GetChild("DMR3SYS_NUMBER_OF_CHANNEL_1") as IIntegerField).Value;
+            int CHAN_No_1_2 = (selectedPlan.GetChild("DMR3SYS_NUMBER_OF_CHANNEL_2") as IIntegerField).Value;
+            int CHAN_No_1_3 = (selectedPlan.GetChild("DMR3SYS_NUMBER_OF_CHANNEL_3") as IIntegerField).Value;
 
             // Checks run from the last segment to the first, so each ID goes to the highest
             // segment whose start it reaches. For example, with N1=10 and N2=5, ID 12 goes to
@@ -406,37 +406,37 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
                 // Any ID past the first three segments is given to segment 4 here with no upper
                 // bound. The ID range check sets that bound.
                 MIN_CHAN_Id_n = CHAN_No_1_1 + CHAN_No_1_2 + CHAN_No_1_3 + 1;
-                Fbase_n = ((selectedPlan as INode).GetChild("DMR3SYS_FBASE_4") as IDecimalField).Value;
-                Fduplexsplit_n = ((selectedPlan as INode).GetChild("DMR3SYS_FDUPLEXSPLIT_4") as IDecimalField).Value;
+                Fbase_n = (selectedPlan.GetChild("DMR3SYS_FBASE_4") as IDecimalField).Value;
+                Fduplexsplit_n = (selectedPlan.GetChild("DMR3SYS_FDUPLEXSPLIT_4") as IDecimalField).Value;
                 // Any separation value other than 12.5 kHz is taken as 25 kHz.
-                Fseparation_n = ((selectedPlan as INode).GetChild("DMR3SYS_FSEPARATION_4") as IListField).Value == DMR3SYS_FSEPARATION_4_Lov.STR12_5K.Key ?
+                Fseparation_n = (selectedPlan.GetChild("DMR3SYS_FSEPARATION_4") as IListField).Value == DMR3SYS_FSEPARATION_4_Lov.STR12_5K.Key ?
                     12.5m :
                     25m;
             }
             else if (channelID > (CHAN_No_1_1 + CHAN_No_1_2))
             {
                 MIN_CHAN_Id_n = CHAN_No_1_1 + CHAN_No_1_2 + 1;
-                Fbase_n = ((selectedPlan as INode).GetChild("DMR3SYS_FBASE_3") as IDecimalField).Value;
-                Fduplexsplit_n = ((selectedPlan as INode).GetChild("DMR3SYS_FDUPLEXSPLIT_3") as IDecimalField).Value;
-                Fseparation_n = ((selectedPlan as INode).GetChild("DMR3SYS_FSEPARATION_3") as IListField).Value == DMR3SYS_FSEPARATION_3_Lov.STR12_5K.Key ?
+                Fbase_n = (selectedPlan.GetChild("DMR3SYS_FBASE_3") as IDecimalField).Value;
+                Fduplexsplit_n = (selectedPlan.GetChild("DMR3SYS_FDUPLEXSPLIT_3") as IDecimalField).Value;
+                Fseparation_n = (selectedPlan.GetChild("DMR3SYS_FSEPARATION_3") as IListField).Value == DMR3SYS_FSEPARATION_3_Lov.STR12_5K.Key ?
                     12.5m :
                     25m;
             }
             else if (channelID > CHAN_No_1_1)
             {
                 MIN_CHAN_Id_n = CHAN_No_1_1 + 1;
-                Fbase_n = ((selectedPlan as INode).GetChild("DMR3SYS_FBASE_2") as IDecimalField).Value;
-                Fduplexsplit_n = ((selectedPlan as INode).GetChild("DMR3SYS_FDUPLEXSPLIT_2") as IDecimalField).Value;
-                Fseparation_n = ((selectedPlan as INode).GetChild("DMR3SYS_FSEPARATION_2") as IListField).Value == DMR3SYS_FSEPARATION_2_Lov.STR12_5K.Key ?
+                Fbase_n = (selectedPlan.GetChild("DMR3SYS_FBASE_2") as IDecimalField).Value;
+                Fduplexsplit_n = (selectedPlan.GetChild("DMR3SYS_FDUPLEXSPLIT_2") as IDecimalField).Value;
+                Fseparation_n = (selectedPlan.GetChild("DMR3SYS_FSEPARATION_2") as IListField).Value == DMR3SYS_FSEPARATION_2_Lov.STR12_5K.Key ?
                     12.5m :
                     25m;
             }
             else
             {
                 MIN_CHAN_Id_n = 1;
-                Fbase_n = ((selectedPlan as INode).GetChild("DMR3SYS_FBASE_1") as IDecimalField).Value;
-                Fduplexsplit_n = ((selectedPlan as INode).GetChild("DMR3SYS_FDUPLEXSPLIT_1") as IDecimalField).Value;
-                Fseparation_n = ((selectedPlan as INode).GetChild("DMR3SYS_FSEPARATION_1") as IListField).Value == DMR3SYS_FSEPARATION_1_Lov.STR12_5K.Key ?
+                Fbase_n = (selectedPlan.GetChild("DMR3SYS_FBASE_1") as IDecimalField).Value;
+                Fduplexsplit_n = (selectedPlan.GetChild("DMR3SYS_FDUPLEXSPLIT_1") as IDecimalField).Value;
+                Fseparation_n = (selectedPlan.GetChild("DMR3SYS_FSEPARATION_1") as IListField).Value == DMR3SYS_FSEPARATION_1_Lov.STR12_5K.Key ?
                     12.5m :
                     25m;
             }
@@ -452,7 +452,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
         [HostNode("Valid", "DMR3CHAN_CHANNELID")]
         public static bool ChannelIDRange_Valid(INode self)
         {
-            IRefField siteChannelPlan = ((self.Parent.Parent.Parent as IRecord) as INodePath).GetField("DMR3_CHAN_PLAN_LIST") as IRefField;
+            IRefField siteChannelPlan = (self.Parent.Parent.Parent as IRecord).GetField("DMR3_CHAN_PLAN_LIST") as IRefField;
             // Without a selected plan, the channel ID cannot be checked, so it passes.
             if (siteChannelPlan.SelRecord == null)
             {
@@ -466,10 +466,10 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
             if (isChannelFixed.Value) //fixed Channel
             {
                 
-                int CHAN_No_1_3 = ((selectedPlan as INodePath).GetField("DMR3SYS_NUMBER_OF_CHANNEL_1") as IIntegerField).Value;
-                int CHAN_No_1_2 = ((selectedPlan as INodePath).GetField("DMR3SYS_NUMBER_OF_CHANNEL_2") as IIntegerField).Value;
-                int CHAN_No_1_1 = ((selectedPlan as INodePath).GetField("DMR3SYS_NUMBER_OF_CHANNEL_3") as IIntegerField).Value;
-                int CHAN_No_1_0 = ((selectedPlan as INodePath).GetField("DMR3SYS_NUMBER_OF_CHANNEL_4") as IIntegerField).Value;
+                int CHAN_No_1_3 = (selectedPlan.GetField("DMR3SYS_NUMBER_OF_CHANNEL_1") as IIntegerField).Value;
+                int CHAN_No_1_2 = (selectedPlan.GetField("DMR3SYS_NUMBER_OF_CHANNEL_2") as IIntegerField).Value;
+                int CHAN_No_1_1 = (selectedPlan.GetField("DMR3SYS_NUMBER_OF_CHANNEL_3") as IIntegerField).Value;
+                int CHAN_No_1_0 = (selectedPlan.GetField("DMR3SYS_NUMBER_OF_CHANNEL_4") as IIntegerField).Value;
 
                 // A fixed channel ID must not be above the sum of all four segment counts. IDs of
                 // zero or below are not rejected here.
@@ -485,7 +485,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
 
                 // A flexible channel ID must match an entry in the selected plan's flexible list.
                 IRecord channelPlanList = flexChannelLands.FirstOrDefault(item =>
-                    ((item as INodePath).GetField("FLXCHANPLANLISTDLL_CHANNEL_ID") as IIntegerField).Value == channelID);
+                    (item.GetField("FLXCHANPLANLISTDLL_CHANNEL_ID") as IIntegerField).Value == channelID);
                 if (channelPlanList == null)
                 {
                     self.SendInvalidError(CPSErrorCodes.DMR3CHANNEL_FLEXIBLECHANNEL_NOT_EXIST);

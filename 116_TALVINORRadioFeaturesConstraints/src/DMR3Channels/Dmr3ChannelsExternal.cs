@@ -42,7 +42,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
 
             IRecord virOption = DeviceRelatedUtil.GetVirtualOptionsSetIfExists(self);
             // A missing options record counts as no enhanced GPS rather than throwing.
-            bool enhGPS = virOption != null && (bool)(virOption.GetField("OPTIONS_CFS_ENHGPS") as IBoolField).Value;
+            bool enhGPS = virOption != null && (virOption.GetField("OPTIONS_CFS_ENHGPS") as IBoolField).Value;
             IRecord virtualRadioModel = DeviceRelatedUtil.GetVirtualRadioModelSet(self);
             bool isRepeaterOrBandit = DeviceRelatedUtil.IsRepeater(virtualRadioModel) || DeviceRelatedUtil.IsBandit(virtualRadioModel);
 
@@ -257,7 +257,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
             IRecord virtualRadioOptions = self.GetRecSetOfTopLevel("VirtualRadioOptions")[0];
             // A missing options record counts as not purchased. The cast to bool assumes the field
             // exists in the record.
-            return  !(virtualRadioOptions is null) && (bool)(virtualRadioOptions?.GetField("OPTIONS_EM_TRBOCPS_NONSPAINFREQ") as IBoolField).Value;
+            return  !(virtualRadioOptions is null) && (virtualRadioOptions?.GetField("OPTIONS_EM_TRBOCPS_NONSPAINFREQ") as IBoolField).Value;
         }
 
         private static bool IsModelSupportsSpainFreq(INode self)
@@ -277,7 +277,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Channels
         private static bool IsCanadaFreqPurchased(INode self)
         {
             IRecord virtualRadioOptions = self.GetRecSetOfTopLevel("VirtualRadioOptions")[0];
-            return !(virtualRadioOptions is null) && (bool)(virtualRadioOptions?.GetField("OPTIONS_NA_TRBOCPS_NPSPAC") as IBoolField).Value;
+            return !(virtualRadioOptions is null) && (virtualRadioOptions?.GetField("OPTIONS_NA_TRBOCPS_NPSPAC") as IBoolField).Value;
         }
 
         private static bool IsBandApplicableForCanadaFreq(IListField bandtype)

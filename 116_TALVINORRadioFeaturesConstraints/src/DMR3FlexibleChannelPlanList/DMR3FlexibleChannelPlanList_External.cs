@@ -24,8 +24,8 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3FlexibleChannelPlanList
         {
             // Without a radio model or a Radios set, the plain per-band range is used instead of
             // the model-specific one.
-            if ((self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel").TotalNum == 0
-                || (self as INodePath).GetRecSetOfTopLevel("Radios") == null)
+            if (self.GetRecSetOfTopLevel("VirtualRadioModel").TotalNum == 0
+                || self.GetRecSetOfTopLevel("Radios") == null)
             {
                 return DMR3FlexibleChannelPlanList_Internal.Frequency_MHz_Range_RX(self);
             }
@@ -42,8 +42,8 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3FlexibleChannelPlanList
         [HostNode("RangeSection", "FLXCHANPLANLISTDLL_TXFREQUENCY_SU")]
         public static decimal[][] Frequency_MHz_CP_TXFREQ_Max(INode self)
         {
-            if ((self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel").TotalNum == 0
-                || (self as INodePath).GetRecSetOfTopLevel("Radios") == null)
+            if (self.GetRecSetOfTopLevel("VirtualRadioModel").TotalNum == 0
+                || self.GetRecSetOfTopLevel("Radios") == null)
             {
                 return DMR3FlexibleChannelPlanList_Internal.Frequency_MHz_Range_TX(self);
             }
@@ -60,14 +60,14 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3FlexibleChannelPlanList
         {
             const string cpDMR3Sites = "CP_DMR3Sites";
 
-            var vro = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioOptions")[0];
-            var vrm = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            var vro = self.GetRecSetOfTopLevel("VirtualRadioOptions")[0];
+            var vrm = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
 
             var bSite = DeviceRelatedUtil.IsRepeater(vrm) || DeviceRelatedUtil.IsBandit(vrm);
 
             // self sits three levels below the channel-plan record, and the record holding
             // DMR3Sites is one level above that plan.
-            var dmr3sites = (self.Parent.Parent.Parent.Parent as INodePath).GetRecSetFromSelf("DMR3Sites");
+            var dmr3sites = self.Parent.Parent.Parent.Parent.GetRecSetFromSelf("DMR3Sites");
             var actchanplan = self.Parent.Parent.Parent as IRecord;
 
             IRefField refDmr3SitesField = null;
@@ -75,7 +75,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3FlexibleChannelPlanList
             if (bSite)
             {
                 // Pick the site channel plan from CP in cps front-end user interface.
-                var cp = (((self as INodePath).GetRecSetOfTopLevel("ConventionalPersonality")).FirstOrDefault(a => (a["CP_PERSTYPE"] as IListField).Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key));
+                var cp = ((self.GetRecSetOfTopLevel("ConventionalPersonality")).FirstOrDefault(a => (a["CP_PERSTYPE"] as IListField).Value == CP_PERSTYPE_Lov.DMR3TRUNKING.Key));
 
                 if (cp != null)
                 {
@@ -139,7 +139,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3FlexibleChannelPlanList
         // appFeatureEnabled used for both EMEA spain band and NA NPSpec flag.
         private static decimal[][] FrequencywithCFS_TX_RX(INode self, bool appFeatureEnabled, bool isRx)
         {
-            var vrm = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            var vrm = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
 
             var region = DeviceRelatedUtil.GetRegion(vrm);
             var targetbandtype = (vrm.GetField("Band") as IListField).Value;

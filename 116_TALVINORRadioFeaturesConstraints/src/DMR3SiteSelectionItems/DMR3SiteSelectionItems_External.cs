@@ -41,7 +41,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionItems
             var ss = (IRecord)self;
             // The system is found by matching the UUID held in SS_SYSTEM against the top-level
             // systems, so a reference to a deleted system also fails.
-            var sys = (self as INodePath).GetRecSetOfTopLevel("DMR3Systems")
+            var sys = self.GetRecSetOfTopLevel("DMR3Systems")
                 .FirstOrDefault(a => a.UUID == (ss["SS_SYSTEM"] as IRefField).Value);
 
             if(sys == null)
@@ -59,7 +59,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionItems
         public static bool DMR3SiteSelectionItems_RecordSetValid(INode self)
         {
             var ss = (IRecSet)self;
-            var sys = (self as INodePath).GetRecSetOfTopLevel("DMR3Systems");
+            var sys = self.GetRecSetOfTopLevel("DMR3Systems");
 
             // One site selection per system is expected. Only the counts are compared, not which
             // systems are covered.

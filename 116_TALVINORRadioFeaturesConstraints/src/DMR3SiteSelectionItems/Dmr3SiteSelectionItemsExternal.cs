@@ -46,7 +46,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionItems
         public static bool DMR3SiteSelectionItems_RecordValid(INode self)
         {
             var recRefs = self.Cast<IRecord>();
-            var allSystems = ((INodePath)self).GetRecSetOfTopLevel("DMR3Systems");
+            var allSystems = self.GetRecSetOfTopLevel("DMR3Systems");
             // Compares the raw reference UUID with the top-level systems, so a dangling reference
             // fails even when SelRecord would be null.
             if (allSystems.FirstOrDefault(a => a.UUID == recRefs[DMR3SiteSelectionItemsFields.SS_SYSTEM].Cast<IRefField>().Value) == null)
@@ -68,7 +68,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionItems
         public static bool DMR3SiteSelectionItems_RecordSetValid(INode self)
         {
             var selfNodeSet = self.Cast<IRecSet>();
-            var allSystemsToBeChecked = ((INodePath)self).GetRecSetOfTopLevel("DMR3Systems");
+            var allSystemsToBeChecked = self.GetRecSetOfTopLevel("DMR3Systems");
             // The count must equal the number of top-level systems, one item per system in total;
             // which systems are covered is only checked by the warning below.
             if (selfNodeSet.Count() != allSystemsToBeChecked.Count())

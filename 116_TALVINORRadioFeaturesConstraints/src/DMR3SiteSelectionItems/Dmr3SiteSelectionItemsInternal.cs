@@ -25,7 +25,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3SiteSelectionItems
             // and many small items are treated alike.
             foreach (var record in self.Cast<IRecSet>())
             {
-                var childNodeSet = ((INodePath)record).GetRecSetFromSelf("DMR3SiteSelectionSites").Cast<IRecSet>();
+                var childNodeSet = record.GetRecSetFromSelf("DMR3SiteSelectionSites").Cast<IRecSet>();
                 count += childNodeSet.Count();
                 // Stops at the first item that pushes the running total past 2000. Exactly 2000
                 // passes; 1500 + 501 fails at the second item.

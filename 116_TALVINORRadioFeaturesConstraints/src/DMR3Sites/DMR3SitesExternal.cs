@@ -31,7 +31,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
         {
             var result = true;
             // FirstOrDefault can return null, and this code does not guard against it.
-            var virtualRecord = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel").FirstOrDefault();
+            var virtualRecord = self.GetRecSetOfTopLevel("VirtualRadioModel").FirstOrDefault();
             // Repeater and Bandit models are checked only when the parent record refers to
             // ConventionalPersonality. Other models are checked only when it refers to
             // DMR3SiteSelectionSites. With neither reference the record is valid.

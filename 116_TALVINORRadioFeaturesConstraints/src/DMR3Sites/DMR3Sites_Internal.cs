@@ -283,7 +283,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
                     }
 
                     // Count the number of sites
-                    var cnt = (self as IRecSet).Count(r => ((r.GetChild("SLIST_TYPE") as IListField).Value as string) == SLIST_TYPE_Lov.RFSITE.Key);
+                    var cnt = (self as IRecSet).Count(r => (r.GetChild("SLIST_TYPE") as IListField).Value == SLIST_TYPE_Lov.RFSITE.Key);
 
                     // An add is refused once the existing count of this type reaches the limit, so
                     // with a limit of 7 the eighth RF site cannot be added. Large and any other
@@ -314,7 +314,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
                     }
 
                     // Count the number of Gateways
-                    var cnt = (self as IRecSet).Count(r => ((r.GetChild("SLIST_TYPE") as IListField).Value as string) == SLIST_TYPE_Lov.GWSITE.Key);
+                    var cnt = (self as IRecSet).Count(r => (r.GetChild("SLIST_TYPE") as IListField).Value == SLIST_TYPE_Lov.GWSITE.Key);
 
                     if (cnt >= minSites)
                     {
@@ -422,7 +422,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
         public static bool DMR3Sites_Valid_0_1001(INode self)
         {
             // Checks if records have minimal number of RF sites.
-            bool rfMinPassed = (self as IRecSet).Count(r => ((r.GetChild("SLIST_TYPE") as IListField).Value as string) == SLIST_TYPE_Lov.RFSITE.Key) > 0;
+            bool rfMinPassed = (self as IRecSet).Count(r => (r.GetChild("SLIST_TYPE") as IListField).Value == SLIST_TYPE_Lov.RFSITE.Key) > 0;
 
             if (!rfMinPassed)
             {
@@ -445,7 +445,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
 
             // True means the count is within the limit, despite the name; for example 8 RF sites
             // on a tiny network gives false and posts the limit 7 in the error.
-            bool rfSitesExceededMaxNum = (self as IRecSet).Count(r => ((r.GetChild("SLIST_TYPE") as IListField).Value as string) == SLIST_TYPE_Lov.RFSITE.Key) <= maxNum;
+            bool rfSitesExceededMaxNum = (self as IRecSet).Count(r => (r.GetChild("SLIST_TYPE") as IListField).Value == SLIST_TYPE_Lov.RFSITE.Key) <= maxNum;
 
             if (!rfSitesExceededMaxNum)
             {
@@ -471,7 +471,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
         public static bool DMR3Sites_Valid_1_1100(INode self)
         {
             // Checks if records have minimal number of RF sites.
-            bool rfMinPassed = (self as IRecSet).Count(r => ((r.GetChild("SLIST_TYPE") as IListField).Value as string) == SLIST_TYPE_Lov.RFSITE.Key) > 0;
+            bool rfMinPassed = (self as IRecSet).Count(r => (r.GetChild("SLIST_TYPE") as IListField).Value == SLIST_TYPE_Lov.RFSITE.Key) > 0;
 
             if (!rfMinPassed)
             {
@@ -496,7 +496,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
                 maxNum = 250;
             }
 
-            bool rfSitesExceededMaxNum = (self as IRecSet).Count(r => ((r.GetChild("SLIST_TYPE") as IListField).Value as string) == SLIST_TYPE_Lov.RFSITE.Key) <= maxNum;
+            bool rfSitesExceededMaxNum = (self as IRecSet).Count(r => (r.GetChild("SLIST_TYPE") as IListField).Value == SLIST_TYPE_Lov.RFSITE.Key) <= maxNum;
 
             if (!rfSitesExceededMaxNum)
             {
@@ -505,7 +505,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
 
             int maxGateSitesNum = 60;
 
-            bool gateSitesExceededMaxNum = (self as IRecSet).Count(r => ((r.GetChild("SLIST_TYPE") as IListField).Value as string) == SLIST_TYPE_Lov.GWSITE.Key) <= maxGateSitesNum;
+            bool gateSitesExceededMaxNum = (self as IRecSet).Count(r => (r.GetChild("SLIST_TYPE") as IListField).Value == SLIST_TYPE_Lov.GWSITE.Key) <= maxGateSitesNum;
 
             if (!gateSitesExceededMaxNum)
             {

@@ -300,7 +300,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
         {
             // In this version range large and every other model share a cap of 40 sites.
             const int MD1700_001_001_DMRMSI_MAX_4_SITES = 40;
-            IListField networkModel = ((INodePath)self.Parent).GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
+            IListField networkModel = self.Parent.GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
             if (networkModel.Value == DMR3SYS_NETWORKMODEL_Lov.TINY.Key)
             {
                 return MD1700_001_001_DMRMSI_TINY_SITES;
@@ -331,7 +331,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
         [ConsException(Source = ConsExceptionType.ReferSet)]
         public static int DMR3Sites_MAXNUM_1_1100(INode self)
         {
-            IListField networkModel = ((INodePath)self.Parent).GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
+            IListField networkModel = self.Parent.GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
             if (networkModel.Value == DMR3SYS_NETWORKMODEL_Lov.TINY.Key)
             {
                 return MD1700_001_001_DMRMSI_TINY_SITES;
@@ -369,7 +369,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
         [ConsException(Source = ConsExceptionType.ReferSet)]
         public static int DMR3Sites_MAXNUM_1_2302(INode self)
         {
-            IListField networkModel = ((INodePath)self.Parent).GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
+            IListField networkModel = self.Parent.GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
             if (networkModel.Value == DMR3SYS_NETWORKMODEL_Lov.TINY.Key)
             {
                 return MD1700_001_001_DMRMSI_TINY_SITES;
@@ -416,7 +416,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
                 // The weak type value is compared as text, so its string form must match the list
                 // keys exactly.
                 string siteType = weakType.Value.ToString();
-                IListField networkModel = ((INodePath)self.Parent).GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
+                IListField networkModel = self.Parent.GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
                 if (siteType == SLIST_TYPE_Lov.RFSITE.Key)
                 {
                     if (!DMR3Sites_Valid_Precheck_RFSiteQtyInRange(self, networkModel))
@@ -488,7 +488,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
             if (weakType.Key == SLIST.SLIST_TYPE)
             {
                 string siteType = weakType.Value.ToString();
-                IListField networkModel = ((INodePath)self.Parent).GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
+                IListField networkModel = self.Parent.GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
                 if (siteType == SLIST_TYPE_Lov.RFSITE.Key)
                 {
                     if (!DMR3Sites_Valid_Precheck_RFSiteQtyInRange2302(self, networkModel))
@@ -660,7 +660,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
             }
 
             int intMaxSites = 0;
-            IListField networkModel = ((INodePath)self.Parent).GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
+            IListField networkModel = self.Parent.GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
             if (networkModel.Value == DMR3SYS_NETWORKMODEL_Lov.TINY.Key)
             {
                 intMaxSites = MD1700_001_001_DMRMSI_TINY_SITES;
@@ -707,7 +707,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
             }
 
             int intMaxRFSites = 0;
-            IListField networkModel = ((INodePath)self.Parent).GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
+            IListField networkModel = self.Parent.GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
             // Same per-model RF limits as the add precheck for this version range.
             if (networkModel.Value == DMR3SYS_NETWORKMODEL_Lov.TINY.Key)
             {
@@ -772,7 +772,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
 
             int intMaxRFSites = 0;
             int intMaxGWSites = 0;
-            IListField networkModel = ((INodePath)self.Parent).GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
+            IListField networkModel = self.Parent.GetFieldNotNull<IListField>(DMR3SYS.DMR3SYS_NETWORKMODEL);
             // Tiny and small use the same number for RF and gateway sites; larger models use
             // separate limits.
             if (networkModel.Value == DMR3SYS_NETWORKMODEL_Lov.TINY.Key)
@@ -833,7 +833,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
             // Site alias must not start with "ota"
             if (value.ToUpperInvariant().StartsWith("OTA", StringComparison.Ordinal))
             {
-                ((INodeInteraction)self).PostVolatileMessage(MessageLevel.Info, CPSErrorCodes.MD1700_001_001_DMRMSI_RESTRICT_SITE_ALIAS_TO_AVOID_START_WITH_OTA);
+                self.PostVolatileMessage(MessageLevel.Info, CPSErrorCodes.MD1700_001_001_DMRMSI_RESTRICT_SITE_ALIAS_TO_AVOID_START_WITH_OTA);
                 // Returning false stops the value from being set; the message is posted at info
                 // level.
                 ret = false;
@@ -870,7 +870,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Sites
         {
             // Fast start can be edited per site only when the system-wide fast start setting holds
             // the site-wide key; any other value locks the field.
-            if (string.Equals(((INode)((INodePath)self).GetIntraTopSetRecord("DMR3Systems")).GetChildNotNull<IListField>(DMR3SYS.DMR3SYS_FASTSTART).Value, DMR3SYS_FASTSTART_Lov.SITE_WIDE.Key, StringComparison.Ordinal))
+            if (string.Equals(self.GetIntraTopSetRecord("DMR3Systems").GetChildNotNull<IListField>(DMR3SYS.DMR3SYS_FASTSTART).Value, DMR3SYS_FASTSTART_Lov.SITE_WIDE.Key, StringComparison.Ordinal))
             {
                 return true;
             }

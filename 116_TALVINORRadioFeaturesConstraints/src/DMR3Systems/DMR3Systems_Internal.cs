@@ -261,8 +261,8 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Systems
             {
                 return;
             }
-            var dmr3SiteRecSet = (cpRecord as INode).GetChild("DMR3Sites") as IRecSet;
-            var adjsiteAlarmRecSet = (cpRecord as INode).GetChild("AdjacentSites") as IRecSet;
+            var dmr3SiteRecSet = cpRecord.GetChild("DMR3Sites") as IRecSet;
+            var adjsiteAlarmRecSet = cpRecord.GetChild("AdjacentSites") as IRecSet;
             // Each existing site gets an adjacent-site alarm entry that copies its ID and alias
             // and refers back to the site by UUID.
             foreach (var record in dmr3SiteRecSet)

@@ -329,7 +329,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DMR3Systems
             // may be duplicated.
             foreach (var sites in dmr3Sites)
             {
-                var newSir = (IRecord)adjacentSites.AppendRecordWiChildSet();
+                var newSir = adjacentSites.AppendRecordWiChildSet();
                 newSir.GetFieldNotNull<IIntegerField>("ADJACENT_SITEID").Value = sites["SLIST_SITEID"].Cast<IIntegerField>().Value;
                 newSir.GetFieldNotNull<IStrField>("ADJACENT_SITEALIAS").Value = sites["SLIST_SITE_ALIAS"].Cast<IStrField>().Value;
                 newSir.GetFieldNotNull<IRefField>("ADJACENT_REFSITE").Value = sites.UUID;

@@ -31,7 +31,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DecoderDefinitions
         {
             // This assumes the top-level VirtualRadioModel set has at least one record, because
             // indexing [0] on an empty set would fail.
-            IRecord virtualRadio = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord virtualRadio = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             // Only the models listed here get the DTMF-specific checks below. Any other model
             // passes without checks, and a new model must be added here to be checked.
             bool isDTMFSupportDevie = DeviceRelatedUtil.IsBelizeP(virtualRadio) || DeviceRelatedUtil.IsTimorP(virtualRadio) || DeviceRelatedUtil.IsTimorPRefresh(virtualRadio) || DeviceRelatedUtil.IsTimorPCrete(virtualRadio)

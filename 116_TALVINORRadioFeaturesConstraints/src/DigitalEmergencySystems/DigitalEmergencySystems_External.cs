@@ -198,10 +198,10 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 			{
 				foreach (IRecord cpPerRecord in self.GetRecSetOfTopLevel(RefByNames.ConventionalPersonality))
 				{
-					if ((((IListField)((INode)cpPerRecord).GetChild(CP_PERSTYPE.Name)).Value == CP_PERSTYPE_Lov.DGTLCONV6PT25.Key)
+					if ((((IListField)cpPerRecord.GetChild(CP_PERSTYPE.Name)).Value == CP_PERSTYPE_Lov.DGTLCONV6PT25.Key)
 						&& (cpPerRecord.ListAllReferFieldsInSet(RefByNames.ZoneItems).Count() > 0))
 					{
-						IBoolField cp_rxOnly = (IBoolField)((INode)cpPerRecord).GetChild(CP_RXONLYEN.Name);
+						IBoolField cp_rxOnly = (IBoolField)cpPerRecord.GetChild(CP_RXONLYEN.Name);
 						if (cp_rxOnly.Value)
 						{
 							result = false;
@@ -250,9 +250,9 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 				{
 					// Unlike the RX-only check, this checks every digital conventional
 					// personality, whether or not it is used in a zone.
-					if (((IListField)((INode)cpPerRecord).GetChild(CP_PERSTYPE.Name)).Value == CP_PERSTYPE_Lov.DGTLCONV6PT25.Key)
+					if (((IListField)cpPerRecord.GetChild(CP_PERSTYPE.Name)).Value == CP_PERSTYPE_Lov.DGTLCONV6PT25.Key)
 					{
-						IBoolField chRVRTPerObTrkmodeField = (IBoolField)((INode)cpPerRecord).GetChild(CP_OBTRUNKMODE.Name);
+						IBoolField chRVRTPerObTrkmodeField = (IBoolField)cpPerRecord.GetChild(CP_OBTRUNKMODE.Name);
 						if ((chRVRTPerObTrkmodeField.MVOApplicable) && (chRVRTPerObTrkmodeField.Value))
 						{
 							result = false;
@@ -286,7 +286,7 @@ namespace TALVINOR.RadioFeatures.Constraints.DigitalEmergencySystems
 			{
 				foreach (IRecord zoneRecord in self.GetRecSetOfTopLevel(RefByNames.Zone))
 				{
-					foreach (IRecord zoneItem in (IRecSet)((INode)zoneRecord).GetChild(RefByNames.ZoneItems))
+					foreach (IRecord zoneItem in (IRecSet)zoneRecord.GetChild(RefByNames.ZoneItems))
 					{
 						// The record rules run with no node to report on, so only the NONE error
 						// can be reported here.

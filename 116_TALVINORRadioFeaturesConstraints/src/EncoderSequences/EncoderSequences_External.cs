@@ -22,7 +22,7 @@ namespace TALVINOR.RadioFeatures.Constraints.EncoderSequences
         {
             // The model is read from the first record of the virtual radio model set, so that set
             // must not be empty.
-            var virtualRecord = ((self as INodePath).GetRecSetOfTopLevel(EMDataModels.VirtualRadioModel))[0];
+            var virtualRecord = (self.GetRecSetOfTopLevel(EMDataModels.VirtualRadioModel))[0];
             // The token restrictions below apply only to these models; for any other model the
             // sequence is always accepted.
             if (DeviceRelatedUtil.IsBelizeP(virtualRecord) || DeviceRelatedUtil.IsTimorP(virtualRecord) ||

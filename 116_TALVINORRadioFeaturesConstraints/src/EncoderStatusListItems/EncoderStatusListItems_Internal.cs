@@ -22,7 +22,7 @@ namespace TALVINOR.RadioFeatures.Constraints.EncoderStatusListItems
         {
             // Reads the single status flag from the enclosing EncoderStatus record; when it is
             // true, name and number cannot be edited.
-            var singleStatus = (((self as INodePath).GetIntraTopSetRecord(Tables.EncoderStatus)) as IRecord).GetField(EncoderStatusFieldId.RC_SINGLESTATUSLIST) as IBoolField;
+            var singleStatus = self.GetIntraTopSetRecord(Tables.EncoderStatus).GetField(EncoderStatusFieldId.RC_SINGLESTATUSLIST) as IBoolField;
             if (singleStatus.Value)
             {
                 return false;

@@ -129,7 +129,7 @@ namespace TALVINOR.RadioFeatures.Constraints.EnhancedPrivacyKeys
             IStrField strField = self.Cast<IStrField>();
             // From version 23 the service type is read from the security record in the same top
             // set, not from the parent chain.
-            string privicySvcTp = ((INodePath)self.GetIntraTopSetRecord(ReferSetNames.Security)).GetFieldNotNull<IListField>("RC_PRVCYSVCTP").Value;
+            string privicySvcTp = self.GetIntraTopSetRecord(ReferSetNames.Security).GetFieldNotNull<IListField>("RC_PRVCYSVCTP").Value;
             bool isEnhancedPrivacy = privicySvcTp.Equals(RC_PRVCYSVCTP_Lov.ENHPRVCY.Key);
             // The second argument is true only when enhanced privacy is not selected.
             bool result = PcrKeyCommonUtil.IsPrivacyKeyValueValid(strField.Value, !isEnhancedPrivacy);

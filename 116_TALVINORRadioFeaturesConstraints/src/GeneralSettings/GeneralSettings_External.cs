@@ -185,7 +185,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             bool flag = false;
 
             //If model is Tonga/Malta, it should return false.
-            IRecSet vm_rc = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel");
+            IRecSet vm_rc = self.GetRecSetOfTopLevel("VirtualRadioModel");
             // Tonga, Tonga P, Malta Refresh and Tonga Plus models always keep the field's own
             // original limits, whatever MVOApplicable says. Any other model takes the radio's
             // limits only when MVOApplicable is set.
@@ -226,7 +226,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
            
             // Reads record 0 of the Radios set, so that set must hold at least one record when a
             // power limit is evaluated.
-            return ((self as INodePath).GetRecSetOfTopLevel("Radios")[0].GetField(minPower) as IDecimalField).Value;
+            return (self.GetRecSetOfTopLevel("Radios")[0].GetField(minPower) as IDecimalField).Value;
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
                     throw new ArgumentOutOfRangeException(string.Format(CultureInfo.InvariantCulture, "ID of RS_MAXTXPWR shall be 1, 2 or 3, but it is {0}.", id));
             }
 
-            return ((self as INodePath).GetRecSetOfTopLevel("Radios")[0].GetField(maxPower) as IDecimalField).Value;
+            return (self.GetRecSetOfTopLevel("Radios")[0].GetField(maxPower) as IDecimalField).Value;
         }
 
         #endregion
@@ -268,7 +268,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             // condition, or the range could invert.
             if ((self.GetSibling("BR_VOTINGMODE") as IListField).Value != BR_VOTINGMODE_Lov.DIGITAL_SATELLITE_RECEIVER.Key)
             {
-                return ((self as INodePath).GetRecSetOfTopLevel("Radios")[0].GetField("RS_MINTXPWR") as IDecimalField).Value;
+                return (self.GetRecSetOfTopLevel("Radios")[0].GetField("RS_MINTXPWR") as IDecimalField).Value;
             }
             else
             {
@@ -286,7 +286,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             // bound.
             if ((self.GetSibling("BR_VOTINGMODE") as IListField).Value != BR_VOTINGMODE_Lov.DIGITAL_SATELLITE_RECEIVER.Key)
             {
-                return ((self as INodePath).GetRecSetOfTopLevel("Radios")[0].GetField("RS_MAXTXPWR") as IDecimalField).Value;
+                return (self.GetRecSetOfTopLevel("Radios")[0].GetField("RS_MAXTXPWR") as IDecimalField).Value;
             }
             else
             { 
@@ -299,8 +299,8 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         [HostNode("Visible", "BR_BACKUPREPEN")]
         public static bool BackupRepeaterConnected_FlashSize_Visible(INode self)
         {
-            IRecSet deviceRadios = (self as INodePath).GetRecSetOfTopLevel("Radios");
-            IRecSet virtrualRadios = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel");
+            IRecSet deviceRadios = self.GetRecSetOfTopLevel("Radios");
+            IRecSet virtrualRadios = self.GetRecSetOfTopLevel("VirtualRadioModel");
             // Backup repeater visibility and applicability depend only on whether the device and
             // virtual model form a 32M repeater.
             bool result = DeviceRelatedUtil.Is32MRepeater(deviceRadios, virtrualRadios);
@@ -321,8 +321,8 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         [HostNode("Applicable", "BR_VRPID")]
         public static bool Mode_FlashSize_Visible(INode self)
         {
-            IRecSet deviceRadios = (self as INodePath).GetRecSetOfTopLevel("Radios");
-            IRecSet virtrualRadios = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel");
+            IRecSet deviceRadios = self.GetRecSetOfTopLevel("Radios");
+            IRecSet virtrualRadios = self.GetRecSetOfTopLevel("VirtualRadioModel");
             // Voting mode, BR_VSF and BR_VRPID all share the 32M repeater test, so they appear and
             // disappear together.
             return DeviceRelatedUtil.Is32MRepeater(deviceRadios, virtrualRadios);
@@ -376,7 +376,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             bool result = false;
             // The DTMF tone fields follow the radio's DTMF capability flag for visibility,
             // applicability and editability alike.
-            if (((self as INodePath).GetRecSetOfTopLevel("Radios")[0].GetField("FD_DTMFCAPBL") as IBoolField).Value == true)
+            if ((self.GetRecSetOfTopLevel("Radios")[0].GetField("FD_DTMFCAPBL") as IBoolField).Value == true)
             {
                 result = true;
             }
@@ -396,11 +396,11 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         [ProductCPVersion(Product = ProductFamily.PAR)]
         public static bool TextMessageAlertToneDuration_min_Par_Visible(INode self)
         {
-            IRecord rc = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord rc = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             bool isTierA = DeviceRelatedUtil.IsParadiseTierA(rc);
             // Only Tahiti Plus and Paradise tier A models depend on the radio's text-message
             // capability. Every other PAR model always shows these fields.
-            return (DeviceRelatedUtil.IsTahitiPlus(rc) || isTierA) ? DeviceRelatedUtil.GetTextMsgCapable((self as INodePath).GetRecSetOfTopLevel("Radios")[0]) : true;
+            return (DeviceRelatedUtil.IsTahitiPlus(rc) || isTierA) ? DeviceRelatedUtil.GetTextMsgCapable(self.GetRecSetOfTopLevel("Radios")[0]) : true;
         }
 
         [HostNode("Editable", "SURC_TXTMSGALTTNDUR")]
@@ -413,7 +413,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         [ProductCPVersion(Product = ProductFamily.ParLgt)]
         public static bool TextMessageAlertToneDuration_min_ParLight_Visible(INode self)
         {
-            return DeviceRelatedUtil.GetTextMsgCapable((self as INodePath).GetRecSetOfTopLevel("Radios")[0]);
+            return DeviceRelatedUtil.GetTextMsgCapable(self.GetRecSetOfTopLevel("Radios")[0]);
         }
 
         [HostNode("Visible", "GPS_GPSEN")]
@@ -454,8 +454,8 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         [ReferSet("Radios"), ReferSet("DeviceInfo"), ReferSet("VirtualRadioModel")]
         public static bool BR_VCTIMER_FlashSize_Visible(INode self)
         {
-            IRecSet deviceRadios = (self as INodePath).GetRecSetOfTopLevel("Radios");
-            IRecSet virtrualRadios = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel");
+            IRecSet deviceRadios = self.GetRecSetOfTopLevel("Radios");
+            IRecSet virtrualRadios = self.GetRecSetOfTopLevel("VirtualRadioModel");
             // The VC timer and FVR ID follow the same 32M repeater test as voting mode.
             return DeviceRelatedUtil.Is32MRepeater(deviceRadios, virtrualRadios);
         }
@@ -468,7 +468,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         {
             // The default minimum volume equals the radio's RC_MINVOLLVL. This keeps the unmuted
             // default at the lower bound of the range built below.
-            return ((self as INodePath).GetRecSetOfTopLevel("Radios")[0].GetField("RC_MINVOLLVL") as IIntegerField).Value;
+            return (self.GetRecSetOfTopLevel("Radios")[0].GetField("RC_MINVOLLVL") as IIntegerField).Value;
         }
 
         [HostNode("RangeSection", "RC_MINVOL"), ProductCPVersion(Product = ProductFamily.PAR | ProductFamily.ParLgt)]
@@ -488,7 +488,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             }
             else
             {
-                var rss = (self as INodePath).GetRecSetOfTopLevel("Radios");
+                var rss = self.GetRecSetOfTopLevel("Radios");
                 maxValue = (rss[0].GetField("RC_MAXVOLLVL") as IIntegerField).Value;
                 minValue = (rss[0].GetField("RC_MINVOLLVL") as IIntegerField).Value;
             }
@@ -507,7 +507,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
             // The displayed string is converted to its CP value first, so it can be compared with
             // the integer combination fields.
             int currentValue = node.ValueChoiceMap.FindCPValueByStringValue(value);
-            var rss = (node as INodePath).GetRecSetOfTopLevel("Radios");
+            var rss = node.GetRecSetOfTopLevel("Radios");
             var combination1 = rss[0].GetField("GNSSCFGCMPBLK_GNSSCOMBINATION1") as IIntegerField;
             var combination2 = rss[0].GetField("GNSSCFGCMPBLK_GNSSCOMBINATION2") as IIntegerField;
             var combination3 = rss[0].GetField("GNSSCFGCMPBLK_GNSSCOMBINATION3") as IIntegerField;
@@ -555,7 +555,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         {
             // The alert tone volume offset can be edited only while volume-adjustable tones are
             // enabled.
-            return ((self as INodePath).GetRecSetOfTopLevel("Radios")[0].GetField("RC_VOLADJTONEEN") as IBoolField).Value;
+            return (self.GetRecSetOfTopLevel("Radios")[0].GetField("RC_VOLADJTONEEN") as IBoolField).Value;
         }
         #endregion
         #region [00001034][RADDC-18697]Welcome screen edit available issue
@@ -565,7 +565,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         {
             bool result = false;
             // The welcome text can be edited only while the welcome screen is enabled.
-            if(((self as INodePath).GetRecSetOfTopLevel("Radios")[0].GetField("RD_WELCOMESCRNEN") as IBoolField).Value == true)
+            if((self.GetRecSetOfTopLevel("Radios")[0].GetField("RD_WELCOMESCRNEN") as IBoolField).Value == true)
             {
                 result = true;
             }
@@ -583,7 +583,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         {
             bool result = false;
             // Auto illumination can be edited only when the radio reports a light sensor.
-            if (((self as INodePath).GetRecSetOfTopLevel("Radios")[0].GetField("CR_LIGHTSEN") as IBoolField).Value == true)
+            if ((self.GetRecSetOfTopLevel("Radios")[0].GetField("CR_LIGHTSEN") as IBoolField).Value == true)
             {
                 result = true;
             }
@@ -646,7 +646,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
                 return false;
             }
 
-            IRecord rc = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord rc = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             // This Substring cannot fail, because the length-4 check above has passed. Only the
             // last three digits go to the per-model checks, so the first digit stays free. For
             // example, "9123" passes the [1-3] rule.
@@ -710,7 +710,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
                 return false;
             }
 
-            IRecord rc = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord rc = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             string password3DigitTpFin = originalPassword.Substring(1);
             // Only Neo P models restrict the last three digits to 1 to 3. For example, "7312"
             // passes and "7412" fails.
@@ -744,7 +744,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
                 return false;
             }
 
-            IRecord rc = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord rc = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             string password3DigitTpFin = originalPassword.Substring(1);
             if (rc != null)
             {
@@ -804,7 +804,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         [ReferSet("VirtualRadioModel")]
         public static bool TXLowPower1_Editable(INode self)
         {
-            IRecord virtualRc = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord virtualRc = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             // Malta Refresh locks only low power 1. Low power 2 stays editable on that model.
             if (DeviceRelatedUtil.IsTonga(virtualRc) || DeviceRelatedUtil.IsTongaP(virtualRc) || DeviceRelatedUtil.IsMaltaRefresh(virtualRc))
             {
@@ -817,7 +817,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         [ReferSet("VirtualRadioModel")]
         public static bool TXLowPower2_Editable(INode self)
         {
-            IRecord virtualRc = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord virtualRc = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             // Only Tonga and Tonga P lock low power 2.
             if (DeviceRelatedUtil.IsTonga(virtualRc) || DeviceRelatedUtil.IsTongaP(virtualRc))
             {
@@ -831,7 +831,7 @@ namespace TALVINOR.RadioFeatures.Constraints.GeneralSettings
         [ReferSet("VirtualRadioModel")]
         public static bool TXHighPower_W_Valid(INode self)
         {
-            IRecord virtualRc = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            IRecord virtualRc = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             if (DeviceRelatedUtil.IsTongaPlus(virtualRc))
             {
                 decimal value = (self as IDecimalField).Value;

@@ -15,7 +15,7 @@ namespace TALVINOR.RadioFeatures.Constraints
         /// </summary>
         public static IRecord GetZoneRecFromChannelRec(this IRecord channel)
         {
-            IRecSet zones = ((INodePath)channel).GetRecSetOfTopLevel("Zone");
+            IRecSet zones = channel.GetRecSetOfTopLevel("Zone");
             if (zones == null)
             {
                 return null;

@@ -26,7 +26,7 @@ namespace TALVINOR.RadioFeatures.Constraints.IndoorLocationsListItems
             var ret = false;
             // Reads only the first record of the top-level IndoorLocations set, so that set must
             // hold at least one record.
-            var Record= (IRecord)self.GetRecSetOfTopLevel(ConstConstraint.Tables.IndoorLocations)[0];
+            var Record= self.GetRecSetOfTopLevel(ConstConstraint.Tables.IndoorLocations)[0];
             IBoolField indoorLocationEnable = Record.GetField("INDOORLOCATIONDLH_INDOORLOCATIONENABLE") as IBoolField;
             // The field is cast with "as", so a missing or non-boolean field gives null and this
             // line throws rather than returning false.
@@ -53,7 +53,7 @@ namespace TALVINOR.RadioFeatures.Constraints.IndoorLocationsListItems
             var ret = false;
             // As when adding, only the first top-level IndoorLocations record decides, so that set
             // must not be empty.
-            var Record = (IRecord)self.GetRecSetOfTopLevel(ConstConstraint.Tables.IndoorLocations)[0];
+            var Record = self.GetRecSetOfTopLevel(ConstConstraint.Tables.IndoorLocations)[0];
             IBoolField indoorLocationEnable = Record.GetField("INDOORLOCATIONDLH_INDOORLOCATIONENABLE") as IBoolField;
             // The delete precheck ignores delRecord; every item in the list is treated the same.
             if (indoorLocationEnable.Value)

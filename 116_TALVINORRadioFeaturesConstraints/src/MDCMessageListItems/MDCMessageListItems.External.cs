@@ -26,7 +26,7 @@ namespace TALVINOR.RadioFeatures.Constraints.MDCMessageListItems
         public static bool MDCMessageListItems_PackPBAUsed(INode self)
         {
             // A tiered-out set does not use the pack space.
-            if (((self as IRecSet) as INode).TieredOut == true)
+            if ((self as IRecSet).TieredOut == true)
             {
                 return false;
             }

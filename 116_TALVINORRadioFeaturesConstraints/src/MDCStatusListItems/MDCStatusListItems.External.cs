@@ -27,7 +27,7 @@ namespace TALVINOR.RadioFeatures.Constraints.MDCStatusListItems
         public static bool MDCStatusListItems_PackPBAUsed(INode self)
         {
             // A tiered-out set does not use the pack space; any other state does.
-            if (((self as IRecSet) as INode).TieredOut == true)
+            if ((self as IRecSet).TieredOut == true)
             {
                 return false;
             }

@@ -21,7 +21,7 @@ namespace TALVINOR.RadioFeatures.Constraints.MDCStatusListItems
         [HostNode(HostingType.Valid_Record, "MDCSTSLST_RVTPERITEM")]
         public static bool RevertChannel_ItemValid(INode self, IRecord record)
         {
-            return ((INode) self).CreateMdcSystemsFields().IsSelectedRevertChannelValid(record);
+            return self.CreateMdcSystemsFields().IsSelectedRevertChannelValid(record);
         }
 
         /// <summary>

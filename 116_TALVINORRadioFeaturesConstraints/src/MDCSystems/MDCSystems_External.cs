@@ -32,7 +32,7 @@ namespace TALVINOR.RadioFeatures.Constraints.MDCSystems
         {
             // Only the first GeneralSettings record is read; this assumes the set always has at
             // least one record.
-            if (((self.GetRecSetOfTopLevel("GeneralSettings")[0] as INodePath).GetField("RC_DISABLEALLT") as IBoolField).Value)
+            if ((self.GetRecSetOfTopLevel("GeneralSettings")[0].GetField("RC_DISABLEALLT") as IBoolField).Value)
             {
                 return false;
             }
@@ -98,7 +98,7 @@ namespace TALVINOR.RadioFeatures.Constraints.MDCSystems
                 return true;
             }
 
-            var refToHostlist = (self as INodePath).GetRecSetOfTopLevel("ConventionalPersonality");
+            var refToHostlist = self.GetRecSetOfTopLevel("ConventionalPersonality");
             // SELECTED is rejected if any personality meets all of these: its home channel is not
             // the CB channel, it is analog conventional, and its transmit signalling is a prepend
             // value or refers to a set other than MDCSystems.
@@ -106,7 +106,7 @@ namespace TALVINOR.RadioFeatures.Constraints.MDCSystems
             {
                 // A personality without a home channel field is not excluded here and goes on to
                 // the type check.
-                IField cpLHomeChannelFld = (c as INodePath).GetField("CP_CBCHANNEL");
+                IField cpLHomeChannelFld = c.GetField("CP_CBCHANNEL");
                 if (cpLHomeChannelFld != null)
                 {
                     string cpLHomeChannel = (cpLHomeChannelFld as IListField).Value;
@@ -116,12 +116,12 @@ namespace TALVINOR.RadioFeatures.Constraints.MDCSystems
                     }
                 }
 
-                string cpPersonalityType = ((c as INodePath).GetField("CP_PERSTYPE") as IListField).Value;
+                string cpPersonalityType = (c.GetField("CP_PERSTYPE") as IListField).Value;
                 if (cpPersonalityType != CP_PERSTYPE_Lov.ANLGCONV.Key)
                 {
                     return false;
                 }
-                IRefField cpTxTslParameterTgtHA = (c as INodePath).GetField("CP_TXSIGSYSIT") as IRefField;
+                IRefField cpTxTslParameterTgtHA = c.GetField("CP_TXSIGSYSIT") as IRefField;
                 if (cpTxTslParameterTgtHA.IsValuePrepend)
                 {
                     return true;

@@ -45,7 +45,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             // Only element [0] of the Radios set is read, so the set must hold at least one
             // record. The cast to IBoolField must succeed or the next line throws a
             // NullReferenceException.
-            var bTFlag = ((INodePath)((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0]).GetField(RC_BT.RC_BTFTCK) as IBoolField;
+            var bTFlag = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(RC_BT.RC_BTFTCK) as IBoolField;
             var isEnable = false;
             if (bTFlag.Value)
             {
@@ -115,14 +115,14 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         {
             // The first VirtualRadioModel record identifies the device tier. The set must not be
             // empty.
-            var virtualRadioModel = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetVirtualRadioModel)[0];
+            var virtualRadioModel = self.GetRecSetOfTopLevel(Constants.ReferSetVirtualRadioModel)[0];
             var isParGa = DeviceRelatedUtil.IsParadiseTierA(virtualRadioModel);
 
             // Models that are neither Tahiti Plus nor Paradise Tier A always get these fields. On
             // either of those two models the fields depend on the text-message capability of the
             // first Radios record. For example, a Tier A model with no text-message capability
             // returns false.
-            return !(DeviceRelatedUtil.IsTahitiPlus(virtualRadioModel) || isParGa) || DeviceRelatedUtil.GetTextMsgCapable(((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0]);
+            return !(DeviceRelatedUtil.IsTahitiPlus(virtualRadioModel) || isParGa) || DeviceRelatedUtil.GetTextMsgCapable(self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0]);
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         [ReferSet(Constants.ReferSetRadios)]
         public static bool TMSUDPPort_ParLight_Visible(INode self)
         {
-            return DeviceRelatedUtil.GetTextMsgCapable(((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0]);
+            return DeviceRelatedUtil.GetTextMsgCapable(self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0]);
         }
         #endregion TMS UDP port
 
@@ -164,11 +164,11 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             IIntegerField cainetIdField;
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
             }
             else
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
             }
 
             // The sibling NETSET_TMSRADIOID must exist next to this field. A failed cast leaves
@@ -192,12 +192,12 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             IIntegerField cainetIdField;
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
                 
             }
             else
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
             }
 
             // Same derivation as the TMS setter, but it uses the ARS radio ID, with network type
@@ -219,11 +219,11 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             IIntegerField cainetIdField;
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
             }
             else
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
             }
 
             // The XCMP server address is derived from the sibling NETSET_XCMPSERVERID, with
@@ -245,11 +245,11 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             IIntegerField cainetIdField;
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
             }
             else
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
             }
 
             // The ARS monitoring address is derived from the sibling OC_ARSMNTID, with network
@@ -272,8 +272,8 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         {
             // Both sets are passed whole rather than as element [0], so the util decides which
             // records it reads.
-            var radios = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios);
-            var device = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetVirtualRadioModel);
+            var radios = self.GetRecSetOfTopLevel(Constants.ReferSetRadios);
+            var device = self.GetRecSetOfTopLevel(Constants.ReferSetVirtualRadioModel);
             return DeviceRelatedUtil.Is32MRepeater(radios, device);
         }
 
@@ -307,11 +307,11 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             IIntegerField cainetIdField;
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
             }
             else
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
             }
 
             // The destination radio ID together with the network type fills the Bluetooth
@@ -351,11 +351,11 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             IIntegerField cainetIdField;
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
             }
             else
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
             }
 
             var radioIdField = self.GetSibling("NETSET_USBINDTRTDESTRADIOID") as IIntegerField;
@@ -398,7 +398,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             // Same RC_BTFTCK gate as the first Bluetooth rule. It covers the Direct-route
             // destination fields and the DNS-SD fields. SURC_BTPERMANENTDISCOVERABLEENABLE is
             // bound here as well, for Editable, Visible and Applicable.
-            var bTFlag = ((INodePath)((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0]).GetField(RC_BT.RC_BTFTCK) as IBoolField;
+            var bTFlag = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(RC_BT.RC_BTFTCK) as IBoolField;
             var isEnable = false;
             if (bTFlag.Value)
             {
@@ -428,7 +428,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             // Repeater family only. DHCP can be edited only in the MS peer or MS controller
             // repeater types. Every other type, single site included, locks it.
             var isEditable = false;
-            var repeaterMode = ((((INodePath)self).GetRecSetOfTopLevel("LinkEstablishment")[0]).GetField("MTST_REPEATERTYPE") as IListField);
+            var repeaterMode = ((self.GetRecSetOfTopLevel("LinkEstablishment")[0]).GetField("MTST_REPEATERTYPE") as IListField);
             if (repeaterMode.Value == MTST_REPEATERTYPE_Lov.MSPEER.Key ||
                 repeaterMode.Value == MTST_REPEATERTYPE_Lov.MSCONTROLLER.Key)
             {
@@ -450,7 +450,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             // SmartCore versions below 06.00.00 use the same repeater-type rule on
             // NCSB_DHCP_ENABLE1. From 06.00.00 on, the _ver_600GE rule takes over.
             var isEditable = false;
-            var repeaterMode = ((((INodePath)self).GetRecSetOfTopLevel("LinkEstablishment")[0]).GetField("MTST_REPEATERTYPE") as IListField);
+            var repeaterMode = ((self.GetRecSetOfTopLevel("LinkEstablishment")[0]).GetField("MTST_REPEATERTYPE") as IListField);
             if (repeaterMode.Value == MTST_REPEATERTYPE_Lov.MSPEER.Key ||
                 repeaterMode.Value == MTST_REPEATERTYPE_Lov.MSCONTROLLER.Key)
             {
@@ -474,7 +474,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             // This validator always returns true, so the value is always accepted. With DHCP on in
             // MS controller mode it attaches a warning, and in every other case it clears any
             // message already registered.
-            var repeaterMode = ((((INodePath)self).GetRecSetOfTopLevel("LinkEstablishment")[0]).GetField("MTST_REPEATERTYPE") as IListField);
+            var repeaterMode = ((self.GetRecSetOfTopLevel("LinkEstablishment")[0]).GetField("MTST_REPEATERTYPE") as IListField);
 
             // The cast to IBoolField must succeed. The Valid aspect is bound only to the DHCP
             // flag.
@@ -503,7 +503,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         {
             // SmartCore copy of the DHCP warning. It applies to all versions, because the
             // attribute sets no version.
-            var repeaterMode = ((((INodePath)self).GetRecSetOfTopLevel("LinkEstablishment")[0]).GetField("MTST_REPEATERTYPE") as IListField);
+            var repeaterMode = ((self.GetRecSetOfTopLevel("LinkEstablishment")[0]).GetField("MTST_REPEATERTYPE") as IListField);
 
             if ((self as IBoolField).Value && repeaterMode.Value == MTST_REPEATERTYPE_Lov.MSCONTROLLER.Key)
             {
@@ -530,7 +530,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             // The static Ethernet IP, gateway and mask are locked in single-site mode or while
             // DHCP supplies them. This depends on the sibling MTST_MTSTDHCPEN.
             var isEnable = true;
-            var repeaterMode = ((((INodePath)self).GetRecSetOfTopLevel("LinkEstablishment")[0]).GetField("MTST_REPEATERTYPE") as IListField);
+            var repeaterMode = ((self.GetRecSetOfTopLevel("LinkEstablishment")[0]).GetField("MTST_REPEATERTYPE") as IListField);
             var dhcpModeField = self.GetSibling("MTST_MTSTDHCPEN") as IBoolField;
 
             if (repeaterMode.Value == MTST_REPEATERTYPE_Lov.SINGLESITE.Key ||
@@ -558,7 +558,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             // SmartCore before 06.00.00 uses the same lock as the repeater rule. The DNS server
             // fields are included, and DHCP is read from NCSB_DHCP_ENABLE1.
             var isEnable = true;
-            var repeaterMode = ((((INodePath)self).GetRecSetOfTopLevel("LinkEstablishment")[0]).GetField("MTST_REPEATERTYPE") as IListField);
+            var repeaterMode = ((self.GetRecSetOfTopLevel("LinkEstablishment")[0]).GetField("MTST_REPEATERTYPE") as IListField);
             var dhcpModeField = self.GetSibling("NCSB_DHCP_ENABLE1") as IBoolField;
 
             if (repeaterMode.Value == MTST_REPEATERTYPE_Lov.SINGLESITE.Key ||
@@ -589,7 +589,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             // From 06.00.00, digital backhaul overrides the repeater-type rule. With backhaul on,
             // the static fields can be edited only on a dedicated link with DHCP off. The repeater
             // type, single site included, is then ignored.
-            var digitalBackhaulInstance = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetDigitalBackhaul)[0];
+            var digitalBackhaulInstance = self.GetRecSetOfTopLevel(Constants.ReferSetDigitalBackhaul)[0];
             if (DeviceRelatedUtil.IsDigitalbackhaulEnabled(digitalBackhaulInstance))
             {
                 var backhaulModeField = (digitalBackhaulInstance.GetField(Constants.DBCB_BACKHAULLINKMODE) as IListField);
@@ -618,7 +618,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             var isEditable = true;
             // With backhaul on, DHCP can be edited only on a dedicated link, whatever the repeater
             // type. With backhaul off, the repeater-type rule applies.
-            var digitalBackhaulInstance = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetDigitalBackhaul)[0];
+            var digitalBackhaulInstance = self.GetRecSetOfTopLevel(Constants.ReferSetDigitalBackhaul)[0];
             if (DeviceRelatedUtil.IsDigitalbackhaulEnabled(digitalBackhaulInstance))
             {
                 var backhaulModeField = (digitalBackhaulInstance.GetField(Constants.DBCB_BACKHAULLINKMODE) as IListField);
@@ -648,11 +648,11 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             IIntegerField cainetIdField;
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
             }
             else
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
             }
             
             // The battery management address is derived from the sibling NETSET_BMAID, with
@@ -678,11 +678,11 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             IIntegerField cainetIdField;
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetNetwork)[0].GetField(MDCORE.NETSET_CAINETID_CPS) as IIntegerField;
             }
             else
             {
-                cainetIdField = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
+                cainetIdField = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(MDCORE.NETSET_CAINETID) as IIntegerField;
             }
 
             // The KMF radio address is derived from the sibling named by
@@ -707,7 +707,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         public static bool RC_BTENABLE_Editable(INode self)
         {
             // RC_BTENABLE itself can be seen, applied and edited only while RC_BTFTCK is set.
-            var bTFlag = ((INodePath)((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0]).GetField(RC_BT.RC_BTFTCK) as IBoolField;
+            var bTFlag = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(RC_BT.RC_BTFTCK) as IBoolField;
             if (bTFlag.Value)
             {
                 return true;
@@ -732,7 +732,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             // This checks one candidate list item, not the stored value. Choosing forward via
             // Bluetooth while RC_BTFTCK is clear raises error MSG205400103 and rejects the item.
             // Every other item is accepted.
-            var bTFlag = ((INodePath)((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0]).GetField(RC_BT.RC_BTFTCK) as IBoolField;
+            var bTFlag = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(RC_BT.RC_BTFTCK) as IBoolField;
             if (value == NETSET_PCFWFLGPLUS_Lov.VIABLUETOOTH.Key && !bTFlag.Value)
             {
                 self.SendInvalidError(CPSErrorCodes.MSG205400103);
@@ -757,7 +757,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
         {
             // On ParadiseLight, both forward-to-PC fields are shown and applied only while text
             // messaging is enabled on the first Radios record.
-            var txtMsgEnFlag = ((INodePath)((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0]).GetField(CommonFieldsName.CTMSG_TXTMSGEN) as IBoolField;
+            var txtMsgEnFlag = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(CommonFieldsName.CTMSG_TXTMSGEN) as IBoolField;
             return txtMsgEnFlag.Value;
         }
 
@@ -778,8 +778,8 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             // On Paradise, models that are neither Tier A nor Tahiti Plus always show the fields.
             // On those two models the fields need text messaging enabled. && binds tighter than
             // ||, so this reads as (not A and not T) or enabled.
-            var deviceInstance = ((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetVirtualRadioModel)[0];
-            var txtMsgEnFlag = ((INodePath)((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0]).GetField(CommonFieldsName.CTMSG_TXTMSGEN) as IBoolField;
+            var deviceInstance = self.GetRecSetOfTopLevel(Constants.ReferSetVirtualRadioModel)[0];
+            var txtMsgEnFlag = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetField(CommonFieldsName.CTMSG_TXTMSGEN) as IBoolField;
             return !DeviceRelatedUtil.IsParadiseTierA(deviceInstance) && !DeviceRelatedUtil.IsTahitiPlus(deviceInstance) ||
                 txtMsgEnFlag.Value;
         }
@@ -795,7 +795,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Network
             // The field is reached through GetChild on the record rather than GetField, but the
             // flag is still RC_BTFTCK. The IP address is checked only while that flag is set.
             // Otherwise any text passes.
-            var enableRP = ((INode)((INodePath)self).GetRecSetOfTopLevel(Constants.ReferSetRadios)[0]).GetChild(MDCORE.RC_BTFTCK) as IBoolField;
+            var enableRP = self.GetRecSetOfTopLevel(Constants.ReferSetRadios)[0].GetChild(MDCORE.RC_BTFTCK) as IBoolField;
             if (enableRP.Value)
             {
                 var ipAddress = (self as IStrField).Value;

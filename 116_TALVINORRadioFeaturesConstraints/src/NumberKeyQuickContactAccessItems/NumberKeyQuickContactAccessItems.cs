@@ -174,7 +174,7 @@ namespace TALVINOR.RadioFeatures.Constraints.NumberKeyQuickContactAccessItems
         [HostNode(ConstraintName.PassiveValueSetter, "PGK_UCL_VIRTUAL")]
         public static void CallVirtual_valueSetter(INode self)
         {
-            Trace.WriteLine((string)self.GetSiblingNotNull<IListField>("PGK_KYMDTY").Value);
+            Trace.WriteLine(self.GetSiblingNotNull<IListField>("PGK_KYMDTY").Value);
             self.Cast<IIntegerField>().Value = 0;
         }
 

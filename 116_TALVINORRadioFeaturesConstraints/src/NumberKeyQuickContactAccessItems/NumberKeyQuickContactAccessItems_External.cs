@@ -141,7 +141,7 @@ namespace TALVINOR.RadioFeatures.Constraints.NumberKeyQuickContactAccessItems
             if (itemValue.Equals(PGK_UCLITEM_Lov.USERDEFINED.Key))
             {
                 //get PGK_UCL_VIRTUAL value, and retrive uclitem value from bit 16
-                int itemuclvalue = (int)(((self.GetSibling("PGK_UCL_VIRTUAL") as IIntegerField).Value & (uint)0xffff0000) >> 16);
+                int itemuclvalue = (int)(((self.GetSibling("PGK_UCL_VIRTUAL") as IIntegerField).Value & 0xffff0000) >> 16);
                 // The code sits in bits 16 to 31. For example, a field value of 0x13800005 gives
                 // 0x1380, which is 4992, the digital code.
                 if (itemuclvalue == DIGITAL_UCL || itemuclvalue == CPC_UCL || itemuclvalue == PHONE_UCL)

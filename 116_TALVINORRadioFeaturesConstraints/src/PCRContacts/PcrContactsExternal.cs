@@ -24,27 +24,27 @@ namespace TALVINOR.RadioFeatures.Constraints.PCRContacts
             IRecSet pcrContactsRecSet = self.Cast<IRecSet>();
             if (!IsMinPoolValid(pcrContactsRecSet, "FiveToneCalls"))
             {
-                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.Contacts_5Tone_MinPool);
+                self.SendInvalidError(CPSErrorCodes.Contacts_5Tone_MinPool);
                 return false;
             }
             if (!IsMinPoolValid(pcrContactsRecSet, "CapacityPlusCalls"))
             {
-                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.Contacts_CapacityPlus_MinPool);
+                self.SendInvalidError(CPSErrorCodes.Contacts_CapacityPlus_MinPool);
                 return false;
             }
             if (!IsMinPoolValid(pcrContactsRecSet, "DigitalCalls"))
             {
-                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.Contacts_DMR_MinPool);
+                self.SendInvalidError(CPSErrorCodes.Contacts_DMR_MinPool);
                 return false;
             }
             if (!IsMinPoolValid(pcrContactsRecSet, "MDCCalls"))
             {
-                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.Contacts_MDC_MinPool);
+                self.SendInvalidError(CPSErrorCodes.Contacts_MDC_MinPool);
                 return false;
             }
             if (!IsMinPoolValid(pcrContactsRecSet, "QuikCallIICalls"))
             {
-                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.Contacts_QuikcallIi_MinPool);
+                self.SendInvalidError(CPSErrorCodes.Contacts_QuikcallIi_MinPool);
                 return false;
             }
             return true;
@@ -106,7 +106,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PCRContacts
                 var contactName = self.Cast<IStrField>().Value;
                 if (!DeviceRelatedUtil.IsTongaAliasValid(contactName))
                 {
-                    self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.ContactNameInvalid);
+                    self.SendInvalidError(CPSErrorCodes.ContactNameInvalid);
                     return false;
                 }
             }

@@ -23,7 +23,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PCRLanguageList
             {
                 // An unsupported language pack makes the record invalid; the same error code is
                 // used by the internal variant.
-                record.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PR_UI_2058_ERROR_NODEVICES_BINAURAL);
+                record.SendInvalidError(CPSErrorCodes.PR_UI_2058_ERROR_NODEVICES_BINAURAL);
                 return false;
             }
             return true;

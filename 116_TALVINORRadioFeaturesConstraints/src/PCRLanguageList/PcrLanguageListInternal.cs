@@ -18,7 +18,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PCRLanguageList
             // product group.
             if (!FieldValueRelatedUtil.IsLanguagePackSupport(record.GetFieldNotNull<IStrField>("LanguageID").Value, PCProductCP.PRO5150OrNonPreEIOrPRO5550, null))
             {
-                record.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PR_UI_2058_ERROR_NODEVICES_BINAURAL);
+                record.SendInvalidError(CPSErrorCodes.PR_UI_2058_ERROR_NODEVICES_BINAURAL);
                 return false;
             }
             return true;

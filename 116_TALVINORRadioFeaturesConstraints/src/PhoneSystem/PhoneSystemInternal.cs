@@ -23,7 +23,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PhoneSystem
                 var dgtlAllSysCallEnabled = self.Parent.GetFieldNotNull<IBoolField>(BRPC_PHONEALLCALLEN.ItemName);
                 if (dgtlAllSysCallEnabled.Value == false)
                 {
-                    self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PR_UI_2061_ERROR_INVALID_DGTLALLSYSCALL_NOTALLOWED);
+                    self.SendInvalidError(CPSErrorCodes.PR_UI_2061_ERROR_INVALID_DGTLALLSYSCALL_NOTALLOWED);
                 }
                 return dgtlAllSysCallEnabled.Value;
             }
@@ -66,7 +66,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PhoneSystem
         {
             if (string.IsNullOrEmpty(value.Trim()))
             {
-                self.PostVolatileMessage(MessageLevel.Warning, (CPSErrorCodes)CPSErrorCodes.PR_UI_2061_ERROR_INVALID_RPT_ACCESSCODE);
+                self.PostVolatileMessage(MessageLevel.Warning, CPSErrorCodes.PR_UI_2061_ERROR_INVALID_RPT_ACCESSCODE);
                 return false;
             }
             return true;

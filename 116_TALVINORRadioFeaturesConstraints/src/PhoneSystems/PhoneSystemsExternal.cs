@@ -22,7 +22,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PhoneSystems
             // accept an empty code.
             if (!DeviceRelatedUtil.IsDisplay(DeviceRelatedUtil.GetVirtualRadioModelSet(self)) && !DTMFCode_Valid_HasValue(self))
             {
-                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PreCheckInvalidMsg);
+                self.SendInvalidError(CPSErrorCodes.PreCheckInvalidMsg);
                 return false;
             }
             return true;
@@ -37,7 +37,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PhoneSystems
         {
             if (!DeviceRelatedUtil.IsDisplay(DeviceRelatedUtil.GetVirtualRadioModelSet(self)) && !DTMFCode_Valid_HasValue(self))
             {
-                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PreCheckInvalidMsg);
+                self.SendInvalidError(CPSErrorCodes.PreCheckInvalidMsg);
                 return false;
             }
             return true;
@@ -61,7 +61,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PhoneSystems
             // code error instead of the generic message.
             if (!DeviceRelatedUtil.IsDisplay(DeviceRelatedUtil.GetVirtualRadioModelSet(self)) && !DTMFCode_Valid_HasValue(self))
             {
-                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PR_UI_2062_ERROR_INVALID_ANALOG_DTMFCODE);
+                self.SendInvalidError(CPSErrorCodes.PR_UI_2062_ERROR_INVALID_ANALOG_DTMFCODE);
                 return false;
             }
             return true;
@@ -78,7 +78,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PhoneSystems
             // is trimmed first, so a null value would throw.
             if (!DeviceRelatedUtil.IsDisplay(DeviceRelatedUtil.GetVirtualRadioModelSet(self)) && string.IsNullOrEmpty(value.Trim()))
             {
-                self.PostVolatileMessage(MessageLevel.Warning, (CPSErrorCodes)CPSErrorCodes.PR_UI_2062_ERROR_INVALID_ANALOG_DTMFCODE);
+                self.PostVolatileMessage(MessageLevel.Warning, CPSErrorCodes.PR_UI_2062_ERROR_INVALID_ANALOG_DTMFCODE);
                 return false;
             }
             return true;

@@ -22,7 +22,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PreSharedKeys
             {
                 if (recSet != null && !recSet.Any())
                 {
-                    self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PR_UI_2067_ERROR_EMPTY_PSKSET);
+                    self.SendInvalidError(CPSErrorCodes.PR_UI_2067_ERROR_EMPTY_PSKSET);
                     return false;
                 }
             }
@@ -53,7 +53,7 @@ namespace TALVINOR.RadioFeatures.Constraints.PreSharedKeys
                     (preSharedKeyValue.Value != string.Empty && preSharedKeyValue.Value.All(c => c == '0')))
                 {
                     preSharedKeyValue.IsResettable = false;
-                    self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.PR_UI_2067_ERROR_INVALID_PSKVALUE);
+                    self.SendInvalidError(CPSErrorCodes.PR_UI_2067_ERROR_INVALID_PSKVALUE);
                     return false;
                 }
             }

@@ -102,7 +102,7 @@ namespace TALVINOR.RadioFeatures.Constraints.QuikCallIICalls
             // matches, blank is rejected with an error.
             if (!string.IsNullOrEmpty(acode) && itemValue == QU_CODEA_Lov.ID_BLANK_VALUE.Key)
             {
-                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.QuikCallIICodeAItemTypeNotValid);
+                self.SendInvalidError(CPSErrorCodes.QuikCallIICodeAItemTypeNotValid);
                 return false;
             }
             return true;
@@ -133,7 +133,7 @@ namespace TALVINOR.RadioFeatures.Constraints.QuikCallIICalls
             // The variable is named acode but holds the code derived from the tone B frequency.
             if (!string.IsNullOrEmpty(acode) && itemValue == QU_CODEB_Lov.ID_BLANK_VALUE.Key)
             {
-                self.SendInvalidError((CPSErrorCodes)CPSErrorCodes.QuikCallIICodeBItemTypeNotValid);
+                self.SendInvalidError(CPSErrorCodes.QuikCallIICodeBItemTypeNotValid);
                 return false;
             }
             return true;

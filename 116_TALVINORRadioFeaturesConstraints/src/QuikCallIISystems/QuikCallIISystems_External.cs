@@ -18,7 +18,7 @@ namespace TALVINOR.RadioFeatures.Constraints.QuikCallIISystems
         [ReferSet("VirtualRadioModel")]
         public static bool SystemNameValid(INode self)
         {
-            IRecord virtualRadioRecord = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel")[0] as IRecord;
+            IRecord virtualRadioRecord = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             // Only Tonga and Tonga P models limit the alias; every other model accepts any value.
             if (DeviceRelatedUtil.IsTonga(virtualRadioRecord) || DeviceRelatedUtil.IsTongaP(virtualRadioRecord))
             {

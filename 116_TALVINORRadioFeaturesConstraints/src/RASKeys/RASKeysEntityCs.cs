@@ -52,7 +52,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
             bool disabledMode = false;
 
             // For a repeater, the key value check depends on whether RAS mode is disabled.
-            IRecord virtualRadioModelSet = (IRecord)DeviceRelatedUtil.GetVirtualRadioModelSet(self);
+            IRecord virtualRadioModelSet = DeviceRelatedUtil.GetVirtualRadioModelSet(self);
             if (DeviceRelatedUtil.IsRepeater(virtualRadioModelSet))
             {
                 // The RAS mode field sits three levels up from the key field. If it is absent, the

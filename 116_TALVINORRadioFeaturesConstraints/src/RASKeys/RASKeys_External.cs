@@ -25,7 +25,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RASKeys
         public static bool RASKeyAlias_Valid(INode self)
         {
             // Only the first VirtualRadioModel record decides whether Tonga rules apply.
-            var vrmSettings = ((INodePath)self).GetRecSetOfTopLevel("VirtualRadioModel")[0];
+            var vrmSettings = self.GetRecSetOfTopLevel("VirtualRadioModel")[0];
             // Non-Tonga models skip this check entirely; the internal alias rule still runs
             // separately.
             if (vrmSettings.IsTonga() && !(self as IStrField).Value.IsTongaAliasValid())

@@ -32,8 +32,8 @@ namespace TALVINOR.RadioFeatures.Constraints.RadioIDRangeItems
         {
             // Both lookups take the first record of the top-level set, so Security and
             // LinkEstablishment must each hold at least one record.
-            IBoolField radioIdRangeField = ((INodePath)self).GetRecSetOfTopLevel("Security")[0].GetField(CommonUtil.BR_RASSUIDRANGECHECK) as IBoolField;
-            IListField repeaterTypeField = ((INodePath)self).GetRecSetOfTopLevel("LinkEstablishment")[0].GetField(CommonUtil.MTST_REPEATERTYPE) as IListField;
+            IBoolField radioIdRangeField = self.GetRecSetOfTopLevel("Security")[0].GetField(CommonUtil.BR_RASSUIDRANGECHECK) as IBoolField;
+            IListField repeaterTypeField = self.GetRecSetOfTopLevel("LinkEstablishment")[0].GetField(CommonUtil.MTST_REPEATERTYPE) as IListField;
             // Any other repeater type, including MS peer, keeps the fields read-only whatever the
             // range check says.
             if (repeaterTypeField.Value == MTST_REPEATERTYPE_Lov.SINGLESITE.Key ||
@@ -67,7 +67,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RadioIDRangeItems
         /// </summary>
         private static bool RadioIDRangeItems_Precheck(INode self)
         {
-            IListField repeaterTypeField = ((INodePath)self).GetRecSetOfTopLevel("LinkEstablishment")[0].GetField(CommonUtil.MTST_REPEATERTYPE) as IListField;
+            IListField repeaterTypeField = self.GetRecSetOfTopLevel("LinkEstablishment")[0].GetField(CommonUtil.MTST_REPEATERTYPE) as IListField;
             // self is the record set here, so its parent is expected to be the record that holds
             // the range check flag.
             IBoolField radioIdRangeField = ((INodePath)self.Parent as IRecord).GetField(CommonUtil.BR_RASSUIDRANGECHECK) as IBoolField;
@@ -160,7 +160,7 @@ namespace TALVINOR.RadioFeatures.Constraints.RadioIDRangeItems
         /// </summary>
         private static bool IsRadioIDRangeChecked(INode self)
         {
-            return (((INodePath)self).GetRecSetOfTopLevel("Security")[0].GetField(CommonUtil.BR_RASSUIDRANGECHECK) as IBoolField).Value;
+            return (self.GetRecSetOfTopLevel("Security")[0].GetField(CommonUtil.BR_RASSUIDRANGECHECK) as IBoolField).Value;
         }
     }
 }

@@ -35,9 +35,9 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
             {
                 // Indexing [0] assumes the top-level network record set has at least one record;
                 // an empty set throws.
-                IRecord topLevel = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODENETWORK)[0];
+                IRecord topLevel = self.GetRecSetOfTopLevel(CommonDBConstants.Constants.NODENETWORK)[0];
                 nodeName = RadioConsts.NETSET_RDIPADDR_CPS;
-                referenceNode = ((INode)topLevel).GetChild(nodeName) as IStrField;                
+                referenceNode = topLevel.GetChild(nodeName) as IStrField;                
             }
             else
             {
@@ -75,8 +75,8 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
                 IStrField referenceNode;
                 if (BLLContext.DefaultContext.IsCpsMode())
                 {       
-                    IRecord topLevel = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODENETWORK)[0];
-                    referenceNode = ((INode)topLevel).GetChild(RadioConsts.NETSET_RDIPADDR_CPS) as IStrField;                  
+                    IRecord topLevel = self.GetRecSetOfTopLevel(CommonDBConstants.Constants.NODENETWORK)[0];
+                    referenceNode = topLevel.GetChild(RadioConsts.NETSET_RDIPADDR_CPS) as IStrField;                  
                 }
                 else
                 {
@@ -101,8 +101,8 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
                 IStrField referenceNode;
                 if (BLLContext.DefaultContext.IsCpsMode())
                 {       
-                    IRecord topLevel = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODENETWORK)[0];
-                    referenceNode = ((INode)topLevel).GetChild(RadioConsts.NETSET_RDIPADDR_CPS) as IStrField;             
+                    IRecord topLevel = self.GetRecSetOfTopLevel(CommonDBConstants.Constants.NODENETWORK)[0];
+                    referenceNode = topLevel.GetChild(RadioConsts.NETSET_RDIPADDR_CPS) as IStrField;             
                 }
                 else
                 {
@@ -125,8 +125,8 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
             string strIPAddr;
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                IRecord topLevel = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODENETWORK)[0];
-                strIPAddr = (((INode)topLevel).GetChild(RadioConsts.NETSET_RDIPADDR_CPS) as IStrField).Value;
+                IRecord topLevel = self.GetRecSetOfTopLevel(CommonDBConstants.Constants.NODENETWORK)[0];
+                strIPAddr = (topLevel.GetChild(RadioConsts.NETSET_RDIPADDR_CPS) as IStrField).Value;
             }
             else
             {
@@ -147,8 +147,8 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
             string strIPAddr;
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                IRecord topLevel = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODENETWORK)[0];
-                strIPAddr = (((INode)topLevel).GetChild(RadioConsts.NETSET_RDIPADDR_CPS) as IStrField).Value;
+                IRecord topLevel = self.GetRecSetOfTopLevel(CommonDBConstants.Constants.NODENETWORK)[0];
+                strIPAddr = (topLevel.GetChild(RadioConsts.NETSET_RDIPADDR_CPS) as IStrField).Value;
             }
             else
             {
@@ -172,7 +172,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         public static string RS_RXFREQRGN_ValueSetter(INode self)
         {
             string strBandMax = string.Empty;
-            IRecord virRadio = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODEVIRTUALRADIO)[0];
+            IRecord virRadio = self.GetRecSetOfTopLevel(CommonDBConstants.Constants.NODEVIRTUALRADIO)[0];
 
             IDecimalField nodeRS_BANDMINFREQ = self.GetSibling(RadioConsts.NODERS_BANDMINFREQ) as IDecimalField;
             // Only 800-band Cypher radios and VHF or UHF Bandit radios get an upper bound. For
@@ -208,7 +208,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         public static string RS_TXFREQRGN_ValueSetter(INode self)
         {
             string strBandMax = string.Empty;
-            IRecord virRadio = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODEVIRTUALRADIO)[0];
+            IRecord virRadio = self.GetRecSetOfTopLevel(CommonDBConstants.Constants.NODEVIRTUALRADIO)[0];
 
             IDecimalField nodeRS_BANDMINFREQ3 = self.GetSibling(RadioConsts.NODERS_BANDMINFREQ3) as IDecimalField;
             if (virRadio.IsCypher() && virRadio.Is800())
@@ -242,11 +242,11 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         [ProductCPVersionAttribute(Product = ProductFamily.Bandit)]
         public static bool RS_TXFREQRGN_Visable(INode self)
         {
-            IRecord virRadio = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODEVIRTUALRADIO)[0];
+            IRecord virRadio = self.GetRecSetOfTopLevel(CommonDBConstants.Constants.NODEVIRTUALRADIO)[0];
             bool visiableFlag = true;
             // The field is hidden and not applicable only for repeaters that are satellite
             // receivers; every other radio shows it.
-            if (virRadio.IsRepeater() && FieldValueRelatedUtil.IsSatelliteReceiver((INode)virRadio))
+            if (virRadio.IsRepeater() && FieldValueRelatedUtil.IsSatelliteReceiver(virRadio))
             {
                 visiableFlag = false;
             }
@@ -264,7 +264,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
         [ProductCPVersionAttribute(Product = ProductFamily.Tahoe, Version = "11.00.00")]
         public static bool WiFiMACAddress_applicable(INode self)
         {
-            IRecord record = ((INodePath)self).GetRecSetOfTopLevel(CommonDBConstants.Constants.NODERADIOS)[0];
+            IRecord record = self.GetRecSetOfTopLevel(CommonDBConstants.Constants.NODERADIOS)[0];
             return record.GetWiFiCapable();
         }
     }
@@ -288,7 +288,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
             // the error is raised on this node, and false is still returned to block the value.
             bool result = SharedUtility.Utility.IsIPValid(false, ref strIp, false);
             if (!result)
-                (self as INodeInteraction).SendInvalidError(CPSErrorCodes.ROUTER_IPADDRESS_INVALID);
+                self.SendInvalidError(CPSErrorCodes.ROUTER_IPADDRESS_INVALID);
             return result;
         }
 
@@ -312,7 +312,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
                 // validator may rewrite it, but only the returned flag is used here.
                 bool result = SharedUtility.Utility.IsIPValid(true, ref strIp, false);
                 if (!result)
-                    (self as INodeInteraction).SendInvalidError(CPSErrorCodes.ROUTER_IPADDRESS_INVALID_BT);
+                    self.SendInvalidError(CPSErrorCodes.ROUTER_IPADDRESS_INVALID_BT);
                 return result;
             }
             return true;
@@ -616,7 +616,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Radios
             if (string.IsNullOrEmpty(value))
             {
                 // show message and block action
-                (self as INodeInteraction).PostVolatileMessage(MessageLevel.Error, CPSErrorCodes.ERROR_RADIONAME_BLANK);
+                self.PostVolatileMessage(MessageLevel.Error, CPSErrorCodes.ERROR_RADIONAME_BLANK);
                 return false;
             }
             else

@@ -66,8 +66,8 @@ namespace TALVINOR.RadioFeatures.Constraints.Security
         {
             bool result = false;
 
-            var mTST_REPEATERTYPEField = ((INode)((INodePath)self)
-                .GetRecSetOfTopLevel("LinkEstablishment")[0])
+            var mTST_REPEATERTYPEField = self
+                .GetRecSetOfTopLevel("LinkEstablishment")[0]
                 .GetChildNotNull<IListField>("MTST_REPEATERTYPE");
 
             if (mTST_REPEATERTYPEField.Value == MTST_REPEATERTYPE_Lov.SINGLESITE.Key
@@ -94,7 +94,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Security
         [ProductCPVersion(Product = ProductFamily.MTP9XX, Version = "06.00.00")]
         public static bool RAS_settings_editable(INode self)
         {
-            return DeviceRelatedUtil.IsDigitalbackhaulEnabled(((INodePath)self).GetRecSetOfTopLevel("DigitalBackhaul")[0]) || Authentication_editable(self);
+            return DeviceRelatedUtil.IsDigitalbackhaulEnabled(self.GetRecSetOfTopLevel("DigitalBackhaul")[0]) || Authentication_editable(self);
         }
     }
 }

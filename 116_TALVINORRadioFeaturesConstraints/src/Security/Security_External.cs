@@ -104,7 +104,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Security
         {            
             bool isVisible = false;
             IRecSet radios = self.GetRecSetOfTopLevel("Radios");
-            IBoolField privacyFeatureValue = ((INode)radios[0]).GetChild("FD_PRVCPB") as IBoolField;
+            IBoolField privacyFeatureValue = radios[0].GetChild("FD_PRVCPB") as IBoolField;
             // Both key fields follow only the basic privacy feature flag; enhanced privacy has no
             // effect on them.
             if(privacyFeatureValue.Value)
@@ -132,7 +132,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Security
         {
             bool editable = false;
             IRecSet linkEstablishment = self.GetRecSetOfTopLevel("LinkEstablishment");
-            IListField linkField = ((INode)linkEstablishment[0]).GetChild("MTST_REPEATERTYPE") as IListField;
+            IListField linkField = linkEstablishment[0].GetChild("MTST_REPEATERTYPE") as IListField;
             // Single-site and controller repeaters can edit the RAS settings; peers and any other
             // repeater type cannot.
             if (linkField.Value == MTST_REPEATERTYPE_Lov.SINGLESITE.Key || linkField.Value == MTST_REPEATERTYPE_Lov.MSCONTROLLER.Key)

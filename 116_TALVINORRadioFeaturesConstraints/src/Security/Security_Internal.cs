@@ -156,8 +156,8 @@ namespace TALVINOR.RadioFeatures.Constraints.Security
             {
                 bool aesKeyTablePopulated = false;
                 bool otarKeyTablePopulated = false;
-                var aesKeysRecSet = ((INode)security).GetChild("AESKeys") as IRecSet;
-                var otarKeysRecSet = ((INode)security).GetChild("OTARKeys") as IRecSet;
+                var aesKeysRecSet = security.GetChild("AESKeys") as IRecSet;
+                var otarKeysRecSet = security.GetChild("OTARKeys") as IRecSet;
                 // A missing key table counts the same as an empty one.
                 if (aesKeysRecSet != null && aesKeysRecSet.Count() > 0)
                 {
@@ -204,7 +204,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Security
             }
             else if (privacyTypeNode.Value == RC_PRVCYSVCTP_Lov.NONE.Key)
             {
-                var aesKeysRecSet = ((INode)security).GetChild("AESKeys") as IRecSet;
+                var aesKeysRecSet = security.GetChild("AESKeys") as IRecSet;
                 if (aesKeysRecSet != null && aesKeysRecSet.Count() > 0)
                 {
                     result = true;

@@ -19,7 +19,7 @@ namespace TALVINOR.RadioFeatures.Constraints.SensorSettings
         {
             var sURC_SENSORFEATUREENABLE = self.GetSiblingNotNull<IBoolField>("SURC_SENSORFEATUREENABLE");
 
-            var btEnableField = ((INodePath)((INodePath)self).GetRecSetOfTopLevel("Network")[0]).GetField<IBoolField>("RC_BTENABLE");
+            var btEnableField = self.GetRecSetOfTopLevel("Network")[0].GetField<IBoolField>("RC_BTENABLE");
             if (sURC_SENSORFEATUREENABLE.Value && btEnableField.IsBoolFieldDisabled())
             {
                 self.SendInvalidError(CPSErrorCodes.SensorSettingsGPSRequiredBTEnable);

@@ -25,7 +25,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Sites
 		{
             // The first VirtualRadioOptions record decides the value: STR_20 when extended LCP use
             // is on, otherwise STR_15, which includes the case where the field is absent.
-            IBoolField cnfrmLcpExtendedUse = (IBoolField)((INodePath)self).GetRecSetOfTopLevel("VirtualRadioOptions")[0].GetField(
+            IBoolField cnfrmLcpExtendedUse = (IBoolField)self.GetRecSetOfTopLevel("VirtualRadioOptions")[0].GetField(
                 "OPTIONS_CFS_LCPEXTENDED");
             if (cnfrmLcpExtendedUse != null && cnfrmLcpExtendedUse.Value)
 			{

@@ -28,7 +28,7 @@ namespace TALVINOR.RadioFeatures.Constraints.SitesListItems
                 return false;
             }
 
-            IRecSet sitesSet = ((INode)self.GetIntraTopSetRecord("Sites")).GetChildNotNull<IRecSet>("SitesListItems");
+            IRecSet sitesSet = self.GetIntraTopSetRecord("Sites").GetChildNotNull<IRecSet>("SitesListItems");
             // The highest valid neighbour number is the last row's RecNum plus one. The list must
             // hold at least one row.
             int callIdMaxNum = sitesSet[Enumerable.Count<IRecord>(sitesSet) - 1].RecNum + 1;

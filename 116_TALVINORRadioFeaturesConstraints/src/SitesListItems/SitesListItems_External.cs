@@ -59,7 +59,7 @@ namespace TALVINOR.RadioFeatures.Constraints.SitesListItems
         private static bool IsMaster_Precheck(INode self)
         {
             // if TubSiteType is not master, return false. each tub has only one master site!
-            if (((IListField)((INodePath)self).GetRecSetOfTopLevel(
+            if (((IListField)self.GetRecSetOfTopLevel(
                 "LinkEstablishment")[0].GetField(
                 "MTST_REPEATERTYPE")).Value != MTST_REPEATERTYPE_Lov.MSCONTROLLER.Key)
             {
@@ -92,7 +92,7 @@ namespace TALVINOR.RadioFeatures.Constraints.SitesListItems
             {
                 IRecord selRecord = delRecords[0];
                 int totalCount = 0;
-                totalCount = (sitesList as IRecSet).Count();
+                totalCount = sitesList.Count();
                 // the selRecord IS the last record.
                 if (selRecord.RecNum == totalCount - 1)
                 {

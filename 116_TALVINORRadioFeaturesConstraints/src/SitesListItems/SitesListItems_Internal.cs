@@ -40,8 +40,8 @@ namespace TALVINOR.RadioFeatures.Constraints.SitesListItems
                 return false;
             }
 
-            IRecSet idRecSet = (IRecSet)((INode)((INodePath)self).GetIntraTopSetRecord(
-                "Sites")).GetChild(
+            IRecSet idRecSet = (IRecSet)self.GetIntraTopSetRecord(
+                "Sites").GetChild(
                 "SitesListItems");
             // This is the one-based number of the last site. A neighbour must not refer to a site
             // beyond the list, so with 4 sites, "ID5" is rejected.

@@ -76,7 +76,7 @@ namespace TALVINOR.RadioFeatures.Constraints.TalkgroupsListItems
         private static bool TalkgroupsListItems_Precheck(INode self)
         {
             // if TubSiteType is not master, return false. each tub has only one master site!
-            if (((IListField)((INodePath)self).GetRecSetOfTopLevel(
+            if (((IListField)self.GetRecSetOfTopLevel(
                 "LinkEstablishment")[0].GetField(
                 "MTST_REPEATERTYPE")).Value != MTST_REPEATERTYPE_Lov.MSCONTROLLER.Key)
             {
@@ -84,7 +84,7 @@ namespace TALVINOR.RadioFeatures.Constraints.TalkgroupsListItems
             }
 
             // When BR_LCPRPTRAWATEN is on, the list is locked even on the master.
-            if (((IBoolField)((INodePath)self).GetRecSetOfTopLevel(
+            if (((IBoolField)self.GetRecSetOfTopLevel(
                 "Talkgroups")[0].GetField(
                 "BR_LCPRPTRAWATEN")).Value)
             {

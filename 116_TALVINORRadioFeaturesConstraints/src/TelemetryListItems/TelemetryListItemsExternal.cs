@@ -32,8 +32,8 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
                 self.SendInvalidError((CPSErrorCodes)208600202);
                 return false;
             }
-            IBoolField boolField = (set as INodePath).GetFieldNotNull<IBoolField>("CP_OBTRUNKMODE");
-            if ((set as INodePath).GetFieldNotNull<IBoolField>("CP_RXONLYEN").Value || boolField.Value)
+            IBoolField boolField = set.GetFieldNotNull<IBoolField>("CP_OBTRUNKMODE");
+            if (set.GetFieldNotNull<IBoolField>("CP_RXONLYEN").Value || boolField.Value)
             {
                 self.SendInvalidError((CPSErrorCodes)208600203);
                 return false;
@@ -197,7 +197,7 @@ namespace TALVINOR.RadioFeatures.Constraints.TelemetryListItems
         {
             // Zones of the CB zone type cannot serve as a telemetry zone. The type key is compared
             // ordinally.
-            if (ConstraintsUtility.EqualsOrdinal((refRecord as INodePath).GetFieldNotNull<IListField>("ZP_ZONETYPE").Value, ZP_ZONETYPE_Lov.CBZONE.Key))
+            if (ConstraintsUtility.EqualsOrdinal(refRecord.GetFieldNotNull<IListField>("ZP_ZONETYPE").Value, ZP_ZONETYPE_Lov.CBZONE.Key))
             {
                 self.SendInvalidError((CPSErrorCodes)208600204);
                 return false;

@@ -17,10 +17,10 @@ namespace TALVINOR.RadioFeatures.Constraints.TextMessages
         public static bool MessageMaxLength_ItemValue(INode self, string itemValue)
         {
             // Only the first VirtualRadioOptions record is consulted.
-            IRecord record = (self as INodePath).GetRecSetOfTopLevel("VirtualRadioOptions")[0];
+            IRecord record = self.GetRecSetOfTopLevel("VirtualRadioOptions")[0];
             if (record != null)
             {
-                IBoolField boolField = (record as INodePath).GetFieldNotNull<IBoolField>("OPTIONS_CFS_TMSMAXSEND280");
+                IBoolField boolField = record.GetFieldNotNull<IBoolField>("OPTIONS_CFS_TMSMAXSEND280");
                 if (boolField != null)
                 {
                     if (!boolField.Value && itemValue == CTMSG_MESSAGEMAXSENTLENGTH_Lov.LONG.Key)

@@ -24,7 +24,7 @@ namespace TALVINOR.RadioFeatures.Constraints.TextToSpeechRule
         {
             // The record is cast with "as", so a missing or non-path VoiceAnnouncement record
             // would throw here rather than return false.
-            return (node.GetIntraTopSetRecord("VoiceAnnouncement") as INodePath).GetFieldNotNull<IListField>("VAC_ANNOUNCEMENTTYPE").Value == VAC_ANNOUNCEMENTTYPE_Lov.TTS.Key;
+            return node.GetIntraTopSetRecord("VoiceAnnouncement").GetFieldNotNull<IListField>("VAC_ANNOUNCEMENTTYPE").Value == VAC_ANNOUNCEMENTTYPE_Lov.TTS.Key;
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
             // MaxLength: 11 three-byte characters are 33 bytes and fail a 32-byte limit.
             if (Encoding.UTF8.GetByteCount(stringField.Value) > stringField.MaxLength)
             {
-                (self as INodeInteraction).SendInvalidError(CPSErrorCodes.InvalidWifiSSID);
+                self.SendInvalidError(CPSErrorCodes.InvalidWifiSSID);
                 return false;
             }
             return true;
@@ -48,7 +48,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
             // Same byte count rule as the SSID, checked against this field's own MaxLength.
             if (Encoding.UTF8.GetByteCount(stringField.Value) > stringField.MaxLength)
             {
-                (self as INodeInteraction).SendInvalidError(CPSErrorCodes.InvalidNetworkPassword);
+                self.SendInvalidError(CPSErrorCodes.InvalidNetworkPassword);
                 return false;
             }
             return true;
@@ -66,7 +66,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
             // Byte limit comes from the field's MaxLength, not the figure in the summary.
             if (Encoding.UTF8.GetByteCount(stringField.Value) > stringField.MaxLength)
             {
-                (self as INodeInteraction).SendInvalidError(CPSErrorCodes.InvalidWifiAnonyID);
+                self.SendInvalidError(CPSErrorCodes.InvalidWifiAnonyID);
                 return false;
             }
             return true;
@@ -84,7 +84,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
             // Byte limit comes from the field's MaxLength, not the figure in the summary.
             if (Encoding.UTF8.GetByteCount(stringField.Value) > stringField.MaxLength)
             {
-                (self as INodeInteraction).SendInvalidError(CPSErrorCodes.InvalidWifiID);
+                self.SendInvalidError(CPSErrorCodes.InvalidWifiID);
                 return false;
             }
             return true;
@@ -102,7 +102,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
             // passes.
             if ((self as IStrField).Value.ToCharArray().Any(x => !IsAcceptableAsciiCharacter(x)))
             {
-                (self as INodeInteraction).SendInvalidError(CPSErrorCodes.IdentityPasswordContentInvalid);
+                self.SendInvalidError(CPSErrorCodes.IdentityPasswordContentInvalid);
                 return false;
             }
             return true;
@@ -157,7 +157,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
 				}
 				else
 				{
-					(self as INodeInteraction).SendInvalidError(CPSErrorCodes.WifiPasswordBlank);
+					self.SendInvalidError(CPSErrorCodes.WifiPasswordBlank);
 				    return false;
 				}
             }
@@ -240,7 +240,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WIFINetworksListItems
                 // An EAP method not in the table puts no limit on the phase-2 value.
                 if (valuset.Value != null && !valuset.Value.Contains(value))
                 {
-                    (self as INodeInteraction).SendInvalidError(CPSErrorCodes.InvalidPhase2Authentication);
+                    self.SendInvalidError(CPSErrorCodes.InvalidPhase2Authentication);
                     return false;
                 }
             }

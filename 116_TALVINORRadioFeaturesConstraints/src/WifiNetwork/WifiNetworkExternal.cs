@@ -36,7 +36,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WifiNetwork
                 var security = radioSecurityIp.Split('.');
                 if (ips.Length > 2 && security.Length > 2 && ips[0] == security[0] && ips[1] == security[1] && ips[2] == security[2])
                 {
-                    ((INodeInteraction) self).SendInvalidError(CPSErrorCodes.StaticIpCannotEqualToRadioIp);
+                    self.SendInvalidError(CPSErrorCodes.StaticIpCannotEqualToRadioIp);
                     return false;
                 }
             }
@@ -58,7 +58,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WifiNetwork
                 // network fields.
                 if (ips.Length > 2 && security.Length > 2 && ips[0] == security[0] && ips[1] == security[1] && ips[2] == security[2])
                 {
-                    ((INodeInteraction) self).SendInvalidError(CPSErrorCodes.StaticIpCannotEqualToRadioIp);
+                    self.SendInvalidError(CPSErrorCodes.StaticIpCannotEqualToRadioIp);
                     return false;
                 }
             }

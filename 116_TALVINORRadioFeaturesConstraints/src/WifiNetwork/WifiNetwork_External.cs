@@ -24,11 +24,11 @@ namespace TALVINOR.RadioFeatures.Constraints.WifiNetwork
             // the Radios set.
             if (BLLContext.DefaultContext.IsCpsMode())
             {
-                wifiIP = (self as INodePath).GetRecSetOfTopLevel("Network")[0].GetField("NETSET_RDIPADDR_CPS") as IStrField;
+                wifiIP = self.GetRecSetOfTopLevel("Network")[0].GetField("NETSET_RDIPADDR_CPS") as IStrField;
             }
             else
             {
-                wifiIP = (self as INodePath).GetRecSetOfTopLevel("Radios")[0].GetField("NETSET_RDIPADDR") as IStrField;
+                wifiIP = self.GetRecSetOfTopLevel("Radios")[0].GetField("NETSET_RDIPADDR") as IStrField;
             }
             string wifiIPValue = (self as IStrField).Value;
             string radioIPValue = wifiIP.Value;
@@ -42,7 +42,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WifiNetwork
                 if (wifiIPSegments.Length >= 3 && radioIPSegments.Length >= 3 &&
                     wifiIPSegments[0] == radioIPSegments[0] && wifiIPSegments[1] == radioIPSegments[1] && wifiIPSegments[2] == radioIPSegments[2])
                 {
-                    (self as INodeInteraction).SendInvalidError(CPSErrorCodes.InvalidOammIPAddress);
+                    self.SendInvalidError(CPSErrorCodes.InvalidOammIPAddress);
                     return false;
                 }
             }
@@ -89,7 +89,7 @@ namespace TALVINOR.RadioFeatures.Constraints.WifiNetwork
 		public static bool Wifi_Edit(INode self)
 		{
 			// get radio
-			var radio = (self as INodePath).GetRecSetOfTopLevel("Radios")[0];
+			var radio = self.GetRecSetOfTopLevel("Radios")[0];
 			// Edit, visibility and applicability of every listed Wi-Fi field follow one capability
 			// flag of the first radio record.
 			return DeviceRelatedUtil.GetWiFiCapable(radio);

@@ -435,13 +435,13 @@ namespace TALVINOR.RadioFeatures.Constraints.Zone
             var refField = delRecord.GetFieldNotNull<IListField>("ZP_ZONETYPE");
             if (refField.Value.EqualsOrdinal(ZP_ZONETYPE_Lov.NORMAL.Key))
             {
-                var flag = !((INode)delRecord).GetChildNotNull<IRecSet>("ZoneItems").Any();
+                var flag = !delRecord.GetChildNotNull<IRecSet>("ZoneItems").Any();
                 foreach (IRecord record in recSet)
                 {
                     if (record.GetFieldNotNull<IListField>("ZP_ZONETYPE").Value.EqualsOrdinal(ZP_ZONETYPE_Lov.NORMAL.Key) && delRecord != record)
                     {
                         k += 1;
-                        if (((INode)record).GetChildNotNull<IRecSet>("ZoneItems").Any())
+                        if (record.GetChildNotNull<IRecSet>("ZoneItems").Any())
                         {
                             return true;
                         }
@@ -576,7 +576,7 @@ namespace TALVINOR.RadioFeatures.Constraints.Zone
             var recSet = node.Cast<IRecSet>();
             if (recSet.Any())
             {
-                var item = DeviceRelatedUtil.GetZoneChannelCapacity((INode)recSet[0].GetChildNotNull<IRecSet>("ZoneItems")).Item2;
+                var item = DeviceRelatedUtil.GetZoneChannelCapacity(recSet[0].GetChildNotNull<IRecSet>("ZoneItems")).Item2;
                 foreach (IRecord record in recSet)
                 {
                     var value = record.GetFieldNotNull<IListField>("ZP_ZONETYPE").Value;

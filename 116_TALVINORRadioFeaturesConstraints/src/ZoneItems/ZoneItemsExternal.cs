@@ -61,7 +61,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ZoneItems
         private static int ConChannelPoolZoneItemsMaxNum(INode self, bool all160ChannelPool)
         {
             //Zone attribute
-            var zoneType = ((INodePath) self.Parent).GetFieldNotNull<IListField>(ZP_ZONETYPE.NAME);
+            var zoneType = self.Parent.GetFieldNotNull<IListField>(ZP_ZONETYPE.NAME);
             // Fallback when no type-specific limit applies.
             var zoneMaxNum = self.Cast<IRecSet>().MaxNumOriginal;
             var vrmEntity = DeviceRelatedUtil.GetVirtualRadioModelSetIfExists(self);
@@ -134,19 +134,19 @@ namespace TALVINOR.RadioFeatures.Constraints.ZoneItems
             var num = 0;
             var vrmRecord = DeviceRelatedUtil.GetVirtualRadioModelSet(node);
             var capacity = DeviceRelatedUtil.AllNormalZoneMaxCapacity(node.Cast<IRecSet>(), vrmRecord, all160ChannelPool);
-            var zoneRecord = ((INodePath) node).GetIntraTopSetRecord("Zone");
+            var zoneRecord = node.GetIntraTopSetRecord("Zone");
             // 1. node is Zone normal type
-            var zoneType = ((INodePath) zoneRecord).GetFieldNotNull<IListField>(ZP_ZONETYPE.NAME).Value;
+            var zoneType = zoneRecord.GetFieldNotNull<IListField>(ZP_ZONETYPE.NAME).Value;
             // The single-line loop below is the whole body of this if; non-normal zones skip
             // straight to true.
             if (zoneType == ZP_ZONETYPE_Lov.NORMAL.Key)
                 // 2. Calculate all top-level normal zone channel number
-                foreach (var trecord in ((INodePath) zoneRecord).GetRecSetOfTopLevel("Zone"))
+                foreach (var trecord in zoneRecord.GetRecSetOfTopLevel("Zone"))
                 {
-                    var ztype = ((IListField) ((INodePath) trecord).GetField(ZP_ZONETYPE.NAME)).Value;
+                    var ztype = ((IListField)trecord.GetField(ZP_ZONETYPE.NAME)).Value;
                     if (ztype == ZP_ZONETYPE_Lov.NORMAL.Key)
                     {
-                        var recset = ((INode) trecord).GetChildNotNull<IRecSet>("ZoneItems");
+                        var recset = trecord.GetChildNotNull<IRecSet>("ZoneItems");
                         num = num + recset.Count();
 
                         // Checked as the running sum grows, so this fails as soon as the partial
@@ -172,17 +172,17 @@ namespace TALVINOR.RadioFeatures.Constraints.ZoneItems
             // Only Item2 of the capacity pair is the limit here; this version does not read the
             // virtual radio model directly.
             var capacity = DeviceRelatedUtil.GetZoneChannelCapacity(node.Cast<IRecSet>()).Item2;
-            var zoneRecord = ((INodePath) node).GetIntraTopSetRecord("Zone");
+            var zoneRecord = node.GetIntraTopSetRecord("Zone");
             // 1. node is Zone normal type
-            var zoneType = ((INodePath) zoneRecord).GetFieldNotNull<IListField>(ZP_ZONETYPE.NAME).Value;
+            var zoneType = zoneRecord.GetFieldNotNull<IListField>(ZP_ZONETYPE.NAME).Value;
             if (zoneType == ZP_ZONETYPE_Lov.NORMAL.Key)
                 // 2. Calculate all top-level normal zone channel number
-                foreach (var trecord in ((INodePath) zoneRecord).GetRecSetOfTopLevel("Zone"))
+                foreach (var trecord in zoneRecord.GetRecSetOfTopLevel("Zone"))
                 {
-                    var ztype = ((INodePath) trecord).GetFieldNotNull<IListField>(ZP_ZONETYPE.NAME).Value;
+                    var ztype = trecord.GetFieldNotNull<IListField>(ZP_ZONETYPE.NAME).Value;
                     if (ztype == ZP_ZONETYPE_Lov.NORMAL.Key)
                     {
-                        var recset = ((INode) trecord).GetChildNotNull<IRecSet>("ZoneItems");
+                        var recset = trecord.GetChildNotNull<IRecSet>("ZoneItems");
                         num = num + recset.Count();
 
                         if (num + 1 > capacity) return false;
@@ -203,18 +203,18 @@ namespace TALVINOR.RadioFeatures.Constraints.ZoneItems
         {
             //Device capability check
             var num = 0;
-            var zoneRecord = ((INodePath) node).GetIntraTopSetRecord("Zone");
+            var zoneRecord = node.GetIntraTopSetRecord("Zone");
             // 1. node is Zone normal type
-            var zoneType = ((INodePath) zoneRecord).GetFieldNotNull<IListField>(ZP_ZONETYPE.NAME).Value;
+            var zoneType = zoneRecord.GetFieldNotNull<IListField>(ZP_ZONETYPE.NAME).Value;
             if (zoneType == ZP_ZONETYPE_Lov.NORMAL.Key)
             {
                 // 2. Calculate all top-level normal zone channel number
-                foreach (var trecord in ((INodePath) zoneRecord).GetRecSetOfTopLevel("Zone"))
+                foreach (var trecord in zoneRecord.GetRecSetOfTopLevel("Zone"))
                 {
-                    var ztype = ((IListField) ((INodePath) trecord).GetField(ZP_ZONETYPE.NAME)).Value;
+                    var ztype = ((IListField)trecord.GetField(ZP_ZONETYPE.NAME)).Value;
                     if (ztype == ZP_ZONETYPE_Lov.NORMAL.Key)
                     {
-                        var recset = ((INode) trecord).GetChildNotNull<IRecSet>("ZoneItems");
+                        var recset = trecord.GetChildNotNull<IRecSet>("ZoneItems");
                         num = num + recset.Count();
 
                         // Example: 3 items in total and 3 selected for deletion never passes, so

@@ -25,7 +25,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ZoneItems
             // Three levels up from the personality field is the owning zone record.
             var zoneRecord = self.Parent.Parent.Parent.Cast<IRecord>();
 
-            var zoneType = ((INodePath) zoneRecord).GetFieldNotNull<IListField>(ZP_ZONETYPE.NAME).Value;
+            var zoneType = zoneRecord.GetFieldNotNull<IListField>(ZP_ZONETYPE.NAME).Value;
             // A CB zone's channel assignments are fixed on Sirius.
             if (zoneType == ZP_ZONETYPE_Lov.CBZONE.Key) return false;
 
@@ -39,7 +39,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ZoneItems
         public static int ConCBZoneZoneItems_MINNUM(INode self)
         {
             //Zone attribute
-            var zoneType = ((INodePath) self.Parent).GetField<IListField>(ZP_ZONETYPE.NAME);
+            var zoneType = self.Parent.GetField<IListField>(ZP_ZONETYPE.NAME);
             var zoneMinNum = self.Cast<IRecSet>().MinNumOriginal;
 
             // A CB zone must hold at least 80 items; with the 80 maximum on the external rule this

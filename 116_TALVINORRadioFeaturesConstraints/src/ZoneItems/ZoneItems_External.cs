@@ -78,7 +78,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ZoneItems
 
             // The virtual radio record is only needed for channel pools; without it a channel pool
             // falls back to the original MaxNum.
-            IRecord virtualRadio = (self as INodePath).GetRecSetOfTopLevel(RadioPersonality.SetName.VirtualRadioModel)[0];
+            IRecord virtualRadio = self.GetRecSetOfTopLevel(RadioPersonality.SetName.VirtualRadioModel)[0];
             if (zoneType != null && zoneType.Value == ZP_ZONETYPE_Lov.CHANNELPOOL.Key && virtualRadio != null)
             {
                 if (all160ChannelPool)
@@ -113,19 +113,19 @@ namespace TALVINOR.RadioFeatures.Constraints.ZoneItems
         {
             // The limit is shared by all normal zones together, not set per zone.
             int total = 0;
-            IRecord virtualRadioModel = (node as INodePath).GetRecSetOfTopLevel(RadioPersonality.SetName.VirtualRadioModel)[0];
+            IRecord virtualRadioModel = node.GetRecSetOfTopLevel(RadioPersonality.SetName.VirtualRadioModel)[0];
             int maxTotal = DeviceRelatedUtil.AllNormalZoneMaxCapacity((node as IRecSet), virtualRadioModel, false);
 
-            var zone = (node as INodePath).GetIntraTopSetRecord("Zone");
+            var zone = node.GetIntraTopSetRecord("Zone");
             // Only adds to a normal zone are counted; adds to channel pool or CB zones always pass
             // here.
-            if (((zone as INodePath).GetField("ZP_ZONETYPE") as IListField).Value == ZP_ZONETYPE_Lov.NORMAL.Key)
+            if ((zone.GetField("ZP_ZONETYPE") as IListField).Value == ZP_ZONETYPE_Lov.NORMAL.Key)
             {
-                foreach (var z in (zone as INodePath).GetRecSetOfTopLevel("Zone"))
+                foreach (var z in zone.GetRecSetOfTopLevel("Zone"))
                 {
-                    if (((z as INodePath).GetField("ZP_ZONETYPE") as IListField).Value == ZP_ZONETYPE_Lov.NORMAL.Key)
+                    if ((z.GetField("ZP_ZONETYPE") as IListField).Value == ZP_ZONETYPE_Lov.NORMAL.Key)
                     {
-                        var items = (z as INode).GetChild("ZoneItems") as IRecSet;
+                        var items = z.GetChild("ZoneItems") as IRecSet;
                         total += items.Count();
 
                         // Checked after each zone, so the add is refused as soon as the running
@@ -155,14 +155,14 @@ namespace TALVINOR.RadioFeatures.Constraints.ZoneItems
             // Refuses a delete that would leave every normal zone empty; other zone types are
             // never limited here.
             int total = 0;
-            var zone = (node as INodePath).GetIntraTopSetRecord("Zone");
-            if (((zone as INodePath).GetField("ZP_ZONETYPE") as IListField).Value == ZP_ZONETYPE_Lov.NORMAL.Key)
+            var zone = node.GetIntraTopSetRecord("Zone");
+            if ((zone.GetField("ZP_ZONETYPE") as IListField).Value == ZP_ZONETYPE_Lov.NORMAL.Key)
             {
-                foreach (var z in (zone as INodePath).GetRecSetOfTopLevel("Zone"))
+                foreach (var z in zone.GetRecSetOfTopLevel("Zone"))
                 {
-                    if (((z as INodePath).GetField("ZP_ZONETYPE") as IListField).Value == ZP_ZONETYPE_Lov.NORMAL.Key)
+                    if ((z.GetField("ZP_ZONETYPE") as IListField).Value == ZP_ZONETYPE_Lov.NORMAL.Key)
                     {
-                        var items = (z as INode).GetChild("ZoneItems") as IRecSet;
+                        var items = z.GetChild("ZoneItems") as IRecSet;
                         total += items.Count();
 
                         // Once the normal zones hold more items than are being deleted, at least
