@@ -601,7 +601,7 @@ namespace TALVINOR.RadioFeatures.Utility
 				}
 				else
 				{
-					WelcomeBitmap.ImageMatchRadioModel((int)bStruct.Header.BitsPerPixel, bStruct.Palette.
+					WelcomeBitmap.ImageMatchRadioModel(bStruct.Header.BitsPerPixel, bStruct.Palette.
 						Palette.Length, bStruct.Header.Width, bStruct.Header.Height, ref imageDataMatch);
 				}
 			}
