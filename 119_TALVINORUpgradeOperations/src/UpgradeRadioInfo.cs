@@ -199,7 +199,7 @@ namespace TALVINOR.Upgrade.Operations
         private bool IsFeatureEnabled(PCR_CFSFeatureCode featureCode)
         {
             OptionDesItem oItem = options.OptionsList.FirstOrDefault(x => x.OptionID.OptionInt == (int)featureCode);
-            return (oItem != null && (OptionStatusEnum)oItem.OptionStatus != 0);
+            return (oItem != null && oItem.OptionStatus != 0);
         }
 
         /// <summary>
