@@ -62,11 +62,11 @@ namespace RMCBLL
                 PackingFixup.PackingLogic_RefreshLastProgrammedInfo(_document);
                 // The business-logic manager is chosen by the radio's product family; the
                 // remaining steps all go through it.
-                _slManager = RFHandlerFactory.Instance().GetCMDBLLLogicManager(((ProductFamily)((CruncherData)cruncherData).Radio.ProductFamily.Value).Convert());
+                _slManager = RFHandlerFactory.Instance().GetCMDBLLLogicManager(((ProductFamily)cruncherData.Radio.ProductFamily.Value).Convert());
                 _logger.Debug("_slManager: " + _slManager);
 
-                var EMRadioOnServer = new KeyValuePair<Radio, Codeplug>(((CruncherData)cruncherData).Radio,
-                                                                        ((CruncherData)cruncherData).Codeplug);
+                var EMRadioOnServer = new KeyValuePair<Radio, Codeplug>(cruncherData.Radio,
+                                                                        cruncherData.Codeplug);
                 ResultOfExportPBA resultOfExportPBA;
                 // Add Performance Measure
                 var pm = _measurer.StartSubMeasurer(new OperationInfo(OperationType.BLL, "Generic Compile"));
@@ -76,7 +76,7 @@ namespace RMCBLL
                     // is why _cruncherData must be set before this point.
                     resultOfExportPBA = CompileIntegration.SingleInstance.WriteRadio(cruncherData.CurrentDocument, deviceInfo,
                                                                                 EMRadioOnServer,
-                                                                                UpdateDocumentBeforePacking, ((CruncherData)cruncherData).ProvTables);
+                                                                                UpdateDocumentBeforePacking, cruncherData.ProvTables);
                     _logger.Debug("Generic Compile successed.");
                 }
                 finally
@@ -94,10 +94,10 @@ namespace RMCBLL
                 {
                     var contextForWriteTarget = new CpsContextForWriteTarget(
                         cruncherData.CurrentPba,
-                        ((CruncherData)cruncherData).LastCodeplug,
+                        cruncherData.LastCodeplug,
                         targetDocument,
-                        ((CruncherData)cruncherData).Codeplug,
-                        ((CruncherData)cruncherData).Radio,
+                        cruncherData.Codeplug,
+                        cruncherData.Radio,
                         deviceInfo,
                         cruncherData.PackageFileList
                     );
@@ -115,8 +115,8 @@ namespace RMCBLL
                     // These run in order on the same package: file items, then language, then TTS
                     // language, then final post-handling.
                     _slManager.ProcessFileItemBeforeWrite(contextForWriteTarget, targetPba);
-                    _slManager.ProcessLanguageBeforeWrite(contextForWriteTarget, targetPba, ((CruncherData)cruncherData).LastCodeplug);
-                    _slManager.ProcessTTSLanguageBeforeWrite(contextForWriteTarget, targetPba, ((CruncherData)cruncherData).LastCodeplug);
+                    _slManager.ProcessLanguageBeforeWrite(contextForWriteTarget, targetPba, cruncherData.LastCodeplug);
+                    _slManager.ProcessTTSLanguageBeforeWrite(contextForWriteTarget, targetPba, cruncherData.LastCodeplug);
                     _slManager.PostHandlePBA(targetPba, contextForWriteTarget, deviceInfo);
                 }
                 finally
