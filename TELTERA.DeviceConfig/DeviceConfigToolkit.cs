@@ -58,7 +58,7 @@ namespace TELTERA.DeviceConfig
                 {
                     foreach (var property in section.GetType().GetProperties())
                     {
-                        IField field = ((INodePath)record).GetField(property.Name);
+                        IField field = record.GetField(property.Name);
                         if (field != null)
                         {
                             property.SetValue(section, DeviceText(field));
@@ -66,7 +66,7 @@ namespace TELTERA.DeviceConfig
                     }
                 }
 
-                if ((((INodePath)record).GetField(EmergencyEvent) as IBoolField)?.Value == true)
+                if ((record.GetField(EmergencyEvent) as IBoolField)?.Value == true)
                 {
                     configuration.Activities.Add(new ConfigActivity { Event = EmergencyEvent });
                 }
