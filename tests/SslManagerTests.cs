@@ -63,10 +63,15 @@ namespace Tests
             return generator.Generate(new Asn1SignatureFactory("SHA256WithRSA", signer ?? CaKey.Private, _random));
         }
 
-        public string Pfx(BcCertificate cert, AsymmetricKeyParameter key)
+        /// <summary>A pfx of the key and its certificate under keyAlias, after the CA certificate under each of caAliases.</summary>
+        public string Pfx(BcCertificate cert, AsymmetricKeyParameter key, string keyAlias = "key", params string[] caAliases)
         {
             var store = new Pkcs12StoreBuilder().Build();
-            store.SetKeyEntry("key", new AsymmetricKeyEntry(key), new[] { new X509CertificateEntry(cert) });
+            foreach (var alias in caAliases)
+            {
+                store.SetCertificateEntry(alias, new X509CertificateEntry(CaCert));
+            }
+            store.SetKeyEntry(keyAlias, new AsymmetricKeyEntry(key), new[] { new X509CertificateEntry(cert) });
             using (var ms = new MemoryStream())
             {
                 store.Save(ms, Password.ToCharArray(), _random);
@@ -270,15 +275,7 @@ namespace Tests
         [Fact]
         public void APfxThatAlsoHoldsTheCaCertificateGivesItsKeyAndCertificate()
         {
-            var store = new Pkcs12StoreBuilder().Build();
-            store.SetCertificateEntry("root", new X509CertificateEntry(Pki.CaCert));
-            store.SetKeyEntry("client", new AsymmetricKeyEntry(Pki.OwnKey.Private), new[] { new X509CertificateEntry(Pki.OwnCert) });
-            byte[] pfx;
-            using (var ms = new MemoryStream())
-            {
-                store.Save(ms, TestPki.Password.ToCharArray(), new SecureRandom());
-                pfx = ms.ToArray();
-            }
+            byte[] pfx = Convert.FromBase64String(Pki.Pfx(Pki.OwnCert, Pki.OwnKey.Private, "client", "root"));
 
             CertificateLoader.LoadPfxCertificate(pfx, CertificateLoader.ToPasswordFinder(TestPki.Password), out var cert, out var key);
 

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using CommonCommunicationError;
 using Org.BouncyCastle.Crypto.Tls;
 using Org.BouncyCastle.OpenSsl;
-using Org.BouncyCastle.Pkcs;
 using Org.BouncyCastle.Security;
 using Pritatro.Common.Communication.CommunicationPipe;
 using Pritatro.Common.Communication.TLS;
@@ -94,15 +93,10 @@ namespace Tests
         public void CertificateServerTakesTheKeyEntryOfAPfxThatAlsoHoldsCaCertificates()
         {
             var pki = TestPki.Instance;
-            var store = new Pkcs12StoreBuilder().Build();
-            store.SetCertificateEntry("ca", new X509CertificateEntry(pki.CaCert));
-            store.SetCertificateEntry("root", new X509CertificateEntry(pki.CaCert));
-            store.SetKeyEntry("server", new AsymmetricKeyEntry(pki.OwnKey.Private), new[] { new X509CertificateEntry(pki.OwnCert) });
-            var pfx = new MemoryStream();
-            store.Save(pfx, TestPki.Password.ToCharArray(), new SecureRandom());
+            var pfx = Convert.FromBase64String(pki.Pfx(pki.OwnCert, pki.OwnKey.Private, "server", "ca", "root"));
             var plainClient = new PlainCertificateClient(ProtocolVersion.TLSv12);
 
-            HandshakeWithCertificateServer(pfx.ToArray(), TlsProtocolVersion.TLSv12, null,
+            HandshakeWithCertificateServer(pfx, TlsProtocolVersion.TLSv12, null,
                 client => new Org.BouncyCastle.Crypto.Tls.TlsClientProtocol(client, new SecureRandom()).Connect(plainClient));
 
             Assert.Equal("CN=127.0.0.1", plainClient.ServerSubject);
