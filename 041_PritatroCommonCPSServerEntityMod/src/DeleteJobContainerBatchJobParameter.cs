@@ -18,9 +18,6 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         public ValidateEntitySet ValidateEntitySet { get; set; }
         #endregion
         #region Constructor
-        /// <summary>
-        /// JobType is not assigned here and keeps its default, so callers set it before queuing.
-        /// </summary>
         public DeleteJobContainerBatchJobParameter(Guid batchJobContainerUuid,
             Guid deletingJobContainerUuid, ValidateEntitySet validateEntitySet)
         : base(CommonDBConstants.ProductFamily.ASTRO25)
@@ -28,6 +25,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
             this.BatchJobContainerUuid = batchJobContainerUuid;
             this.DeletingJobContainerUuid = deletingJobContainerUuid;
             this.ValidateEntitySet = validateEntitySet;
+            JobType = CommonDBConstants.JobType.DeleteJobContainer;
         }
         #endregion
     }
