@@ -36,8 +36,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
             TGSARecordUuid = tgsaUuid;
             ChangedFieldValePair = changedFieldValePair;
             ValidateEntitySet = validateEntitySet;
-            // The job type set here is EditSacRecord, the same value the SAC edit parameter uses.
-            JobType = JobType.EditSacRecord;
+            JobType = JobType.EditTGSARecords;
         }
     }
 }
