@@ -38,7 +38,7 @@ public class PackagePlanner
         };
     }
 
-    public int Plan(Component component, PlanPackageBeginEventArgs e)
+    public long Plan(Component component, PlanPackageBeginEventArgs e)
     {
         // A checked package already present is repaired and returns 0 at once, skipping dependency
         // rules and disk space.
@@ -136,7 +136,7 @@ public class PackagePlanner
         component.RequestState = state;
     }
 
-    private int CalculateRequiredDiskSpace(Component component)
+    private long CalculateRequiredDiskSpace(Component component)
     {
         // Matches the bundle package by DisplayName against the component Name; no match counts 0.
         return component.RequestState is RequestState.Present or RequestState.Mend

@@ -60,6 +60,17 @@ public class SilentModeTests
         Assert.NotEqual(0, run.QuitCode);
     }
 
+    [Fact]
+    public void BundleDataWithAPackageOverTwoGigabytesLoads()
+    {
+        File.WriteAllText(Path.Combine(AppContext.BaseDirectory, BootstrapperApplicationData.DefaultFileName),
+            "<BootstrapperApplicationData xmlns=\"http://wixtoolset.org/schemas/v4/BootstrapperApplicationData\">" +
+            "<WixPackageProperties Package=\"CPS\" DisplayName=\"CPS\" InstalledSize=\"3221225472\" Version=\"1.0\" PrereqPackage=\"false\" />" +
+            "</BootstrapperApplicationData>");
+
+        Assert.Equal(3221225472L, Bootstrapper.BundleInfoLoader.BundleInfoLoader.Load().Packages.Single().InstalledSize);
+    }
+
     /// <summary>
     /// The program over an engine that queues each request and answers it once the program's
     /// thread is free, as the engine does: detection reports the installed packages, a plan offers

@@ -10,7 +10,7 @@ namespace BootstrapperApp.Model
         public string Version;
         public string Package { get; set; }
         public int Progress { get; set; }
-        public int RequiredDiskSpace { get; set; }
+        public long RequiredDiskSpace { get; set; }
         public bool IsInstallationCanceled { get; set; }
         public bool IsDowngrade { get; set; }
         public LaunchAction PlannedAction { get; set; }

@@ -10,10 +10,7 @@ public class PackageInfo
 
     [XmlAttribute("Description")] public string Description { get; set; }
 
-    /// <summary>
-    /// An integer, so sizes beyond int range fail deserialization.
-    /// </summary>
-    [XmlAttribute("InstalledSize")] public int InstalledSize { get; set; }
+    [XmlAttribute("InstalledSize")] public long InstalledSize { get; set; }
 
     [XmlAttribute("Version")] public string Version { get; set; }
 

@@ -36,7 +36,7 @@ namespace BootstrapperApp.Model
         /// <summary>
         ///     Returns the size in bytes based on the PackageInfo.InstallSize values that must be installed for the desired action
         /// </summary>
-        public int RequiredDiskSpace
+        public long RequiredDiskSpace
         {
             get { return _bootstrapperModel.RequiredDiskSpace; }
             set

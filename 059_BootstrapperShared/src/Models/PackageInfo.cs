@@ -17,12 +17,8 @@ namespace Bootstrapper.Shared.Models
         [XmlAttribute("Description")]
         public string? Description { get; set; }
 
-        /// <summary>
-        /// InstalledSize is an int, so a package larger than int.MaxValue bytes would fail to
-        /// deserialize.
-        /// </summary>
         [XmlAttribute("InstalledSize")]
-        public int InstalledSize { get; set; }
+        public long InstalledSize { get; set; }
 
         [XmlAttribute("Version")]
         public string? Version { get; set; }
