@@ -211,8 +211,7 @@ namespace BootstrapperApp.Model
 
         public void PlanLayout()
         {
-            // With no layout directory on the command line, the current directory is used and no
-            // plan is started here. Only an explicit directory triggers the plan.
+            // With no layout directory on the command line, the current directory is used.
             if (string.IsNullOrEmpty(Command.LayoutDirectory))
             {
                 LayoutDirectory = Directory.GetCurrentDirectory();
@@ -220,8 +219,8 @@ namespace BootstrapperApp.Model
             else
             {
                 LayoutDirectory = Command.LayoutDirectory;
-                _engineManager.Plan(Command.Action);
             }
+            _engineManager.Plan(Command.Action);
         }
 
 
