@@ -18,8 +18,8 @@ namespace Pritatro.Common.Communication
     {
         #region Private Members
         /// <summary>
-        /// Preset message sent by CopyCodeplugCSDToRadio. That method overwrites bytes 2 and 3 of
-        /// this shared array with the CSD address before each send; every other byte goes out
+        /// Preset message sent by CopyCodeplugCSDToRadio. That method sets bytes 2 and 3 of a copy
+        /// of this array to the CSD address before each send; every other byte goes out
         /// unchanged.
         /// </summary>
         private static readonly byte[] DdiltMsg = new byte[] { // array of bytes to send to radio for CSDX DDILT message
@@ -371,7 +371,7 @@ namespace Pritatro.Common.Communication
             }
 
             byte[] csdmsg = new byte[1024];
-            csdmsg = DdiltMsg;
+            csdmsg = (byte[])DdiltMsg.Clone();
 
             //set the offset for CSD register in the DDILTmessage
             byte[] csdregister = BitConverter.GetBytes(CsdAddress);
