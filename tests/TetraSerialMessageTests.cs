@@ -146,6 +146,24 @@ namespace Tests
         }
 
         [Fact]
+        public void RpExecutorSendsTheMessageAndHandsItTheReply()
+        {
+            byte[] reply = new byte[29];
+            reply[2] = 26;
+            reply[3] = 0x07;
+            reply[12] = 8 << 1; // 8-byte IDs, not a control head: bytes 13 to 28 are the die ID
+            reply[13] = 0xAB;
+            var pipe = new InMemoryRadioPipe(frame => reply);
+            var message = new RPCPUIDRequest();
+
+            new RPExecutor(pipe).SendAndReceiveMessage(message);
+
+            Assert.Equal(new byte[] { 0x00, 0x00, 0x01, 0x06 }, pipe.Sent[0]);
+            Assert.Equal(TetraMsgOpResult.TETRA_RP_SUCCESS, message.OperationResult);
+            Assert.StartsWith("AB00", message.ControlHeadDieID);
+        }
+
+        [Fact]
         public void RpReplyCutShortIsAReceiveError()
         {
             byte[] reply = new byte[45];

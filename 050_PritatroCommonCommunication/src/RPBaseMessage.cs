@@ -31,6 +31,7 @@ namespace Pritatro.Common.Communication
             {
                 return 0;
             }
+            Array.Copy(MyCommandBuffer, sendBuffer, MyCommandBuffer.Length);
             return MyCommandBuffer.Length;
         }
 

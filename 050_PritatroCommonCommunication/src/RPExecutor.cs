@@ -105,12 +105,17 @@ namespace Pritatro.Common.Communication
 
         public void SendAndReceiveMessage(IMessage msg)
         {
-            byte[] sendMsgBuffer = null;
+            byte[] sendMsgBuffer = new byte[Definitions.MaxTransportPacketSize];
             byte[] recMsgBuffer = null;
 
-            bool haveCommand = msg.BuildCommandMessage(sendMsgBuffer) > 0;
+            int length = msg.BuildCommandMessage(sendMsgBuffer);
+            bool haveCommand = length > 0;
+            Array.Resize(ref sendMsgBuffer, length);
 
-            SendRequest(haveCommand, sendMsgBuffer, msg.hasReply, out recMsgBuffer);
+            if (SendRequest(haveCommand, sendMsgBuffer, msg.hasReply, out recMsgBuffer) == TetraMsgOpResult.TETRA_RP_SUCCESS && recMsgBuffer != null)
+            {
+                msg.DecodeReplyMessage(recMsgBuffer, 0, recMsgBuffer.Length);
+            }
         }
         #endregion
         public void SetRxTimeoutTimer(Int32 timeout)
