@@ -146,6 +146,19 @@ namespace Tests
         }
 
         [Fact]
+        public void SbepExecutorSendsTheMessageAndHandsItTheReply()
+        {
+            var pipe = new InMemoryRadioPipe(frame => new byte[] { 0x50 }.Concat(WithChecksum(0xF2, 0x8A, 0x0A, 0)).ToArray());
+            var message = new SBEPStatus();
+
+            new SbepMessageExecutor(pipe).SendAndReceiveMessage(message);
+
+            Assert.Equal(WithChecksum(0xF1, 0x0A, 0), pipe.Sent[0]);
+            Assert.Equal(TetraMsgOpResult.TETRA_SUCCESS, message.OperationResult);
+            Assert.Equal(0x0A, message.Status);
+        }
+
+        [Fact]
         public void RpExecutorSendsTheMessageAndHandsItTheReply()
         {
             byte[] reply = new byte[29];

@@ -61,14 +61,15 @@ namespace Pritatro.Common.Communication
 
         public void SendAndReceiveMessage(IMessage msg)
         {
-            byte[] sendBuffer = null;
+            byte[] sendBuffer = new byte[Definitions.MaxTransportPacketSize];
             byte[] receiveBuffer = null;
 
-            // sendBuffer is passed by value, so it is still null when SendRequest runs. If a
-            // command is reported, the send fails with a null-buffer result.
-            bool bHaveCommand = msg.BuildCommandMessage(sendBuffer) > 0;
+            int length = msg.BuildCommandMessage(sendBuffer);
+            bool bHaveCommand = length > 0;
+            Array.Resize(ref sendBuffer, length);
 
-            SendRequest(bHaveCommand, sendBuffer, msg.hasReply, out receiveBuffer);
+            if (SendRequest(bHaveCommand, sendBuffer, msg.hasReply, out receiveBuffer) == TetraMsgOpResult.MSG_OPOK && receiveBuffer != null)
+                msg.DecodeReplyMessage(receiveBuffer, 0, receiveBuffer.Length);
         }
 
         public void SetRxTimeoutTimer(int timeout)
