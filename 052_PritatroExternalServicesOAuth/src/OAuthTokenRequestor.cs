@@ -20,10 +20,9 @@ namespace Pritatro.ExternalServices.OAuth
 
         private string tokenEndpointUri;
         /// <summary>
-        /// Static, so every instance shares the last parsed reply, and constructing any requestor
-        /// clears it.
+        /// This requestor's last parsed reply.
         /// </summary>
-        private static Dictionary<string, string> accessTokenRequestResponse;
+        private Dictionary<string, string> accessTokenRequestResponse;
 
         /// <summary>
         /// Caps the attempts at 3, including the first one.
@@ -33,8 +32,8 @@ namespace Pritatro.ExternalServices.OAuth
         private HttpResponseMessage response;
         public Dictionary<string, string> AccessTokenRequestResponse
         {
-            get { return OAuthTokenRequestor.accessTokenRequestResponse; }
-            set { OAuthTokenRequestor.accessTokenRequestResponse = value; }
+            get { return this.accessTokenRequestResponse; }
+            set { this.accessTokenRequestResponse = value; }
         }
 
         private string errorMessage;
@@ -55,7 +54,7 @@ namespace Pritatro.ExternalServices.OAuth
         {
             tokenRequestParam = param;
             tokenEndpointUri = uri;
-            OAuthTokenRequestor.accessTokenRequestResponse = new Dictionary<string, string>();
+            this.accessTokenRequestResponse = new Dictionary<string, string>();
             httpHandler = handler;
         }
 
