@@ -103,5 +103,18 @@ namespace Tests
 
             Assert.Equal(source, unmixed);
         }
+
+        [Fact]
+        public void SecureExceptionParsesItsIdSourceAndMessage()
+        {
+            uint id = 0;
+            string source = null, message = null, trace = null;
+
+            CSecureException.ParseException(new CSecureException("2388|Secure|EncryptData|trace|"), ref id, ref source, ref message, ref trace);
+
+            Assert.Equal(2388u, id);
+            Assert.Equal("Secure", source);
+            Assert.Equal("EncryptData", message);
+        }
     }
 }

@@ -11,7 +11,7 @@ namespace Pritatro.Common.Communication.TetraSecurity
     [Serializable]
     public class CSecureException : Exception
     {
-        private const string CLASS_NAME = "custom_exception.CCustomException";
+        private const string CLASS_NAME = "Pritatro.Common.Communication.TetraSecurity.CSecureException";
         private uint errorID;
         private string message;
         private string stackTrace;
