@@ -219,5 +219,18 @@ namespace Tests
             Assert.Equal(4, items.Count);
             Assert.Throws<IOException>(() => converter.Convert(new Dictionary<int, MemoryStream> { { 1, new MemoryStream(image, 0, image.Length - 1) } }, true));
         }
+
+        [Fact]
+        public void ALookAheadCountsFromTheNextIdToBeHandedOut()
+        {
+            var tracker = new IshTypeIdTracker();
+            var radio = new CompositeType("RADIO", 0x0101, true);
+            tracker.Add(radio, 10);
+            tracker.GetNextId(radio);
+            tracker.GetNextId(radio);
+            tracker.GetNextId(radio);
+
+            Assert.Equal(15, tracker.PeekNextId(radio, 2));
+        }
     }
 }

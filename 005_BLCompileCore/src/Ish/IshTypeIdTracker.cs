@@ -146,8 +146,8 @@ namespace BL.Compile.Core.Ish
                 throw new ArgumentOutOfRangeException("ishType");
             }
 
-            // The look-ahead counts from the start id, not the next id: with start 10 and three
-            // ids already taken, PeekNextId(2) returns 12, not 15.
+            // The look-ahead counts from the next id: with start 10 and three ids already taken,
+            // PeekNextId(2) returns 15.
             return this.tracker[ishType.Value].PeekNextId(lookAhead);
         }
 
@@ -191,7 +191,7 @@ namespace BL.Compile.Core.Ish
                     throw new ArgumentOutOfRangeException("lookahead");
                 }
 
-                return this.StartId + lookahead;
+                return this.nextId + lookahead;
             }
         }
     }
