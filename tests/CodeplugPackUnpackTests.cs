@@ -232,5 +232,20 @@ namespace Tests
 
             Assert.Equal(15, tracker.PeekNextId(radio, 2));
         }
+
+        /// <summary>
+        /// A password field of all 0xFF bytes at offset 2, read with the reader still at 0.
+        /// </summary>
+        [Fact]
+        public void AnAllFFPasswordFieldUnpacksToTheMarker()
+        {
+            var layout = new PasswordFieldLayout("PASSWORD", StringEncoding.Ascii, 2, FieldJustification.LsbJustified, 4, '\0');
+            var reader = new ByteBufferStreamReader(new ByteBufferStream(new byte[] { 0x31, 0x32, 0xFF, 0xFF, 0xFF, 0xFF }), true);
+            var fields = new BL.Compile.Core.Ish.Collections.FieldCollection();
+
+            layout.Unpack(reader, fields, 0);
+
+            Assert.Equal("\u2205", ((BL.Compile.Core.Ish.Fields.StringField)fields[0]).Value);
+        }
     }
 }

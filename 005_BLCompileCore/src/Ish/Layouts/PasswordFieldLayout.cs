@@ -65,8 +65,9 @@ namespace BL.Compile.Core.Ish.Layouts
         /// <param name="baseOffset">Offset of the block in the file</param>
         public override void Unpack(ByteBufferStreamReader reader, Collections.FieldCollection unpackedFields, int baseOffset)
         {
-            // ReadBytes advances the reader by Size bytes before the base is called; the base
-            // seeks to the field offset itself, so the second read still starts at the field.
+            // The check reads from the field offset; the base seeks to it again itself, so its
+            // read also starts at the field.
+            reader.BaseStream.Position = baseOffset + this.Offset;
             if(reader.ReadBytes(this.Size).All(b=>b==0xFF)){
                 // An all-0xFF field becomes the marker string instead of being decoded, so Pack
                 // can restore the same bytes.
