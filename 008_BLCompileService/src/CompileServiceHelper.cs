@@ -29,6 +29,7 @@ using BL.Constructor.Service;
 using BL.Core.Interface;
 using BL.Core.Service;
 using BL.Utility;
+using SyvaTro;
 
 using LegacyCommonErrorCode = Pritatro.Common.LegacyCustomException.CommonErrorCode;
 using Codeplug = BL.Compile.Core.Ish.Codeplug;
@@ -218,11 +219,15 @@ namespace BL.Compile.Service
                     // finally from disposing it a second time, and it still disposes fs if the
                     // writer constructor throws.
                     fs = null;
-                    // When encrypt is set and the mode is not Append, nothing is written, so the
-                    // file is only created or truncated by the mode.
+                    // When encrypt is set and the mode is not Append, the buffer is written
+                    // encrypted; an append gets the raw bytes.
                     if (!encrypt || fileMode == FileMode.Append)
                     {
                         binWrite.Write(writeBuffer);
+                    }
+                    else
+                    {
+                        binWrite.Write(new TornevanEncryptDecrypt().Encrypt(writeBuffer));
                     }
                 }
             }
