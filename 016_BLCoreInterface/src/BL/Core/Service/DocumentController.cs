@@ -156,11 +156,11 @@ namespace BL.Core.Service
         /// </summary>
         public void DisposeAllDocument()
         {
-            // The keys are copied to a list first because RemoveFromControlAndDispose removes
-            // entries while the loop is running.
-            var docKeys = this.documentList.Keys.ToList<int>();
             lock (this.documentListLock)
             {
+                // The keys are copied to a list first, under the lock, because
+                // RemoveFromControlAndDispose removes entries while the loop is running.
+                var docKeys = this.documentList.Keys.ToList<int>();
                 foreach (int docKey in docKeys)
                 {
                     IBLDocument doc = this.documentList[docKey].Document;
