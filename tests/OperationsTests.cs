@@ -53,5 +53,24 @@ namespace Tests
             Assert.Equal(added.UUID, record.UUID);
             Assert.Equal("Talkaround", record.Comments);
         }
+
+        [Fact]
+        public void SettingAFieldToTheValueItHoldsLeavesItUnchanged()
+        {
+            var factory = new BL.Core.DocumentFactory();
+            var doc = (BL.Core.BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
+            factory.BeginConstructDocument(doc);
+            var channels = new BL.Core.BLRecSet("Channels", 0, 8) { ResideProductFamily = ProductFamily.PCR };
+            doc.Root.AddChild(channels);
+            var power = new BL.Core.BLIntegerField { Name = "Power", ResideProductFamily = ProductFamily.PCR, PackUsedProductFamily = ProductFamily.PCR };
+            power.SetFieldRange(new[] { new[] { 0, 10 } }, 1);
+            channels.AddChild(power);
+            power.Default = 5;
+            channels.AppendRecordsWoChildSet(1);
+            factory.BeginEditDocument(doc);
+
+            Assert.Equal(BL.Compile.Interface.DataContract.ResetFieldResult.Unchanged,
+                new CompileIntegration(null, null).SetFieldValue((IField)channels[0]["Power"], 5));
+        }
     }
 }

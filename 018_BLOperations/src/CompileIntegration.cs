@@ -855,7 +855,7 @@ namespace BL.Operations
             try
             {
                 // Changed is the starting value and survives only when the value was set but the
-                // re-read value is the same reference as before.
+                // re-read value equals the one before.
                 ResetFieldResult result = ResetFieldResult.Changed;
 
                 // Only fields that implement IRefField are checked against the current context.
@@ -869,9 +869,9 @@ namespace BL.Operations
 
                 object oldValue = field.GetFieldValue();
 
-                // Compares references, not values: a boxed number or a string equal in content but
-                // a different instance is not Unchanged and goes on to SetFieldValue.
-                if (oldValue == defValue)
+                // Compares values, so a boxed number or a string equal in content but a different
+                // instance is Unchanged.
+                if (object.Equals(oldValue, defValue))
                 {
                     result = ResetFieldResult.Unchanged;
                 }
@@ -879,10 +879,9 @@ namespace BL.Operations
                 {
                     field.SetFieldValue(defValue);
 
-                    // Also a reference comparison, so it shows ChangedToDefault whenever the
-                    // getter returns a different object after the set, even if the content is
-                    // equal. If the values still match by reference, the result stays Changed.
-                    if (oldValue != field.GetFieldValue())
+                    // Also a value comparison: ChangedToDefault only when the content changed. If
+                    // the values still match, the result stays Changed.
+                    if (!object.Equals(oldValue, field.GetFieldValue()))
                     {
                         result = ResetFieldResult.ChangedToDefault;
                     }                    
