@@ -219,5 +219,33 @@ namespace Tests
             Assert.Equal(4, items.Count);
             Assert.Throws<IOException>(() => converter.Convert(new Dictionary<int, MemoryStream> { { 1, new MemoryStream(image, 0, image.Length - 1) } }, true));
         }
+
+        [Fact]
+        public void ALookAheadCountsFromTheNextIdToBeHandedOut()
+        {
+            var tracker = new IshTypeIdTracker();
+            var radio = new CompositeType("RADIO", 0x0101, true);
+            tracker.Add(radio, 10);
+            tracker.GetNextId(radio);
+            tracker.GetNextId(radio);
+            tracker.GetNextId(radio);
+
+            Assert.Equal(15, tracker.PeekNextId(radio, 2));
+        }
+
+        /// <summary>
+        /// A password field of all 0xFF bytes at offset 2, read with the reader still at 0.
+        /// </summary>
+        [Fact]
+        public void AnAllFFPasswordFieldUnpacksToTheMarker()
+        {
+            var layout = new PasswordFieldLayout("PASSWORD", StringEncoding.Ascii, 2, FieldJustification.LsbJustified, 4, '\0');
+            var reader = new ByteBufferStreamReader(new ByteBufferStream(new byte[] { 0x31, 0x32, 0xFF, 0xFF, 0xFF, 0xFF }), true);
+            var fields = new BL.Compile.Core.Ish.Collections.FieldCollection();
+
+            layout.Unpack(reader, fields, 0);
+
+            Assert.Equal("\u2205", ((BL.Compile.Core.Ish.Fields.StringField)fields[0]).Value);
+        }
     }
 }

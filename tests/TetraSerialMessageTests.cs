@@ -146,6 +146,37 @@ namespace Tests
         }
 
         [Fact]
+        public void SbepExecutorSendsTheMessageAndHandsItTheReply()
+        {
+            var pipe = new InMemoryRadioPipe(frame => new byte[] { 0x50 }.Concat(WithChecksum(0xF2, 0x8A, 0x0A, 0)).ToArray());
+            var message = new SBEPStatus();
+
+            new SbepMessageExecutor(pipe).SendAndReceiveMessage(message);
+
+            Assert.Equal(WithChecksum(0xF1, 0x0A, 0), pipe.Sent[0]);
+            Assert.Equal(TetraMsgOpResult.TETRA_SUCCESS, message.OperationResult);
+            Assert.Equal(0x0A, message.Status);
+        }
+
+        [Fact]
+        public void RpExecutorSendsTheMessageAndHandsItTheReply()
+        {
+            byte[] reply = new byte[29];
+            reply[2] = 26;
+            reply[3] = 0x07;
+            reply[12] = 8 << 1; // 8-byte IDs, not a control head: bytes 13 to 28 are the die ID
+            reply[13] = 0xAB;
+            var pipe = new InMemoryRadioPipe(frame => reply);
+            var message = new RPCPUIDRequest();
+
+            new RPExecutor(pipe).SendAndReceiveMessage(message);
+
+            Assert.Equal(new byte[] { 0x00, 0x00, 0x01, 0x06 }, pipe.Sent[0]);
+            Assert.Equal(TetraMsgOpResult.TETRA_RP_SUCCESS, message.OperationResult);
+            Assert.StartsWith("AB00", message.ControlHeadDieID);
+        }
+
+        [Fact]
         public void RpReplyCutShortIsAReceiveError()
         {
             byte[] reply = new byte[45];
