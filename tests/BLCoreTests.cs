@@ -33,7 +33,7 @@ namespace Tests
         /// A configuration document with one set of two channels, each with a Power (default 5)
         /// and a MaxPower (default 8) field in 0..10, left in construct mode.
         /// </summary>
-        private static BLDocument NewChannelsDocument(DocumentFactory factory, out BLRecSet channels, bool attachConstraints = false)
+        internal static BLDocument NewChannelsDocument(DocumentFactory factory, out BLRecSet channels, bool attachConstraints = false)
         {
             var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
             doc.IsTestMode = true;

@@ -58,15 +58,7 @@ namespace Tests
         public void SettingAFieldToTheValueItHoldsLeavesItUnchanged()
         {
             var factory = new BL.Core.DocumentFactory();
-            var doc = (BL.Core.BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
-            factory.BeginConstructDocument(doc);
-            var channels = new BL.Core.BLRecSet("Channels", 0, 8) { ResideProductFamily = ProductFamily.PCR };
-            doc.Root.AddChild(channels);
-            var power = new BL.Core.BLIntegerField { Name = "Power", ResideProductFamily = ProductFamily.PCR, PackUsedProductFamily = ProductFamily.PCR };
-            power.SetFieldRange(new[] { new[] { 0, 10 } }, 1);
-            channels.AddChild(power);
-            power.Default = 5;
-            channels.AppendRecordsWoChildSet(1);
+            var doc = BLCoreTests.NewChannelsDocument(factory, out var channels);
             factory.BeginEditDocument(doc);
 
             Assert.Equal(BL.Compile.Interface.DataContract.ResetFieldResult.Unchanged,
