@@ -260,8 +260,8 @@ namespace Pritatro.ExternalServices.IMW
                 else
                 {
                     responseData.Append(asciiEncoder.GetString(receivedDataBuffer.Array, 0, receiveResult.Count));
-                    // Chunks are appended until EndOfMessage; a complete message without the
-                    // marker is not cleared and joins the start of the next message.
+                    // Chunks are appended until EndOfMessage; a complete message is cleared
+                    // whether or not it carries the marker.
                     if (receiveResult.EndOfMessage)
                     {
                         /// If received data is end of message
@@ -271,8 +271,8 @@ namespace Pritatro.ExternalServices.IMW
                             args.ReceivedData = responseData.ToString();
 
                             OnPresenceDataReceived(args);
-                            responseData.Clear();
                         }
+                        responseData.Clear();
                     }
                 }
             }
