@@ -75,6 +75,23 @@ namespace Tests
         }
 
         /// <summary>
+        /// A digital contact list entry for which no record of the contacts' calls set was mapped
+        /// is set up without failing.
+        /// </summary>
+        [Fact]
+        public void ContactEntryWithoutMappedCallRecordIsSetUp()
+        {
+            var doc = new CPDocument(ProductFamily.DMR, "01.02.03");
+            var contacts = new CPBlockType(new BlockLayout { Name = "DIGITAL_UCL_LIST_TYPE" }, 1) { Name = "DIGITAL_UCL_LIST_TYPE", FullName = "DIGITAL_UCL_LIST_TYPE" };
+            doc["DIGITAL_UCL_LIST_TYPE"] = contacts;
+            ICPRecord list = contacts.AppendOneDefaultRecord();
+            list.DefaultListEntry["DU_CALLALIAS"] = new CPStringField { FieldName = "DU_CALLALIAS" };
+            ICPListEntry entry = list.AppendOneDefaultListEntry();
+
+            Assert.Null(Record.Exception(() => BLRecordSetupFromCPListEntry.BLRelationshipSetupForCPListEntry_DigitalUCL(entry, new List<IRecord>())));
+        }
+
+        /// <summary>
         /// A site selection site resolved while no DMR3 site has been mapped into the codeplug
         /// document maps to nothing.
         /// </summary>

@@ -43,9 +43,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
             ICPStringField cpsStrField = (cpListEntry[AliasFieldName] as ICPStringField);
 
             // The contact name is written on the record that owns the set holding the matched
-            // record, not on that record itself.
-            IStrField StrField = (ucl_cpsRec.Parent.Parent as IRecord)["ContactName"] as IStrField;
-            StrField.Value = cpsStrField.Value;
+            // record, not on that record itself; with no such record nothing is changed.
+            if (ucl_cpsRec != null)
+            {
+                IStrField StrField = (ucl_cpsRec.Parent.Parent as IRecord)["ContactName"] as IStrField;
+                StrField.Value = cpsStrField.Value;
+            }
         }
         [BLRelationshipClassifier("TRK_PER_AG_TG_FS_LIST_TYPE", false, ProductFamily.ConventionalTrunking, "")]
         public static void BLRelationshipSetupForCPListEntry_TrkPerTG(ICPListEntry cpListEntry, List<IRecord> blRecords)

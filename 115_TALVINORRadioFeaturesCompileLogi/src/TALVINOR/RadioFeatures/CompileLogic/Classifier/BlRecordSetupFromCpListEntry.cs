@@ -44,9 +44,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
             var firstRecord = blRecords.FirstOrDefault(rec => SetName == rec.Parent.Name);
             ICPStringField aField = cpListEntry[fldUCLName] as ICPStringField;
             // The alias is written to the grandparent record of the first matching BL record, not
-            // to the matching record itself. If no record belongs to the set, firstRecord is null
-            // and this line throws.
-            firstRecord.Parent.Parent.Cast<IRecord>()["ContactName"].Cast<IStrField>().Value = aField.Value;
+            // to the matching record itself. If no record belongs to the set, nothing is changed.
+            if (firstRecord != null)
+            {
+                firstRecord.Parent.Parent.Cast<IRecord>()["ContactName"].Cast<IStrField>().Value = aField.Value;
+            }
         }
         #endregion
 
