@@ -92,6 +92,45 @@ namespace Tests
         }
 
         /// <summary>
+        /// A DMR3 site list entry mapped to a site selection site but to no record of the sites set
+        /// still fills the site selection site.
+        /// </summary>
+        [Fact]
+        public void SiteEntryWithoutMappedSiteRecordFillsTheSiteSelection()
+        {
+            var doc = new CPDocument(ProductFamily.DMR, "01.02.03");
+            var plans = new CPBlockType(new BlockLayout { Name = "DMR3_FLEXIBLE_CHANNEL_LIST_TYPE" }, 1) { Name = "DMR3_FLEXIBLE_CHANNEL_LIST_TYPE", FullName = "DMR3_FLEXIBLE_CHANNEL_LIST_TYPE" };
+            doc["DMR3_FLEXIBLE_CHANNEL_LIST_TYPE"] = plans;
+            plans.DefaultRecord["FLXCHANPLANLISTDLH_LIST_ALIAS"] = new CPObjectField { FieldName = "FLXCHANPLANLISTDLH_LIST_ALIAS" };
+            plans.AppendOneDefaultRecord()["FLXCHANPLANLISTDLH_LIST_ALIAS"].CPValue = "Plan1";
+            var siteLists = new CPBlockType(new BlockLayout { Name = "DMR3_SITE_LIST_TYPE" }, 1) { Name = "DMR3_SITE_LIST_TYPE", FullName = "DMR3_SITE_LIST_TYPE" };
+            doc["DMR3_SITE_LIST_TYPE"] = siteLists;
+            ICPRecord siteList = siteLists.AppendOneDefaultRecord();
+            siteList.DefaultListEntry["SLIST_SITEID"] = new CPObjectField { FieldName = "SLIST_SITEID" };
+            siteList.DefaultListEntry["SLIST_SITE_ALIAS"] = new CPObjectField { FieldName = "SLIST_SITE_ALIAS" };
+            ICPListEntry entry = siteList.AppendOneDefaultListEntry();
+            entry["SLIST_SITEID"].CPValue = 5;
+            entry["SLIST_SITE_ALIAS"].CPValue = "Site5";
+
+            var factory = new DocumentFactory();
+            var blDoc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.DMR);
+            blDoc.IsTestMode = true;
+            factory.BeginConstructDocument(blDoc);
+            var sites = new BLRecSet("DMR3SiteSelectionSites", 0, 1) { ResideProductFamily = ProductFamily.DMR };
+            blDoc.Root.AddChild(sites);
+            sites.AddChild(new BLIntegerField { Name = "DSS_SITEID", ResideProductFamily = ProductFamily.DMR });
+            sites.AddChild(new BLBoolField { Name = "DSS_ISSELECTED", ResideProductFamily = ProductFamily.DMR });
+            sites.AddChild(new BLStringField { Name = "DSS_SITENAME", ResideProductFamily = ProductFamily.DMR });
+            sites.AddChild(new BLStringField { Name = "DSS_CPLANNAME", ResideProductFamily = ProductFamily.DMR });
+            sites.AddChild(new BLRefField { Name = "DSS_SITE", ResideProductFamily = ProductFamily.DMR });
+            sites.AppendRecordsWoChildSet(1);
+
+            BLRecordSetupFromCPListEntry.BLRelationshipSetupForCPListEntry_Dmr3Site(entry, new List<IRecord> { sites[0] });
+
+            Assert.Equal("Site5", sites[0]["DSS_SITENAME"].CPValue);
+        }
+
+        /// <summary>
         /// A site selection site resolved while no DMR3 site has been mapped into the codeplug
         /// document maps to nothing.
         /// </summary>

@@ -85,7 +85,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
             if (dss_cpsRec != null)
             {
                 IRecord dssSet = blRecords.FirstOrDefault(rec => "DMR3Sites" == rec.Parent.Name);
-                _ = dssSet.Parent.GetRecSetFromSelf("DMR3ChannelPlanList")[0];
+                _ = dssSet?.Parent.GetRecSetFromSelf("DMR3ChannelPlanList")[0];
 
                 dss_cpsRec["DSS_SITEID"].CPValue = cpListEntry["SLIST_SITEID"].CPValue;
                 // Every site taken from the site list is marked as selected.
@@ -94,7 +94,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
                 // The channel plan name always comes from the first flexible channel list in the
                 // document, whatever the site.
                 dss_cpsRec["DSS_CPLANNAME"].CPValue = (cpDocument["DMR3_FLEXIBLE_CHANNEL_LIST_TYPE"][0] as ICPRepeatableItem<ICPField>)["FLXCHANPLANLISTDLH_LIST_ALIAS"].CPValue;
-                (dss_cpsRec["DSS_SITE"] as IRefField).Value = dssSet.UUID;
+                // With no record from the sites set the site reference is left unset.
+                if (dssSet != null)
+                {
+                    (dss_cpsRec["DSS_SITE"] as IRefField).Value = dssSet.UUID;
+                }
             }
         }
         /// <summary>

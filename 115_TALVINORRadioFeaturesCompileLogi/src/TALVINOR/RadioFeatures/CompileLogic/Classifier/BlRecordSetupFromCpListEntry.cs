@@ -80,8 +80,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
                 // document. An empty flexible channel list makes the indexer fail.
                 sitelist[Const.DMR3SitesSelectionsExtend.DMR3PREFSELSITE_SITEPLANNAME].CPValue = ((ICPListEntry)((ICPRepeatableItem<ICPBlockType>)cpDocument[ItemClassConstants.DMR3_FLEXIBLE_CHANNEL_LIST_TYPE])[0])["FLXCHANPLANLISTDLH_LIST_ALIAS"].CPValue;
                 // The site reference points at the first record from the sites set. When blRecords
-                // has none, site is null and this line throws.
-                sitelist[Const.DMR3SitesSelectionsExtend.DMR3PREFSELSITE_SITE].Cast<IRefField>().Value = site.UUID;
+                // has none, the reference is left unset.
+                if (site != null)
+                {
+                    sitelist[Const.DMR3SitesSelectionsExtend.DMR3PREFSELSITE_SITE].Cast<IRefField>().Value = site.UUID;
+                }
             }
         }
 
