@@ -9,7 +9,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.ConventionalPers
     /// <summary>
     /// CP_SQCHSET converter
     /// </summary>
-    [BLValueConverter(BlElementsConst.BlCPName.CONVNET_PERSONALITY_DB_NAME, BlElementsConst.CP_SQCHSET.ElementName, ProductFamily.APX_4000Q | ProductFamily.ION)]
+    [BLValueConverter(BlElementsConst.BlCPName.CONVNET_PERSONALITY_DB_NAME, BlElementsConst.CP_SQCHSET.ElementName, ProductFamily.APX_4000Q | ProductFamily.ION | ProductFamily.APX_6500)]
     [BLValueConverter(BlElementsConst.BlCPName.CONVNET_PERSONALITY_DB_NAME, BlElementsConst.CP_REPEATERSQUELCHSETTING.ElementName, ProductFamily.EMERALD_DEVICES)]
     public class CpSqchsetConverter : AbstractBLValueConverter
     {
