@@ -39,7 +39,8 @@ namespace TALVINOR.RadioFeatures.Utility {
         /// <summary>
         /// Names 116's constraints test call types against whose values no file shows: each takes
         /// the next free bit in order (they outnumber the free bits of an int, hence the long
-        /// underlying type). GetDigitalOrCapacityPlusCallType never sets these bits.
+        /// underlying type). GetDigitalOrCapacityPlusCallType never sets these bits. The two masks
+        /// CapMaxCompatibleType and ChannelUnAware are no such names: see there.
         /// </summary>
         AnalogueCall = 0x1000L,
         InvalidRoutingGroup = 0x2000L,
@@ -71,8 +72,10 @@ namespace TALVINOR.RadioFeatures.Utility {
         CPGroupCallRepeater = 0x8000000000L,
         CPGroupCallTX = 0x10000000000L,
         CPGroupCallTXRX = 0x20000000000L,
-        CapMaxCompatibleType = 0x40000000000L,
-        ChannelUnAware = 0x80000000000L,
+        // The masks of ConventionalPersonality_External's contact rule: CapMax channels take
+        // Private, Group, AllSys, BroadCast, Site_All_Call and Multi_Site_Call, others the first four.
+        CapMaxCompatibleType = 0x0E07,
+        ChannelUnAware = 0x0207,
         NotPublicOrAnalogCall = 0x100000000000L,
     }
 
