@@ -119,6 +119,32 @@ namespace Tests
             Assert.True(Mandown.MandownProfile_Editable(record["CP_MANDOWNPROFILEITEM"]));
         }
 
+        /// <summary>
+        /// On a Capacity Plus channel a contact is checked by its Capacity Plus call, so one whose
+        /// only call is a Capacity Plus group call is valid.
+        /// </summary>
+        [Fact]
+        public void AContactOnACapacityPlusChannelIsCheckedByItsCapacityPlusCall()
+        {
+            var channel = ConventionalPersonalityRecord(
+                new BLListField { Name = "CP_PERSTYPE", Default = "CAPPLUSSYSCONV" },
+                new BLRefField { Name = "CP_UKPPERS" });
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
+            factory.BeginConstructDocument(doc);
+            var contacts = new BLRecSet("PCRContacts", 0, 8) { ResideProductFamily = ProductFamily.PCR };
+            doc.Root.AddChild(contacts);
+            contacts.AddChild(new BLRecSet("DigitalCalls", 0, 1) { ResideProductFamily = ProductFamily.PCR });
+            var calls = new BLRecSet("CapacityPlusCalls", 0, 1) { ResideProductFamily = ProductFamily.PCR, DefaultNum = 1 };
+            contacts.AddChild(calls);
+            calls.AddChild(new BLListField { Name = "CAPPLUSUCL_CALLTYPE", Default = "CAPPLUSGRPCALL", ResideProductFamily = ProductFamily.PCR });
+            calls.AddChild(new BLListField { Name = "CAPPLUSUCL_ROUTETYPE", Default = "REGULAR", ResideProductFamily = ProductFamily.PCR });
+            contacts.AppendRecordsWiChildSet(1);
+            factory.BeginEditDocument(doc);
+
+            Assert.True(TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External.Contact.ContactName_ValidRecord(channel["CP_UKPPERS"], contacts[0]));
+        }
+
         private static IRecord ConventionalPersonalityRecord(params BLNode[] fields)
         {
             ConstraintMapManager.Instance.RFHandlerFactory = new TalvinorRFHandlerFactory();

@@ -59,13 +59,13 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External
 
             var field = self.Cast<IField>();
             string refSetName = null;
-            // ChannelTypes.All is tested first, so a channel matching both uses the digital call
-            // list, not the Capacity Plus list.
-            if (field.IsInChannel(ChannelTypes.All))
+            // Digital and CapMax channels use the digital call list, both Capacity Plus types the
+            // Capacity Plus list.
+            if (field.IsInChannel(ChannelTypes.P25_Phase1_Conv))
             {
                 refSetName = DigitalCallsModel.DigitalCalls;
             }
-            else if (field.IsInChannel(ChannelTypes.CapPlus))
+            else if (field.IsInChannel(ChannelTypes.PlusConventional))
             {
                 refSetName = SettingsModel.CapacityPlusCalls;
             }
