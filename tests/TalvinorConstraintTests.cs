@@ -145,6 +145,27 @@ namespace Tests
             Assert.True(TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External.Contact.ContactName_ValidRecord(channel["CP_UKPPERS"], contacts[0]));
         }
 
+        /// <summary>
+        /// On a receive-only channel that holds the prepended placeholder, a transmit signaling
+        /// system is refused by both rules that check the new value.
+        /// </summary>
+        [Fact]
+        public void AReceiveOnlyChannelRefusesATransmitSignalingSystem()
+        {
+            var record = ConventionalPersonalityRecord(
+                new BLBoolField { Name = "CP_RXONLYEN", Default = true },
+                new BLRefField
+                {
+                    Name = "CP_TXSIGSYSIT",
+                    Default = "NULL",
+                    PrependKeyValueList = new List<KeyValuePair<int, ValueChoiceInfo>> { new KeyValuePair<int, ValueChoiceInfo>(0, new ValueChoiceInfo { Name = "NULL", Visibility = true }) }
+                });
+            const string system = "0d9f5b3e-8c1a-4f7e-9a2b-6c3d4e5f6a7b";
+
+            Assert.False(Signaling.SignalingSystem_precheck(record["CP_TXSIGSYSIT"], system));
+            Assert.False(ConventionalPersonality_Internal.SignalingSystem_precheck(record["CP_TXSIGSYSIT"], system));
+        }
+
         private static IRecord ConventionalPersonalityRecord(params BLNode[] fields)
         {
             ConstraintMapManager.Instance.RFHandlerFactory = new TalvinorRFHandlerFactory();

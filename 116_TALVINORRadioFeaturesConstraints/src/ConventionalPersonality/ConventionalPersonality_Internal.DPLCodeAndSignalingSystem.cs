@@ -516,7 +516,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality
             var refField = self as IRefField;
             // A prepended value is still accepted on a receive-only channel, so a reset to the
             // prepended default is not refused. Any other value raises a warning and is rejected.
-            if (isRXOnly && !refField.IsValuePrepend)
+            if (isRXOnly && !refField.PrependKeys.Contains(value))
             {
                 self.PostVolatileMessage(MessageLevel.Warning, CPSErrorCodes.ERR_10387_Unable_TO_Edit_TXSignaling_System_RXOnly);
                 return false;

@@ -106,7 +106,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
             // Receive-only channels may only hold the prepended placeholder, so this blocks a real
             // transmit system or the second listed field from being set.
-            if (self.IsRxOnly() && !self.Cast<IRefField>().IsValuePrepend)
+            if (self.Parent.IsRxOnly() && !self.Cast<IRefField>().PrependKeys.Contains(value))
             {
                 self.PostVolatileMessage(MessageLevel.RuleError, CPSErrorCodes.TXSignalingRXOnlyErr);
                 return false;
