@@ -237,5 +237,30 @@ namespace Tests
 
             Assert.False(TALVINOR.RadioFeatures.Constraints.SiteAnnouncement.SiteAnnouncementInternal.AnnouncementSites_Valid(announcements[0]));
         }
+
+        /// <summary>
+        /// A Zambezi image on a Zambezi FK radio passes both welcome bitmap rules.
+        /// </summary>
+        [Fact]
+        public void AZambeziWelcomeBitmapOnAZambeziFkRadioIsValid()
+        {
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
+            factory.BeginConstructDocument(doc);
+            var configs = new BLRecSet("Configs", 0, 1) { ResideProductFamily = ProductFamily.PCR };
+            doc.Root.AddChild(configs);
+            var model = new BLRecSet("VirtualRadioModel", 0, 1) { ResideProductFamily = ProductFamily.PCR, DefaultNum = 1 };
+            configs.AddChild(model);
+            model.AddChild(new BLListField { Name = "ModelType", Default = "ZAMBEZIFK", ResideProductFamily = ProductFamily.PCR });
+            var bitmaps = new BLRecSet("WelcomeBitmap", 0, 1) { ResideProductFamily = ProductFamily.PCR, DefaultNum = 1 };
+            configs.AddChild(bitmaps);
+            bitmaps.AddChild(new BLListField { Name = "ImageModel", Default = "ZAMBEZI", ResideProductFamily = ProductFamily.PCR });
+            bitmaps.AddChild(new BLStringField { Name = "WelcomeBitmapContent", ResideProductFamily = ProductFamily.PCR });
+            var bitmap = ((BLRecSet)configs.AppendRecordWiChildSet().GetChild("WelcomeBitmap"))[0];
+            factory.BeginEditDocument(doc);
+
+            Assert.True(TALVINOR.RadioFeatures.Constraints.WelcomeBitmap.WelcomeBitmapExternal.WelcomeBitmapContent_Valid(bitmap["WelcomeBitmapContent"]));
+            Assert.True(TALVINOR.RadioFeatures.Constraints.WelcomeBitmap.WelcomeBitmap_External.WelcomeBitmapContent_Valid(bitmap["WelcomeBitmapContent"]));
+        }
     }
 }

@@ -45,11 +45,12 @@ namespace TALVINOR.RadioFeatures.Constraints.WelcomeBitmap
 			}
 
             // Is the model belize FK compatible?
-            if (DeviceRelatedUtil.IsBelizeFK(virtualRadioModelRec) || DeviceRelatedUtil.IsBelizeLKRefresh(virtualRadioModelRec))
+            if (DeviceRelatedUtil.IsBelizeFK(virtualRadioModelRec) || DeviceRelatedUtil.IsBelizeLKRefresh(virtualRadioModelRec)
+                || DeviceRelatedUtil.IsMackenzie(virtualRadioModelRec) || DeviceRelatedUtil.IsZambeziFK(virtualRadioModelRec))
             {
-                // FK and LK refresh models share the BELIZE key, while LK legacy below needs
-                // BELIZELK instead.
-                if (welcomBitmapModelTypeNode.Value == ImageModel_Lov.BELIZE.Key)
+                // FK, LK refresh, Mackenzie and Zambezi FK models share the BELIZE and ZAMBEZI
+                // keys, while LK legacy below needs BELIZELK instead.
+                if (welcomBitmapModelTypeNode.Value == ImageModel_Lov.BELIZE.Key || welcomBitmapModelTypeNode.Value == ImageModel_Lov.ZAMBEZI.Key)
                 {
                     return true;
                 }
@@ -70,6 +71,16 @@ namespace TALVINOR.RadioFeatures.Constraints.WelcomeBitmap
 			if (DeviceRelatedUtil.IsMalta(virtualRadioModelRec))
 			{
 				if (welcomBitmapModelTypeNode.Value == ImageModel_Lov.MALTA.Key)
+				{
+					return true;
+				}
+				self.SendInvalidError(CPSErrorCodes.IDS_PCR_INFO_WELCOME_BITMAPWITHALIVALUEORIGINALVALUEISNOT_ID);
+				return false;
+			}
+
+			if (DeviceRelatedUtil.IsRajangFK(virtualRadioModelRec))
+			{
+				if (welcomBitmapModelTypeNode.Value == ImageModel_Lov.RAJANGFK.Key)
 				{
 					return true;
 				}
