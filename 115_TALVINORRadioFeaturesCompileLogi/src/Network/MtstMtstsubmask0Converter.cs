@@ -4,7 +4,7 @@ using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace TALVINOR.RadioFeatures.CompileLogic.BLValueConverters.Network
 {
-	[BLValueConverter("Network", "MTST_MTSTSUBMASK0", ProductFamily.MtstMchrd)]
+	[BLValueConverter("Network", "MTST_MTSTSUBMASK0", ProductFamily.MtstMchrd | ProductFamily.PCR)]
     public class MtstMtstsubmask0Converter : ConcatwithPackonlyconverter<IIntegerField>
     {
         /// <summary>
