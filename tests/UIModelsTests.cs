@@ -169,5 +169,19 @@ namespace Tests
             Assert.Empty(context.SystemKeysByType);
             Assert.Null(context.SelectSystemKeyData);
         }
+
+        [Fact]
+        public void TheLowerDigitalFirmwareVersionIsListedFirst()
+        {
+            var firmwares = new List<Firmware>
+            {
+                new Firmware(new TELTERAFirmwareSummary { PackageVersion = "R18.82.36" }),
+                new Firmware(new TELTERAFirmwareSummary { PackageVersion = "H18.80.36" }),
+            };
+
+            firmwares.Sort(Firmware.CompareFirmwaresIncludingBundles);
+
+            Assert.Equal(new[] { "H18.80.36", "R18.82.36" }, firmwares.Select(f => f.Version));
+        }
     }
 }

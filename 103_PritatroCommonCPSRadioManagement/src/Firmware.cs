@@ -113,11 +113,11 @@ namespace Pritatro.CommonCPS.RadioManagement.UIModels
                 // Thus we sort by digital version number first:
                 if (string.Compare(compareX.DigitalVersionNumber, compareY.DigitalVersionNumber, StringComparison.Ordinal) > 0)
                 {
-                    result = -1;
+                    result = 1;
                 }
                 else if (string.Compare(compareX.DigitalVersionNumber, compareY.DigitalVersionNumber, StringComparison.Ordinal) < 0)
                 {
-                    result = 1;
+                    result = -1;
                 }
                 else if (string.Equals(compareX.DigitalVersionNumber, compareY.DigitalVersionNumber, StringComparison.Ordinal))
                 {
