@@ -147,13 +147,14 @@ namespace Tests
 
         /// <summary>
         /// On a receive-only channel that holds the prepended placeholder, a transmit signaling
-        /// system is refused by both rules that check the new value.
+        /// system is refused by both rules that check the new value, and Lone Worker is locked.
         /// </summary>
         [Fact]
         public void AReceiveOnlyChannelRefusesATransmitSignalingSystem()
         {
             var record = ConventionalPersonalityRecord(
                 new BLBoolField { Name = "CP_RXONLYEN", Default = true },
+                new BLBoolField { Name = "CP_LONEWORKEN" },
                 new BLRefField
                 {
                     Name = "CP_TXSIGSYSIT",
@@ -164,6 +165,7 @@ namespace Tests
 
             Assert.False(Signaling.SignalingSystem_precheck(record["CP_TXSIGSYSIT"], system));
             Assert.False(ConventionalPersonality_Internal.SignalingSystem_precheck(record["CP_TXSIGSYSIT"], system));
+            Assert.False(LoneWorker.LoneWorker_Editable(record["CP_LONEWORKEN"]));
         }
 
         private static IRecord ConventionalPersonalityRecord(params BLNode[] fields)

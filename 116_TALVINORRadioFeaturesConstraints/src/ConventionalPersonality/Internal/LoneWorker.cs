@@ -28,7 +28,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         public static bool LoneWorker_Editable(INode self)
         {
             // Receive-only channels never allow Lone Worker, whatever the channel type.
-            if (self.IsRxOnly()) return false;
+            if (self.Parent.IsRxOnly()) return false;
 
             var field = self.Cast<IField>();
             // Five-tone channels skip the signaling check and stay editable.

@@ -90,7 +90,7 @@ namespace TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.Internal
         {
 			// A receive-only channel is checked first, so it always gets false even when the mode
 			// is not enhanced.
-			if (self.IsRxOnly())
+			if (self.Parent.IsRxOnly())
 			{
 				self.Cast<IBoolField>().Value = false;
 			}
