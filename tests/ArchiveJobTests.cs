@@ -231,6 +231,24 @@ namespace Tests
         }
 
         /// <summary>
+        /// Import a contact set file that names a new contact twice with another new one between:
+        /// the repeated row is written over the contact it names, not over the one added before it.
+        /// </summary>
+        [Fact]
+        public void ARepeatedNewContactsRowGoesToThatContact()
+        {
+            UiConfiguration opened = Open(RadioWith(NewConfiguration()));
+            SetCategory contacts = opened.TopSetCategories.First(c => c.Name == "PCRContacts");
+            var events = ServiceLocator.Current.GetInstance<IEventAggregator>();
+            InteractionFactory.CreateInstance(events);
+            string file = Path.Combine(Path.GetTempPath(), "Unit7-repeated.csv");
+            File.WriteAllText(file, "ContactName,DigitalCalls-DU_CALLLSTID\r\nName,Call ID\r\nCarol,5\r\nDave,6\r\nCarol,7\r\n");
+
+            Assert.NotNull(new ContactImport(events, file).Run(contacts));
+            Assert.Equal(new[] { 7, 6 }, new[] { CallId(opened.BLDocument, 1).Value, CallId(opened.BLDocument, 2).Value });
+        }
+
+        /// <summary>
         /// Import a set from CSV (the editor's contact import, which runs on WPF's dispatcher): the
         /// contact schema's parser reports a file without the contacts' identifying column, a row
         /// without a name and a row longer than the headings under the kinds the import's check

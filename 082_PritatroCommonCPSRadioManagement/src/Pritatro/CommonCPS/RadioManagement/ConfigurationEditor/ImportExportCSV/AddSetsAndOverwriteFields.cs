@@ -40,7 +40,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.ImportExportCSV
             }
 
             int setsCount = SetsToAdd.Count;
-            var duplicatedTopLevelSetNames = new List<string>();
+            var duplicatedTopLevelSetNames = new Dictionary<string, Set>();
             for (int i = 0; i < setsCount; i++)
             {
                 var (setCategory, csvRecordToAdd) = SetsToAdd[i];
@@ -63,10 +63,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.ImportExportCSV
                 var weakTypeValue = ImportExportUtility.GetWeakTypeFieldFromCSV(setCategory, csvRecordToAdd)?.Value;
 
                 // A top-level name seen earlier in this run is not added again. The row is applied
-                // to the last set in the category, with an optional rename first.
-                if (setCategory.IsTopSet && duplicatedTopLevelSetNames.Contains(primarySetName))
+                // to the set added for that name, with an optional rename first.
+                if (setCategory.IsTopSet && duplicatedTopLevelSetNames.TryGetValue(primarySetName, out var duplicatedSet))
                 {
-                    OverwriteFieldsInNewDuplicatedSet(setCategory, csvRecordToAdd, setProgressRateInfo, importStatusContext);
+                    OverwriteFieldsInNewDuplicatedSet(setCategory, csvRecordToAdd, setProgressRateInfo, importStatusContext, duplicatedSet);
                     ((IProgressReportingGuiCommand)ImportFileToSetCommand).ReportProgressFinishCurrentStep(ProgressRateInfo);
                     continue;
                 }
@@ -79,7 +79,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.ImportExportCSV
                 {
                     if (setCategory.IsTopSet)
                     {
-                        duplicatedTopLevelSetNames.Add(primarySetName);
+                        duplicatedTopLevelSetNames.Add(primarySetName, setCategory.Sets.Last());
                     }
                     OverwriteFieldsInAddedSet(setCategory, csvRecordToAdd, setProgressRateInfo, importStatusContext);
                 }
@@ -114,9 +114,10 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.ImportExportCSV
         private void OverwriteFieldsInAddedSet(SetCategory setCategory,
             CsvField csvRecordToAdd,
             IProgressRateInfo progressRateInfo,
-            PasteContext importStatusContext)
+            PasteContext importStatusContext,
+            Set set = null)
         {
-            var set = setCategory.Sets.Last();
+            set = set ?? setCategory.Sets.Last();
             if (ImportFileToSetCommand != null)
             {
                 var tempImportCsvToSetContext = ImportFileToSetCommand.GenerateImportCSVToSetContext(setCategory, set, csvRecordToAdd, importStatusContext);
@@ -128,7 +129,8 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.ImportExportCSV
         private void OverwriteFieldsInNewDuplicatedSet(SetCategory setCategory,
             CsvField csvRecordToAdd,
             IProgressRateInfo progressRateInfo,
-            PasteContext importStatusContext)
+            PasteContext importStatusContext,
+            Set set)
         {
             if (csvRecordToAdd.IsRename && csvRecordToAdd.Fields != null)
             {
@@ -141,7 +143,7 @@ namespace Pritatro.CommonCPS.RadioManagement.ConfigurationEditor.ImportExportCSV
                 }
             }
 
-            OverwriteFieldsInAddedSet(setCategory, csvRecordToAdd, progressRateInfo, importStatusContext);
+            OverwriteFieldsInAddedSet(setCategory, csvRecordToAdd, progressRateInfo, importStatusContext, set);
         }
 
         private bool IsSupressNotification(int currentIterationIndex, int totalIterationCount)
