@@ -13,8 +13,8 @@ using LegacyCommonErrorCode = Pritatro.Common.LegacyCustomException.CommonErrorC
 namespace Pritatro.CommonCPS.RadioManagement.Command
 {
     /// <summary>
-    /// Commits a field edit made on a top-level set; it returns false for teleport sets, non-top
-    /// categories and unknown fields.
+    /// Commits a field edit made on a top-level set; it returns false for non-top categories and
+    /// unknown fields.
     /// </summary>
     internal class EditSetColumnCommand : CommandBase
     {
@@ -33,13 +33,6 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             if (paras.Length >= 3)
             {
                 bool.TryParse(paras[2].ToString(), out rename);
-            }
-
-            if (set.TelePortMode)
-            {
-                // Returns early for teleport-mode sets, so the teleport save branch below is never
-                // reached.
-                return false;
             }
 
             var setCategory = set.Parent as SetCategory;
