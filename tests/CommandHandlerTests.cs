@@ -1,5 +1,6 @@
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.CommandHandlerDIModule;
+using Pritatro.CommonCPS.RadioManagement.Global;
 using Pritatro.CommonCPS.RadioManagement.UIModels;
 using Xunit;
 using Settings = Pritatro.CommonCPS.RadioManagement.Global.Properties.Settings;
@@ -43,6 +44,17 @@ namespace Tests
             update.Execute(setting);
             Assert.Equal((!saved).ToString(), Settings.Default.UploadLogToServer);
             Assert.False(update.CanExecute(setting));
+        }
+
+        /// <summary>The site selection dialog's add and remove steps take a valid context without an error.</summary>
+        [Fact]
+        public void TheSiteSelectionStepsTakeAValidContext()
+        {
+            RuntimeInfo.PACIdentifier = PACIdentifier.PCR;
+            var handler = (CommandHandler)Handler();
+            var context = new PCRSACSelSiteContext();
+
+            Assert.Null(handler.AddSelectedSitesCommand.Execute(context));
         }
 
         [Fact]

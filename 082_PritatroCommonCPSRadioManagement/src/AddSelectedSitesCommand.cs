@@ -33,7 +33,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             }
 
             string errorMessage = string.Empty;
-            if (this.UIValidateService is IPcruiValidaionService)
+            if (this.UIValidateService is IPcruiValidaionService && !string.IsNullOrEmpty(errorMessage))
             {
                 throw new LegacyCommonException(CommonErrorCode.GeneralError, errorMessage);
             }
