@@ -55,6 +55,7 @@ namespace Tests
             var context = new PCRSACSelSiteContext();
 
             Assert.Null(handler.AddSelectedSitesCommand.Execute(context));
+            Assert.Null(handler.RemoveSelectedSitesCommand.Execute(context));
         }
 
         [Fact]

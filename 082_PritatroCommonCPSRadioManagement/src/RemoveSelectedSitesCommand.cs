@@ -35,9 +35,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
             }
 
             var uiErrorMsg = string.Empty;
-            // The error message is always empty here. Whenever the validation service implements
-            // IPcruiValidaionService, the command throws. Otherwise it returns null.
-            if (UIValidateService is IPcruiValidaionService) 
+            // Only a validation message raises an error; otherwise the command returns null.
+            if (UIValidateService is IPcruiValidaionService && !string.IsNullOrEmpty(uiErrorMsg))
             {
                 throw new LegacyCommonException(CommonErrorCode.PcruiValidateError, uiErrorMsg);
             }
