@@ -421,7 +421,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                 // Both values are written by the worker and read here only after it has signalled.
                 using (var resetEvent = new AutoResetEvent(false))
                 {
-                    newConfigurationID = Guid.Empty;
+                    newConfigurationID = (Guid)uiConfiguration.ID;
                     isConfigurationValidToApply = true;
 
                     progressContext = new ProgressContext
@@ -495,8 +495,8 @@ namespace Pritatro.CommonCPS.RadioManagement.Command
                         resetEvent.WaitOne(); // block the thread here to wait for the background thread exit
                     }
 
-                    // When the configuration was not loaded by a radio, newConfigurationID stays
-                    // Guid.Empty and the summary is looked up with that value.
+                    // When the configuration was not loaded by a radio, or the save failed,
+                    // newConfigurationID stays the configuration's own ID.
                     var commonContext = ModelConverter.ToUiModel(ServerAccessor.GetInstance().GetConfigurationSummaryById(newConfigurationID));
 
                     if (!isConfigurationValidToApply)
