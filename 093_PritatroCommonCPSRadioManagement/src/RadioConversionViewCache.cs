@@ -101,7 +101,8 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService
             else
             {
                 var filteredItems = items.Where(rc => rc.CurentGroupID == _groupId).ToList();
-                NotifyModifyItems(filteredItems);
+                // Modify-or-add, so a radio moved into this group is added as an inserted one is.
+                NotifyModifyOrAddItems(filteredItems);
 
                 // An updated radio whose group no longer matches is removed from this view, so
                 // moving a radio to another group drops it from the list.
