@@ -119,6 +119,55 @@ namespace Tests
             Assert.True(Mandown.MandownProfile_Editable(record["CP_MANDOWNPROFILEITEM"]));
         }
 
+        /// <summary>
+        /// On a Capacity Plus channel a contact is checked by its Capacity Plus call, so one whose
+        /// only call is a Capacity Plus group call is valid.
+        /// </summary>
+        [Fact]
+        public void AContactOnACapacityPlusChannelIsCheckedByItsCapacityPlusCall()
+        {
+            var channel = ConventionalPersonalityRecord(
+                new BLListField { Name = "CP_PERSTYPE", Default = "CAPPLUSSYSCONV" },
+                new BLRefField { Name = "CP_UKPPERS" });
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
+            factory.BeginConstructDocument(doc);
+            var contacts = new BLRecSet("PCRContacts", 0, 8) { ResideProductFamily = ProductFamily.PCR };
+            doc.Root.AddChild(contacts);
+            contacts.AddChild(new BLRecSet("DigitalCalls", 0, 1) { ResideProductFamily = ProductFamily.PCR });
+            var calls = new BLRecSet("CapacityPlusCalls", 0, 1) { ResideProductFamily = ProductFamily.PCR, DefaultNum = 1 };
+            contacts.AddChild(calls);
+            calls.AddChild(new BLListField { Name = "CAPPLUSUCL_CALLTYPE", Default = "CAPPLUSGRPCALL", ResideProductFamily = ProductFamily.PCR });
+            calls.AddChild(new BLListField { Name = "CAPPLUSUCL_ROUTETYPE", Default = "REGULAR", ResideProductFamily = ProductFamily.PCR });
+            contacts.AppendRecordsWiChildSet(1);
+            factory.BeginEditDocument(doc);
+
+            Assert.True(TALVINOR.RadioFeatures.Constraints.ConventionalPersonality.External.Contact.ContactName_ValidRecord(channel["CP_UKPPERS"], contacts[0]));
+        }
+
+        /// <summary>
+        /// On a receive-only channel that holds the prepended placeholder, a transmit signaling
+        /// system is refused by both rules that check the new value, and Lone Worker is locked.
+        /// </summary>
+        [Fact]
+        public void AReceiveOnlyChannelRefusesATransmitSignalingSystem()
+        {
+            var record = ConventionalPersonalityRecord(
+                new BLBoolField { Name = "CP_RXONLYEN", Default = true },
+                new BLBoolField { Name = "CP_LONEWORKEN" },
+                new BLRefField
+                {
+                    Name = "CP_TXSIGSYSIT",
+                    Default = "NULL",
+                    PrependKeyValueList = new List<KeyValuePair<int, ValueChoiceInfo>> { new KeyValuePair<int, ValueChoiceInfo>(0, new ValueChoiceInfo { Name = "NULL", Visibility = true }) }
+                });
+            const string system = "0d9f5b3e-8c1a-4f7e-9a2b-6c3d4e5f6a7b";
+
+            Assert.False(Signaling.SignalingSystem_precheck(record["CP_TXSIGSYSIT"], system));
+            Assert.False(ConventionalPersonality_Internal.SignalingSystem_precheck(record["CP_TXSIGSYSIT"], system));
+            Assert.False(LoneWorker.LoneWorker_Editable(record["CP_LONEWORKEN"]));
+        }
+
         private static IRecord ConventionalPersonalityRecord(params BLNode[] fields)
         {
             ConstraintMapManager.Instance.RFHandlerFactory = new TalvinorRFHandlerFactory();
@@ -189,6 +238,31 @@ namespace Tests
             ((BLRefField)((BLRecSet)announcements[0].GetChild("AnnouncingSites"))[0]["AS_ANN_SITE"]).SetFieldInternalValue(site);
 
             Assert.False(TALVINOR.RadioFeatures.Constraints.SiteAnnouncement.SiteAnnouncementInternal.AnnouncementSites_Valid(announcements[0]));
+        }
+
+        /// <summary>
+        /// A Zambezi image on a Zambezi FK radio passes both welcome bitmap rules.
+        /// </summary>
+        [Fact]
+        public void AZambeziWelcomeBitmapOnAZambeziFkRadioIsValid()
+        {
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.PCR);
+            factory.BeginConstructDocument(doc);
+            var configs = new BLRecSet("Configs", 0, 1) { ResideProductFamily = ProductFamily.PCR };
+            doc.Root.AddChild(configs);
+            var model = new BLRecSet("VirtualRadioModel", 0, 1) { ResideProductFamily = ProductFamily.PCR, DefaultNum = 1 };
+            configs.AddChild(model);
+            model.AddChild(new BLListField { Name = "ModelType", Default = "ZAMBEZIFK", ResideProductFamily = ProductFamily.PCR });
+            var bitmaps = new BLRecSet("WelcomeBitmap", 0, 1) { ResideProductFamily = ProductFamily.PCR, DefaultNum = 1 };
+            configs.AddChild(bitmaps);
+            bitmaps.AddChild(new BLListField { Name = "ImageModel", Default = "ZAMBEZI", ResideProductFamily = ProductFamily.PCR });
+            bitmaps.AddChild(new BLStringField { Name = "WelcomeBitmapContent", ResideProductFamily = ProductFamily.PCR });
+            var bitmap = ((BLRecSet)configs.AppendRecordWiChildSet().GetChild("WelcomeBitmap"))[0];
+            factory.BeginEditDocument(doc);
+
+            Assert.True(TALVINOR.RadioFeatures.Constraints.WelcomeBitmap.WelcomeBitmapExternal.WelcomeBitmapContent_Valid(bitmap["WelcomeBitmapContent"]));
+            Assert.True(TALVINOR.RadioFeatures.Constraints.WelcomeBitmap.WelcomeBitmap_External.WelcomeBitmapContent_Valid(bitmap["WelcomeBitmapContent"]));
         }
     }
 }

@@ -43,9 +43,12 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
             ICPStringField cpsStrField = (cpListEntry[AliasFieldName] as ICPStringField);
 
             // The contact name is written on the record that owns the set holding the matched
-            // record, not on that record itself.
-            IStrField StrField = (ucl_cpsRec.Parent.Parent as IRecord)["ContactName"] as IStrField;
-            StrField.Value = cpsStrField.Value;
+            // record, not on that record itself; with no such record nothing is changed.
+            if (ucl_cpsRec != null)
+            {
+                IStrField StrField = (ucl_cpsRec.Parent.Parent as IRecord)["ContactName"] as IStrField;
+                StrField.Value = cpsStrField.Value;
+            }
         }
         [BLRelationshipClassifier("TRK_PER_AG_TG_FS_LIST_TYPE", false, ProductFamily.ConventionalTrunking, "")]
         public static void BLRelationshipSetupForCPListEntry_TrkPerTG(ICPListEntry cpListEntry, List<IRecord> blRecords)
@@ -82,7 +85,7 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
             if (dss_cpsRec != null)
             {
                 IRecord dssSet = blRecords.FirstOrDefault(rec => "DMR3Sites" == rec.Parent.Name);
-                _ = dssSet.Parent.GetRecSetFromSelf("DMR3ChannelPlanList")[0];
+                _ = dssSet?.Parent.GetRecSetFromSelf("DMR3ChannelPlanList")[0];
 
                 dss_cpsRec["DSS_SITEID"].CPValue = cpListEntry["SLIST_SITEID"].CPValue;
                 // Every site taken from the site list is marked as selected.
@@ -91,7 +94,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
                 // The channel plan name always comes from the first flexible channel list in the
                 // document, whatever the site.
                 dss_cpsRec["DSS_CPLANNAME"].CPValue = (cpDocument["DMR3_FLEXIBLE_CHANNEL_LIST_TYPE"][0] as ICPRepeatableItem<ICPField>)["FLXCHANPLANLISTDLH_LIST_ALIAS"].CPValue;
-                (dss_cpsRec["DSS_SITE"] as IRefField).Value = dssSet.UUID;
+                // With no record from the sites set the site reference is left unset.
+                if (dssSet != null)
+                {
+                    (dss_cpsRec["DSS_SITE"] as IRefField).Value = dssSet.UUID;
+                }
             }
         }
         /// <summary>

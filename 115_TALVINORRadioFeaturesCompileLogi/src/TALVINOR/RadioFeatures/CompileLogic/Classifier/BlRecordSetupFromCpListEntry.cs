@@ -44,9 +44,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
             var firstRecord = blRecords.FirstOrDefault(rec => SetName == rec.Parent.Name);
             ICPStringField aField = cpListEntry[fldUCLName] as ICPStringField;
             // The alias is written to the grandparent record of the first matching BL record, not
-            // to the matching record itself. If no record belongs to the set, firstRecord is null
-            // and this line throws.
-            firstRecord.Parent.Parent.Cast<IRecord>()["ContactName"].Cast<IStrField>().Value = aField.Value;
+            // to the matching record itself. If no record belongs to the set, nothing is changed.
+            if (firstRecord != null)
+            {
+                firstRecord.Parent.Parent.Cast<IRecord>()["ContactName"].Cast<IStrField>().Value = aField.Value;
+            }
         }
         #endregion
 
@@ -78,8 +80,11 @@ namespace TALVINOR.RadioFeatures.CompileLogic.Classifier
                 // document. An empty flexible channel list makes the indexer fail.
                 sitelist[Const.DMR3SitesSelectionsExtend.DMR3PREFSELSITE_SITEPLANNAME].CPValue = ((ICPListEntry)((ICPRepeatableItem<ICPBlockType>)cpDocument[ItemClassConstants.DMR3_FLEXIBLE_CHANNEL_LIST_TYPE])[0])["FLXCHANPLANLISTDLH_LIST_ALIAS"].CPValue;
                 // The site reference points at the first record from the sites set. When blRecords
-                // has none, site is null and this line throws.
-                sitelist[Const.DMR3SitesSelectionsExtend.DMR3PREFSELSITE_SITE].Cast<IRefField>().Value = site.UUID;
+                // has none, the reference is left unset.
+                if (site != null)
+                {
+                    sitelist[Const.DMR3SitesSelectionsExtend.DMR3PREFSELSITE_SITE].Cast<IRefField>().Value = site.UUID;
+                }
             }
         }
 
