@@ -126,11 +126,11 @@ namespace TALVINOR.ModelTiering.Special
 
                     newFieldsMap.Add(this.ReleaseVersion, fields);
                 }
-            }
 
-            // The returned Fields object is shared by every engine for the same release, so the
-            // per-item values computed later are visible to all of them.
-            return newFieldsMap[this.ReleaseVersion];
+                // The returned Fields object is shared by every engine for the same release, so the
+                // per-item values computed later are visible to all of them.
+                return newFieldsMap[this.ReleaseVersion];
+            }
         }
 
         /// <summary>
