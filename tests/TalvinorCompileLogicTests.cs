@@ -50,6 +50,28 @@ namespace Tests
             Assert.Equal(30, Convert.ToInt32(field.CPValue));
         }
 
+        /// <summary>
+        /// The logarithmic float converter has no device value for zero, so packing it fails
+        /// instead of storing a meaningless number.
+        /// </summary>
+        [Fact]
+        public void FloatNumberConverterRefusesToPackZero()
+        {
+            var factory = new DocumentFactory();
+            var doc = (BLDocument)factory.CreateBLDocument(DocMode.Configuration, ProductFamily.R2_5);
+            doc.IsTestMode = true;
+            factory.BeginConstructDocument(doc);
+            var settings = new BLRecSet("GeneralSettings", 0, 1) { ResideProductFamily = ProductFamily.R2_5 };
+            doc.Root.AddChild(settings);
+            var level = new BLDecimalField { Name = "LEVEL", ResideProductFamily = ProductFamily.R2_5, PackUsedProductFamily = ProductFamily.R2_5 };
+            level.SetFieldRange(new[] { new[] { 0m, 10m } }, 0);
+            settings.AddChild(level);
+            level.Default = 0m;
+            settings.AppendRecordsWoChildSet(1);
+
+            Assert.Throws<OverflowException>(() => new BL.Compile.Interface.Converters.FloatNumberConverter(1, 2).Pack(settings[0]["LEVEL"]));
+        }
+
         private class BlockLayout : ILayout
         {
             public string Name { get; set; }

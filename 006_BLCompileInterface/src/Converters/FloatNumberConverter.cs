@@ -38,9 +38,9 @@ namespace BL.Compile.Interface.Converters
             double value = Convert.ToDouble(dlField.Cast<IDecimalField>().Value);
 
             // The device value is logarithmic: with the stored 10 and 100, the value 1 packs as
-            // round(10*log10(100)) = 20. A value of zero or below gives an infinite or NaN result
-            // before the cast.
-            int cp = (int)Math.Round(this._factor1 * Math.Log10(value * this._factor2));
+            // round(10*log10(100)) = 20. A value of zero or below gives an infinite or NaN result,
+            // which the conversion rejects with an OverflowException.
+            int cp = Convert.ToInt32(Math.Round(this._factor1 * Math.Log10(value * this._factor2)));
 
             dlField.CPValue = cp;
         }
