@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autofac;
+using BL.Constructor.Attribute;
 using BL.Constructor.Interface;
 using BL.Constructor.Interface.DataContract;
 using BL.Constructor.ModelTiering;
@@ -117,6 +118,25 @@ namespace Tests
             Assert.Equal("Channels", doc.DocumentName);
             Assert.Equal(stored.ChildNodesList.Cast<Record>().Select(r => r.UUID), channels.Select(r => r.UUID));
             Assert.Equal(new[] { "Repeater", "Simplex" }, channels.Select(r => ((IStrField)r["Comments"]).Value));
+        }
+
+        private class LovFactory : IRFHandlerFactory
+        {
+            public RepositoryManager GetRepositoryManager(PACType pacType) => null;
+            public RepositoryManager GetCommonRepositoryManager() => null;
+            public ConstManager GetConstManager(PACType pacType) => new TestLovs();
+            public ConstManager GetCommonConstManager() => new TestLovs();
+        }
+
+        /// <summary>
+        /// A list's choices are filtered for the release each caller supports, also once the
+        /// product line's lists were cached for another release.
+        /// </summary>
+        [Fact]
+        public void ListChoicesFollowTheCallersRelease()
+        {
+            Assert.Single(ChoiceMapHelper<int>.GetInstance("R2.6.0", new LovFactory()).GetValueChoiceMap(PACType.Wave, "TEST_SQUELCH_Lov"));
+            Assert.Equal(2, ChoiceMapHelper<int>.GetInstance("R2.7.0", new LovFactory()).GetValueChoiceMap(PACType.Wave, "TEST_SQUELCH_Lov").Count);
         }
     }
 }

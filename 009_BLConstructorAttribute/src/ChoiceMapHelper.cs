@@ -10,7 +10,7 @@ namespace BL.Constructor.Attribute
 {
     public class ChoiceMapHelper<T> where T : struct, IConvertible
     {
-        private static readonly Dictionary<PACType, Dictionary<string, List<KeyValuePair<T, ChoiceDesc>>>> _choiceCache = new Dictionary<PACType, Dictionary<string, List<KeyValuePair<T, ChoiceDesc>>>>();
+        private static readonly Dictionary<(PACType, string), Dictionary<string, List<KeyValuePair<T, ChoiceDesc>>>> _choiceCache = new Dictionary<(PACType, string), Dictionary<string, List<KeyValuePair<T, ChoiceDesc>>>>();
         /// <summary>
         /// Static and shared by every instance of the same T; the last GetInstance call sets the
         /// release used for filtering.
@@ -22,8 +22,7 @@ namespace BL.Constructor.Attribute
 
         public static ChoiceMapHelper<T> GetInstance(string supportedMaxReleaseVer, IRFHandlerFactory rfHandlerFactory)
         {
-            // Overwriting these affects filtering only for lists not yet cached; the real-mode
-            // cache keeps whatever release was current when it was filled.
+            // The real-mode cache keeps the lists of each product line and release apart.
             _supportedMaxReleaseVer = supportedMaxReleaseVer;
             _rfHandlerFactory = rfHandlerFactory;
 
@@ -110,7 +109,8 @@ namespace BL.Constructor.Attribute
             // another thread adds a product line; the lock stops two threads from both adding it.
             lock (lockObj)
             {
-                if (!_choiceCache.ContainsKey(curPac))
+                var cacheKey = (curPac, _supportedMaxReleaseVer);
+                if (!_choiceCache.ContainsKey(cacheKey))
                 {
                     var pacSpecLovDictionary = FilterOutNotSupportedChoices(curPac, _rfHandlerFactory.GetConstManager(curPac).LoadLovDic<T>());
                     var commonLovDictionary = FilterOutNotSupportedChoices(curPac, _rfHandlerFactory.GetCommonConstManager().LoadLovDic<T>());
@@ -121,10 +121,10 @@ namespace BL.Constructor.Attribute
                         if (!pacSpecLovDictionary.ContainsKey(dictionatyEntry.Key))
                             pacSpecLovDictionary.Add(dictionatyEntry.Key, dictionatyEntry.Value);
                     }
-                    _choiceCache.Add(curPac, pacSpecLovDictionary);
+                    _choiceCache.Add(cacheKey, pacSpecLovDictionary);
                 }
 
-                loVDic = _choiceCache[curPac];
+                loVDic = _choiceCache[cacheKey];
             }
 
             if (loVDic.ContainsKey(mapChoiceName))
