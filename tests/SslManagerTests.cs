@@ -166,6 +166,31 @@ namespace Tests
         }
 
         [Fact]
+        public void TheNativeListenerTakesAPlainNotificationInReliableMode()
+        {
+            var listener = new NativeTlsServerListener();
+            PacketBase received = null;
+            var done = new ManualResetEventSlim();
+            listener.RegisterIncomingPacketHandler(packet => { received = packet; done.Set(); });
+            listener.StartListner(IPAddress.Loopback, null, SubscriptionType.Reliable);
+            try
+            {
+                using (var client = new TcpClient("127.0.0.1", listener.getPortNumber()))
+                {
+                    var notify = Notify(7, "127.0.0.5", true);
+                    client.GetStream().Write(notify, 0, notify.Length);
+                    Assert.True(done.Wait(TimeSpan.FromSeconds(10)));
+                }
+            }
+            finally
+            {
+                listener.ShutdownServer();
+            }
+
+            Assert.Equal(7, received.DialogID);
+        }
+
+        [Fact]
         public void TheListenerRefusesAServerCertificateTheCaDidNotSign()
         {
             var rogue = Pki.Issue("CN=Rogue PN", Pki.PnKey.Public, DateTime.UtcNow.AddDays(30), Pki.NewKey().Private);

@@ -125,7 +125,7 @@ namespace SSLMangrComp.ConnectionLayer
                             var count = 10000;
                             while (!_stop && count > 0)
                             {
-                                try { count = _sslStream.Read(readBuffer, 0, readBuffer.Length); }
+                                try { count = (_lMode == SubscriptionType.Secure ? _sslStream : (System.IO.Stream)_client.GetStream()).Read(readBuffer, 0, readBuffer.Length); }
                                 catch (Exception) { count = 0; }
 
                                 if (count > 0)
