@@ -227,6 +227,19 @@ namespace Tests
         }
 
         [Fact]
+        public void TheClientKeepsItsCertificateWhenTheFirstIssuerDoesNotMatch()
+        {
+            var own = new X509Certificate2(Pki.OwnCert.GetEncoded());
+            var watcher = Activator.CreateInstance(typeof(LinkManagerWatcher).Assembly.GetType("SSLMangrComp.ConnectionLayer.TLSClientWatcher"));
+
+            object chosen = watcher.GetType().GetMethod("ClientCertificateSelectionCallback").Invoke(watcher,
+                new object[] { null, "127.0.0.1", new X509CertificateCollection { own }, null, new[] { "CN=Other CA", own.Issuer } });
+
+            Assert.Same(own, chosen);
+            Assert.Contains("Test CA", own.Issuer);
+        }
+
+        [Fact]
         public void TheUdpListenerTakesEveryNotification()
         {
             int port;

@@ -168,7 +168,6 @@ namespace SSLMangrComp.ConnectionLayer
 						clientCertificate = cert;
 						break;
 					}
-					cert.Dispose();
 				}
 			}
 			return clientCertificate;
