@@ -64,6 +64,35 @@ namespace Tests
         }
 
         [Fact]
+        public async Task OAuthRequestorRetriesAServerErrorWithAPlainTextBody()
+        {
+            var handler = new UnavailableHandler();
+            var requestor = new OAuthTokenRequestor(new OAuthTokenRequestParams(), "http://127.0.0.1/token", handler);
+
+            Assert.Null(await requestor.GetOAuthTokenAsync());
+            Assert.Equal("Unable to connect to server.", requestor.ErrorMessage);
+            Assert.Equal(3, handler.Posts);
+        }
+
+        /// <summary>A token service that answers every post 503 with a plain text page and no wait.</summary>
+        private sealed class UnavailableHandler : IHttpHandler
+        {
+            public int Posts;
+
+            public Task<HttpResponseMessage> PostAsync(string url, HttpContent content)
+            {
+                Posts++;
+                var response = new HttpResponseMessage(HttpStatusCode.ServiceUnavailable) { Content = new StringContent("Service Unavailable") };
+                response.Headers.RetryAfter = new System.Net.Http.Headers.RetryConditionHeaderValue(TimeSpan.Zero);
+                return Task.FromResult(response);
+            }
+
+            public Task<HttpResponseMessage> DeleteAsync(string url) => throw new NotSupportedException();
+
+            public Task<HttpResponseMessage> GetAsync(string url) => throw new NotSupportedException();
+        }
+
+        [Fact]
         public async Task IdmClientFetchesAClientCredentialsTokenOnceAndCachesIt()
         {
             using (var server = new LocalServer(200, "{\"access_token\":\"tok-2\",\"token_type\":\"bearer\",\"expires_in\":3600}"))

@@ -87,9 +87,9 @@ namespace Pritatro.ExternalServices.OAuth
                     if (this.response != null && this.response.Content != null)
                     {
                         var responseContent = await this.response.Content.ReadAsStringAsync();
-                        if (responseContent != null)
+                        if (responseContent != null && (this.response.IsSuccessStatusCode || this.response.StatusCode == HttpStatusCode.Unauthorized))
                         {
-                            // The reply must be a flat JSON object with string values; nested
+                            // A success or 401 reply must be a flat JSON object with string values; nested
                             // objects or numbers make Deserialize throw, which the general catch
                             // below rethrows.
                             accessTokenRequestResponse = serializer.Deserialize<Dictionary<string, string>>(responseContent);
