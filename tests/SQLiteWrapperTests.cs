@@ -25,6 +25,8 @@ namespace Tests
                     insert.Parameters.Add(new SQLiteParameter("@id", 7));
                     insert.Parameters.Add(new SQLiteParameter("@name", "Zone 7"));
                     Assert.Equal(1, insert.ExecuteNonQuery());
+                    foreach (SQLiteParameter parameter in insert.Parameters)
+                        Assert.StartsWith("@", parameter.ParameterName);
                 }
 
                 using (var connection = new SQLiteConnection("Data Source=" + path))

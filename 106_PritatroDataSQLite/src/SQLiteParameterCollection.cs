@@ -206,12 +206,12 @@ namespace Pritatro.Data.SQLite
         }
 
         /// <summary>
-        /// Enumerates the provider collection directly, so items are provider parameters, not
-        /// wrappers.
+        /// Converts each provider parameter to a new wrapper, as the typed indexers and CopyTo do.
         /// </summary>
         public IEnumerator GetEnumerator()
         {
-            return ((IEnumerable)this.wrapped).GetEnumerator();
+            foreach (System.Data.SQLite.SQLiteParameter parameter in this.wrapped)
+                yield return (SQLiteParameter)parameter;
         }
     }
 }
