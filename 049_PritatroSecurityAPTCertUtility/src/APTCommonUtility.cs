@@ -18,7 +18,7 @@ namespace Pritatro.Security.APTCertUtility
         internal const int AES_BLOCK_SIZE = 128;
         internal const int AES_IV_LENGTH = 128;
         internal const int MIN_SALT_LEN = 4;
-        internal const int MAX_SALT_LEN = 256;
+        internal const int MAX_SALT_LEN = 255;
         #endregion Internal Constants
 
         internal static bool SaveDataToFile(byte[] data, string path)
@@ -73,7 +73,7 @@ namespace Pritatro.Security.APTCertUtility
         }
 
         /// <summary>
-        /// Length is 4 to 256 inclusive. GetNonZeroBytes means no byte is ever zero.
+        /// Length is 4 to 255 inclusive. GetNonZeroBytes means no byte is ever zero.
         /// </summary>
         internal static byte[] GenerateSalt(int minLen, int maxLen)
         {
@@ -106,7 +106,7 @@ namespace Pritatro.Security.APTCertUtility
         internal static void StoreSaltLength(byte[] destData, int offset, int len)
         {
             // Sanity check the lengths                        
-            if (destData == null || destData.Length < offset + MIN_SALT_LEN || len >= MAX_SALT_LEN)
+            if (destData == null || destData.Length < offset + MIN_SALT_LEN || len > MAX_SALT_LEN)
             {
                 Console.WriteLine("Invalid Data.");
                 Environment.Exit(257);
