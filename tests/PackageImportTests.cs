@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using Pritatro.CommonCPS.RadioManagement.Command;
 using Pritatro.CommonCPS.RadioManagement.Global;
+using Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar;
 using Pritatro.CommonCPS.RadioManagement;
 using Pritatro.CommonCPS.RadioManagement.SharedServices;
 using Xunit;
@@ -89,6 +90,21 @@ namespace Tests
 
             Assert.Equal(Wav(), File.ReadAllBytes(Imported(wav)));
             Assert.Contains(Imported(wav), ServiceUtility.ListVaFiles());
+        }
+
+        /// <summary>
+        /// The import's progress run with nothing queued, so no progress context ever set, ends
+        /// successful instead of throwing and staying running.
+        /// </summary>
+        [Fact]
+        public void AProgressRunWithoutAContextEnds()
+        {
+            var progress = new ProgressBarService();
+
+            progress.RunAllWorkers();
+
+            Assert.True(progress.Completed);
+            Assert.True(progress.Successful);
         }
 
         /// <summary>

@@ -37,8 +37,9 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar
             {
                 if (null == _progressContext)
                 {
-                    // Any dialog operation before SetContext fails here instead of with a null
-                    // reference.
+                    // A dialog step before SetContext fails here instead of with a null reference;
+                    // showing, completing or setting the option of a run that never set one does
+                    // nothing.
                     throw new InvalidOperationException(string.Format("{0} {1}", GetType(), nameof(_progressContext)));
                 }
 
@@ -60,12 +61,15 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar
 
         public void ShowCpsProgressDialog()
         {
-            _interaction.ShowCpsProgressDialog(ProgressContext);
+            if (null != _progressContext)
+            {
+                _interaction.ShowCpsProgressDialog(_progressContext);
+            }
         }
 
         public void CompleteAll(string completedMessage, string notificationMessage = null, bool? isAutoClose = null)
         {
-            ProgressContext.CompleteAll(completedMessage, notificationMessage, isAutoClose);
+            _progressContext?.CompleteAll(completedMessage, notificationMessage, isAutoClose);
         }
 
         public void CloseDialog()
@@ -75,7 +79,10 @@ namespace Pritatro.CommonCPS.RadioManagement.LocalService.ProgressBar
 
         public void SetIsShowHideOption(bool showHideOption)
         {
-            ProgressContext.ShowHideOption = showHideOption;
+            if (null != _progressContext)
+            {
+                _progressContext.ShowHideOption = showHideOption;
+            }
         }
 
         public void ProgressChanged(object sender, ProgressChangedEventArgs e)
