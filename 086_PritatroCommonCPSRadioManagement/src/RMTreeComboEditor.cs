@@ -181,9 +181,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Controls
             {
                 XamDataTree xamDataTree = GetTreeIfExists();
 
-                if (xamDataTree != null)
+                // An empty or unset ItemsSource has no name to measure, so the tree keeps its
+                // width and the popup opens empty.
+                if (xamDataTree != null && ItemsSource?.Any() == true)
                 {
-                    // ItemsSource must be non-empty here, since Max throws on an empty sequence.
                     // Only the names in ItemsSource are measured.
                     var maxLength = ItemsSource.Max(item => item.Name.Length);
                     var longestItem = ItemsSource.FirstOrDefault(item => item.Name.Length == maxLength)?.Name;
