@@ -7,8 +7,8 @@ using System.Linq;
 namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
 {
     /// <summary>
-    /// Passes the TreeViewNode data of the selected nodes to the command and can undo a cancelled
-    /// change first.
+    /// Passes the TreeViewNode data of the selected nodes to the command, unless it undoes a
+    /// cancelled change.
     /// </summary>
     public class DataTreeSelectedNodesCollectionChangedCommandBehavior : CommandBehaviorBase<RMDataTree>
     {
@@ -21,9 +21,10 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
         private void dataTree_SelectedNodesCollectionChanged(object sender, NodeSelectionEventArgs e)
         {
             var dataTree = sender as RMDataTree;
-            if (null != dataTree)
+            // A cancelled change has put the old selection back, so the command does not run.
+            if (null != dataTree && HandleNodeCancel(e, dataTree))
             {
-                HandleNodeCancel(e, dataTree);
+                return;
             }
             // Nodes whose data is not a TreeViewNode drop out as nulls, so the command always gets
             // an array, which may be empty.
@@ -35,8 +36,9 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
 
         /// <summary>
         /// Try to cancel the node changing action if you can't allow active node changing.
+        /// Returns true when the change was cancelled.
         /// </summary>
-        private void HandleNodeCancel(NodeSelectionEventArgs e, RMDataTree tree)
+        private bool HandleNodeCancel(NodeSelectionEventArgs e, RMDataTree tree)
         {
             // The outer finally clears the cancel flag whichever path runs, so one request covers
             // only one selection change.
@@ -62,9 +64,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
                         // leaves the tree listening.
                         tree.SelectedNodesCollectionChanged += dataTree_SelectedNodesCollectionChanged;
                     }
-                    // When the change is cancelled, the command still runs afterwards with the
-                    // selection as reported by the event args.
-                    return;
+                    return true;
                 }
             }
             finally
@@ -76,6 +76,7 @@ namespace Pritatro.CommonCPS.RadioManagement.Infrastructure
             // cancel.
             if (null != tree.NodeToRemainActive)
                 tree.NodeToRemainActive.IsActive = true;
+            return false;
         }
     }
 
