@@ -30,10 +30,10 @@ namespace RMCBLL
         private CruncherData _cruncherData;
         private IBLDocument _document;
         /// <summary>
-        /// Never assigned in this class, so it stays null, and PopulateValidationFieldAndInfo
-        /// always takes its first-write branch.
+        /// The radio's previous package, set at the start of Execute from the cruncher data; while
+        /// it is null, PopulateValidationFieldAndInfo takes its first-write branch.
         /// </summary>
-        private readonly PbaObject _currentPba;
+        private PbaObject _currentPba;
         private CMDBLLLogicManager _slManager;
         private Pritatro.Common.Communication.CommonUtil.DeviceInfo _deviceInfo;
         private IPerformanceMeasurer _measurer;
@@ -57,6 +57,7 @@ namespace RMCBLL
                 _cruncherData = cruncherData;
                 _deviceInfo = deviceInfo;
                 _document = cruncherData.CurrentDocument;
+                _currentPba = cruncherData.CurrentPba;
                 // Refreshes the last-programmed info on the source document before compiling, so
                 // the compile sees the updated values.
                 PackingFixup.PackingLogic_RefreshLastProgrammedInfo(_document);
