@@ -166,6 +166,31 @@ namespace Tests
         }
 
         [Fact]
+        public void TheNativeListenerTakesAPlainNotificationInReliableMode()
+        {
+            var listener = new NativeTlsServerListener();
+            PacketBase received = null;
+            var done = new ManualResetEventSlim();
+            listener.RegisterIncomingPacketHandler(packet => { received = packet; done.Set(); });
+            listener.StartListner(IPAddress.Loopback, null, SubscriptionType.Reliable);
+            try
+            {
+                using (var client = new TcpClient("127.0.0.1", listener.getPortNumber()))
+                {
+                    var notify = Notify(7, "127.0.0.5", true);
+                    client.GetStream().Write(notify, 0, notify.Length);
+                    Assert.True(done.Wait(TimeSpan.FromSeconds(10)));
+                }
+            }
+            finally
+            {
+                listener.ShutdownServer();
+            }
+
+            Assert.Equal(7, received.DialogID);
+        }
+
+        [Fact]
         public void TheListenerRefusesAServerCertificateTheCaDidNotSign()
         {
             var rogue = Pki.Issue("CN=Rogue PN", Pki.PnKey.Public, DateTime.UtcNow.AddDays(30), Pki.NewKey().Private);
@@ -199,6 +224,19 @@ namespace Tests
                 Thread.Sleep(500);
                 Assert.True(Task.Run(() => listener.ShutdownServer()).Wait(TimeSpan.FromSeconds(5)));
             }
+        }
+
+        [Fact]
+        public void TheClientKeepsItsCertificateWhenTheFirstIssuerDoesNotMatch()
+        {
+            var own = new X509Certificate2(Pki.OwnCert.GetEncoded());
+            var watcher = Activator.CreateInstance(typeof(LinkManagerWatcher).Assembly.GetType("SSLMangrComp.ConnectionLayer.TLSClientWatcher"));
+
+            object chosen = watcher.GetType().GetMethod("ClientCertificateSelectionCallback").Invoke(watcher,
+                new object[] { null, "127.0.0.1", new X509CertificateCollection { own }, null, new[] { "CN=Other CA", own.Issuer } });
+
+            Assert.Same(own, chosen);
+            Assert.Contains("Test CA", own.Issuer);
         }
 
         [Fact]
