@@ -123,9 +123,10 @@ namespace SSLMangrComp.ConnectionLayer
                             }
 
                             var count = 10000;
+                            System.IO.Stream stream = _lMode == SubscriptionType.Secure ? _sslStream : _client.GetStream();
                             while (!_stop && count > 0)
                             {
-                                try { count = (_lMode == SubscriptionType.Secure ? _sslStream : (System.IO.Stream)_client.GetStream()).Read(readBuffer, 0, readBuffer.Length); }
+                                try { count = stream.Read(readBuffer, 0, readBuffer.Length); }
                                 catch (Exception) { count = 0; }
 
                                 if (count > 0)
