@@ -48,5 +48,8 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         Unknown,
         ALL,
         NonZero,
+        SUPERTANAPA,
+        FEDERAL,
+        CPSUNPROGMMBLE,
     }
 }

@@ -181,6 +181,27 @@ namespace Tests
             Assert.Equal(RegionName.NA, back.Region);
         }
 
+        /// <summary>
+        /// A radio set to the federal region, one of the line's region list, writes and reads back:
+        /// both take the region by name into the radio's MVO.
+        /// </summary>
+        [Fact]
+        public void ARadioOfTheFederalRegionReadsIntoADocument()
+        {
+            var editor = RMCBLLFactory.Get_EditorOperations_SingleInstance();
+            var ops = RMCBLLFactory.Get_FeatureOperations_SingleInstance();
+            var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
+            IBLDocument doc = editor.CreateDefaultConfiguration(ProductFamily.PCR, mvo);
+            var args = new SelectMVOArguments { CurrentProductFamily = ProductFamily.PCR, ProductIdentifier = "PORTABLE", ModelNumber = "PCRP01", Region = RegionName.NA, Version = "01.00.00" };
+            ops.LoadRadioIntoDocument(doc, ops.GenerateDefaultEMRadioByMVO(args, ProductFamily.PCR), null);
+            editor.BatchSetFieldsValueInOneOperation(doc, Change(doc.Root.GetFirstRecordOfTopLevel("VirtualRadioModel").GetField("RS_RGNID"), "FEDERAL"));
+            var deviceInfo = new Pritatro.Common.Communication.CommonUtil.PCRDeviceInfo { Family = Pritatro.Common.Communication.CommonUtil.ProductFamily.MOTOTRBO_1_SITE };
+            ops.CompileDocAndDeviceInfoToXpba(doc, deviceInfo, out PbaObject radioPba, false);
+
+            IBLDocument read = ops.ImportPBAWithDocument(radioPba, deviceInfo, new ImportParameter { IsPasswordRequired = false }).UnpackedDoc;
+            Assert.Equal("FEDERAL", read.Root.GetFirstRecordOfTopLevel("VirtualRadioModel").GetFieldNotNull<IListField>("RS_RGNID").Value);
+        }
+
         private static IList<KeyValuePair<IField, object>> Change(IField field, object value)
         {
             return new List<KeyValuePair<IField, object>> { new KeyValuePair<IField, object>(field, value) };
