@@ -111,7 +111,7 @@ namespace Tests
             body.WriteByte((byte)(reliable ? 4 : 2));
             body.Write(BitConverter.GetBytes(dialogId), 0, 2);
             body.Write(new byte[] { 3, 1, 2 }, 0, 3);
-            foreach (var tlv in new[] { (2, "Presence"), (10, "1001"), (13, radioIp), (14, "1") })
+            foreach (var tlv in new[] { (2, "1"), (10, "1001"), (13, radioIp), (14, "1") })
             {
                 var value = Encoding.Unicode.GetBytes(tlv.Item2);
                 body.WriteByte((byte)tlv.Item1);
@@ -162,6 +162,7 @@ namespace Tests
             PresenceNotification presence = new PresenceInfo().SendPresenceNotification(received);
             Assert.Equal(7, received.DialogID);
             Assert.Equal(PresenceState.Present, presence.PresenceState);
+            Assert.Equal(RequestEvent.Presence, presence.EventValue);
             Assert.Equal("127.0.0.5", presence.IPAddr);
         }
 

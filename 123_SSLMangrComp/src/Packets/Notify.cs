@@ -157,7 +157,7 @@ namespace SSLMangrComp.Packets
                         ev =  "Ack";
                         break;
                     case "1":
-                        ev = "Present";
+                        ev = "Presence";
                         break;
                     case "2":
                         ev = "Absent";
