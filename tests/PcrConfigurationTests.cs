@@ -97,8 +97,9 @@ namespace Tests
         /// <summary>
         /// The desktop program's read and write of a radio: the radio's PBA (compiled from a
         /// configuration that holds the model's radio) reads back into a document with its radio
-        /// record, model and region; a value edited there compiles through the archive save's
-        /// write path, and the written PBA holds it (hang times in the codeplug's 10 ms steps).
+        /// record, model and region; values edited there compile through the archive save's
+        /// write path, and the written PBA holds them (hang times in the codeplug's 10 ms steps) and
+        /// reads back with the edited region.
         /// </summary>
         [Fact]
         public void ARadiosPbaReadsIntoADocumentWhoseEditsCompileAndReadBack()
@@ -123,6 +124,7 @@ namespace Tests
             {
                 new KeyValuePair<IField, object>(settings.GetField("RC_SIT"), 2500),
                 new KeyValuePair<IField, object>(settings.GetField("RC_RADIOALIAS"), "Unit 7"),
+                new KeyValuePair<IField, object>(model.GetField("RS_RGNID"), "FEDERAL"),
             });
             byte[] archive = ops.CompileDocToXpbaForCps(read);
 
@@ -131,6 +133,8 @@ namespace Tests
             Assert.Equal("250", values["RC_SIT"]);
             Assert.Equal("Unit 7", values["RC_RADIOALIAS"]);
             Assert.Equal("PCRP01", values["RS_MODELNUM"]);
+            IRecord readBack = ops.ImportPBAWithDocument(written, deviceInfo, new ImportParameter { IsPasswordRequired = false }).UnpackedDoc.Root.GetFirstRecordOfTopLevel("VirtualRadioModel");
+            Assert.Equal("FEDERAL", readBack.GetFieldNotNull<IListField>("RS_RGNID").Value);
         }
 
         /// <summary>
@@ -179,27 +183,6 @@ namespace Tests
             MVOEntry back = ops.GetMVOEntryFromRadio(radio);
             Assert.Equal("PCRM01", back.ModelNumber);
             Assert.Equal(RegionName.NA, back.Region);
-        }
-
-        /// <summary>
-        /// A radio set to the federal region, one of the line's region list, writes and reads back:
-        /// both take the region by name into the radio's MVO.
-        /// </summary>
-        [Fact]
-        public void ARadioOfTheFederalRegionReadsIntoADocument()
-        {
-            var editor = RMCBLLFactory.Get_EditorOperations_SingleInstance();
-            var ops = RMCBLLFactory.Get_FeatureOperations_SingleInstance();
-            var mvo = new PCRMVOEntry { Productfamily = ProductFamily.PCR, ModelNumber = "PCRP01", Region = RegionName.NA, Version = new BLVersion("01.00.00") };
-            IBLDocument doc = editor.CreateDefaultConfiguration(ProductFamily.PCR, mvo);
-            var args = new SelectMVOArguments { CurrentProductFamily = ProductFamily.PCR, ProductIdentifier = "PORTABLE", ModelNumber = "PCRP01", Region = RegionName.NA, Version = "01.00.00" };
-            ops.LoadRadioIntoDocument(doc, ops.GenerateDefaultEMRadioByMVO(args, ProductFamily.PCR), null);
-            editor.BatchSetFieldsValueInOneOperation(doc, Change(doc.Root.GetFirstRecordOfTopLevel("VirtualRadioModel").GetField("RS_RGNID"), "FEDERAL"));
-            var deviceInfo = new Pritatro.Common.Communication.CommonUtil.PCRDeviceInfo { Family = Pritatro.Common.Communication.CommonUtil.ProductFamily.MOTOTRBO_1_SITE };
-            ops.CompileDocAndDeviceInfoToXpba(doc, deviceInfo, out PbaObject radioPba, false);
-
-            IBLDocument read = ops.ImportPBAWithDocument(radioPba, deviceInfo, new ImportParameter { IsPasswordRequired = false }).UnpackedDoc;
-            Assert.Equal("FEDERAL", read.Root.GetFirstRecordOfTopLevel("VirtualRadioModel").GetFieldNotNull<IListField>("RS_RGNID").Value);
         }
 
         private static IList<KeyValuePair<IField, object>> Change(IField field, object value)
